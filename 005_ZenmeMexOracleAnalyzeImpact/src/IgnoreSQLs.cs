@@ -1,0 +1,18 @@
+using ZenmeMex.Oracle.Common;
+using DataSetWorkload = ZenmeMex.Oracle.SQLWorkload.DataSetWorkload;
+using Set = ZenmeMex.Oracle.SQLWorkload.Set;
+using SQL = ZenmeMex.Oracle.SQLWorkload.SQL;
+using ZenmeMex.SQLWorkload;
+using ZenmeMex.Common.Business;
+
+namespace ZenmeMex.Oracle.AnalyzeImpact
+{
+    /// <summary>
+    /// Pairs a user ignore choice with the Set it applies to.
+    /// </summary>
+    public class IgnoreSQLs
+    {
+        public UserIgnore Ignore;
+        public Set Set;
+    }
+}

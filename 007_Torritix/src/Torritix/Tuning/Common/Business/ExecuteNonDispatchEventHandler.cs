@@ -1,0 +1,5 @@
+namespace Torritix.Tuning.Common.Business
+{
+    //This delegate is called when there is a event.
+    public delegate int ExecuteNonDispatchEventHandler(string aXml);
+}

@@ -1,0 +1,7 @@
+namespace Torritix.Tuning.Common.Business
+{
+    /// <summary>
+    /// Common process point
+    /// </summary>
+    public delegate void TProcessAbortRequest(object aCommand, object aMessage, object aDispatcherList);
+}

@@ -1,0 +1,16 @@
+namespace ZenmeMex.Common.Business
+{
+    /// <summary>The database type.</summary>
+    public enum TDatabaseType
+    {
+        /// <summary>
+        /// None is 0, the value before any database type is set.
+        /// </summary>
+        None,
+        Oracle,
+        SQL_Server,
+        Sybase,
+        DB2UDB,
+        DB2ZOS
+    }
+}

@@ -1,0 +1,17 @@
+namespace ZenmeMex.Common
+{
+    /// <summary>
+    /// Renumbering would change each view's integer and break any code that casts this enum to or
+    /// from int.
+    /// </summary>
+    public enum PanlViewType
+    {
+        TreeView            = 0,
+        PlanLanguageView    = 1,
+        GraphicView         = 2,
+        MSGraphicView       = 3,
+        XMLView             = 4,
+        DBMSXPlanView       = 5,
+        DBMSXPlanViewRaw    = 6
+    }
+}

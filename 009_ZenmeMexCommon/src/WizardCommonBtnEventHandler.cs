@@ -1,0 +1,7 @@
+namespace ZenmeMex.Common
+{
+    /// <summary>
+    /// A parameterless callback for the shared wizard buttons.
+    /// </summary>
+    public delegate void WizardCommonBtnEventHandler();
+}

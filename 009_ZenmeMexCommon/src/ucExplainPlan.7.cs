@@ -1,0 +1,84 @@
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace ZenmeMex.Common
+{
+    [ComVisible(true)]
+    public partial class ucExplainPlan : BaseXtraUserControl
+    {
+        private PanlViewType GetLastView()
+        {
+            PanlViewType cxs = PanlViewType.TreeView;
+            PanlViewType fmt = GetDefaultSecondaryView();
+            // The first call falls back to the secondary view.
+            if (FLastViewType == null)
+                FLastViewType = fmt;
+            // When the last view equals the current one, toggling would change nothing, so flip
+            // between the tree and secondary views.
+            if (FLastViewType == FCurrentViewType)
+            {
+                if (FCurrentViewType == cxs)
+                    FLastViewType = fmt;
+                else if (FCurrentViewType == fmt)
+                    FLastViewType = cxs;
+            }
+            return FLastViewType.Value;
+        }
+
+        private DBMSXPlanFormattedViewStyle GetLastDBMSXPlanViewStyle()
+        {
+            DBMSXPlanFormattedViewStyle tpi = DBMSXPlanFormattedViewStyle.vsTypical;
+            DBMSXPlanFormattedViewStyle adv = DBMSXPlanFormattedViewStyle.vsAdvanced;
+            DBMSXPlanFormattedViewStyle ret = LastDBMSXPlanViewStyle;
+            // Same toggle rule: a stored style matching the current one flips between typical and
+            // advanced.
+            if (ret == CurrDBMSXPlanViewStyle)
+            {
+                if (CurrDBMSXPlanViewStyle == tpi)
+                    ret =adv;
+                else if (CurrDBMSXPlanViewStyle == adv)
+                    ret = tpi;
+                LastDBMSXPlanViewStyle = ret;
+            }
+            return ret;
+        }
+
+        public void SynchronizeLook(ucExplainPlan otherplan)
+        {
+            if (FSynchPlans.Add(otherplan))
+            {
+                // Removing first leaves the handler attached at most once.
+                otherplan.PlanSettingChange -= ComparePlan_PlanSettingChange;
+                otherplan.PlanSettingChange += ComparePlan_PlanSettingChange;
+            }
+        }
+
+        #region updating
+
+        public void BeginUpdate()
+        {
+            // Calls nest, so each needs a matching EndUpdate.
+            updating++;
+            htmlDBMSXPlanInfo1.BeginUpdate();
+        }
+
+        public void EndUpdate()
+        {
+            updating--;
+            htmlDBMSXPlanInfo1.EndUpdate();
+            UpdateUIVisibility(CurrentPlanType);
+        }
+
+        #endregion
+
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+{
+    internal interface IDetailPageInterface
+    {   
+        /// <summary>
+        /// Puts the given view into the page's content area.
+        /// </summary>
+        void SetContentView(Object aView);
+    }
+}

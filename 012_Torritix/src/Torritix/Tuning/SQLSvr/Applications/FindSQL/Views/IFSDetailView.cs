@@ -1,0 +1,14 @@
+using Torritix.Tuning.Common.Applications.Views;
+
+namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Views {
+    /// <summary>
+    /// Detail view layouts; calls to BeginPageUpdate and EndPageUpdate come in pairs around bulk
+    /// changes.
+    /// </summary>
+    public interface IFSDetailView: ILayoutView, System.Waf.Applications.IView {
+
+        void BeginPageUpdate();
+
+        void EndPageUpdate();
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Torritix.Tuning.SQLSvr.Business.Common
+{
+    /// <summary>
+    /// A plain data holder with public fields and no validation, so Percent is not clamped to any
+    /// range.
+    /// </summary>
+    public class Progress
+    {
+        public string Type;
+        public string Stage;
+        public double Percent;
+    }
+}

@@ -1,0 +1,18 @@
+namespace ZenmeMex.SQLSvr.Business.Common
+{
+    /// <summary>
+    /// Values are parsed from text by member name, so renaming a member breaks stored or passed
+    /// strings.
+    /// </summary>
+    public enum UIAction
+    {
+        None,
+
+        Add,
+        Delete,
+        Modify,
+        Clear,
+
+        Load,
+    }
+}

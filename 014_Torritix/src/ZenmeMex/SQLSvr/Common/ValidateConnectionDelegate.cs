@@ -1,0 +1,9 @@
+using System;
+
+namespace ZenmeMex.SQLSvr.Common
+{
+    /// <summary>
+    /// Handler signature for connection validation events.
+    /// </summary>
+    public delegate void ValidateConnectionEventHandler(Object sender, ValidateConnectionEventArgs e);
+}

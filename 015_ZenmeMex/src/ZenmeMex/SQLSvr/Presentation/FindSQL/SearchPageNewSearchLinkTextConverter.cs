@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Data;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+
+namespace ZenmeMex.SQLSvr.Presentation.FindSQL
+{
+    /// <summary>
+    ///  SearchPageNewSearchLinkTextConverter
+    /// </summary>
+        public class SearchPageNewSearchLinkTextConverter : IValueConverter
+    {
+        private const SourceType Clone_DefaultSourceType = SourceType.None;
+
+        /// <summary>
+        /// Convert
+        /// </summary>
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            SourceType type = Clone_DefaultSourceType;
+            // A failed parse resets type to default(SourceType). Bindings must supply PlanCache or
+            // SQLProfiler, or the conversion throws.
+            Enum.TryParse(value.ToString(), out type);
+            switch (type)
+            {
+                case SourceType.PlanCache:
+                    return rcFindSQL.PlanCacheNewSearchLink_Text;
+                case SourceType.SQLProfiler:
+                    return rcFindSQL.SQLProfilerNewSearchLink_Text;
+                default:
+                    throw new NotImplementedException();
+            }
+        }
+
+        /// <summary>
+        /// ConvertBack
+        /// </summary>
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}
