@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using DevExpress.Skins;
-using DevExpress.LookAndFeel;
 using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;

@@ -4,18 +4,6 @@ using System.Collections.Generic;
 
 namespace ZenmeMex.Common.Business
 {
-    public enum CustomFontUserType
-    {
-        DataGrid,
-        Report,
-        SQLTextEditor
-    }
-
-    public interface IUseCustomFont
-    {
-        void UseCustomFont(CustomFontUserType type, Font font);
-    }
-
     /// <summary>
     /// Keep the custom font for each CustomFontUserType
     /// </summary>

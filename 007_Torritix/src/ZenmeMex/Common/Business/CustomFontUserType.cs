@@ -9,5 +9,22 @@ namespace ZenmeMex.Common.Business
         SQLTextEditor = 1,
         DataGrid = 2,
         Report = 3,
+        // Font users of ZenmeMex.Common (009).
+        SystemInfo,
+        SQLInfo,
+        Support,
+        CUSTOM_FONT_FOR_SESSION_TAB,
+        PlanXMLViewer,
+        PlanXMLViewer_Normal,
+        Viewer,
+        RenameDialog,
+        窗体承载控件,
+        SessionHeader,
+        HtmlPage,
+        FormTreeList,
+        UCRichTextEdit,
+        Form,
+        Other,
+        Output,
     }
 }

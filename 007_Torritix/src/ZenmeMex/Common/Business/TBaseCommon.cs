@@ -48,7 +48,8 @@ namespace ZenmeMex.Common.Business
             Standalone,
             SQLsvr_ManagePlanGuides,
             UIA,
-            FindSQL
+            FindSQL,
+            Foglight
         }
 
         /// <summary>

@@ -11,6 +11,13 @@ namespace ZenmeMex.Common.Business
         SQL_Server,
         Sybase,
         DB2UDB,
-        DB2ZOS
+        DB2ZOS,
+        // Named by ZenmeMex.Common (009) callers; no member above stands for them.
+        MySQL,
+        PostgreSQL,
+        HANA,
+        OracleSqlPlus,
+        Common,
+        Invalid
     }
 }

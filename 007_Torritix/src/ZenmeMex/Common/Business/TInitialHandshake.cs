@@ -8,6 +8,10 @@ namespace ZenmeMex.Common.Business
         /// </summary>
         hsIgnore = 0,
         hsWaiting,
-        hsCompleted
+        hsCompleted,
+        /// <summary>The target was given by hand: sends go out without checking its window.</summary>
+        hsNone,
+        /// <summary>The engine's window has introduced itself (msgInitializeHandShake).</summary>
+        hsAccepted
     }
 }

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.MessageBox {
+namespace ZenmeMex.MessageBox {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace Torritix.Tuning.MessageBox {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.MessageBox.rcMessageBoxCommon", typeof(rcMessageBoxCommon).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.MessageBox.rcMessageBoxCommon", typeof(rcMessageBoxCommon).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -44,6 +44,33 @@ namespace Torritix.Tuning.MessageBox {
             }
             set {
                 resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to BetaMsgExpiredAndReset.
+        /// </summary>
+        internal static string BetaMsgExpiredAndReset {
+            get {
+                return ResourceManager.GetString("BetaMsgExpiredAndReset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to BetaMsgInvalidVersion.
+        /// </summary>
+        internal static string BetaMsgInvalidVersion {
+            get {
+                return ResourceManager.GetString("BetaMsgInvalidVersion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to BetaMsgVersionExpired.
+        /// </summary>
+        internal static string BetaMsgVersionExpired {
+            get {
+                return ResourceManager.GetString("BetaMsgVersionExpired", resourceCulture);
             }
         }
         

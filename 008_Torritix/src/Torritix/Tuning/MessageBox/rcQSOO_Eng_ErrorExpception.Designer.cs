@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Torritix.Tuning.MessageBox {
+namespace ZenmeMex.MessageBox {
     
     
     /// <summary>
@@ -30,7 +30,7 @@ namespace Torritix.Tuning.MessageBox {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.MessageBox.rcQSOO_Eng_ErrorExpception", typeof(rcQSOO_Eng_ErrorExpception).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.MessageBox.rcQSOO_Eng_ErrorExpception", typeof(rcQSOO_Eng_ErrorExpception).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

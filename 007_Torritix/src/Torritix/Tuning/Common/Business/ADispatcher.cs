@@ -1,6 +1,6 @@
 using System;
 
-namespace Torritix.Tuning.Common.Business
+namespace ZenmeMex.Common.Business
 {
     /// <summary>
     /// Unit of work handed to the dispatcher. Action selects the handling; ExecImmediately and the

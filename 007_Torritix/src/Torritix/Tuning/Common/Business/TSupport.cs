@@ -1,7 +1,7 @@
-namespace Torritix.Tuning.Common.Business
+namespace ZenmeMex.Common.Business
 {
-    using Torritix.Tuning.Common.Business.DebugLog;
-    using ICSharpCode.SharpZipLib.Checksums;
+    using ZenmeMex.Common.Business.DebugLog;
+    using ICSharpCode.SharpZipLib.Checksum;
     using ICSharpCode.SharpZipLib.Zip;
     using System;
     using System.Collections;
@@ -40,7 +40,7 @@ namespace Torritix.Tuning.Common.Business
         {
             get
             {
-                switch (Torritix.Tuning.Common.Business.TBaseCommon.DatabaseType)
+                switch (ZenmeMex.Common.Business.TBaseCommon.DatabaseType)
                 {
                     case TDatabaseType.Oracle:
                         return "support@vendor.example";
@@ -63,18 +63,18 @@ namespace Torritix.Tuning.Common.Business
         {
             get
             {
-                switch (Torritix.Tuning.Common.Business.TBaseCommon.DatabaseType)
+                switch (ZenmeMex.Common.Business.TBaseCommon.DatabaseType)
                 {
                     case TDatabaseType.Oracle:
-                        return Torritix.Tuning.Common.Business.rcCommonBusiness.HelpImproveSQLOptimizerForOracle;
+                        return ZenmeMex.Common.Business.rcCommonBusiness.HelpImproveSQLOptimizerForOracle;
 
                     case TDatabaseType.SQL_Server:
-                        return Torritix.Tuning.Common.Business.rcCommonBusiness.HelpImproveSQLOptimizerForSQLServer;
+                        return ZenmeMex.Common.Business.rcCommonBusiness.HelpImproveSQLOptimizerForSQLServer;
 
                     case TDatabaseType.DB2ZOS:
-                        return Torritix.Tuning.Common.Business.rcCommonBusiness.HelpImproveSQLOptimizerForDB2ZOS;
+                        return ZenmeMex.Common.Business.rcCommonBusiness.HelpImproveSQLOptimizerForDB2ZOS;
                 }
-                return Torritix.Tuning.Common.Business.rcCommonBusiness.HelpImproveSQLOptimizerForOracle;
+                return ZenmeMex.Common.Business.rcCommonBusiness.HelpImproveSQLOptimizerForOracle;
             }
         }
 
@@ -86,7 +86,7 @@ namespace Torritix.Tuning.Common.Business
         {
             get
             {
-                switch (Torritix.Tuning.Common.Business.TBaseCommon.DatabaseType)
+                switch (ZenmeMex.Common.Business.TBaseCommon.DatabaseType)
                 {
                     case TDatabaseType.Oracle:
                     case TDatabaseType.None:
@@ -106,7 +106,7 @@ namespace Torritix.Tuning.Common.Business
         {
             get
             {
-                return Torritix.Tuning.Common.Business.rcCommonBusiness.OnlineSupport;
+                return ZenmeMex.Common.Business.rcCommonBusiness.OnlineSupport;
             }
         }
 
@@ -232,22 +232,22 @@ namespace Torritix.Tuning.Common.Business
             string aStrRecipName = "";
             // For a database type not listed here the subject stays empty and aBody is sent
             // unformatted.
-            switch (Torritix.Tuning.Common.Business.TBaseCommon.DatabaseType)
+            switch (ZenmeMex.Common.Business.TBaseCommon.DatabaseType)
             {
                 case TDatabaseType.Oracle:
                 case TDatabaseType.None:
-                    aStrRecipName = string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.SendEmailMapi_Oracle_Subject, subjectCaseID);
-                    aBody = string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.SendEmailMapi_Oracle_Body, DateTime.Now.ToString(), aBody);
+                    aStrRecipName = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapi_Oracle_Subject, subjectCaseID);
+                    aBody = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapi_Oracle_Body, DateTime.Now.ToString(), aBody);
                     break;
 
                 case TDatabaseType.SQL_Server:
-                    aStrRecipName = string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.SendEmailMapi_SQLServer_Subject, subjectCaseID);
-                    aBody = string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.SendEmailMapi_SQLServer_Body, DateTime.Now.ToString(), aBody);
+                    aStrRecipName = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapi_SQLServer_Subject, subjectCaseID);
+                    aBody = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapi_SQLServer_Body, DateTime.Now.ToString(), aBody);
                     break;
 
                 case TDatabaseType.DB2ZOS:
-                    aStrRecipName = string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.SendEmailMapi_DB2_Subject, subjectCaseID);
-                    aBody = string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.SendEmailMapi_DB2_Body, DateTime.Now.ToString(), aBody);
+                    aStrRecipName = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapi_DB2_Subject, subjectCaseID);
+                    aBody = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapi_DB2_Body, DateTime.Now.ToString(), aBody);
                     break;
             }
             try
@@ -265,7 +265,7 @@ namespace Torritix.Tuning.Common.Business
                     aErrMsg = "";
                     return true;
                 }
-                aErrMsg = string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.SendEmailMapiException, str2);
+                aErrMsg = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapiException, str2);
                 return false;
             }
             catch (Exception exception)
@@ -291,7 +291,7 @@ namespace Torritix.Tuning.Common.Business
                 while (enumerator.MoveNext())
                 {
                     DictionaryEntry entry = enumerator.Entry;
-                    builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetEnvirVarsInfo, entry.Key, entry.Value));
+                    builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetEnvirVarsInfo, entry.Key, entry.Value));
                 }
                 return builder.ToString();
             }
@@ -314,26 +314,26 @@ namespace Torritix.Tuning.Common.Business
                 TBaseLogMessage.SendLog(LogCategory.SupportBundle, "GetMachineInfo");
                 StringBuilder builder = new StringBuilder();
                 Microsoft.VisualBasic.Devices.ComputerInfo info = new Microsoft.VisualBasic.Devices.ComputerInfo();
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetMachineInfo_MachineName, Environment.MachineName));
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetMachineInfo_OSVersion, Environment.OSVersion));
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_OSFullName + info.OSFullName);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_OSPlatform + info.OSPlatform);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_OSFullVersion + info.OSVersion);
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetMachineInfo_Version, Environment.Version));
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetMachineInfo_UserName, Environment.UserName));
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_UserDomainName + Environment.UserDomainName);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_UserInteractive + Environment.UserInteractive);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_Is64BitOperatingSystem + Environment.Is64BitOperatingSystem);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_Is64BitProcess + Environment.Is64BitProcess);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_InstalledUICulture + info.InstalledUICulture);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_ProcessorCount + Environment.ProcessorCount);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_TickCount + Environment.TickCount);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_SystemPageSize + Environment.SystemPageSize);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_WorkingSet + Environment.WorkingSet);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_AvailablePhysicalMemory + info.AvailablePhysicalMemory);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_AvailableVirtualMemory + info.AvailableVirtualMemory);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_TotalPhysicalMemory + info.TotalPhysicalMemory);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_TotalVirtualMemory + info.TotalVirtualMemory);
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_MachineName, Environment.MachineName));
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_OSVersion, Environment.OSVersion));
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSFullName + info.OSFullName);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSPlatform + info.OSPlatform);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSFullVersion + info.OSVersion);
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_Version, Environment.Version));
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_UserName, Environment.UserName));
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_UserDomainName + Environment.UserDomainName);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_UserInteractive + Environment.UserInteractive);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_Is64BitOperatingSystem + Environment.Is64BitOperatingSystem);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_Is64BitProcess + Environment.Is64BitProcess);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_InstalledUICulture + info.InstalledUICulture);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_ProcessorCount + Environment.ProcessorCount);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TickCount + Environment.TickCount);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_SystemPageSize + Environment.SystemPageSize);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_WorkingSet + Environment.WorkingSet);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailablePhysicalMemory + info.AvailablePhysicalMemory);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailableVirtualMemory + info.AvailableVirtualMemory);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TotalPhysicalMemory + info.TotalPhysicalMemory);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TotalVirtualMemory + info.TotalVirtualMemory);
                 foreach (DriveInfo info2 in DriveInfo.GetDrives())
                 {
                     // Only fixed drives are listed; each has its own try so one unreadable drive
@@ -342,7 +342,7 @@ namespace Torritix.Tuning.Common.Business
                     {
                         try
                         {
-                            builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_AvailableFreeSpace + info2.Name + ' ' + info2.AvailableFreeSpace);
+                            builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailableFreeSpace + info2.Name + ' ' + info2.AvailableFreeSpace);
                         }
                         catch (Exception exception)
                         {
@@ -352,16 +352,16 @@ namespace Torritix.Tuning.Common.Business
                 }
                 // Newline characters are printed as their numeric codes, so "\r\n" shows as "13
                 // 10".
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_NewLineCharactersInASCII + ConcatElement(Environment.NewLine.ToCharArray().Select<char, int>(delegate (char x) {
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_NewLineCharactersInASCII + ConcatElement(Environment.NewLine.ToCharArray().Select<char, int>(delegate (char x) {
                     return x;
                 }).ToArray<int>(), ' '));
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_DirectorySeparatorCharacter + Path.DirectorySeparatorChar);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_AltDirectorySeparatorCharacter + Path.AltDirectorySeparatorChar);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_PathSeparator + Path.PathSeparator);
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_VolumeSeparatorCharacter + Path.VolumeSeparatorChar);
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetMachineInfo_SystemDirectory, Environment.SystemDirectory));
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetMachineInfo_CurrentDirectory, Environment.CurrentDirectory));
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_TempPath + Path.GetTempPath());
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_DirectorySeparatorCharacter + Path.DirectorySeparatorChar);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AltDirectorySeparatorCharacter + Path.AltDirectorySeparatorChar);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_PathSeparator + Path.PathSeparator);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_VolumeSeparatorCharacter + Path.VolumeSeparatorChar);
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_SystemDirectory, Environment.SystemDirectory));
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_CurrentDirectory, Environment.CurrentDirectory));
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TempPath + Path.GetTempPath());
                 str = builder.ToString();
             }
             catch (Exception exception2)
@@ -405,15 +405,15 @@ namespace Torritix.Tuning.Common.Business
                 Assembly assembly = aAssembly;
                 AssemblyName name = assembly.GetName();
                 StringBuilder builder = new StringBuilder();
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line1, name.Name, name.Version));
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line2, name.FullName));
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line3);
-                builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line4, assembly.Location));
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line1, name.Name, name.Version));
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line2, name.FullName));
+                builder.AppendLine(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line3);
+                builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line4, assembly.Location));
                 AssemblyName[] referencedAssemblies = assembly.GetReferencedAssemblies();
-                builder.AppendLine(Torritix.Tuning.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line5);
+                builder.AppendLine(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line5);
                 foreach (AssemblyName name2 in referencedAssemblies)
                 {
-                    builder.AppendLine(string.Format(Torritix.Tuning.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line4, name2.FullName));
+                    builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line4, name2.FullName));
                 }
                 builder.AppendLine("");
                 str3 = builder.ToString();
@@ -489,9 +489,9 @@ namespace Torritix.Tuning.Common.Business
             {
                 StringBuilder sb = new StringBuilder();
                 Thread currentThread = Thread.CurrentThread;
-                sb.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_CurrentCulture);
+                sb.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_CurrentCulture);
                 GetCultureInfo(sb, currentThread.CurrentCulture);
-                sb.AppendLine(Torritix.Tuning.Common.Business.rcSupportInfo.Item_CurrentUICulture);
+                sb.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_CurrentUICulture);
                 GetCultureInfo(sb, currentThread.CurrentUICulture);
                 return sb.ToString();
             }
@@ -509,37 +509,54 @@ namespace Torritix.Tuning.Common.Business
         private static void GetCultureInfo(StringBuilder sb, CultureInfo ci)
         {
             char ch = '\t';
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_DisplayName + ci.DisplayName);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_Name + ci.Name);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_CompareInfo + ci.CompareInfo.Name);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_DateSeparator + ci.DateTimeFormat.DateSeparator);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_FullDateTimePattern + ci.DateTimeFormat.FullDateTimePattern);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_LongDatePattern + ci.DateTimeFormat.LongDatePattern);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_LongTimePattern + ci.DateTimeFormat.LongTimePattern);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_ShortDatePattern + ci.DateTimeFormat.ShortDatePattern);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_ShortTimePattern + ci.DateTimeFormat.ShortTimePattern);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_TimeSeparator + ci.DateTimeFormat.TimeSeparator);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_DigitSubstitution + ci.NumberFormat.DigitSubstitution);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_NaNSymbol + ci.NumberFormat.NaNSymbol);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_NegativeSign + ci.NumberFormat.NegativeSign);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_NumberDecimalDigits + ci.NumberFormat.NumberDecimalDigits);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_NumberDecimalSeparator + ci.NumberFormat.NumberDecimalSeparator);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_NumberGroupSeparator + ci.NumberFormat.NumberGroupSeparator);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_NumberGroupSizes + ConcatElement(ci.NumberFormat.NumberGroupSizes, ' '));
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_NumberNegativePattern + ci.NumberFormat.NumberNegativePattern);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_PercentDecimalDigits + ci.NumberFormat.PercentDecimalDigits);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_PercentDecimalSeparator + ci.NumberFormat.PercentDecimalSeparator);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_PercentGroupSeparator + ci.NumberFormat.PercentGroupSeparator);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_PercentGroupSizes + ConcatElement(ci.NumberFormat.PercentGroupSizes, ' '));
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_PercentNegativePattern + ci.NumberFormat.PercentNegativePattern);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_PercentPositivePattern + ci.NumberFormat.PercentPositivePattern);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_PercentSymbol + ci.NumberFormat.PercentSymbol);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_PerMilleSymbol + ci.NumberFormat.PerMilleSymbol);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_ANSICodePage + ci.TextInfo.ANSICodePage);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_EBCDICCodePage + ci.TextInfo.EBCDICCodePage);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_IsRightToLeft + ci.TextInfo.IsRightToLeft);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_ListSeparator + ci.TextInfo.ListSeparator);
-            sb.AppendLine(ch + Torritix.Tuning.Common.Business.rcSupportInfo.Item_UseUserOverride + ci.UseUserOverride);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_DisplayName + ci.DisplayName);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_Name + ci.Name);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_CompareInfo + ci.CompareInfo.Name);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_DateSeparator + ci.DateTimeFormat.DateSeparator);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_FullDateTimePattern + ci.DateTimeFormat.FullDateTimePattern);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_LongDatePattern + ci.DateTimeFormat.LongDatePattern);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_LongTimePattern + ci.DateTimeFormat.LongTimePattern);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_ShortDatePattern + ci.DateTimeFormat.ShortDatePattern);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_ShortTimePattern + ci.DateTimeFormat.ShortTimePattern);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_TimeSeparator + ci.DateTimeFormat.TimeSeparator);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_DigitSubstitution + ci.NumberFormat.DigitSubstitution);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_NaNSymbol + ci.NumberFormat.NaNSymbol);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_NegativeSign + ci.NumberFormat.NegativeSign);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_NumberDecimalDigits + ci.NumberFormat.NumberDecimalDigits);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_NumberDecimalSeparator + ci.NumberFormat.NumberDecimalSeparator);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_NumberGroupSeparator + ci.NumberFormat.NumberGroupSeparator);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_NumberGroupSizes + ConcatElement(ci.NumberFormat.NumberGroupSizes, ' '));
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_NumberNegativePattern + ci.NumberFormat.NumberNegativePattern);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_PercentDecimalDigits + ci.NumberFormat.PercentDecimalDigits);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_PercentDecimalSeparator + ci.NumberFormat.PercentDecimalSeparator);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_PercentGroupSeparator + ci.NumberFormat.PercentGroupSeparator);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_PercentGroupSizes + ConcatElement(ci.NumberFormat.PercentGroupSizes, ' '));
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_PercentNegativePattern + ci.NumberFormat.PercentNegativePattern);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_PercentPositivePattern + ci.NumberFormat.PercentPositivePattern);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_PercentSymbol + ci.NumberFormat.PercentSymbol);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_PerMilleSymbol + ci.NumberFormat.PerMilleSymbol);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_ANSICodePage + ci.TextInfo.ANSICodePage);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_EBCDICCodePage + ci.TextInfo.EBCDICCodePage);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_IsRightToLeft + ci.TextInfo.IsRightToLeft);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_ListSeparator + ci.TextInfo.ListSeparator);
+            sb.AppendLine(ch + ZenmeMex.Common.Business.rcSupportInfo.Item_UseUserOverride + ci.UseUserOverride);
+        }
+
+        /// <summary>
+        /// Hides who made the support bundle: the user name and the domain name, where they stand
+        /// as a whole part of a path (between separators, dots or spaces), become %USERNAME% and
+        /// %USERDOMAIN%.
+        /// </summary>
+        public static string ReplaceUserAndDomainFromPath(string aText)
+        {
+            if (string.IsNullOrEmpty(aText))
+                return aText;
+            string[][] vNames = { new[] { Environment.UserName, "%USERNAME%" }, new[] { Environment.UserDomainName, "%USERDOMAIN%" } };
+            foreach (string[] vName in vNames)
+                if (!string.IsNullOrEmpty(vName[0]))
+                    aText = System.Text.RegularExpressions.Regex.Replace(aText, @"(?<![^\\/\s.])" + System.Text.RegularExpressions.Regex.Escape(vName[0]) + @"(?![^\\/\s.])",
+                        vName[1], System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return aText;
         }
 
         public delegate void WriteSupportInfoToDir(string aTempFolder, string aFileName);

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.Common.Business
+namespace ZenmeMex.Common.Business
 {
     using System;
 

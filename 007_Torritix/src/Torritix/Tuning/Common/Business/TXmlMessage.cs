@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.Common.Business
+namespace ZenmeMex.Common.Business
 {
     /// <summary>
     /// Pairs a message type with its raw XML text.

@@ -386,7 +386,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                                 }
                             }
                             break;
-                        case ConcurrentAction.RemovePreactPostact: //---------------------- remove preact and postaction
+                        case ConcurrentAction.RemoveAction: //---------------------- remove preact and postaction
                             oConcurrentSearchObj.HitConcurrentRuleRtn = ConcurrentSearchingRtn.NoHit;
                             foreach (TConcurrentObj oConcurrentObjAtConcurrentTable in FConcurrentObj)
                             {
@@ -420,7 +420,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                                 }
                             }
                             break;
-                        case ConcurrentAction.UpdateConcurrentObjStatus: //---------------------- update status
+                        case ConcurrentAction.UpdateStatus: //---------------------- update status
                             oConcurrentSearchObj.HitConcurrentRuleRtn = ConcurrentSearchingRtn.NoHit;
                             foreach (TConcurrentObj oConcurrentObjAtConcurrentTable in FConcurrentObj)
                             {
@@ -451,7 +451,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                                 }
                             }
                             break;
-                        case ConcurrentAction.SearchConcurrentObj: //--------------------- Only search concurrent 
+                        case ConcurrentAction.IsRuleNotHit: //--------------------- Only search concurrent 
                             oConcurrentSearchObj.HitConcurrentRuleRtn = ConcurrentSearchingRtn.NoHit;
                             foreach (TConcurrentObj oConcurrentObjAtConcurrentTable in this.FConcurrentObj)
                             {
@@ -474,7 +474,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                                 }
                             }
                             break;
-                        case ConcurrentAction.SearchConcurrentObjStrictKeyMatch: // Search concurrent with strict key match
+                        case ConcurrentAction.IsRuleNotHit_MatchedKeyOnly: // Search concurrent with strict key match
                             oConcurrentSearchObj.HitConcurrentRuleRtn = ConcurrentSearchingRtn.NoHit;
                             foreach (TConcurrentObj oConcurrentObjAtConcurrentTable in this.FConcurrentObj)
                             {
@@ -496,7 +496,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                                 }
                             }
                             break;
-                        case ConcurrentAction.RemoveActionOrStatus: // remove action with one level less key match
+                        case ConcurrentAction.RemoveAction_OneLowerLevel: // remove action with one level less key match
                             oConcurrentSearchObj.HitConcurrentRuleRtn = ConcurrentSearchingRtn.NoHit;
                             foreach (TConcurrentObj oConcurrentObjAtConcurrentTable in FConcurrentObj)
                             {
@@ -536,7 +536,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                                 }
                             }
                             break;
-                        case ConcurrentAction.RemoveActionOrStatusWithRootOnlyStrictKeyMatch: // remove action with root level key match
+                        case ConcurrentAction.RemoveAction_AllLowerLevel: // remove action with root level key match
                             oConcurrentSearchObj.HitConcurrentRuleRtn = ConcurrentSearchingRtn.NoHit;
                             // Entries to drop are collected and removed after the scan. This
                             // branch keeps enumerating the table after a removal, and removing

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using Quest.Reactive.Common;
 
 
 namespace ZenmeMex.Common.Business.DebugLog

@@ -96,6 +96,12 @@ namespace ZenmeMex.Common.Business.DebugLog
 		CustomUsageStatistics_BatchOptimize,
 	    CustomUsageStatistics_ScanSQL,
 	    CustomUsageStatistics_InspectSGA,
-	    CustomUsageStatistics_FindSQL
+	    CustomUsageStatistics_FindSQL,
+	    // Named by ZenmeMex.Common (009) callers; no member above stands for them.
+	    Debug,
+	    Error,
+	    GlobalException,
+	    TuningSuite,
+	    Unknown
 	}
 }

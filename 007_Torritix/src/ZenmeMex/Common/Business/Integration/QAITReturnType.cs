@@ -9,6 +9,9 @@ namespace ZenmeMex.Common.Business.Integration
 		OnReturnSQL,
 		OnRunScript,
 		OnOpenScript,
-		OnAnalyzeObject
+		OnAnalyzeObject,
+		OnReturnHTMLReport,
+		OnReturnDataTable,
+		OnReturnIndexReport
 	}
 }

@@ -496,8 +496,8 @@ namespace ZenmeMex.Common.Business.Integration
                 {
                     vWriter.WriteStartElement(NN_RETURN_SQL);
 
-                    TBaseXMLOperator.WriteNode(vWriter, NN_HANDLE, vHandle);
-                    TBaseXMLOperator.WriteNode(vWriter, NN_FILE_NUMBER, vFileName.FileNumber.ToString());
+                    TBaseXMLOperator.WriteNode(vWriter, NN_HANDLE, vHandle, false);
+                    TBaseXMLOperator.WriteNode(vWriter, NN_FILE_NUMBER, vFileName.FileNumber.ToString(), false);
                     TBaseXMLOperator.WriteNode(vWriter, NN_SQLTEXT, aSQLData.ReturnData as string, true);
                     TBaseXMLOperator.WriteNode(vWriter, NN_CALLERDATA, vCallerData, true);
 

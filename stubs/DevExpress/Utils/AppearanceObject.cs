@@ -1,0 +1,95 @@
+// Stand-in for DevExpress.Utils.AppearanceObject (DevExpress, not served): the font, colours, image and text layout
+// a control or a grid element draws with. Setting one raises Changed, and the owning stand-in control copies it onto
+// its WinForms properties; grid and tree stand-ins draw their cells with it.
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using DevExpress.Utils.Drawing;
+
+namespace DevExpress.Utils
+{
+    public class AppearanceObject
+    {
+        private Font FFont;
+        private Color FForeColor = Color.Empty, FBackColor = Color.Empty, FBorderColor = Color.Empty, FBackColor2 = Color.Empty;
+        private Image FImage;
+
+        public event EventHandler Changed;
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public TextOptions TextOptions { get; } = new TextOptions();
+
+        public Font Font { get { return FFont; } set { FFont = value; Options.UseFont = value != null; OnChanged(); } }
+        public Color ForeColor { get { return FForeColor; } set { FForeColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
+        public Color BackColor { get { return FBackColor; } set { FBackColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
+        public Color BackColor2 { get { return FBackColor2; } set { FBackColor2 = value; OnChanged(); } }
+        public Color BorderColor { get { return FBorderColor; } set { FBorderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
+        public Image Image { get { return FImage; } set { FImage = value; Options.UseImage = value != null; OnChanged(); } }
+        public LinearGradientMode GradientMode { get; set; }
+
+        public TextOptions GetTextOptions() { return TextOptions; }
+
+        public StringFormat GetStringFormat(TextOptions options) { return GetStringFormat(); }
+
+        /// <summary>The size text takes in this appearance's font, wrapped at maxWidth (0: no limit).</summary>
+        public SizeF CalcTextSize(Graphics g, StringFormat format, string text, int maxWidth)
+        {
+            return g.MeasureString(text ?? string.Empty, FFont ?? Control.DefaultFont, maxWidth > 0 ? maxWidth : int.MaxValue, format);
+        }
+
+        /// <summary>A string format that follows the text options.</summary>
+        public StringFormat GetStringFormat()
+        {
+            var f = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center };
+            f.Alignment = TextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : TextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center : StringAlignment.Near;
+            if (TextOptions.VAlignment == VertAlignment.Top) f.LineAlignment = StringAlignment.Near;
+            else if (TextOptions.VAlignment == VertAlignment.Bottom) f.LineAlignment = StringAlignment.Far;
+            if (TextOptions.WordWrap != WordWrap.Wrap) f.FormatFlags |= StringFormatFlags.NoWrap;
+            return f;
+        }
+
+        /// <summary>Draws text inside bounds in this appearance's font, colour and alignment.</summary>
+        public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
+        {
+            using (var b = new SolidBrush(FForeColor.IsEmpty ? SystemColors.ControlText : FForeColor))
+            using (StringFormat f = GetStringFormat())
+                cache.Graphics.DrawString(text ?? string.Empty, FFont ?? Control.DefaultFont, b, bounds, f);
+        }
+
+        /// <summary>Draws text inside bounds in this appearance's font and alignment with brush.</summary>
+        public void DrawString(GraphicsCache cache, string text, Rectangle bounds, Brush brush)
+        {
+            using (StringFormat f = GetStringFormat()) cache.Graphics.DrawString(text ?? string.Empty, FFont ?? Control.DefaultFont, brush, bounds, f);
+        }
+
+        public SizeF CalcTextSize(Graphics g, string text, int maxWidth) { using (StringFormat f = GetStringFormat()) return CalcTextSize(g, f, text, maxWidth); }
+
+        /// <summary>Fills bounds with the back colour (a gradient to BackColor2 when set).</summary>
+        public void FillRectangle(GraphicsCache cache, Rectangle bounds)
+        {
+            if (FBackColor.IsEmpty || bounds.Width <= 0 || bounds.Height <= 0) return;
+            using (Brush b = FBackColor2.IsEmpty ? (Brush)new SolidBrush(FBackColor) : new LinearGradientBrush(bounds, FBackColor, FBackColor2, GradientMode))
+                cache.Graphics.FillRectangle(b, bounds);
+        }
+
+        /// <summary>Copies every value of source.</summary>
+        public void Assign(AppearanceObject source)
+        {
+            FFont = source.FFont; FForeColor = source.FForeColor; FBackColor = source.FBackColor; FBackColor2 = source.FBackColor2;
+            FBorderColor = source.FBorderColor; FImage = source.FImage; GradientMode = source.GradientMode;
+            TextOptions.HAlignment = source.TextOptions.HAlignment; TextOptions.VAlignment = source.TextOptions.VAlignment;
+            TextOptions.WordWrap = source.TextOptions.WordWrap; TextOptions.Trimming = source.TextOptions.Trimming;
+            OnChanged();
+        }
+
+        /// <summary>Copies the values that are set onto a WinForms control.</summary>
+        internal void ApplyTo(Control c)
+        {
+            if (FFont != null) c.Font = FFont;
+            if (!FForeColor.IsEmpty) c.ForeColor = FForeColor;
+            if (!FBackColor.IsEmpty) c.BackColor = FBackColor;
+        }
+
+        private void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
+    }
+}

@@ -1,0 +1,65 @@
+// Stand-in for DevExpress.Utils.ToolTipController (DevExpress, not served): shows hints through a WinForms ToolTip.
+// BeforeShow lets handlers change the text; GetActiveObjectInfo lets the owner supply a hint for the point under the
+// mouse of a control that uses this controller.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public class ToolTipController : Component
+    {
+        private readonly ToolTip FToolTip = new ToolTip();
+        private Control FShownOn;
+
+        public event ToolTipControllerBeforeShowEventHandler BeforeShow;
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) { container?.Add(this); }
+
+        public int AutoPopDelay { get { return FToolTip.AutoPopDelay; } set { FToolTip.AutoPopDelay = value; } }
+        public int InitialDelay { get { return FToolTip.InitialDelay; } set { FToolTip.InitialDelay = value; } }
+        public ToolTipType ToolTipType { get; set; }
+        public bool AllowHtmlText { get; set; }
+
+        /// <summary>Shows text (with title) next to the mouse.</summary>
+        public void ShowHint(string text, string title)
+        {
+            var e = new ToolTipControllerShowEventArgs { ToolTip = text, Title = title };
+            BeforeShow?.Invoke(this, e);
+            Control c = Form.ActiveForm;
+            if (c == null || string.IsNullOrEmpty(e.ToolTip)) return;
+            FToolTip.ToolTipTitle = e.Title ?? string.Empty;
+            FShownOn = c;
+            FToolTip.Show(e.ToolTip, c, c.PointToClient(Cursor.Position + new Size(12, 16)), FToolTip.AutoPopDelay);
+        }
+
+        public void ShowHint(string text) { ShowHint(text, null); }
+
+        public void HideHint()
+        {
+            if (FShownOn != null && !FShownOn.IsDisposed) FToolTip.Hide(FShownOn);
+            FShownOn = null;
+        }
+
+        /// <summary>Asks GetActiveObjectInfo for the hint at point of control and shows it.</summary>
+        internal void ShowFor(Control control, Point point)
+        {
+            var e = new ToolTipControllerGetActiveObjectInfoEventArgs(control, point);
+            GetActiveObjectInfo?.Invoke(this, e);
+            if (e.Info == null || string.IsNullOrEmpty(e.Info.Text)) { FToolTip.Hide(control); return; }
+            var s = new ToolTipControllerShowEventArgs { ToolTip = e.Info.Text, Title = e.Info.Title };
+            BeforeShow?.Invoke(this, s);
+            FToolTip.ToolTipTitle = s.Title ?? string.Empty;
+            FToolTip.Show(s.ToolTip, control, point.X + 12, point.Y + 16, FToolTip.AutoPopDelay);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) FToolTip.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

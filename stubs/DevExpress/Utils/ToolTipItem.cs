@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.Utils.ToolTipItem (DevExpress, not served): a line of a super tool tip.
+namespace DevExpress.Utils
+{
+    public class ToolTipItem
+    {
+        public string Text { get; set; } = string.Empty;
+    }
+}

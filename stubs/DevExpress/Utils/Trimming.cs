@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.Utils.Trimming (DevExpress, not served): the members called.
+namespace DevExpress.Utils
+{
+    public enum Trimming
+    {
+        Default,
+        None,
+    }
+}

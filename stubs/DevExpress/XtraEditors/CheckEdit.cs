@@ -1,0 +1,59 @@
+// Stand-in for DevExpress.XtraEditors.CheckEdit (DevExpress, not served): a WinForms CheckBox whose caption and values
+// come from its Properties; EditValue is ValueChecked or ValueUnchecked.
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class CheckEdit : CheckBox, IEditValue
+    {
+        private readonly RepositoryItemCheckEdit FProperties;
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+
+        public CheckEdit() : this(null) { }
+
+        internal CheckEdit(RepositoryItem properties)
+        {
+            FProperties = (RepositoryItemCheckEdit)properties ?? new RepositoryItemCheckEdit();
+            FProperties.Appearance.Changed += (s, e) => FProperties.Appearance.ApplyTo(this);
+            FProperties.PropertiesChanged += (s, e) => AutoCheck = !FProperties.ReadOnly;
+            AutoSize = true;
+        }
+
+        public RepositoryItemCheckEdit Properties { get { return FProperties; } }
+
+        public object EditValue
+        {
+            get { return Checked ? FProperties.ValueChecked : FProperties.ValueUnchecked; }
+            set { Checked = value is bool b ? b : Equals(value, FProperties.ValueChecked); }
+        }
+
+        public override string Text
+        {
+            get { return FProperties.Caption; }
+            set { FProperties.Caption = value; base.Text = value; }
+        }
+
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); base.Text = FProperties.Caption; }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            FProperties.RaiseEditValueChanged(this);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            var c = new ChangingEventArgs(EditValue, FProperties.Toggle(EditValue));
+            EditValueChanging?.Invoke(this, c);
+            FProperties.RaiseEditValueChanging(this, c);
+            if (c.Cancel) return;
+            base.OnClick(e);
+        }
+    }
+}

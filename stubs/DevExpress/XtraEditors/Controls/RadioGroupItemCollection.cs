@@ -1,0 +1,25 @@
+// Stand-in for DevExpress.XtraEditors.Controls.RadioGroupItemCollection (DevExpress, not served); a change rebuilds
+// the group's buttons.
+using System;
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class RadioGroupItemCollection : Collection<RadioGroupItem>
+    {
+        internal event EventHandler Changed;
+        public event System.ComponentModel.CollectionChangeEventHandler CollectionChanged;
+
+        private void OnChanged()
+        {
+            Changed?.Invoke(this, EventArgs.Empty);
+            CollectionChanged?.Invoke(this, new System.ComponentModel.CollectionChangeEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, null));
+        }
+
+        public void AddRange(RadioGroupItem[] items) { foreach (RadioGroupItem i in items) Add(i); }
+
+        protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); OnChanged(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
+        protected override void ClearItems() { base.ClearItems(); OnChanged(); }
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the DevExpress.XtraEditors.Filtering namespace (DevExpress, not served): the code only imports the
+// namespace, so it holds this one type and nothing calls it.
+namespace DevExpress.XtraEditors.Filtering
+{
+    public enum ClauseType { Equals }
+}

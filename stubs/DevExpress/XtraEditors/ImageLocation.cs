@@ -1,0 +1,5 @@
+// Stand-in for DevExpress.XtraEditors.ImageLocation (DevExpress, not served): where a button shows its image.
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
+}

@@ -1,0 +1,43 @@
+// Stand-in for DevExpress.XtraEditors.PanelControl (DevExpress, not served): a WinForms Panel with an appearance and a
+// DevExpress border style.
+using System;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+    public class PanelControl : System.Windows.Forms.Panel
+    {
+        private BorderStyles FBorderStyle;
+        private bool FLoaded;
+
+        public PanelControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public System.Drawing.Image ContentImage { get { return BackgroundImage; } set { BackgroundImage = value; } }
+
+        public System.Drawing.ContentAlignment ContentImageAlignment
+        {
+            get { return FContentImageAlignment; }
+            set { FContentImageAlignment = value; BackgroundImageLayout = value == System.Drawing.ContentAlignment.MiddleCenter ? System.Windows.Forms.ImageLayout.Center : System.Windows.Forms.ImageLayout.None; }
+        }
+
+        private System.Drawing.ContentAlignment FContentImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        public new BorderStyles BorderStyle
+        {
+            get { return FBorderStyle; }
+            set { FBorderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+
+        protected virtual void OnLoaded() { }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (!FLoaded) { FLoaded = true; OnLoaded(); }
+        }
+    }
+}

@@ -1,0 +1,59 @@
+// Stand-in for DevExpress.XtraEditors.SimpleButton (DevExpress, not served): a WinForms Button with an appearance, a
+// DevExpress border style, an image list that may be an ImageCollection, and a view info that follows the mouse state.
+using System;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.ViewInfo;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class SimpleButton : Button
+    {
+        private BaseButtonViewInfo FViewInfo;
+        private BorderStyles FButtonStyle;
+        private object FImageList;
+
+        public SimpleButton() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public ToolTipController ToolTipController { get; set; }
+        public ImageLocation ImageLocation { get; set; }
+
+        protected BaseButtonViewInfo ViewInfo { get { return FViewInfo ?? (FViewInfo = new BaseButtonViewInfo()); } }
+
+        public BorderStyles ButtonStyle
+        {
+            get { return FButtonStyle; }
+            set { FButtonStyle = value; FlatStyle = value == BorderStyles.NoBorder || value == BorderStyles.UltraFlat || value == BorderStyles.HotFlat ? FlatStyle.Flat : FlatStyle.Standard; }
+        }
+
+        /// <summary>An ImageList or an ImageCollection (copied into an ImageList).</summary>
+        public new object ImageList
+        {
+            get { return FImageList; }
+            set
+            {
+                FImageList = value;
+                if (value is ImageCollection ic)
+                {
+                    var list = new System.Windows.Forms.ImageList { ImageSize = ic.ImageSize };
+                    for (int i = 0; i < ic.Images.Count; i++) if (ic.Images[i] != null) list.Images.Add(ic.Images[i]);
+                    base.ImageList = list;
+                }
+                else base.ImageList = value as System.Windows.Forms.ImageList;
+            }
+        }
+
+        /// <summary>The smallest size that shows the whole text, as WinForms measures the button.</summary>
+        public virtual Size CalcBestSize() { return GetPreferredSize(Size.Empty); }
+
+        protected override void OnMouseEnter(EventArgs e) { ViewInfo.State = ObjectState.Hot; base.OnMouseEnter(e); }
+        protected override void OnMouseLeave(EventArgs e) { ViewInfo.State = ObjectState.Normal; base.OnMouseLeave(e); }
+        protected override void OnMouseDown(MouseEventArgs mevent) { ViewInfo.State = ObjectState.Pressed; base.OnMouseDown(mevent); }
+        protected override void OnMouseUp(MouseEventArgs mevent) { ViewInfo.State = ObjectState.Hot; base.OnMouseUp(mevent); }
+    }
+}

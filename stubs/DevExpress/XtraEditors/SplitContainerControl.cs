@@ -1,0 +1,55 @@
+// Stand-in for DevExpress.XtraEditors.SplitContainerControl (DevExpress, not served): two SplitGroupPanels with a WinForms
+// splitter between them; Horizontal puts them side by side, SplitterPosition is the fixed panel's width (or height),
+// PanelVisibility shows only one of them.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class SplitContainerControl : Control
+    {
+        private readonly Splitter FSplitter = new Splitter();
+        private bool FHorizontal = true;
+        private int FPosition = 100;
+        private SplitFixedPanel FFixedPanel = SplitFixedPanel.Panel1;
+        private SplitPanelVisibility FVisibility;
+
+        public SplitContainerControl()
+        {
+            Panel1 = new SplitGroupPanel();
+            Panel2 = new SplitGroupPanel();
+            Controls.AddRange(new Control[] { Panel2, FSplitter, Panel1 });
+            FSplitter.SplitterMoved += (s, e) => FPosition = FFixedPanel == SplitFixedPanel.Panel2 ? Extent(Panel2) : Extent(Panel1);
+            Arrange();
+        }
+
+        public SplitGroupPanel Panel1 { get; private set; }
+        public SplitGroupPanel Panel2 { get; private set; }
+
+        public bool Horizontal { get { return FHorizontal; } set { FHorizontal = value; Arrange(); } }
+        public int SplitterPosition { get { return FPosition; } set { FPosition = value; Arrange(); } }
+        public SplitFixedPanel FixedPanel { get { return FFixedPanel; } set { FFixedPanel = value; Arrange(); } }
+        public SplitPanelVisibility PanelVisibility { get { return FVisibility; } set { FVisibility = value; Arrange(); } }
+
+        private int Extent(Control c) { return FHorizontal ? c.Width : c.Height; }
+
+        private void Arrange()
+        {
+            SuspendLayout();
+            SplitGroupPanel fixedPanel = FFixedPanel == SplitFixedPanel.Panel2 ? Panel2 : Panel1, fill = fixedPanel == Panel1 ? Panel2 : Panel1;
+            bool second = fixedPanel == Panel2;
+            DockStyle side = FHorizontal ? (second ? DockStyle.Right : DockStyle.Left) : (second ? DockStyle.Bottom : DockStyle.Top);
+            fixedPanel.Dock = side;
+            FSplitter.Dock = side;
+            fill.Dock = DockStyle.Fill;
+            if (FHorizontal) fixedPanel.Width = FPosition; else fixedPanel.Height = FPosition;
+            FSplitter.MinSize = System.Math.Max(1, FHorizontal ? fixedPanel.MinSize.Width : fixedPanel.MinSize.Height);
+            FSplitter.MinExtra = System.Math.Max(1, FHorizontal ? fill.MinSize.Width : fill.MinSize.Height);
+            Panel1.Visible = FVisibility != SplitPanelVisibility.Panel2;
+            Panel2.Visible = FVisibility != SplitPanelVisibility.Panel1;
+            FSplitter.Visible = FVisibility == SplitPanelVisibility.Both;
+            if (!Panel1.Visible || !Panel2.Visible) (Panel1.Visible ? Panel1 : Panel2).Dock = DockStyle.Fill;
+            Controls.SetChildIndex(fill, 0);
+            ResumeLayout();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for DevExpress.XtraEditors.XtraUserControl (DevExpress, not served): a WinForms UserControl with an
+// appearance.
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraUserControl : System.Windows.Forms.UserControl
+    {
+        public XtraUserControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        /// <summary>Runs once, when the control is first loaded (its handle is created).</summary>
+        protected virtual void OnFirstLoad() { }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (!FLoaded) { FLoaded = true; OnFirstLoad(); }
+        }
+
+        private bool FLoaded;
+    }
+}

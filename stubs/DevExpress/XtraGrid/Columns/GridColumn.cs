@@ -1,0 +1,98 @@
+// Stand-in for DevExpress.XtraGrid.Columns.GridColumn (DevExpress, not served): a column of a grid view, bound to a
+// data field (or unbound), with its caption, width, order, sorting, editor and appearance.
+using System.ComponentModel;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class GridColumn : Component
+    {
+        private int FVisibleIndex = -1;
+        private bool FVisible;
+        private int FWidth = 75;
+        private ColumnSortOrder FSortOrder;
+
+        public GridColumn() { }
+
+        public string Name { get; set; } = string.Empty;
+        public string FieldName { get; set; } = string.Empty;
+        public string Caption { get; set; } = string.Empty;
+        public string ToolTip { get; set; } = string.Empty;
+        public object Tag { get; set; }
+        public ColumnView View { get; internal set; }
+        public int AbsoluteIndex { get { return View == null ? -1 : View.Columns.IndexOf(this); } }
+        public UnboundColumnType UnboundType { get; set; }
+        public RepositoryItem ColumnEdit { get; set; }
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+        public ColumnSortMode SortMode { get; set; }
+        public FixedStyle Fixed { get; set; }
+        public int MinWidth { get; set; } = 20;
+        public int GroupIndex { get; set; } = -1;
+        public string FilterString { get { return FilterInfo.FilterString; } set { FilterInfo = new ColumnFilterInfo(value); } }
+        public ColumnFilterInfo FilterInfo { get; set; } = new ColumnFilterInfo();
+        public bool CanShowInCustomizationForm { get { return OptionsColumn.ShowInCustomizationForm; } }
+
+        public bool Visible
+        {
+            get { return FVisible; }
+            set
+            {
+                if (FVisible == value) return;
+                FVisible = value;
+                View?.OnColumnVisibilityChanged(this, value ? FVisibleIndex : -1);
+            }
+        }
+
+        /// <summary>Position among the visible columns; -1 hides the column.</summary>
+        public int VisibleIndex
+        {
+            get { return FVisible ? (View == null ? FVisibleIndex : View.VisibleColumns.IndexOf(this)) : -1; }
+            set
+            {
+                FVisibleIndex = value;
+                FVisible = value >= 0;
+                View?.OnColumnVisibilityChanged(this, value);
+            }
+        }
+
+        public int Width
+        {
+            get { return FWidth; }
+            set { FWidth = System.Math.Max(MinWidth, value); View?.LayoutChanged(); }
+        }
+
+        /// <summary>The width shown (after automatic column widths).</summary>
+        public int VisibleWidth { get { return View == null || !Visible ? 0 : View.GetVisibleWidth(this); } }
+
+        public ColumnSortOrder SortOrder
+        {
+            get { return FSortOrder; }
+            set
+            {
+                if (FSortOrder == value) return;
+                FSortOrder = value;
+                View?.SortInfo.SetColumnOrder(this, value);
+            }
+        }
+
+        public int SortIndex { get { return View == null ? -1 : View.SortInfo.IndexOf(this); } }
+
+        internal void SetSortOrderCore(ColumnSortOrder order) { FSortOrder = order; }
+        internal int DesignVisibleIndex { get { return FVisibleIndex; } }
+
+        public string GetCaption() { return string.IsNullOrEmpty(Caption) ? FieldName : Caption; }
+        public string GetTextCaption() { return GetCaption(); }
+
+        /// <summary>Widens or narrows the column to fit its header and cells.</summary>
+        public void BestFit() { View?.BestFitColumn(this); }
+
+        public override string ToString() { return GetCaption(); }
+    }
+}

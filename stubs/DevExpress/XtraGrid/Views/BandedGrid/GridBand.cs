@@ -1,0 +1,20 @@
+// Stand-in for DevExpress.XtraGrid.Views.BandedGrid.GridBand (DevExpress, not served): a band (a captioned group of
+// columns) of a banded view.
+using DevExpress.Utils;
+
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+    public class GridBand
+    {
+        public GridBand() { Columns = new GridBandColumnCollection(this); }
+
+        public string Caption { get; set; } = string.Empty;
+        public string Name { get; set; } = string.Empty;
+        public bool Visible { get; set; } = true;
+        public int VisibleIndex { get; set; }
+        public int Width { get; set; } = 100;
+        public GridBandColumnCollection Columns { get; private set; }
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public BandedGridView View { get; internal set; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridGroupRowInfo (DevExpress, not served): a shown group row
+// and its text.
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridGroupRowInfo : GridRowInfo
+    {
+        public GridGroupRowInfo(int rowHandle, int visibleIndex) : base(rowHandle, visibleIndex) { }
+
+        public string GroupText { get; set; }
+    }
+}

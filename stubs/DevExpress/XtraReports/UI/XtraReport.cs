@@ -1,0 +1,44 @@
+// Stand-in for DevExpress.XtraReports.UI.XtraReport (DevExpress, not served): a report: its bands (top margin, detail,
+// bottom margin) laid out one below the other as a printed document, shown in a print preview or printed.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.XtraReports.UI
+{
+    public class XtraReport : Band, ISupportInitialize
+    {
+        public event EventHandler AfterPrint;
+        public new event PrintEventHandler BeforePrint;
+
+        public BandCollection Bands { get; } = new BandCollection();
+        public string Version { get; set; }
+        public PrintingSystemBase PrintingSystem { get; } = new PrintingSystem();
+        public bool Landscape { get; set; }
+        internal override int Order { get { return -1; } }
+
+        public void CreateDocument() { CreateDocument(false); }
+
+        public void CreateDocument(bool buildPagesInBackground)
+        {
+            BeforePrint?.Invoke(this, new PrintEventArgs());
+            PrintingSystem.ClearContent();
+            float y = 0;
+            foreach (Band b in Bands.OrderBy(b => b.Order))
+            {
+                foreach (XRControl c in b) c.Render(PrintingSystem, new PointF(0, y));
+                y += b.HeightF;
+            }
+            AfterPrint?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void ShowPreviewDialog() { new ReportPrintTool(this).ShowPreviewDialog(); }
+        public void Print() { CreateDocument(); PrintingSystem.Print(); }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for DevExpress.XtraTreeList.Nodes.TreeListNodes (DevExpress, not served): the child nodes of a tree or node.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+    public class TreeListNodes : IEnumerable<TreeListNode>
+    {
+        private readonly TreeNodeCollection FNodes;
+
+        internal TreeListNodes(TreeNodeCollection nodes, TreeListNode parentNode) { FNodes = nodes; ParentNode = parentNode; }
+
+        public TreeListNode ParentNode { get; private set; }
+        public int Count { get { return FNodes.Count; } }
+        public TreeListNode this[int index] { get { return FNodes[index] as TreeListNode; } }
+        public TreeListNode FirstNode { get { return Count > 0 ? this[0] : null; } }
+        public TreeListNode LastNode { get { return Count > 0 ? this[Count - 1] : null; } }
+
+        public int IndexOf(TreeListNode node) { return FNodes.IndexOf(node); }
+        public void Remove(TreeListNode node) { FNodes.Remove(node); }
+        public void Clear() { FNodes.Clear(); }
+        internal void AddNode(TreeListNode node) { FNodes.Add(node); }
+
+        public IEnumerator<TreeListNode> GetEnumerator() { return FNodes.OfType<TreeListNode>().GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+}
