@@ -1,0 +1,11 @@
+namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
+{
+    /// <summary>The licence state that <see cref="TConnectionManager.GetLicenseInfo"/> reports.</summary>
+    public struct LicenseInfo
+    {
+        public ProductVersion Version;
+        public bool Expired;
+        public int DaysLeft;
+        public string BetaMessage;
+    }
+}
