@@ -1725,6 +1725,11 @@ namespace ZenmeMex.Preferences
 			Opt_BL_Intelligence_IntelligenceLevelName,
 
 			#endregion
+
+			// SQL Lab termination criteria attribute names (011 ucPrefSQLLabOrderTermination).
+			RunTimeOfFastestSQL,
+			UserDefinedTime,
+			CancellationDelay,
 		}
 
 		#endregion "Parameters var"
@@ -2927,6 +2932,8 @@ namespace ZenmeMex.Preferences
 
 			SSFSSummaryShowContextScript,
 			SSFSDetailShowContextScript,
+			// Named by ZenmeMex.SQLSvr.Business.Common (013) TParaComm; no member above stands for it.
+			SQLScanAndUIAReportTable_Update,
 			#endregion
 		}
 		#endregion

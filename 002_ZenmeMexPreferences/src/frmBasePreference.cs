@@ -113,7 +113,7 @@ namespace ZenmeMex.Preferences
         }
         private void NodeControlBringToFront(TreeListNode aNode)
         {
-            TBaseLogMessage.EnterMethod(LogCategory.DebugTrace, "Enter method: " + "NodeControlBringToFront");
+            TBaseLogMessage.EnterMethod(LogCategory.Debug, "Enter method: " + "NodeControlBringToFront");
             try
             {
                 if (aNode == null)
@@ -131,7 +131,7 @@ namespace ZenmeMex.Preferences
             }
             finally
             {
-                TBaseLogMessage.ExitMethod(LogCategory.DebugTrace, "Exit method: " + "NodeControlBringToFront");
+                TBaseLogMessage.ExitMethod(LogCategory.Debug, "Exit method: " + "NodeControlBringToFront");
             }
         }
 
@@ -141,7 +141,7 @@ namespace ZenmeMex.Preferences
         private bool ValidateNodes(TreeListNodes aNodes)
         {
             string strMsg = "";
-            TBaseLogMessage.EnterMethod(LogCategory.DebugTrace, "Enter method: " + "ValidateNodes");
+            TBaseLogMessage.EnterMethod(LogCategory.Debug, "Enter method: " + "ValidateNodes");
             try
             {
                 foreach (TreeListNode node in aNodes)
@@ -163,7 +163,7 @@ namespace ZenmeMex.Preferences
                         ValidateResult res = prefUC.ValidateInput(out strMsg);
                         // Any result other than Pass stops the check, but only ErrorPopErrorWindow
                         // shows a message.
-                        if (res != ValidateResult.Pass)
+                        if (res != ValidateResult.NoError)
                         {
                             prefUC.BringToFront();
                             // Setting FocusedNode raises FocusedNodeChanged, which shows the
@@ -180,7 +180,7 @@ namespace ZenmeMex.Preferences
             }
             finally
             {
-                TBaseLogMessage.ExitMethod(LogCategory.DebugTrace, "Exit method: " + "ValidateNodes");
+                TBaseLogMessage.ExitMethod(LogCategory.Debug, "Exit method: " + "ValidateNodes");
             }
             return true;
         }
@@ -190,7 +190,7 @@ namespace ZenmeMex.Preferences
         protected bool SaveNodes(TreeListNodes aNodes)
         {
             string strMsg = "";
-            TBaseLogMessage.EnterMethod(LogCategory.DebugTrace, "Enter method: " + "SaveNodes");
+            TBaseLogMessage.EnterMethod(LogCategory.Debug, "Enter method: " + "SaveNodes");
             try
             {
                 // Walks the page controls in pnlContent, not aNodes, so only pages already loaded
@@ -220,7 +220,7 @@ namespace ZenmeMex.Preferences
             }
             finally
             {
-                TBaseLogMessage.ExitMethod(LogCategory.DebugTrace, "Exit method: " + "SaveNodes");
+                TBaseLogMessage.ExitMethod(LogCategory.Debug, "Exit method: " + "SaveNodes");
             }
             return true;
         }
@@ -315,7 +315,7 @@ namespace ZenmeMex.Preferences
         {
             string strMsg = "";
 
-            TBaseLogMessage.SendLog(LogCategory.DebugTrace, "Load user control of node: {0}", aNode != null ? aNode.GetValue(NODE_CAPTION) : null);
+            TBaseLogMessage.SendLog(LogCategory.Debug, "Load user control of node: {0}", aNode != null ? aNode.GetValue(NODE_CAPTION) : null);
 
             if (aNode == null)
                 return;
@@ -336,7 +336,7 @@ namespace ZenmeMex.Preferences
                 }
             }
             else
-                TBaseLogMessage.SendLog(LogCategory.DebugTrace, "prefUC is NULL in LoadNodeTagControl");
+                TBaseLogMessage.SendLog(LogCategory.Debug, "prefUC is NULL in LoadNodeTagControl");
         }
 
         #endregion
@@ -350,7 +350,7 @@ namespace ZenmeMex.Preferences
 
         private void trvNav_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
-            TBaseLogMessage.EnterMethod(LogCategory.DebugTrace, "Enter method: " + "trvNav_FocusedNodeChanged");
+            TBaseLogMessage.EnterMethod(LogCategory.Debug, "Enter method: " + "trvNav_FocusedNodeChanged");
             try
             {
                 if (this.trvNav.FocusedNode == null)
@@ -376,7 +376,7 @@ namespace ZenmeMex.Preferences
             }
             finally
             {
-                TBaseLogMessage.ExitMethod(LogCategory.DebugTrace, "Exit method: " + "trvNav_FocusedNodeChanged");
+                TBaseLogMessage.ExitMethod(LogCategory.Debug, "Exit method: " + "trvNav_FocusedNodeChanged");
             }
         }
 

@@ -51,7 +51,7 @@ namespace ZenmeMex.Preferences
             // 
             resources.ApplyResources(this.lnkHelp, "lnkHelp");
             this.lnkHelp.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lnkHelp.FontLineStyle = ZenmeMex.Common.TFontLineStyle.Underline;
+            this.lnkHelp.FontLineStyle = ZenmeMex.Common.TFontLineStyle.AutoUnderline;
             this.lnkHelp.Name = "lnkHelp";
             this.lnkHelp.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("lnkHelp.Properties.Appearance.BackColor")));
             this.lnkHelp.Properties.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("lnkHelp.Properties.Appearance.Font")));
@@ -81,7 +81,7 @@ namespace ZenmeMex.Preferences
             // rchDesc
             // 
             resources.ApplyResources(this.rchDesc, "rchDesc");
-            this.rchDesc.AutoSizeMode = ZenmeMex.Common.RichEditAutoSizeMode.GrowAndShrink;
+            this.rchDesc.AutoSizeMode = ZenmeMex.Common.RichEditAutoSizeMode.Vertical;
             this.rchDesc.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.rchDesc.LinkFontSize = 17;
             this.rchDesc.Name = "rchDesc";
@@ -107,7 +107,7 @@ namespace ZenmeMex.Preferences
             // 
             resources.ApplyResources(this.lnkPrivacyPolicy, "lnkPrivacyPolicy");
             this.lnkPrivacyPolicy.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lnkPrivacyPolicy.FontLineStyle = ZenmeMex.Common.TFontLineStyle.Underline;
+            this.lnkPrivacyPolicy.FontLineStyle = ZenmeMex.Common.TFontLineStyle.AutoUnderline;
             this.lnkPrivacyPolicy.Name = "lnkPrivacyPolicy";
             this.lnkPrivacyPolicy.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("lnkPrivacyPolicy.Properties.Appearance.BackColor")));
             this.lnkPrivacyPolicy.Properties.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("lnkPrivacyPolicy.Properties.Appearance.Font")));

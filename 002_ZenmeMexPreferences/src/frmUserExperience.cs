@@ -130,7 +130,7 @@ namespace ZenmeMex.Preferences
                 case TDatabaseType.Sybase:
                     Help.ShowHelp(this, TCommon.GetHelpLocation() + "QSOSS_Help.chm", HelpNavigator.TopicId, "1152");
                     break;
-                case TDatabaseType.Db2ZOS:
+                case TDatabaseType.DB2ZOS:
                     Help.ShowHelp(this, TCommon.GetHelpLocation() + "QSODB2ZOS_Help.chm", HelpNavigator.TopicId, "1152");
                     break;
             }

@@ -303,7 +303,7 @@ namespace ZenmeMex.Common
             if (aControl is SplitGroupPanel) {
                 SplitGroupPanel lControl = (SplitGroupPanel)aControl;
                 // Only the vertical part of MinSize is scaled here.
-                lControl.MinSize = QM.DPI.Scale(lControl.MinSize, aAutoScaleFactor, QM.BoundsScale.Vertical);
+                lControl.MinSize = QM.DPI.Scale(lControl.MinSize, aAutoScaleFactor, QM.BoundsScale.Height);
             }
 
         }

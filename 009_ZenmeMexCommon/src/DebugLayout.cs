@@ -20,8 +20,6 @@ namespace ZenmeMex.Common
 	using DevExpress.XtraRichEdit;
 	using DevExpress.XtraTab;
 	using DevExpress.XtraTreeList;
-	using ZenmeMex.Common.Windows;
-	using Resources;
 
 	/// <summary>
 	/// Use this class to debug and investigate DX control layout issues, for example:

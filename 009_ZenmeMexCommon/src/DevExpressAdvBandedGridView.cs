@@ -332,7 +332,7 @@ namespace ZenmeMex.Common
 			GridOptionsMenu result = null;
             // On SQL Server a menu options class is used whose serialized default for the
             // auto-filter row item is false.
-            if (TCommon.DatabaseType == TDatabaseType.SqlServer)
+            if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
             {
                 result = new DevExpressAdvBandedGridOptionsMenu();
             }

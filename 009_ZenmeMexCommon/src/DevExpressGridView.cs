@@ -360,7 +360,7 @@ namespace ZenmeMex.Common
       {
          GridOptionsMenu result = null;
          // Only SQL Server gets the custom menu options; other databases keep the default menu.
-         if (TCommon.DatabaseType == TDatabaseType.SqlServer)
+         if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
          {
             result = new DevExpressGridOptionsMenu();
          }

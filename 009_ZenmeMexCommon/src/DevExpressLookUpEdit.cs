@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
-using ZenmeMex_CommonControls_StringResources;
 using ZenmeMex.Common.Business;
 using System;
 using System.ComponentModel;

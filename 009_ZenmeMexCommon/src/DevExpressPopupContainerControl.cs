@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTreeList;
-using ZenmeMex_CommonControls_StringResources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

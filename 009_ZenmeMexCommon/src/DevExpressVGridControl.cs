@@ -79,7 +79,7 @@ namespace ZenmeMex.Common
         {
             // For the OpenDB2 database type, category rows never take focus; returning null here
             // means no row is chosen.
-            if ((TCommon.DatabaseType == TDatabaseType.OpenDB2) && (supposedRow is CategoryRow))
+            if ((TCommon.DatabaseType == TDatabaseType.DB2UDB) && (supposedRow is CategoryRow))
             {
                 return null;
             }

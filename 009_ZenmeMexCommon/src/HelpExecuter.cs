@@ -18,7 +18,7 @@ namespace ZenmeMex.Common
 		/// </summary>
 		private string TopicStringToTopicId(string aTopicString)
 		{
-			if (TCommon.DatabaseType == TDatabaseType.SQLServer) {
+			if (TCommon.DatabaseType == TDatabaseType.SQL_Server) {
 				#region SQLServerTopics
 				switch (aTopicString) {
 					case "About_Finding_SQL":
@@ -89,7 +89,7 @@ namespace ZenmeMex.Common
 			switch (TCommon.DatabaseType) {
 				case TDatabaseType.Oracle:
 					return (TCommon.GetHelpLocation() + "QSOO_Help.chm");
-				case TDatabaseType.SQLServer:
+				case TDatabaseType.SQL_Server:
 					return (TCommon.GetHelpLocation() + "QSOSS_Help.chm");
 				default:
 					return ("");

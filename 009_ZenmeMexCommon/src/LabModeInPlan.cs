@@ -9,6 +9,10 @@ namespace ZenmeMex.Common
         PlanControl     = 1,
         PlanExplorer    = 2,
         CustomTestRun   = 3,
-        None            = 4
+        None            = 4,
+        // Named by ucExplainPlan.SetLabModeForPanelMessage; no member above stands for them.
+        Rewriter        = 5,
+        SQLAdvisor      = 6,
+        Rewriter1       = 7
     }
 }

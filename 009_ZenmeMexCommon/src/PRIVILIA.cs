@@ -1,5 +1,4 @@
 using ZenmeMex.Common.Business;
-using ZenmeMex.EngineInteraction.Winform;
 
 namespace ZenmeMex.Common {
     public static class PRIVILIA {

@@ -12,6 +12,11 @@ namespace ZenmeMex.Common
         MSGraphicView       = 3,
         XMLView             = 4,
         DBMSXPlanView       = 5,
-        DBMSXPlanViewRaw    = 6
+        DBMSXPlanViewRaw    = 6,
+        // Named by ucExplainPlan; no member above stands for them.
+        GraphicViewEC       = 7,
+        DBMSXPlanText       = 8,
+        DBMSXPlanViewXML    = 9,
+        HTMLView            = 10
     }
 }

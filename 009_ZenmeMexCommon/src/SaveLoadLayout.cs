@@ -1992,7 +1992,7 @@ namespace ZenmeMex.Common
                             AppPath = TCommon.GetApplicationData();
                         }
                         break;
-                    case TDatabaseType.SqlServer:
+                    case TDatabaseType.SQL_Server:
                         // SQL Server and MySQL use the registry path only, with no fallback to
                         // application data.
                         AppPath = TCommon.GetApplicationPathFromRegedit();
@@ -2000,7 +2000,7 @@ namespace ZenmeMex.Common
                     case TDatabaseType.MySQL:
                         AppPath = TCommon.GetApplicationPathFromRegedit();
                         break;
-                    case TDatabaseType.Unknown:
+                    case TDatabaseType.None:
                     // これは、各ツール起動してる時にここまで処理来るのはおかしい。Error出力
                     case TDatabaseType.Invalid:
                     // これも同様

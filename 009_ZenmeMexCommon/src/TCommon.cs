@@ -15,9 +15,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using Microsoft.Win32;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Common.Business.Global;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Common.Business.Indexing;
 using ZenmeMex.Common.Foundation.Utils;
 
 
@@ -207,11 +205,11 @@ namespace ZenmeMex.Common
                     explainPlanDir = tmpAppDataPath + "ExplainPlan\\";
                     break;
 
-                case TDatabaseType.SQLServer:
+                case TDatabaseType.SQL_Server:
                     explainPlanDir = GetApplicationPathFromRegedit() + "ExplainPlan\\";
                     break;
 
-                case TDatabaseType.DB2:
+                case TDatabaseType.DB2ZOS:
                     explainPlanDir = GetApplicationPathFromRegedit() + "ExplainPlan\\";
                     break;
 
@@ -367,11 +365,11 @@ namespace ZenmeMex.Common
                         return OnGetApplicationPath();
                     }
                     break;
-                case TDatabaseType.SQLServer:
+                case TDatabaseType.SQL_Server:
                     return TBaseCommon.GetApplicationPathFromRegedit();
                 case TDatabaseType.MySQL:
                     return TBaseCommon.GetApplicationPathFromRegedit();
-                case TDatabaseType.DB2:                                           
+                case TDatabaseType.DB2ZOS:                                           
                     return TBaseCommon.GetApplicationPathFromRegedit();
                 default:
                     throw new NotImplementedException(rcCommon.PleaseImplementCodeForCommonGetApplicationPathFromRegeditFunctionForDatabaseType + DatabaseType);
@@ -428,10 +426,10 @@ namespace ZenmeMex.Common
 
             switch (aEdition)
             {
-                case ApplicationType.Trial:
+                case ApplicationType.atTrial:
                     applicationName = "Quest SQL Optimizer for Oracle Trial";
                     break;
-                case ApplicationType.Beta:
+                case ApplicationType.atBeta:
                     applicationName = "Quest SQL Optimizer for Oracle Beta";
                     break;
                 default:
@@ -613,7 +611,7 @@ namespace ZenmeMex.Common
 
             if (!float.TryParse(aValue, NumberStyles.Float, MyCulture, out result))
             {
-                TBaseLogMessage.SendError(LogCategory.common, string.Format("TryParseFloatWithConversion: Input string is incorrect format ({0}).", aValue));
+                TBaseLogMessage.SendError(LogCategory.Common, string.Format("TryParseFloatWithConversion: Input string is incorrect format ({0}).", aValue));
                 result = 0;
             }
 
@@ -634,7 +632,7 @@ namespace ZenmeMex.Common
             {
                 if ((MyCulture == null) || (!int.TryParse(aValue, NumberStyles.Integer, MyCulture, out result)))
                 {
-                    TBaseLogMessage.SendError(LogCategory.common, string.Format("TryParseIntWithConversion: Input string is incorrect format ({0}).", aValue));
+                    TBaseLogMessage.SendError(LogCategory.Common, string.Format("TryParseIntWithConversion: Input string is incorrect format ({0}).", aValue));
                     result = -1;
                 }
             }
@@ -654,7 +652,7 @@ namespace ZenmeMex.Common
             // number format decides. Failure logs an error and gives -1.
             if (!long.TryParse(aValue, out result))
             {
-                TBaseLogMessage.SendError(LogCategory.common, string.Format("TryParseLongWithConversion: Input string is incorrect format ({0}).", aValue));
+                TBaseLogMessage.SendError(LogCategory.Common, string.Format("TryParseLongWithConversion: Input string is incorrect format ({0}).", aValue));
                 result = -1;
             }
 
@@ -754,7 +752,7 @@ namespace ZenmeMex.Common
         /// <param name="aCtrl">control whose font and width are used for measuring</param>
         /// <param name="aOptions"></param>
         /// <returns></returns>
-        public static string StringEllipsis(string aText, Control aCtrl, EllipsisFormat aOptions)
+        public static string StringEllipsis(this string aText, Control aCtrl, EllipsisFormat aOptions)
         {
             using (var g = aCtrl.CreateGraphics())
             {
@@ -1070,6 +1068,12 @@ namespace ZenmeMex.Common
                 return value.Substring(0, count - C_EllipsisChars.Length) + C_EllipsisChars;
             }
             return value;
+        }
+
+        /// <summary>Clamps aValue into [aMin, aMax] (VPAT's scroll keys).</summary>
+        public static int Bound(int aValue, int aMin, int aMax)
+        {
+            return Math.Max(aMin, Math.Min(aMax, aValue));
         }
         #endregion
 

@@ -7,14 +7,12 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using Com.Quest.Foundation;
 using System.Collections.Generic;
 using DevExpress.Data;
 using System.Threading;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.DebugLog;
 using ZenmeMex.MessageBox;
-using ZenmeMex.Common.Business.Properties;
 
 
 

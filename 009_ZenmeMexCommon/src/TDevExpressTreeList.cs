@@ -46,7 +46,7 @@ namespace ZenmeMex.Common
 			}
 			catch (Exception e0)
 			{
-				TBaseLogMessage.SendException(LogCategory.GENERAL, e0);
+				TBaseLogMessage.SendException(LogCategory.Common, e0);
 				return false;
 			}
 		}

@@ -1,3 +1,4 @@
+using ZenmeMex.Common.Business;
 using System;
 using System.Text;
 using System.Xml;
@@ -6,6 +7,7 @@ using System.Resources;
 using System.IO;
 using ZenmeMex.MessageBox;
 using ZenmeMex.Common.DebugLog;
+using ZenmeMex.Common.Business.DebugLog;
 
 namespace ZenmeMex.Common
 {
@@ -13,7 +15,7 @@ namespace ZenmeMex.Common
     /// Parses error and exception reports into shared static fields, so every public method here
     /// overwrites the state of the previous call and concurrent calls would mix their results.
     /// </summary>
-    public static class TErrHandler
+    public static class TWinErrHandler
     {
         private const String      C_Error           = "Error";
         private const String StartOfErrorNode       = "<Error";

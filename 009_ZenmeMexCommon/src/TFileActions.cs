@@ -64,7 +64,7 @@ namespace ZenmeMex.Common
 				}
 				else
 				{
-					TBaseLogMessage.SendError(LogCategory.GENERAL, string.Format("Unhandle object in TFileActions.Save - {0}", aObject.ToString()));
+					TBaseLogMessage.SendError(LogCategory.Common, string.Format("Unhandle object in TFileActions.Save - {0}", aObject.ToString()));
 				}
 			}
 			catch (Exception e)
@@ -72,7 +72,7 @@ namespace ZenmeMex.Common
 				result = false;
 				// The user sees the warning here; callers only get false back.
 				ZenmeMex.MessageBox.ShowMessage.Warning(string.Format(rcCommon.SaveException, e.ToString()), MessageBoxButtons.OK);
-				TBaseLogMessage.SendError(LogCategory.GENERAL, string.Format("Exception in Common.Actions.Save - Original message: {0}", e.ToString()));
+				TBaseLogMessage.SendError(LogCategory.Common, string.Format("Exception in Common.Actions.Save - Original message: {0}", e.ToString()));
 			}
 			return result;
 		}
@@ -102,7 +102,7 @@ namespace ZenmeMex.Common
 				}
 				else
 				{
-					TBaseLogMessage.SendError(LogCategory.GENERAL, string.Format("Unhandle object in TFileActions.SaveAs - {0}", aObject.ToString()));
+					TBaseLogMessage.SendError(LogCategory.Common, string.Format("Unhandle object in TFileActions.SaveAs - {0}", aObject.ToString()));
 				}
 				try
 				{
@@ -118,7 +118,7 @@ namespace ZenmeMex.Common
 				catch (Exception e)
 				{
 					result = false;
-					TBaseLogMessage.SendError(LogCategory.GENERAL, string.Format("Exception in Common.Actions.SaveAs - Original message: {0}", e.ToString()));
+					TBaseLogMessage.SendError(LogCategory.Common, string.Format("Exception in Common.Actions.SaveAs - Original message: {0}", e.ToString()));
 				}
 			}
 

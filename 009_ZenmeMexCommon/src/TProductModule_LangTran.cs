@@ -1,3 +1,4 @@
+using ZenmeMex.Common.Business;
 using System.Text;
 using System.Collections.Generic;
 using System.Resources;
@@ -12,7 +13,7 @@ namespace ZenmeMex.Common
     /// </summary>
     public static class TProductModule_LangTran
     {
-        public static string Text(TCommon.ProductModule aPM, System.Globalization.CultureInfo aCI)
+        public static string Text(TBaseCommon.ProductModule aPM, System.Globalization.CultureInfo aCI)
         {
             // The ResourceManager is created on each call, ahead of the null-culture check, so a
             // null culture still costs one construction.
@@ -24,62 +25,62 @@ namespace ZenmeMex.Common
             // keeps SID empty and is looked up under that empty name.
             switch (aPM)
             {
-                case TCommon.ProductModule.TOAD:
+                case TBaseCommon.ProductModule.TOAD:
                     SID = "PM_TOAD";
                     break;
-                case TCommon.ProductModule.SQLNav:
+                case TBaseCommon.ProductModule.SQLNav:
                     SID = "PM_SQLNav";
                     break;
-                case TCommon.ProductModule.QuestCentral:
+                case TBaseCommon.ProductModule.QuestCentral:
                     SID = "PM_QuestCentral";
                     break;
-                case TCommon.ProductModule.SQLab:
+                case TBaseCommon.ProductModule.SQLab:
                     SID = "PM_SQLab";
                     break;
-                case TCommon.ProductModule.GlobalIndexing:
+                case TBaseCommon.ProductModule.GlobalIndexing:
                     SID = "PM_GlobalIndexing";
                     break;
-                case TCommon.ProductModule.ManagePlans:
+                case TBaseCommon.ProductModule.ManagePlans:
                     SID = "PM_ManagePlans";
                     break;
-                case TCommon.ProductModule.Analyzer:
+                case TBaseCommon.ProductModule.Analyzer:
                     SID = "PM_Analyzer";
                     break;
-                case TCommon.ProductModule.Inspector:
+                case TBaseCommon.ProductModule.Inspector:
                     SID = "PM_Inspector";
                     break;
-                case TCommon.ProductModule.Scanner:
+                case TBaseCommon.ProductModule.Scanner:
                     SID = "PM_Scanner";
                     break;
-                case TCommon.ProductModule.BenchmarkFactory:
+                case TBaseCommon.ProductModule.BenchmarkFactory:
                     SID = "PM_BenchmarkFactory";
                     break;
-                case TCommon.ProductModule.UserInput:
+                case TBaseCommon.ProductModule.UserInput:
                     SID = "PM_UserInput";
                     break;
-                case TCommon.ProductModule.BatchOptimizer:
-                case TCommon.ProductModule.Queue:
+                case TBaseCommon.ProductModule.BatchOptimizer:
+                case TBaseCommon.ProductModule.Queue:
                     SID = "PM_BatchOptimizer";
                     break;
-                case TCommon.ProductModule.Spotlight:
+                case TBaseCommon.ProductModule.Spotlight:
                     SID = "PM_Spotlight";
                     break;
-                case TCommon.ProductModule.SpotlightRAC:
+                case TBaseCommon.ProductModule.SpotlightRAC:
                     SID = "PM_SpotlightRAC";
                     break;
-                case TCommon.ProductModule.PA:
+                case TBaseCommon.ProductModule.PA:
                     SID = "PM_PA";
                     break;
-                case TCommon.ProductModule.Unknown:
+                case TBaseCommon.ProductModule.Unknown:
                     SID = "PM_Unknown";
                     break;
-                case TCommon.ProductModule.SingleOptimizer:
+                case TBaseCommon.ProductModule.SingleOptimizer:
                     SID = "PM_SingleOptimizer";
                     break;
-                case TCommon.ProductModule.SQLsvr_ManagePlanGuides:
+                case TBaseCommon.ProductModule.SQLsvr_ManagePlanGuides:
                     SID = "PM_ManagePlanGuides";
                     break;
-                case TCommon.ProductModule.UIA:
+                case TBaseCommon.ProductModule.UIA:
                     SID = "PM_UIA";
                     break;
             }

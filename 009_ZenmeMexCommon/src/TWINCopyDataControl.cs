@@ -53,7 +53,7 @@ namespace ZenmeMex.Common
 
 			switch (Message.MsgType) {
 				#region Case msgInitializeHandShake
-				case TMsgType.msgInitializeHandShake:
+				case TMsgType.mtCopyDataHandle:
 					aMessage.Result = IntPtr.Zero;
 					// ReplyMessage releases a sender blocked in SendMessage before the rest of the
 					// work runs; it only applies when the message was sent, not posted.
@@ -67,7 +67,7 @@ namespace ZenmeMex.Common
 					break;
 				#endregion
 				#region Case msgExecuteNonDispatch
-				case TMsgType.msgExecuteNonDispatch:
+				case TMsgType.mtExecuteNonDispatch:
 					ret = FBaseCopyData.OnExecuteNonDispatch(Message.Xml);
 					aMessage.Result = new IntPtr(ret);
 					if (TWin32API.InSendMessage()) {
@@ -76,14 +76,14 @@ namespace ZenmeMex.Common
 					break;
 				#endregion
 				#region Case msgProgress
-				case TMsgType.msgProgress:
-				case TMsgType.msgDone:
+				case TMsgType.mtProgress:
+				case TMsgType.mtComplete:
 					// When a message queue exists, progress and completion are queued for later
 					// processing instead of being raised directly on this thread.
 					if (FBaseCopyData.MessageQueue != null) {
 						FBaseCopyData.MessageQueue.Push(Message);
 					} else {
-						if (Message.MsgType == TMsgType.msgProgress) {
+						if (Message.MsgType == TMsgType.mtProgress) {
 							FBaseCopyData.OnProgress(Message.Xml);
 						} else {
 							FBaseCopyData.OnComplete(Message.Xml);
@@ -96,7 +96,7 @@ namespace ZenmeMex.Common
 					break;
 				#endregion
 				#region Case msgRequestCancel
-				case TMsgType.msgRequestCancel:
+				case TMsgType.mtRequestCancel:
 					aMessage.Result = new IntPtr(0);
 					if (TWin32API.InSendMessage()) {
 						TWin32API.ReplyMessage(new IntPtr(0));

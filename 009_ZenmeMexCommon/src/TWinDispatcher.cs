@@ -41,7 +41,7 @@ namespace ZenmeMex.Common {
 
     private void TWinDispatcher_OnDispatcherQueuesChanged(object sender, EventArgs e) {
 #if !PUBLIC
-      if (TCommon.DatabaseType == TDatabaseType.SQLServer) {
+      if (TCommon.DatabaseType == TDatabaseType.SQL_Server) {
         WindowsTaskbarWrapper.Update(sender, CountDispatcherQueues());
       }
 #endif

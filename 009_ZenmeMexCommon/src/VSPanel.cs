@@ -165,7 +165,7 @@ namespace ZenmeMex.Common
             FBorderGraphicPath = new GraphicsPath();
             switch (FCornerStyle)
             {
-                case CornerStyle.SquareWithShade:
+                case CornerStyle.Normal:
                     FBorderGraphicPath.AddLine(0, 0, this.Width - 1, 0);
                     FBorderGraphicPath.AddLine(this.Width - 1, 0, this.Width - 1, this.Height - 1);
                     FBorderGraphicPath.AddLine(this.Width - 1, this.Height - 1, 0, this.Height - 1);

@@ -315,7 +315,7 @@ namespace ZenmeMex.Common
 			bool flag2 = !(this.tabPageVirtualPlan.PageVisible == value);
 			switch (TCommon.DatabaseType)
 			{
-			case ZenmeMex.Common.Business.TDatabaseType.MSSQL:
+			case ZenmeMex.Common.Business.TDatabaseType.SQL_Server:
 			case ZenmeMex.Common.Business.TDatabaseType.Oracle:
 				// For MSSQL and Oracle, selection moves to the actual-plan tab before the selected
 				// virtual tab is hidden, so the control is never left on a hidden page.
@@ -525,7 +525,7 @@ namespace ZenmeMex.Common
 		get
 		{
 			// The XML view is offered only for MSSQL, even when AllowXMLPlan is true.
-			return this.FAllowXMLPlan && TCommon.DatabaseType == ZenmeMex.Common.Business.TDatabaseType.MSSQL;
+			return this.FAllowXMLPlan && TCommon.DatabaseType == ZenmeMex.Common.Business.TDatabaseType.SQL_Server;
 		}
 	}
 
@@ -692,7 +692,7 @@ namespace ZenmeMex.Common
 			this.chkAsDBMSXPlanRaw.Visibility = BarItemVisibility.Always;
 			this.btnDBMSXPlanCollapseAll.Visibility = (this.barSubItemDBMSXPLAN.Visibility = (this.btnDBMSXPlanExpandAll.Visibility = BarItemVisibility.Always));
 			break;
-		case ZenmeMex.Common.Business.TDatabaseType.MSSQL:
+		case ZenmeMex.Common.Business.TDatabaseType.SQL_Server:
 			this.C_ActualPlan_Click = rcPlan.ClickToViewExecutionPlan;
 			this.C_ActualPlan = rcPlan.EstimatedPlan;
 			this.btnUpdateActualPlan.Caption = rcPlan.UpdateEstimatedPlan;

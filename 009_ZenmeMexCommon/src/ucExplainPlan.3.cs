@@ -22,7 +22,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraBars;
 using System.Xml;
 using System.Xml.Serialization;
-using ZenmeMex.Common.Business.SchemaModel;
 
 namespace ZenmeMex.Common
 {
@@ -41,7 +40,7 @@ namespace ZenmeMex.Common
 
             // DB2 has no formatted DBMS_XPLAN view, so the explain plan bar is always shown and
             // the operator buttons follow only the tree view.
-            if (FDBType == TDatabaseType.DB2)
+            if (FDBType == TDatabaseType.DB2ZOS)
             {
                 showExplainPlanItems = true;
                 showDBMSXPlanItems = false;
@@ -198,7 +197,7 @@ namespace ZenmeMex.Common
             else if (page == tabPageSGAPlan)
             {
                 // Sql Server
-                if (TCommon.DatabaseType == TDatabaseType.SqlServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                     return TPlanType.ExecutionPlan;
                 else // Oracle
                     return TPlanType.SGAPlan;
@@ -251,7 +250,7 @@ namespace ZenmeMex.Common
                         return TabToType(page);
                     }
                     break;
-                case TDatabaseType.SqlServer:
+                case TDatabaseType.SQL_Server:
                     // For SQL Server the shared SGA tab holds the actual execution plan and is the
                     // default preferred tab.
                     UserPreferredTab = UserPreferredTab == null ? tabPageSGAPlan : UserPreferredTab;
@@ -436,7 +435,7 @@ namespace ZenmeMex.Common
                     btnOperatorArgument.Caption = btnOperatorArgument.Hint = rcPlan.OperatorWithPredicates;
                     btnOperatorStatistics.Caption = btnOperatorStatistics.Hint = rcPlan.OperatorWithStatistics;
                     break;
-                case TDatabaseType.DB2:
+                case TDatabaseType.DB2ZOS:
                     btnOperatorArgument.Caption = btnOperatorArgument.Hint = rcPlan.OperatorWithPredicates;
                     btnOperatorStatistics.Caption = btnOperatorStatistics.Hint = rcPlan.OperatorAndStatistics;
                     break;
@@ -588,7 +587,7 @@ namespace ZenmeMex.Common
             {
                 // <-- Analysis Memory
                 int siblingVirtualMemorySize = Process.GetCurrentProcess().VirtualMemorySize;
-                TBaseLogMessage.SendLog(LogCategory.PlanView, "Step " + r + " Before Get Image Virtual Memory - " + siblingVirtualMemorySize);
+                TBaseLogMessage.SendLog(LogCategory.ExplainPlan, "Step " + r + " Before Get Image Virtual Memory - " + siblingVirtualMemorySize);
                 // -->
 
                 int propWidth = GetExplainPlanProposedWidth(Width);
@@ -604,17 +603,17 @@ namespace ZenmeMex.Common
                 }
 
                 // <-- Analysis Memory
-                TBaseLogMessage.SendLog(LogCategory.PlanView, "Step " + r + " Image Height - " + rv[r].Height + " Width - " + rv[r].Width);
+                TBaseLogMessage.SendLog(LogCategory.ExplainPlan, "Step " + r + " Image Height - " + rv[r].Height + " Width - " + rv[r].Width);
 
                 int afterStepVirtualMemorySize = Process.GetCurrentProcess().VirtualMemorySize;
-                TBaseLogMessage.SendLog(LogCategory.PlanView, "Step " + r + " After Get Image Virtual Memory - " + afterStepVirtualMemorySize);
-                TBaseLogMessage.SendLog(LogCategory.PlanView, "Step " + r + " Virtual Memory Difference - " + (afterStepVirtualMemorySize - siblingVirtualMemorySize));
+                TBaseLogMessage.SendLog(LogCategory.ExplainPlan, "Step " + r + " After Get Image Virtual Memory - " + afterStepVirtualMemorySize);
+                TBaseLogMessage.SendLog(LogCategory.ExplainPlan, "Step " + r + " Virtual Memory Difference - " + (afterStepVirtualMemorySize - siblingVirtualMemorySize));
                 // -->
             }
 
             // <-- Analysis Memory
             afterVirtualMemorySize = Process.GetCurrentProcess().VirtualMemorySize;
-            TBaseLogMessage.SendLog(LogCategory.PlanView, "The wholeImage Loop for Grey - " + aIsGrey + " Virtual Memory Difference - " + (afterVirtualMemorySize - beforeVirtualMemorySize));
+            TBaseLogMessage.SendLog(LogCategory.ExplainPlan, "The wholeImage Loop for Grey - " + aIsGrey + " Virtual Memory Difference - " + (afterVirtualMemorySize - beforeVirtualMemorySize));
             // -->
 
             return rv;
@@ -816,13 +815,13 @@ namespace ZenmeMex.Common
                         sColDef = "columndefs.xml";
                         break;
 
-                    case TDatabaseType.SqlServer:
+                    case TDatabaseType.SQL_Server:
                         sBaseDef = "ExplainMetadata.xml";
                         sColDef = "columndefs.xml";
                         sResDLL = "SqlServerResources.dll";
                         break;
 
-                    case TDatabaseType.DB2:
+                    case TDatabaseType.DB2ZOS:
                         sBaseDef = "ExplainMetadata.xml";
                         sColDef = "columndefs.xml";
                         sResDLL = "DB2Resources.dll";
@@ -853,7 +852,7 @@ namespace ZenmeMex.Common
                 }
                 else
                 {
-                    TBaseLogMessage.SendWarning(LogCategory.PlanView, "Can't find " + sBaseDef + " for QExplain!");
+                    TBaseLogMessage.SendWarning(LogCategory.ExplainPlan, "Can't find " + sBaseDef + " for QExplain!");
                 }
 
                 if (System.IO.File.Exists(xmlformat + sColDef))
@@ -862,12 +861,12 @@ namespace ZenmeMex.Common
                 }
                 else
                 {
-                    TBaseLogMessage.SendWarning(LogCategory.PlanView, "Can't find " + sColDef + " for QExplain!");
+                    TBaseLogMessage.SendWarning(LogCategory.ExplainPlan, "Can't find " + sColDef + " for QExplain!");
                 }
             }
             catch (Exception)
             {
-                TBaseLogMessage.SendWarning(LogCategory.PlanView, "Error when Initialing QExplain!");
+                TBaseLogMessage.SendWarning(LogCategory.ExplainPlan, "Error when Initialing QExplain!");
             }
             FExplainPlan.WarningPanelCloseButtonVisible = false;
             // The control's starting preferences are kept so a later failed layout load can

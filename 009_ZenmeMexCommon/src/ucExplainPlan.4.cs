@@ -157,7 +157,7 @@ namespace ZenmeMex.Common
             string executeText = rcCommon.PlanControl_Link_Execute_Text;
             // For Oracle, the execute link is labelled as a test run. Only the caption changes;
             // the link ID stays C_Link_Execute_ID.
-            if (FDBType == TDatabaseType.ORACLE)
+            if (FDBType == TDatabaseType.Oracle)
             {
                 executeText = rcCommon.PlanControl_Link_TestRunSQL_Text;
             }
@@ -335,9 +335,9 @@ namespace ZenmeMex.Common
         {
             switch (aType)
             {
-                case PlanPanelMsgType.DBMSXPlan_NoActualPlanMsg:
-                case PlanPanelMsgType.DBMSXPlan_NoVirtualPlanMsg:
-                case PlanPanelMsgType.DBMSXPlan_NoSGAPlanMsg:
+                case PlanPanelMsgType.NoActualDBMSXPlanMsg:
+                case PlanPanelMsgType.NoVirtualDBMSXPlanMsg:
+                case PlanPanelMsgType.NoSGADBMSXPlanMsg:
                     aEdit.Text = rcCommon.DBMSXPlanNotAvailable;
                     break;
 
@@ -585,7 +585,7 @@ namespace ZenmeMex.Common
                 case PanlViewType.DBMSXPlanViewRaw:
                     {
                         string strText = htmlDBMSXPlanInfo1.GetText();                        
-                        e.Graph.Font = ZenmeMex.Common.Business.CustomFontUtil.GetFont(CustomFontUserType.Output);
+                        e.Graph.Font = CustomFontUtil.GetFont(CustomFontUserType.Output);
                         // The text is measured against the page width, so long lines wrap inside
                         // the drawn rectangle instead of being clipped horizontally.
                         SizeF textSize = e.Graph.MeasureString(strText, (int)e.Graph.ClientPageSize.Width);

@@ -21,7 +21,6 @@ using System.Xml.Serialization;
 
 namespace ZenmeMex.Common
 {
-    [System.Runtime.InteropServices.ComVisible(true)]
     public partial class ucExplainPlan : BaseXtraUserControl
     {
         private void popPlan_BeforePopup(object sender, CancelEventArgs e)
@@ -29,7 +28,7 @@ namespace ZenmeMex.Common
             // Every other right-click popup is cancelled because the right-click fires twice in
             // these views. Odd attempts (1, 3, 5, …) are cancelled and even ones open the menu, so
             // the menu shows once per click. The graphic XRay and MS views skip this counting.
-            if (CurrentViewType != PanlViewType.GraphicViewXRay && CurrentViewType != PanlViewType.GraphicViewMS && isWorkaroundRightClickFireTwice)
+            if (CurrentViewType != PanlViewType.GraphicView && CurrentViewType != PanlViewType.MSGraphicView && isWorkaroundRightClickFireTwice)
             {
                 popupAttempt++;
                 if (popupAttempt % 2 == 1)
@@ -44,13 +43,13 @@ namespace ZenmeMex.Common
 
             Int32 lId = -1;
             TDatabaseType lDatabaseType = TCommon.DatabaseType;
-            if ((lDatabaseType == TDatabaseType.dbtOracle || lDatabaseType == TDatabaseType.dbtSQLServer) && btnActualStatComparison.Down)
+            if ((lDatabaseType == TDatabaseType.Oracle || lDatabaseType == TDatabaseType.SQL_Server) && btnActualStatComparison.Down)
             {
                 btnPlanPreference.Enabled = false;
             }
             else
             {
-                if (FCurrentViewType == PanlViewType.GraphicViewXRay || FCurrentViewType == PanlViewType.GraphicViewMS)
+                if (FCurrentViewType == PanlViewType.GraphicView || FCurrentViewType == PanlViewType.MSGraphicView)
                 {
                     btnPlanPreference.Enabled = false;
                 }
@@ -99,7 +98,7 @@ namespace ZenmeMex.Common
             lId = Convert.ToInt32(FExplainPlan.GetCurrentColumnDataByName("HELPCONTEXT"));
             // Help on a step is never offered in the graphic views, even when a help context
             // exists.
-            if (FCurrentViewType == PanlViewType.GraphicViewXRay || FCurrentViewType == PanlViewType.GraphicViewEC || FCurrentViewType == PanlViewType.GraphicViewMS)
+            if (FCurrentViewType == PanlViewType.GraphicView || FCurrentViewType == PanlViewType.GraphicViewEC || FCurrentViewType == PanlViewType.MSGraphicView)
             {
                 btnHelpPlanStep.Enabled = false;
             }
@@ -147,13 +146,13 @@ namespace ZenmeMex.Common
             }
 
             CurrentViewType = lPlan.CurrentViewType;
-            if (FCurrentViewType == PanlViewType.GraphicViewXRay || FCurrentViewType == PanlViewType.GraphicViewMS)
+            if (FCurrentViewType == PanlViewType.GraphicView || FCurrentViewType == PanlViewType.MSGraphicView)
             {
                 UpdateUIVisibility(CurrentPlanType);
             }
             //if the SGA has not been loaded at first, need to update the preference for the first time
             TDatabaseType lDatabaseType = TCommon.DatabaseType;
-            if (lDatabaseType == TDatabaseType.dbtOracle || lDatabaseType == TDatabaseType.dbtSQLServer)
+            if (lDatabaseType == TDatabaseType.Oracle || lDatabaseType == TDatabaseType.SQL_Server)
             {
                 // When the source plan is in the actual stats comparison style, its preferences
                 // are copied only while that comparison is visible here.
@@ -213,7 +212,7 @@ namespace ZenmeMex.Common
             {
                 // On SQL Server the third tab holds the actual execution plan rather than the SGA
                 // plan, and it has no DBMS_XPLAN text.
-                if (TCommon.DatabaseType == TDatabaseType.dbtSQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     UpdateDisplayPlanXML(TPlanType.ExecutionPlan);
                     FExplainPlan.Color = Color.MintCream;
@@ -273,7 +272,7 @@ namespace ZenmeMex.Common
 
             // In the XRay and MS graphic views the plan is shown in the HTML control, so the
             // context menu has to be attached there instead.
-            if (FCurrentViewType == PanlViewType.GraphicViewXRay || FCurrentViewType == PanlViewType.GraphicViewMS)
+            if (FCurrentViewType == PanlViewType.GraphicView || FCurrentViewType == PanlViewType.MSGraphicView)
             {
                 barManager1.SetPopupContextMenu(htmlDBMSXPlanInfo1, popPlan);
             }
@@ -300,11 +299,11 @@ namespace ZenmeMex.Common
             if (aPlanType == TPlanType.SGAPlan || aPlanType == TPlanType.ExecutionPlan)
             {
                 //not to consider(HasUserChangeViewModeInSGAPlan or HasUserChangeViewModeInActExecutionPlan)
-                if (TCommon.DatabaseType == TDatabaseType.dbtOracle && !HasUserChangeViewModeInSGAPlan && btnActualStatComparison.Visibility == BarItemVisibility.Always)
+                if (TCommon.DatabaseType == TDatabaseType.Oracle && !HasUserChangeViewModeInSGAPlan && btnActualStatComparison.Visibility == BarItemVisibility.Always)
                 {
                     btnActualStatComparison.Down = true;
                 }
-                else if (TCommon.DatabaseType == TDatabaseType.dbtSQLServer && !HasUserChangeViewModeInActExecutionPlan && btnActualStatComparison.Visibility == BarItemVisibility.Always)
+                else if (TCommon.DatabaseType == TDatabaseType.SQL_Server && !HasUserChangeViewModeInActExecutionPlan && btnActualStatComparison.Visibility == BarItemVisibility.Always)
                 {
                     btnActualStatComparison.Down = true;
                 }

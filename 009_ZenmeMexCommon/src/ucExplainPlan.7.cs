@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace ZenmeMex.Common
 {
-    [ComVisible(true)]
     public partial class ucExplainPlan : BaseXtraUserControl
     {
         private PanlViewType GetLastView()

@@ -6,21 +6,13 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using ZenmeMex.Common.BrowserEmulation;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Foundation;
-using ZenmeMex.LocalizationInfo;
-using ZenmeMex.Common.ExceptionHandling;
-using ZenmeMex.Communication;
-using ZenmeMex.LocalizationInfo.Shared;
 using QExplain4Lib;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
-using ZenmeMex.Common.Business.Settings;
-using ZenmeMex.Common.GridAutofit;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
-using ZenmeMex.Common.Business.SummaryData;
 
 namespace ZenmeMex.Common
 {

@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using ActiproSoftware.SyntaxEditor;
-using Common;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -345,10 +344,10 @@ namespace ZenmeMex.Common
 
                         path = strPath + C_Plan_Folder + "Oracle\\";
                         break;
-                    case TDatabaseType.SQLServer:
+                    case TDatabaseType.SQL_Server:
                         path = TCommon.GetApplicationPathFromRegedit() + C_Plan_Folder + "SQLServer\\";
                         break;
-                    case TDatabaseType.DB2zOS:
+                    case TDatabaseType.DB2ZOS:
                         path = TCommon.GetApplicationData() + C_Plan_Folder + "DB2zOS\\";
                         break;
                 }

@@ -99,7 +99,7 @@ namespace ZenmeMex.Common
             resources.ApplyResources(this.urlSupportWeb, "urlSupportWeb");
             this.baseTableLayoutPanel1.SetColumnSpan(this.urlSupportWeb, 3);
             this.urlSupportWeb.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.urlSupportWeb.FontLineStyle = ZenmeMex.Common.Business.TFontLineStyle.UserFont;
+            this.urlSupportWeb.FontLineStyle = ZenmeMex.Common.TFontLineStyle.UserFont;
             this.urlSupportWeb.Name = "urlSupportWeb";
             this.urlSupportWeb.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("urlSupportWeb.Properties.Appearance.BackColor")));
             this.urlSupportWeb.Properties.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("urlSupportWeb.Properties.Appearance.Font")));
@@ -187,7 +187,7 @@ namespace ZenmeMex.Common
             resources.ApplyResources(this.urlHelpImprove, "urlHelpImprove");
             this.baseTableLayoutPanel1.SetColumnSpan(this.urlHelpImprove, 2);
             this.urlHelpImprove.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.urlHelpImprove.FontLineStyle = ZenmeMex.Common.Business.TFontLineStyle.UserFont;
+            this.urlHelpImprove.FontLineStyle = ZenmeMex.Common.TFontLineStyle.UserFont;
             this.urlHelpImprove.Name = "urlHelpImprove";
             this.urlHelpImprove.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("urlHelpImprove.Properties.Appearance.BackColor")));
             this.urlHelpImprove.Properties.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("urlHelpImprove.Properties.Appearance.Font")));
@@ -371,7 +371,7 @@ namespace ZenmeMex.Common
         {
             try
             {
-                TBaseLogMessage.SendLog(LogCategory.Support, "CreateSupportTxt");
+                TBaseLogMessage.SendLog(LogCategory.SupportBundle, "CreateSupportTxt");
                 using (TextWriter tw = new StreamWriter(aFileName))
                 {
                     tw.WriteLine(mmoInfo.Text);
@@ -383,7 +383,7 @@ namespace ZenmeMex.Common
             }
             catch (Exception e)
             {
-                TBaseLogMessage.SendException(LogCategory.Support, e);
+                TBaseLogMessage.SendException(LogCategory.SupportBundle, e);
                 aErrMsg = e.Message;
                 return false;
             }
@@ -402,7 +402,7 @@ namespace ZenmeMex.Common
             {
                 try
                 {
-                    TBaseLogMessage.EnterMethod(LogCategory.Support, "Start: SendAndSaveInfo().");
+                    TBaseLogMessage.EnterMethod(LogCategory.SupportBundle, "Start: SendAndSaveInfo().");
 
                     // FTempFolder is set only by LoadInfo, which runs on Load and Reload; before
                     // that it is empty and the files would be written relative to the current
@@ -459,7 +459,7 @@ namespace ZenmeMex.Common
                 }
                 finally
                 {
-                    TBaseLogMessage.ExitMethod(LogCategory.Support, "End: SendAndSaveInfo().");
+                    TBaseLogMessage.ExitMethod(LogCategory.SupportBundle, "End: SendAndSaveInfo().");
                     // lFileName is still empty if an exception came before it was built;
                     // File.Exists returns false for an empty path, so nothing is deleted.
                     if (File.Exists(lFileName))
@@ -470,7 +470,7 @@ namespace ZenmeMex.Common
             }
             catch (Exception e)
             {
-                TBaseLogMessage.SendException(LogCategory.Support, e);
+                TBaseLogMessage.SendException(LogCategory.SupportBundle, e);
                 aErrMsg = e.Message;
                 return false;
             }
@@ -479,7 +479,7 @@ namespace ZenmeMex.Common
         #region Events handling
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            TBaseLogMessage.SendLog(LogCategory.Support, "Closing Support Bundle.");
+            TBaseLogMessage.SendLog(LogCategory.SupportBundle, "Closing Support Bundle.");
             if (OnClose != null)
             {
                 OnClose();
@@ -492,7 +492,7 @@ namespace ZenmeMex.Common
 
         private void btnSaveClose_Click(object sender, EventArgs e)
         {
-            TBaseLogMessage.SendLog(LogCategory.Support, "Save and Close.");
+            TBaseLogMessage.SendLog(LogCategory.SupportBundle, "Save and Close.");
             using (SaveFileDialog lSaveFileDialog = new SaveFileDialog())
             {
                 lSaveFileDialog.Filter = TFileActions.FilterZip;
@@ -622,7 +622,7 @@ namespace ZenmeMex.Common
             }
             catch (Exception e)
             {
-                TLogMessage.SendException(LogCategory.Support, e);
+                TLogMessage.SendException(LogCategory.SupportBundle, e);
             }
         }
 
@@ -709,7 +709,7 @@ namespace ZenmeMex.Common
                 }
                 catch (Exception e)
                 {
-                    TLogMessage.SendException(LogCategory.Support, e);
+                    TLogMessage.SendException(LogCategory.SupportBundle, e);
                 }
             }
             else
@@ -791,7 +791,7 @@ namespace ZenmeMex.Common
                 }
                 catch (Exception e)
                 {
-                    TBaseLogMessage.SendException(LogCategory.Support, e);
+                    TBaseLogMessage.SendException(LogCategory.SupportBundle, e);
                 }
                 // The process and GC lines come first, then the application and display lines.
                 sbInfo.Append(sbInfo2.ToString());
@@ -799,7 +799,7 @@ namespace ZenmeMex.Common
             }
             catch (Exception ex)
             {
-                TBaseLogMessage.SendException(LogCategory.Support, ex);
+                TBaseLogMessage.SendException(LogCategory.SupportBundle, ex);
                 return "";
             }
         }

@@ -1,7 +1,6 @@
 #region References
 
 using ZenmeMex.Common.DevExpressCtrls;
-using ZenmeMex.Common.UI.WinForm;
 using System;
 using System.Windows.Forms;
 using ZenmeMex.MessageBox;

@@ -1,6 +1,5 @@
 #region References
 
-using ZenmeMex.Common.UI.WinForm;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -96,7 +96,7 @@ namespace ZenmeMex.Common
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoSize = true;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.BackgroundImage = Resources.Transparent_Image;            
+            this.BackgroundImage = Properties.Resources.Transparent_Image;            
             this.Controls.Add(this.pnlForParentAutoSize);
             this.Controls.Add(this.baseTableLayoutPanel1);
             this.MinimumSize = new System.Drawing.Size(50, 0);

@@ -2,7 +2,6 @@ using System;
 
 using System.Windows.Forms;
 using ZenmeMex.Preferences;
-using ZenmeMex.Common.UI;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.DebugLog;
 using ZenmeMex.Common.DebugLog;
@@ -62,7 +61,7 @@ namespace ZenmeMex.Oracle.SQLab
 
         public override Boolean LoadSetting(out String aErrMsg)
         {
-            TLogMessage.SendLog(LogCategory.Diagnostic, "Loading Tuning Lab - Optimizer Option settings");
+            TLogMessage.SendLog(LogCategory.Debug, "Loading Tuning Lab - Optimizer Option settings");
             // This page holds no settings of its own; loading only attaches help.
             try
             {
@@ -73,7 +72,7 @@ namespace ZenmeMex.Oracle.SQLab
             }
             catch (Exception ex)
             {
-                TLogMessage.SendException(LogCategory.Diagnostic, ex);
+                TLogMessage.SendException(LogCategory.Debug, ex);
                 aErrMsg = ex.Message;
                 return false;
             }

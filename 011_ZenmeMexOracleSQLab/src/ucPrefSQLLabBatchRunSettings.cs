@@ -92,7 +92,7 @@ namespace ZenmeMex.Oracle.SQLab
             {
                 aErrMsg = e.Message;
                 TLogMessage.SendException(ZenmeMex.Common.Business.DebugLog.LogCategory.ProductFu, e);
-                return ValidateResult.FoundError;
+                return ValidateResult.ErrorPopErrorWindow;
             }
         }
 

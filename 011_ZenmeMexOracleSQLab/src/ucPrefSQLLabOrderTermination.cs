@@ -149,17 +149,17 @@ namespace ZenmeMex.Oracle.SQLab
                 {
                     aErrMsg = cMsg_InvaildUserDefinedTime;
                     timeUserDefined.Focus();
-                    return ValidateResult.Error;
+                    return ValidateResult.ErrorPopErrorWindow;
                 }
                 #endregion
 
-                return ValidateResult.Successful;
+                return ValidateResult.NoError;
 			}
 			catch (Exception e)
 			{
 				TLogMessage.SendException(LogCategory.Debug, e);
 				aErrMsg = e.Message;
-				return ValidateResult.Error;
+				return ValidateResult.ErrorPopErrorWindow;
 			}
 		}
 
@@ -657,7 +657,7 @@ namespace ZenmeMex.Oracle.SQLab
                 // Moves onto the root element before ReadToNode searches from there.
                 reader.Read();
 
-                if (TParaHelper.ReadToNode(reader, TParaNodeType.Element, "ExecutionOrder"))
+                if (TParaHelper.ReadToNode(reader, TParaNodeType.Section, "ExecutionOrder"))
                 {
                     string option;
                     string value;

@@ -79,7 +79,7 @@ namespace ZenmeMex.Oracle.SQLab
 		/// </summary>
 		public override bool LoadSetting(out string aErrMsg)
 		{
-			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preference, "Loading common - Execution Option settings");
+			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preferences, "Loading common - Execution Option settings");
 			try
 			{				
 				SetRadioGroup(rdgGoal, TParaSQLab.Instance.OptimizationGoal);
@@ -90,7 +90,7 @@ namespace ZenmeMex.Oracle.SQLab
 			}
 			catch(Exception ex)
 			{
-				TLogMessage.SendException(ZenmeMex.Common.Business.DebugLog.LogCategory.Preference, ex);
+				TLogMessage.SendException(ZenmeMex.Common.Business.DebugLog.LogCategory.Preferences, ex);
 				aErrMsg = ex.Message;
 				return false;
 			}
@@ -101,23 +101,23 @@ namespace ZenmeMex.Oracle.SQLab
 		/// </summary>
 		public override ValidateResult ValidateInput(out string aErrMsg)
 		{
-			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preference, "Common - Execution : Validate input.");
+			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preferences, "Common - Execution : Validate input.");
 			try
 			{				
 				aErrMsg = "";
-				return ValidateResult.Valid;
+				return ValidateResult.NoError;
 			}
 			catch(Exception ex)
 			{
-				TLogMessage.SendException(ZenmeMex.Common.Business.DebugLog.LogCategory.Preference, ex);
+				TLogMessage.SendException(ZenmeMex.Common.Business.DebugLog.LogCategory.Preferences, ex);
 				aErrMsg = ex.Message;
-				return ValidateResult.Error;
+				return ValidateResult.ErrorPopErrorWindow;
 			}
 		}
 
 		public override bool SaveSetting(out string aErrMsg)
 		{
-			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preference, "Common - Execution : Save setting.");
+			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preferences, "Common - Execution : Save setting.");
 			try
 			{		
 				// Nothing is written when the selection matches what is already stored.
@@ -137,7 +137,7 @@ namespace ZenmeMex.Oracle.SQLab
 			}
 			catch(Exception ex)
 			{
-				TLogMessage.SendException(ZenmeMex.Common.Business.DebugLog.LogCategory.Preference, ex);
+				TLogMessage.SendException(ZenmeMex.Common.Business.DebugLog.LogCategory.Preferences, ex);
 				aErrMsg = ex.Message;
 				return false;
 			}
@@ -237,7 +237,7 @@ namespace ZenmeMex.Oracle.SQLab
 
 		public void UpdateControl(string aBatchRunSetting)
 		{
-			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preference, "SQL Lab - Best Alternative Criteria: UpdateControl");
+			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preferences, "SQL Lab - Best Alternative Criteria: UpdateControl");
 
 			// Only the exact string "Custom" unlocks the goal; any other setting disables every
 			// control in the group and shows the predefined-mode warning.
@@ -263,7 +263,7 @@ namespace ZenmeMex.Oracle.SQLab
 
 		public void UpdateSetting(System.Xml.XmlElement aXmlNode)
 		{
-			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preference, "SQL Lab - Best Alternative Criteria: UpdateSetting");
+			TLogMessage.SendLog(ZenmeMex.Common.Business.DebugLog.LogCategory.Preferences, "SQL Lab - Best Alternative Criteria: UpdateSetting");
 
 			// Parses a copy of the node's markup, so the caller's element is only read and its own
 			// readers are not moved.
@@ -276,7 +276,7 @@ namespace ZenmeMex.Oracle.SQLab
 				string nodeSQLSelection = "BestSQLSelectionCriteria";
 				// Without a BestSQLSelectionCriteria start node the current selection is left as
 				// it is.
-				if (!TParaHelper.ReadToNode(rd, TParaNodeType.Start, nodeSQLSelection))
+				if (!TParaHelper.ReadToNode(rd, TParaNodeType.Section, nodeSQLSelection))
 				{
 					return;
 				}

@@ -207,10 +207,10 @@ namespace ZenmeMex.Common.CommonUserCtrls
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucBindVariablesInfo));
 			this.panTopStats = new DevExpress.XtraEditors.PanelControl();
 			this.pnlViewTop = new System.Windows.Forms.Panel();
-			this.lblCursor = new ZenmeMex.Common.CommonUserCtrls.DevExpressRichTextEdit();
+			this.lblCursor = new ZenmeMex.Common.DevExpressRichTextEdit();
 			this.panEmpty = new System.Windows.Forms.Panel();
-			this.grdVariables = new ZenmeMex.Common.CommonUserCtrls.DevExpressGridControl();
-			this.grdViewVariables = new ZenmeMex.Common.CommonUserCtrls.DevExpressGridView();
+			this.grdVariables = new ZenmeMex.Common.DevExpressGridControl();
+			this.grdViewVariables = new ZenmeMex.Common.DevExpressGridView();
 			this.grdColVarName = new DevExpress.XtraGrid.Columns.GridColumn();
 			this.grdColVarType = new DevExpress.XtraGrid.Columns.GridColumn();
 			this.grdColVarNull = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -224,7 +224,7 @@ namespace ZenmeMex.Common.CommonUserCtrls
 			this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
 			this.emptyPopup = new DevExpress.XtraBars.PopupMenu(this.components);
-			this.baseTableLayoutPanel1 = new ZenmeMex.Common.CommonUserCtrls.BaseTableLayoutPanel();
+			this.baseTableLayoutPanel1 = new ZenmeMex.Common.BaseTableLayoutPanel();
 			this.lblDesc = new DevExpress.XtraEditors.LabelControl();
 			((System.ComponentModel.ISupportInitialize)(this.panTopStats)).BeginInit();
 			this.panTopStats.SuspendLayout();

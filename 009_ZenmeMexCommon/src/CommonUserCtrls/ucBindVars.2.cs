@@ -13,15 +13,12 @@ using DevExpress.XtraEditors;
 
 using ActiproSoftware.UIStudio.Dock;
 
-using ZenmeMex.Common.Grid;
-using ZenmeMex.Common.Docking;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.CommonUserCtrls;
 
 using DevExpress.Data;
 using DevExpress.Utils;
 
-using ZenmeMex.Common.Popup;
 using ZenmeMex.MessageBox;
 
 namespace ZenmeMex.Common.CommonUserCtrls
@@ -35,25 +32,25 @@ namespace ZenmeMex.Common.CommonUserCtrls
         /// <summary>
         /// The user click Browse Data button to browse the data.
         /// </summary>
-        public event TDoJobMethodData OnBrowseData;
+        public event delegate_BrowseDataRefresh OnBrowseData;
         /// <summary>
         /// Bind Variables are selected and this will fill in Browsed Data.
         /// </summary>
-        public event TDoJobMethodData OnDataSourceChanged;
+        public event delegate_GridViewDataSourceChanged OnDataSourceChanged;
         /// <summary>
         /// Query Table is changed and this selecting event is fired
         /// </summary>
-        public event TDoJobMethodObject OnBrowseTableChanged;
+        public event delegate_BrowseTableChanged OnBrowseTableChanged;
         /// <summary>
         /// Another Query Table is selected and show all the information about this new selected query table
         /// </summary>
-        public event TDoJobMethodObject OnBrowsedTableSetForUpdate;
-        public event TDoJobMethodTowParams OnCustomDrawGroupText;
-        public event TDoJobMethodObject OnShowDatabaseSelectorForm;
-        public event TDoJobMethodTowParams OnShowRetrieveRunReportForm;
-        public event TDoJobViewScrollBarRoll OnViewScrollBarRoll;
-        public event TDoJobChangedBindVar OnFocusedRowChanged;
-        public event TDoJobMethodTowParams OnSQLTextShowModeChanged;
+        public event delegate_BrowseTableChanged OnBrowsedTableSetForUpdate;
+        public event delegate_GridViewCustomDrawGroupText OnCustomDrawGroupText;
+        public event delegate_SelectedAndChangeBrowseTable OnShowDatabaseSelectorForm;
+        public event delegate_SelectedAndChangeBrowseTable OnShowRetrieveRunReportForm;
+        public event delegate_BrowseGridScrollbarRoll OnViewScrollBarRoll;
+        public event delegate_BindVarViewSelectedRowChanged OnFocusedRowChanged;
+        public event delegate_ShowSQLTextModeChanged OnSQLTextShowModeChanged;
 
         #endregion
 
@@ -371,7 +368,7 @@ namespace ZenmeMex.Common.CommonUserCtrls
         private void grdViewInputBindVar_DataSourceChanged(object sender, EventArgs e)
         {
             // In NoValidate mode, newly bound bind variables are not checked.
-            if (this.FValidationMode != TValidationMode.NoValidate)
+            if (this.FValidationMode != TValidationMode.None)
             {
                 this.ValidateAllData();
             }
@@ -744,7 +741,7 @@ namespace ZenmeMex.Common.CommonUserCtrls
                 {
                     // DateTime values go through the shared display format. Other non-null values
                     // use ToString, and DBNull gives an empty string here.
-                    e.DisplayText = ZenmeMex.Common.Grid.DisplayFormat.ToTryParseDisplay(e.Value);
+                    e.DisplayText = ZenmeMex.Common.DisplayFormat.ToTryParseDisplay(e.Value);
                 }
                 else
                 {
@@ -759,7 +756,7 @@ namespace ZenmeMex.Common.CommonUserCtrls
             {
                 if (e.Value is DateTime)
                 {
-                    e.DisplayText = ZenmeMex.Common.Grid.DisplayFormat.ToTryParseDisplay(e.Value);
+                    e.DisplayText = ZenmeMex.Common.DisplayFormat.ToTryParseDisplay(e.Value);
                 }
                 else
                 {

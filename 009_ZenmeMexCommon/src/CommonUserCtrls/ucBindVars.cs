@@ -162,7 +162,7 @@ namespace ZenmeMex.Common.CommonUserCtrls
             {
                 // SQL Server columns are looked up by caption and the others by field name, so
                 // type lookup has to use whatever name the result set columns carry.
-                if (TCommon.DatabaseType == ZenmeMex.Common.Business.TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == ZenmeMex.Common.Business.TDatabaseType.SQL_Server)
                 {
                     column.Tag = GetSelectedColumnDataType(column.GetCaption());
                 }

@@ -130,7 +130,7 @@ namespace ZenmeMex.Common.DevExpressCtrls
 		{
 			try
 			{
-				Font font = CustomFontUtil.GetFont(type: CustomFontUserType.GridFont);
+				Font font = CustomFontUtil.GetFont(type: CustomFontUserType.DataGrid);
 				this.ShowEmptyChart(aChartTitle);
 				// The no-data series is created only once and reused on later calls, so its view
 				// type stays as it was on the first call.

@@ -31,7 +31,7 @@ namespace ZenmeMex.Common.DevExpressCtrls
 			this.Bands.Remove(this.Detail);
 			// The current grid font is applied at once; Dispose unsubscribes this report from font
 			// updates.
-			UseCustomFont(CustomFontUserType.GridFont, CustomFontUtil.GetFont(CustomFontUserType.GridFont));
+			UseCustomFont(CustomFontUserType.DataGrid, CustomFontUtil.GetFont(CustomFontUserType.DataGrid));
 		}
 
 		protected override void Dispose(bool disposing)

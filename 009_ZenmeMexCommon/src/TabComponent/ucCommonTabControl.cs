@@ -552,7 +552,7 @@ namespace ZenmeMex.Common.TabComponent
 
             switch (TCommon.DatabaseType)
             {
-                case TDatabaseType.dtOracle:
+                case TDatabaseType.Oracle:
                     // This URL ends in a placeholder keyword instead of {0}. FireDoSearch swaps
                     // that keyword for the search text before raising the event.
                     FEngineDict.Add(C_ToadWorld, "https://www.community.example/ToadWorldSearch/Default.aspx?TwRel=True &RefName=TDM&Query=" + C_SearchKeyWordForToadWorld);
@@ -562,7 +562,7 @@ namespace ZenmeMex.Common.TabComponent
                     FEngineDict.Add(C_Help, TCommon.GetHelpLocation() + "QSOO_Help.chm");
                     break;
 
-                case TDatabaseType.dtSqlServer:
+                case TDatabaseType.SQL_Server:
                     FEngineDict.Add(C_ToadWorld, "https://www.community.example/ToadWorldSearch/Default.aspx?TwRel=True &RefName=TDM&Query=" + C_SearchKeyWordForToadWorld);
                     this.toolStripMenuItem_KnowledgeXpert.Visible = false;
                     this.toolStripMenuItem_Help.Visible= true;
@@ -570,19 +570,19 @@ namespace ZenmeMex.Common.TabComponent
                     this.toolStripMenuItem_SQLOptimizerCommunity.Visible = true;
                     FEngineDict.Add(C_Help, TCommon.GetHelpLocation() + "QSOSS_Help.chm");
                     break;
-                case TDatabaseType.dtDB2:
+                case TDatabaseType.DB2ZOS:
                     FEngineDict.Add(C_ToadWorld, "https://www.community.example/ToadWorldSearch/Default.aspx?TwRel=True &RefName=TDM&Query=" + C_SearchKeyWordForToadWorld);
                     this.toolStripMenuItem_KnowledgeXpert.Visible = false;
                     this.toolStripMenuItem_SQLOptimizerCommunity.Visible = false;
                     FEngineDict.Add(C_Help, TCommon.GetHelpLocation() + "QSODB2ZOS_Help.chm");
                     break;
-                case TDatabaseType.dtUnknown:
+                case TDatabaseType.None:
                     break;
-                case TDatabaseType.dtSybase:
+                case TDatabaseType.Sybase:
                     break;
-                case TDatabaseType.dtMysql:
+                case TDatabaseType.MySQL:
                     break;
-                case TDatabaseType.dtCommon:
+                case TDatabaseType.Common:
                     break;
                 default:
                     break;
@@ -894,7 +894,7 @@ namespace ZenmeMex.Common.TabComponent
         {
             // Only C_Oracle... rather, only dtOracle uses the grouped 2014 menu; every other type
             // keeps the picture box and the single-engine editor.
-            if (TCommon.DatabaseType != TDatabaseType.dtOracle)
+            if (TCommon.DatabaseType != TDatabaseType.Oracle)
             {
                 this.pictureBoxSearch.Visible = true;
                 this.buttonEditSearch.Visible = true;
@@ -974,7 +974,7 @@ namespace ZenmeMex.Common.TabComponent
         {
             // For any database type other than dtOracle this returns an empty list.
             List<Search2014Item> lstItems = new List<Search2014Item>();
-            if (TCommon.DatabaseType == TDatabaseType.dtOracle)
+            if (TCommon.DatabaseType == TDatabaseType.Oracle)
             {
                 // Help Documentation
                 lstItems.Add(new Search2014Item() { Display = rcCommon.Search_HelpDocumentation, Type = Search2014Type.Help, ImageIndex = 0, IsHeadingGroup = true });
@@ -1006,7 +1006,7 @@ namespace ZenmeMex.Common.TabComponent
             string C_Search_Web = string.Empty;
 
             // variable (for Database Type)
-            if (TCommon.DatabaseType == TDatabaseType.dtOracle)
+            if (TCommon.DatabaseType == TDatabaseType.Oracle)
             {
                 C_Search_Help = TCommon.GetHelpLocation() + "QSOO_Help.chm";
                 C_Search_Web = @"https://support.vendor.example/sql-optimizer-for-oracle/kb?k={0}";

@@ -2,7 +2,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Design;
 using DevExpress.XtraBars;
 using DevExpress.XtraTab;
-using ZenmeMex.Common.BaseComponents.Forms;
 using ZenmeMex.MessageBox;
 using System;
 using System.ComponentModel;
@@ -229,7 +228,7 @@ namespace ZenmeMex.Common.TabComponent
             }
         }
 
-        private void dockControl_Layout(object sender, LayoutEventArgs e)
+        private void dockControl_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
         {
             if (e.AffectedProperty == "Bounds")
                 ucSessionTabControl_Resize(this, new EventArgs());
@@ -250,7 +249,7 @@ namespace ZenmeMex.Common.TabComponent
             if (SelectedPageChanging != null)
                 SelectedPageChanging(sender, e);
         }
-        private void tabHeaderControl_Layout(object sender, LayoutEventArgs e)
+        private void tabHeaderControl_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
         {
             if (e.AffectedProperty == "Bounds")
                 ucSessionTabControl_Resize(this, new EventArgs());

@@ -937,7 +937,7 @@ namespace ZenmeMex.Common.TabComponent
 			return C_SpaceLetHeaderTabCloseToTheHeaderLine;
 		}
 
-		private void dockControl_Layout(object sender, LayoutEventArgs e)
+		private void dockControl_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
 		{
 			// Only bounds changes of the dock controls relayout the tab strip, keeping it beside
 			// the right bar.
@@ -1094,7 +1094,7 @@ namespace ZenmeMex.Common.TabComponent
 			}
 		}
 
-		private void tabHeaderControl_Layout(object sender, LayoutEventArgs e)
+		private void tabHeaderControl_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
 		{
 			if (e.AffectedProperty == "Bounds")
 				ucSessionTabControl_Resize(this, new EventArgs());

@@ -62,6 +62,8 @@ namespace DevExpress.Utils
             using (StringFormat f = GetStringFormat()) cache.Graphics.DrawString(text ?? string.Empty, FFont ?? Control.DefaultFont, brush, bounds, f);
         }
 
+        public SizeF CalcTextSize(GraphicsCache cache, string text, int maxWidth) { return CalcTextSize(cache.Graphics, text, maxWidth); }
+
         public SizeF CalcTextSize(Graphics g, string text, int maxWidth) { using (StringFormat f = GetStringFormat()) return CalcTextSize(g, f, text, maxWidth); }
 
         /// <summary>Fills bounds with the back colour (a gradient to BackColor2 when set).</summary>

@@ -1,7 +1,6 @@
 // Stand-in for DevExpress.Utils.ToolTipController (DevExpress, not served): shows hints through a WinForms ToolTip.
 // BeforeShow lets handlers change the text; GetActiveObjectInfo lets the owner supply a hint for the point under the
 // mouse of a control that uses this controller.
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -21,11 +20,17 @@ namespace DevExpress.Utils
 
         public int AutoPopDelay { get { return FToolTip.AutoPopDelay; } set { FToolTip.AutoPopDelay = value; } }
         public int InitialDelay { get { return FToolTip.InitialDelay; } set { FToolTip.InitialDelay = value; } }
+        public int ReshowDelay { get { return FToolTip.ReshowDelay; } set { FToolTip.ReshowDelay = value; } }
         public ToolTipType ToolTipType { get; set; }
         public bool AllowHtmlText { get; set; }
 
         /// <summary>Shows text (with title) next to the mouse.</summary>
-        public void ShowHint(string text, string title)
+        public void ShowHint(string text, string title) { ShowHint(text, title, Cursor.Position); }
+
+        public void ShowHint(string text, Point screenPoint) { ShowHint(text, null, screenPoint); }
+
+        /// <summary>Shows text (with title) at a screen point.</summary>
+        public void ShowHint(string text, string title, Point screenPoint)
         {
             var e = new ToolTipControllerShowEventArgs { ToolTip = text, Title = title };
             BeforeShow?.Invoke(this, e);
@@ -33,7 +38,7 @@ namespace DevExpress.Utils
             if (c == null || string.IsNullOrEmpty(e.ToolTip)) return;
             FToolTip.ToolTipTitle = e.Title ?? string.Empty;
             FShownOn = c;
-            FToolTip.Show(e.ToolTip, c, c.PointToClient(Cursor.Position + new Size(12, 16)), FToolTip.AutoPopDelay);
+            FToolTip.Show(e.ToolTip, c, c.PointToClient(screenPoint + new Size(12, 16)), FToolTip.AutoPopDelay);
         }
 
         public void ShowHint(string text) { ShowHint(text, null); }

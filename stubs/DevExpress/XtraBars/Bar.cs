@@ -1,6 +1,5 @@
 // Stand-in for DevExpress.XtraBars.Bar (DevExpress, not served): a toolbar: a ToolStrip of its item links, put in the
 // manager's dock control for its DockStyle (or its standalone dock control).
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;

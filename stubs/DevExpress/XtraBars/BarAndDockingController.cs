@@ -1,7 +1,6 @@
 // Stand-in for DevExpress.XtraBars.BarAndDockingController (DevExpress, not served): shared bar look settings; the
 // stand-in bars draw as WinForms tool strips, so they are only kept.
 using System.ComponentModel;
-using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {

@@ -1,6 +1,5 @@
 // Stand-in for DevExpress.XtraBars.BarCheckItem (DevExpress, not served): a bar or menu item with a check state that a
 // click flips.
-using System;
 
 namespace DevExpress.XtraBars
 {

@@ -1,7 +1,6 @@
 // Stand-in for DevExpress.XtraBars.BarItem (DevExpress, not served): a command shown by links on bars and popup menus;
 // each shown link is a ToolStripItem that follows the item's caption, glyph, enabled state and visibility. A click
 // raises the item's ItemClick and then the manager's.
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

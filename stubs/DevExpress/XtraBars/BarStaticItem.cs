@@ -7,14 +7,13 @@ namespace DevExpress.XtraBars
     public class BarStaticItem : BarItem
     {
         public StringAlignment TextAlignment { get; set; }
-        public bool AutoSize { get; set; } = true;
+        public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
         public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
-        public BarStaticItemSize AutoSizeMode { get; set; } = BarStaticItemSize.Content;
 
         internal override ToolStripItem CreateView(BarItemLink link, bool inMenu)
         {
-            var l = new ToolStripLabel();
-            if (!AutoSize && Width > 0) { l.AutoSize = false; l.Width = Width; }
+            var l = new ToolStripStatusLabel { Spring = AutoSize == BarStaticItemSize.Spring };
+            if (AutoSize == BarStaticItemSize.None && Width > 0) { l.AutoSize = false; l.Width = Width; }
             return l;
         }
     }

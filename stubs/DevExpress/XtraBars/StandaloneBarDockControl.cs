@@ -1,6 +1,5 @@
 // Stand-in for DevExpress.XtraBars.StandaloneBarDockControl (DevExpress, not served): a dock control placed anywhere on a
 // form, holding the bars that name it.
-using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraCharts.LineSeriesView (DevExpress, not served): a line through the points.
 namespace DevExpress.XtraCharts
 {
-    public class LineSeriesView : SeriesViewBase
+    public class LineSeriesView : XYDiagramSeriesViewBase
     {
         internal override ViewType Kind { get { return ViewType.Line; } }
     }

@@ -6,5 +6,7 @@ namespace DevExpress.XtraCharts
     public class SeriesPointCollection : Collection<SeriesPoint>
     {
         public void AddRange(SeriesPoint[] points) { foreach (SeriesPoint p in points) Add(p); }
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
     }
 }

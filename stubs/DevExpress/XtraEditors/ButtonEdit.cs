@@ -1,6 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.ButtonEdit (DevExpress, not served): a TextEdit with its editor buttons as small
 // WinForms buttons inside the box's edge; a click raises ButtonClick with the button.
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

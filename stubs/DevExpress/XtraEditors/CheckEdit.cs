@@ -25,6 +25,12 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemCheckEdit Properties { get { return FProperties; } }
+        public bool AutoSizeInLayoutControl { get; set; }
+
+        public System.Drawing.Size CalcBestSize() { return GetPreferredSize(System.Drawing.Size.Empty); }
+
+        protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); FProperties.RaiseMouseDown(this, e); }
+        protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); FProperties.RaiseMouseUp(this, e); }
 
         public object EditValue
         {
@@ -43,6 +49,10 @@ namespace DevExpress.XtraEditors
         protected override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
+            // Check edits sharing a RadioGroupIndex under one parent are exclusive.
+            if (Checked && FProperties.RadioGroupIndex >= 0 && Parent != null)
+                foreach (Control c in Parent.Controls)
+                    if (c != this && c is CheckEdit o && o.Properties.RadioGroupIndex == FProperties.RadioGroupIndex) o.Checked = false;
             EditValueChanged?.Invoke(this, EventArgs.Empty);
             FProperties.RaiseEditValueChanged(this);
         }

@@ -19,7 +19,24 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public IStyleController StyleController { get; set; }
+        public ToolTipController ToolTipController { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
+
+        /// <summary>Draws a line (beside the text, or down the middle when vertical).</summary>
+        public bool LineVisible { get { return FLineVisible; } set { FLineVisible = value; Invalidate(); } }
+        public LabelLineOrientation LineOrientation { get { return FLineOrientation; } set { FLineOrientation = value; Invalidate(); } }
+
+        private bool FLineVisible;
+        private LabelLineOrientation FLineOrientation;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!FLineVisible) return;
+            if (FLineOrientation == LabelLineOrientation.Vertical) { ControlPaint.DrawBorder3D(e.Graphics, Width / 2 - 1, 0, 2, Height, Border3DStyle.Etched, Border3DSide.Left); return; }
+            int x = Text.Length == 0 ? 0 : TextRenderer.MeasureText(Text, Font).Width + 2;
+            if (x < Width) ControlPaint.DrawBorder3D(e.Graphics, x, Height / 2 - 1, Width - x, 2, Border3DStyle.Etched, Border3DSide.Top);
+        }
 
         public LabelAutoSizeMode AutoSizeMode
         {

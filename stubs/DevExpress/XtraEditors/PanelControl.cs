@@ -6,7 +6,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class PanelControl : System.Windows.Forms.Panel
+    public class PanelControl : System.Windows.Forms.Panel, System.ComponentModel.ISupportInitialize
     {
         private BorderStyles FBorderStyle;
         private bool FLoaded;
@@ -31,6 +31,9 @@ namespace DevExpress.XtraEditors
             get { return FBorderStyle; }
             set { FBorderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
+
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
 
         protected virtual void OnLoaded() { }
 

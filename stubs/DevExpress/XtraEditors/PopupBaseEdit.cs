@@ -49,6 +49,7 @@ namespace DevExpress.XtraEditors
         protected virtual void DoShowPopup()
         {
             if (Properties.ReadOnly || !Properties.RaiseQueryPopUp(this)) return;
+            Properties.OwnerEdit = this;
             if (FPopupForm == null || FPopupForm.IsDisposed) FPopupForm = CreatePopupForm();
             PopupBaseForm f = PopupForm;
             if (f == null) return;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.RadioGroup (DevExpress, not served): a panel of WinForms radio buttons, one per
+// Stand-in for DevExpress.XtraEditors.RadioGroup (DevExpress, not served): an editor holding WinForms radio buttons, one per
 // Properties.Items entry (laid out in Properties.Columns columns, or one row); EditValue is the chosen item's value.
 using System;
 using System.Linq;
@@ -8,10 +8,10 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class RadioGroup : Panel, IEditValue
+    public class RadioGroup : Control, IEditValue
     {
         private readonly RepositoryItemRadioGroup FProperties;
-        private readonly TableLayoutPanel FTable = new TableLayoutPanel { Dock = DockStyle.Fill };
+        private readonly TableLayoutPanel FTable = new TableLayoutPanel { Dock = DockStyle.Fill, BackColor = System.Drawing.Color.Transparent };
         private object FValue;
 
         public event EventHandler EditValueChanged;
@@ -21,6 +21,7 @@ namespace DevExpress.XtraEditors
 
         internal RadioGroup(RepositoryItem properties)
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             FProperties = (RepositoryItemRadioGroup)properties ?? new RepositoryItemRadioGroup();
             FProperties.Items.Changed += (s, e) => Build();
             FProperties.Appearance.Changed += (s, e) => FProperties.Appearance.ApplyTo(this);
@@ -62,6 +63,8 @@ namespace DevExpress.XtraEditors
             {
                 var b = new RadioButton { Text = i.Description, Tag = i, Enabled = i.Enabled, AutoSize = true, Checked = Equals(i.Value, FValue) };
                 b.CheckedChanged += (s, e) => { if (b.Checked && !FProperties.ReadOnly) EditValue = i.Value; };
+                b.MouseDown += (s, e) => FProperties.RaiseMouseDown(this, e);
+                b.MouseUp += (s, e) => FProperties.RaiseMouseUp(this, e);
                 FTable.Controls.Add(b);
             }
             FTable.ResumeLayout();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class SplitContainerControl : Control
+    public class SplitContainerControl : Control, System.ComponentModel.ISupportInitialize
     {
         private readonly Splitter FSplitter = new Splitter();
         private bool FHorizontal = true;
@@ -22,6 +22,7 @@ namespace DevExpress.XtraEditors
             Arrange();
         }
 
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public SplitGroupPanel Panel1 { get; private set; }
         public SplitGroupPanel Panel2 { get; private set; }
 
@@ -29,6 +30,9 @@ namespace DevExpress.XtraEditors
         public int SplitterPosition { get { return FPosition; } set { FPosition = value; Arrange(); } }
         public SplitFixedPanel FixedPanel { get { return FFixedPanel; } set { FFixedPanel = value; Arrange(); } }
         public SplitPanelVisibility PanelVisibility { get { return FVisibility; } set { FVisibility = value; Arrange(); } }
+
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { Arrange(); }
 
         private int Extent(Control c) { return FHorizontal ? c.Width : c.Height; }
 
@@ -42,8 +46,8 @@ namespace DevExpress.XtraEditors
             FSplitter.Dock = side;
             fill.Dock = DockStyle.Fill;
             if (FHorizontal) fixedPanel.Width = FPosition; else fixedPanel.Height = FPosition;
-            FSplitter.MinSize = System.Math.Max(1, FHorizontal ? fixedPanel.MinSize.Width : fixedPanel.MinSize.Height);
-            FSplitter.MinExtra = System.Math.Max(1, FHorizontal ? fill.MinSize.Width : fill.MinSize.Height);
+            FSplitter.MinSize = System.Math.Max(1, fixedPanel.MinSize);
+            FSplitter.MinExtra = System.Math.Max(1, fill.MinSize);
             Panel1.Visible = FVisibility != SplitPanelVisibility.Panel2;
             Panel2.Visible = FVisibility != SplitPanelVisibility.Panel1;
             FSplitter.Visible = FVisibility == SplitPanelVisibility.Both;

@@ -26,6 +26,7 @@ namespace DevExpress.XtraEditors
         internal TextEdit(RepositoryItem properties)
         {
             FProperties = properties ?? EditorRegistrationInfo.Default.Editors[EditorTypeName]?.CreateRepositoryItem() ?? CreateRepositoryItem();
+            if (FProperties.OwnerEdit == null) FProperties.OwnerEdit = this;
             FProperties.Appearance.Changed += (s, e) => ApplyProperties();
             FProperties.PropertiesChanged += (s, e) => ApplyProperties();
         }
@@ -112,6 +113,15 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnLoaded() { }
 
+        /// <summary>The size that shows the whole display text (and the editor's buttons).</summary>
+        public virtual System.Drawing.Size CalcBestSize()
+        {
+            System.Drawing.Size t = TextRenderer.MeasureText(base.Text.Length > 0 ? base.Text : " ", Font);
+            int buttons = 0;
+            foreach (Control c in Controls) if (c.Visible) buttons += c.Width;
+            return new System.Drawing.Size(t.Width + buttons + 8, Math.Max(Height, t.Height + 6));
+        }
+
         /// <summary>Runs Validating and reports whether the value was accepted.</summary>
         public bool DoValidate()
         {
@@ -135,6 +145,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnEnter(EventArgs e) { base.OnEnter(e); FProperties.RaiseEnter(this); }
         protected override void OnClick(EventArgs e) { base.OnClick(e); FProperties.RaiseClick(this); }
+        protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); FProperties.RaiseMouseDown(this, e); }
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); FProperties.RaiseDoubleClick(this); }
         protected override void OnValidating(CancelEventArgs e) { base.OnValidating(e); FProperties.RaiseValidating(this, e); }
 

@@ -11,6 +11,12 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default; }
+            set { base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+
         /// <summary>Runs once, when the control is first loaded (its handle is created).</summary>
         protected virtual void OnFirstLoad() { }
 

@@ -1,5 +1,4 @@
 // Stand-in for DevExpress.XtraLayout.LayoutControlGroup (DevExpress, not served): a layout area holding items.
-using System.Collections.ObjectModel;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraLayout

@@ -1,7 +1,6 @@
 // Stand-in for DevExpress.XtraPrinting.PrintingSystemBase (DevExpress, not served): a printed document made of bricks,
 // shown in a print preview, printed page by page, or exported: text and HTML (rows of bricks by position), XLS (an
 // HTML table Excel opens), XML, and PDF (the bricks' text lines on Helvetica pages).
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

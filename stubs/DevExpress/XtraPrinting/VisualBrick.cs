@@ -1,6 +1,5 @@
 // Stand-in for DevExpress.XtraPrinting.VisualBrick (DevExpress, not served): a brick with a background and borders.
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraPrinting
 {

@@ -1,5 +1,4 @@
 // Stand-in for DevExpress.XtraPrinting.XlsExportOptions (DevExpress, not served): spreadsheet export settings.
-using DevExpress.Utils;
 
 namespace DevExpress.XtraPrinting
 {

@@ -94,7 +94,8 @@ namespace DevExpress.XtraTreeList
 
         public TreeListColumn FocusedColumn { get; set; }
 
-        public void SetFocusedNode(TreeListNode node) { FocusedNode = node; }
+        /// <summary>Focuses node; returns its id (-1 for none).</summary>
+        public int SetFocusedNode(TreeListNode node) { FocusedNode = node; return node?.Id ?? -1; }
 
         public object DataSource
         {
@@ -120,6 +121,8 @@ namespace DevExpress.XtraTreeList
         {
             var n = new TreeListNode(NewId(), this) { Tag = tag };
             if (nodeData is object[] values) for (int i = 0; i < values.Length; i++) n.SetValueCore(i, values[i]);
+            else if (nodeData is System.Data.DataRow row)
+                foreach (TreeListColumn c in Columns) n.SetValueCore(c.AbsoluteIndex, row.Table.Columns.Contains(c.FieldName) ? row[c.FieldName] : null);
             else if (nodeData != null) n.SetValueCore(0, nodeData);
             (parentNode?.Nodes ?? Nodes).AddNode(n);
             n.UpdateText();
@@ -215,12 +218,25 @@ namespace DevExpress.XtraTreeList
             p?.VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(node.GetValue(column), value, node.DataRecord, column));
         }
 
+        /// <summary>Makes one visible column per field of DataSource (key and parent fields only with PopulateServiceColumns).</summary>
+        public void PopulateColumns()
+        {
+            if (FDataSource == null || !(ListBindingHelper.GetList(FDataSource) is IList rows)) return;
+            Columns.Clear();
+            AddFieldColumns(ListBindingHelper.GetListItemProperties(rows));
+            RefreshDataSource();
+        }
+
+        private void AddFieldColumns(PropertyDescriptorCollection props)
+        {
+            foreach (PropertyDescriptor p in props)
+                if (OptionsBehavior.PopulateServiceColumns || (p.Name != KeyFieldName && p.Name != ParentFieldName)) Columns.AddVisible(p.Name);
+        }
+
         private void AddBound(IList rows)
         {
             PropertyDescriptorCollection props = ListBindingHelper.GetListItemProperties(rows);
-            if (Columns.Count == 0)
-                foreach (PropertyDescriptor p in props)
-                    if (p.Name != KeyFieldName && p.Name != ParentFieldName) Columns.AddVisible(p.Name);
+            if (Columns.Count == 0) AddFieldColumns(props);
             PropertyDescriptor key = props.Find(KeyFieldName, true), parent = props.Find(ParentFieldName, true);
             var byKey = new Dictionary<object, TreeListNode>();
             var made = new List<Tuple<TreeListNode, object>>();
@@ -331,7 +347,15 @@ namespace DevExpress.XtraTreeList
         public void LayoutChanged() { foreach (TreeListNode n in AllNodes()) n.UpdateText(); Invalidate(); }
 
         protected virtual TreeListCustomizationForm CreateCustomizationForm() { return new TreeListCustomizationForm(this); }
-        public void ColumnsCustomization() { CreateCustomizationForm().Show(FindForm()); }
+        /// <summary>Where the customization form opens; empty lets the form place itself.</summary>
+        public Rectangle CustomizationFormBounds { get; set; }
+
+        public void ColumnsCustomization()
+        {
+            TreeListCustomizationForm f = CreateCustomizationForm();
+            if (!CustomizationFormBounds.IsEmpty) { f.StartPosition = FormStartPosition.Manual; f.Bounds = CustomizationFormBounds; }
+            f.Show(FindForm());
+        }
 
         public void SaveLayoutToXml(string path) { using (var fs = File.Create(path)) SaveLayoutToStream(fs); }
         public void RestoreLayoutFromXml(string path) { using (var fs = File.OpenRead(path)) RestoreLayoutFromStream(fs); }

@@ -10,5 +10,6 @@ namespace DevExpress.XtraTreeList
         public bool SmartMouseHover { get; set; } = true;
         public bool AutoFocusNewNode { get; set; }
         public bool ImmediateEditor { get; set; } = true;
+        public bool PopulateServiceColumns { get; set; }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Data.Mask.DateTimeNumericRangeElementEditor (DevExpress, not served): a numeric element
-// editor: digits typed build a number kept within min..max.
+// editor: a number kept within min..max.
 using System;
 
 namespace DevExpress.Data.Mask
@@ -7,14 +7,12 @@ namespace DevExpress.Data.Mask
     public class DateTimeNumericRangeElementEditor : DateTimeElementEditor
     {
         private readonly int FMin, FMax;
-        private int FValue;
+        private readonly int FValue;
 
         public DateTimeNumericRangeElementEditor(int initialValue, int minValue, int maxValue, int minDigits, int maxDigits)
         {
             FValue = initialValue; FMin = minValue; FMax = maxValue;
         }
-
-        public void Insert(int digit) { FValue = Math.Min(FMax, FValue * 10 + digit); }
 
         public override int GetResult() { return Math.Max(FMin, Math.Min(FMax, FValue)); }
     }

@@ -1,7 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.Controls.EditorButton (DevExpress, not served): a button of a button editor.
 using System.Drawing;
 using DevExpress.Utils;
-using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraEditors.Controls
 {

@@ -18,6 +18,13 @@ namespace DevExpress.XtraEditors.Controls
 
         public void AddRange(RadioGroupItem[] items) { foreach (RadioGroupItem i in items) Add(i); }
 
+        /// <summary>Index of the first item whose Value equals value; -1 when none.</summary>
+        public int GetItemIndexByValue(object value)
+        {
+            for (int i = 0; i < Count; i++) if (Equals(this[i].Value, value)) return i;
+            return -1;
+        }
+
         protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); OnChanged(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
         protected override void ClearItems() { base.ClearItems(); OnChanged(); }

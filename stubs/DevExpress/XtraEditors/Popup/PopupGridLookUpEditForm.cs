@@ -1,6 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.Popup.PopupGridLookUpEditForm (DevExpress, not served): the drop-down of a grid
 // lookup: a GridControl showing the data source with the editor's view; the focused row's value member is the result.
-using System.Windows.Forms;
 using DevExpress.XtraGrid;
 
 namespace DevExpress.XtraEditors.Popup

@@ -15,6 +15,7 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler Leave, Enter, DoubleClick, Click;
         public event CancelEventHandler Validating;
         public event KeyEventHandler KeyDown;
+        public event MouseEventHandler MouseDown, MouseUp;
         public event CustomDisplayTextEventHandler CustomDisplayText;
         internal event EventHandler PropertiesChanged;
 
@@ -22,6 +23,8 @@ namespace DevExpress.XtraEditors.Repository
         private bool FReadOnly;
 
         public string Name { get; set; } = string.Empty;
+        /// <summary>The editor these settings belong to (for shared settings, the editor that last used them).</summary>
+        public System.Windows.Forms.Control OwnerEdit { get; set; }
         public object Tag { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
@@ -63,6 +66,8 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseDoubleClick(object sender) { DoubleClick?.Invoke(sender, EventArgs.Empty); }
         internal void RaiseValidating(object sender, CancelEventArgs e) { Validating?.Invoke(sender, e); }
         internal void RaiseKeyDown(object sender, KeyEventArgs e) { KeyDown?.Invoke(sender, e); }
+        internal void RaiseMouseDown(object sender, MouseEventArgs e) { MouseDown?.Invoke(sender, e); }
+        internal void RaiseMouseUp(object sender, MouseEventArgs e) { MouseUp?.Invoke(sender, e); }
         internal bool HasCustomDisplayText { get { return CustomDisplayText != null; } }
     }
 }

@@ -15,6 +15,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowGrayed { get; set; }
         public CheckStyles CheckStyle { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
+        public bool AutoWidth { get { return FAutoWidth; } set { FAutoWidth = value; if (OwnerEdit != null) OwnerEdit.AutoSize = value; } }
+        private bool FAutoWidth = true;
 
         protected internal override Control CreateEditor() { return new CheckEdit(this); }
 

@@ -6,7 +6,13 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
-        public PopupContainerControl PopupControl { get; set; }
+        private PopupContainerControl FPopupControl;
+
+        public PopupContainerControl PopupControl
+        {
+            get { return FPopupControl; }
+            set { FPopupControl = value; if (value != null) value.OwnerItem = this; }
+        }
 
         protected internal override Control CreateEditor() { return new PopupContainerEdit(this); }
     }

@@ -10,7 +10,7 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get; set; }
         public CharacterCasing CharacterCasing { get; set; }
         public string NullText { get; set; } = string.Empty;
-        public bool AllowNullInput { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public bool ValidateOnEnterKey { get; set; }
         public MaskProperties Mask { get; } = new MaskProperties();
 

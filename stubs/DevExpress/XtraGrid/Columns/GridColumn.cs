@@ -34,6 +34,8 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortMode SortMode { get; set; }
         public FixedStyle Fixed { get; set; }
         public int MinWidth { get; set; } = 20;
+        /// <summary>The widest the column may be; 0 for no limit.</summary>
+        public int MaxWidth { get; set; }
         public int GroupIndex { get; set; } = -1;
         public string FilterString { get { return FilterInfo.FilterString; } set { FilterInfo = new ColumnFilterInfo(value); } }
         public ColumnFilterInfo FilterInfo { get; set; } = new ColumnFilterInfo();
@@ -46,7 +48,7 @@ namespace DevExpress.XtraGrid.Columns
             {
                 if (FVisible == value) return;
                 FVisible = value;
-                View?.OnColumnVisibilityChanged(this, value ? FVisibleIndex : -1);
+                View?.OnColumnVisibilityChanged(this, value ? (FVisibleIndex >= 0 ? FVisibleIndex : int.MaxValue) : -1);
             }
         }
 
@@ -65,7 +67,7 @@ namespace DevExpress.XtraGrid.Columns
         public int Width
         {
             get { return FWidth; }
-            set { FWidth = System.Math.Max(MinWidth, value); View?.LayoutChanged(); }
+            set { FWidth = System.Math.Max(MinWidth, MaxWidth > 0 ? System.Math.Min(MaxWidth, value) : value); View?.LayoutChanged(); }
         }
 
         /// <summary>The width shown (after automatic column widths).</summary>
@@ -82,7 +84,20 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        public int SortIndex { get { return View == null ? -1 : View.SortInfo.IndexOf(this); } }
+        /// <summary>Position in the view's sort; setting it sorts by this column there (-1 stops sorting by it).</summary>
+        public int SortIndex
+        {
+            get { return View == null ? -1 : View.SortInfo.IndexOf(this); }
+            set
+            {
+                if (View == null) return;
+                if (value < 0) { SortOrder = ColumnSortOrder.None; return; }
+                ColumnSortOrder order = FSortOrder == ColumnSortOrder.None ? ColumnSortOrder.Ascending : FSortOrder;
+                int i = View.SortInfo.IndexOf(this);
+                if (i >= 0) View.SortInfo.RemoveAt(i);
+                View.SortInfo.Insert(System.Math.Min(value, View.SortInfo.Count), new GridColumnSortInfo(this, order));
+            }
+        }
 
         internal void SetSortOrderCore(ColumnSortOrder order) { FSortOrder = order; }
         internal int DesignVisibleIndex { get { return FVisibleIndex; } }

@@ -8,7 +8,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowSort { get; set; } = true;
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public DefaultBoolean AllowGroup { get; set; }

@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid.Menu
             Items.Clear();
             if (column == null) return;
             XtraLocalizerText t = id => GridLocalizer.Active.GetLocalizedString(id);
-            bool sort = column.OptionsColumn.AllowSort && View.OptionsCustomization.AllowSort;
+            bool sort = column.OptionsColumn.AllowSort != DevExpress.Utils.DefaultBoolean.False && View.OptionsCustomization.AllowSort;
             Items.Add(new DXMenuItem(t(GridStringId.MenuColumnSortAscending), (s, e) => { View.ClearSorting(); column.SortOrder = ColumnSortOrder.Ascending; }) { Enabled = sort });
             Items.Add(new DXMenuItem(t(GridStringId.MenuColumnSortDescending), (s, e) => { View.ClearSorting(); column.SortOrder = ColumnSortOrder.Descending; }) { Enabled = sort });
             Items.Add(new DXMenuItem(t(GridStringId.MenuColumnClearSorting), (s, e) => column.SortOrder = ColumnSortOrder.None) { Enabled = column.SortOrder != ColumnSortOrder.None });

@@ -8,14 +8,18 @@ namespace DevExpress.XtraReports.UI
 {
     public class XRChart : XRControl
     {
-        private readonly ChartCore FCore = new ChartCore();
+        private readonly ChartCore FCore;
+
+        public XRChart() { FCore = new ChartCore(this); }
 
         public event DrawEventHandler Draw;
-        public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
+        public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint { add { FCore.CustomDrawSeriesPoint += value; } remove { FCore.CustomDrawSeriesPoint -= value; } }
+        public event CustomDrawAxisLabelEventHandler CustomDrawAxisLabel { add { FCore.CustomDrawAxisLabel += value; } remove { FCore.CustomDrawAxisLabel -= value; } }
 
         public SeriesCollection Series { get { return FCore.Series; } }
         public ChartTitleCollection Titles { get { return FCore.Titles; } }
         public Legend Legend { get { return FCore.Legend; } }
+        public Diagram Diagram { get { return FCore.Diagram; } set { FCore.Diagram = value; } }
         public PaletteRepository PaletteRepository { get { return FCore.PaletteRepository; } }
         public string PaletteName { get { return FCore.PaletteName; } set { FCore.PaletteName = value; } }
         public Series SeriesTemplate { get { return FCore.SeriesTemplate; } }
@@ -32,7 +36,7 @@ namespace DevExpress.XtraReports.UI
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.White);
-                FCore.Draw(g, new Rectangle(Point.Empty, bmp.Size), Font ?? System.Windows.Forms.Control.DefaultFont, a => CustomDrawSeriesPoint?.Invoke(this, a));
+                FCore.Draw(g, new Rectangle(Point.Empty, bmp.Size), Font ?? System.Windows.Forms.Control.DefaultFont);
                 Draw?.Invoke(this, new DrawEventArgs(g, new RectangleF(PointF.Empty, bmp.Size)));
             }
             ((ImageBrick)brick).Image = bmp;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.Linq;
 using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.UI

@@ -26,5 +26,8 @@ namespace ZenmeMex.Common.Business
         Form,
         Other,
         Output,
+        // Font users of ZenmeMex.SQLSvr.Business.Common (013) TParaComm, set from the data grid font.
+        WorkLoadModeling,
+        Optimizer,
     }
 }

@@ -213,7 +213,8 @@ namespace ZenmeMex.Common.Business {
                     // Opening first rather than creating is what detects the other instance.
                     // FRunning starts true and is only cleared here, and it is static, so it is
                     // never set back to true later in the process.
-                    FSingleton = Mutex.OpenExisting(appName);
+                    // Off Windows the named mutex is seen only inside this process; the name's lock tells.
+                    FSingleton = TWin32API.IsNameHeldElsewhere(appName) ? new Mutex() : Mutex.OpenExisting(appName);
                     TBaseLogMessage.SendError(LogCategory.Singleton, String.Format("{0} already created.", appName));
                 }
                 catch (WaitHandleCannotBeOpenedException)

@@ -23,5 +23,6 @@ namespace ZenmeMex.Common.Business
         mtDebugOn = 12,             //DebugOn
         mtDebugOff = 13,            //DebugOff
         mtExecuteNonDispatch = 14,            //ExecuteNonDispatch
+        mtRequestCancel = 15,            //The engine asks its host window to close (009 TWinCopyDataControl)
     }
 }

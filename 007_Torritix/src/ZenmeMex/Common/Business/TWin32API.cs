@@ -13,7 +13,8 @@ namespace ZenmeMex.Common.Business
     /// The Windows calls the program makes: window messages, INI files, foreground window, DPAPI,
     /// engine loading. INI files are read and written here in managed code with the Windows rules.
     /// Where user32 is missing (Mono on Linux), messages to windows of this program go straight to
-    /// the window's own WndProc on its thread.
+    /// the window's own WndProc on its thread, and messages to another program's window are posted to
+    /// it through the X server.
     /// </summary>
     public static class TWin32API
     {
@@ -126,7 +127,9 @@ namespace ZenmeMex.Common.Business
         private static IntPtr? Deliver(IntPtr hWnd, int aMsg, IntPtr wParam, IntPtr lParam, bool aPost)
         {
             Control vCtrl = Control.FromHandle(hWnd);
-            if (vCtrl == null || vCtrl.IsDisposed)
+            if (vCtrl == null)
+                return X11.Post(hWnd, aMsg, wParam, lParam) ? IntPtr.Zero : (IntPtr?)null;
+            if (vCtrl.IsDisposed)
                 return null;
             Func<IntPtr> vSend = () =>
             {
@@ -140,6 +143,64 @@ namespace ZenmeMex.Common.Business
                 return IntPtr.Zero;
             }
             return vCtrl.InvokeRequired ? (IntPtr)vCtrl.Invoke(vSend) : vSend();
+        }
+
+        /// <summary>
+        /// Mono's window handles are X window ids, and Mono's message loop takes a ClientMessage of its
+        /// posted-message atom as a posted message (ptr1 window, ptr2 message, ptr3 wParam, ptr4 lParam).
+        /// A window of another Mono program on this display gets the message that way; no answer comes back.
+        /// </summary>
+        private static class X11
+        {
+            [StructLayout(LayoutKind.Sequential, Size = 192)] // the size of XEvent
+            private struct XClientMessageEvent
+            {
+                public int type;
+                public IntPtr serial;
+                public int send_event;
+                public IntPtr display, window, message_type;
+                public int format;
+                public IntPtr ptr1, ptr2, ptr3, ptr4, ptr5;
+            }
+
+            private delegate int ErrorHandler(IntPtr aDisplay, IntPtr aError);
+            private static readonly ErrorHandler FOnError = (d, e) => { FFailed = true; return 0; };
+            private static bool FFailed;
+
+            [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr aName);
+            [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr aDisplay);
+            [DllImport("libX11")] private static extern IntPtr XInternAtom(IntPtr aDisplay, string aName, bool aOnlyIfExists);
+            [DllImport("libX11")] private static extern int XSendEvent(IntPtr aDisplay, IntPtr aWindow, bool aPropagate, IntPtr aMask, ref XClientMessageEvent aEvent);
+            [DllImport("libX11")] private static extern int XSync(IntPtr aDisplay, bool aDiscard);
+            [DllImport("libX11")] private static extern IntPtr XSetErrorHandler(IntPtr aHandler);
+
+            /// <summary>False when there is no display or no such window.</summary>
+            public static bool Post(IntPtr hWnd, int aMsg, IntPtr wParam, IntPtr lParam)
+            {
+                IntPtr vDisplay;
+                try { vDisplay = XOpenDisplay(IntPtr.Zero); }
+                catch (DllNotFoundException) { return false; }
+                if (vDisplay == IntPtr.Zero)
+                    return false;
+                lock (FOnError)
+                {
+                    FFailed = false;
+                    IntPtr vPrevious = XSetErrorHandler(Marshal.GetFunctionPointerForDelegate(FOnError));
+                    try
+                    {
+                        XClientMessageEvent vEvent = new XClientMessageEvent { type = 33 /* ClientMessage */, display = vDisplay, window = hWnd, format = 32,
+                            message_type = XInternAtom(vDisplay, "_SWF_PostMessageAtom", false), ptr1 = hWnd, ptr2 = new IntPtr(aMsg), ptr3 = wParam, ptr4 = lParam };
+                        XSendEvent(vDisplay, hWnd, false, IntPtr.Zero, ref vEvent);
+                        XSync(vDisplay, false);
+                    }
+                    finally
+                    {
+                        XSetErrorHandler(vPrevious);
+                        XCloseDisplay(vDisplay);
+                    }
+                    return !FFailed;
+                }
+            }
         }
 
         public static IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam)
@@ -253,6 +314,26 @@ namespace ZenmeMex.Common.Business
             {
                 Native.NetApiBufferFree(vBuffer);
             }
+        }
+
+        #endregion
+
+        #region named lock
+
+        [DllImport("libc", EntryPoint = "open")] private static extern int UnixOpen(string aPath, int aFlags, int aMode);
+        [DllImport("libc", EntryPoint = "flock")] private static extern int UnixFlock(int aFd, int aOperation);
+
+        /// <summary>
+        /// Off Windows, where Mono's named mutexes are seen only inside one process: takes the lock of the file
+        /// aName.lock in the temp folder for the rest of this process's life, and is true when another process
+        /// already holds it. Always false on Windows, where the named mutex tells.
+        /// </summary>
+        public static bool IsNameHeldElsewhere(string aName)
+        {
+            if (FWindows)
+                return false;
+            int vFd = UnixOpen(Path.Combine(Path.GetTempPath(), aName + ".lock"), 0x42 /* O_RDWR | O_CREAT */, 0x180 /* 0600 */);
+            return vFd >= 0 && UnixFlock(vFd, 6 /* LOCK_EX | LOCK_NB */) != 0;
         }
 
         #endregion

@@ -43,6 +43,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CellValueChangedEventHandler CellValueChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event RowFilterEventHandler CustomRowFilter;
+        public event CustomColumnSortEventHandler CustomColumnSort;
         public event CancelEventHandler ShowingEditor;
         public event ValidateRowEventHandler ValidateRow;
         public event RowAllowEventHandler BeforeLeaveRow;
@@ -145,10 +146,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 foreach (GridColumnSortInfo si in SortInfo)
                 {
                     GridColumn col = si.Column;
-                    Func<int, object> key = col.SortMode == ColumnSortMode.DisplayText
+                    bool custom = col.SortMode == ColumnSortMode.Custom && CustomColumnSort != null;
+                    Func<int, object> key = custom ? r => r : col.SortMode == ColumnSortMode.DisplayText
                         ? (Func<int, object>)(r => GetDisplayText(r, col, GetListSourceRowCellValue(r, col)))
                         : r => GetListSourceRowCellValue(r, col);
-                    IComparer<object> cmp = Comparer<object>.Create(CompareValues);
+                    ColumnSortOrder order = si.SortOrder;
+                    IComparer<object> cmp = Comparer<object>.Create(custom ? (a, b) => CompareCustom(col, order, (int)a, (int)b) : (Comparison<object>)CompareValues);
                     sorted = sorted == null
                         ? (si.SortOrder == ColumnSortOrder.Descending ? rows.OrderByDescending(key, cmp) : rows.OrderBy(key, cmp))
                         : (si.SortOrder == ColumnSortOrder.Descending ? sorted.ThenByDescending(key, cmp) : sorted.ThenBy(key, cmp));
@@ -159,6 +162,15 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             FRows = rows;
             FSelected.RemoveAll(h => h >= rows.Count);
+        }
+
+        /// <summary>Compares list rows r1 and r2 through CustomColumnSort (by value when not handled).</summary>
+        private int CompareCustom(GridColumn col, ColumnSortOrder order, int r1, int r2)
+        {
+            object v1 = GetListSourceRowCellValue(r1, col), v2 = GetListSourceRowCellValue(r2, col);
+            var e = new CustomColumnSortEventArgs(col, v1, v2, order, r1, r2, FList[r1], FList[r2]);
+            CustomColumnSort(this, e);
+            return e.Handled ? e.Result : CompareValues(v1, v2);
         }
 
         private static int CompareValues(object a, object b)
@@ -282,7 +294,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             column.View = this;
             if (column.Visible && !FVisibleColumns.Contains(column))
-                FVisibleColumns.Insert(Math.Min(Math.Max(0, column.DesignVisibleIndex), FVisibleColumns.Count), column);
+                FVisibleColumns.Insert(column.DesignVisibleIndex < 0 ? FVisibleColumns.Count : Math.Min(column.DesignVisibleIndex, FVisibleColumns.Count), column);
             if (column.SortOrder != ColumnSortOrder.None) SortInfo.SetColumnOrder(column, column.SortOrder);
             LayoutChanged();
         }

@@ -11,7 +11,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool FocusLeaveOnTab { get; set; }
         public bool AllowPartialRedrawOnScrolling { get; set; } = true;
         public bool AutoExpandAllGroups { get; set; }
-        public bool CacheValuesOnRowUpdating { get; set; }
+        public DevExpress.Data.CacheRowValuesMode CacheValuesOnRowUpdating { get; set; }
         public bool ImmediateUpdateRowPosition { get; set; } = true;
         public bool AlignGroupSummaryInGroupRow { get; set; }
         public EditorShowMode EditorShowMode { get; set; }

@@ -2,13 +2,13 @@
 // column headers over the rows, scrolled by TopRowIndex and LeftCoord, with row and cell click, cell style and custom
 // draw events, editor choice per cell and the context menus of rows and headers.
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Localization;
+using DevExpress.XtraGrid.Drawing;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base;
@@ -28,6 +28,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event GridMenuEventHandler ShowGridMenu;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
         public event EventHandler TopRowChanged;
@@ -91,6 +92,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void RefreshRow(int rowHandle) { Invalidate(); }
         public void RefreshRowCell(int rowHandle, GridColumn column) { Invalidate(); }
+
+        /// <summary>Redraws a column's header (every header when column is null).</summary>
+        public void InvalidateColumnHeader(GridColumn column)
+        {
+            GridColumnInfoArgs c = column == null ? null : ViewInfo.ColumnsInfo.FirstOrDefault(i => i.Column == column);
+            if (c == null) Invalidate(); else GridControl?.Invalidate(c.Bounds);
+        }
         public void ShowCustomization() { CreateCustomizationForm().Show(GridControl?.FindForm()); }
 
         public override void MakeRowVisible(int rowHandle)
@@ -128,6 +136,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void RaiseRowCellStyle(RowCellStyleEventArgs e) { RowCellStyle?.Invoke(this, e); }
         internal void RaiseCustomDrawCell(RowCellCustomDrawEventArgs e) { CustomDrawCell?.Invoke(this, e); }
+        internal void RaiseCustomDrawColumnHeader(ColumnHeaderCustomDrawEventArgs e) { CustomDrawColumnHeader?.Invoke(this, e); }
         internal void RaiseRowClick(RowClickEventArgs e) { RowClick?.Invoke(this, e); }
         internal void RaiseRowCellClick(RowCellClickEventArgs e) { RowCellClick?.Invoke(this, e); }
 

@@ -3,7 +3,6 @@
 // other ranges it gave out.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraRichEdit.API.Native

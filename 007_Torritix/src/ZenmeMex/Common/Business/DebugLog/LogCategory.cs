@@ -102,6 +102,9 @@ namespace ZenmeMex.Common.Business.DebugLog
 	    Error,
 	    GlobalException,
 	    TuningSuite,
-	    Unknown
+	    Unknown,
+	    // Named by ZenmeMex.Preferences (002) and ZenmeMex.Oracle.SQLab (011) callers.
+	    Application,
+	    ProductFu
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in for DevExpress.XtraGrid.Views.BandedGrid.ViewInfo.AdvBandedGridViewInfo (DevExpress, not served): the
 // layout of an advanced banded view; ColumnPanelRowCount is the number of header rows its columns use.
 using System.Linq;
-using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {

@@ -2,12 +2,10 @@
 // column headers (with a sort arrow), then each shown row in the row appearances (even/odd, selected, focused) with
 // its indicator, cells (after RowCellStyle and CustomDrawCell) and grid lines.
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Drawing;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
@@ -17,6 +15,8 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
 {
     public class GridPainter : BaseViewPainter
     {
+        private readonly HeaderObjectPainter FHeaderPainter = new HeaderObjectPainter();
+
         public GridPainter(GridView gridView) : base(gridView) { }
 
         public new GridView View { get { return (GridView)base.View; } }
@@ -39,20 +39,13 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
             a.FillRectangle(e.Cache, panel);
             foreach (GridColumnInfoArgs c in e.ViewInfo.ColumnsInfo)
             {
-                AppearanceObject ca = Merge(a.BackColor, a.ForeColor, c.Column.AppearanceHeader);
-                ca.FillRectangle(e.Cache, c.Bounds);
-                Rectangle text = Rectangle.Inflate(c.Bounds, -3, 0);
-                if (c.Column.SortOrder != ColumnSortOrder.None)
-                {
-                    text.Width -= 10;
-                    int x = c.Bounds.Right - 10, y = c.Bounds.Y + c.Bounds.Height / 2;
-                    Point[] arrow = c.Column.SortOrder == ColumnSortOrder.Ascending
-                        ? new[] { new Point(x, y + 2), new Point(x + 6, y + 2), new Point(x + 3, y - 2) }
-                        : new[] { new Point(x, y - 2), new Point(x + 6, y - 2), new Point(x + 3, y + 2) };
-                    e.Graphics.FillPolygon(SystemBrushes.ControlDarkDark, arrow);
-                }
-                if (c.Column.OptionsColumn.ShowCaption) ca.DrawString(e.Cache, c.Column.GetCaption(), text);
-                ControlPaint.DrawBorder3D(e.Graphics, c.Bounds, Border3DStyle.Etched, Border3DSide.Right | Border3DSide.Bottom);
+                c.Cache = e.Cache;
+                c.Appearance = Merge(a.BackColor, a.ForeColor, c.Column.AppearanceHeader);
+                c.Caption = c.Column.OptionsColumn.ShowCaption ? c.Column.GetCaption() : string.Empty;
+                c.SortOrder = c.Column.SortOrder;
+                var ce = new ColumnHeaderCustomDrawEventArgs(e.Cache, c.Column, FHeaderPainter, c);
+                View.RaiseCustomDrawColumnHeader(ce);
+                if (!ce.Handled) FHeaderPainter.DrawObject(c);
             }
         }
 

@@ -49,6 +49,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
             }
             else if (e.Button == MouseButtons.Left || !v.IsRowSelected(hi.RowHandle)) v.FocusedRowHandle = hi.RowHandle;
             if (hi.Column != null && hi.Column.OptionsColumn.AllowFocus) v.FocusedColumn = hi.Column;
+            if (hi.InRowCell) v.GetRowCellRepositoryItem(hi.RowHandle, hi.Column)?.RaiseMouseDown(v.GridControl, e);
         }
 
         protected internal override void OnMouseUp(MouseEventArgs e)
@@ -58,7 +59,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
             GridHitInfo hi = v.CalcHitInfo(e.Location);
             if (e.Button == MouseButtons.Right) { v.ShowContextMenu(hi, e.Location); return; }
             if (e.Button != MouseButtons.Left) return;
-            if (hi.InColumn && hi.Column.OptionsColumn.AllowSort && v.OptionsCustomization.AllowSort)
+            if (hi.InColumn && hi.Column.OptionsColumn.AllowSort != DevExpress.Utils.DefaultBoolean.False && v.OptionsCustomization.AllowSort)
             {
                 ColumnSortOrder next = hi.Column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
                 if ((Control.ModifierKeys & Keys.Shift) == 0) v.ClearSorting();
@@ -68,6 +69,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
             if (!hi.InRow) return;
             if (hi.InRowCell)
             {
+                v.GetRowCellRepositoryItem(hi.RowHandle, hi.Column)?.RaiseMouseUp(v.GridControl, e);
                 v.RaiseRowCellClick(new RowCellClickEventArgs(e, hi.RowHandle, hi.Column, v.GetRowCellValue(hi.RowHandle, hi.Column)));
                 if (hi.RowHandle == FDownRow && hi.Column == FDownColumn && v.Editable && hi.Column.OptionsColumn.AllowEdit && !hi.Column.OptionsColumn.ReadOnly)
                 {

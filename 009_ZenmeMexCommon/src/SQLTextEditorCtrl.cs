@@ -1,0 +1,76 @@
+// Written for the build: no copy came with the source. The program's SQL text pane: an
+// ActiproSyntaxEditor (syeSQLText) with a tool bar (DevBarManager) and the shared editor popup
+// menu; designers set which optimize/save commands it offers.
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+
+namespace ZenmeMex.Common
+{
+    public class SQLTextEditorCtrl : BaseXtraUserControl
+    {
+        public ActiproSyntaxEditor syeSQLText;
+        public BarManager DevBarManager;
+        private Bar FToolBar;
+        private PopupMenu FPopupMenu;
+
+        public event WizardCommonBtnEventHandler OnClickOptimizeInOptimizationQueueBtn;
+        public event WizardCommonBtnEventHandler OnClickOptimizeInSQLabBtn;
+        public event WizardCommonBtnEventHandler OnClickOptimizeInSQLabBaselineBtn;
+
+        public bool ShowOpenInSQLInspectorMenuItem { get; set; }
+        public bool ShowOptimizeBatchMenuItem { get; set; }
+        public bool ShowOptimizeGroupMenuItem { get; set; }
+        public bool ShowOptimizeInQueueBtn { get; set; }
+        public bool ShowOptimizeInSQLabBtn { get; set; }
+        public bool ShowSavetoRepositoryBtn { get; set; }
+        public bool ShowOptimizeWithDefault { get; set; }
+
+        public SQLTextEditorCtrl()
+        {
+            syeSQLText = new ActiproSyntaxEditor();
+            syeSQLText.Dock = DockStyle.Fill;
+            Controls.Add(syeSQLText);
+            DevBarManager = new BarManager();
+            DevBarManager.Form = this;
+            FToolBar = new Bar(DevBarManager, "SQLTextEditorToolBar");
+            FToolBar.DockStyle = BarDockStyle.Top;
+            FPopupMenu = new PopupMenu(DevBarManager);
+        }
+
+        [DefaultValue(true)]
+        public bool ShowToolBar
+        {
+            get { return FToolBar.Visible; }
+            set { FToolBar.Visible = value; }
+        }
+
+        [DefaultValue("")]
+        public string SQLText
+        {
+            get { return syeSQLText.Text; }
+            set { syeSQLText.Text = value; }
+        }
+
+        [DefaultValue(false)]
+        public bool ReadOnly
+        {
+            get { return syeSQLText.Document.ReadOnly; }
+            set { syeSQLText.Document.ReadOnly = value; }
+        }
+
+        [Browsable(false)]
+        public bool Modified
+        {
+            get { return syeSQLText.Document.Modified; }
+            set { syeSQLText.Document.Modified = value; }
+        }
+
+        /// <summary>Gives the editor the shared editor popup menu (read-only: no cut, paste, undo).</summary>
+        public void AttachCommonPopup(bool aIsReadOnly)
+        {
+            TCommonPopupActions.Editor.AttachMenu(DevBarManager, FPopupMenu, syeSQLText, aIsReadOnly);
+        }
+
+    }
+}

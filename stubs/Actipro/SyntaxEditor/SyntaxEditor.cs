@@ -1,0 +1,110 @@
+// Stand-in for Actipro SyntaxEditor (not served by any registry): a RichTextBox that shows its Document's text,
+// coloured by the language's token styles and the document's span indicators, and writes typed text back to it.
+using System;
+using System.Windows.Forms;
+using ActiproSoftware.Drawing;
+
+namespace ActiproSoftware.SyntaxEditor
+{
+    public class SyntaxEditor : RichTextBox
+    {
+        private Document FDocument;
+        private bool FShowing;
+        private ScrollBarType FScrollBarType = ScrollBarType.Both;
+        private ISyntaxEditorRenderer FRenderer;
+
+        public event DocumentModificationEventHandler DocumentTextChanged;
+
+        public SyntaxEditor()
+        {
+            WordWrap = false;
+            HideSelection = false;
+            SelectedView = new EditorView(this);
+            Caret = new Caret(this);
+            PrintSettings = new PrintSettings(this);
+            Document = new Document();
+        }
+
+        public Document Document
+        {
+            get { return FDocument; }
+            set
+            {
+                if (FDocument != null) { FDocument.TextModified -= Document_TextModified; FDocument.StyleChanged -= Document_StyleChanged; }
+                FDocument = value ?? new Document();
+                FDocument.TextModified += Document_TextModified;
+                FDocument.StyleChanged += Document_StyleChanged;
+                ShowDocument();
+            }
+        }
+
+        public EditorView SelectedView { get; private set; }
+        public Caret Caret { get; private set; }
+        public PrintSettings PrintSettings { get; private set; }
+        public bool IndentationGuidesVisible { get; set; }
+        public bool IndicatorMarginVisible { get; set; }
+        public SyntaxEditorSplitType SplitType { get; set; }
+
+        public ScrollBarType ScrollBarType
+        {
+            get { return FScrollBarType; }
+            set
+            {
+                FScrollBarType = value;
+                ScrollBars = value == ScrollBarType.None ? RichTextBoxScrollBars.None : value == ScrollBarType.Horizontal ? RichTextBoxScrollBars.Horizontal
+                    : value == ScrollBarType.Vertical ? RichTextBoxScrollBars.Vertical : RichTextBoxScrollBars.Both;
+            }
+        }
+
+        public ISyntaxEditorRenderer Renderer
+        {
+            get { return FRenderer; }
+            set
+            {
+                if (FRenderer is VisualStudio2005SyntaxEditorRenderer o) o.Changed -= Renderer_Changed;
+                FRenderer = value;
+                if (FRenderer is VisualStudio2005SyntaxEditorRenderer n) n.Changed += Renderer_Changed;
+                Renderer_Changed(this, EventArgs.Empty);
+            }
+        }
+
+        protected virtual void OnDocumentTextChanged(DocumentModificationEventArgs e) { DocumentTextChanged?.Invoke(this, e); }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (!FShowing) FDocument.Text = base.Text;
+            base.OnTextChanged(e);
+        }
+
+        private void Document_TextModified(object sender, DocumentModificationEventArgs e)
+        {
+            if (!FShowing && base.Text != FDocument.Text) ShowDocument();
+            OnDocumentTextChanged(e);
+        }
+
+        private void Document_StyleChanged(object sender, EventArgs e) { ShowDocument(); }
+
+        private void Renderer_Changed(object sender, EventArgs e)
+        {
+            BackgroundFill lFill = (FRenderer as VisualStudio2005SyntaxEditorRenderer)?.TextAreaBackgroundFill;
+            if (lFill != null) BackColor = lFill.Color;
+        }
+
+        /// <summary>Puts the document's text and colours into the box, keeping the caret.</summary>
+        private void ShowDocument()
+        {
+            if (FShowing) return;
+            FShowing = true;
+            try
+            {
+                int lStart = SelectionStart, lLength = SelectionLength;
+                base.ReadOnly = FDocument.ReadOnly;
+                if (base.Text != FDocument.Text) base.Text = FDocument.Text;
+                else { SelectAll(); SelectionColor = ForeColor; SelectionBackColor = BackColor; SelectionFont = Font; }
+                FDocument.Paint(this);
+                Select(Math.Min(lStart, TextLength), Math.Max(0, Math.Min(lLength, TextLength - lStart)));
+            }
+            finally { FShowing = false; }
+        }
+    }
+}

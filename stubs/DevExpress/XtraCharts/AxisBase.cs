@@ -1,0 +1,34 @@
+// Stand-in for DevExpress.XtraCharts.AxisBase (DevExpress, not served): an axis of an XY diagram: its ranges, labels,
+// title, custom labels and constant lines.
+using System.Drawing;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraCharts
+{
+    public abstract class AxisBase
+    {
+        protected AxisBase(string name) { Name = name; }
+
+        public string Name { get; set; }
+        public Color Color { get; set; } = Color.Gray;
+        public bool Visible { get; set; } = true;
+        public DefaultBoolean Visibility { get { return Visible ? DefaultBoolean.True : DefaultBoolean.False; } set { Visible = value != DefaultBoolean.False; } }
+        public AxisAlignment Alignment { get; set; }
+        public string VisibleInPanesSerializable { get; set; } = "-1";
+        public AxisTitle Title { get; } = new AxisTitle();
+        public AxisLabel Label { get; } = new AxisLabel();
+        public Tickmarks Tickmarks { get; } = new Tickmarks();
+        public GridLines GridLines { get; } = new GridLines();
+        /// <summary>The axis' number among its diagram's axes of its kind.</summary>
+        public int AxisID { get; set; }
+        public AxisRange Range { get; } = new AxisRange();
+        public WholeRange WholeRange { get; } = new WholeRange();
+        public VisualRange VisualRange { get; } = new VisualRange();
+        public DateTimeScaleOptions DateTimeScaleOptions { get; } = new DateTimeScaleOptions();
+        public ConstantLineCollection ConstantLines { get; } = new ConstantLineCollection();
+        public CustomAxisLabelCollection CustomLabels { get; } = new CustomAxisLabelCollection();
+
+        /// <summary>The fixed range (visual, whole or older Range), or null while all follow the data.</summary>
+        internal RangeBase FixedRange { get { return !VisualRange.Auto ? VisualRange : !WholeRange.Auto ? WholeRange : !Range.Auto ? (RangeBase)Range : null; } }
+    }
+}

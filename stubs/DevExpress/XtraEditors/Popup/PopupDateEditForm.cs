@@ -1,0 +1,32 @@
+// Stand-in for DevExpress.XtraEditors.Popup.PopupDateEditForm (DevExpress, not served): the month calendar a date
+// editor drops down; picking a day closes it with that date (keeping the time of day).
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors.Popup
+{
+    public class PopupDateEditForm : PopupBaseForm
+    {
+        private readonly MonthCalendar FCalendar = new MonthCalendar { MaxSelectionCount = 1 };
+
+        public PopupDateEditForm(DateEdit ownerEdit) : base(ownerEdit)
+        {
+            Controls.Add(FCalendar);
+            FCalendar.DateSelected += (s, e) => OwnerEdit.ClosePopupCore(PopupCloseMode.Normal);
+        }
+
+        public new DateEdit OwnerEdit { get { return (DateEdit)base.OwnerEdit; } }
+
+        public override object ResultValue { get { return FCalendar.SelectionStart.Date + (OwnerEdit.EditValue is DateTime d ? d.TimeOfDay : TimeSpan.Zero); } }
+
+        protected override Size CalcFormSize() { return FCalendar.Size; }
+
+        public override void ShowPopupForm()
+        {
+            DateTime d = OwnerEdit.DateTime;
+            if (d >= FCalendar.MinDate && d <= FCalendar.MaxDate) FCalendar.SetDate(d);
+            base.ShowPopupForm();
+        }
+    }
+}
