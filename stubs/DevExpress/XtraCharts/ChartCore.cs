@@ -140,7 +140,7 @@ namespace DevExpress.XtraCharts
             if (Legend.Visible && legend.Count > 0) r = PlaceLegend(g, r, font, legend, out legendBox);
             if (r.Width < 10 || r.Height < 10) return;
             if (!shown.Any(s => s.Points.Count > 0) && !string.IsNullOrEmpty(EmptyChartText.Text))
-                TextRenderer.DrawText(g, EmptyChartText.Text, EmptyChartText.Font ?? font, r, EmptyChartText.TextColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+                TextRenderer.DrawText(g, EmptyChartText.Text, font, r, Color.Gray, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
             else if (pie != null) DrawPie(g, r, font, pie);
             else
             {
@@ -356,7 +356,7 @@ namespace DevExpress.XtraCharts
                 foreach (Tuple<double, AxisLabelItem> t in yLabels[l])
                 {
                     float y = l.Y(t.Item1);
-                    g.DrawLine(Pens.Gainsboro, p.Left + 1, y, p.Right, y);
+                    if (l.AxisY.GridLines.Visible) using (var pen = new Pen(l.AxisY.GridLines.Color)) g.DrawLine(pen, p.Left + 1, y, p.Right, y);
                     if (t.Item2 != null) DrawText(g, t.Item2, new Rectangle(r.Left, (int)y - t.Item2.Font.Height / 2, left - 6, t.Item2.Font.Height), TextFormatFlags.Right, 0);
                 }
                 AxisTitle yt = l.AxisY.Title;

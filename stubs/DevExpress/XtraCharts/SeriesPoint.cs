@@ -24,13 +24,11 @@ namespace DevExpress.XtraCharts
         public DateTime DateTimeArgument
         {
             get { DateTime d; return FArgument is DateTime t ? t : DateTime.TryParse(Argument, out d) ? d : DateTime.MinValue; }
-            set { FArgument = value; }
         }
 
         public double NumericalArgument
         {
             get { double n = ChartCore.ToNumber(FArgument); return double.IsNaN(n) ? 0 : n; }
-            set { FArgument = value; }
         }
 
         public double[] Values { get; set; }

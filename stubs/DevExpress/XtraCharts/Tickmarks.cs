@@ -3,7 +3,6 @@ namespace DevExpress.XtraCharts
 {
     public class Tickmarks
     {
-        public bool Visible { get; set; } = true;
         public bool MinorVisible { get; set; } = true;
     }
 }

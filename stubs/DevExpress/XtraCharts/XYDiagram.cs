@@ -8,6 +8,5 @@ namespace DevExpress.XtraCharts
         public AxisY AxisY { get; } = new AxisY();
         public SecondaryAxisXCollection SecondaryAxesX { get; } = new SecondaryAxisXCollection();
         public SecondaryAxisYCollection SecondaryAxesY { get; } = new SecondaryAxisYCollection();
-        public bool Rotated { get; set; }
     }
 }

@@ -12,12 +12,9 @@ namespace DevExpress.XtraCharts
         public RectangleIndents Margins { get; } = new RectangleIndents(5);
         public int PaneDistance { get; set; } = 10;
         public bool EnableAxisXScrolling { get; set; }
-        public bool EnableAxisYScrolling { get; set; }
 
         public DiagramCoordinates PointToDiagram(Point p) { return Core?.PointToDiagram(p) ?? new DiagramCoordinates(); }
 
         public ControlCoordinates DiagramToPoint(DateTime argument, double value) { return new ControlCoordinates(Core?.DiagramToPoint(argument, value) ?? Point.Empty); }
-        public ControlCoordinates DiagramToPoint(string argument, double value) { return new ControlCoordinates(Core?.DiagramToPoint(argument, value) ?? Point.Empty); }
-        public ControlCoordinates DiagramToPoint(double argument, double value) { return new ControlCoordinates(Core?.DiagramToPoint(argument, value) ?? Point.Empty); }
     }
 }

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 
 using ZenmeMex.Preferences;
-using ZenmeMex.Preferences.Constants;
 using ZenmeMex.Common.Foundation;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 

@@ -472,13 +472,13 @@ namespace ZenmeMex.SQLSvr.Business.Common
                     tmpBld_FROM.Append(p.aRegistryKey[i]);
                     switch (aTargetEdition)
                     {
-                        case ApplicationType.Beta:
+                        case ApplicationType.atBeta:
                             tmpBld_FROM.Replace(tmpBld_FROM.ToString(), "Quest SQL Optimizer for SQL Server Beta");
                             break;
-                        case ApplicationType.Production:
+                        case ApplicationType.atProduction:
                             tmpBld_FROM.Replace(tmpBld_FROM.ToString(), "Quest SQL Optimizer for SQL Server");
                             break;
-                        case ApplicationType.Trial:
+                        case ApplicationType.atTrial:
                             tmpBld_FROM.Replace(tmpBld_FROM.ToString(), "Quest SQL Optimizer for SQL Server Trial");
                             break;
                     }

@@ -11,6 +11,7 @@ using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Foundation;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.Preferences;
+using ZenmeMex.Common;
 using SSParameterKey = ZenmeMex.Preferences.TParaBase.SSParameterKey;
 
 namespace ZenmeMex.SQLSvr.Business.Common
@@ -265,22 +266,22 @@ namespace ZenmeMex.SQLSvr.Business.Common
             FShowHomeTab = null;
             FSelectedOptimizationModule = null;
 
-            FSQLTextFontName = TConnectionManager.GetStrParameterValue(SSParameterKey.SQLTextFontName);
+            FSQLTextFontName = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonSQLTextFontName);
 
-            FApplicationLogfileLocation = TConnectionManager.GetStrParameterValue(SSParameterKey.ApplicationLogfileLocation);
+            FApplicationLogfileLocation = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonLogFilePath);
 
             // Parses the stored size with the conversion helper. The Font constructor then needs a
             // float, so the double is cast.
-            FSQLTextFontSize = TBaseCommon.TryParseDoubleWithConversion(TConnectionManager.GetStrParameterValue(SSParameterKey.SQLTextFontSize));
+            FSQLTextFontSize = TBaseCommon.TryParseDoubleWithConversion(TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonSQLTextFontSize));
 
             
             // The SQL text font is pushed to BaseCustomFontUtil during construction, so editors
             // get it before any preference is changed.
-            BaseCustomFontUtil.SetFont(CustomFontUserType.SQLText, new System.Drawing.Font(FSQLTextFontName, (float)FSQLTextFontSize, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0));
+            BaseCustomFontUtil.SetFont(CustomFontUserType.SQLTextEditor, new System.Drawing.Font(FSQLTextFontName, (float)FSQLTextFontSize, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0));
 
 
-            FDataGridFontName = TConnectionManager.GetStrParameterValue(SSParameterKey.DataGridFontName);
-            FDataGridFontSize = TBaseCommon.TryParseDoubleWithConversion(TConnectionManager.GetStrParameterValue(SSParameterKey.DataGridFontSize));
+            FDataGridFontName = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonDataGridFontName);
+            FDataGridFontSize = TBaseCommon.TryParseDoubleWithConversion(TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonDataGridFontSize));
 
             // The data grid name and size drive two font users, WorkLoadModeling and Optimizer.
             BaseCustomFontUtil.SetFont(CustomFontUserType.WorkLoadModeling, new System.Drawing.Font(FDataGridFontName, (float)FDataGridFontSize, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0));
@@ -353,7 +354,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             }
             #endregion
 
-            FLaunchEdition = TConnectionManager.GetStrParameterValue(SSParameterKey.LaunchEdition);
+            FLaunchEdition = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonLaunchEdition);
 
             FBMFMinUserLoad = null;
             FBMFMaxUserLoad = null;
@@ -373,7 +374,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             FBMFExeTime = null;
 
             // Get *OptimizeWithDefault* value.
-            FOptimizeWithDefault = TConnectionManager.GetStrParameterValue(SSParameterKey.OptimizeWithDefault);
+            FOptimizeWithDefault = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonOptimizeWithDefault);
 
             // Builds the nested preference groups again only when TParaSCC has no instance.
             if (TParaSCC.Instance == null)
@@ -439,33 +440,33 @@ namespace ZenmeMex.SQLSvr.Business.Common
             _instance.FLaunchEdition = TParaBase.GetKeyStringValue(_instance.regHKCUQuestShared, cLaunchEdition, "-1");
 
             // User load counts range from 1 to 100000000 in steps of 1.
-            _instance.FBMFMinUserLoad = new TParaBase.SpeProp(cMinUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionMinUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
+            _instance.FBMFMinUserLoad = new TParaBase.SpeProp(cMinUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFMinUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
 
-            _instance.FBMFMaxUserLoad = new TParaBase.SpeProp(cMaxUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionMaxUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
+            _instance.FBMFMaxUserLoad = new TParaBase.SpeProp(cMaxUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFMaxUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
 
-            _instance.FBMFStepUserLoad = new TParaBase.SpeProp(cStepUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionStepUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
+            _instance.FBMFStepUserLoad = new TParaBase.SpeProp(cStepUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFStepUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
 
-            _instance.FBMFLatencyModel = new TParaBase.ComboBoxProp(cDistributionmodelforLatencyThinkTime, TConnectionManager.GetStrParameterValue(SSParameterKey.BaelineAndProjectionLatencyModel));
+            _instance.FBMFLatencyModel = new TParaBase.ComboBoxProp(cDistributionmodelforLatencyThinkTime, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonBMFLatencyModel));
 
             // Think time and SQL duration have no practical upper bound, being capped at
             // decimal.MaxValue.
-            _instance.FBMFThinkTime = new TParaBase.SpeProp(cDurationforLatencyThinkTime, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionThinkTime), new decimal(1), decimal.MaxValue, new decimal(1));
+            _instance.FBMFThinkTime = new TParaBase.SpeProp(cDurationforLatencyThinkTime, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFThinkTime), new decimal(1), decimal.MaxValue, new decimal(1));
 
-            _instance.FBMFExeByIteration = new TParaBase.RadProp(cExecuteByIteration, TConnectionManager.GetStrParameterValue(SSParameterKey.BaelineAndProjectionExeByIteration));
+            _instance.FBMFExeByIteration = new TParaBase.RadProp(cExecuteByIteration, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonBMFExeByIteration));
 
-            _instance.FBMFExeDuration = new TParaBase.SpeProp(cDurationforExecuteeachSQL, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionExeDuration), new decimal(1), decimal.MaxValue, new decimal(1));
+            _instance.FBMFExeDuration = new TParaBase.SpeProp(cDurationforExecuteeachSQL, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFExeDuration), new decimal(1), decimal.MaxValue, new decimal(1));
 
             // The number of executions of each SQL is limited to 1 to 100.
-            _instance.FBMFExeTime = new TParaBase.SpeProp(cNumberofTimesforExecuteeachSQL, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionExeTime), new decimal(1), new decimal(100), new decimal(1));
+            _instance.FBMFExeTime = new TParaBase.SpeProp(cNumberofTimesforExecuteeachSQL, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFExeTime), new decimal(1), new decimal(100), new decimal(1));
 
-            _instance.FSQLTextFontName = TConnectionManager.GetStrParameterValue(SSParameterKey.SQLTextFontName);
-            _instance.FSQLTextFontSize = TBaseCommon.TryParseDoubleWithConversion(TConnectionManager.GetStrParameterValue(SSParameterKey.SQLTextFontSize));
+            _instance.FSQLTextFontName = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonSQLTextFontName);
+            _instance.FSQLTextFontSize = TBaseCommon.TryParseDoubleWithConversion(TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonSQLTextFontSize));
             // Fonts are reapplied so a refresh changes the live editors and grids, not only the
             // cached values.
-            BaseCustomFontUtil.SetFont(CustomFontUserType.SQLText, new System.Drawing.Font(_instance.FSQLTextFontName, (float)_instance.FSQLTextFontSize, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0));
+            BaseCustomFontUtil.SetFont(CustomFontUserType.SQLTextEditor, new System.Drawing.Font(_instance.FSQLTextFontName, (float)_instance.FSQLTextFontSize, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0));
 
-            _instance.FDataGridFontName = TConnectionManager.GetStrParameterValue(SSParameterKey.DataGridFontName);
-            _instance.FDataGridFontSize = TBaseCommon.TryParseDoubleWithConversion(TConnectionManager.GetStrParameterValue(SSParameterKey.DataGridFontSize));
+            _instance.FDataGridFontName = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonDataGridFontName);
+            _instance.FDataGridFontSize = TBaseCommon.TryParseDoubleWithConversion(TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonDataGridFontSize));
 
             BaseCustomFontUtil.SetFont(CustomFontUserType.WorkLoadModeling, new System.Drawing.Font(_instance.FDataGridFontName, (float)_instance.FDataGridFontSize, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0));
             BaseCustomFontUtil.SetFont(CustomFontUserType.Optimizer, new System.Drawing.Font(_instance.FDataGridFontName, (float)_instance.FDataGridFontSize, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0));
@@ -496,7 +497,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FOptimizeWithDefault == null)
                 {
-                    FOptimizeWithDefault = TConnectionManager.GetStrParameterValue(SSParameterKey.OptimizeWithDefault);
+                    FOptimizeWithDefault = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonOptimizeWithDefault);
                 }
                 return FOptimizeWithDefault;
             }
@@ -505,7 +506,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 if (FOptimizeWithDefault != value)
                 {
                     FOptimizeWithDefault = value;
-                    TConnectionManager.SetParameterValue(SSParameterKey.OptimizeWithDefault, FOptimizeWithDefault);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonOptimizeWithDefault, FOptimizeWithDefault);
                 }
             }
         }
@@ -519,7 +520,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FLastSearchBarEngine == null)
                 {
-                    FLastSearchBarEngine = TConnectionManager.GetStrParameterValue(SSParameterKey.LastSearchBarEngine);
+                    FLastSearchBarEngine = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonLastsearchBarEngine);
                 }
                 return FLastSearchBarEngine;
             }
@@ -538,7 +539,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (!FShowHomeTab.HasValue)
                 {
-                    FShowHomeTab = TConnectionManager.GetBolParameterValue(SSParameterKey.ShowHomeTab);
+                    FShowHomeTab = TConnectionManager.GetBolParameterValue(SSParameterKey.SSCommonShowHomeTab);
                 }
 
                 return FShowHomeTab.Value;
@@ -568,7 +569,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FLogFilePath == null)
                 {
-                    FLogFilePath = TConnectionManager.GetStrParameterValue(SSParameterKey.ApplicationLogfileLocation);
+                    FLogFilePath = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonLogFilePath);
                 }
                 return FLogFilePath;
             }
@@ -586,7 +587,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FScanDataDirectory == null)
                 {
-                    FScanDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.SQLScanner_OutputPath);
+                    FScanDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonScanDataDirectory);
                 }
                 return FScanDataDirectory;
             }
@@ -605,7 +606,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FSQLabDataDirectory == null)
                 {
-                    FSQLabDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.SQLLab_OutputPath);
+                    FSQLabDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonLabDataDirectory);
                 }
                 return FSQLabDataDirectory;
             }
@@ -642,7 +643,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FApplicationDataDirectory == null)
                 {
-                    FApplicationDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.ApplicationDataDirectory);
+                    FApplicationDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonApplicationDataDirectory);
                 }
                 return FApplicationDataDirectory;
             }
@@ -661,7 +662,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FLogFilePath_New == null)
                 {
-                    FLogFilePath_New = TConnectionManager.GetStrParameterValue(SSParameterKey.ApplicationLogfileLocation_New);
+                    FLogFilePath_New = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonLogFilePath_X);
                 }
                 return FLogFilePath_New;
             }
@@ -680,7 +681,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FApplicationDataDirectory_New == null)
                 {
-                    FApplicationDataDirectory_New = TConnectionManager.GetStrParameterValue(SSParameterKey.ApplicationDataDirectory_New);
+                    FApplicationDataDirectory_New = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonApplicationDataDirectory_X);
                 }
                 return FApplicationDataDirectory_New;
             }
@@ -714,7 +715,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FPlanGuidesDataDirectory == null)
                 {
-                    FPlanGuidesDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.PlanGuides_OutputPath);
+                    FPlanGuidesDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonPGMgmtDataDirectory);
                 }
                 return FPlanGuidesDataDirectory;
             }
@@ -748,7 +749,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FUIADataDirectory == null)
                 {
-                    FUIADataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.UIA_OutputPath);
+                    FUIADataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonUIADataDirectory);
                 }
                 return FUIADataDirectory;
             }
@@ -767,7 +768,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FFindSQLDataDirectory == null)
                 {
-                    FFindSQLDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.FindSQL_OutputPath);
+                    FFindSQLDataDirectory = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonFindSQLDataDirectory);
                 }
                 return FFindSQLDataDirectory;
             }
@@ -790,7 +791,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 if (FApplicationLogfileLocation != value)
                 {
                     FApplicationLogfileLocation = value;
-                    TConnectionManager.SetParameterValue(SSParameterKey.ApplicationLogfileLocation, FApplicationLogfileLocation);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFilePath, FApplicationLogfileLocation);
                 }
             }
         }
@@ -851,88 +852,88 @@ namespace ZenmeMex.SQLSvr.Business.Common
         {
             get
             {
-                return TConnectionManager.GetIntParameterValue(SSParameterKey.ChartSeriesColorProjectionBetter);
+                return TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonChartSeriesColorProjectionBetter);
             }
 
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesColorProjectionBetter, value.ToString()); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesColorProjectionBetter, value.ToString()); }
         }
 
         public int ChartSeriesColorProjectionOriginal
         {
-            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.ChartSeriesColorProjectionOriginal); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesColorProjectionOriginal, value.ToString()); }
+            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonChartSeriesColorProjectionOriginal); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesColorProjectionOriginal, value.ToString()); }
         }
         public int ChartSeriesColorProjectionSame
         {
-            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.ChartSeriesColorProjectionSame); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesColorProjectionSame, value.ToString()); }
+            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonChartSeriesColorProjectionSame); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesColorProjectionSame, value.ToString()); }
         }
         public int ChartSeriesColorProjectionWorse
         {
-            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.ChartSeriesColorProjectionWorse); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesColorProjectionWorse, value.ToString()); }
+            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonChartSeriesColorProjectionWorse); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesColorProjectionWorse, value.ToString()); }
         }
         public int ChartSeriesColorSQLSummaryScope
         {
-            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.ChartSeriesColorSQLSummaryScope); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesColorSQLSummaryScope, value.ToString()); }
+            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonChartSeriesColorSQLSummaryScope); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesColorSQLSummaryScope, value.ToString()); }
         }
         public int ChartSeriesColorSQLSummaryTotal
         {
-            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.ChartSeriesColorSQLSummaryTotal); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesColorSQLSummaryTotal, value.ToString()); }
+            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonChartSeriesColorSQLSummaryTotal); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesColorSQLSummaryTotal, value.ToString()); }
         }
         public int ChartSeriesColorStatisticsScope
         {
-            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.ChartSeriesColorStatisticsScope); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesColorStatisticsScope, value.ToString()); }
+            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonChartSeriesColorStatisticsScope); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesColorStatisticsScope, value.ToString()); }
         }
         public int ChartSeriesColorStatisticsTotal
         {
-            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.ChartSeriesColorStatisticsTotal); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesColorStatisticsTotal, value.ToString()); }
+            get { return TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonChartSeriesColorStatisticsTotal); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesColorStatisticsTotal, value.ToString()); }
         }
 
         public string ChartSeriesCustomColorProjectionBetter
         {
-            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.ChartSeriesCustomColorProjectionBetter); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesCustomColorProjectionBetter, value.ToString()); }
+            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorProjectionBetter); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorProjectionBetter, value.ToString()); }
         }
 
         public string ChartSeriesCustomColorProjectionOriginal
         {
-            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.ChartSeriesCustomColorProjectionOriginal); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesCustomColorProjectionOriginal, value.ToString()); }
+            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorProjectionOriginal); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorProjectionOriginal, value.ToString()); }
         }
         public string ChartSeriesCustomColorProjectionSame
         {
-            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.ChartSeriesCustomColorProjectionSame); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesCustomColorProjectionSame, value.ToString()); }
+            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorProjectionSame); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorProjectionSame, value.ToString()); }
         }
         public string ChartSeriesCustomColorProjectionWorse
         {
-            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.ChartSeriesCustomColorProjectionWorse); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesCustomColorProjectionWorse, value.ToString()); }
+            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorProjectionWorse); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorProjectionWorse, value.ToString()); }
         }
         public string ChartSeriesCustomColorSQLSummaryScope
         {
-            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.ChartSeriesCustomColorSQLSummaryScope); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesCustomColorSQLSummaryScope, value.ToString()); }
+            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorSQLSummaryScope); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorSQLSummaryScope, value.ToString()); }
         }
         public string ChartSeriesCustomColorSQLSummaryTotal
         {
-            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.ChartSeriesCustomColorSQLSummaryTotal); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesCustomColorSQLSummaryTotal, value.ToString()); }
+            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorSQLSummaryTotal); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorSQLSummaryTotal, value.ToString()); }
         }
         public string ChartSeriesCustomColorStatisticsScope
         {
-            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.ChartSeriesCustomColorStatisticsScope); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesCustomColorStatisticsScope, value.ToString()); }
+            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorStatisticsScope); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorStatisticsScope, value.ToString()); }
         }
         public string ChartSeriesCustomColorStatisticsTotal
         {
-            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.ChartSeriesCustomColorStatisticsTotal); }
-            set { TConnectionManager.SetParameterValue(SSParameterKey.ChartSeriesCustomColorStatisticsTotal, value.ToString()); }
+            get { return TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorStatisticsTotal); }
+            set { TConnectionManager.SetParameterValue(SSParameterKey.SSCommonChartSeriesCustomColorStatisticsTotal, value.ToString()); }
         }
 
         public RegistryKey RegHKCUQuestShared
@@ -949,7 +950,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FBMFMinUserLoad == null)
                 {
-                    FBMFMinUserLoad = new TParaBase.SpeProp(cMinUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionMinUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
+                    FBMFMinUserLoad = new TParaBase.SpeProp(cMinUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFMinUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
                 }
 
                 return FBMFMinUserLoad;
@@ -968,7 +969,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FBMFMaxUserLoad == null)
                 {
-                    FBMFMaxUserLoad = new TParaBase.SpeProp(cMaxUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionMaxUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
+                    FBMFMaxUserLoad = new TParaBase.SpeProp(cMaxUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFMaxUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
                 }
 
                 return FBMFMaxUserLoad;
@@ -987,7 +988,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FBMFStepUserLoad == null)
                 {
-                    FBMFStepUserLoad = new TParaBase.SpeProp(cStepUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionStepUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
+                    FBMFStepUserLoad = new TParaBase.SpeProp(cStepUserLoad, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFStepUserLoad), new decimal(1), new decimal(100000000), new decimal(1));
                 }
 
                 return FBMFStepUserLoad;
@@ -1007,7 +1008,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FBMFLatencyModel == null)
                 {
-                    FBMFLatencyModel = new TParaBase.ComboBoxProp(cDistributionmodelforLatencyThinkTime, TConnectionManager.GetStrParameterValue(SSParameterKey.BaelineAndProjectionLatencyModel));
+                    FBMFLatencyModel = new TParaBase.ComboBoxProp(cDistributionmodelforLatencyThinkTime, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonBMFLatencyModel));
                 }
 
                 return FBMFLatencyModel;
@@ -1027,7 +1028,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FBMFThinkTime == null)
                 {
-                    FBMFThinkTime = new TParaBase.SpeProp(cDurationforLatencyThinkTime, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionThinkTime), new decimal(1), decimal.MaxValue, new decimal(1));
+                    FBMFThinkTime = new TParaBase.SpeProp(cDurationforLatencyThinkTime, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFThinkTime), new decimal(1), decimal.MaxValue, new decimal(1));
                 }
 
                 return FBMFThinkTime;
@@ -1047,7 +1048,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FBMFExeByIteration == null)
                 {
-                    FBMFExeByIteration = new TParaBase.RadProp(cExecuteByIteration, TConnectionManager.GetStrParameterValue(SSParameterKey.BaelineAndProjectionExeByIteration));
+                    FBMFExeByIteration = new TParaBase.RadProp(cExecuteByIteration, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonBMFExeByIteration));
                 }
 
                 return FBMFExeByIteration;
@@ -1067,7 +1068,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FBMFExeDuration == null)
                 {
-                    FBMFExeDuration = new TParaBase.SpeProp(cDurationforExecuteeachSQL, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionExeDuration), new decimal(1), decimal.MaxValue, new decimal(1));
+                    FBMFExeDuration = new TParaBase.SpeProp(cDurationforExecuteeachSQL, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFExeDuration), new decimal(1), decimal.MaxValue, new decimal(1));
                 }
 
                 return FBMFExeDuration;
@@ -1087,7 +1088,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FBMFExeTime == null)
                 {
-                    FBMFExeTime = new TParaBase.SpeProp(cNumberofTimesforExecuteeachSQL, TConnectionManager.GetIntParameterValue(SSParameterKey.BaelineAndProjectionExeTime), new decimal(1), new decimal(100), new decimal(1));
+                    FBMFExeTime = new TParaBase.SpeProp(cNumberofTimesforExecuteeachSQL, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonBMFExeTime), new decimal(1), new decimal(100), new decimal(1));
                 }
 
                 return FBMFExeTime;
@@ -1148,7 +1149,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             get { 
                 if (!FSelectedOptimizationModule.HasValue)
                 {
-                    FSelectedOptimizationModule = LabModeConvertor.StringToLabMode(TConnectionManager.GetStrParameterValue(SSParameterKey.SelectedOptimizationModule));
+                    FSelectedOptimizationModule = LabModeConvertor.StringToLabMode(TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonSelectedOptimizationModule));
                 }
                 return FSelectedOptimizationModule.Value; 
             }
@@ -1219,7 +1220,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     FSQLTextFontName = value;
 
-                    TConnectionManager.SetParameterValue(SSParameterKey.SQLTextFontName, FSQLTextFontName);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonSQLTextFontName, FSQLTextFontName);
                 }
             }
         }
@@ -1236,7 +1237,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     FSQLTextFontSize = value;
 
-                    TConnectionManager.SetParameterValue(SSParameterKey.SQLTextFontSize, TBaseCommon.DoubleToStrWithConversion(FSQLTextFontSize));
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonSQLTextFontSize, TBaseCommon.DoubleToStrWithConversion(FSQLTextFontSize));
                 }
             }
         }
@@ -1253,7 +1254,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     FDataGridFontName = value;
 
-                    TConnectionManager.SetParameterValue(SSParameterKey.DataGridFontName, FDataGridFontName);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonDataGridFontName, FDataGridFontName);
                 }
             }
         }
@@ -1270,7 +1271,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     FDataGridFontSize = value;
 
-                    TConnectionManager.SetParameterValue(SSParameterKey.DataGridFontSize, TBaseCommon.DoubleToStrWithConversion(FDataGridFontSize));
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonDataGridFontSize, TBaseCommon.DoubleToStrWithConversion(FDataGridFontSize));
                 }
             }
         }
@@ -1352,7 +1353,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
         {
 
             TBaseLogMessage.SendLog(LogCategory.Debug, "SaveLastSearchBarEngineValuesToReg");
-            TConnectionManager.SetParameterValue(SSParameterKey.LastSearchBarEngine, FLastSearchBarEngine);
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLastsearchBarEngine, FLastSearchBarEngine);
         }
 
         public void SaveOptionsValuesToReg()
@@ -1387,60 +1388,60 @@ namespace ZenmeMex.SQLSvr.Business.Common
             //save the application folder
             if (abolIsApplicationDataDirectoryChanged && FApplicationDataDirectory_New != ApplicationDataDirectory)
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.ApplicationDataDirectory_New, FApplicationDataDirectory_New);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonApplicationDataDirectory_X, FApplicationDataDirectory_New);
                 // The log location moves together with the application data folder, so both
                 // pending keys are written in the same branch.
-                TConnectionManager.SetParameterValue(SSParameterKey.ApplicationLogfileLocation_New, FLogFilePath_New);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFilePath_X, FLogFilePath_New);
             }
             else
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.ApplicationDataDirectory, ApplicationDataDirectory);
-                TConnectionManager.SetParameterValue(SSParameterKey.ApplicationLogfileLocation, LogFilePath);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonApplicationDataDirectory, ApplicationDataDirectory);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFilePath, LogFilePath);
             }
 
             if (aBoolScanner && FScanDataDirectory_New != FScanDataDirectory)
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.SQLScanner_OutputPath_New, FScanDataDirectory_New);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonScanDataDirectory_X, FScanDataDirectory_New);
             }
             else
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.SQLScanner_OutputPath, FScanDataDirectory);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonScanDataDirectory, FScanDataDirectory);
             }
 
             if (aBoolSQLab && FSQLabDataDirectory_New != FSQLabDataDirectory)
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.SQLLab_OutputPath_New, FSQLabDataDirectory_New);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLabDataDirectory_X, FSQLabDataDirectory_New);
             }
             else
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.SQLLab_OutputPath, FSQLabDataDirectory);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLabDataDirectory, FSQLabDataDirectory);
             }
 
             if (aBoolPlanGuides && FPlanGuidesDataDirectory_New != FPlanGuidesDataDirectory)
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.PlanGuides_OutputPath_New, FPlanGuidesDataDirectory_New);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonPGMgmtDataDirectory_X, FPlanGuidesDataDirectory_New);
             }
             else
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.PlanGuides_OutputPath, FPlanGuidesDataDirectory);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonPGMgmtDataDirectory, FPlanGuidesDataDirectory);
             }
 
             if (aBoolUIA && FUIADataDirectory_New != FUIADataDirectory)
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.UIA_OutputPath_New, FUIADataDirectory_New);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonUIADataDirectory_X, FUIADataDirectory_New);
             }
             else
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.UIA_OutputPath, FUIADataDirectory);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonUIADataDirectory, FUIADataDirectory);
             }
             // Save FindSQL directory value
             if (aBoolFindSQL && FFindSQLDataDirectory_New != FFindSQLDataDirectory)
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.FindSQL_OutputPath_New, FFindSQLDataDirectory_New);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonFindSQLDataDirectory_X, FFindSQLDataDirectory_New);
             }
             else
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.FindSQL_OutputPath, FFindSQLDataDirectory);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonFindSQLDataDirectory, FFindSQLDataDirectory);
             }
         }
 
@@ -1454,11 +1455,11 @@ namespace ZenmeMex.SQLSvr.Business.Common
 
             if (FShowWelcomeWindow)
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.ShowWelcomeWindow, "T");
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonShowWelcomeWindow, "T");
             }
             else
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.ShowWelcomeWindow, "F");
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonShowWelcomeWindow, "F");
             }
         }
 
@@ -1476,7 +1477,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
         public void SaveSelectedOptimizationModuleValuesToReg()
         {
             TBaseLogMessage.SendLog(LogCategory.Debug, "SaveSelectedOptimizationModuleValuesToReg");
-            TConnectionManager.SetParameterValue(SSParameterKey.SelectedOptimizationModule, LabModeConvertor.LabModeToString(SelectedOptimizationModule));
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonSelectedOptimizationModule, LabModeConvertor.LabModeToString(SelectedOptimizationModule));
         }
 
         public void SaveUserPlanTableToReg()
@@ -1508,11 +1509,11 @@ namespace ZenmeMex.SQLSvr.Business.Common
 
             if (ShowHomeTab)
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.ShowHomeTab, "T");
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonShowHomeTab, "T");
             }
             else
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.ShowHomeTab, "F");
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonShowHomeTab, "F");
             }
         }
 
@@ -1523,21 +1524,21 @@ namespace ZenmeMex.SQLSvr.Business.Common
         /// </summary>
         public void SaveBMFOptionsToReg()
         {
-            TConnectionManager.SetParameterValue(SSParameterKey.BaelineAndProjectionMinUserLoad, FBMFMinUserLoad.Value.ToString());
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonBMFMinUserLoad, FBMFMinUserLoad.Value.ToString());
 
-            TConnectionManager.SetParameterValue(SSParameterKey.BaelineAndProjectionMaxUserLoad, FBMFMaxUserLoad.Value.ToString());
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonBMFMaxUserLoad, FBMFMaxUserLoad.Value.ToString());
 
-            TConnectionManager.SetParameterValue(SSParameterKey.BaelineAndProjectionStepUserLoad, FBMFStepUserLoad.Value.ToString());
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonBMFStepUserLoad, FBMFStepUserLoad.Value.ToString());
 
-            TConnectionManager.SetParameterValue(SSParameterKey.BaelineAndProjectionLatencyModel, FBMFLatencyModel.Value);
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonBMFLatencyModel, FBMFLatencyModel.Value);
 
-            TConnectionManager.SetParameterValue(SSParameterKey.BaelineAndProjectionThinkTime, FBMFThinkTime.Value.ToString());
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonBMFThinkTime, FBMFThinkTime.Value.ToString());
 
-            TConnectionManager.SetParameterValue(SSParameterKey.BaelineAndProjectionExeByIteration, FBMFExeByIteration.Value);
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonBMFExeByIteration, FBMFExeByIteration.Value);
 
-            TConnectionManager.SetParameterValue(SSParameterKey.BaelineAndProjectionExeDuration, FBMFExeDuration.Value.ToString());
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonBMFExeDuration, FBMFExeDuration.Value.ToString());
 
-            TConnectionManager.SetParameterValue(SSParameterKey.BaelineAndProjectionExeTime, FBMFExeTime.Value.ToString());
+            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonBMFExeTime, FBMFExeTime.Value.ToString());
         }
 
         public void SaveSQLClassificationRulesToReg()
@@ -1562,7 +1563,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (!FAskMigrate.HasValue)
                 {
-                    FAskMigrate = TConnectionManager.GetBolParameterValue(SSParameterKey.AskMigrateNeeded);
+                    FAskMigrate = TConnectionManager.GetBolParameterValue(SSParameterKey.SSCommonAskMigrationNeeded);
                 }
                 return FAskMigrate.Value;
             }
@@ -1575,11 +1576,11 @@ namespace ZenmeMex.SQLSvr.Business.Common
                     FAskMigrate = value;
                     if (FAskMigrate.Value)
                     {
-                        TConnectionManager.SetParameterValue(SSParameterKey.AskMigrateNeeded, "T");
+                        TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAskMigrationNeeded, "T");
                     }
                     else
                     {
-                        TConnectionManager.SetParameterValue(SSParameterKey.AskMigrateNeeded, "F");
+                        TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAskMigrationNeeded, "F");
                     }
 
                 }
@@ -1728,9 +1729,9 @@ namespace ZenmeMex.SQLSvr.Business.Common
             // Every type other than Beta and Trial counts as Production.
             switch (aApplicationType)
             {
-                case ApplicationType.Beta:
+                case ApplicationType.atBeta:
                     return TProductEdition.Beta;
-                case ApplicationType.Trial:
+                case ApplicationType.atTrial:
                     return TProductEdition.Trial;
                 default:
                     return TProductEdition.Production;
@@ -1791,14 +1792,14 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 FLogFilePath = TBaseCommon.GetLogDirectory();
                 if (!string.IsNullOrEmpty(FLogFilePath))
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.ApplicationLogfileLocation, FLogFilePath);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFilePath, FLogFilePath);
                 }
 
-                FLogFileName = TConnectionManager.GetStrParameterValue(SSParameterKey.LogFileName);
-                FLogFileMaxSize = TConnectionManager.GetIntParameterValue(SSParameterKey.LogFileMaxSize);
-                FLogFileTotal = TConnectionManager.GetIntParameterValue(SSParameterKey.LogFileTotal);
+                FLogFileName = TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonLogFileName);
+                FLogFileMaxSize = TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonLogFileMaxSize);
+                FLogFileTotal = TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonLogFileTotal);
                 FSupportEmail = TSupport.SupportEmail;
-                FWriteToLogFile = TConnectionManager.GetBolParameterValue(SSParameterKey.WriteLogFile);
+                FWriteToLogFile = TConnectionManager.GetBolParameterValue(SSParameterKey.SSCommonWriteToLogFile);
             }
 
             public string LogFilePath
@@ -1809,7 +1810,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                     if (FLogFilePath != value)
                     {
                         FLogFilePath = value;
-                        TConnectionManager.SetParameterValue(SSParameterKey.ApplicationLogfileLocation, FLogFilePath);
+                        TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFilePath, FLogFilePath);
                         TBaseLogMessage.LogFilePath = FLogFilePath;
                     }
                 }
@@ -1823,7 +1824,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                     if (FLogFileName != value)
                     {
                         FLogFileName = value;
-                        TConnectionManager.SetParameterValue(SSParameterKey.LogFileName, FLogFileName);
+                        TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFileName, FLogFileName);
                         TBaseLogMessage.LogFileName = FLogFileName;
                     }
                 }
@@ -1837,7 +1838,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                     if (FLogFileMaxSize != value)
                     {
                         FLogFileMaxSize = value;
-                        TConnectionManager.SetParameterValue(SSParameterKey.LogFileMaxSize, FLogFileMaxSize.ToString());
+                        TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFileMaxSize, FLogFileMaxSize.ToString());
                         TBaseLogMessage.LogFileMaxSize = FLogFileMaxSize;
                     }
                 }
@@ -1851,7 +1852,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                     if (FLogFileTotal != value)
                     {
                         FLogFileTotal = value;
-                        TConnectionManager.SetParameterValue(SSParameterKey.LogFileTotal, FLogFileTotal.ToString());
+                        TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFileTotal, FLogFileTotal.ToString());
                         TBaseLogMessage.LogFileTotal = FLogFileTotal;
                     }
                 }
@@ -1882,11 +1883,11 @@ namespace ZenmeMex.SQLSvr.Business.Common
                         FWriteToLogFile = value;
                         if (FWriteToLogFile)
                         {
-                            TConnectionManager.SetParameterValue(SSParameterKey.WriteLogFile, "T");
+                            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonWriteToLogFile, "T");
                         }
                         else
                         {
-                            TConnectionManager.SetParameterValue(SSParameterKey.WriteLogFile, "F");
+                            TConnectionManager.SetParameterValue(SSParameterKey.SSCommonWriteToLogFile, "F");
                         }
                         
                         TBaseLogMessage.WriteToLogFile = FWriteToLogFile;
@@ -1899,18 +1900,18 @@ namespace ZenmeMex.SQLSvr.Business.Common
             /// </summary>
             public void SaveValuestoReg()
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.ApplicationLogfileLocation, FLogFilePath);
-                TConnectionManager.SetParameterValue(SSParameterKey.LogFileName, FLogFileName);
-                TConnectionManager.SetParameterValue(SSParameterKey.LogFileMaxSize, FLogFileMaxSize.ToString());
-                TConnectionManager.SetParameterValue(SSParameterKey.LogFileTotal, FLogFileTotal.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFilePath, FLogFilePath);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFileName, FLogFileName);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFileMaxSize, FLogFileMaxSize.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonLogFileTotal, FLogFileTotal.ToString());
 
                 if (FWriteToLogFile)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.WriteLogFile, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonWriteToLogFile, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.WriteLogFile, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonWriteToLogFile, "F");
                 }
             }
         }
@@ -2068,7 +2069,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FPlanColor == null)
                     {
-                        FPlanColor = new TParaBase.StrProp(cPlanColor, TConnectionManager.GetStrParameterValue(SSParameterKey.PlanColorForTextMessage));
+                        FPlanColor = new TParaBase.StrProp(cPlanColor, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonPlanColor));
                     }
 
                     return FPlanColor;
@@ -2091,7 +2092,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                         // Full-scan threshold range is 1 to int.MaxValue in steps of 1. This range
                         // keeps the Convert.ToInt32 in LoadPlanValuesForExplainPlan from
                         // overflowing.
-                        FWarningThreshold = new TParaBase.SpeProp(cFullTableScanWarningThreshold, TConnectionManager.GetIntParameterValue(SSParameterKey.LargeTableThreshold), new decimal(1), new decimal(int.MaxValue), new decimal(1));
+                        FWarningThreshold = new TParaBase.SpeProp(cFullTableScanWarningThreshold, TConnectionManager.GetIntParameterValue(SSParameterKey.SSCommonPlanWarningThreshold), new decimal(1), new decimal(int.MaxValue), new decimal(1));
                     }
 
                     return FWarningThreshold;
@@ -2113,7 +2114,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                     {
                         // The comparison threshold allows 0, unlike the other thresholds, and is
                         // capped at short.MaxValue, which is 32767.
-                        FComparisonWarningThreshold = new TParaBase.SpeProp(cComparisonWarningThreshold, TConnectionManager.GetIntParameterValue(SSParameterKey.ComparisonWarningThreshold), new decimal(0), new decimal(short.MaxValue), new decimal(1));
+                        FComparisonWarningThreshold = new TParaBase.SpeProp(cComparisonWarningThreshold, TConnectionManager.GetIntParameterValue(SSParameterKey.SSPlanComparisonWarningThreshold), new decimal(0), new decimal(short.MaxValue), new decimal(1));
                     }
                     return FComparisonWarningThreshold;
                 }
@@ -2141,11 +2142,11 @@ namespace ZenmeMex.SQLSvr.Business.Common
             /// </summary>
             public void SaveExecutionPlanValuesToReg()
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.LargeTableThreshold, FullTableScanWarningThreshold.Value.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonPlanWarningThreshold, FullTableScanWarningThreshold.Value.ToString());
 
-                TConnectionManager.SetParameterValue(SSParameterKey.ComparisonWarningThreshold, ComparisonWarningThreshold.Value.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSPlanComparisonWarningThreshold, ComparisonWarningThreshold.Value.ToString());
 
-                TConnectionManager.SetParameterValue(SSParameterKey.PlanColorForTextMessage, PlanColor.Value);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonPlanColor, PlanColor.Value);
 
                 LoadPlanValuesForExplainPlan();
                 TExplainPlan.RunPrefUpdateHandles();
@@ -2192,7 +2193,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FComTo == null)
                     {
-                        FComTo = new TParaBase.ChkProp(cComTO, TConnectionManager.GetBolParameterValue(SSParameterKey.AnalyzeForAnsiCompliancy));
+                        FComTo = new TParaBase.ChkProp(cComTO, TConnectionManager.GetBolParameterValue(SSParameterKey.SSCommonAnsiSQLStandard));
                     }
 
                     return FComTo;
@@ -2205,7 +2206,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FLev == null)
                     {
-                        FLev = new TParaBase.ComboBoxProp(cLev, TConnectionManager.GetStrParameterValue(SSParameterKey.AnsiLevel));
+                        FLev = new TParaBase.ComboBoxProp(cLev, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonAnsiSQLStandardLevel));
                     }
 
                     return FLev;
@@ -2220,14 +2221,14 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 if (FComTo.Value)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.AnalyzeForAnsiCompliancy, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAnsiSQLStandard, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.AnalyzeForAnsiCompliancy, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAnsiSQLStandard, "F");
                 }
 
-                TConnectionManager.SetParameterValue(SSParameterKey.AnsiLevel, FLev.Value);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAnsiSQLStandardLevel, FLev.Value);
             }
 
             public static void RefreshInstanceIfMigration()
@@ -2272,7 +2273,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FAnsiNullOption == null)
                     {
-                        FAnsiNullOption = new TParaBase.ComboBoxProp(cAnsiNullOption, TConnectionManager.GetStrParameterValue(SSParameterKey.AnsiNullsOnOption));
+                        FAnsiNullOption = new TParaBase.ComboBoxProp(cAnsiNullOption, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonAnsiNullOption));
                     }
 
                     return FAnsiNullOption;
@@ -2292,7 +2293,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FQuotedIdOption == null)
                     {
-                        FQuotedIdOption = new TParaBase.ComboBoxProp(cQuotedIdOption, TConnectionManager.GetStrParameterValue(SSParameterKey.QuotedIdentifierOption));
+                        FQuotedIdOption = new TParaBase.ComboBoxProp(cQuotedIdOption, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonQuotedIdOption));
                     }
 
                     return FQuotedIdOption;
@@ -2312,7 +2313,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FAnsiPaddingOption == null)
                     {
-                        FAnsiPaddingOption = new TParaBase.ComboBoxProp(cAnsiPadding, TConnectionManager.GetStrParameterValue(SSParameterKey.AnsiPaddingOption));
+                        FAnsiPaddingOption = new TParaBase.ComboBoxProp(cAnsiPadding, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonAnsiPaddingOption));
                     }
 
                     return FAnsiPaddingOption;
@@ -2332,7 +2333,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FAnsiWarningsOption == null)
                     {
-                        FAnsiWarningsOption = new TParaBase.ComboBoxProp(cAnsiWarnings, TConnectionManager.GetStrParameterValue(SSParameterKey.AnsiWarningsOption));
+                        FAnsiWarningsOption = new TParaBase.ComboBoxProp(cAnsiWarnings, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonAnsiWarningsOption));
                     }
 
                     return FAnsiWarningsOption;
@@ -2352,7 +2353,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FAnsiNullDfltOnOption == null)
                     {
-                        FAnsiNullDfltOnOption = new TParaBase.ComboBoxProp(cAnsiNullDflt, TConnectionManager.GetStrParameterValue(SSParameterKey.AnsiNullDefaultOnOption));
+                        FAnsiNullDfltOnOption = new TParaBase.ComboBoxProp(cAnsiNullDflt, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonAnsiNullDfltOnOption));
                     }
 
                     return FAnsiNullDfltOnOption;
@@ -2372,7 +2373,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 {
                     if (FCursorCloseOnCommitOption == null)
                     {
-                        FCursorCloseOnCommitOption = new TParaBase.ComboBoxProp(cCursorCloseOnCommit, TConnectionManager.GetStrParameterValue(SSParameterKey.CursorCloseOnCommitOption));
+                        FCursorCloseOnCommitOption = new TParaBase.ComboBoxProp(cCursorCloseOnCommit, TConnectionManager.GetStrParameterValue(SSParameterKey.SSCommonCursorCloseOnCommitOption));
                     }
 
                     return FCursorCloseOnCommitOption;
@@ -2392,12 +2393,12 @@ namespace ZenmeMex.SQLSvr.Business.Common
             /// </summary>
             public void SaveValuestoReg()
             {
-                TConnectionManager.SetParameterValue(SSParameterKey.AnsiNullsOnOption, FAnsiNullOption.Value);
-                TConnectionManager.SetParameterValue(SSParameterKey.QuotedIdentifierOption, FQuotedIdOption.Value);
-                TConnectionManager.SetParameterValue(SSParameterKey.AnsiPaddingOption, FAnsiPaddingOption.Value);
-                TConnectionManager.SetParameterValue(SSParameterKey.AnsiWarningsOption, FAnsiWarningsOption.Value);
-                TConnectionManager.SetParameterValue(SSParameterKey.AnsiNullDefaultOnOption, FAnsiNullDfltOnOption.Value);
-                TConnectionManager.SetParameterValue(SSParameterKey.CursorCloseOnCommitOption, FCursorCloseOnCommitOption.Value);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAnsiNullOption, FAnsiNullOption.Value);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonQuotedIdOption, FQuotedIdOption.Value);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAnsiPaddingOption, FAnsiPaddingOption.Value);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAnsiWarningsOption, FAnsiWarningsOption.Value);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonAnsiNullDfltOnOption, FAnsiNullDfltOnOption.Value);
+                TConnectionManager.SetParameterValue(SSParameterKey.SSCommonCursorCloseOnCommitOption, FCursorCloseOnCommitOption.Value);
             }
 
             public static void RefreshInstanceIfMigration()

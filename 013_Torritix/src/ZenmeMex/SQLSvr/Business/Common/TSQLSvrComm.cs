@@ -15,18 +15,18 @@ namespace ZenmeMex.SQLSvr.Business.Common
         {
             String applicationName = "";
             //depending on type Trial/Beta/blahblah
-            if (TBaseCommon.GetApplicationType() == ApplicationType.Production)
+            if (TBaseCommon.GetApplicationType() == ApplicationType.atProduction)
             {
                 applicationName = "Quest SQL Optimizer for SQL Server {0}.{1}";
                 applicationName = String.Format(applicationName, TBaseCommon.GetProductMajorVersion(), TBaseCommon.GetProductMinorVersion());
             }
-            else if (TBaseCommon.GetApplicationType() == ApplicationType.Trial)
+            else if (TBaseCommon.GetApplicationType() == ApplicationType.atTrial)
             {
                 // The Trial text keeps its trailing space.
                 applicationName = "Quest SQL Optimizer for SQL Server {0}.{1} Trial ";
                 applicationName = String.Format(applicationName, TBaseCommon.GetProductMajorVersion(), TBaseCommon.GetProductMinorVersion());
             }
-            else if (TBaseCommon.GetApplicationType() == ApplicationType.Beta)
+            else if (TBaseCommon.GetApplicationType() == ApplicationType.atBeta)
             {
                 applicationName = "Quest SQL Optimizer for SQL Server {0}.{1} Beta (build {2})";
                 applicationName = String.Format(applicationName, TBaseCommon.GetProductMajorVersion(), TBaseCommon.GetProductMinorVersion(), TBaseCommon.GetProductBuildVersion());

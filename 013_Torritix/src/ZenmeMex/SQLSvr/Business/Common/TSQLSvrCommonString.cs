@@ -134,7 +134,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             DateTime ret = DEFAULT_DATETIME;
             try
             {
-                ret = s.StrToDateTimeWithConversion();
+                ret = TBaseCommon.StrToDateTimeWithConversion(s);
             }
             catch { }
 

@@ -2,9 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Xml;
-using Torritix.Tuning.Common.Foundation;
+using ZenmeMex.Common.Foundation;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common;
+namespace ZenmeMex.SQLSvr.Business.Common;
 
 /// <summary>
 /// One bind parameter of a query, carried as strings plus an object value so it can round-trip

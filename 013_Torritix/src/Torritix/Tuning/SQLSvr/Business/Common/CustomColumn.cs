@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Business.Common;
+namespace ZenmeMex.SQLSvr.Business.Common;
 
 /// <summary>
 /// Maps a reader column index to the column name actually used in the DataTable when the server

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common;
+namespace ZenmeMex.SQLSvr.Business.Common;
 
 /// <summary>
 /// Runs one query and keeps its reader open across GetTableData calls, so rows can be fetched in

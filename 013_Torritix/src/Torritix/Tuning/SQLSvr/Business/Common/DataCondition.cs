@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Business.Common;
+namespace ZenmeMex.SQLSvr.Business.Common;
 
 /// <summary>
 /// Describes what GetTableData should fetch: either the named table with its clauses or an explicit

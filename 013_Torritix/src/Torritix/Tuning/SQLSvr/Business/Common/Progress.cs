@@ -1,6 +1,6 @@
 using System;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common
+namespace ZenmeMex.SQLSvr.Business.Common
 {
     /// <summary>
     /// A plain data holder with public fields and no validation, so Percent is not clamped to any

@@ -1,9 +1,9 @@
 using System;
 using System.Data;
 using System.Text;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common {
+namespace ZenmeMex.SQLSvr.Business.Common {
     public class SQLLib
     {
         DBVersions FServerVersion;

@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Common.Preferences;
-using Torritix.Tuning.SQLSvr.Common.Preferences.DAL;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common
+namespace ZenmeMex.SQLSvr.Business.Common
 {
     public class SQLLib2K5 : SQLLib
     {

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.Common.Foundation;
-using Torritix.Tuning.Common.Business.DebugLog;
-using Torritix.Tuning.Interface.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Common.Foundation;
+using ZenmeMex.Common.Business.DebugLog;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common
+namespace ZenmeMex.SQLSvr.Business.Common
 {
     /// <summary>
     /// Database access helper
@@ -32,8 +31,8 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
 
         #region Members
         
-        private DBVersions FDBVersion = DBVersions.Unknow;
-        private DBEditions FDBEditons = DBEditions.unknown;
+        private DBVersions FDBVersion = DBVersions.Unknown;
+        private DBEditions FDBEditons = DBEditions.Unknown;
         private string FSQLSvrMajorVersionforDisplay = "";
         private string FCurrentSchema = "";
         private string FCurrentDatabase = "";
@@ -58,17 +57,19 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
                 switch (SQLSvrVersion)
                 {
                     case DBVersions.SQL2000:
-                    case DBVersions.MSDE2000:
                         if (FSQLText == null || FSQLText.ServerVersion != SQLSvrVersion)
                             FSQLText = new SQLLib(SQLSvrVersion);
                         break;
 
                     case DBVersions.SQL2005:
-                    case DBVersions.SQLEXP2005:
                         if (FSQLText == null || FSQLText.ServerVersion != SQLSvrVersion)
                             FSQLText = new SQLLib2K5(SQLSvrVersion);
                         break;
                     case DBVersions.SQL2012:
+                    // The connection layer also reports the releases after 2012; they take its dialect.
+                    case DBVersions.SQL2014:
+                    case DBVersions.SQL2016:
+                    case DBVersions.SQL2017:
                         if (FSQLText == null || FSQLText.ServerVersion != SQLSvrVersion)
                             FSQLText = new SQLLib2k12(SQLSvrVersion);
                         break;
@@ -78,7 +79,6 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
                         break;
 
                     case DBVersions.SQL2008:
-                    case DBVersions.SQLEXP2008:
                     case DBVersions.SQL2008R2:
                         if (FSQLText == null || FSQLText.ServerVersion != SQLSvrVersion)
                             FSQLText = new SQLLib2K8(SQLSvrVersion);
@@ -142,7 +142,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             get
             {
-                if (FDBVersion == DBVersions.Unknow)
+                if (FDBVersion == DBVersions.Unknown)
                 {
                     GetLangVersion();
                 }
@@ -153,7 +153,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             get
             {
-                if (FDBEditons == DBEditions.unknown)
+                if (FDBEditons == DBEditions.Unknown)
                 {
                     GetLangVersion();
                 }
@@ -164,7 +164,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             get
             {
-                if (FDBVersion == DBVersions.Unknow)
+                if (FDBVersion == DBVersions.Unknown)
                 {
                     GetLangVersion();
                 }
@@ -278,7 +278,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
 
         private void InitVariables()
         {
-            FDBVersion = DBVersions.Unknow;
+            FDBVersion = DBVersions.Unknown;
             FSQLSvrMajorVersionforDisplay = "";
             FCurrentSchema = "";
             FCurrentUser = "";
@@ -341,23 +341,23 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             //so Enterprise should be detected first
             if (aEditionStr.IndexOf(DBEDITONENTERPRISE)>=0)
             { 
-                return DBEditions.enterprise;
+                return DBEditions.Enterprise;
             }
             else if (aEditionStr.IndexOf(DBEDITONEXPRESS)>=0)
             {
-                return DBEditions.express;
+                return DBEditions.Express;
             }
             else if (aEditionStr.IndexOf(DBEDITONSQLAZURE)>=0)
             {
-                return DBEditions.sqlazuer;
+                return DBEditions.SQLAzure;
             }
             else if (aEditionStr.IndexOf(DBEDITONSTANDARD)>=0)
             {
-                return DBEditions.standard;
+                return DBEditions.Standard;
             }
             else
             {
-                return DBEditions.unknown;
+                return DBEditions.Unknown;
             }
         }
          
@@ -434,7 +434,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             string tSQL = SQLText.GetAnsiNulls(QuotationString(aConnection.Database));
             SqlParameter para = CreateSqlParameter("@a", QuotationString(aConnection.Database), SqlDbType.NVarChar);
             
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.IsAnsiNulls, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.IsAnsiNulls, the SQL: \r\n" + tSQL);
             using (SqlCommand tmpSC = new SqlCommand(tSQL, aConnection))
             {
                 tmpSC.CommandTimeout = COMMAND_TIMEOUT;
@@ -452,7 +452,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             string tSQL = SQLText.GetAnsiNulls(QuotationString(aDatabaseName));
             SqlParameter para = CreateSqlParameter("@a", QuotationString(aDatabaseName), SqlDbType.NVarChar);
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.IsAnsiNulls, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.IsAnsiNulls, the SQL: \r\n" + tSQL);
             // This connection is never closed here, even when it is not shared.
             SqlConnection tSqlConn = RequestConnection();
             using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
@@ -472,7 +472,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             string tSQL = SQLText.GetAnsiPadding(QuotationString(aDatabaseName));
             SqlParameter para = CreateSqlParameter("@a", QuotationString(aDatabaseName), SqlDbType.NVarChar);
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.IsAnsiPandding, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.IsAnsiPandding, the SQL: \r\n" + tSQL);
             SqlConnection tSqlConn = RequestConnection();
             using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
             {
@@ -501,7 +501,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             {
                 string tSQL = SQLText.GetDropPlanGuide(QuotationAndBracketString(aPlanGuideName));
                 SqlParameter para = CreateSqlParameter("@a", QuotationAndBracketString(aPlanGuideName), SqlDbType.NVarChar);
-                TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.DropPlanGuide, the SQL: \r\n" + tSQL);
+                TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.DropPlanGuide, the SQL: \r\n" + tSQL);
                 SqlConnection tSqlConn = RequestConnection();
                 using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
                 {
@@ -534,7 +534,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             SqlParameter para = CreateSqlParameter("@a", aQueryText, SqlDbType.NVarChar);
             paras.Add(para);
             
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.GetSinglePlanGuideName, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.GetSinglePlanGuideName, the SQL: \r\n" + tSQL);
             SqlConnection tSqlConn = RequestConnection();
             string result = null;
             bool isEna = false;
@@ -569,7 +569,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             paras.Add(para1);
             SqlParameter para2 = CreateSqlParameter("@b", aScopeBatch, SqlDbType.NVarChar);
             paras.Add(para2);
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.GetBatchPlanGuideName, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.GetBatchPlanGuideName, the SQL: \r\n" + tSQL);
             SqlConnection tSqlConn = RequestConnection();
             string result = null;
             bool isEna = false;
@@ -601,7 +601,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             paras.Add(para1);
             SqlParameter para2 = CreateSqlParameter("@b", aQueryText, SqlDbType.NVarChar);
             paras.Add(para2);
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.GetBatchPlanGuideName, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.GetBatchPlanGuideName, the SQL: \r\n" + tSQL);
             SqlConnection tSqlConn = RequestConnection();
             string result = null;
             bool isEna = false;
@@ -622,7 +622,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             string tSQL = SQLText.GetQuotedIdentifier(QuotationString(aConnection.Database));
             SqlParameter para = CreateSqlParameter("@a", QuotationString(aConnection.Database), SqlDbType.NVarChar);
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.IsQuotedIdentifier, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.IsQuotedIdentifier, the SQL: \r\n" + tSQL);
             using (SqlCommand tmpSC = new SqlCommand(tSQL, aConnection))
             {
                 tmpSC.CommandTimeout = COMMAND_TIMEOUT;
@@ -646,7 +646,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
                 {
                     string tSQL = SQLText.SetUser(aUser);
                     SqlParameter para = CreateSqlParameter("@a", aUser, SqlDbType.NVarChar);
-                    TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.SetUser, the SQL: \r\n" + tSQL);
+                    TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.SetUser, the SQL: \r\n" + tSQL);
                     using (SqlCommand tmpSC = new SqlCommand(tSQL, aConnection))
                     {
                         tmpSC.CommandTimeout = COMMAND_TIMEOUT;
@@ -717,7 +717,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             {
                 try
                 {
-                    TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.ExecuteSQLStatement_Select, the SQL: \r\n" + aSQLStatement);
+                    TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.ExecuteSQLStatement_Select, the SQL: \r\n" + aSQLStatement);
                     using (SqlDataAdapter SDA = new SqlDataAdapter())
                     {
                         DataSet tDS = new DataSet();
@@ -768,7 +768,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             {
                 try
                 {
-                    TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.ExecuteSQLStatement_Select, the SQL: \r\n" + aSQLStatement);
+                    TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.ExecuteSQLStatement_Select, the SQL: \r\n" + aSQLStatement);
 
                     SqlCommand tSqlCommand = new SqlCommand(aSQLStatement, aSqlConn);
                     SqlDataReader tSqlDataReader = tSqlCommand.ExecuteReader();
@@ -829,7 +829,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             {
                 try
                 {
-                    TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.ExecuteSQLStatement_SelectResultDataSet, the SQL: \r\n" + aSQLStatement);
+                    TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.ExecuteSQLStatement_SelectResultDataSet, the SQL: \r\n" + aSQLStatement);
                     using (SqlDataAdapter SDA = new SqlDataAdapter())
                     {
                         DataSet tDS = new DataSet();
@@ -865,7 +865,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             List<TDBObject> list = new List<TDBObject>();
             
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.GetObjectList0, the SQL: \r\n" + aSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.GetObjectList0, the SQL: \r\n" + aSQL);
             using (SqlDataReader tSqlDataReader = ExecuteReader(RequestConnection(aDBName), aSQL, aCommandParameters))
             {
                 int schemaOrd = tSqlDataReader.GetOrdinal("schemaname");
@@ -883,7 +883,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             List<TDBObject> list = new List<TDBObject>();
             
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.GetObjectList1, the SQL: \r\n" + aSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.GetObjectList1, the SQL: \r\n" + aSQL);
             SqlConnection tSqlConn = RequestConnection(aDBName);
             try
             {
@@ -909,7 +909,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
             List<string> list = new List<string>();
             
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.GetFirstColAsStringList, the SQL: \r\n" + aSQLText);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.GetFirstColAsStringList, the SQL: \r\n" + aSQLText);
             SqlConnection tSqlConn = RequestConnection();
             try
             {
@@ -1137,7 +1137,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         {
                 try
                 {
-                    TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.ExecuteReader, the SQL: \r\n" + aCmdText
+                    TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.ExecuteReader, the SQL: \r\n" + aCmdText
                         + "\r\n the parameters: \r\n" + (aCommandParameters == null ? "" : aCommandParameters.ToString()));
                     using (SqlCommand cmd = new SqlCommand())
                     {
@@ -1175,7 +1175,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         public int ExecuteNonQuery(SqlConnection aConnection, string aCmdText, List<SqlParameter> aCommandParameters)
         {
             int res = -1;
-                TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.ExecuteNonQuery, the SQL: \r\n" + aCmdText
+                TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.ExecuteNonQuery, the SQL: \r\n" + aCmdText
                         + "\r\n  the parameters: \r\n" + (aCommandParameters == null ? "" : aCommandParameters.ToString()));
                 using (SqlCommand cmd = new SqlCommand())
                 {
@@ -1194,7 +1194,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         public object ExecuteScalar(SqlConnection aConnection, string aCmdText, List<SqlParameter> aCommandParameters)
         {
             object val = null;
-                TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.ExecuteScalar, the SQL: \r\n" + aCmdText
+                TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.ExecuteScalar, the SQL: \r\n" + aCmdText
                        + "\r\n  the parameters: \r\n" + (aCommandParameters == null ? "" : aCommandParameters.ToString()));
                 using (SqlCommand cmd = new SqlCommand())
                 {
@@ -1468,7 +1468,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             SqlConnection tSqlConn;
             // On Azure the connection must be opened in the target database; elsewhere the default
             // connection is used with three-part names.
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion,DBVersionCategories.dvcAzure))
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion,DBVersionCategories.Azure))
             {
                 tSqlConn = RequestConnection();           
             }
@@ -1521,7 +1521,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             {
                 // On Azure, columns of tempdb tables are read from the result shape through a
                 // reader, because this method's adapter path is not used there.
-                if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.dvcAzure) && DBName.ToLower().Equals("tempdb"))
+                if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure) && DBName.ToLower().Equals("tempdb"))
                 {
                     return ExecuteSQLStatement_Select_SQLAzureTempTable(tSqlConn, SQLText.GetColumnsInfoSQL(DBName, QuotationString(SchemaName), QuotationAndBracketString(tableName)));
                 }
@@ -1778,7 +1778,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             // mode, where that connection must not be closed.
             if (SharedConnection)
                 throw new Exception("Your DBAccessHelper is using shared connection!");
-            if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.dvcAzure))
+            if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 //SQL Azure use different method 
                 try
@@ -1837,7 +1837,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
                         // Off Azure, the connection switches to the named database only when it
                         // differs from the login default. On Azure the login's database is always
                         // used.
-                        if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.dvcAzure) && !string.IsNullOrEmpty(aDatabase) && aDatabase != FDefaultDatabase)
+                        if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure) && !string.IsNullOrEmpty(aDatabase) && aDatabase != FDefaultDatabase)
                         {
                             tSqlConn.ChangeDatabase(aDatabase);
                         }           
@@ -1862,7 +1862,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         public void StartTran(SqlConnection aConnection)
         {
             string tSQL = "begin transaction";
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.StartTran, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.StartTran, the SQL: \r\n" + tSQL);
             using (SqlCommand tmpSC = new SqlCommand(tSQL, aConnection))
             {
                 // A timeout of 0 means the transaction statements wait with no limit.
@@ -1875,7 +1875,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             // The rollback is skipped when no transaction is open, so calling it twice or after a
             // commit does not raise an error.
             string tSQL = "if @@TRANCOUNT > 0 \n\r    rollback";
-            TBaseLogMessage.SendLog(LogCategory.lcSQL, "Execute in TDBAccessHelper.RollbackTran, the SQL: \r\n" + tSQL);
+            TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.RollbackTran, the SQL: \r\n" + tSQL);
             using (SqlCommand tmpSC = new SqlCommand(tSQL, aConnection))
             {
                 tmpSC.CommandTimeout = 0;
@@ -2003,10 +2003,10 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
                     for (int j = 0; j < tTypeStrArr.Length; j++)
                     {
                         // Each comma-separated type code becomes a Char parameter @0, @1, and so
-                        // on, with quotes stripped. ConstructTObjectTypeStringPara must split the
-                        // same string so the names line up. For "'U','V'" the result is @0='U',
+                        // on, with quotes and the blank after each comma stripped. ConstructTObjectTypeStringPara
+                        // must split the same string so the names line up. For "'U', 'V'" the result is @0='U',
                         // @1='V' and the text "@0, @1".
-                        tSqlPara.Add(CreateSqlParameter("@" + j, tTypeStrArr[j].Replace("'", string.Empty), SqlDbType.Char));
+                        tSqlPara.Add(CreateSqlParameter("@" + j, tTypeStrArr[j].Replace("'", string.Empty).Trim(), SqlDbType.Char));
                     }
                 }
             }

@@ -1,6 +1,6 @@
 using System;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common
+namespace ZenmeMex.SQLSvr.Business.Common
 {
 
     /// <summary>

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Business.Common {
+namespace ZenmeMex.SQLSvr.Business.Common {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -37,7 +37,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     // The base name must match the embedded resource name, or every lookup fails
                     // at run time instead of at compile time.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Business.Common.rcCommon", typeof(rcCommon).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Business.Common.rcCommon", typeof(rcCommon).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Business.Common {
+namespace ZenmeMex.SQLSvr.Business.Common {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -36,7 +36,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     // This string must equal the embedded resource's full name, or lookups fail at
                     // run time.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Business.Common.rcRegistryMigration", typeof(rcRegistryMigration).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Business.Common.rcRegistryMigration", typeof(rcRegistryMigration).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Xml;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Common.Business.Settings;
 using ZenmeMex.Common.Business.Integration;
 using ZenmeMex.Common.Foundation;
 

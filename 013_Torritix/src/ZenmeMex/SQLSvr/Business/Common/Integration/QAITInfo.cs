@@ -42,6 +42,14 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
         #region opt+index
         SendToOptimizeIndexes,
         #endregion opt+index
+        // Commands that TQPIProcessor.ParseQPIXML handles; no member above stands for them.
+        DBlizConvert,
+        CheckExecutePlan,
+        ExecutePlanExplorer,
+        OLMTOPArrow,
+        OLMTOP,
+        Knowledgebase,
+        DiagnoseSessions,
     }
 
     public enum QAITAction

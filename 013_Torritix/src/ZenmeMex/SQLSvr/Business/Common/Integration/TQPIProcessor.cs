@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Common.Business.Settings;
 using ZenmeMex.Common.Business.Integration;
 using ZenmeMex.Common.Foundation;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
@@ -106,7 +105,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
             string lResult = string.Empty;
 
             try {
-                TBaseLogMessage.EnterMethod(LogCategory.TQAIT, "ParseQPIXML");
+                TBaseLogMessage.EnterMethod(LogCategory.QAIT, "ParseQPIXML");
                 try {
                     using (XmlReader lTmpReader = XmlReader.Create(aXmlFile))
                     {
@@ -122,7 +121,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
                             {
                                 if (!Enum.TryParse<QAITAction>(lAction, out lMessage.Action))
                                 {
-                                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "Could not parse Action attribute [" + lAction + "]");
+                                    TBaseLogMessage.SendLog(LogCategory.QAIT, "Could not parse Action attribute [" + lAction + "]");
                                 }
                             }
 
@@ -136,7 +135,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
                                 }
                                 else
                                 {
-                                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "Could not parse Caller attribute [" + lCaller + "]");
+                                    TBaseLogMessage.SendLog(LogCategory.QAIT, "Could not parse Caller attribute [" + lCaller + "]");
                                 }
                             }
 
@@ -232,28 +231,28 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
                 finally {
                     // The log runs in finally even when parsing fails; the licence key value is
                     // masked as *** before the file text is logged.
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "Content in XML File:" +
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "Content in XML File:" +
                         Regex.Replace(File.ReadAllText(aXmlFile), NA_LICENSEKEY + "\\s*=\\s*(\"[^\"]*\"|'[^']*')", NA_LICENSEKEY + "=\"***\""));
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "Parse result:");
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITFeature: " + lCommand);
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "RebarHandle: " + lRebarHandle);
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "Parse result:");
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITFeature: " + lCommand);
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "RebarHandle: " + lRebarHandle);
                     if (lMessage.ConnProfile != null) {
-                        TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.ProfileString: " + TConnectionManager.BuildConnectProfileString(lMessage.ConnProfile));
-                        TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.SetDatabase: " + lMessage.ConnProfile.CurrentDatabase);
-                        TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.SetSchema: " + lMessage.ConnProfile.CurrentSchema);
+                        TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.ProfileString: " + TConnectionManager.BuildConnectProfileString(lMessage.ConnProfile));
+                        TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.SetDatabase: " + lMessage.ConnProfile.CurrentDatabase);
+                        TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.SetSchema: " + lMessage.ConnProfile.CurrentSchema);
                     }
                     else
                     {
-                        TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.ConnProfile is empty.");
+                        TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.ConnProfile is empty.");
                     }
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.RequestData: " + lMessage.RequestData);
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.CallFrom: " + lMessage.CallFrom);
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.WithReturnHandle: " + lMessage.WithReturnHandle);
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.BindVarsXML: " + lMessage.BindVarsXML);
-                    TBaseLogMessage.SendLog(LogCategory.TQAIT, "QAITRequest.Action: " + lMessage.Action);
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.RequestData: " + lMessage.RequestData);
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.CallFrom: " + lMessage.CallFrom);
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.WithReturnHandle: " + lMessage.WithReturnHandle);
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.BindVarsXML: " + lMessage.BindVarsXML);
+                    TBaseLogMessage.SendLog(LogCategory.QAIT, "QAITRequest.Action: " + lMessage.Action);
                 }        
 
-                TBaseLogMessage.SendLog(LogCategory.TQAIT, "Calling ProcessQAITRequest");
+                TBaseLogMessage.SendLog(LogCategory.QAIT, "Calling ProcessQAITRequest");
                 // Only these features run; any other value, including None, returns an empty
                 // string.
                 switch (lCommand)
@@ -263,7 +262,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
                     case QAITFeature.ExecutePlanExplorer:
                         lMessage.ReqDataType = QAITRequestDataType.SQLText;
 
-                        lMessage.LabModuleID = TCmdLineProcessor.GetModuleID(TMessageLocation.QAITIntegrateStringInSQLIntegrator, lRebarHandle);
+                        lMessage.LabModuleID = TCmdLineProcessor.GetModuleID(TMessageLocation.SQLsvr_TuningLab, lRebarHandle);
                         lModuleIDString = lMessage.LabModuleID;
                         lModuleIDString = TCmdLineProcessor.UpdateModuleIDArray(lCommand + "", lMessage.CallFrom, lModuleIDString);
                         // Process the remote tuning request
@@ -275,7 +274,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
                             lModuleIDString = lResult;
                             TCmdLineProcessor.UpdateModuleIDArrayByModuleID(lMessage.LabModuleID, lModuleIDString);
                         }
-                        TBaseLogMessage.SendLog(LogCategory.TQAIT, "Module ID returned: " + lModuleIDString);
+                        TBaseLogMessage.SendLog(LogCategory.QAIT, "Module ID returned: " + lModuleIDString);
                         break;
                     case QAITFeature.OLMTOPArrow:
                     case QAITFeature.OLMTOP:
@@ -292,7 +291,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
             }
             finally {
                 // The exit log name differs from the one given to EnterMethod.
-                TBaseLogMessage.ExitMethod(LogCategory.TQAIT, "ParseQPIXMLPost76");
+                TBaseLogMessage.ExitMethod(LogCategory.QAIT, "ParseQPIXMLPost76");
             }
 
             return lModuleIDString;

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using ZenmeMex.Common.Foundation;
+using Utils = ZenmeMex.SQLSvr.Business.Common;
 using System.IO;
 using System.Xml;
 using System.IO.Compression;

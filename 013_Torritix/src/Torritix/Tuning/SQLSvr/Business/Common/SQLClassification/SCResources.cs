@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification {
+namespace ZenmeMex.SQLSvr.Business.Common.SQLClassification {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -38,7 +38,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     // The base name must match the embedded .resources name exactly, or every
                     // GetString call below fails when it runs.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Business.Common.SQLClassification.SCResources", typeof(SCResources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Business.Common.SQLClassification.SCResources", typeof(SCResources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

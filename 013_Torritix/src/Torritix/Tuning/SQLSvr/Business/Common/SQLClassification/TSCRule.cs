@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Xml;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Foundation;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Foundation;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification
+namespace ZenmeMex.SQLSvr.Business.Common.SQLClassification
 {
     /// <summary>
     /// This is the base for SQL classification rules. Concrete types are named "TSC" plus a
@@ -549,7 +549,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification
                 return (null);
             // The class name is built from the enum name, e.g. TSCRuleTypes.X maps to TSCX in this
             // namespace and assembly. It needs a constructor taking one string.
-            string lName = "Torritix.Tuning.SQLSvr.Business.Common.SQLClassification.TSC" + aType.ToString();
+            string lName = "ZenmeMex.SQLSvr.Business.Common.SQLClassification.TSC" + aType.ToString();
             Assembly lAssembly = Assembly.GetAssembly(typeof(TSCRule));
             Type pType = lAssembly.GetType(lName);
             ConstructorInfo lInfo = pType.GetConstructor(new Type[] {typeof(string)});
@@ -561,7 +561,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification
         public TSCRule BuildRule(string aType, string aXml)
         {
             TSCRule lResult;
-            string lName = "Torritix.Tuning.SQLSvr.Business.Common.SQLClassification.TSC" + aType;
+            string lName = "ZenmeMex.SQLSvr.Business.Common.SQLClassification.TSC" + aType;
             Assembly lAssembly = Assembly.GetAssembly(typeof(TSCRule));
             Type pType = lAssembly.GetType(lName);
             ConstructorInfo lInfo = pType.GetConstructor(new Type[] { typeof(string) });

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Business.Common.SQLWorkload
+namespace ZenmeMex.SQLSvr.Business.Common.SQLWorkload
 {
     /// <summary>
     /// Column set for workload rows read from the server's plan cache; InitColumnList below

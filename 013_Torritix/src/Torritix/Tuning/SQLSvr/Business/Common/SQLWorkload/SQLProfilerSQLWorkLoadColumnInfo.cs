@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Business.Common.SQLWorkload
+namespace ZenmeMex.SQLSvr.Business.Common.SQLWorkload
 {
     /// <summary>
     /// Column set for workload rows taken from a profiler trace; unlike the plan cache list, each

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-namespace Torritix.Tuning.SQLSvr.Business.Common.SQLWorkload
+namespace ZenmeMex.SQLSvr.Business.Common.SQLWorkload
 {
     /// <summary>
     /// Immutable description of a single workload column; all properties are set only by the
