@@ -36,6 +36,30 @@ namespace ZenmeMex.Common
             FToolBar = new Bar(DevBarManager, "SQLTextEditorToolBar");
             FToolBar.DockStyle = BarDockStyle.Top;
             FPopupMenu = new PopupMenu(DevBarManager);
+            pumOptimizeWithDefault = new PopupMenu(DevBarManager);
+            OptimizeWithDefaultGroupButton = new BarButtonItem(DevBarManager, "");
+            btnOptimizeWithRewrite = new BarButtonItem(DevBarManager, "");
+            btnOptimizeWithBaseline = new BarButtonItem(DevBarManager, "");
+            OptimizeByPlanGuide = new BarButtonItem(DevBarManager, "");
+            FToolBar.AddItems(new BarItem[] { OptimizeWithDefaultGroupButton, btnOptimizeWithRewrite, btnOptimizeWithBaseline });
+            pumOptimizeWithDefault.ItemLinks.Add(OptimizeByPlanGuide);
+        }
+
+        // The SQL Server edition's optimize buttons (014 SQLTextEditorCtrlQSOSS sets their captions).
+        public BarButtonItem OptimizeWithDefaultGroupButton, btnOptimizeWithRewrite, btnOptimizeWithBaseline, OptimizeByPlanGuide;
+        public PopupMenu pumOptimizeWithDefault;
+        public Bar barSQLTextEditor { get { return FToolBar; } }
+
+        public event ActiproSoftware.SyntaxEditor.DocumentModificationEventHandler DocumentTextChanged
+        {
+            add { syeSQLText.DocumentTextChanged += value; }
+            remove { syeSQLText.DocumentTextChanged -= value; }
+        }
+
+        /// <summary>Removes the highlight marks laid over the SQL text.</summary>
+        public void ClearHighlightIndicator()
+        {
+            syeSQLText.Document.SpanIndicatorLayers.Clear();
         }
 
         [DefaultValue(true)]

@@ -10,27 +10,30 @@ namespace ZenmeMex.Common
 	/// </summary>
 	public static class TFileActions
 	{
+		// The FileFilter_Name_* resources hold whole "label|pattern|all files|*.*" filters; only their label is taken.
+		private static string Label(string aResource) { return aResource.Split('|')[0]; }
+
 		//c// Adopted from TUN-5117
-		public static string FilterAll = rsPopupMenu.FileFilter_Name_AllFile + "|*.*";
+		public static string FilterAll = Label(rsPopupMenu.FileFilter_Name_AllFile) + "|*.*";
 		/// <summary>
 		/// The pattern carries a trailing space; it must stay in label|pattern form for the dialog
 		/// to parse the pair.
 		/// </summary>
-		public static string FilterCsv = rsPopupMenu.FileFilter_Name_CommaSeparatedValuesFiles + "|*.csv ";
-		public static string FilterHtml = rsPopupMenu.FileFilter_Name_HTMLDocuments + "|*.html";
-		public static string FilterJpg = rsPopupMenu.FileFilter_Name_JPGFiles + "|*.jpg";
-		public static string FilterPdf = rsPopupMenu.FileFilter_Name_PDFFiles + "|*.pdf";
-		public static string FilterSqlplan = rsPopupMenu.FileFilter_Name_ExecutionPlanXML + "|*.sqlplan";
-		public static string FilterTxt = rsPopupMenu.FileFilter_Name_TextFiles + "|*.txt";
-		public static string FilterXls = rsPopupMenu.FileFilter_Name_MicrosoftExcel + "|*.xls";
-		public static string FilterXml = rsPopupMenu.FileFilter_Name_XmlFile + "|*.xml";
-		public static string FilterSql = rsPopupMenu.FileFilter_Name_SQLDocumentSql + "|*.sql";
-		public static string filterDmp = rsPopupMenu.FileFilter_Name_DmpFile + "|*.dmp";
-		public static string FilterProCobol = rsPopupMenu.FileFilter_Name_ProCobolFile + "|*.pco";
-		public static string FilterCob = rsPopupMenu.FileFilter_Name_CobFile + "|*.cob";
-		public static string FilterCbl = rsPopupMenu.FileFilter_Name_CblFile + "|*.cbl";
-		public static string FilterZip = rsPopupMenu.FileFilter_Name_ZipFile + "|*.zip";
-		public static string FilterSTS = rsPopupMenu.FileFilter_Name_STS + "|*.sts";
+		public static string FilterCsv = Label(rsPopupMenu.FileFilter_Name_CommaSeparatedValuesFiles) + "|*.csv ";
+		public static string FilterHtml = Label(rsPopupMenu.FileFilter_Name_HTMLDocuments) + "|*.html";
+		public static string FilterJpg = Label(rsPopupMenu.FileFilter_Name_JPGFiles) + "|*.jpg";
+		public static string FilterPdf = Label(rsPopupMenu.FileFilter_Name_PDFFiles) + "|*.pdf";
+		public static string FilterSqlplan = Label(rsPopupMenu.FileFilter_Name_ExecutionPlanXML) + "|*.sqlplan";
+		public static string FilterTxt = Label(rsPopupMenu.FileFilter_Name_TextFiles) + "|*.txt";
+		public static string FilterXls = Label(rsPopupMenu.FileFilter_Name_MicrosoftExcel) + "|*.xls";
+		public static string FilterXml = Label(rsPopupMenu.FileFilter_Name_XmlFile) + "|*.xml";
+		public static string FilterSql = Label(rsPopupMenu.FileFilter_Name_SQLDocumentSql) + "|*.sql";
+		public static string filterDmp = Label(rsPopupMenu.FileFilter_Name_DmpFile) + "|*.dmp";
+		public static string FilterProCobol = Label(rsPopupMenu.FileFilter_Name_ProCobolFile) + "|*.pco";
+		public static string FilterCob = Label(rsPopupMenu.FileFilter_Name_CobFile) + "|*.cob";
+		public static string FilterCbl = Label(rsPopupMenu.FileFilter_Name_CblFile) + "|*.cbl";
+		public static string FilterZip = Label(rsPopupMenu.FileFilter_Name_ZipFile) + "|*.zip";
+		public static string FilterSTS = Label(rsPopupMenu.FileFilter_Name_STS) + "|*.sts";
 
 		/// <summary>
 		/// Combined filters keep the specific type first, so FilterIndex 1 selects it by default.
@@ -45,7 +48,7 @@ namespace ZenmeMex.Common
 		/// All three entries match every file; only the label differs, so the chosen FilterIndex,
 		/// not the pattern, tells which kind the user picked.
 		/// </summary>
-		public static string FilterAIMScanFile = rsPopupMenu.FileFilter_Name_TxtBinary_NameOnly + "|*.*|" + rsPopupMenu.FileFilter_Name_PLSQL_NameOnly + "|*.*|" + rsPopupMenu.FileFilter_Name_Cobol_NameOnly + "|*.*";
+		public static string FilterAIMScanFile = Label(rsPopupMenu.FileFilter_Name_TxtBinary_NameOnly) + "|*.*|" + rsPopupMenu.FileFilter_Name_PLSQL_NameOnly + "|*.*|" + rsPopupMenu.FileFilter_Name_Cobol_NameOnly + "|*.*";
 		public const string Pipe = "|";
 
 		// this can be saved as txt or sql

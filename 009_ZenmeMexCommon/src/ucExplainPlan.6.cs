@@ -773,8 +773,17 @@ namespace ZenmeMex.Common
             barSubItemDBMSXPLAN.AddItem(btnAdvanced);
         }
 
-        protected void InsertPlanMenuButton(PlanMenuItemLocation aItemLocation, LinkPersistInfo[] aItems)
+        protected void InsertPlanMenuButton(PlanMenuItemLocation aItemLocation, params LinkPersistInfo[] aItems)
         {
+            if (aItemLocation == PlanMenuItemLocation.FirstPart)
+            {
+                // FirstPart puts the items at the top of the menu, in the order given.
+                for (int i = 0; i < aItems.Length; i++)
+                {
+                    barManager1.Items.Add(aItems[i].Item);
+                    popPlan.LinksPersistInfo.Insert(i, aItems[i]);
+                }
+            }
             if (aItemLocation == PlanMenuItemLocation.BeforePlanOption)
             {
                 // BeginUpdate and EndUpdate in finally keep the menu from redrawing during

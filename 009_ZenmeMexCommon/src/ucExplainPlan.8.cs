@@ -49,6 +49,8 @@ namespace ZenmeMex.Common
             CustomDBMSXPlanMsg, 
             Custom,
             CustomTestRun_ParentLevel_NoPlanMsg_NoFurtherAction,
+            // The SQL Server edition's messages (014 ucExplainPlanSS).
+            NoVirtualPlan, GetPlanInfo, InvalidPlanXMLFormat, NewInvalidPlanXMLFormat, HasPlanXML, NewHasPlanXML, NewActualPlan, ClassInitialize,
         }
 
         #endregion
@@ -72,6 +74,7 @@ namespace ZenmeMex.Common
         {
             AfterNormal,
             BeforePlanOption,
+            FirstPart,
             
         }
 

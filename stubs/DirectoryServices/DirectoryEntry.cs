@@ -1,6 +1,7 @@
 // Stand-in for System.DirectoryServices.DirectoryEntry bound through the ADSI WinNT provider (the Windows
 // local-group directory), which Mono lacks. It answers from this machine's /etc/group and /etc/passwd:
-// "WinNT://HOST,computer" is the machine, its children are the groups, a group's "members" are the users
+// "WinNT:" is the root (its children are this machine's domain, see DirectoryEntries), "WinNT://HOST,computer" or
+// "WinNT://DOMAIN/HOST,computer" is the machine, its children are the groups, a group's "members" are the users
 // named on its line and the users whose primary gid it is; a member that is no user but a group is a "Group".
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -42,6 +43,13 @@ namespace System.DirectoryServices
                 .Concat(users.Where(u => u[3] == group[2]).Select(u => u[0])).Distinct()
                 .Select(n => new DirectoryEntry(host + n + (users.Any(u => u[0] == n) || !groups.Any(g => g[0] == n) ? ",User" : ",Group")))
                 .ToList();
+        }
+
+        /// <summary>This machine's domain: its DNS domain name, or "WORKGROUP" when it has none.</summary>
+        internal static string MachineDomain()
+        {
+            string d = System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().DomainName;
+            return string.IsNullOrEmpty(d) || d == "(none)" ? "WORKGROUP" : d;
         }
 
         internal static List<string[]> ReadTable(string file) =>

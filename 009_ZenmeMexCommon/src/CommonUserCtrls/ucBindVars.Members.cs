@@ -81,6 +81,14 @@ namespace ZenmeMex.Common.CommonUserCtrls
         [Browsable(false)]
         public TShowSQLTextMode ShowSQLTextMode { get { return radShowSQLText.SelectedIndex == 1 ? TShowSQLTextMode.AllSQLText : TShowSQLTextMode.SingSQLText; } }
 
+        /// <summary>The caption of the single-SQL choice (the first radio item).</summary>
+        [DefaultValue("")]
+        public string CaptionforSQLTextViewSingleSQL
+        {
+            get { return radShowSQLText.Properties.Items[0].Description; }
+            set { radShowSQLText.Properties.Items[0].Description = value; }
+        }
+
         [DefaultValue(true)]
         public bool ShowSQLTextRadioButtons { get { return radShowSQLText.Visible; } set { radShowSQLText.Visible = value; } }
 

@@ -26,6 +26,13 @@ namespace DevExpress.Utils
         public Color BorderColor { get { return FBorderColor; } set { FBorderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
         public Image Image { get { return FImage; } set { FImage = value; Options.UseImage = value != null; OnChanged(); } }
         public LinearGradientMode GradientMode { get; set; }
+        /// <summary>An image of ImageList (an ImageList or an ImageCollection) by ImageIndex, shown by a label at ImageAlign.</summary>
+        public ContentAlignment ImageAlign { get { return FImageAlign; } set { FImageAlign = value; OnChanged(); } }
+        public int ImageIndex { get { return FImageIndex; } set { FImageIndex = value; OnChanged(); } }
+        public object ImageList { get { return FImageList; } set { FImageList = value; OnChanged(); } }
+        private ContentAlignment FImageAlign = ContentAlignment.MiddleCenter;
+        private int FImageIndex = -1;
+        private object FImageList;
 
         public TextOptions GetTextOptions() { return TextOptions; }
 
@@ -40,7 +47,8 @@ namespace DevExpress.Utils
         /// <summary>A string format that follows the text options.</summary>
         public StringFormat GetStringFormat()
         {
-            var f = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center };
+            var f = new StringFormat { LineAlignment = StringAlignment.Center };
+            f.Trimming = TextOptions.Trimming == Trimming.Default ? StringTrimming.EllipsisCharacter : (StringTrimming)((int)TextOptions.Trimming - 1);
             f.Alignment = TextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : TextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center : StringAlignment.Near;
             if (TextOptions.VAlignment == VertAlignment.Top) f.LineAlignment = StringAlignment.Near;
             else if (TextOptions.VAlignment == VertAlignment.Bottom) f.LineAlignment = StringAlignment.Far;
@@ -90,6 +98,18 @@ namespace DevExpress.Utils
             if (FFont != null) c.Font = FFont;
             if (!FForeColor.IsEmpty) c.ForeColor = FForeColor;
             if (!FBackColor.IsEmpty) c.BackColor = FBackColor;
+            if (c is Label l && (FImageList != null || FImageIndex >= 0))
+            {
+                l.ImageAlign = FImageAlign;
+                ImageList images = FImageList as ImageList;
+                if (images == null && FImageList is ImageCollection ic)
+                {
+                    images = new ImageList { ImageSize = ic.ImageSize };
+                    for (int i = 0; i < ic.Images.Count; i++) if (ic.Images[i] != null) images.Images.Add(ic.Images[i]);
+                }
+                l.ImageList = images;
+                l.ImageIndex = images != null && FImageIndex < images.Images.Count ? FImageIndex : -1;
+            }
         }
 
         private void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }

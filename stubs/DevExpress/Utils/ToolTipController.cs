@@ -43,6 +43,9 @@ namespace DevExpress.Utils
 
         public void ShowHint(string text) { ShowHint(text, null); }
 
+        /// <summary>Shows superTip's lines while the mouse rests on control.</summary>
+        public void SetSuperTip(Control control, SuperToolTip superTip) { FToolTip.SetToolTip(control, superTip?.ToString() ?? string.Empty); }
+
         public void HideHint()
         {
             if (FShownOn != null && !FShownOn.IsDisposed) FToolTip.Hide(FShownOn);

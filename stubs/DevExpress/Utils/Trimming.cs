@@ -5,5 +5,10 @@ namespace DevExpress.Utils
     {
         Default,
         None,
+        Character,
+        Word,
+        EllipsisCharacter,
+        EllipsisWord,
+        EllipsisPath,
     }
 }

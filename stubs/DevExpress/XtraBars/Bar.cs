@@ -17,6 +17,7 @@ namespace DevExpress.XtraBars
             LinksPersistInfo = new LinksInfo(ItemLinks);
             ItemLinks.Changed += (s, e) => Rebuild();
             Strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = System.Windows.Forms.DockStyle.Top, CanOverflow = true };
+            OptionsBar.HiddenChanged = () => Strip.Visible = FVisible && !OptionsBar.Hidden;
         }
 
         public Bar(BarManager manager) : this() { manager?.Bars.Add(this); }
@@ -42,7 +43,7 @@ namespace DevExpress.XtraBars
         public StandaloneBarDockControl StandaloneBarDockControl { get; set; }
 
         public BarDockStyle DockStyle { get { return FDockStyle; } set { FDockStyle = value; Manager?.PlaceBars(); } }
-        public bool Visible { get { return FVisible; } set { FVisible = value; Strip.Visible = value; } }
+        public bool Visible { get { return FVisible; } set { FVisible = value; Strip.Visible = value && !OptionsBar.Hidden; } }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
         public void AddItems(BarItem[] items) { foreach (BarItem i in items) AddItem(i); }

@@ -38,6 +38,8 @@ namespace DevExpress.XtraBars
         public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowShowToolbarsPopup { get; set; } = true;
         public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+        public bool AllowMoveBarOnToolbar { get; set; } = true;
+        public bool CloseButtonAffectAllTabs { get; set; } = true;
         public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
 

@@ -12,5 +12,9 @@ namespace DevExpress.XtraBars
         public bool DisableCustomization { get; set; }
         public bool DrawSizeGrip { get; set; }
         public bool AllowRename { get; set; }
+        /// <summary>Hides the bar (its toolbar is not shown).</summary>
+        public bool Hidden { get { return FHidden; } set { FHidden = value; HiddenChanged?.Invoke(); } }
+        private bool FHidden;
+        internal System.Action HiddenChanged;
     }
 }

@@ -15,7 +15,10 @@ namespace DevExpress.XtraBars
         protected override void InsertItem(int index, LinkPersistInfo item)
         {
             base.InsertItem(index, item);
-            FLinks.Add(item.Item).BeginGroup = item.BeginGroup;
+            BarItemLink link = FLinks.Add(item.Item);
+            link.BeginGroup = item.BeginGroup;
+            link.Visible = item.Visible;
+            if ((item.UserDefines & BarLinkUserDefines.PaintStyle) != 0) link.UserPaintStyle = item.PaintStyle;
         }
     }
 }

@@ -26,6 +26,18 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemCheckEdit Properties { get { return FProperties; } }
         public bool AutoSizeInLayoutControl { get; set; }
+        public object MenuManager { get; set; }
+
+        /// <summary>The text shown while the mouse rests on the check edit.</summary>
+        public string ToolTip
+        {
+            get { return FToolTip; }
+            set { FToolTip = value ?? string.Empty; (FTip ?? (FTip = new ToolTip())).SetToolTip(this, FToolTip); }
+        }
+        private string FToolTip = string.Empty;
+        private ToolTip FTip;
+
+        protected override void Dispose(bool disposing) { if (disposing) FTip?.Dispose(); base.Dispose(disposing); }
 
         public System.Drawing.Size CalcBestSize() { return GetPreferredSize(System.Drawing.Size.Empty); }
 
@@ -53,6 +65,7 @@ namespace DevExpress.XtraEditors
             if (Checked && FProperties.RadioGroupIndex >= 0 && Parent != null)
                 foreach (Control c in Parent.Controls)
                     if (c != this && c is CheckEdit o && o.Properties.RadioGroupIndex == FProperties.RadioGroupIndex) o.Checked = false;
+            FProperties.RaiseCheckedChanged(this);
             EditValueChanged?.Invoke(this, EventArgs.Empty);
             FProperties.RaiseEditValueChanged(this);
         }

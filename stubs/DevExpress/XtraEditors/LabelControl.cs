@@ -21,6 +21,10 @@ namespace DevExpress.XtraEditors
         public IStyleController StyleController { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        /// <summary>Where a horizontal line runs: at the top, the bottom, or (by default) the middle.</summary>
+        public LineLocation LineLocation { get { return FLineLocation; } set { FLineLocation = value; Invalidate(); } }
+        private LineLocation FLineLocation;
 
         /// <summary>Draws a line (beside the text, or down the middle when vertical).</summary>
         public bool LineVisible { get { return FLineVisible; } set { FLineVisible = value; Invalidate(); } }
@@ -35,7 +39,8 @@ namespace DevExpress.XtraEditors
             if (!FLineVisible) return;
             if (FLineOrientation == LabelLineOrientation.Vertical) { ControlPaint.DrawBorder3D(e.Graphics, Width / 2 - 1, 0, 2, Height, Border3DStyle.Etched, Border3DSide.Left); return; }
             int x = Text.Length == 0 ? 0 : TextRenderer.MeasureText(Text, Font).Width + 2;
-            if (x < Width) ControlPaint.DrawBorder3D(e.Graphics, x, Height / 2 - 1, Width - x, 2, Border3DStyle.Etched, Border3DSide.Top);
+            int y = FLineLocation == LineLocation.Top ? 0 : FLineLocation == LineLocation.Bottom ? Height - 2 : Height / 2 - 1;
+            if (x < Width) ControlPaint.DrawBorder3D(e.Graphics, x, y, Width - x, 2, Border3DStyle.Etched, Border3DSide.Top);
         }
 
         public LabelAutoSizeMode AutoSizeMode

@@ -22,6 +22,16 @@ namespace DevExpress.XtraEditors
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public ToolTipController ToolTipController { get; set; }
         public ImageLocation ImageLocation { get; set; }
+        public bool AutoWidthInLayoutControl { get; set; }
+
+        /// <summary>The text shown while the mouse rests on the button.</summary>
+        public string ToolTip
+        {
+            get { return FToolTip; }
+            set { FToolTip = value ?? string.Empty; (FTip ?? (FTip = new System.Windows.Forms.ToolTip())).SetToolTip(this, FToolTip); }
+        }
+        private string FToolTip = string.Empty;
+        private System.Windows.Forms.ToolTip FTip;
 
         protected BaseButtonViewInfo ViewInfo { get { return FViewInfo ?? (FViewInfo = new BaseButtonViewInfo()); } }
 
@@ -50,6 +60,8 @@ namespace DevExpress.XtraEditors
 
         /// <summary>The smallest size that shows the whole text, as WinForms measures the button.</summary>
         public virtual Size CalcBestSize() { return GetPreferredSize(Size.Empty); }
+
+        protected override void Dispose(bool disposing) { if (disposing) FTip?.Dispose(); base.Dispose(disposing); }
 
         protected override void OnMouseEnter(EventArgs e) { ViewInfo.State = ObjectState.Hot; base.OnMouseEnter(e); }
         protected override void OnMouseLeave(EventArgs e) { ViewInfo.State = ObjectState.Normal; base.OnMouseLeave(e); }

@@ -47,7 +47,20 @@ namespace DevExpress.XtraEditors
         public bool IsModified { get; set; }
         public bool EnterMoveNextControl { get; set; }
         public string ErrorText { get; set; } = string.Empty;
-        public string ToolTip { get; set; } = string.Empty;
+        /// <summary>The text shown while the mouse rests on the editor (while ShowToolTips is on).</summary>
+        public string ToolTip { get { return FToolTip; } set { FToolTip = value ?? string.Empty; UpdateToolTip(); } }
+        public bool ShowToolTips { get { return FShowToolTips; } set { FShowToolTips = value; UpdateToolTip(); } }
+        private string FToolTip = string.Empty;
+        private bool FShowToolTips = true;
+        private ToolTip FTip;
+
+        protected override void Dispose(bool disposing) { if (disposing) FTip?.Dispose(); base.Dispose(disposing); }
+
+        private void UpdateToolTip()
+        {
+            if (FTip == null && FToolTip.Length == 0) return;
+            (FTip ?? (FTip = new ToolTip())).SetToolTip(this, FShowToolTips ? FToolTip : string.Empty);
+        }
         public ToolTipController ToolTipController { get; set; }
         public bool IsEditorActive { get { return Focused; } }
         public IStyleController StyleController { get; set; }
@@ -146,6 +159,8 @@ namespace DevExpress.XtraEditors
         protected override void OnEnter(EventArgs e) { base.OnEnter(e); FProperties.RaiseEnter(this); }
         protected override void OnClick(EventArgs e) { base.OnClick(e); FProperties.RaiseClick(this); }
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); FProperties.RaiseMouseDown(this, e); }
+        protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); FProperties.RaiseMouseLeave(this); }
+        protected override void OnMouseHover(EventArgs e) { base.OnMouseHover(e); FProperties.RaiseMouseHover(this); }
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); FProperties.RaiseDoubleClick(this); }
         protected override void OnValidating(CancelEventArgs e) { base.OnValidating(e); FProperties.RaiseValidating(this, e); }
 

@@ -29,6 +29,11 @@ namespace DevExpress.XtraTreeList
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         public event GetStateImageEventHandler GetStateImage;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
+        public event EventHandler SelectionChanged;
+        public event BeforeExpandEventHandler BeforeExpand;
+        public event BeforeCollapseEventHandler BeforeCollapse;
+        public event NodeEventHandler AfterExpand;
+        public event NodeEventHandler AfterCollapse;
 
         public TreeList()
         {
@@ -37,6 +42,7 @@ namespace DevExpress.XtraTreeList
             DrawMode = TreeViewDrawMode.OwnerDrawText;
             HideSelection = false;
             FullRowSelect = true;
+            Selection = new TreeListMultiSelection(this);
         }
 
         public TreeList(IContainer container) : this() { container?.Add(this); }
@@ -48,6 +54,9 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public ToolTipController ToolTipController { get; set; }
+        /// <summary>The selected nodes: the focused one, or with OptionsSelection.MultiSelect those picked with Ctrl/Shift.</summary>
+        public TreeListMultiSelection Selection { get; private set; }
+        public LineStyle TreeLineStyle { get { return ShowLines ? LineStyle.Percent50 : LineStyle.None; } set { ShowLines = value != LineStyle.None; } }
         public TreeListPrintAppearance AppearancePrint { get; } = new TreeListPrintAppearance();
         public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
         public Control ActiveEditor { get { return null; } }
@@ -55,6 +64,9 @@ namespace DevExpress.XtraTreeList
         public string ParentFieldName { get; set; } = "ParentID";
         public object RootValue { get; set; }
         public object SelectImageList { get; set; }
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+        /// <summary>The data field whose value gives a bound node's image index.</summary>
+        public string ImageIndexFieldName { get; set; } = string.Empty;
 
         public new object StateImageList
         {
@@ -130,7 +142,7 @@ namespace DevExpress.XtraTreeList
             return n;
         }
 
-        public void ClearNodes() { base.Nodes.Clear(); FNextId = 0; }
+        public void ClearNodes() { base.Nodes.Clear(); FNextId = 0; Selection.Clear(); }
         public void DeleteNode(TreeListNode node) { node?.Remove(); }
 
         public TreeListNode FindNodeByID(int id) { return AllNodes().FirstOrDefault(n => n.Id == id); }
@@ -244,6 +256,8 @@ namespace DevExpress.XtraTreeList
             {
                 var n = new TreeListNode(NewId(), this) { DataRecord = row };
                 foreach (TreeListColumn c in Columns) n.SetValueCore(c.AbsoluteIndex, props.Find(c.FieldName, true)?.GetValue(row));
+                object img = string.IsNullOrEmpty(ImageIndexFieldName) ? null : props.Find(ImageIndexFieldName, true)?.GetValue(row);
+                if (img != null && !(img is DBNull)) n.ImageIndex = n.SelectImageIndex = Convert.ToInt32(img);
                 n.UpdateText();
                 object k = key?.GetValue(row);
                 if (k != null && !(k is DBNull)) byKey[k] = n;
@@ -270,9 +284,52 @@ namespace DevExpress.XtraTreeList
 
         private TreeListNode FPrevFocused;
 
+        internal void OnSelectionChanged() { Invalidate(); SelectionChanged?.Invoke(this, EventArgs.Empty); }
+
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeExpand(e);
+            if (BeforeExpand == null || !(e.Node is TreeListNode n)) { CancelEmptyExpand(e); return; }
+            var a = new BeforeExpandEventArgs(n);
+            BeforeExpand(this, a);
+            e.Cancel = !a.CanExpand;
+            if (!e.Cancel) CancelEmptyExpand(e);
+        }
+
+        // A node whose children were not loaded (only its placeholder is left) stays collapsed.
+        private void CancelEmptyExpand(TreeViewCancelEventArgs e) { if (e.Node is TreeListNode n && n.Nodes.Count == 0) e.Cancel = true; }
+
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeCollapse(e);
+            if (BeforeCollapse == null || !(e.Node is TreeListNode n)) return;
+            var a = new BeforeCollapseEventArgs(n);
+            BeforeCollapse(this, a);
+            e.Cancel = !a.CanCollapse;
+        }
+
+        protected override void OnAfterExpand(TreeViewEventArgs e) { base.OnAfterExpand(e); if (e.Node is TreeListNode n) AfterExpand?.Invoke(this, new NodeEventArgs(n)); }
+        protected override void OnAfterCollapse(TreeViewEventArgs e) { base.OnAfterCollapse(e); if (e.Node is TreeListNode n) AfterCollapse?.Invoke(this, new NodeEventArgs(n)); }
+
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
+            // The user's click or key picks the selection (Ctrl adds or removes a node, Shift takes the run of visible
+            // nodes from the last one picked); without MultiSelect the selection is the focused node.
+            var node = e.Node as TreeListNode;
+            if (!OptionsSelection.MultiSelect) Selection.Set(node == null ? new TreeListNode[0] : new[] { node });
+            else if (e.Action != TreeViewAction.Unknown && node != null)
+            {
+                Keys k = ModifierKeys;
+                if ((k & Keys.Control) != 0) { if (Selection.Contains(node)) Selection.Remove(node); else Selection.Add(node); }
+                else if ((k & Keys.Shift) != 0 && FPrevFocused != null)
+                {
+                    List<TreeNode> v = VisibleNodes();
+                    int a = v.IndexOf(FPrevFocused), b = v.IndexOf(node);
+                    if (a >= 0 && b >= 0) Selection.Set(v.GetRange(Math.Min(a, b), Math.Abs(a - b) + 1).OfType<TreeListNode>());
+                }
+                else Selection.Set(new[] { node });
+            }
             TreeListNode old = FPrevFocused;
             FPrevFocused = FocusedNode;
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, FocusedNode));
@@ -320,7 +377,7 @@ namespace DevExpress.XtraTreeList
                 GetStateImage(this, s);
                 if (s.NodeImageIndex != node.StateImageIndex) node.StateImageIndex = s.NodeImageIndex;
             }
-            bool selected = (e.State & TreeNodeStates.Selected) != 0 && OptionsSelection.EnableAppearanceFocusedRow;
+            bool selected = ((e.State & TreeNodeStates.Selected) != 0 && OptionsSelection.EnableAppearanceFocusedRow) || (OptionsSelection.MultiSelect && Selection.Contains(node));
             Color fore = selected ? SystemColors.HighlightText : ForeColor;
             using (var cache = new GraphicsCache(e.Graphics))
                 foreach (KeyValuePair<TreeListColumn, Rectangle> c in CellBounds(node))
@@ -336,6 +393,20 @@ namespace DevExpress.XtraTreeList
         }
 
         // ---- layout, printing ----
+
+        /// <summary>Sorts sibling nodes by the first column with a sort order (none: the order they were added in).</summary>
+        internal void ApplySort()
+        {
+            TreeListColumn c = Columns.FirstOrDefault(x => x.SortOrder != SortOrder.None);
+            if (c == null) { if (TreeViewNodeSorter != null) TreeViewNodeSorter = null; return; }
+            int sign = c.SortOrder == SortOrder.Descending ? -1 : 1;
+            TreeViewNodeSorter = Comparer<object>.Create((a, b) =>
+            {
+                object x = (a as TreeListNode)?.GetValue(c), y = (b as TreeListNode)?.GetValue(c);
+                if (x == null || y == null || x is DBNull || y is DBNull) return sign * ((x == null || x is DBNull ? 0 : 1) - (y == null || y is DBNull ? 0 : 1));
+                return sign * (x.GetType() == y.GetType() && x is IComparable cx ? cx.CompareTo(y) : string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture));
+            });
+        }
 
         public void BestFitColumns() { foreach (TreeListColumn c in Columns) c.BestFit(); }
         public new void BeginUpdate() { if (FUpdate++ == 0) base.BeginUpdate(); }

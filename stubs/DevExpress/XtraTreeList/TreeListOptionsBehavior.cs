@@ -11,5 +11,6 @@ namespace DevExpress.XtraTreeList
         public bool AutoFocusNewNode { get; set; }
         public bool ImmediateEditor { get; set; } = true;
         public bool PopulateServiceColumns { get; set; }
+        public bool ShowEditorOnMouseUp { get; set; }
     }
 }

@@ -12,6 +12,7 @@ namespace DevExpress.Utils.Drawing
 
         public Brush GetSolidBrush(Color color) { return new SolidBrush(color); }
         public void FillRectangle(Brush brush, Rectangle rect) { Graphics.FillRectangle(brush, rect); }
+        public void DrawString(string text, Font font, Brush brush, Rectangle bounds, StringFormat format) { Graphics.DrawString(text, font ?? System.Windows.Forms.Control.DefaultFont, brush, bounds, format); }
         public void Dispose() { }
     }
 }

@@ -5,6 +5,6 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class ComboBoxItemCollection : Collection<object>
     {
-        public void AddRange(object[] items) { foreach (object i in items) Add(i); }
+        public void AddRange(System.Collections.ICollection items) { foreach (object i in items) Add(i); }
     }
 }

@@ -13,6 +13,9 @@ namespace DevExpress.XtraEditors.Controls
             Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; Image = image;
         }
 
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, HorzAlignment imageAlignment, Image image)
+            : this(kind, caption, width, enabled, visible, isLeft, ImageLocation.Default, image) { }
+
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image,
             KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag, SuperToolTip superTip, bool enableImageTransparency)
             : this(kind, caption, width, enabled, visible, isLeft, imageLocation, image)

@@ -16,6 +16,7 @@ namespace DevExpress.XtraEditors.Repository
         public event CancelEventHandler Validating;
         public event KeyEventHandler KeyDown;
         public event MouseEventHandler MouseDown, MouseUp;
+        public event EventHandler MouseLeave, MouseHover;
         public event CustomDisplayTextEventHandler CustomDisplayText;
         internal event EventHandler PropertiesChanged;
 
@@ -58,6 +59,9 @@ namespace DevExpress.XtraEditors.Repository
         public void EndInit() { }
         public virtual void Assign(RepositoryItem item) { }
 
+        internal void RaiseMouseLeave(object sender) { MouseLeave?.Invoke(sender, EventArgs.Empty); }
+        internal void RaiseMouseHover(object sender) { MouseHover?.Invoke(sender, EventArgs.Empty); }
+        internal void RaisePropertiesChanged() { PropertiesChanged?.Invoke(this, EventArgs.Empty); }
         internal void RaiseEditValueChanged(object sender) { EditValueChanged?.Invoke(sender, EventArgs.Empty); }
         internal void RaiseEditValueChanging(object sender, ChangingEventArgs e) { EditValueChanging?.Invoke(sender, e); }
         internal void RaiseLeave(object sender) { Leave?.Invoke(sender, EventArgs.Empty); }

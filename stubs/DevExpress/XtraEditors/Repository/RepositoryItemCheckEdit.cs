@@ -8,6 +8,9 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemCheckEdit : RepositoryItem
     {
+        public event System.EventHandler CheckedChanged;
+        internal void RaiseCheckedChanged(object sender) { CheckedChanged?.Invoke(sender, System.EventArgs.Empty); }
+
         public string Caption { get; set; } = "Check";
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;

@@ -13,6 +13,8 @@ namespace DevExpress.XtraEditors.Repository
         public KeyShortcut StartKey { get; set; }
         public Color LinkColor { get; set; } = Color.Blue;
         public string Caption { get; set; } = string.Empty;
+        /// <summary>Kept: the stand-in grid opens a cell's link with one click either way.</summary>
+        public bool SingleClick { get; set; }
         public Image Image { get; set; }
         public HorzAlignment ImageAlignment { get; set; }
 

@@ -14,6 +14,10 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowFooter { get; set; } = true;
         public int DropDownRows { get; set; } = 7;
         public int SortColumnIndex { get; set; }
+        public DevExpress.Utils.AppearanceObject AppearanceDropDownHeader { get; } = new DevExpress.Utils.AppearanceObject();
+
+        /// <summary>Takes up a new DataSource at once: the owning editor shows its value from the new rows.</summary>
+        public void ForceInitialize() { RaisePropertiesChanged(); }
 
         protected internal override Control CreateEditor() { return new LookUpEdit(this); }
 

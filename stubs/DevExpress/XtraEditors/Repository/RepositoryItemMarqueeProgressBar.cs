@@ -5,5 +5,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public int MarqueeAnimationSpeed { get; set; } = 100;
         public bool Stopped { get; set; }
+        public bool ShowTitle { get; set; }
     }
 }

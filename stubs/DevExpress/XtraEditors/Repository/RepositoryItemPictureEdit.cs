@@ -11,6 +11,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowMenu { get; set; } = true;
         public string NullText { get; set; } = string.Empty;
         public double ZoomAccelerationFactor { get; set; } = 1;
+        public PictureStoreMode PictureStoreMode { get; set; }
 
         protected internal override Control CreateEditor() { return new PictureEdit(this); }
     }

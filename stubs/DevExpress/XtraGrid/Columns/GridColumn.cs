@@ -25,6 +25,25 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnView View { get; internal set; }
         public int AbsoluteIndex { get { return View == null ? -1 : View.Columns.IndexOf(this); } }
         public UnboundColumnType UnboundType { get; set; }
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
+
+        /// <summary>The type of the column's values: the bound field's type, or the one UnboundType names (object if neither).</summary>
+        public System.Type ColumnType
+        {
+            get
+            {
+                switch (UnboundType)
+                {
+                    case UnboundColumnType.Integer: return typeof(int);
+                    case UnboundColumnType.Decimal: return typeof(decimal);
+                    case UnboundColumnType.DateTime: return typeof(System.DateTime);
+                    case UnboundColumnType.String: return typeof(string);
+                    case UnboundColumnType.Boolean: return typeof(bool);
+                    case UnboundColumnType.Object: return typeof(object);
+                }
+                return View?.GetFieldType(FieldName) ?? typeof(object);
+            }
+        }
         public RepositoryItem ColumnEdit { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();

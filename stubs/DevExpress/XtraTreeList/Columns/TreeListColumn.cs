@@ -21,7 +21,9 @@ namespace DevExpress.XtraTreeList.Columns
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
-        public ColumnSortOrder SortOrder { get; set; }
+        /// <summary>Sorts the tree's sibling nodes by this column's values.</summary>
+        public System.Windows.Forms.SortOrder SortOrder { get { return FSortOrder; } set { FSortOrder = value; TreeList?.ApplySort(); } }
+        private System.Windows.Forms.SortOrder FSortOrder;
         public int MinWidth { get; set; } = 20;
 
         public bool Visible { get { return FVisible; } set { FVisible = value; if (value && FVisibleIndex < 0) FVisibleIndex = TreeList?.Columns.Count ?? 0; TreeList?.LayoutChanged(); } }

@@ -19,7 +19,7 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListColumn AddField(string fieldName) { var c = new TreeListColumn { FieldName = fieldName, Caption = fieldName }; Add(c); return c; }
         public TreeListColumn AddVisible(string fieldName) { TreeListColumn c = AddField(fieldName); c.Visible = true; return c; }
 
-        protected override void InsertItem(int index, TreeListColumn item) { item.TreeList = FTree; base.InsertItem(index, item); FTree.LayoutChanged(); }
+        protected override void InsertItem(int index, TreeListColumn item) { item.TreeList = FTree; base.InsertItem(index, item); FTree.LayoutChanged(); if (item.SortOrder != System.Windows.Forms.SortOrder.None) FTree.ApplySort(); }
         protected override void RemoveItem(int index) { this[index].TreeList = null; base.RemoveItem(index); FTree.LayoutChanged(); }
     }
 }

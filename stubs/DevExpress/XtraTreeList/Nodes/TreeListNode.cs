@@ -23,10 +23,38 @@ namespace DevExpress.XtraTreeList.Nodes
         public new TreeListNodes Nodes { get; private set; }
         public TreeListNode ParentNode { get { return Parent as TreeListNode; } }
         public TreeListNode RootNode { get { TreeListNode n = this; while (n.ParentNode != null) n = n.ParentNode; return n; } }
-        public bool HasChildren { get { return base.Nodes.Count > 0; } }
+        /// <summary>Whether the node has (or shows an expand button for) children; set before they are loaded, a
+        /// placeholder child (no TreeListNode, so not among Nodes) gives the button until real children are added.</summary>
+        public bool HasChildren
+        {
+            get { return Nodes.Count > 0 || FHasChildren; }
+            set
+            {
+                FHasChildren = value;
+                if (value && base.Nodes.Count == 0) base.Nodes.Add(new TreeNode());
+                else if (!value) Nodes.RemovePlaceholders();
+            }
+        }
+        private bool FHasChildren;
         public bool Expanded { get { return IsExpanded; } set { if (value) Expand(); else Collapse(); } }
         public bool Focused { get { return IsSelected; } }
-        public bool Selected { get { return IsSelected; } set { if (value && TreeView != null) TreeView.SelectedNode = this; } }
+        /// <summary>Whether the node is in the tree's selection; setting it adds or removes it (with MultiSelect) or focuses it.</summary>
+        public bool Selected
+        {
+            get { return TreeList.Selection.Contains(this); }
+            set
+            {
+                if (TreeList.OptionsSelection.MultiSelect) { if (value) TreeList.Selection.Add(this); else TreeList.Selection.Remove(this); }
+                else if (value && TreeView != null) TreeView.SelectedNode = this;
+            }
+        }
+
+        /// <summary>Whether node is this node's parent or one of its ancestors.</summary>
+        public bool HasAsParent(TreeListNode node)
+        {
+            for (TreeListNode p = ParentNode; p != null; p = p.ParentNode) if (p == node) return true;
+            return false;
+        }
         public int SelectImageIndex { get { return SelectedImageIndex; } set { SelectedImageIndex = value; } }
         public CheckState CheckState { get { return Checked ? CheckState.Checked : CheckState.Unchecked; } set { Checked = value == CheckState.Checked; } }
         internal object DataRecord { get; set; }

@@ -27,6 +27,9 @@ namespace DevExpress.XtraGrid.Views.Base
         private IList FList;
         private IBindingList FBindingList;
         private PropertyDescriptorCollection FProps;
+
+        /// <summary>The type of a bound field's values (null when the data has no such field).</summary>
+        internal System.Type GetFieldType(string fieldName) { return FProps?.Find(fieldName, true)?.PropertyType; }
         private List<int> FRows = new List<int>();
         private readonly List<GridColumn> FVisibleColumns = new List<GridColumn>();
         private readonly List<int> FSelected = new List<int>();
@@ -375,6 +378,16 @@ namespace DevExpress.XtraGrid.Views.Base
         public void MovePrev() { FocusedRowHandle = Math.Max(0, FFocused - 1); }
 
         public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
+
+        /// <summary>Removes the selected rows (the focused one without MultiSelect) from the data source.</summary>
+        public void DeleteSelectedRows()
+        {
+            if (FList == null) return;
+            foreach (int i in GetSelectedRows().Select(GetDataSourceRowIndex).Where(i => i >= 0 && i < FList.Count).OrderByDescending(i => i).ToList())
+                FList.RemoveAt(i);
+            FSelected.Clear();
+            RefreshData();
+        }
 
         public int[] GetSelectedRows()
         {

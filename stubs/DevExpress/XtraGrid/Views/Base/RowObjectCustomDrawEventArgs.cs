@@ -13,6 +13,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public GraphicsCache Cache { get; private set; }
+        public Graphics Graphics { get { return Cache.Graphics; } }
         public Rectangle Bounds { get; private set; }
         public AppearanceObject Appearance { get; private set; }
         public int RowHandle { get; private set; }

@@ -24,5 +24,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
+        public bool ShowHorzLines { get { return ShowHorizontalLines != DefaultBoolean.False; } set { ShowHorizontalLines = value ? DefaultBoolean.True : DefaultBoolean.False; } }
+        public bool ShowVertLines { get { return ShowVerticalLines != DefaultBoolean.False; } set { ShowVerticalLines = value ? DefaultBoolean.True : DefaultBoolean.False; } }
+        /// <summary>Whether a line separates a row's preview section from the next row.</summary>
+        public bool ShowPreviewLines { get; set; } = true;
     }
 }

@@ -32,6 +32,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
         public event EventHandler TopRowChanged;
+        public event RowObjectCustomDrawEventHandler CustomDrawRowPreview;
+        public event RowHeightEventHandler MeasurePreviewHeight;
 
         public GridView() : this(null) { }
 
@@ -60,6 +62,25 @@ namespace DevExpress.XtraGrid.Views.Grid
         public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
         public ScrollVisibility HorzScrollVisibility { get; set; } = ScrollVisibility.Auto;
         public int PrevTopRowIndex { get; private set; }
+        public int PreviewIndent { get; set; } = -1;
+        /// <summary>Blank space left between rows.</summary>
+        public int RowSeparatorHeight { get; set; }
+        public GroupFooterShowMode GroupFooterShowMode { get { return OptionsView.GroupFooterShowMode; } set { OptionsView.GroupFooterShowMode = value; } }
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+        public StyleFormatConditionCollection FormatConditions { get { return FFormatConditions ?? (FFormatConditions = new StyleFormatConditionCollection(this)); } }
+        private StyleFormatConditionCollection FFormatConditions;
+
+        /// <summary>The height of a row's preview section (OptionsView.ShowPreview): one line, or what MeasurePreviewHeight gives.</summary>
+        internal int GetPreviewHeight(int rowHandle)
+        {
+            if (!OptionsView.ShowPreview) return 0;
+            var e = new RowHeightEventArgs(rowHandle, (GridControl?.Font ?? Control.DefaultFont).Height + 4);
+            MeasurePreviewHeight?.Invoke(this, e);
+            return Math.Max(0, e.RowHeight);
+        }
+
+        internal bool HasFormatConditions { get { return FFormatConditions != null && FFormatConditions.Count > 0; } }
+        internal void RaiseCustomDrawRowPreview(RowObjectCustomDrawEventArgs e) { CustomDrawRowPreview?.Invoke(this, e); }
 
         protected internal override string ViewName { get { return "GridView"; } }
         internal override BaseInfoRegistrator DefaultRegistrator() { return new GridInfoRegistrator(); }

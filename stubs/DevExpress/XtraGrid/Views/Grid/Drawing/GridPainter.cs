@@ -79,6 +79,18 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
             Region clip = e.Graphics.Clip;
             e.Graphics.SetClip(new Rectangle(r.IndicatorRect.Right, r.Bounds.Y, r.Bounds.Right - r.IndicatorRect.Right, r.Bounds.Height));
             foreach (GridCellInfo c in ((GridDataRowInfo)r).Cells) DrawCell(e, r, c, row, focused);
+            Rectangle preview = ((GridDataRowInfo)r).PreviewBounds;
+            if (!preview.IsEmpty)
+            {
+                var p = new AppearanceObject();
+                p.Assign(row);
+                Overlay(p, v.Appearance.Preview);
+                var pe = new RowObjectCustomDrawEventArgs(e.Cache, preview, p, r.RowHandle, r);
+                v.RaiseCustomDrawRowPreview(pe);
+                if (v.OptionsView.ShowPreviewLines)
+                    using (var pen = new Pen(v.Appearance.HorzLine.BackColor.IsEmpty ? SystemColors.ControlLight : v.Appearance.HorzLine.BackColor))
+                        e.Graphics.DrawLine(pen, preview.Left, preview.Bottom - 1, preview.Right - 1, preview.Bottom - 1);
+            }
             e.Graphics.Clip = clip;
         }
 
@@ -88,6 +100,9 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
             var a = new AppearanceObject();
             a.Assign(row);
             Overlay(a, c.Column.AppearanceCell);
+            if (v.HasFormatConditions)
+                foreach (StyleFormatCondition f in v.FormatConditions)
+                    if (f.Applies(v, r.RowHandle, c.Column)) Overlay(a, f.Appearance);
             if (focusedRow && c.Column == v.FocusedColumn && v.OptionsSelection.EnableAppearanceFocusedCell && v.IsFocusedView)
                 Overlay(a, v.Appearance.FocusedCell);
             v.RaiseRowCellStyle(new RowCellStyleEventArgs(r.RowHandle, c.Column, a));
@@ -129,6 +144,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
             if (a.TextOptions.HAlignment != HorzAlignment.Default) target.TextOptions.HAlignment = a.TextOptions.HAlignment;
             if (a.TextOptions.VAlignment != VertAlignment.Default) target.TextOptions.VAlignment = a.TextOptions.VAlignment;
             if (a.TextOptions.WordWrap != WordWrap.Default) target.TextOptions.WordWrap = a.TextOptions.WordWrap;
+            if (a.TextOptions.Trimming != Trimming.Default) target.TextOptions.Trimming = a.TextOptions.Trimming;
         }
     }
 }

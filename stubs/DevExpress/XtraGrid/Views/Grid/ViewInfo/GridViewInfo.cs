@@ -33,7 +33,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public virtual int CalcTotalRowHeight(Graphics graphics, int rowLineHeight, int rowHandle, int rowVisibleIndex, int level, bool forcedRow)
         {
-            return MinRowHeight;
+            return MinRowHeight + View.GetPreviewHeight(rowHandle);
         }
 
         /// <summary>The rows shown from e.TopVisibleRowIndex down until MaxRowsHeight (the rows area) is filled.</summary>
@@ -115,17 +115,21 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 foreach (GridRow r in rows)
                 {
                     int h = r.RowHeight > 0 ? r.RowHeight : MinRowHeight;
+                    // The preview section (under the cells) takes what the row has beyond the cells' height.
+                    int preview = View.OptionsView.ShowPreview ? Math.Min(View.GetPreviewHeight(r.RowHandle), Math.Max(0, h - MinRowHeight)) : 0;
+                    int left = bounds.X + indicator - View.LeftCoord, indent = View.PreviewIndent < 0 ? 0 : View.PreviewIndent;
                     var ri = new GridDataRowInfo(r.RowHandle, r.VisibleIndex)
                     {
                         Bounds = new Rectangle(bounds.X, y, bounds.Width, h),
                         IndicatorRect = new Rectangle(bounds.X, y, indicator, h),
-                        DataBounds = new Rectangle(bounds.X + indicator - View.LeftCoord, y, used, h)
+                        DataBounds = new Rectangle(left, y, used, h),
+                        PreviewBounds = preview > 0 ? new Rectangle(left + indent, y + h - preview, Math.Max(0, used - indent), preview) : Rectangle.Empty
                     };
                     foreach (GridColumnInfoArgs ci in ColumnsInfo)
-                        ri.Cells.Add(new GridCellInfo(ci.Column, r.RowHandle, new Rectangle(ci.Bounds.X, y, ci.Bounds.Width, h)));
+                        ri.Cells.Add(new GridCellInfo(ci.Column, r.RowHandle, new Rectangle(ci.Bounds.X, y, ci.Bounds.Width, h - preview)));
                     RowsInfo.Add(ri);
                     if (y + h <= ViewRects.Rows.Bottom) full++;
-                    y += h;
+                    y += h + Math.Max(0, View.RowSeparatorHeight);
                 }
                 VisibleRowCount = full;
                 RowsInfo.VertScrollBarVisible = vScroll;

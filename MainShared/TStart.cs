@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.CollectUserStatistics;
+
+namespace ZenmeMex.Main
+{
+    /// <summary>A module of an edition: the name that OpenModule asks for, its tab text and the control that shows it.</summary>
+    public class TModule
+    {
+        public readonly string Name, Text;
+        public readonly Func<Control> Create;
+
+        public TModule(string aName, string aText, Func<Control> aCreate)
+        {
+            Name = aName;
+            Text = aText;
+            Create = aCreate;
+        }
+    }
+
+    /// <summary>The start of one edition, shared by ZenmeMex.SQLSvr.Main and ZenmeMex.Oracle.Main.</summary>
+    public class TStart
+    {
+        /// <summary>This build's telemetry identity of the product; the source names none.</summary>
+        private const string C_ProductGuid = "5a40e297-4c3e-4203-ba92-a74e6d5ee67a";
+
+        public readonly TDatabaseType DatabaseType;
+        private readonly string FSubProductGuid;
+
+        /// <summary>The edition's modules; each part adds its own as it comes into the build.</summary>
+        public readonly List<TModule> Modules = new List<TModule>();
+
+        public TStart(TDatabaseType aDatabaseType, string aSubProductGuid)
+        {
+            DatabaseType = aDatabaseType;
+            FSubProductGuid = aSubProductGuid;
+        }
+
+        /// <summary>Everything before the message loop; null when the edition already runs.</summary>
+        public frmMain Start()
+        {
+            TBaseCommon.DatabaseType = DatabaseType;
+            if (TSingleton.Instance.IsRunning())
+                return null;
+            // No setting chooses a UI culture, so the system's stays between the two steps.
+            ComponentLocalization.InitBeforeSetUICulture();
+            ComponentLocalization.InitAfterSetUICulture();
+            // The source names no tier.
+            UserStatisticsCollector.Initialize(C_ProductGuid, FSubProductGuid, TBaseCommon.GetProductVersion(), string.Empty, new Dictionary<string, string>());
+            frmMain vForm = new frmMain(Modules);
+            MainChildForm.Form = vForm;
+            TSingleton.Instance.InitSingleton(vForm.Handle, DatabaseType);
+            return vForm;
+        }
+
+        /// <summary>A second start hands its arguments to the running one and ends.</summary>
+        public int Run()
+        {
+            frmMain vForm = Start();
+            if (vForm == null)
+                return TSingleton.Instance.NotifyTarget() ? 0 : 1;
+            Application.Run(vForm);
+            TSingleton.Instance.UnInitSingleton();
+            return 0;
+        }
+    }
+}

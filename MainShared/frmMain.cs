@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.Integration;
+using ZenmeMex.Common.Business.Layout;
+using ZenmeMex.Common.TabComponent;
+
+namespace ZenmeMex.Main
+{
+    /// <summary>The tab strip of the main window: one page per opened module, the page's Tag its control.</summary>
+    public class ucMainTabControl : ucCommonTabControl
+    {
+        /// <summary>The base drops the designer's sample pages only when its embedded font loads; they go here too.</summary>
+        public ucMainTabControl()
+        {
+            ClearPages();
+        }
+
+        public void Open(string aText, Control aView)
+        {
+            AddPage(aText, aView);
+            ShowPage(aView);
+        }
+    }
+
+    /// <summary>
+    /// The main window: the module tabs, the opened module below them and the status bar. It is the Main end of
+    /// the message queue and takes the parameter file that a second start hands over.
+    /// </summary>
+    public class frmMain : Form
+    {
+        /// <summary>WM_USER + 3: wParam is the number of the handed-over parameter file.</summary>
+        private const int WM_QSO_REQUEST = 0x400 + 3;
+
+        private readonly List<TModule> FModules;
+        private readonly Dictionary<TModule, Control> FOpened = new Dictionary<TModule, Control>();
+        private readonly Panel FContent = new Panel { Dock = DockStyle.Fill };
+        public readonly ucMainTabControl Tabs = new ucMainTabControl { Dock = DockStyle.Top };
+        private readonly ucStatusBar FStatusBar = new ucStatusBar { Dock = DockStyle.Bottom, Height = 22 };
+        public readonly TMessageQueue Queue;
+
+        public frmMain(List<TModule> aModules)
+        {
+            FModules = aModules;
+            Text = TBaseCommon.SQLOPTIMIZER_PRODUCT_DISPLANYNAME;
+            Size = new Size(1024, 768);
+            Controls.AddRange(new Control[] { FContent, Tabs, FStatusBar });
+            Tabs.TabPageChanged += (s, e) => { if (e.Page != null) ((Control)e.Page.Tag).BringToFront(); };
+
+            PersistWindowFormLayout vLayout = new PersistWindowFormLayout();
+            vLayout.ParentForm = this;
+            vLayout.RegistryPath = @"Software\Quest Software\" + TBaseCommon.SQLOPTIMIZER + @"\" + TBaseCommon.GetTinyProductVersion() + @"\Layout";
+            vLayout.EndInit();
+            Load += (s, e) => LayoutService.Instance.LoadLayout();
+            FormClosing += (s, e) => LayoutService.Instance.SaveLayout();
+
+            Queue = new TMessageQueue(TMessageLocation.Main, OnStringMessage, (aCommand, aMessage) => null);
+            WebBrowser vHome = new WebBrowser();
+            AddView(vHome, "Home");
+            vHome.Navigate(TBaseCommon.ConnectedToInternet() ? TBaseCommon.GetDefaultURL() : TCommon.GetHomeFolder());
+        }
+
+        private void AddView(Control aView, string aText)
+        {
+            aView.Dock = DockStyle.Fill;
+            FContent.Controls.Add(aView);
+            Tabs.Open(aText, aView);
+        }
+
+        /// <summary>Answers &lt;OpenModule&gt;X&lt;/OpenModule&gt; by opening module X in a tab; other messages get "".</summary>
+        private string OnStringMessage(object aCommand, object aMessageSend, string aMessage)
+        {
+            if (InvokeRequired)
+                return (string)Invoke(new TMessageFlushOut1(OnStringMessage), aCommand, aMessageSend, aMessage);
+            Match vMatch = Regex.Match(aMessage ?? "", "^<OpenModule>(.*)</OpenModule>$");
+            TModule vModule = vMatch.Success ? FModules.Find(m => m.Name == vMatch.Groups[1].Value) : null;
+            if (vModule == null)
+                return "";
+            Control vView;
+            if (FOpened.TryGetValue(vModule, out vView))
+                Tabs.Open(vModule.Text, vView);
+            else
+                AddView(FOpened[vModule] = vModule.Create(), vModule.Text);
+            return MessageQueueConsts.OpenModuleCompleteOpenModule;
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_QSO_REQUEST)
+                TCmdLineProcessor.ParseQAITXml(m.WParam.ToInt32());
+            base.WndProc(ref m);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Main;
+
+namespace ZenmeMex.Oracle.Main
+{
+    public static class Program
+    {
+        /// <summary>The Oracle edition. Analyze Impact (005) and SQL Lab (011) add their modules here as they come into the build.</summary>
+        public static readonly TStart Edition = new TStart(TDatabaseType.Oracle, "5691f825-9b46-45d7-87a3-ae73112abac7");
+
+        [STAThread]
+        public static int Main()
+        {
+            return Edition.Run();
+        }
+    }
+}

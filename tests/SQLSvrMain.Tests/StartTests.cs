@@ -1,0 +1,109 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.CollectUserStatistics;
+using ZenmeMex.Common.Business.Integration;
+using ZenmeMex.Common.TabComponent;
+using ZenmeMex.Main;
+#if ORACLE
+using Edition = ZenmeMex.Oracle.Main.Program;
+#else
+using Edition = ZenmeMex.SQLSvr.Main.Program;
+#endif
+
+/// <summary>
+/// The edition's own start, run once in this process as the program runs it. Shared by
+/// tests/SQLSvrMain.Tests and tests/OracleMain.Tests (ORACLE), one process per edition since the start sets
+/// process-wide state.
+/// </summary>
+public class StartTests
+{
+#if ORACLE
+    const TMessageLocation ModuleLocation = TMessageLocation.Analyzer;
+    const string ModuleName = "Analyzer";
+#else
+    const TMessageLocation ModuleLocation = TMessageLocation.SQLsvr_UIA;
+    const string ModuleName = "UIAMS";
+#endif
+    static readonly frmMain Form;
+    static string FModuleReceived, FHandedOver;
+    static readonly ManualResetEventSlim FHandedOverEvent = new ManualResetEventSlim();
+
+    static StartTests()
+    {
+        // A module of the edition, as a part joins it when it comes into the build.
+        Edition.Edition.Modules.Add(new TModule(ModuleName, "Module", () =>
+        {
+            Control vView = new Panel();
+            new TMessageQueue(ModuleLocation, (c, s, m) => { FModuleReceived = m; return "done"; }, (c, o) => null);
+            return vView;
+        }));
+        // The decoder that the edition's integration part hands in.
+        TCmdLineProcessor.DecodeCmdLineXML = aFile => { FHandedOver = File.ReadAllText(aFile); FHandedOverEvent.Set(); return TCmdLineProcessor.LABOPT_PREFIX + ModuleName; };
+
+        // The edition's own Main, on a UI thread of its own; ExecuteAssembly also makes it the entry assembly.
+        Exception vError = null;
+        Thread vUI = new Thread(() =>
+        {
+            try { AppDomain.CurrentDomain.ExecuteAssembly(typeof(Edition).Assembly.Location); }
+            catch (Exception e) { vError = e; }
+        });
+        vUI.SetApartmentState(ApartmentState.STA);
+        vUI.IsBackground = true;
+        vUI.Start();
+        Assert.True(SpinWait.SpinUntil(() => vError != null || MainChildForm.Form != null && MainChildForm.Form.Visible, 60000));
+        if (vError != null)
+            ExceptionDispatchInfo.Capture(vError).Throw();
+        Form = (frmMain)MainChildForm.Form;
+    }
+
+    static T OnUI<T>(Func<T> aFunc) { return (T)Form.Invoke(aFunc); }
+
+    [Fact]
+    public void Start_makes_the_main_form_and_its_registrations()
+    {
+        Assert.Equal(Edition.Edition.DatabaseType, TBaseCommon.DatabaseType);
+        Assert.True(MessageEventLink.IsMessageHandlerExists(TMessageLocation.Main));
+        Assert.NotNull(UserStatisticsCollector.Instance);
+        Assert.True(OnUI(() => Form.Controls.OfType<ucCommonTabControl>().Any() && Form.Controls.OfType<ucStatusBar>().Any() && Form.Tabs.GetPage(0).Text == "Home"));
+        // InitSingleton left the window's handle where a second start looks for it.
+        Assert.Equal(OnUI(() => Form.Handle.ToString()), File.ReadAllText(TCommon.GetApplicationPathFromRegedit() + TBaseSingleton.HANDLE_FILE));
+    }
+
+    [Fact]
+    public void A_message_to_a_module_not_yet_open_makes_the_main_form_open_it_in_a_tab()
+    {
+        Assert.Equal("done", Form.Queue.SendMessageImmediately(ModuleLocation, null, null, "<Hello/>"));
+        Assert.Equal("<Hello/>", FModuleReceived);
+        Assert.Equal("Module", OnUI(() => Form.Tabs.SelectedPage.Text));
+
+        // A module the edition lacks gets no Complete, so the queue refuses the message.
+        Assert.ThrowsAny<Exception>(() => Form.Queue.SendMessageImmediately(TMessageLocation.BatchOptimizer, null, null, "<Hello/>"));
+    }
+
+    [Fact]
+    public void A_second_start_hands_its_parameter_file_to_the_running_one()
+    {
+        string vFile = Path.GetTempFileName();
+        File.WriteAllText(vFile, "<Command Name=\"Test\"/>");
+        ProcessStartInfo vInfo = new ProcessStartInfo("mono", string.Format("\"{0}\" 1 \"{1}\"", typeof(Edition).Assembly.Location, vFile)) { UseShellExecute = false };
+        using (Process vSecond = Process.Start(vInfo))
+        {
+            bool vExited = vSecond.WaitForExit(60000);
+            if (!vExited)
+                vSecond.Kill();
+            Assert.True(vExited);
+            Assert.Equal(0, vSecond.ExitCode);
+        }
+        Assert.True(FHandedOverEvent.Wait(30000));
+        Assert.Equal("<Command Name=\"Test\"/>", FHandedOver);
+        Assert.False(File.Exists(vFile));
+    }
+}
