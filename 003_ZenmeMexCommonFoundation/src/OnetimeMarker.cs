@@ -34,6 +34,11 @@ namespace ZenmeMex.Common.Foundation
             FMarked = false;
         }
 
+        public static implicit operator OnetimeMarker<T>(T aInitial)
+        {
+            return new OnetimeMarker<T>(aInitial);
+        }
+
         public static implicit operator T(OnetimeMarker<T> aMarker)
         {
             return aMarker.FValue;

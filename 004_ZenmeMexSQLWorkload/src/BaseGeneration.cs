@@ -51,11 +51,6 @@ namespace ZenmeMex.SQLWorkload
 	}
 
 
-	public interface IHasPlanStatProjectionStat : IHasStat
-	{
-		TimeslotedProjections PlanStatAsProjection { get; set; }
-		TimeslotedProjections ProjectionStats { get; set; }
-	}
 	public class BaseGeneration : UniqueID, IHasPlanStatProjectionStat
 	{
 		string FID;

@@ -19,7 +19,7 @@ public class SQLWorkloadUtil {
 	{
 		// Any engine other than SQL Server falls to the second table, so both engines' names must
 		// be kept in their own branch.
-		if (ZenmeMex.Common.TCommon.DatabaseType == TDatabaseType.SQLServer) {
+		if (ZenmeMex.Common.TCommon.DatabaseType == TDatabaseType.SQL_Server) {
 			switch (s) {
 				case "total_worker_time":
 				case "Total worker time":
@@ -71,7 +71,7 @@ public class SQLWorkloadUtil {
 	/// </summary>
 	public static Goal ProjectionNameToFactor(string s)
 	{
-		if (ZenmeMex.Common.TCommon.DatabaseType == TDatabaseType.SQLServer) {
+		if (ZenmeMex.Common.TCommon.DatabaseType == TDatabaseType.SQL_Server) {
 			switch (s) {
 				case "total_worker_time":
 				case "Total worker time":
@@ -134,7 +134,7 @@ public class SQLWorkloadUtil {
 	/// </summary>
 	public static CriteriaGraphData ToCriteriaGraphData(ProjectionType goal)
 	{
-		if (ZenmeMex.Common.TCommon.DatabaseType == TDatabaseType.SQLServer) {
+		if (ZenmeMex.Common.TCommon.DatabaseType == TDatabaseType.SQL_Server) {
 			switch (goal) {
 				case ProjectionType.Cost:
 					return CriteriaGraphData.Cost;
@@ -202,7 +202,7 @@ public class SQLWorkloadUtil {
 					yield return Goal.Time;
 				}
 				break;
-			case TDatabaseType.SQLServer:
+			case TDatabaseType.SQL_Server:
 				yield return Goal.Cost;
 				yield return Goal.IO;
 				yield return Goal.CPU;
@@ -232,7 +232,7 @@ public class SQLWorkloadUtil {
 				}
 
 				break;
-			case TDatabaseType.SQLServer:
+			case TDatabaseType.SQL_Server:
 				if (aGoal != Goal.IO)
 				{
 					yield return Goal.IO;

@@ -298,7 +298,7 @@ namespace ZenmeMex.SQLWorkload
 						}
 						// A Stat whose Name maps to no goal, or that has no Name attribute at all,
 						// is dropped rather than stored.
-						if (original.ProjectionType != CriteriaGraphData.None)
+						if (original.ProjectionType != ProjectionType.None)
 						{
 							projectionStat.Store(original);
 						}

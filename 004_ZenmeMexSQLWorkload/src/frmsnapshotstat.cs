@@ -78,7 +78,7 @@ namespace ZenmeMex.SQLWorkload
                 // Attach grid custom menu
                 TCommonPopupActions.GridView.AttachMenu(barManager1, popupMenu1, gridView1);
                 InitHelp();
-                Common.CustomFontUtil.Subscribe(Common.Business.CustomFontUserType.SqlWorkloadGrid, gridView1);
+                Common.CustomFontUtil.Subscribe(Common.Business.CustomFontUserType.DataGrid, gridView1);
             }
         }
 

@@ -97,8 +97,8 @@ namespace ZenmeMex.SQLWorkload
             // them in design mode would load menus and font subscriptions into the designer host.
             if (!this.DesignMode)
             {
-                this.sqlTextEditorCtrl1.AttachCommonPopup(isDevActiproStyleMix: true);
-                TCommonPopupActions.GridView.AttachMenu(barMgr: this.barManager1, popupMenu: this.popupMenu1, gridView: this.gridView1);
+                this.sqlTextEditorCtrl1.AttachCommonPopup(true);
+                TCommonPopupActions.GridView.AttachMenu(this.barManager1, this.popupMenu1, this.gridView1);
                 CustomFontUtil.Subscribe(CustomFontUserType.RepositoryList, gridView1);
                 CustomFontUtil.Subscribe(CustomFontUserType.RepositoryList, this);
                 // The popup container has to be linked to the hyperlink before any click on it can
@@ -212,7 +212,7 @@ namespace ZenmeMex.SQLWorkload
             TCommonPopupActions.GridView.ShowGridMenu(
                 sender, e,
                 this.popupMenu1, Control.MousePosition,
-                showQuestDataCopyMenu: false, showSummaryMenu: false);
+                false, false);
         }
 
         private void gridView1_MouseMove(object sender, MouseEventArgs e)

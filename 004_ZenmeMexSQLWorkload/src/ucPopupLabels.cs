@@ -191,7 +191,7 @@ namespace ZenmeMex.SQLWorkload
         private void NewLine()
         {
             // Line height scales with DPI; indentation below does not.
-            yCurr += DPI.Scale(yLinespacing, this.QAutoScaleFactor);
+            yCurr += DPI.Scale(yLinespacing, this.QAutoScaleFactor, BoundsScale.Height);
             FollowScope();
         }
 

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZenmeMex.Common;
-using ZenmeMex.Common.SQLParser;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Common.Business.DTA;
 
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
@@ -21,12 +19,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Repository;
-using DevExpress.XtraGrid.Handler;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
-using DevExpress.XtraCharts.Designer;
-using DevExpress.XtraCharts.Wizard;
 
 namespace ZenmeMex.SQLWorkload
 {
@@ -84,10 +77,10 @@ namespace ZenmeMex.SQLWorkload
 				checkEditAll = SQLWorkloadDraw.InitGridColumnHeaderCheckBox(gridControl1);
 				sqlTextEditorCtrl1.AttachCommonPopup(true); 
 				TCommonPopupActions.GridView.AttachMenu(barManager1, popupMenu1, gridView1);
-				CustomFontUtil.Subscribe(CustomFontUserType.SQLText, gridView1);
+				CustomFontUtil.Subscribe(CustomFontUserType.SQLTextEditor, gridView1);
 				// The control subscribes itself so that UseCustomFont runs on font changes.
 				// Dispose removes this subscription.
-				CustomFontUtil.Subscribe(CustomFontUserType.SQLText, this);
+				CustomFontUtil.Subscribe(CustomFontUserType.SQLTextEditor, this);
 			}        
         }		
 
@@ -100,7 +93,7 @@ namespace ZenmeMex.SQLWorkload
 			{
 				// The font passed in is ignored. The REF column always gets the bold variant of
 				// the SQL text font.
-				Font f = CustomFontUtil.GetBoldFont(CustomFontUserType.SQLText, this);
+				Font f = CustomFontUtil.GetBoldFont(CustomFontUserType.SQLTextEditor, this);
 
 				gridColumnREF.ColumnEdit.Appearance.Font   = f;
 				gridColumnREF.ColumnEdit.AppearanceFocused.Font   = f;

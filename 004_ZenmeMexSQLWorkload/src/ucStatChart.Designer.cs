@@ -385,7 +385,7 @@ namespace ZenmeMex.SQLWorkload
             // edt_ColorEdit_Reduced
             // 
             this.edt_ColorEdit_Reduced.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.edt_ColorEdit_Reduced.DisplayMode = ZenmeMex.Common.TDisplayMode.ColorOnly;
+            this.edt_ColorEdit_Reduced.DisplayMode = ZenmeMex.Common.TDisplayMode.Quest;
             resources.ApplyResources(this.edt_ColorEdit_Reduced, "edt_ColorEdit_Reduced");
             this.edt_ColorEdit_Reduced.Name = "edt_ColorEdit_Reduced";
             this.edt_ColorEdit_Reduced.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("edt_ColorEdit_Reduced.Properties.Appearance.BackColor")));
@@ -420,7 +420,7 @@ namespace ZenmeMex.SQLWorkload
             // edt_ColorEdit_Increased
             // 
             this.edt_ColorEdit_Increased.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.edt_ColorEdit_Increased.DisplayMode = ZenmeMex.Common.TDisplayMode.ColorOnly;
+            this.edt_ColorEdit_Increased.DisplayMode = ZenmeMex.Common.TDisplayMode.Quest;
             resources.ApplyResources(this.edt_ColorEdit_Increased, "edt_ColorEdit_Increased");
             this.edt_ColorEdit_Increased.Name = "edt_ColorEdit_Increased";
             this.edt_ColorEdit_Increased.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("edt_ColorEdit_Increased.Properties.Appearance.BackColor")));
@@ -465,7 +465,7 @@ namespace ZenmeMex.SQLWorkload
             // edt_ColorEdit_Orginal
             // 
             this.edt_ColorEdit_Orginal.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.edt_ColorEdit_Orginal.DisplayMode = ZenmeMex.Common.TDisplayMode.ColorOnly;
+            this.edt_ColorEdit_Orginal.DisplayMode = ZenmeMex.Common.TDisplayMode.Quest;
             resources.ApplyResources(this.edt_ColorEdit_Orginal, "edt_ColorEdit_Orginal");
             this.edt_ColorEdit_Orginal.Name = "edt_ColorEdit_Orginal";
             this.edt_ColorEdit_Orginal.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("edt_ColorEdit_Orginal.Properties.Appearance.BackColor")));

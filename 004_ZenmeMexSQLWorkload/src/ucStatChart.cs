@@ -6,10 +6,9 @@ using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPivotGrid;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraPivotGrid.Data;
 using DevExpress.XtraCharts;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
@@ -17,12 +16,6 @@ using ZenmeMex.MessageBox;
 
 namespace ZenmeMex.SQLWorkload
 {
-    public enum SummaryChartMode
-    {
-        ActualValue,
-        ReduceValue
-    }
-
     public partial class ucStatChart : BaseXtraUserControl
     {
         /// <summary>
@@ -99,7 +92,7 @@ namespace ZenmeMex.SQLWorkload
             {
                 // SQL Server always reports ActualValue, whatever was stored. The setter still
                 // keeps the value for other databases.
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                     return SummaryChartMode.ActualValue;
                 else
                     return FSummaryChartMode;
@@ -219,7 +212,7 @@ namespace ZenmeMex.SQLWorkload
             {
                 // SQL Server charts plot the projection totals; other databases plot
                 // CostAndProjection.
-                ProjectionStats prjStats = (TCommon.DatabaseType == TDatabaseType.SQLServer) ? impact.ProjectionStats.Total : impact.CostAndProjection;
+                ProjectionStats prjStats = (TCommon.DatabaseType == TDatabaseType.SQL_Server) ? impact.ProjectionStats.Total : impact.CostAndProjection;
                 FStat = prjStats;
                 FSource = source;
                 DBInitControl();
@@ -438,7 +431,7 @@ namespace ZenmeMex.SQLWorkload
 
                     lblImproveLabel.Visible = true;
                     lblImproveLabel.Text = rcSQLWorkload.Improvementsofar;
-                    if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                    if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                     {
                         // The rows are fixed as Cost, IO and CPU. InitImprovementLabelFont bolds
                         // rows on that assumption.
@@ -469,7 +462,7 @@ namespace ZenmeMex.SQLWorkload
 
                 tableLayoutPanel4.ResumeLayout();
 
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     foreach (Goal goal in SQLWorkloadUtil.OrderedGoalList(CustomGoalList))
                     {
@@ -534,7 +527,7 @@ namespace ZenmeMex.SQLWorkload
                     SetImprovementLabelFontColor(SQLWorkloadDraw.Better);
                     InitImprovementLabelFont(FGoal);
 
-                    if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                    if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                     {
                         int num = 0;
                         foreach (ProjectionStat item in projStats)
@@ -549,7 +542,7 @@ namespace ZenmeMex.SQLWorkload
                                 // already requires SQL Server, so the ActualStat test always
                                 // applies.
                                 var lLabelBold = item.Factor == FGoal || (FGoal == Goal.Balance && (item.Factor == Goal.IO || item.Factor == Goal.CPU));
-                                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                                 {
                                     lLabelBold = lLabelBold && FCurrentViewStyle != ViewStyle.ActualStat;
                                 }
@@ -592,7 +585,7 @@ namespace ZenmeMex.SQLWorkload
 
                 tableLayoutPanel4.ResumeLayout();
 
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     int num = 0;
                     foreach (ProjectionStat item in projStats)
@@ -806,7 +799,7 @@ namespace ZenmeMex.SQLWorkload
             {
                 case TDatabaseType.PostgreSQL:
                     break;
-                case TDatabaseType.SQLServer:
+                case TDatabaseType.SQL_Server:
                     // Only SQL Server sets the Y axis title.
                     AxisY.Title.Text = rcSQLWorkload.Workload;
                     break;
@@ -893,7 +886,7 @@ namespace ZenmeMex.SQLWorkload
                 tableLayoutPanel4.SuspendLayout();
 
                 Size s;
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     var l1 = lblTitleOne;
                     var l2 = lblTitleTwo;
@@ -930,7 +923,7 @@ namespace ZenmeMex.SQLWorkload
         {
             // SQL Server shows three title/value rows. Other databases show only the value in row
             // 1, and row 4 is always hidden.
-            if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+            if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
             {
                 SetLabelPairVisible(1, true, true);
                 SetLabelPairVisible(2, true, true);
@@ -947,7 +940,7 @@ namespace ZenmeMex.SQLWorkload
 
         private void InitImprovementLabelFont(Goal aGoal)
         {
-            if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+            if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
             {
                 if (IsImprovementChart())
                 {
@@ -1095,7 +1088,7 @@ namespace ZenmeMex.SQLWorkload
         private bool NeedBoldLabel(Goal goal, string s)
         {
             // In the SQL Server actual-statistics view, nothing is ever bolded.
-            if (TCommon.DatabaseType == TDatabaseType.SQLServer && FCurrentViewStyle == ViewStyle.ActualStat)
+            if (TCommon.DatabaseType == TDatabaseType.SQL_Server && FCurrentViewStyle == ViewStyle.ActualStat)
             {
                 return false;
             }

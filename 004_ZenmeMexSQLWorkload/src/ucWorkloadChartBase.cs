@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.Utils.Drawing;
@@ -279,6 +280,27 @@ namespace ZenmeMex.SQLWorkload
             label.Visible = false;
         }
 
+        /// <summary>
+        /// The scope series of a pair: stacked bars on the pair's pane and axis, drawn over the total bars; their
+        /// colour and border come from chart_CustomDrawSeriesPoint.
+        /// </summary>
+        private void AddStackedBar(ChartControl chart, int i, string prefix, XYDiagramPane pane, AxisYBase axisY, ScaleType aScaleType)
+        {
+            Series ser = new Series(prefix + i, ViewType.StackedBar);
+            StackedBarSeriesView paintView = new StackedBarSeriesView();
+            ser.ArgumentScaleType = aScaleType;
+            ser.ShowInLegend = false;
+            ser.View = paintView;
+            paintView.Pane = pane;
+            paintView.AxisY = axisY;
+            int appearanceIndex = chart.Series.IndexOf(SelectionAppearanceSeries);
+            if (appearanceIndex >= 0)
+                chart.Series.Insert(appearanceIndex, ser);
+            else
+                chart.Series.Add(ser);
+            ser.Label.Visible = false;
+        }
+
 
         protected void chart_MouseLeave(object sender, EventArgs e)
         {
@@ -385,12 +407,12 @@ namespace ZenmeMex.SQLWorkload
                 }
                 // Every pass of this loop emits exactly one label: either the hour mark or the
                 // current snapshot time.
-                AddXLabel(aAxisX, lastTime.ToString());
+                AddXLabel(aAxisX, lastTime);
                 hasAdd = true;
             }
             while (aTimes != null && i1 < aTimes.Count)
             {
-                AddXLabel(aAxisX, aTimes[i1].ToString());
+                AddXLabel(aAxisX, aTimes[i1]);
                 ++i1;
                 hasAdd = true;
             }
@@ -403,7 +425,7 @@ namespace ZenmeMex.SQLWorkload
                 if (!hasAdd || (defaultTime - lastTime >= threshold))
                 {
                     lastTime = defaultTime;
-                    AddXLabel(aAxisX, lastTime.ToString());
+                    AddXLabel(aAxisX, lastTime);
                     hasAdd = true;
                 }
                 ++i2;
@@ -606,7 +628,7 @@ namespace ZenmeMex.SQLWorkload
         protected virtual Series GetSeries(ChartDataType type, CriteriaGraphData goal)
         {
             string prefix = GetSeriesNamePrefix(type);
-            if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+            if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
             {
                 switch (goal)
                 {
@@ -703,7 +725,7 @@ namespace ZenmeMex.SQLWorkload
             int i;
             if (int.TryParse(ser.Name.Substring(prefix.Length), out i))
             {
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     switch (i)
                     {

@@ -25,6 +25,8 @@ namespace ZenmeMex.SQLWorkload
         /// </summary>
         private int trimLimit = 30;//Trim the X axis label
         private int chartWidth = 0;
+        /// <summary>The snapshots the item chart draws.</summary>
+        private List<SnapshotStat> FDrawChartInPriority;
 	#endregion Private fields.
         #region Protected fieds.
         protected override ChartControl FChart
@@ -120,7 +122,7 @@ namespace ZenmeMex.SQLWorkload
                     arg.CriteriaGraphDatas.Add(CriteriaGraphData.NumSQL);
                     NewSeriesCheckEdit(arg); 
                     break;
-                case TDatabaseType.SqlServer:
+                case TDatabaseType.SQL_Server:
                         arg = new CriteriaGraphDataCheckEditArg();
                         arg.Parent = this.flowLayoutPanel2;
                         arg.Caption = rcSQLWorkload.WrklodCrtItm_Total_phYsical_reads;
@@ -563,7 +565,7 @@ namespace ZenmeMex.SQLWorkload
                 this.hypShowSnapshotGrid.Enabled = this.HasRealChartScopePoint();
                 switch (TCommon.DatabaseType)
                 {
-                    case TDatabaseType.SqlServer:
+                    case TDatabaseType.SQL_Server:
                         // Chained assignment: these editors, including checkEditShowTotal, all
                         // take the value of HasRealChartScopePoint.
                         this.GetSeriesCheckEdit(CriteriaGraphData.NumSQL).Enabled 
@@ -1087,7 +1089,7 @@ namespace ZenmeMex.SQLWorkload
             this.Appearance.Options.UseBackColor = true;
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
             this.Controls.Add(this.xtraScrollableControl1);
             this.Controls.Add(this.pnlColor);
             this.Controls.Add(this.pnlChartOption);

@@ -561,7 +561,7 @@ namespace ZenmeMex.SQLWorkload
             Appearance.Options.UseBackColor = true;
             resources.ApplyResources(this, "$this");
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
             Controls.Add(xtraScrollableControl1);
             Controls.Add(pnlChartOption);
             Name = "ucWorkloadChartTimeslot";

@@ -107,7 +107,7 @@ namespace ZenmeMex.SQLWorkload
             CriteriaGraphDataCheckEditArg arg;
             switch (TCommon.DatabaseType)
             {
-                case TDatabaseType.SqlServer:
+                case TDatabaseType.SQL_Server:
                     arg = new CriteriaGraphDataCheckEditArg();
                     arg.Parent = flowLayoutPanel2;
                     arg.Caption = rcSQLWorkload.WrklodChtTmslot_Cost;
@@ -230,7 +230,7 @@ namespace ZenmeMex.SQLWorkload
 
         [Browsable(true), Category("Quest"),
          Description("Gets or sets a value indicate how to visible UI."),
-         DefaultValue(TDatabaseType.SqlServer)]
+         DefaultValue(TDatabaseType.SQL_Server)]
         public TDatabaseType DatabaseType
         {
             // Write-only, and it affects only visibility. The rest of the class branches on
@@ -686,7 +686,7 @@ namespace ZenmeMex.SQLWorkload
             hypShowGrid.Enabled = HasRealChartScopePoint();
             switch (TCommon.DatabaseType)
             {
-                case TDatabaseType.SqlServer:
+                case TDatabaseType.SQL_Server:
                     lblTotalTimelots.Visible = false;
                     lblDisplay.Enabled = lblStatistics.Enabled = checkEditLog.Enabled = GetSeriesCheckEdit(CriteriaGraphData.Cost).Enabled = GetSeriesCheckEdit(CriteriaGraphData.DiskReads).Enabled = GetSeriesCheckEdit(CriteriaGraphData.DirectWrites).Enabled = GetSeriesCheckEdit(CriteriaGraphData.NumSQL).Enabled = checkEditShowTotal.Enabled = HasRealChartScopePoint();
                     break;
@@ -816,9 +816,9 @@ namespace ZenmeMex.SQLWorkload
                     if (!forAWR)
                     {
                         var ch1 = GetSeriesCheckEdit(CriteriaGraphData.Cost);
-                        var ch2 = GetSeriesCheckEdit(CriteriaGraphData.DiskReads);
-                        var ch3 = GetSeriesCheckEdit(CriteriaGraphData.DirectWrites);
-                        ch1.Checked = ch2.Checked = ch3.Checked = GetSeriesCheckEdit(CriteriaGraphData.NumSQL).Checked = false;
+                        var chDiskReads = GetSeriesCheckEdit(CriteriaGraphData.DiskReads);
+                        var chDirectWrites = GetSeriesCheckEdit(CriteriaGraphData.DirectWrites);
+                        ch1.Checked = chDiskReads.Checked = chDirectWrites.Checked = GetSeriesCheckEdit(CriteriaGraphData.NumSQL).Checked = false;
                     }
 
                     ShowSeries(CriteriaGraphData.Cost, FChartShowOptionalSeries[CriteriaGraphData.Cost]);

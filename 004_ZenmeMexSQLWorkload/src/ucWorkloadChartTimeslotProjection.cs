@@ -92,7 +92,7 @@ namespace ZenmeMex.SQLWorkload
                         lblReviewDate.Visible = false;
                         cmbDate.Visible = false;
                         break;
-                    case TDatabaseType.SQLServer:
+                    case TDatabaseType.SQL_Server:
                         lblReviewDate.Visible = false;
                         cmbDate.Visible = false;
                         break;
@@ -147,7 +147,7 @@ namespace ZenmeMex.SQLWorkload
                     arg.CriteriaGraphDatas.Add(CriteriaGraphData.Cost);
                     NewSeriesCheckEdit(arg);
                     break;
-                case TDatabaseType.SQLServer:
+                case TDatabaseType.SQL_Server:
                     if (SQLWorkloadUtil.IsDebugBanlanceCost())
                     {
                         arg = new CriteriaGraphDataCheckEditArg();
@@ -388,7 +388,7 @@ namespace ZenmeMex.SQLWorkload
                 // are highlighted.
                 bool isSelectedGoal = ps.Factor == FGoal || FGoal == Goal.Balance && (ps.Factor == Goal.IO || ps.Factor == Goal.CPU);
                 bool isHighLightLabel = isSelectedGoal;
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     isHighLightLabel = (isSelectedGoal && FCurrentViewStyle != ViewStyle.ActualStat);
                 }
@@ -594,7 +594,7 @@ namespace ZenmeMex.SQLWorkload
                     cgdce.Checked = false;
                 }
 
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     var checkEdit = GetSeriesCheckEdit(CriteriaGraphData.Balance);
                     if (SQLWorkloadUtil.IsDebugBanlanceCost())
@@ -626,7 +626,7 @@ namespace ZenmeMex.SQLWorkload
                 // Every snapshot adds an X-axis label, but only snapshots with an entry in
                 // DictTimeslot add data. A slot without projections shows a label and no bars.
                 // Start and End are copied onto the projection objects themselves.
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     foreach (SnapshotStat snap in aTimeslotInfo)
                     {
@@ -668,7 +668,7 @@ namespace ZenmeMex.SQLWorkload
 
                 // PhysicalIO is hidden first and shown again below only when the first slot
                 // carries a PhysicalIO stat.
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     var checkEdit = GetSeriesCheckEdit(CriteriaGraphData.PhysicalIO);
                     checkEdit.Visible = false;
@@ -695,7 +695,7 @@ namespace ZenmeMex.SQLWorkload
                             // The width is the measured caption plus marginCheckBox. A caption
                             // measuring 40 px gives 55.
                             checkEdit.Width = (int)(marginCheckBox + TCommon.MeasureString(txt, checkEdit.Font).Width);
-                            if (TCommon.DatabaseType == TDatabaseType.SQLServer && criteriaGraphData == CriteriaGraphData.PhysicalIO)
+                            if (TCommon.DatabaseType == TDatabaseType.SQL_Server && criteriaGraphData == CriteriaGraphData.PhysicalIO)
                             {
                                 checkEdit.Visible = true;
                                 ShowSeries(CriteriaGraphData.PhysicalIO, checkEdit.Checked);
@@ -714,7 +714,7 @@ namespace ZenmeMex.SQLWorkload
                 }
 
 
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server
                     && FCurrentViewStyle == ViewStyle.ActualStat
                     && !FIsReallyHasPhysicalIO)
                 {
@@ -746,7 +746,7 @@ namespace ZenmeMex.SQLWorkload
             FIsPercent = isPercent;
             FCurrentViewStyle = aIsPlanStatistic ? ViewStyle.PlanStat : ViewStyle.ActualStat;
 
-            if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+            if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
             {
 
                 checkEditLog.Checked = false;
@@ -1357,7 +1357,7 @@ namespace ZenmeMex.SQLWorkload
             {
                 case TDatabaseType.Oracle:
                     break;
-                case TDatabaseType.SQLServer:
+                case TDatabaseType.SQL_Server:
                     // The fourth (C) label pair is shown only in the two cases where
                     // InitGoalControlReference fills four types: the debug flag in plan view, or
                     // actual statistics. Plain plan view uses three.
@@ -1380,7 +1380,7 @@ namespace ZenmeMex.SQLWorkload
             FGoalUIController.UIList.Clear();
             if (FGoal != Goal.None)
             {
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     List<ProjectionType> pts = new List<ProjectionType>();
                     if (SQLWorkloadUtil.IsDebugBanlanceCost() && FCurrentViewStyle == ViewStyle.PlanStat)
@@ -1462,7 +1462,7 @@ namespace ZenmeMex.SQLWorkload
 
         private void CheckForQSOSSBalanceCostVisible()
         {
-            if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+            if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
             {
                 lblCaptionReduceC.Visible = lblValueReduceC.Visible = SQLWorkloadUtil.IsDebugBanlanceCost() || FCurrentViewStyle == ViewStyle.ActualStat;
             }
@@ -1490,7 +1490,7 @@ namespace ZenmeMex.SQLWorkload
         protected override Series GetSeries(ChartDataType type, CriteriaGraphData goal)
         {
             string prefix = GetSeriesNamePrefix(type);
-            if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+            if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
             {
                 if (SQLWorkloadUtil.IsDebugBanlanceCost())
                 {
@@ -1557,7 +1557,7 @@ namespace ZenmeMex.SQLWorkload
             int i;
             if (int.TryParse(ser.Name.Substring(suffix.Length), out i))
             {
-                if (TCommon.DatabaseType == TDatabaseType.SQLServer)
+                if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
                     if (SQLWorkloadUtil.IsDebugBanlanceCost())
                     {

@@ -32,7 +32,9 @@ namespace ZenmeMex.Common
 
         Quest,
 
-        DevExpress
+        DevExpress,
+
+        HyperLink
     }
 
     public enum TDisplayStyle
@@ -46,7 +48,9 @@ namespace ZenmeMex.Common
     {
         AutoUnderline,
 
-        UserFont
+        UserFont,
+
+        Underline
     }
 
     /// <summary>

@@ -46,7 +46,7 @@ namespace ZenmeMex.Common
             base.OnCursorChanged(e);
             // The line covers the editor, so it must carry the same cursor or the pointer would
             // change over the panel.
-            FLine.Cursor = Cursor;
+            if (FLine != null) FLine.Cursor = Cursor;
         }
 
         public DevExpressColorEdit()

@@ -663,6 +663,19 @@ namespace ZenmeMex.Common
         #endregion
 
         /// <summary>
+        /// Draws the column's header with a 12x12 check box showing Checked over it, 4 pixels in from the top-left
+        /// corner (aDraw false: the grid draws the header as usual).
+        /// </summary>
+        public static void DrawGridColumnHeaderCheckBox(bool aDraw, Graphics g, DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit edit, ColumnHeaderCustomDrawEventArgs e, bool Checked)
+        {
+            if (!aDraw)
+                return;
+            e.Painter.DrawObject(e.Info);
+            ControlPaint.DrawCheckBox(g, new Rectangle(e.Bounds.Left + 4, e.Bounds.Top + 4, 12, 12), Checked ? ButtonState.Checked : ButtonState.Normal);
+            e.Handled = true;
+        }
+
+        /// <summary>
         /// Common gridcontrol mehtods
         /// </summary>
         public static bool IsHitColumnHeader(GridColumn gc, MouseEventArgs e)

@@ -1,7 +1,7 @@
 // Written for the build: no copy came with the source. The program's hyperlink editor: a DevExpress HyperLinkEdit
 // whose text is shown by an inner label (InnerLable) placed after the link image. FontLineStyle decides the
-// underline (AutoUnderline: while the mouse is over it; UserFont: as the font says); a click on the label opens the
-// link like a click on the editor.
+// underline (AutoUnderline: while the mouse is over it; UserFont: as the font says; Underline: always); a click on the
+// label opens the link like a click on the editor.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -68,7 +68,7 @@ namespace ZenmeMex.Common
         {
             if (InnerLable == null) return;
             InnerLable.Text = Text;
-            bool lUnderline = FFontLineStyle == TFontLineStyle.AutoUnderline ? FHover : Font.Underline;
+            bool lUnderline = FFontLineStyle == TFontLineStyle.AutoUnderline ? FHover : FFontLineStyle == TFontLineStyle.Underline || Font.Underline;
             InnerLable.Font = lUnderline == Font.Underline ? Font : new Font(Font, lUnderline ? Font.Style | FontStyle.Underline : Font.Style & ~FontStyle.Underline);
             InnerLable.ForeColor = FHover && !UnderLineForeColor.IsEmpty ? UnderLineForeColor : Enabled ? LinkColor : DisabledLinkColor;
             if (UseParentColorIfTransparent && Parent != null) BackColor = Parent.BackColor;

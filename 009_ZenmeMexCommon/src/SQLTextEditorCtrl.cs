@@ -56,6 +56,22 @@ namespace ZenmeMex.Common
             remove { syeSQLText.DocumentTextChanged -= value; }
         }
 
+        /// <summary>A key pressed in the SQL text itself.</summary>
+        public event KeyEventHandler SyntaxEditor_OnKeyDown
+        {
+            add { syeSQLText.KeyDown += value; }
+            remove { syeSQLText.KeyDown -= value; }
+        }
+
+        /// <summary>How long lines of the SQL text wrap; None scrolls them.</summary>
+        [DefaultValue(ActiproSoftware.SyntaxEditor.WordWrapType.None)]
+        public ActiproSoftware.SyntaxEditor.WordWrapType WordWap
+        {
+            get { return FWordWrap; }
+            set { FWordWrap = value; syeSQLText.WordWrap = value != ActiproSoftware.SyntaxEditor.WordWrapType.None; }
+        }
+        private ActiproSoftware.SyntaxEditor.WordWrapType FWordWrap;
+
         /// <summary>Removes the highlight marks laid over the SQL text.</summary>
         public void ClearHighlightIndicator()
         {

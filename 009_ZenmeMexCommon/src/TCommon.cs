@@ -900,7 +900,7 @@ namespace ZenmeMex.Common
         /// <param name="font">font to measure</param>
         /// <returns>Sizef object (use .height and .width)</returns>
         private static Graphics FGraphicsObjectForMeasure;
-        public static SizeF MeasureString(string s, Font font)
+        public static SizeF MeasureString(this string s, Font font)
         {
             if (ZenmeMex.MessageBox.ShowMessage.OwnerForm != null)
             {

@@ -19,7 +19,11 @@ namespace DevExpress.Utils
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
 
-        public Font Font { get { return FFont; } set { FFont = value; Options.UseFont = value != null; OnChanged(); } }
+        /// <summary>The font set, else DefaultFont (as DevExpress, never null).</summary>
+        public Font Font { get { return FFont ?? DefaultFont; } set { FFont = value; Options.UseFont = value != null; OnChanged(); } }
+        public static Font DefaultFont { get; set; } = Control.DefaultFont;
+        /// <summary>The font set (null when none).</summary>
+        internal Font FontSet { get { return FFont; } }
         public Color ForeColor { get { return FForeColor; } set { FForeColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
         public Color BackColor { get { return FBackColor; } set { FBackColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
         public Color BackColor2 { get { return FBackColor2; } set { FBackColor2 = value; OnChanged(); } }
@@ -97,7 +101,8 @@ namespace DevExpress.Utils
         {
             if (FFont != null) c.Font = FFont;
             if (!FForeColor.IsEmpty) c.ForeColor = FForeColor;
-            if (!FBackColor.IsEmpty) c.BackColor = FBackColor;
+            // A control that cannot show a see-through background (a TextBox) keeps its own.
+            if (!FBackColor.IsEmpty) try { c.BackColor = FBackColor; } catch (ArgumentException) { }
             if (c is Label l && (FImageList != null || FImageIndex >= 0))
             {
                 l.ImageAlign = FImageAlign;

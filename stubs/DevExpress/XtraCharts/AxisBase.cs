@@ -5,8 +5,11 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
 {
-    public abstract class AxisBase
+    public abstract class AxisBase : System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         protected AxisBase(string name) { Name = name; }
 
         public string Name { get; set; }

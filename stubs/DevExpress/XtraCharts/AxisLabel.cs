@@ -7,7 +7,10 @@ namespace DevExpress.XtraCharts
     public class AxisLabel
     {
         public bool Visible { get; set; } = true;
-        public Font Font { get; set; }
+        /// <summary>Tahoma 8.25 unless set (setting null restores it).</summary>
+        public Font Font { get { return FFont; } set { FFont = value ?? DefaultFont; } }
+        private static readonly Font DefaultFont = new Font("Tahoma", 8.25f);
+        private Font FFont = DefaultFont;
         public Color TextColor { get; set; } = Color.Black;
         public string TextPattern { get; set; } = string.Empty;
         public int Angle { get; set; }

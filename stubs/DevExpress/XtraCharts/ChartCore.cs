@@ -26,10 +26,10 @@ namespace DevExpress.XtraCharts
         private List<string> FArgs = new List<string>();
         private double FXMin, FXMax;
 
-        public ChartCore(object sender) { Sender = sender; }
+        public ChartCore(object sender) { Sender = sender; Series = new SeriesCollection { DiagramOf = () => Diagram }; }
 
         public object Sender { get; private set; }
-        public SeriesCollection Series { get; } = new SeriesCollection();
+        public SeriesCollection Series { get; }
         public ChartTitleCollection Titles { get; } = new ChartTitleCollection();
         public Legend Legend { get; } = new Legend();
         public PaletteRepository PaletteRepository { get; } = new PaletteRepository();

@@ -1,8 +1,11 @@
 // Stand-in for DevExpress.XtraCharts.Diagram (DevExpress, not served): the area series are drawn in.
 namespace DevExpress.XtraCharts
 {
-    public abstract class Diagram
+    public abstract class Diagram : System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         /// <summary>The chart that last drew this diagram (for coordinate conversion).</summary>
         internal ChartCore Core { get; set; }
     }

@@ -4,8 +4,11 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
 {
-    public class Series
+    public class Series : System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         private SeriesViewBase FView;
 
         public Series() : this(string.Empty, ViewType.Bar) { }
@@ -18,6 +21,7 @@ namespace DevExpress.XtraCharts
                 : viewType == ViewType.Line ? new LineSeriesView() : new SideBySideBarSeriesView();
         }
 
+        internal SeriesCollection Owner { get; set; }
         public string Name { get; set; }
         public bool Visible { get; set; } = true;
         public string LegendText { get; set; }
@@ -38,6 +42,7 @@ namespace DevExpress.XtraCharts
             set
             {
                 FView = value;
+                if (value != null) value.Series = this;
                 if (value is PieSeriesView && !(Label is PieSeriesLabel)) Label = new PieSeriesLabel();
                 else if (!(value is PieSeriesView) && Label is PieSeriesLabel) Label = new SideBySideBarSeriesLabel();
             }

@@ -5,8 +5,11 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
 {
-    public class SeriesLabelBase
+    public class SeriesLabelBase : System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         public bool Visible { get; set; } = true;
         public BorderBase Border { get; } = new BorderBase();
         public BarFillStyle FillStyle { get; } = new BarFillStyle();

@@ -52,7 +52,7 @@ namespace DevExpress.XtraEditors
 
         public override string Text
         {
-            get { return FProperties.Caption; }
+            get { return FProperties.Caption ?? string.Empty; }
             set { FProperties.Caption = value; base.Text = value; }
         }
 

@@ -27,7 +27,7 @@ namespace DevExpress.XtraEditors
         {
             var info = new GroupObjectInfoArgs { Bounds = ClientRectangle, Caption = Text, Cache = new GraphicsCache(g) };
             info.AppearanceCaption.Assign(AppearanceCaption);
-            if (info.AppearanceCaption.Font == null) info.AppearanceCaption.Font = Font;
+            if (info.AppearanceCaption.FontSet == null) info.AppearanceCaption.Font = Font;
             if (FShowCaption && CreatePainter() is GroupObjectPainter p) p.CalcCaption(info);
             return info;
         }

@@ -55,8 +55,22 @@ namespace DevExpress.XtraEditors
                     base.ImageList = list;
                 }
                 else base.ImageList = value as System.Windows.Forms.ImageList;
+                ApplyImageIndex();
             }
         }
+
+        /// <summary>The image of ImageList shown; an index past the list's end shows none (as .NET's button, unlike Mono's, does).</summary>
+        public new int ImageIndex { get { return FImageIndex; } set { FImageIndex = value; ApplyImageIndex(); } }
+        private int FImageIndex = -1;
+
+        private void ApplyImageIndex()
+        {
+            int count = base.ImageList?.Images.Count ?? 0, i = FImageIndex >= 0 && FImageIndex < count ? FImageIndex : -1;
+            if (base.ImageIndex != i) base.ImageIndex = i;
+        }
+
+        // Images may be added to the list after the index was set.
+        protected override void OnPaint(PaintEventArgs pevent) { ApplyImageIndex(); base.OnPaint(pevent); }
 
         /// <summary>The smallest size that shows the whole text, as WinForms measures the button.</summary>
         public virtual Size CalcBestSize() { return GetPreferredSize(Size.Empty); }

@@ -224,7 +224,7 @@ namespace DevExpress.XtraTab
             bool active = e.Index == SelectedIndex;
             AppearanceObject a = active ? AppearancePage.HeaderActive : AppearancePage.Header;
             Rectangle r = GetTabRect(e.Index);
-            TextRenderer.DrawText(e.Graphics, p.Text, a.Font ?? Font, new Rectangle(r.X + 3, r.Y, r.Width - 18, r.Height),
+            TextRenderer.DrawText(e.Graphics, p.Text, a.FontSet ?? Font, new Rectangle(r.X + 3, r.Y, r.Width - 18, r.Height),
                 a.ForeColor.IsEmpty ? (p.Enabled ? SystemColors.ControlText : SystemColors.GrayText) : a.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             if (!HasCloseButton(e.Index)) return;
             Rectangle c = CloseRect(e.Index);

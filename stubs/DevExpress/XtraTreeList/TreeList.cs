@@ -387,7 +387,7 @@ namespace DevExpress.XtraTreeList
                     CustomDrawNodeCell?.Invoke(this, d);
                     if (d.Handled) continue;
                     a.FillRectangle(cache, c.Value);
-                    TextRenderer.DrawText(e.Graphics, d.CellText, a.Font ?? Font, Rectangle.Inflate(c.Value, -2, 0), a.ForeColor,
+                    TextRenderer.DrawText(e.Graphics, d.CellText, a.FontSet ?? Font, Rectangle.Inflate(c.Value, -2, 0), a.ForeColor,
                         TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                 }
         }
@@ -469,7 +469,7 @@ namespace DevExpress.XtraTreeList
                 int x = n.Level * 16;
                 foreach (TreeListColumn c in VisibleColumns)
                 {
-                    ps.Graph.DrawBrick(new TextBrick { Text = n.GetDisplayText(c), Font = AppearancePrint.Row.Font ?? Font }, new RectangleF(x, y, c.Width, h));
+                    ps.Graph.DrawBrick(new TextBrick { Text = n.GetDisplayText(c), Font = AppearancePrint.Row.FontSet ?? Font }, new RectangleF(x, y, c.Width, h));
                     x += c.Width;
                 }
                 y += h;

@@ -29,5 +29,9 @@ namespace ZenmeMex.Common.Business
         // Font users of ZenmeMex.SQLSvr.Business.Common (013) TParaComm, set from the data grid font.
         WorkLoadModeling,
         Optimizer,
+        // Font users of ZenmeMex.SQLWorkload (004).
+        RepositoryList,
+        Dialog,
+        PerfCenter,
     }
 }

@@ -13,7 +13,10 @@ namespace ZenmeMex.Common.Business
         Dispatcher_Invalid = 2, // This is the type when engine is invalid
         Abort = 3, // This is the type when engine handle request_abort event.
         Complete = 4, // This is the type when engine handle complete
-        Engine_Error = 5  // This is the type when engine error occurs.
+        Engine_Error = 5,  // This is the type when engine error occurs.
+        Start = 6, // The engine has begun a job (Find SQL replies).
+        Information = 7, // A note from the engine that carries no data.
+        Warning = 8 // The engine warns; the job goes on.
     }
 
     /// <summary>
@@ -45,6 +48,7 @@ namespace ZenmeMex.Common.Business
         SQLsvr_ManagePlanGuides = 18,
         SQLsvr_UIA = 19,
         
-        DB2_TuningLab = 20
+        DB2_TuningLab = 20,
+        TUIEngine_SQLTuning_Workflow = 21 // The SQL Server workflow controller (Find SQL and Optimize Indexes send work on through it).
     };
 }

@@ -105,6 +105,8 @@ namespace ZenmeMex.Common.Business.DebugLog
 	    Unknown,
 	    // Named by ZenmeMex.Preferences (002) and ZenmeMex.Oracle.SQLab (011) callers.
 	    Application,
-	    ProductFu
+	    ProductFu,
+	    // Named by ZenmeMex.SQLWorkload (004) callers.
+	    Information
 	}
 }

@@ -299,6 +299,11 @@ namespace ZenmeMex.SQLSvr.Business.Common
 
         //OpenGI
         OpenGIFromFindSQL,
+
+        //Find SQL: send statements to Optimize Indexes, undo that workflow, load a capture
+        SendToUIA,
+        RollbackFindSQLWorkflow,
+        LoadCapture,
     }
 
     /// <summary>

@@ -1,0 +1,6 @@
+namespace ZenmeMex.Common.Applications.Interfaces
+{
+    public interface IModuleController
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZenmeMex.Common.Applications.Services
+{
+    public class UserMessage
+    {
+    }
+}

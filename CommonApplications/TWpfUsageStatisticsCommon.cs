@@ -1,0 +1,6 @@
+namespace ZenmeMex.Common.Applications
+{
+    public class TWpfUsageStatisticsCommon
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// ZenmeMex.SQLSvr.Applications.Common.Views.ISelectConnectionView (written from its callers in 012): a modal dialog view; true when
+// the user confirms.
+namespace ZenmeMex.SQLSvr.Applications.Common.Views
+{
+    public interface ISelectConnectionView : System.Waf.Applications.IView
+    {
+        bool ShowDialog(object aOwner);
+    }
+}

@@ -1,0 +1,10 @@
+// DataType: the values Find SQL's code (012) names; written from its callers.
+namespace ZenmeMex.SQLSvr.Domain.FindSQL
+{
+    public enum DataType
+    {
+        Batch,
+        DBObject,
+        SQL
+    }
+}

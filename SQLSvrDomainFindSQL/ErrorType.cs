@@ -1,0 +1,8 @@
+// ErrorType: the values Find SQL's code (012) names; written from its callers.
+namespace ZenmeMex.SQLSvr.Domain.FindSQL
+{
+    public enum ErrorType
+    {
+        NoError, DuplicateInFile, DuplicateInTraceTable, NotExited
+    }
+}

@@ -1,0 +1,32 @@
+// Processing: the values Find SQL's code (012) names; written from its callers.
+namespace ZenmeMex.SQLSvr.Domain.FindSQL
+{
+    public enum Processing
+    {
+        CommandCanceled,
+        DashboardClassificationLoaded,
+        DashboardLoaded,
+        DataBasesRequested,
+        Delete,
+        DeleteGroupAsync,
+        DeleteSearch,
+        DeleteServerGroup,
+        FindSQL,
+        IDataBasesRequested,
+        InitializeSqlCmdAsync,
+        LazyEnumInstancesAsync,
+        LoadClassificationList,
+        LoadSQLCollection,
+        OpenFromBookmarkAsync,
+        OpenPrevSessionAync,
+        OpenSearch,
+        OpenSetAsync,
+        ReCollectAsync,
+        RenameGroupAsync,
+        RequestForOpenAsync,
+        SingleServer,
+        SingleSet,
+        ViewDashboard,
+        Warehouse
+    }
+}

@@ -1,0 +1,8 @@
+// SetState: the values Find SQL's code (012) names; written from its callers.
+namespace ZenmeMex.SQLSvr.Domain.FindSQL
+{
+    public enum SetState
+    {
+        None, Searching, Collecting, Detecting, Pausing, Cancelled, Failed, Completed
+    }
+}

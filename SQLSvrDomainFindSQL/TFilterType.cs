@@ -1,0 +1,9 @@
+// TFilterType: the values Find SQL's code (012) names; written from its callers.
+namespace ZenmeMex.SQLSvr.Domain.FindSQL
+{
+    public enum TFilterType
+    {
+        ClassificationType,
+        RuleType
+    }
+}

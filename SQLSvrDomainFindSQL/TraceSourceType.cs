@@ -1,0 +1,8 @@
+// TraceSourceType: the values Find SQL's code (012) names; written from its callers.
+namespace ZenmeMex.SQLSvr.Domain.FindSQL
+{
+    public enum TraceSourceType
+    {
+        FilePath, TraceTable
+    }
+}
