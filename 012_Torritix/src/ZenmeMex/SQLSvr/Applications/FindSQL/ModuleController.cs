@@ -1,10 +1,9 @@
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Waf.Applications;
+using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.Common.Applications.Interfaces;
 using ZenmeMex.Common.Applications.Tab;
-using ZenmeMex.SQLSvr.Applications.Common.Services;
-using ZenmeMex.SQLSvr.Applications.Common.ViewModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Controllers;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Services;

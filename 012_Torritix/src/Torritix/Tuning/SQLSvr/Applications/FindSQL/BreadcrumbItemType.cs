@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// Identifies what each breadcrumb entry points to in the search screens.

@@ -1,13 +1,13 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     #region Using Directives
 
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;
-    using Torritix.Tuning.Common.Applications.Interfaces;
-    using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.Common.Applications.Interfaces;
+    using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
 
     #endregion
 
@@ -93,7 +93,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
             }
         }
 
-        private static ObservableCollection<BreadcrumbItemHost> OrderByBreadcrumnSubItemList(ObservableCollection<BreadcrumbItemHost> aBreadcrumnSubItemList)
+        internal static ObservableCollection<BreadcrumbItemHost> OrderByBreadcrumnSubItemList(ObservableCollection<BreadcrumbItemHost> aBreadcrumnSubItemList)
         {
             // OrderBy is a stable sort, so siblings that compare equal keep their original
             // relative order.

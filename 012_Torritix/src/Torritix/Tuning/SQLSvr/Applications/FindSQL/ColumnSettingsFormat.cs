@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// Says how a raw numeric column value is turned into a date and time, by its time unit.

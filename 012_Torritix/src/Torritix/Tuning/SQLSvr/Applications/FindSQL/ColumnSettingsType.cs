@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// Picks the editor or display style used for a grid column.

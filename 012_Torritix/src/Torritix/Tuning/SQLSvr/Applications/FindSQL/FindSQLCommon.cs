@@ -4,19 +4,20 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Business.Common.SQLWorkload;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Business.Common.SQLWorkload;
 
 using System.ComponentModel.Composition.Hosting;
 
 using Microsoft.Win32;
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     public static class FindSQLCommon
     {
@@ -155,6 +156,33 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
             }
         }
 
+
+        /// <summary>
+        /// Moved from the other version's copy of this class: the same restyling for a given view type instead of the
+        /// grid's selected one (None restyles to Percentage).
+        /// </summary>
+        internal static void UpdatePercentageColumnViewStyle(SQLListViewModel aSQLListViewModel, PercentageViewType aType)
+        {
+            if (aSQLListViewModel.SQLGridColumns == null) return;
+            foreach (var lC in aSQLListViewModel.SQLGridColumns)
+            {
+                if (!(lC is UnboundPercentageColumnDataModel lCM)) continue;
+                switch (aType)
+                {
+                    case PercentageViewType.Value:
+                        lCM.ViewStyle = PercentageColumnViewStyle.Value;
+                        break;
+                    case PercentageViewType.ValueAndPercentageBasedServer:
+                    case PercentageViewType.ValueAndPercentageBasedSource:
+                    case PercentageViewType.ValueAndPercentageBasedObject:
+                        lCM.ViewStyle = PercentageColumnViewStyle.ValueAndPercentage;
+                        break;
+                    default:
+                        lCM.ViewStyle = PercentageColumnViewStyle.Percentage;
+                        break;
+                }
+            }
+        }
 
         /// <summary>
         /// A cancelled search, or one with no counters or a non-positive total count, shows a
@@ -503,7 +531,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
 
             switch (aFilterType)
             {
-                case TFilterType.ByClassification:
+                case TFilterType.ClassificationType:
                     bool lIsSelectAllCategory = true;
                     bool lIsSelectNoneCategory = true;
                     // A null list leaves the summary empty.
@@ -540,7 +568,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
                         }
                     }
                     break;
-                case TFilterType.ByRule:
+                case TFilterType.RuleType:
                     int lSelectedCount = 0;
                     if (aRuleList != null)
                     {

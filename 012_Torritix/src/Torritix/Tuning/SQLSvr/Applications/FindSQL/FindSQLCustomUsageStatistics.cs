@@ -1,11 +1,11 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL {
 	using System;
 	using System.Collections.Generic;
-	using Torritix.Tuning.Common.Applications;
-	using Torritix.Tuning.Common.Business.DebugLog;
-	using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-	using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-	using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+	using ZenmeMex.Common.Applications;
+	using ZenmeMex.Common.Business.DebugLog;
+	using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+	using ZenmeMex.SQLSvr.Domain.FindSQL;
+	using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
 	/// <summary>
 	/// Static state read by the usage statistics callbacks; views must set these fields before a
@@ -17,7 +17,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL {
 		public static DashboardChartPercentageDataModel CurrentActiveChartPercentage;
 
 		public static IDictionary<string, string> UsageStatistics_Custom_FindSQL_GoalType_SummaryView() {
-			TBaseLogMessage.SendLog(LogCategory.DEVTRACE, "Begin - UsageStatistics_Custom_FindSQL_ViewSourceType_Goal");
+			TBaseLogMessage.SendLog(LogCategory.CustomUsageStatistics_FindSQL, "Begin - UsageStatistics_Custom_FindSQL_ViewSourceType_Goal");
 
 			Dictionary<string, string> lDict = new Dictionary<string, string>();
 			string lKey = "Goal Type of Summary View";
@@ -36,12 +36,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL {
 				lDict.Add(lKey, lValue);
 			}
 
-			TBaseLogMessage.SendLog(LogCategory.DEVTRACE, "End - UsageStatistics_Custom_FindSQL_ViewSourceType_Goal");
+			TBaseLogMessage.SendLog(LogCategory.CustomUsageStatistics_FindSQL, "End - UsageStatistics_Custom_FindSQL_ViewSourceType_Goal");
 			return lDict;
 		}
 
 		public static IDictionary<string, string> UsageStatistics_Custom_FindSQL_ViewSQL_ByClassificationType() {
-			TBaseLogMessage.SendLog(LogCategory.DEVTRACE, "Begin - UsageStatistics_Custom_FindSQL_ViewSQL_ByClassificationType");
+			TBaseLogMessage.SendLog(LogCategory.CustomUsageStatistics_FindSQL, "Begin - UsageStatistics_Custom_FindSQL_ViewSQL_ByClassificationType");
 
 			Dictionary<string, string> lDict = new Dictionary<string, string>();
 			string lKey = "View SQL by Classification Type";
@@ -58,7 +58,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL {
 				lDict.Add(lKey, lValue);
 			}
 
-			TBaseLogMessage.SendLog(LogCategory.DEVTRACE, "End - UsageStatistics_Custom_FindSQL_ViewSQL_ByClassificationType");
+			TBaseLogMessage.SendLog(LogCategory.CustomUsageStatistics_FindSQL, "End - UsageStatistics_Custom_FindSQL_ViewSQL_ByClassificationType");
 			return lDict;
 		}
 	}

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// Find SQL chart zoom helper.

@@ -1,7 +1,7 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     using System;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
 
     /// <summary>
     /// Provides constants used with the progress operations. This class cannot be inherited.

@@ -2,15 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.SQLSvr.Applications.Common;
-using Torritix.Tuning.SQLSvr.Business.Common.SQLWorkload;
-using Torritix.Tuning.SQLSvr.Domain.Common;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Business.Common.SQLWorkload;
+using ZenmeMex.SQLSvr.Domain.Common;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 using System.ComponentModel.Composition;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// A proxy class to hold different StatisticsUtil for different type of Find SQL

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// Which grid a layout or setting belongs to.

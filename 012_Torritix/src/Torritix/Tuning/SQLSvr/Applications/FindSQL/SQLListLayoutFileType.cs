@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// One saved grid layout per source, page and grid.

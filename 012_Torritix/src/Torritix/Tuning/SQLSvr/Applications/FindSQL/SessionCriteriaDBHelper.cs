@@ -4,13 +4,13 @@ using System.Data;
 using System.Data.SqlClient;
 
 using System.Threading;
-using Torritix.Tuning.Common.Business.DebugLog;
+using ZenmeMex.Common.Business.DebugLog;
 
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Business.Common;
 
 
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// Queries the server for its database names and per-database row counts, tracking the running
@@ -84,7 +84,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL
                 // steps skips the rest and returns null.
                 if (FIsAborting)
                     return tmpReader;
-                TBaseLogMessage.SendLog(LogCategory.Query,"Execute in TDBAccessHelper.ExecuteReader, the SQL: \r\n" +
+                TBaseLogMessage.SendLog(LogCategory.FindSQL,"Execute in TDBAccessHelper.ExecuteReader, the SQL: \r\n" +
                    aCmdText + "\r\n the parameters: \r\n" +
                    (aCommandParameters==null?"":aCommandParameters.ToString()));
                 FCurrentCommand = new SqlCommand();

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL {
     using System;
     
     
@@ -29,7 +29,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Applications.FindSQL.rcString", typeof(rcString).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Applications.FindSQL.rcString", typeof(rcString).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -4,7 +4,6 @@ using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 using ZenmeMex.Common.Applications.Services;
-using ZenmeMex.SQLSvr.Applications.FindSQL.Server;
 using ZenmeMex.Common.Business;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
 

@@ -5,12 +5,8 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using ZenmeMex.Common.Applications;
-using ZenmeMex.Common.Applications.Controllers;
-using ZenmeMex.Common.Applications.Providers;
 using ZenmeMex.Common.Business;
-using ZenmeMex.SQLSvr.Applications.Common;
 using ZenmeMex.SQLSvr.Business.Common;
-using ZenmeMex.SQLSvr.Business.Common.Providers;
 using ZenmeMex.SQLSvr.Domain.Common;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
@@ -39,7 +35,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
         [ImportingConstructor]
 
         public FindSQLEngineController(CompositionContainer aContainer)
-            : base(aContainer, TMessageLocation.mlEngFindSQL, 3, new Int32[] { 1, 1, 1 })
+            : base(aContainer, TMessageLocation.SQLsvr_FindSQL, 3, new Int32[] { 1, 1, 1 })
         {
             /* Intentionally left blank. */
         }
@@ -165,12 +161,12 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                             // through to return null.
                             if (((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData is WFSSQLToLab)
                             {
-                                ExecuteInControllerImmediately(TMessageLocation.mlCtrlWorkflow, WorkflowControllerCommandType.CreateFindSQLWF, ((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData);
+                                ExecuteInControllerImmediately(TMessageLocation.TUIEngine_SQLTuning_Workflow, WorkflowControllerCommandType.OptimizeSQLinSQLLabFromFindSQL, ((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData);
                                 return null;
                             }
                             if (((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData is WFSSQLTOPlanControl)
                             {
-                                ExecuteInControllerImmediately(TMessageLocation.mlCtrlWorkflow, WorkflowControllerCommandType.CreateOpSecFromSQLWF, ((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData);
+                                ExecuteInControllerImmediately(TMessageLocation.TUIEngine_SQLTuning_Workflow, WorkflowControllerCommandType.OptimizeSQLinSQLLabPlanControlFromFindSQL, ((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData);
                                 return null;
                             }
                             break;
@@ -182,7 +178,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                             // WFSJobToUIA payload. Statistics are recorded either way.
                             if (((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData is WFSJobToUIA)
                             {
-                                ExecuteInControllerImmediately(TMessageLocation.mlCtrlWorkflow, WorkflowControllerCommandType.RollbackFindSQLWorkflow, ((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData);
+                                ExecuteInControllerImmediately(TMessageLocation.TUIEngine_SQLTuning_Workflow, WorkflowControllerCommandType.RollbackFindSQLWorkflow, ((WPFCommandStructure<FindSQLCommand>)cmdData).CommandData);
                             }
                             break;
                         }
@@ -277,11 +273,11 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                                 bool bTACETableSource = false;
                                 foreach (var source in criteria.TraceSources)
                                 {
-                                    if (source.SourceType == TraceSourceType.file)
+                                    if (source.SourceType == TraceSourceType.FilePath)
                                     {
                                         bTraceFileSource = true;
                                     }
-                                    else if (source.SourceType == TraceSourceType.table)
+                                    else if (source.SourceType == TraceSourceType.TraceTable)
                                     {
                                         bTACETableSource = true;
                                     }
@@ -544,7 +540,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                             if (msg != null && dispatchMsg != null && msg.Count == dispatchMsg.Count && msg.Count > 0
                                 && msg[0].ID == dispatchMsg[0].ID)
                             {
-                                task.Action = TActionInDispatcher._aidStop;
+                                task.Action = TActionInDispatcher.Aborting;
                             }
                         }
                         break;

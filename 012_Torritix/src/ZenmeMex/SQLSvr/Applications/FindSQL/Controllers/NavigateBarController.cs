@@ -21,7 +21,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
 		private int FIsAddingItem;
 		internal Action<object> RaiseSelectedItemChanged { set; get; }
 		
-		private NavigateBarViewModel NavigateBarViewModelInstance { get { return FNavigateBarViewModel.Value; } }
+		internal NavigateBarViewModel NavigateBarViewModelInstance { get { return FNavigateBarViewModel.Value; } }
 		
 		[ImportingConstructor]
 		public NavigateBarController(CompositionContainer aContainer, Lazy<NavigateBarViewModel> aNavigateBarViewModel) {

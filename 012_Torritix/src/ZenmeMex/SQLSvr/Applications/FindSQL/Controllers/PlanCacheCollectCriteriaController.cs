@@ -10,7 +10,7 @@ using System.Waf.Applications;
 using ZenmeMex.Common.Applications.Interfaces;
 using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.Common.Business;
-using ZenmeMex.SQLSvr.Applications.Common.Services;
+using DebugLog = ZenmeMex.Common.Business.DebugLog;
 using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
@@ -176,10 +176,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                 }
                 FSessionCriteriaViewModel.Value.RowCountList = rowCount;
                 
-                tempCriteria.NumberOfSQLFilter = CriteriaNumberOfSQLFilter.All;
+                tempCriteria.NumberOfSQLFilter = CriteriaNumberOfSQLFilter.AllSQL;
                 // A stored RetrieveRows of 0 is later replaced by the larger of the last value and
                 // the total.
-                tempCriteria.RetrieveRows = ConnectionPoolWrapper.TConnectionManager.GetIntParameterValue(ZenmeMex.Preferences.TParaBase.SSParameterKey.FindSQL_PlanCacheCriteria_RetrieveRows);
+                tempCriteria.RetrieveRows = ConnectionPoolWrapper.TConnectionManager.GetIntParameterValue(ZenmeMex.Preferences.TParaBase.SSParameterKey.SSFSRowLimitation);
                 FSessionCriteriaViewModel.Value.Criteria = tempCriteria;
                 // Assumes FullGoalList has at least one entry; an empty list throws here and the
                 // error is only logged.

@@ -10,25 +10,16 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
     using System.Waf.Applications;
     using System.Waf.Applications.Services;
     using System.Windows;
-    using ZenmeMex.Common.Applications.Breadcrumb.LocatorItem;
     using ZenmeMex.Common.Applications.DataModels;
     using ZenmeMex.Common.Applications.Interfaces;
-    using ZenmeMex.Common.Applications.Mvc;
     using ZenmeMex.Common.Applications.Services;
     using ZenmeMex.Common.Business;
     using ZenmeMex.Common.Business.Integration;
-    using ZenmeMex.Common.Business.Preference;
-    using ZenmeMex.Common.Business.Preference.PreferenceItems;
     using ZenmeMex.Common.Foundation.Utils;
-    using ZenmeMex.SQLSvr.Applications.Common.Interfaces;
-    using ZenmeMex.SQLSvr.Applications.Common.Ribbon;
-    using ZenmeMex.SQLSvr.Applications.Common.Service;
     using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
     using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
-    using ZenmeMex.SQLSvr.Applications.FindSQL.Properties;
     using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
     using ZenmeMex.SQLSvr.Business.Common;
-    using ZenmeMex.SQLSvr.Business.Common.Services;
     using ZenmeMex.SQLSvr.Domain.Common;
     using ZenmeMex.SQLSvr.Domain.FindSQL;
     using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
@@ -406,7 +397,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
                 this.FMainViewModel.Value.CustomLayoutName = "FindSQLSQLDetailsMainViewBatchDock";
                 // The statement list layout depends on both the set's source type and the page
                 // kind.
-                this.FSQLListViewModel.Value.CustomLayoutName = (String)SQLListViewModel.LayoutFiles[this.CurrentSet.Set.SSourceType][SQLListLayoutFileType.SQLDetailBatchPage];
+                this.FSQLListViewModel.Value.CustomLayoutName = (String)SQLListViewModel.LayoutFiles[this.CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Batch];
                 break;
             case SQLDetailType.Object:
                 this.FExplainPlanViewModel.Value.Workspace.IsVisible = false;
@@ -423,12 +414,12 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
 
 
                 this.FMainViewModel.Value.CustomLayoutName = "FindSQLSQLDetailsMainViewObjectDock";
-                this.FSQLListViewModel.Value.CustomLayoutName = (String)SQLListViewModel.LayoutFiles[this.CurrentSet.Set.SSourceType][SQLListLayoutFileType.SQLDetailObjectPage];
+                this.FSQLListViewModel.Value.CustomLayoutName = (String)SQLListViewModel.LayoutFiles[this.CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Object];
                 break;
             }
 
             // The statistics layout is chosen for every type, from the source type alone.
-            this.FStatisticsViewModel.Value.CustomLayoutName = (String)SQLListViewModel.LayoutFiles[this.CurrentSet.Set.SSourceType][SQLListLayoutFileType.SQLDetailStatisticsPage];
+            this.FStatisticsViewModel.Value.CustomLayoutName = (String)SQLListViewModel.LayoutFiles[this.CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Statistics];
 
 
             this.GenarateViewContent(aType);
@@ -597,7 +588,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
 
             eventData.SQLText = this.FSQLTextEditorViewModel.Value.SQLText;
 
-            IntegrationService.Instance.Integrate(WorkflowControllerCommandType.SendSQLToOptmizePlanControl, eventData);
+            IntegrationService.Instance.Integrate(WorkflowControllerCommandType.SendToLabPlanControl, eventData);
 
         }
 
@@ -631,7 +622,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
 
             eventData.SQLText = this.FSQLTextEditorViewModel.Value.SQLText;
 
-            IntegrationService.Instance.Integrate(WorkflowControllerCommandType.SendSQLToLab, eventData);
+            IntegrationService.Instance.Integrate(WorkflowControllerCommandType.SendToLab, eventData);
         }
 
         /// <summary>
@@ -806,7 +797,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
                     // Batch layout replies are not used on this page and are skipped.
                     continue;
                 case FindSQLCommand.LoadDetailInfoForSQL:
-                    if (theType == TMessageType.ReturnData && outSet != null && CollectionUtils.HasElement(outSet.SQLs)) {
+                    if (theType == TMessageType.Content && outSet != null && CollectionUtils.HasElement(outSet.SQLs)) {
                         WorkloadSQL updateSQL = outSet.SQLs[0];
                         // If the item is already in the current set, the cached instance is
                         // updated and used from here on. This keeps the grids and breadcrumbs
@@ -865,12 +856,12 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
                             break;
                         }
 
-                    } else if (theType == TMessageType.ModifiedSetChartOptionComplete) {
+                    } else if (theType == TMessageType.Complete) {
                         this.UpdataGridSetting(true);
                     }
                     break;
                 case FindSQLCommand.LoadDetailInfoForBatch:
-                    if (theType == TMessageType.ReturnData && outSet != null && CollectionUtils.HasElement(outSet.Batchs)) {
+                    if (theType == TMessageType.Content && outSet != null && CollectionUtils.HasElement(outSet.Batchs)) {
                         BatchSQL updateSQL = outSet.Batchs[0];
                         pos = this.CurrentSet.Batchs.IndexOf(updateSQL);
                         if (pos != -1) {
@@ -893,7 +884,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
 
                             // The yellow "no SQL" panel is shown only for SQL Trace sources whose
                             // batch lists no statements.
-                            if(this.CurrentSet != null && this.CurrentSet.Set.SSourceType == SourceType.SQLTrace && !CollectionUtils.HasElement(updateSQL.SQLsID)) {
+                            if(this.CurrentSet != null && this.CurrentSet.Set.SSourceType == SourceType.SQLProfiler && !CollectionUtils.HasElement(updateSQL.SQLsID)) {
                                 this.FSQLTextEditorViewModel.Value.AllowNoSQLYellowPanel = true;
                             } else {
                                 this.FSQLTextEditorViewModel.Value.AllowNoSQLYellowPanel = false;
@@ -907,12 +898,12 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
                         default:
                             break;
                         }
-                    } else if (theType == TMessageType.ModifiedSetChartOptionComplete) {
+                    } else if (theType == TMessageType.Complete) {
                         this.UpdataGridSetting(true);
                     }
                     break;
                 case FindSQLCommand.LoadDetailInfoForDBObject:
-                    if (theType == TMessageType.ReturnData && outSet != null && CollectionUtils.HasElement(outSet.DBObjs)) {
+                    if (theType == TMessageType.Content && outSet != null && CollectionUtils.HasElement(outSet.DBObjs)) {
                         DBObject updateSQL = outSet.DBObjs[0];
                         pos = this.CurrentSet.DBObjs.IndexOf(updateSQL);
                         if (pos != -1) {
@@ -930,7 +921,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
                         case SQLDetailType.Object:
                             this.FSQLTextEditorViewModel.Value.SQLText = updateSQL.SQLText;
 
-                            if (this.CurrentSet != null && this.CurrentSet.Set.SSourceType == SourceType.SQLTrace && !CollectionUtils.HasElement(updateSQL.SQLsID)) {
+                            if (this.CurrentSet != null && this.CurrentSet.Set.SSourceType == SourceType.SQLProfiler && !CollectionUtils.HasElement(updateSQL.SQLsID)) {
                                 this.FSQLTextEditorViewModel.Value.AllowNoSQLYellowPanel = true;
 
                             } else {
@@ -943,14 +934,14 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
                         default:
                             break;
                         }
-                    } else if (theType == TMessageType.ModifiedSetChartOptionComplete) {
+                    } else if (theType == TMessageType.Complete) {
                         this.UpdataGridSetting(true);
                     }
 
                     break;
                 case FindSQLCommand.LoadDetailInfoForNMRSQL:
                     switch (theType) {
-                    case TMessageType.ReturnData:
+                    case TMessageType.Content:
                         // The message is parsed again here. An empty statement list skips the
                         // message.
                         FindSQLXML.Read(returnData, out outSet);
@@ -964,7 +955,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
                         this.CurrentSet.Set.Merge(outSet);
                         break;
 
-                    case TMessageType.ModifiedSetChartOptionComplete:
+                    case TMessageType.Complete:
                         // This completion message re-binds only if the reply belongs to the batch
                         // or object still on screen. A reply for an item the user has left is
                         // ignored.
@@ -1130,7 +1121,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
             case SQLDetailType.SQLInObject:
                 if (this.CurrentSet.SSourceType == SourceType.PerformanceSet) {
                     this.FMainViewModel.Value.HelpTopic = "SQL_Details_Page";
-                } else if (this.CurrentSet.SSourceType == SourceType.SQLTrace) {
+                } else if (this.CurrentSet.SSourceType == SourceType.SQLProfiler) {
                     this.FMainViewModel.Value.HelpTopic = "SQL_Details_Page_SQLTrace";
                 }
                 break;
@@ -1138,7 +1129,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
             case SQLDetailType.SQLListInBatch:
                 if (this.CurrentSet.SSourceType == SourceType.PerformanceSet) {
                     this.FMainViewModel.Value.HelpTopic = "Batch_Details_Page";
-                } else if (this.CurrentSet.SSourceType == SourceType.SQLTrace) {
+                } else if (this.CurrentSet.SSourceType == SourceType.SQLProfiler) {
                     this.FMainViewModel.Value.HelpTopic = "Batch_Details_Page_SQLTrace";
                 }
                 break;
@@ -1146,7 +1137,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
             case SQLDetailType.SQLListInObject:
                 if (this.CurrentSet.SSourceType == SourceType.PerformanceSet) {
                     this.FMainViewModel.Value.HelpTopic = "Database_Object_Details_Page";
-                } else if (this.CurrentSet.SSourceType == SourceType.SQLTrace) {
+                } else if (this.CurrentSet.SSourceType == SourceType.SQLProfiler) {
                     this.FMainViewModel.Value.HelpTopic = "Database_Object_Details_Page_SQLTrace";
                 }
                 break;

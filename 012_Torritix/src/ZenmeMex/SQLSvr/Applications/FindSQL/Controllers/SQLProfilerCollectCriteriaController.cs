@@ -4,7 +4,6 @@ using ZenmeMex.Common.Applications.Interfaces;
 using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Foundation;
-using ZenmeMex.SQLSvr.Applications.Common.DataModels;
 using ZenmeMex.SQLSvr.Applications.Common.Services;
 using ZenmeMex.SQLSvr.Applications.Common.ViewModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
@@ -210,7 +209,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             // carries an empty collection.
             FContainer.GetExport<ISynchroniseCursorService>().Value.ShowWaitCursor(true);
 
-            WPFCommandStructure<FindSQLCommand> ltempcommandData = new FindSQLCommandStructure
+            FindSQLCommandStructure ltempcommandData = new FindSQLCommandStructure
             {
                 Command = FindSQLCommand.HandleCriteria,
                 CommandData = ltempNewtracesource,
@@ -276,7 +275,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                         case FindSQLCommand.HandleCriteria:
                             // Only Progress messages carry the checked sources; when several
                             // messages arrive the last one read wins.
-                            if (ltemptype == TMessageType.Progress)
+                            if (ltemptype == TMessageType.Content)
                             {
                                 FindSQLXML.Read(aReturnMessage[i], out ltempresult);
                                 aCommandData.SendBackData = ltempresult;
@@ -417,7 +416,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             // engine.
             FContainer.GetExport<ISynchroniseCursorService>().Value.ShowWaitCursor(true);
 
-            WPFCommandStructure<FindSQLCommand> ltempcommandData = new FindSQLCommandStructure
+            FindSQLCommandStructure ltempcommandData = new FindSQLCommandStructure
             {
                 Command = FindSQLCommand.HandleCriteria,
                 CommandData = ltempNewtracesource,

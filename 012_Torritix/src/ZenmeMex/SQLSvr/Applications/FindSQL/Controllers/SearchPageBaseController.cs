@@ -7,7 +7,6 @@ using System.ComponentModel.Composition;
 using System.Waf.Applications;
 using System.Waf.Foundation;
 using ZenmeMex.Common.Applications;
-using ZenmeMex.SQLSvr.Applications.Common.Services;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
 using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
@@ -15,8 +14,6 @@ using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.Common.Business;
-using ZenmeMex.SQLSvr.Applications.FindSQL.Settings;
-using System.Waf.Presentation.Services;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.Common.Applications.Interfaces;
 using ZenmeMex.Common.Applications.Services;
@@ -78,7 +75,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             this.FISynchronizationService = aContainer.GetExport<ISynchronizationService>();
 
             //For Help
-            if (aSourceType == SourceType.TraceFile)
+            if (aSourceType == SourceType.SQLProfiler)
                 FSearchPageBaseViewModel.Value.HelpTopic = "Start_finding_SQL_from_SQL_Trace";
             else
                 FSearchPageBaseViewModel.Value.HelpTopic = "Create_Find_SQL_Session";
@@ -385,7 +382,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                             #region SetProcess_NewSet
                             switch (lType)
                             {
-                                case TMessageType.CallBacks:
+                                case TMessageType.Content:
                                     //Deserialize XMl.
                                     FindSQLXML.Read(aReturnMessage[i], out lSets);
                                     // A message that yields no sets is skipped, and the remaining
@@ -408,7 +405,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                                 // removes the per-set and per-server concurrency markers that
                                 // StartSearch added, so later NewSet, delete and open checks can
                                 // pass again.
-                                case TMessageType.UnSolasiciated:
+                                case TMessageType.Complete:
                                     FindSQLMainService lFindSQLMainService = FContainer.GetExportedValue<FindSQLMainService>();
                                     lFindSQLMainService.ConcurrentRemove(this.FNewSet.ID, Processing.SingleSet);
                                     lFindSQLMainService.ConcurrentRemove(this.FNewSet.SourceConnectioonProfile, Processing.SingleServer);
@@ -580,7 +577,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 
                 // The breadcrumb path for the opened search is built from the current group and
                 // the full page list.
-                BreadcrumbUtils.ViewSearch(BreadcrumbItemType.AllSearchesOfASourceAServer, null, new GroupDataModel(this.FCurrentGroup),this.FSearchPageSetCollection, lSetDataModel, out lPramentsBreadcrumb, out lBreadcrumbItems);
+                BreadcrumbUtils.ViewDashboard(BreadcrumbItemType.AllSearchesOfASourceAServer, null, new GroupDataModel(this.FCurrentGroup),this.FSearchPageSetCollection, lSetDataModel, out lPramentsBreadcrumb, out lBreadcrumbItems);
                 FindSQLMainService.AddRangeBreadcrumbItem.Invoke(lPramentsBreadcrumb, false, lBreadcrumbItems);
             }
         }

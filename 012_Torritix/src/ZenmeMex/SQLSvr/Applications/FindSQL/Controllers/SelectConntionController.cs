@@ -4,7 +4,7 @@ using System.ComponentModel.Composition.Hosting;
 using System.Windows;
 using System.Waf.Applications;
 using System.Windows.Interop;
-using ZenmeMex.SQLSvr.Applications.Common.Services;
+using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
 
 namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers

@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Waf.Applications;
-using ZenmeMex.SQLSvr.Applications.Common.Services;
+using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
 using ZenmeMex.SQLSvr.Domain.Common;
 

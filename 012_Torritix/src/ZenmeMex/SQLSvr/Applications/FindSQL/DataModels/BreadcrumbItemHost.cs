@@ -211,5 +211,16 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 			// Forces bound views to re-read the name from the item.
 			RaisePropertyChanged("BreadcrumbName");
 		}
+
+		// Moved from the other version's copy of this class: whether the sub-items are shown sorted.
+		bool FOrderBreadcrumbSubItemList = true;
+		public bool OrderBreadcrumbSubItemList {
+			get { return FOrderBreadcrumbSubItemList; }
+			set {
+				if (FOrderBreadcrumbSubItemList != value) {
+					FOrderBreadcrumbSubItemList = value;
+				}
+			}
+		}
 	}
 }

@@ -1,4 +1,4 @@
-using rcString = ZenmeMex.SQLSvr.Applications.Common.Properties.Resources;
+using rcString = ZenmeMex.SQLSvr.Applications.FindSQL.rcString;
 
 namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {

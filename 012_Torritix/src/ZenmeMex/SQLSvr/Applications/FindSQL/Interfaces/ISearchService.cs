@@ -13,9 +13,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 	{
 		ReadOnlyObservableCollection<Group> Servers { get; }
 
-		ReadOnlyObservableCollection<Set> Searches { get; }
+		ReadOnlySearchList Searches { get; }
 
-		ReadOnlyObservableCollection<Set> RecentList { get; }
+		ReadOnlySearchList RecentList { get; }
 
 		/// <summary>
 		/// The server whose searches are being worked on.
@@ -43,13 +43,15 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 
 		bool RenameSearch(Set aSearch);
 
-		ReadOnlyObservableCollection<Set> LoadAllSearches();
+		ReadOnlySearchList LoadAllSearches();
 
-		ReadOnlyObservableCollection<Set> GetSearchesOfServer(Group aServer);
+		ReadOnlySearchList GetSearchesOfServer(Group aServer);
 
 		/// <summary>
 		/// Overload that limits the searches to one source type.
 		/// </summary>
-		ReadOnlyObservableCollection<Set> GetSearchesOfServer(Group aServer, SourceType aType);
+		ReadOnlySearchList GetSearchesOfServer(Group aServer, SourceType aType);
+
+		bool IsSearchExist(Set aSearch);
 	}
 }

@@ -12,8 +12,6 @@ using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.Common.Applications;
-using ZenmeMex.SQLSvr.Domain.FindSQL.EngineController;
-using ZenmeMex.SQLSvr.Applications.Common;
 
 namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 {

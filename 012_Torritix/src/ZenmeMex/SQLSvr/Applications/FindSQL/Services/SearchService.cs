@@ -12,7 +12,6 @@ using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Foundation;
 using ZenmeMex.Common.Foundation.Utils;
-using ZenmeMex.SQLSvr.Applications.Common.Services;
 using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
@@ -31,10 +30,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 		private readonly ReadOnlyObservableCollection<Group> FReadOnlyServers;
 
 		private readonly ObservableCollection<Set> FSearches;
-		private readonly ReadOnlyObservableCollection<Set> FReadOnlySearches;
+		private readonly ReadOnlySearchList FReadOnlySearches;
 
 		private readonly ObservableCollection<Set> FRecentList;
-		private readonly ReadOnlyObservableCollection<Set> FReadOnlyRecentList;
+		private readonly ReadOnlySearchList FReadOnlyRecentList;
 
 		private readonly CompositionContainer FContainer;
 		private readonly IEngineControllerService FEngineService;
@@ -56,8 +55,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 			}
 		}
 
-		public ReadOnlyObservableCollection<Set> Searches { get { return this.FReadOnlySearches; } }
-		public ReadOnlyObservableCollection<Set> RecentList { get { return this.FReadOnlyRecentList; } }
+		public ReadOnlySearchList Searches { get { return this.FReadOnlySearches; } }
+		public ReadOnlySearchList RecentList { get { return this.FReadOnlyRecentList; } }
 		/// <summary>
 		/// PropertyChanged is raised only when the reference changes.
 		/// </summary>
@@ -79,12 +78,12 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 			this.FReadOnlyServers = new ReadOnlyObservableCollection<Group>( this.FServers );
 
 			this.FSearches = new ObservableCollection<Set>();
-			this.FReadOnlySearches = new ReadOnlyObservableCollection<Set>( FSearches );
+			this.FReadOnlySearches = new ReadOnlySearchList( FSearches );
 			// Removing a search from FSearches also removes its breadcrumb through this listener.
 			AddWeakEventListener( this.FSearches, AllSearchesCollectionChanged );
 
 			this.FRecentList = new ObservableCollection<Set>();
-			this.FReadOnlyRecentList = new ReadOnlyObservableCollection<Set>( FRecentList );
+			this.FReadOnlyRecentList = new ReadOnlySearchList( FRecentList );
 
 		}
 		#endregion
@@ -185,7 +184,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 				switch( aCommandData.Command )
 				{
 					case FindSQLCommand.LOAD_GROUPS:
-						if( mType == TMessageType.tComplete )
+						if( mType == TMessageType.Complete )
 						{
 							//Get config data from engine.
 							FindSQLXML.Read( aReturnMessage[i], out rtnGroups );
@@ -196,7 +195,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 							this.FSynchronizationService.BeginInvoke( new Action( () => FServers.AddRange( rtnGroups ) ) );
 						}
 						else
-							if( mType == TMessageType.tError )
+							if( mType == TMessageType.Engine_Error )
 						{
 							// A failed server load still starts the recently used load, so the
 							// recent list is filled even without servers.
@@ -208,7 +207,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 						break;
 
 					case FindSQLCommand.LOAD_SEARCHES:
-						if( mType == TMessageType.tComplete )
+						if( mType == TMessageType.Complete )
 						{
 							FindSQLXML.Read( aReturnMessage[i], out rtnSet );
 							if( rtnSet != null && rtnSet.Any() )
@@ -232,13 +231,16 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 										mTargetGroup.LoadedInfo.AddSearch( mNewRtnSetKK );
 
 									}
+									// Moved from the other version's copy of this service: the list of all searches
+									// reports when every server's searches are in.
+									this.FReadOnlySearches.AllItemLoaded = this.FServers.All( g => g.LoadedInfo.IsAllLoaded );
 								} ) );
 							}
 						}
 						break;
 
 					case FindSQLCommand.LOAD_RECEBTLY:
-						if( mType == TMessageType.tComplete )
+						if( mType == TMessageType.Complete )
 						{
 							FindSQLXML.Read( aReturnMessage[i], out rtnSet );
 							if( rtnSet != null && rtnSet.Count > 0 )
@@ -253,7 +255,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 							}
 						}
 						else
-							if( mType == TMessageType.tStart )
+							if( mType == TMessageType.Start )
 						{
 							// The recent list is cleared when the load starts, so the complete
 							// replies that follow rebuild it rather than append duplicates.
@@ -262,7 +264,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 						break;
 
 					case FindSQLCommand.ADD_GROUP:
-						if( mType == TMessageType.tComplete )
+						if( mType == TMessageType.Complete )
 						{
 							//Get config data from engine.
 							FindSQLXML.Read( aReturnMessage[i], out rtnGroups );
@@ -276,7 +278,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 						break;
 
 					case FindSQLCommand.DELETE_GROUP:
-						if( mType == TMessageType.tComplete )
+						if( mType == TMessageType.Complete )
 						{
 							//removed group data which is deleted from engine 
 							FindSQLXML.Read( aReturnMessage[i], out rtnGroups );
@@ -298,7 +300,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 						break;
 
 					case FindSQLCommand.ADD_SEARCH:
-						if( mType == TMessageType.tComplete )
+						if( mType == TMessageType.Complete )
 						{
 							FindSQLXML.Read( aReturnMessage[i], out rtnSet );
 							FindSQLXML.Read( aReturnMessage[i], out rtnGroups );
@@ -338,7 +340,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 						break;
 
 					case FindSQLCommand.DELETE_SEARCH:
-						if( mType == TMessageType.tComplete )
+						if( mType == TMessageType.Complete )
 						{
 							FindSQLXML.Read( aReturnMessage[i], out rtnSet );
 							FindSQLXML.Read( aReturnMessage[i], out rtnGroups );
@@ -372,7 +374,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 						break;
 
 					case FindSQLCommand.RENAME_SEARCH:
-						if( mType == TMessageType.tComplete )
+						if( mType == TMessageType.Complete )
 						{
 							FindSQLXML.Read( aReturnMessage[i], out rtnSet );
 							if( rtnSet != null )
@@ -609,7 +611,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 		/// <summary>
 		/// used to implement show all servers's  searches command
 		/// </summary>
-		public ReadOnlyObservableCollection<Set> LoadAllSearches()
+		public ReadOnlySearchList LoadAllSearches()
 		{
 			TryToLoadSearchesFormEngine();
 			return this.Searches;
@@ -619,7 +621,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 		/// <summary>
 		/// used to implement show some server's  searches command,this opration by bind to treeview searchitem property isexpended.
 		/// </summary>
-		public ReadOnlyObservableCollection<Set> GetSearchesOfServer( Group aServer )
+		public ReadOnlySearchList GetSearchesOfServer( Group aServer )
 		{
 			TryToLoadSearchesFormEngine( aServer, SourceType.Local );
 			// The returned collection belongs to the server's LoadedInfo and fills in as
@@ -627,11 +629,22 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 			return aServer.LoadedInfo.GetSearches();
 		}
 
-		public ReadOnlyObservableCollection<Set> GetSearchesOfServer( Group aServer, SourceType aType )
+		public ReadOnlySearchList GetSearchesOfServer( Group aServer, SourceType aType )
 		{
 			TryToLoadSearchesFormEngine( aServer, aType );
 			return aServer.LoadedInfo.GetSearches( aType );
 		}
 		#endregion
+
+		// Moved from the other version's copy of this service.
+		public Boolean IsSearchExist(Set aSearch)
+		{
+			// Matches by ID only; an empty list gives false without searching.
+			if (Searches.HasElement())
+			{
+				return (Searches.SingleOrDefault(s => s.ID.Equals(aSearch.ID)) != null);
+			}
+			return false;
+		}
 	}
 }

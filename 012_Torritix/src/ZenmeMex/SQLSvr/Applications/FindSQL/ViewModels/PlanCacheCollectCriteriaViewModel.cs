@@ -11,17 +11,12 @@ using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.Common.Applications.ViewModels;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Foundation.Utils;
-using ZenmeMex.SQLSvr.Applications.Common.Services;
-using ZenmeMex.SQLSvr.Applications.Common.ViewModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
-using ZenmeMex.SQLSvr.Applications.FindSQL.Utils;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
-using ZenmeMex.SQLSvr.ConnectionPool;
-using ZenmeMex.SQLSvr.Domain.Common.Models;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
-using rcString = ZenmeMex.SQLSvr.Applications.Common.Properties.Resources;
+using rcString = ZenmeMex.SQLSvr.Applications.FindSQL.rcString;
 
 namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels
 {
@@ -262,8 +257,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels
 				string Result = string.Empty;
 				switch (DatabaseFilter)
 				{
-					case CriteriaDatabaseFilter.All:
-					case CriteriaDatabaseFilter.Exclude_System_Database_Only:
+					case CriteriaDatabaseFilter.All_Databases:
+					case CriteriaDatabaseFilter.All_User_Databases:
 						Result = FindSQLString.EnumToStr(DatabaseFilter);
 						break;
 					case CriteriaDatabaseFilter.Selected_Databases:

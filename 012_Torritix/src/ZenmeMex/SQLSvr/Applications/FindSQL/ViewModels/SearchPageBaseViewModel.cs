@@ -6,7 +6,6 @@ using System.ComponentModel.Composition;
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
-using ZenmeMex.SQLSvr.Applications.FindSQL.Utility;
 using System.Windows.Input;
 
 namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels

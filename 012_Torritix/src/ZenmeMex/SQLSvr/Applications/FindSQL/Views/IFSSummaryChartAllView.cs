@@ -1,5 +1,4 @@
 using System.Waf.Applications;
-using ZenmeMex.Common.Applications.Controls;
 using ZenmeMex.Common.Foundation;
 using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.SQLSvr.Domain.FindSQL;

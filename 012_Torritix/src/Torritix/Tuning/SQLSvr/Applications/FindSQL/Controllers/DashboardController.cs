@@ -6,25 +6,22 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Runtime.Remoting;
-using Torritix.Tuning.Common.Applications;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Applications.Services;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Business.StatusBar;
-using Torritix.Tuning.Common.Foundation.Collections;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Applications.Common.View;
-using Torritix.Tuning.SQLSvr.Applications.Common.ViewModel;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.UserControls;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.Common.Applications;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.StatusBar;
+using ZenmeMex.Common.Foundation.Collections;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 {
     [PartCreationPolicy(CreationPolicy.NonShared)]
     [Export]
@@ -208,7 +205,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
             this.FSQLClassificationGroup.ClickCommand = this.FGotoClassificationCommand; 
 
             dashboardChart = new DashboardRowDataModel();
-            dashboardChart.RowKey = DashboardRowType.OverallClassification;
+            dashboardChart.RowKey = SummaryPage.OverallClassification;
             dashboardChart.CellSources = new ObservableCollectionEx<DashboardCellBaseDataModel>();
             dashboardChart.Header = rcString.Dashboard_SQLbyClassificationHearder;
             dashboardChart.Description = rcString.Dashboard_SQLbyClassificationDesc;
@@ -287,10 +284,10 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                 StatInfo currSelectedGoalStat = null;
                 // When a plan-cache search was limited to the top rows by one statistic, the
                 // charts are restricted to that statistic.
-                if (FCurrentSet.SSourceType == SourceType.SearchSQL && FCurrentSet.Set.Criteria != null)
+                if (FCurrentSet.SSourceType == SourceType.PlanCache && FCurrentSet.Set.Criteria != null)
                 {
                     PlanCacheCriteria aCriteria = FCurrentSet.Set.Criteria as PlanCacheCriteria;
-                    if (aCriteria != null && aCriteria.NumberOfSQLFilter == CriteriaNumberOfSQLFilter.Top)
+                    if (aCriteria != null && aCriteria.NumberOfSQLFilter == CriteriaNumberOfSQLFilter.TopNSQL)
                     {
                         currSelectedGoalStat = aStatUti.GetStat(aCriteria.RetrieveRowsBy);
                     }
@@ -384,10 +381,10 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                             int aCount = aSet.TotalCountInServerDictionary[aSummaryPage];
                             switch (aSet.SSourceType)
                             {
-                                case SourceType.SearchSQL:
+                                case SourceType.PlanCache:
                                     aChart.Description = aTemp + Environment.NewLine + Environment.NewLine + String.Format(rcString.Dashboard_NumOfSvr, aCount, aSummaryPage.EnumToStr(aCount));
                                     break;
-                                case SourceType.TraceSQL:
+                                case SourceType.SQLProfiler:
                                     aChart.Description = aTemp + Environment.NewLine + Environment.NewLine + String.Format(rcString.Dashboard_TracedQuery, aCount,aSummaryPage.EnumToStr(aCount));
                                     break;
                             }
@@ -396,10 +393,10 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                         {
                             switch (aSet.SSourceType)
                             {
-                                case SourceType.SearchSQL:
+                                case SourceType.PlanCache:
                                     aChart.Description = aTemp + Environment.NewLine + Environment.NewLine + String.Format(rcString.Dashboard_NumOfSvr, 0, aSummaryPage.EnumToStr(0));
                                     break;
-                                case SourceType.TraceSQL:
+                                case SourceType.SQLProfiler:
                                     aChart.Description = aTemp + Environment.NewLine + Environment.NewLine + String.Format(rcString.Dashboard_TracedQuery, 0, aSummaryPage.EnumToStr(0));
                                     break;
                             }
@@ -442,7 +439,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                         new DashboardChartPercentageDataModel
                         {
                             Argument = "Invalid",
-                            Percentage = FCurrentSet.Set.DashBoardClassificationSummary.DictSQLCountByClassification[TClassificationType.Exceptions],
+                            Percentage = FCurrentSet.Set.DashBoardClassificationSummary.DictSQLCountByClassification[TClassificationType.Invalid],
                             ClickCommand = this.FGotoClassificationCommand
                         } });
                     aChart.CellSources.Add(new DashboardPieChartCellDataModel { DisplayChartPercentList = xq
@@ -472,11 +469,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
         {
             if (aSet != null)
             {
-                if (aSet.SSourceType == SourceType.SearchSQL)
+                if (aSet.SSourceType == SourceType.PlanCache)
                 {
                     FDashboardViewModel.Value.HelpTopic = "FindSQL_Search_Results";
                 }
-                else if (aSet.SSourceType == SourceType.TraceSQL)
+                else if (aSet.SSourceType == SourceType.SQLProfiler)
                 {
                     FDashboardViewModel.Value.HelpTopic = "FindSQL_Search_Results_SQL_Trace";
                 }
@@ -592,13 +589,13 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     // their defaults.
                     switch (dashboardLastChartSettingDataModel.ConsumptionType)
                     {
-                        case ChartTopNSettingMode.TopSQLValue:
+                        case ChartTopNSettingMode.TopN:
                             dashboardLastChartSettingDataModel.TotalSQL = FCurrentSet.Set.SetChartOptionDictionary[aSummaryPage].ChartOptionTopNValue;
                             break;
-                        case ChartTopNSettingMode.TopSQLPercentageValue:
+                        case ChartTopNSettingMode.TopNPercentage:
                             dashboardLastChartSettingDataModel.TopNPercentage = FCurrentSet.Set.SetChartOptionDictionary[aSummaryPage].ChartOptionTopNPercentageValue;
                             break;
-                        case ChartTopNSettingMode.TopSQLByConsumption:
+                        case ChartTopNSettingMode.TopNConsumption:
                             dashboardLastChartSettingDataModel.ConsumptionPercentage = FCurrentSet.Set.SetChartOptionDictionary[aSummaryPage].ChartOptionTopNConsumption;
                             break;
                     }
@@ -709,7 +706,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                 case TMessageType.Start:
                                     aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                     break;
-                                case TMessageType.Data:
+                                case TMessageType.Content:
 
                                     FindSQLXML.Read(aReturnMessage[i],out settings);
                                     if (settings != null)
@@ -734,7 +731,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                 // Order matters: the cells are rebuilt first, then the saved
                                 // expand state is applied, then the last-view settings are
                                 // attached to the rebuilt rows.
-                                case TMessageType.End:
+                                case TMessageType.Complete:
                                     MergeResourceConsumptionDataModel();
                                     UpdateResourceConsumptionGroupOption();
                                     UpdateLastViewSettings();

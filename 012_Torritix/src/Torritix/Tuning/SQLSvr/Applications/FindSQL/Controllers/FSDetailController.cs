@@ -1,21 +1,20 @@
-using Torritix.Tuning.Common.Applications;
-using Torritix.Tuning.Common.Applications.DataModels;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Applications.Services;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Business.Integration;
-using Torritix.Tuning.Common.Business.StatusBar;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.SQLSvr.Applications.Common.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Domain.Common;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.Preferences;
+using ZenmeMex.Common.Applications;
+using ZenmeMex.Common.Applications.DataModels;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.Integration;
+using ZenmeMex.Common.Business.StatusBar;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Domain.Common;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.Preferences;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,7 +25,7 @@ using System.Waf.Applications;
 using System.Windows;
 using System.Collections.ObjectModel;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 {
     /// <summary>
     /// SQL Detail controller.
@@ -418,11 +417,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                 case SQLGridType.DetailGrid:
                                     // In the classification detail grid, the mode is kept
                                     // separately for batch and object parents.
-                                    if (FMainDetailPage.ParentSQLType == SQLDetailType.Batch)
+                                    if ((FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Batch)
                                     {
                                         this.CurrentSet.Set.ClassificationFilterSettings.DetailBatchGridDisplayMode = this.FSQLListViewModel.Value.SelectedPercentageView.ViewType;
                                     }
-                                    else if (FMainDetailPage.ParentSQLType == SQLDetailType.Object)
+                                    else if ((FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Object)
                                     {
                                         this.CurrentSet.Set.ClassificationFilterSettings.DetailObjectGridDisplayMode = this.FSQLListViewModel.Value.SelectedPercentageView.ViewType;
                                     }
@@ -508,11 +507,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                 FSQLTextEditorViewModel.Value.IsForceEnableSQLTextToolBar = FViewObjContextOnly.IsChecked && FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL != null;
                 if (FSQLListViewModel.Value.SQLGridType == SQLGridType.DetailGrid)
                 {
-                    TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.DWTViewObjSQLDetail, wViewObj);
+                    TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.SSFSDetailShowContextScript, wViewObj);
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.DWTViewObjSQLCustomView, wViewObj);
+                    TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.SSFSSummaryShowContextScript, wViewObj);
                 }
             }
         }
@@ -731,14 +730,14 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                         }
                         if (FSQLListViewModel.Value.SQLGridType == SQLGridType.DetailGrid)
                         {
-                            if (this.FMainDetailPage.ParentSQLType == SQLDetailType.Batch)
+                            if ((this.FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Batch)
                             {
                                 this.FSQLListViewModel.Value.SelectedPercentageView = this.FSQLListViewModel.Value.PercentageViewList.First(p => p.ViewType == this.CurrentSet.Set.ClassificationFilterSettings.DetailBatchGridDisplayMode);
                                 // On the classification page, the detail type follows the parent
                                 // page's type, Batch or Object, of the detail grid.
                                 FFSDetailViewModel.Value.SQLDetailType = SQLDetailType.Batch;
                             }
-                            else if (this.FMainDetailPage.ParentSQLType == SQLDetailType.Object)
+                            else if ((this.FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Object)
                             {
                                 this.FSQLListViewModel.Value.SelectedPercentageView = this.FSQLListViewModel.Value.PercentageViewList.First(p => p.ViewType == this.CurrentSet.Set.ClassificationFilterSettings.DetailObjectGridDisplayMode);
                                 FFSDetailViewModel.Value.SQLDetailType = SQLDetailType.Object;
@@ -840,9 +839,9 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
         /// A null aCurrentObj means the list focus decides the row, and the detail's current SQL is
         /// refreshed from it first. Otherwise the detail's existing CurrentSQL is loaded unchanged.
         /// </summary>
-        public void LoadCurrentRowDetail(BatchSQL aCurrentObj)
+        public void LoadCurrentRowDetail(BatchSQL aCurrentObj = null)
         {
-            BaseSQL wSQL = (aCurrentObj == null) ? FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL : FFSDetailViewModel.Value.SQLDetail.CurrentSQL;
+            BaseSQL wSQL = (aCurrentObj == null) ? FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL as BaseSQL : FFSDetailViewModel.Value.SQLDetail.CurrentSQL;
             if (aCurrentObj == null)
             {
                 this.UpdateCurrentSQL();
@@ -1042,11 +1041,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.GetPlanDetail://
                         switch (wType)
                         {
-                            case TMessageType.Starting:
+                            case TMessageType.Start:
                                 this.ShowWaitCursor();
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 break;
-                            case TMessageType.Data:
+                            case TMessageType.Content:
                                 if (wSet == null || !CollectionUtils.HasElement(wSet.SQLs))
                                 {
                                     break;
@@ -1074,11 +1073,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                     case SummaryPage.ClassificationGrid:
                                         if (FSQLListViewModel.Value.SQLGridType == SQLGridType.DetailGrid)
                                         {
-                                            if (FMainDetailPage.ParentSQLType == SQLDetailType.Batch)
+                                            if ((FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Batch)
                                             {
                                                 UpdateCurrentSetBatchDetails(wCurSQL);
                                             }
-                                            else if (FMainDetailPage.ParentSQLType == SQLDetailType.Object)
+                                            else if ((FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Object)
                                             {
                                                 UpdateCurrentSetObjectDetails(wCurSQL);
                                             }
@@ -1140,7 +1139,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                             // Once loading completes, the saved percentage views, toolbar
                             // visibility and view mode are applied, and the wait cursor shown at
                             // Starting is hidden.
-                            case TMessageType.Completed:
+                            case TMessageType.Complete:
                                 aCommandData.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommandData.Command));
                                 // UpdateGridSetting runs before the view mode is reapplied, so the
                                 // percentage selections are settled before any highlight work.
@@ -1157,11 +1156,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.GetPlanDetailBatch:
                         switch (wType)
                         {
-                            case TMessageType.Starting:
+                            case TMessageType.Start:
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 this.ShowWaitCursor();
                                 break;
-                            case TMessageType.Data:
+                            case TMessageType.Content:
                                 if (wSet == null || !CollectionUtils.HasElement(wSet.Batchs))
                                 {
                                     break;
@@ -1177,7 +1176,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                 UpdateCurrentSQLType();
                                 this.ClearHighlightStyle();
                                 break;
-                            case TMessageType.Completed:
+                            case TMessageType.Complete:
                                 aCommandData.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommandData.Command));
                                 // Statistics are bound only when the detail still shows a batch. A
                                 // completed batch load for another selection type leaves the
@@ -1197,11 +1196,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.GetPlanDetailObject:
                         switch (wType)
                         {
-                            case TMessageType.Starting:
+                            case TMessageType.Start:
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 this.ShowWaitCursor();
                                 break;
-                            case TMessageType.Data:
+                            case TMessageType.Content:
                                 if (wSet == null || !CollectionUtils.HasElement(wSet.DBObjs))
                                 {
                                     break;
@@ -1217,7 +1216,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                 UpdateCurrentSQLType();
                                 this.ClearHighlightStyle();
                                 break;
-                            case TMessageType.Completed:
+                            case TMessageType.Complete:
                                 aCommandData.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommandData.Command));
                                 // Statistics are bound only when the detail still shows an object.
                                 if (this.FFSDetailViewModel.Value.SQLDetail.SQLType == SQLDetailType.Object)
@@ -1235,10 +1234,10 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.GetQueryTextContentBatch:
                         switch (wType)
                         {
-                            case TMessageType.Starting:
+                            case TMessageType.Start:
                                 this.ShowWaitCursor();
                                 break;
-                            case TMessageType.Data:
+                            case TMessageType.Content:
                                 if (wSet == null || !CollectionUtils.HasElement(wSet.Batchs))
                                 {
                                     break;
@@ -1252,7 +1251,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                 wWorkLoadCurSQL.RefBatchSQLText = wSet.Batchs[0].SQLText;
                                 aCommandData.SendBackData = wWorkLoadCurSQL;
                                 break;
-                            case TMessageType.Completed:
+                            case TMessageType.Complete:
                                 HideWaitCursor();
                                 break;
                             default:
@@ -1262,10 +1261,10 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.GetQueryTextContentObject:
                         switch (wType)
                         {
-                            case TMessageType.Starting:
+                            case TMessageType.Start:
                                 this.ShowWaitCursor();
                                 break;
-                            case TMessageType.Data:
+                            case TMessageType.Content:
                                 if (wSet == null || !CollectionUtils.HasElement(wSet.DBObjs))
                                 {
                                     break;
@@ -1278,7 +1277,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                 wWorkloadCurSQL.RefDBObjectSQLText = wSet.DBObjs[0].SQLText;
                                 aCommandData.SendBackData = wWorkloadCurSQL;
                                 break;
-                            case TMessageType.Completed:
+                            case TMessageType.Complete:
                                 HideWaitCursor();
                                 break;
                             default:
@@ -1538,7 +1537,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
             wData.SetSchema = this.CurrentSet.Set.SourceSchema;
             wData.SQLText = this.FSQLTextEditorViewModel.Value.SQLText;
 
-            IntegrationService.Instance.Integrate(WorkflowControllerCommandType.FA_SQL_TO_OL_Rewrite, wData);
+            IntegrationService.Instance.Integrate(WorkflowControllerCommandType.OptimizeSQLinSQLLabFromFindSQL, wData);
         }
 
         private void SendSQLToOptimizePlanControlCommandHandle(Object aSQLText)
@@ -1561,7 +1560,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
             wData.SetSchema = this.CurrentSet.Set.SourceSchema;
             wData.SQLText = this.FSQLTextEditorViewModel.Value.SQLText;
 
-            IntegrationService.Instance.Integrate(WorkflowControllerCommandType.FA_SQL_TO_OL_PLAN_CONTROL, wData);
+            IntegrationService.Instance.Integrate(WorkflowControllerCommandType.OptimizeSQLinSQLLabPlanControlFromFindSQL, wData);
         }
 
         #endregion
@@ -1612,11 +1611,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                             break;
                         case SQLGridType.DetailGrid:
                             this.FStatisticsViewModel.Value.CustomLayoutName = (String)SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Statistics];
-                            if (this.FMainDetailPage.ParentSQLType == SQLDetailType.Batch)
+                            if ((this.FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Batch)
                             {
                                 FFSDetailViewModel.Value.CustomLayoutName = (String)FSDetailViewModel.LayoutFiles[CurrentSet.Set.SSourceType][DockWindowLayoutFileType.ResourcesConsumption_Batch_SQLDetail_DockWindow];
                             }
-                            else if (this.FMainDetailPage.ParentSQLType == SQLDetailType.Object)
+                            else if ((this.FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Object)
                             {
                                 FFSDetailViewModel.Value.CustomLayoutName = (String)FSDetailViewModel.LayoutFiles[CurrentSet.Set.SSourceType][DockWindowLayoutFileType.ResourcesConsumption_Object_SQLDetail_DockWindow];
                             }
@@ -1630,11 +1629,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     {
                         case SQLGridType.DetailGrid:
                             this.FStatisticsViewModel.Value.CustomLayoutName = (String)SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.Classification_SQLDetail_Statistics];
-                            if (this.FMainDetailPage.ParentSQLType == SQLDetailType.Batch)
+                            if ((this.FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Batch)
                             {
                                 FFSDetailViewModel.Value.CustomLayoutName = (String)FSDetailViewModel.LayoutFiles[CurrentSet.Set.SSourceType][DockWindowLayoutFileType.Classification_Batch_SQLDetail_DockWindow];
                             }
-                            else if (this.FMainDetailPage.ParentSQLType == SQLDetailType.Object)
+                            else if ((this.FMainDetailPage as IMainDetailPageInterface)?.ParentSQLType == SQLDetailType.Object)
                             {
                                 FFSDetailViewModel.Value.CustomLayoutName = (String)FSDetailViewModel.LayoutFiles[CurrentSet.Set.SSourceType][DockWindowLayoutFileType.Classification_Object_SQLDetail_DockWindow];
                             }
@@ -1726,7 +1725,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     this.UpdatePercentageColumnViewStyle();
                     // The saved context-view choice is reapplied for this grid kind. Changing
                     // IsChecked also saves it back through OnViewObjSQLPropertyChanged.
-                    if (TConnectionManager.GetBolParameterValue(TParaBase.SSParameterKey.DWTViewObjSQLDetail))
+                    if (TConnectionManager.GetBolParameterValue(TParaBase.SSParameterKey.SSFSDetailShowContextScript))
                     {
                         FViewObjContextOnly.IsChecked = true;
                         FViewSQLTextOnly.IsChecked = false;
@@ -1740,7 +1739,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                 case SQLGridType.SummaryGrid:
                 case SQLGridType.StatisticGrid:
                 case SQLGridType.SQLClassificationGrid:
-                    if (TConnectionManager.GetBolParameterValue(TParaBase.SSParameterKey.DWTViewObjSQLCustomView))
+                    if (TConnectionManager.GetBolParameterValue(TParaBase.SSParameterKey.SSFSSummaryShowContextScript))
                     {
                         FViewObjContextOnly.IsChecked = true;
                         FViewSQLTextOnly.IsChecked = false;

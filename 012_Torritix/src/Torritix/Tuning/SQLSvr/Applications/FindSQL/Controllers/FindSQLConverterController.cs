@@ -4,17 +4,17 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Waf.Applications;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Applications.Services;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Business;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 {
     /// <summary>
     /// One instance per import, so every conversion gets its own controller with its own set,
@@ -150,7 +150,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
             string lErrorString = string.Empty;
             // When HasError reports a failure, no reply text is parsed; the error is shown and the
             // dialog closed.
-            if (!FindSQLUtil.HasError(aCommandData.Command, aReturnMessage, ref lErrorString))
+            if (!FindSQLUtil.HasError(aCommandData.Command, aReturnMessage, out lErrorString))
             {
                 for (int i = 0; i < aReturnMessage.Length; i++)
                 {
@@ -160,9 +160,9 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                         case FindSQLCommand.AbortCancelConvertcommand:
                             switch (aType)
                             {
-                                case TMessageType.Progress:
+                                case TMessageType.Content:
                                     {
-                                        FindSQLXML.Read(aReturnMessage[i], ref RValueList);
+                                        FindSQLXML.Read(aReturnMessage[i], out RValueList);
                                         if (RValueList != null)
                                         {
                                             // Only the first element of the reply list is read; a
@@ -183,14 +183,14 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                         }
                                     }
                                     break;
-                                case TMessageType.Completed:
-                                case TMessageType.Error:
+                                case TMessageType.Complete:
+                                case TMessageType.Engine_Error:
                                     {
                                         // Both entries are cleared before Shutdown, so the set ID
                                         // and its source profile are no longer marked busy even if
                                         // the view is already gone.
-                                        FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.ID, Torritix.Tuning.SQLSvr.Domain.FindSQL.Processing.FindSQL);
-                                        FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.SourceConnectioonProfile, Torritix.Tuning.SQLSvr.Domain.FindSQL.Processing.Warehouse);
+                                        FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.ID, ZenmeMex.SQLSvr.Domain.FindSQL.Processing.FindSQL);
+                                        FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.SourceConnectioonProfile, ZenmeMex.SQLSvr.Domain.FindSQL.Processing.Warehouse);
 
                                         // Shutdown sets the view model to null, so nothing after
                                         // this point may touch FFindSQLConverterViewModel.
@@ -216,9 +216,9 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                         case FindSQLCommand.ConvertSetCommnad:
                             switch (aType)
                             {
-                                case TMessageType.Progress:
+                                case TMessageType.Content:
                                     {
-                                        FindSQLXML.Read(aReturnMessage[i], ref RValueList);
+                                        FindSQLXML.Read(aReturnMessage[i], out RValueList);
                                         if (RValueList != null)
                                         {
                                             if (RValueList[0].Progress != null)
@@ -236,13 +236,13 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                         }
                                     }
                                     break;
-                                case TMessageType.Completed:
-                                case TMessageType.Error:
+                                case TMessageType.Complete:
+                                case TMessageType.Engine_Error:
                                     {
                                         // Same cleanup as for abort: clears the busy markers for
                                         // the set and its source profile.
-                                        FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.ID, Torritix.Tuning.SQLSvr.Domain.FindSQL.Processing.FindSQL);
-                                        FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.SourceConnectioonProfile, Torritix.Tuning.SQLSvr.Domain.FindSQL.Processing.Warehouse);
+                                        FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.ID, ZenmeMex.SQLSvr.Domain.FindSQL.Processing.FindSQL);
+                                        FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.SourceConnectioonProfile, ZenmeMex.SQLSvr.Domain.FindSQL.Processing.Warehouse);
 
                                         Shutdown();
                                         // If the last progress reply marked the set out of date,

@@ -8,24 +8,22 @@ using System.Linq;
 using System.Waf.Applications;
 using System.Waf.Applications.Services;
 
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Properties;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Applications.Services;
-using Torritix.Tuning.Common.Applications.Utils;
-using Torritix.Tuning.Common.Business.StatusBar;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Business.StatusBar;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
 using System.Collections.Specialized;
 
-using Group = Torritix.Tuning.SQLSvr.Domain.FindSQL.Models.Group;
+using Group = ZenmeMex.SQLSvr.Domain.FindSQL.Models.Group;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 {
     /// <summary>
     /// Marked NonShared, so every import of HomeController gets its own instance. The collections

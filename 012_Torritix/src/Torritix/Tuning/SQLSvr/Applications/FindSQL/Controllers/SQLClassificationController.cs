@@ -4,26 +4,25 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Waf.Foundation;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Applications.Services;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Business.Integration;
-using Torritix.Tuning.Common.Business.WaitController;
-using Torritix.Tuning.Common.Foundation.Collections;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.Preferences;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.Common.Business.StatusBar;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.Integration;
+using ZenmeMex.Common.Foundation.Collections;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.Preferences;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.Common.Business.StatusBar;
 using System.Waf.Applications;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 {
     [PartCreationPolicy(CreationPolicy.NonShared)]
     [Export]
@@ -166,7 +165,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                 AWFSJobToUIA.SourceModule = TBaseCommon.ProductModule.FindSQL;
 
 
-                IntegrationService.Instance.Integrate(WorkflowControllerCommandType.WF_START_WITH_STATS, AWFSJobToUIA);
+                IntegrationService.Instance.Integrate(WorkflowControllerCommandType.SendToUIA, AWFSJobToUIA);
             }
         }
 
@@ -615,7 +614,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 LoadObjListReturnWait();
                                 break;
-                            case TMessageType.Inform:
+                            case TMessageType.Content:
                                 // Replies for a set that is no longer current are ignored, so
                                 // switching sets during a load does not overwrite the data.
                                 if (aSet is null || aSet.ID != CurrentSet.Set.ID)
@@ -634,7 +633,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                             case TMessageType.Start:
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 break;
-                            case TMessageType.Inform:
+                            case TMessageType.Content:
                                 if (aSet is null || aSet.ID != CurrentSet.Set.ID)
                                     return;
                                 if (aSet.ClassificationSummary != null)
@@ -674,7 +673,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                         {
                             case TMessageType.Start:
                                 break;
-                            case TMessageType.Inform:
+                            case TMessageType.Content:
                                 break;
                             case TMessageType.Complete:
 

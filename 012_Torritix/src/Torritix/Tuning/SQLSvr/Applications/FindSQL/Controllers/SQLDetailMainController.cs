@@ -6,28 +6,23 @@ using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Waf.Applications;
 using System.Waf.Applications.Services;
-using Torritix.Tuning.Common.Applications;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Applications.Services;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Business.ControllerService;
-using Torritix.Tuning.Common.Business.Integration;
-using Torritix.Tuning.Common.Foundation.Collections;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.Foundation.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Properties;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Applications.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.ViewModels;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using Torritix.Tuning.Common.Business.StatusBar;
+using ZenmeMex.Common.Applications;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.Integration;
+using ZenmeMex.Common.Foundation.Collections;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.Common.Business.StatusBar;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 {
     [PartCreationPolicy(CreationPolicy.NonShared),
         Export]
@@ -197,7 +192,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
             }
 
             // The help topic is chosen per set, because trace-file sources have their own page.
-            if (CurrentSet != null && CurrentSet.SSourceType == Domain.FindSQL.SourceType.TraceFile)
+            if (CurrentSet != null && CurrentSet.SSourceType == Domain.FindSQL.SourceType.SQLProfiler)
             {
                 FSQLListViewModel.Value.HelpTopic = "Top_Batches_Page_SQLTrace";
             }
@@ -471,12 +466,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.LoadBatchDetail:
                         switch (lMsgType)
                         {
-                            case TMessageType.Working:
+                            case TMessageType.Start:
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 break;
-                            case TMessageType.Error:
+                            case TMessageType.Engine_Error:
                                 break;
-                            case TMessageType.ReceiveData:
+                            case TMessageType.Content:
                                 if ((lResultSet != null) && lResultSet.Batchs.HasElement())
                                 {
                                     BatchSQL lFirstLoadBatchSQL = lResultSet.Batchs[0];
@@ -515,12 +510,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.LoadObjectDetail:
                         switch (lMsgType)
                         {
-                            case TMessageType.Working:
+                            case TMessageType.Start:
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 break;
-                            case TMessageType.Error:
+                            case TMessageType.Engine_Error:
                                 break;
-                            case TMessageType.ReceiveData:
+                            case TMessageType.Content:
                                 if ((lResultSet != null) && lResultSet.DBObjs.HasElement())
                                 {
                                     DBObject lFirstLoadObj = lResultSet.DBObjs[0];
@@ -548,12 +543,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.LoadSelectedWorkloadListDetail:
                         switch (lMsgType)
                         {
-                            case TMessageType.Working:
+                            case TMessageType.Start:
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 break;
-                            case TMessageType.Error:
+                            case TMessageType.Engine_Error:
                                 break;
-                            case TMessageType.ReceiveData:
+                            case TMessageType.Content:
 
                                 // FCurrentDisplayBatchSQL is checked because the displayed item
                                 // may have changed or been cleared by the time children arrive.
@@ -591,16 +586,16 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.LoadWorkloadDetail:
                         switch (lMsgType)
                         {
-                            case TMessageType.Working:
+                            case TMessageType.Start:
                                 // Working arrives before any ReceiveData. Clearing the collection
                                 // here drops the statements of an earlier send, so only this
                                 // request's statements are forwarded.
                                 FSyncSvr.Value.Invoke(new Action(LoadSelectedSQLsTextReturnWait));
                                 aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                                 break;
-                            case TMessageType.Error:
+                            case TMessageType.Engine_Error:
                                 break;
-                            case TMessageType.ReceiveData:
+                            case TMessageType.Content:
                                 // Received statements accumulate across messages. The job is only
                                 // built once Complete arrives.
                                 if (lResultSet.SQLs.HasElement())
@@ -617,12 +612,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.LoadWorkloadText:
                         switch (lMsgType)
                         {
-                            case TMessageType.Working:
+                            case TMessageType.Start:
                                 
                                 break;
-                            case TMessageType.Error:
+                            case TMessageType.Engine_Error:
                                 break;
-                            case TMessageType.ReceiveData:
+                            case TMessageType.Content:
                                 // The text is written to whichever item has focus when the reply
                                 // arrives, not to the item that was requested. If focus moves to
                                 // another type meanwhile, the cast yields null.
@@ -639,12 +634,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.LoadBatchText:
                          switch (lMsgType)
                         {
-                            case TMessageType.Working:
+                            case TMessageType.Start:
                                 
                                 break;
-                            case TMessageType.Error:
+                            case TMessageType.Engine_Error:
                                 break;
-                            case TMessageType.ReceiveData:
+                            case TMessageType.Content:
                                 BatchSQL lBatchSQL = FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL as BatchSQL;
                                 lBatchSQL.SQLText = lResultSet.Batchs[0].SQLText;
                                 break;
@@ -655,12 +650,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.LoadObjectText:
                         switch (lMsgType)
                         {
-                            case TMessageType.Working:
+                            case TMessageType.Start:
                                 
                                 break;
-                            case TMessageType.Error:
+                            case TMessageType.Engine_Error:
                                 break;
-                            case TMessageType.ReceiveData:
+                            case TMessageType.Content:
                                 DBObject lObjectSQL = FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL as DBObject;
                                 lObjectSQL.SQLText = lResultSet.DBObjs[0].SQLText;
                                 break;

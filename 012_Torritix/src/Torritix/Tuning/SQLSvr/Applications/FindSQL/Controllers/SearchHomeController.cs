@@ -5,16 +5,17 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Waf.Applications;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.Common.Business.StatusBar;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.Common.Business.StatusBar;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 {
     /// <summary>
     /// NonShared gives each import its own controller with its own page controllers and view-model
@@ -313,7 +314,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers
 
             foreach (var lSearchPage in FPageControllerList)
             {
-                lSearchPage.Run(aGroupModel, FStatusBarDataInfo);
+                lSearchPage.Run(aGroupModel);
             }
             FMainService.ContentView = FSearchHomeViewModel.Value.View;
         }

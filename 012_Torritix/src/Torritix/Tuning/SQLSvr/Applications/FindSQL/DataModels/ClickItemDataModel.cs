@@ -1,7 +1,7 @@
 using System.Windows.Input;
 using System.Waf.Applications;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     /// <summary>
     /// Bindable model holding the command a view runs when the item is clicked.

@@ -1,6 +1,6 @@
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     /// <summary>
     /// Base for dashboard cells, adding hover and highlight state that the view can bind to. Each

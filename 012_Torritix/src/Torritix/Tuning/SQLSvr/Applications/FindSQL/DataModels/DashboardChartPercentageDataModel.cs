@@ -1,6 +1,6 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
 
     //玫瑰圖中的數據項
     public class DashboardChartPercentageDataModel : DashboardCellBaseDataModel

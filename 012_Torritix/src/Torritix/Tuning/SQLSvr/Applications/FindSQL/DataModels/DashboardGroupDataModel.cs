@@ -1,11 +1,11 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     using System;
     using System.Collections.ObjectModel;
 
-    using Torritix.Tuning.Common.Foundation.Utils;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+    using ZenmeMex.Common.Foundation.Utils;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
     //分組數據模型
     public class DashboardGroupDataModel : ClickItemDataModel

@@ -1,6 +1,6 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
 
     //最後用於顯示分析報告圖表的配置選項
     public class DashboardLastChartSettingDataModel : DashboardStatChartCellDataModel

@@ -1,9 +1,9 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     using System.ComponentModel;
 
-    using Torritix.Tuning.Common.Foundation.Collections;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.Common.Foundation.Collections;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
 
     //圓餅圖單元格的數據模型
     public class DashboardPieChartCellDataModel : DashboardCellBaseDataModel

@@ -1,10 +1,10 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     using System;
     using System.ComponentModel;
 
-    using Torritix.Tuning.Common.Foundation.Collections;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+    using ZenmeMex.Common.Foundation.Collections;
+    using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
     //Row的數據模型
     public class DashboardRowDataModel : ClickItemDataModel

@@ -1,9 +1,9 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     using System;
     using System.Collections.Generic;
 
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
 
     /// <summary>
     /// Chart cell that shows one share of a total against an "Others" slice.

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels {
     /// <summary>
     /// This interface mainly provides customized metadata for summary page. Like current message string.
     /// </summary>

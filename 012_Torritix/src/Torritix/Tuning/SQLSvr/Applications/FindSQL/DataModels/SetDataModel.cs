@@ -1,11 +1,11 @@
 using System;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 using System.Waf.Applications;
 using System.Windows.Input;
-using Torritix.Tuning.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Interfaces;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels {
     /// <summary>
     /// Wraps a saved search Set for the views; most properties read and write through to the Set,
     /// so edits change it directly.

@@ -1,8 +1,8 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels {
 	using System.Diagnostics;
-	using Torritix.Tuning.Common.Applications;
-	using Torritix.Tuning.Common.Applications.Interfaces;
-	using Torritix.Tuning.Common.Foundation;
+	using ZenmeMex.Common.Applications;
+	using ZenmeMex.Common.Applications.Interfaces;
+	using ZenmeMex.Common.Foundation;
 
 	/// <summary>
 	/// This class is for use with breadcrumbs.
@@ -50,7 +50,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
 			CurrentSearch = aCurrentSearch;
 		}
 
-		public SimpleBreadcrumbItem(string aName, SetDataModel aCurrentSearch, DashboardRowDataModel aRowDataModel, DashboardCellBaseDataModel aCellDatamodel)
+		public SimpleBreadcrumbItem(string aName, SetDataModel aCurrentSearch, DashboardRowDataModel aRowDataModel, DashboardCellBaseDataModel aCellDatamodel = null)
 			: this(aName) {
 			CurrentSearch = aCurrentSearch;
 			CurrentDashboardRowDataModel = aRowDataModel;

@@ -1,7 +1,7 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-    using rcString = Torritix.Tuning.SQLSvr.Applications.FindSQL.Properties.Resources;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
+    using rcString = ZenmeMex.SQLSvr.Applications.FindSQL.rcString;
 
     /// <summary>
     /// Database object page; it comes last among these pages, as PageOrder is 30.

@@ -1,9 +1,9 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     using System.Waf.Applications;
 
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
     /// <summary>
     /// Shared state of a summary page: top-N count, page name in singular or plural, where the SQL

@@ -1,11 +1,11 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     using System.ComponentModel.Composition;
-    using Torritix.Tuning.Common.Business;
-    using Torritix.Tuning.Common.Foundation;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-    using rcString = Torritix.Tuning.SQLSvr.Applications.FindSQL.Properties.Resources;
+    using ZenmeMex.Common.Business;
+    using ZenmeMex.Common.Foundation;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+    using rcString = ZenmeMex.SQLSvr.Applications.FindSQL.rcString;
 
     /// <summary>
     /// MEF export under the contract name "PlanCache"; importers pick the source by that name.

@@ -1,9 +1,9 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
     using System.ComponentModel.Composition;
 
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-    using rcString = Torritix.Tuning.SQLSvr.Applications.FindSQL.Properties.Resources;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
+    using rcString = ZenmeMex.SQLSvr.Applications.FindSQL.rcString;
 
     /// <summary>
     /// MEF export under the contract name "SQLProfiler"; importers pick the source by that name.

@@ -1,8 +1,8 @@
-using rcString = Torritix.Tuning.SQLSvr.Applications.FindSQL.Properties.Resources;
+using rcString = ZenmeMex.SQLSvr.Applications.FindSQL.rcString;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 {
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+    using ZenmeMex.SQLSvr.Domain.FindSQL;
 
     /// <summary>
     /// SQL statements page; it is shown first, as PageOrder is lowest.

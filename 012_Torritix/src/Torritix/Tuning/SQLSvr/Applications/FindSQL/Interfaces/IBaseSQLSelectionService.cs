@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Collections.ObjectModel;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 {
     /// <summary>
     /// Shares the selected base SQL items and the focused one; implementers raise PropertyChanged

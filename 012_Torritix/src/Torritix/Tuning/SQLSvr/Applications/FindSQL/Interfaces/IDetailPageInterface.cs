@@ -1,6 +1,6 @@
 using System;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 {
     internal interface IDetailPageInterface
     {   

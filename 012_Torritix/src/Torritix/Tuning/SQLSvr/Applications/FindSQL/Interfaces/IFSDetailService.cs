@@ -1,7 +1,7 @@
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 {
     public interface IFSDetailService 
     {       

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+namespace ZenmeMex.SQLSvr.Applications.FindSQL
 {
     /// <summary>
     /// Lists of statistics and helpers for ranking, comparing and computing the values of statement
@@ -42,7 +42,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
 
         System.Collections.ObjectModel.ReadOnlyCollection<String> TimeGoalInMicroNameList { get; }
         
-        Torritix.Tuning.SQLSvr.Business.Common.SQLWorkload.BaseSQLWorkLoadColumnInfo ColumnInfo { get; }
+        ZenmeMex.SQLSvr.Business.Common.SQLWorkload.BaseSQLWorkLoadColumnInfo ColumnInfo { get; }
 
         /// <summary>
         /// Fills in the values of the list given by ref from the statement and server stat

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.ObjectModel;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 {
     /// <summary>
     /// The main FindSQL module shell: the breadcrumb bar, the content area and modal content.

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 {
     internal interface IMainDetailPageInterface : IDetailPageInterface
     {

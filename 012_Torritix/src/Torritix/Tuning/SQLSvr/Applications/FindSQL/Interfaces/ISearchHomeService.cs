@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Waf.Applications;
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 {
     internal interface ISearchHomeService
     {

@@ -1,7 +1,7 @@
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces
 {
     /// <summary>
     /// Drives one summary page; Initialize comes before Run and Shutdown comes last.
@@ -28,5 +28,9 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces
         void DoSaveLayout();
 
         SummaryPage SQLPage { get; }
+
+        // Moved from the other version's copy of this interface: the page's tab in the summary.
+        void HidePageInTab();
+        void ShowPageInTab();
     }
 }

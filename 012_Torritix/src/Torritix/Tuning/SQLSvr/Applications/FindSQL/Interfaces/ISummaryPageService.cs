@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces {
     /// <summary>
     /// This interface is used to represent a collection of datamodels which will be  while view is loading or for diaplaying.
     /// </summary>

@@ -1,10 +1,10 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Services {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services {
     using System.Collections.ObjectModel;
     using System.ComponentModel.Composition;
     using System.ComponentModel.Composition.Hosting;
-    using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-    using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-    using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+    using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+    using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+    using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
     /// <summary>
     /// NonShared, so each importer gets its own selection and focus rather than sharing one across

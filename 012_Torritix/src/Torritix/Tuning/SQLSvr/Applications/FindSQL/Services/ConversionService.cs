@@ -1,16 +1,16 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Services {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services {
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel.Composition;
 	using System.ComponentModel.Composition.Hosting;
-	using Torritix.Tuning.Common.Applications;
-	using Torritix.Tuning.Common.Applications.Interfaces;
-	using Torritix.Tuning.SQLSvr.Applications.FindSQL;
-	using Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers;
-	using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-	using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-	using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-	using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+	using ZenmeMex.Common.Applications;
+	using ZenmeMex.Common.Applications.Interfaces;
+	using ZenmeMex.SQLSvr.Applications.FindSQL;
+	using ZenmeMex.SQLSvr.Applications.FindSQL.Controllers;
+	using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+	using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+	using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+	using ZenmeMex.SQLSvr.Domain.FindSQL;
 
 	/// <summary>
 	/// Shared, so only one converter controller is open at a time across all callers.

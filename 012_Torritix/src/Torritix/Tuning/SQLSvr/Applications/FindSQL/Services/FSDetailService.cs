@@ -1,7 +1,7 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Services {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services {
 	using System.ComponentModel.Composition;
-	using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-	using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+	using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+	using ZenmeMex.SQLSvr.Domain.FindSQL;
 
 	/// <summary>
 	/// Shared, so every importer sees the same detail page.

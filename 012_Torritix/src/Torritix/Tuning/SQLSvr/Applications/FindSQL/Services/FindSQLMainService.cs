@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Collections.ObjectModel;
 
-using Torritix.Tuning.Common.Applications.Services;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.Common.Business.StatusBar;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.Common.Business.Concurrent;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.Common.Business.StatusBar;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.Common.Business.Concurrent;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Services
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 {
     /// <summary>
     /// One shared instance is exported both as its concrete type and as IFindSQLMainService, so
@@ -341,7 +341,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Services
                     throw new NotSupportedException();
             }
 
-            if (tRtn == ConcurrentSearchingRtn.RuningWithStrongAction || tRtn == ConcurrentSearchingRtn.SameActionIsRuningNow)
+            if (tRtn == ConcurrentSearchingRtn.HitWithAnyAct || tRtn == ConcurrentSearchingRtn.HitWithDupAct)
                 return false;
             return true;
         }

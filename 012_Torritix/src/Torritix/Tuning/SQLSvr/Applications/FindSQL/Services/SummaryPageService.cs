@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.Waf.Applications;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Services
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 {
     /// <summary>
     /// MEF creates a new instance for each import because of NonShared, so each importer gets its

@@ -1,12 +1,11 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels {
 #region Using directives
 using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using System.Waf.Applications;
 using System.Windows;
-using Torritix.Tuning.Common.Domain;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
 #endregion
 
 /// <summary>

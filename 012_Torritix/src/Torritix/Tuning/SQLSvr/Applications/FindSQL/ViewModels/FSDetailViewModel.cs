@@ -1,16 +1,13 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels {
 #region Using directives
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Waf.Applications;
-using Torritix.Tuning.Common.Applications.Views;
-using Torritix.Tuning.Common.Domain;
-using Torritix.Tuning.Common.Foundation;
-using Torritix.Tuning.Common.PerformanceMonitor.Interface;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.HelperClasses;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+using ZenmeMex.Common.Applications.Views;
+using ZenmeMex.Common.Foundation;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
 #endregion
 
 /// <summary>

@@ -1,11 +1,10 @@
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels {
 #region Using directives
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Input;
 using System.Waf.Applications;
-using Torritix.Tuning.Common.Domain;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
 #endregion
 
 /// <summary>

@@ -2,17 +2,16 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using System.Windows.Input;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.SQLSvr.Applications.Common;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using System.Waf.Applications;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
 
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels
 {
     /// <summary>
     /// Bindable state of the classification page. NonShared, so MEF builds a new instance, with its

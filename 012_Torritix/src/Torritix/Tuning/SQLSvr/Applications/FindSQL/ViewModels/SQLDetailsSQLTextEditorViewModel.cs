@@ -3,12 +3,12 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Input;
-using Torritix.Tuning.Common.Applications.DataModels;
-using Torritix.Tuning.Common.Applications.ViewModels;
-using Torritix.Tuning.Common.Foundation;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.Common.Applications.DataModels;
+using ZenmeMex.Common.Applications.ViewModels;
+using ZenmeMex.Common.Foundation;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels
 {
     /// <summary>
     /// Editor view model for one statement's text; each workspace gets its own instance because the
@@ -318,5 +318,41 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels
             }
         }
         #endregion
+
+        // Moved from the other version's copy of this view model: the commands its callers set.
+        private const string C_Prop_SendSQLToOptimizePlanControlCommand = "SendSQLToOptimizePlanControlCommand";
+        private const string C_Prop_SendSQLToOptimizeRewriteCommand = "SendSQLToOptimizeRewriteCommand";
+        private ICommand FSendSQLToOptimizePlanControlCommand;
+        private ICommand FSendSQLToOptimizeRewriteCommand;
+
+        public ICommand SendSQLToOptimizePlanControlCommand
+        {
+            get { return this.FSendSQLToOptimizePlanControlCommand; }
+            set
+            {
+                if (this.FSendSQLToOptimizePlanControlCommand != value)
+                {
+                    this.FSendSQLToOptimizePlanControlCommand = value;
+                    this.RaisePropertyChanged(C_Prop_SendSQLToOptimizePlanControlCommand);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same contract as the plan-control command: supplied by the owner and null until set.
+        /// </summary>
+        public ICommand SendSQLToOptimizeRewriteCommand
+        {
+            get { return this.FSendSQLToOptimizeRewriteCommand; }
+            set
+            {
+                if (this.FSendSQLToOptimizeRewriteCommand != value)
+                {
+                    this.FSendSQLToOptimizeRewriteCommand = value;
+                    this.RaisePropertyChanged(C_Prop_SendSQLToOptimizeRewriteCommand);
+                }
+            }
+        }
+
     }
 }

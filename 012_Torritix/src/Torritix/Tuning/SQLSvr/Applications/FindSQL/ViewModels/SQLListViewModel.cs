@@ -5,16 +5,16 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Input;
-using Torritix.Tuning.Common.Applications.DataModels;
-using Torritix.Tuning.Common.Applications.ViewModels;
-using Torritix.Tuning.Common.Foundation;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using OnetimeMarker = Torritix.Tuning.Common.Foundation.OnetimeMarker<string>;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+using ZenmeMex.Common.Applications.DataModels;
+using ZenmeMex.Common.Applications.ViewModels;
+using ZenmeMex.Common.Foundation;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using OnetimeMarker = ZenmeMex.Common.Foundation.OnetimeMarker<string>;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels
 {
     /// <summary>
     /// Statement grid view model; NonShared so each list or detail tab keeps its own columns,
@@ -85,17 +85,17 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels
             LayoutFiles[SourceType.PlanCache].Add(SQLListLayoutFileType.Classification_SQLDetail_Object, "FindSQL_PlanCache_Classification_SQLDetails_Object_SQLListViewGrid");
             LayoutFiles[SourceType.PlanCache].Add(SQLListLayoutFileType.Classification_SQLDetail_Statistics, "FindSQL_PlanCache_Classification_SQLDetails_StatisticsViewGrid");
             // Same ten layout kinds as the plan cache block, with the trace prefix.
-            LayoutFiles[SourceType.SQLProfile] = new Dictionary<SQLListLayoutFileType, OnetimeMarker>();
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.ResourcesConsumption_Summary_Batch, "FindSQL_SQLProfiler_ResourcesConsumption_Summary_Batch_SQLListViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.ResourcesConsumption_Summary_Object, "FindSQL_SQLProfiler_ResourcesConsumption_Summary_Object_SQLListViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.ResourcesConsumption_Summary_SQL, "FindSQL_SQLProfiler_ResourcesConsumption_Summary_SQL_SQLListViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Batch, "FindSQL_SQLProfiler_ResourcesConsumption_SQLDetails_Batch_SQLListViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Object, "FindSQL_SQLProfiler_ResourcesConsumption_SQLDetails_Object_SQLListViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Statistics, "FindSQL_SQLProfiler_ResourcesConsumption_SQLDetails_StatisticsViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.Classification_Summary_SQL, "FindSQL_SQLProfiler_Classification_Summary_SQL_SQLListViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.Classification_SQLDetail_Batch, "FindSQL_SQLProfiler_Classification_SQLDetails_Batch_SQLListViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.Classification_SQLDetail_Object, "FindSQL_SQLProfiler_Classification_SQLDetails_Object_SQLListViewGrid");
-            LayoutFiles[SourceType.SQLProfile].Add(SQLListLayoutFileType.Classification_SQLDetail_Statistics, "FindSQL_SQLProfiler_Classification_SQLDetails_StatisticsViewGrid");
+            LayoutFiles[SourceType.SQLProfiler] = new Dictionary<SQLListLayoutFileType, OnetimeMarker>();
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.ResourcesConsumption_Summary_Batch, "FindSQL_SQLProfiler_ResourcesConsumption_Summary_Batch_SQLListViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.ResourcesConsumption_Summary_Object, "FindSQL_SQLProfiler_ResourcesConsumption_Summary_Object_SQLListViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.ResourcesConsumption_Summary_SQL, "FindSQL_SQLProfiler_ResourcesConsumption_Summary_SQL_SQLListViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Batch, "FindSQL_SQLProfiler_ResourcesConsumption_SQLDetails_Batch_SQLListViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Object, "FindSQL_SQLProfiler_ResourcesConsumption_SQLDetails_Object_SQLListViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.ResourcesConsumption_SQLDetail_Statistics, "FindSQL_SQLProfiler_ResourcesConsumption_SQLDetails_StatisticsViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.Classification_Summary_SQL, "FindSQL_SQLProfiler_Classification_Summary_SQL_SQLListViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.Classification_SQLDetail_Batch, "FindSQL_SQLProfiler_Classification_SQLDetails_Batch_SQLListViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.Classification_SQLDetail_Object, "FindSQL_SQLProfiler_Classification_SQLDetails_Object_SQLListViewGrid");
+            LayoutFiles[SourceType.SQLProfiler].Add(SQLListLayoutFileType.Classification_SQLDetail_Statistics, "FindSQL_SQLProfiler_Classification_SQLDetails_StatisticsViewGrid");
         }
         #endregion
 
@@ -399,6 +399,23 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels
         public void RefreshData()
         {
             ViewCore.RefreshData();
+        }
+
+        // Moved from the other version's copy of this view model: the row its callers read.
+        public const string C_Prop_SelectedSQL = "SelectedSQL";
+        private object FSelectedSQL;
+
+        public object SelectedSQL
+        {
+            get { return this.FSelectedSQL; }
+            set
+            {
+                if (this.FSelectedSQL != value)
+                {
+                    this.FSelectedSQL = value;
+                    this.RaisePropertyChanged(C_Prop_SelectedSQL);
+                }
+            }
         }
     }
 

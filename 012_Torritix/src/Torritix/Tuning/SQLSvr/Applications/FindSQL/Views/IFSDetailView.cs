@@ -1,6 +1,6 @@
-using Torritix.Tuning.Common.Applications.Views;
+using ZenmeMex.Common.Applications.Views;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Views {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Views {
     /// <summary>
     /// Detail view layouts; calls to BeginPageUpdate and EndPageUpdate come in pairs around bulk
     /// changes.

@@ -1,8 +1,8 @@
-using Torritix.Tuning.Common.Applications.Views;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.Common.Applications.Views;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using System.Waf.Applications;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Views
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Views
 {
     /// <summary>
     /// Chart view for all SQL; BeginInitChart and EndInitChart come in pairs around chart setup.

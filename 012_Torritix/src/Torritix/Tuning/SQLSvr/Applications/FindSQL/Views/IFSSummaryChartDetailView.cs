@@ -1,8 +1,8 @@
 using System.Linq;
-using Torritix.Tuning.Common.Applications.Views;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.Common.Applications.Views;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Views {
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Views {
     /// <summary>
     /// &quot;IFSSummaryChartDetailView&quot; derives from &quot;IView&quot; and it provides a &quot;BaseSQLSelectionService&quot; property<br />
     /// which will be used in complex chart view to display charts like &quot;completed&quot; etc... <br />

@@ -1,6 +1,6 @@
-using Torritix.Tuning.Common.Applications.Views;
+using ZenmeMex.Common.Applications.Views;
 using System.Waf.Applications;
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Views
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Views
 {
     /// <summary>
     /// A layout-aware grid view of SQL with a tree of nodes.

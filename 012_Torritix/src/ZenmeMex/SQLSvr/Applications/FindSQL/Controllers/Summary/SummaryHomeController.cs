@@ -6,14 +6,12 @@ using System.Waf.Applications;
 using ZenmeMex.Common.Applications;
 using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.Common.Applications.Tab;
-using ZenmeMex.SQLSvr.Applications.Common.Services;
 using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
 using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
-using ZenmeMex.SQLSvr.Domain.FindSQL.DataProvider;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
 using System.Linq;
@@ -161,8 +159,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 
             switch (sQLSource)
             {
-                case SourceType.SQLFromSQLServer:
-                case SourceType.SQLFromTrace:
+                case SourceType.PlanCache:
+                case SourceType.SQLProfiler:
                     pages = new SummaryPage[] { SummaryPage.Summary, SummaryPage.ResourceDetails, SummaryPage.CustomizedCharts};
                     break;
                 default:

@@ -244,5 +244,21 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary
 
 
 	 
+
+        // Moved from the other version's copy of this view model: the command its callers set.
+        private const string C_Prop_ViewDetailCommand = "ViewDetailCommand";
+        private System.Windows.Input.ICommand FViewDetailCommand;
+        public System.Windows.Input.ICommand ViewDetailCommand
+        {
+            get { return FViewDetailCommand; }
+            set
+            {
+                if (FViewDetailCommand != value)
+                {
+                    FViewDetailCommand = value;
+                    RaisePropertyChanged(C_Prop_ViewDetailCommand);
+                }
+            }
+        }
 	}
 }

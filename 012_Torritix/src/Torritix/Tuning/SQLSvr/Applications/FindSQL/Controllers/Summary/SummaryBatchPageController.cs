@@ -7,24 +7,23 @@ using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using System.Waf.Applications;
 
-using Torritix.Tuning.Common.Foundation.Collections;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.Common.Applications.ViewModels;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Business.StatusBar;
-using Torritix.Tuning.Common.Business;            
+using ZenmeMex.Common.Foundation.Collections;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.Common.Applications.ViewModels;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Business.StatusBar;
+using ZenmeMex.Common.Business;            
 
 
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels.Summary;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Messages;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 {
     [Export("TopBatch", typeof(ISummaryPageController))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
@@ -88,7 +87,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
 
       
             string aErrorMsg = string.Empty;
-            if (!FindSQLUtil.HasError(aCommand.Command, aReturnMessage, ref aErrorMsg))
+            if (!FindSQLUtil.HasError(aCommand.Command, aReturnMessage, out aErrorMsg))
             {
                 switch (aCommand.Command)
                 {
@@ -123,10 +122,10 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
         {
             switch (_MessageType)
             {
-                case TMessageType.Action:
+                case TMessageType.Start:
                     aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                     break;
-                case TMessageType.OK:
+                case TMessageType.Content:
                     Set rtnSet = null;
                     FindSQLXML.Read(aMsg, out rtnSet);                    //解析Load的XML
 
@@ -143,7 +142,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                                     // ignored.
                                     if (!String.IsNullOrEmpty(aSQL.RefBatchID))
                                     {
-                                        aParent = Torritix.Tuning.Common.Foundation.Utils.CollectionUtils.Single(CurrentSet.Batchs, aSQL.RefBatchID);
+                                        aParent = ZenmeMex.Common.Foundation.Utils.CollectionUtils.Single(CurrentSet.Batchs, aSQL.RefBatchID);
                                     }
 
 
@@ -168,12 +167,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                     break;
                 case TMessageType.Information:
                     break;
-                case TMessageType.Success:
+                case TMessageType.Complete:
                     FSQLListViewModel.Value.IsLoading = false;
                     aCommandData.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommandData.Command));
                     break;
                 case TMessageType.Warning:
-                case TMessageType.Error:
+                case TMessageType.Engine_Error:
                 default:
                     break;
             }
@@ -364,7 +363,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
 
             // SQL Trace workloads have their own help topic; every other source type shares the
             // general one.
-            if (CurrentSet != null && CurrentSet.SSourceType == SourceType.SQLTrace)
+            if (CurrentSet != null && CurrentSet.SSourceType == SourceType.SQLProfiler)
             {
                 FSummaryPageViewModel.Value.HelpTopic = @"Top_Batches_Page_SQLTrace";
                 FSQLListViewModel.Value.HelpTopic = @"Top_Batches_Page_SQLTrace";

@@ -6,19 +6,19 @@ using System.ComponentModel.Composition.Hosting;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Waf.Applications;
-using Torritix.Tuning;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Business.StatusBar;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels.Summary;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.StatusBar;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 {
     /// <summary>
     /// Exported under the "TopDBObject" contract; NonShared gives every import its own controller,
@@ -71,7 +71,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                     CommandData = tSet,
                     IsDispatcher = true,
                     GetXML = GetXMLHandle,
-                    CommandProgress = FMainService.StatusBarNotificationService.RequestMarqueeProgress(Torritix.Tuning.Common.Business.StatusBar.ProgressKey.Parse(@"LoadDetailChildList" + tFocusDBObj.ID)),
+                    CommandProgress = FMainService.StatusBarNotificationService.RequestMarqueeProgress(ZenmeMex.Common.Business.StatusBar.ProgressKey.Parse(@"LoadDetailChildList" + tFocusDBObj.ID)),
                     EngineRequest = EngineRequestHandle_DBObj
                 };
                 FEngSvr.Value.ExecuteCommnad(tInfo);
@@ -126,14 +126,14 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
         {
             switch (_MessageType)
             {
-                case TMessageType.START://start processing
+                case TMessageType.Start://start processing
                     aCommandData.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommandData.Command));
                     return;
-                case TMessageType.INFO:
-                    Torritix.Tuning.SQLSvr.Domain.FindSQL.Models.Set rtnSet = null;
+                case TMessageType.Content:
+                    ZenmeMex.SQLSvr.Domain.FindSQL.Models.Set rtnSet = null;
                     // rtnSet starts null and is filled from the XML by the ref call; the next line
                     // assumes the read produced a set.
-                    FindSQLXML.Read(aMsg, ref rtnSet);
+                    FindSQLXML.Read(aMsg, out rtnSet);
 
                     //handle return result
                     {
@@ -173,14 +173,14 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                         }
                     }
                     return;
-                case TMessageType.FINISHED:
+                case TMessageType.Complete:
                     //handle return result
                       FSQLListViewModel.Value.IsLoading = false;
                     aCommandData.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommandData.Command));
                     return;
-                case TMessageType.ERROR:
+                case TMessageType.Engine_Error:
                     break;
-                case TMessageType.WARNING:
+                case TMessageType.Warning:
                     break;
                 default:
                     return;
@@ -209,10 +209,10 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
             foreach (var tItem in tTopSQLs)
             {
                 DBObject tBaseSQL = (DBObject)tItem;
-                tHints.Add(new BreadcrumbItemHost(new SimpleBreadcrumbItem(tBaseSQL.Name, tItem.ID, null, CurrentSet), BreadcrumbItemType.DBObject.ToString()));
+                tHints.Add(new BreadcrumbItemHost(new SimpleBreadcrumbItem(tBaseSQL.SQLName, tItem.ID, null, CurrentSet), BreadcrumbItemType.DBObject.ToString()));
             }
 
-            tFindSQLMainService.AddBreadcrumbItem(new BreadcrumbItemHost(new SimpleBreadcrumbItem(tDBObject.Name, tDBObject.ID, null, CurrentSet), BreadcrumbItemType.DBObject.ToString()),false,tHints);
+            tFindSQLMainService.AddBreadcrumbItem(new BreadcrumbItemHost(new SimpleBreadcrumbItem(tDBObject.SQLName, tDBObject.ID, null, CurrentSet), BreadcrumbItemType.DBObject.ToString()),false,tHints);
         }
 
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
@@ -306,7 +306,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                 FSQLListViewModel.Value.RefreshData();
             }
         }
-        protected override ObservableCollection<ColumnDataModel> BuildGridColumns(Torritix.Tuning.SQLSvr.Domain.FindSQL.Models.BaseSQL aSQL)
+        protected override ObservableCollection<ColumnDataModel> BuildGridColumns(ZenmeMex.SQLSvr.Domain.FindSQL.Models.BaseSQL aSQL)
         {
             ObservableCollection<ColumnDataModel> tRtn = new ObservableCollection<ColumnDataModel>();
             tRtn.Add(new ColumnDataModel(){Header = "Name", FieldName = "SQLNameObj"});
@@ -381,7 +381,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
 
             // SQL Trace sources have their own help topic; every other source type uses the
             // generic one.
-            if (CurrentSet != null && CurrentSet.SSourceType == SourceType.SQLTrace)
+            if (CurrentSet != null && CurrentSet.SSourceType == SourceType.SQLProfiler)
             {
                 FSummaryPageViewModel.Value.HelpTopic = "Top_Database_Objects_Page_SQLTrace";
                 FSQLListViewModel.Value.HelpTopic = "Top_Database_Objects_Page_SQLTrace";

@@ -7,28 +7,25 @@ using System.ComponentModel.Composition.Hosting;
 using System.Globalization;
 using System.Linq;
 using System.Waf.Applications;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Applications.Services;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Business.Integration;
-using Torritix.Tuning.Common.Business.StatusBar;
-using Torritix.Tuning.Common.Foundation;
-using Torritix.Tuning.Common.Foundation.Collections;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.SQLSvr.Applications.Common.Util;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.SQL;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels.Summary;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using ZenmeMex.Preferences.SQLSvr;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.Integration;
+using ZenmeMex.Common.Business.StatusBar;
+using ZenmeMex.Common.Foundation;
+using ZenmeMex.Common.Foundation.Collections;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 {
     internal abstract class SummaryPageBaseController : BaseSQLResultController, ISummaryPageController, IDetailPageInterface
     {
@@ -271,13 +268,13 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
 
                 // Runs on the engine reply thread. UI work is marshalled through the
                 // synchronization service, while the progress call is made directly.
-                case TMessageType.WorkingBegin:
+                case TMessageType.Start:
                     {
                         aCommand.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommand.Command));
                         FSyncSvr.Value.Invoke(new Action<FindSQLCommandStructure>(LoadSetReturnWait), aCommand);
                     }
                     break;
-                case TMessageType.WorkingData:
+                case TMessageType.Content:
                     {
                         FindSQLXML.Read(aMsg, out rtnSet);
                         // Replies for a set that is no longer current are ignored. Only the first
@@ -323,7 +320,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                         }
                     }
                     break;
-                case TMessageType.WorkingEnd:
+                case TMessageType.Complete:
                     {
                         // Removes the concurrent-load marker for this set before the UI completion
                         // step is queued.
@@ -421,13 +418,13 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
             switch (aType)
             {
 
-                case TMessageType.WorkingBegin:
+                case TMessageType.Start:
                     // Here the cursor is queued before the start progress. The other reply
                     // handlers use the opposite order.
                     FSyncSvr.Value.Invoke(new Action(LoadObjListReturnWait));
                     aCommand.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommand.Command));
                     break;
-                case TMessageType.WorkingData:
+                case TMessageType.Content:
                     {
                         FindSQLXML.Read(aMsg, out rtnSet);
 
@@ -444,7 +441,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                         }
                     }
                     break;
-                case TMessageType.WorkingEnd:
+                case TMessageType.Complete:
                     FSyncSvr.Value.Invoke(new Action<FindSQLCommandStructure>(LoadObjListReturnComplete), aCommand);
                     aCommand.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommand.Command));
                     break;
@@ -483,11 +480,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
             switch (aType)
             {
 
-                case TMessageType.WorkingBegin:
+                case TMessageType.Start:
                     aCommand.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommand.Command));
                     FSyncSvr.Value.Invoke(new Action(LoadQuryTextReturnWait));
                     break;
-                case TMessageType.WorkingData:
+                case TMessageType.Content:
                     FindSQLXML.Read(aMsg, out rtnSet);
                     if (CollectionUtils.HasElement(rtnSet))
                     {
@@ -507,7 +504,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                         ));
                     }
                     break;
-                case TMessageType.WorkingEnd:    
+                case TMessageType.Complete:    
                     FSyncSvr.Value.Invoke(new Action(LoadQueryTextReturnComplete));               
                     aCommand.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommand.Command));
                     break;
@@ -523,11 +520,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
             switch (aType)
             {
 
-                case TMessageType.WorkingBegin:
+                case TMessageType.Start:
                     aCommand.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommand.Command));
                     FSyncSvr.Value.Invoke(new Action(LoadQuryTextReturnWait));
                     break;
-                case TMessageType.WorkingData:
+                case TMessageType.Content:
                     FindSQLXML.Read(aMsg, out rtnSet);
                     if (CollectionUtils.HasElement(rtnSet))
                     {
@@ -545,7 +542,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                         ));
                     }
                     break;
-                case TMessageType.WorkingEnd:
+                case TMessageType.Complete:
                     FSyncSvr.Value.Invoke(new Action(LoadQueryTextReturnComplete));
                     aCommand.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommand.Command));
                     break;
@@ -561,11 +558,11 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
             switch (aType)
             {
 
-                case TMessageType.WorkingBegin:
+                case TMessageType.Start:
                     aCommand.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommand.Command));
                     FSyncSvr.Value.Invoke(new Action(LoadQuryTextReturnWait));
                     break;
-                case TMessageType.WorkingData:
+                case TMessageType.Content:
                     FindSQLXML.Read(aMsg, out rtnSet);
                     if (CollectionUtils.HasElement(rtnSet))
                     {
@@ -582,7 +579,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                         ));
                     }
                     break;
-                case TMessageType.WorkingEnd:
+                case TMessageType.Complete:
                     FSyncSvr.Value.Invoke(new Action(LoadQueryTextReturnComplete));
                     aCommand.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommand.Command));
                     break;
@@ -809,8 +806,8 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                 // applied to the whole batch sent.
                 lToUIAObj.ParsingDatabase = GetSelectedDatabaseToUIA(FSelectSQLsToUIA[0].ID);
                 lToUIAObj.ParsingUser = CurrentSet.Set.SourceSchema;
-                lToUIAObj.SourceModule = TBaseCommon.ProductModule.SQLTuningAssistant;
-                IntegrationService.Instance.Integrate(WorkflowControllerCommandType.StartSQLTuningAssistantJob, lToUIAObj);
+                lToUIAObj.SourceModule = TBaseCommon.ProductModule.FindSQL;
+                IntegrationService.Instance.Integrate(WorkflowControllerCommandType.SendToUIA, lToUIAObj);
             }
         }
 
@@ -854,12 +851,12 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
             object lCommandData = (object)aCommand.CommandData;
             switch (aType)
             {
-                case TMessageType.WorkingBegin:
+                case TMessageType.Start:
                     FSyncSvr.Value.Invoke(new Action(LoadSelectedSQLsTextReturnWait));
                     aCommand.CommandProgress.SendStartProgress(ProgressConstants.GetOperationMessage_Working(aCommand.Command));
                     
                     break;
-                case TMessageType.WorkingData:
+                case TMessageType.Content:
                     {
                         FindSQLXML.Read(aMsg, out rtnSet);
                         if (CollectionUtils.HasElement(rtnSet) && CollectionUtils.HasElement(rtnSet[0].SQLs))
@@ -871,7 +868,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                         }
                     }
                     break;
-                case TMessageType.WorkingEnd:
+                case TMessageType.Complete:
                     FSyncSvr.Value.Invoke(new Action(LoadSelectedSQLsTextReturnComplete));
                     aCommand.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommand.Command));
                     break;
@@ -2660,5 +2657,16 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
             FSQLListViewModel.Value.SaveLayout();
         }
         #endregion
+
+        // Moved from the other version's copy of this controller: the page's tab in the summary.
+        public void HidePageInTab()
+        {
+            FContainer.GetExportedValue<IFSSummaryService>().SetModuleVisibility(this.SQLPage, false);
+        }
+
+        public void ShowPageInTab()
+        {
+            FContainer.GetExportedValue<IFSSummaryService>().SetModuleVisibility(this.SQLPage, true);
+        }
     }
 }

@@ -3,18 +3,19 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
-using Torritix.Tuning.Common.Applications.Interfaces;
-using Torritix.Tuning.Common.Foundation.Utils;
+using ZenmeMex.Common.Applications.Interfaces;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.Common.Foundation.Utils;
 using System.ComponentModel.Composition;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using System.Waf.Applications;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels.Summary;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 {
     /// <summary>
     /// Exported under the "TopSQL" contract. NonShared gives every import its own controller, so
@@ -134,7 +135,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
 				// the focused statement. This keeps the breadcrumb label the same as the grid
 				// text.
 				dBObj = new DBObject(sql.RefObjectID);
-				dBObj.Name = sql.SQLInfoList[StatisticsUtil.ObjectColumn];	
+				dBObj.SQLName = sql.SQLInfoList[StatisticsUtil.ObjectColumn];	
 				
 			}
            
@@ -156,7 +157,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
                     }
                 }
             }
-            findSqlMainService.AddBreadcrumbItem(new BreadcrumbItemHost(new SimpleBreadcrumbItem(dBObj.Name, dBObj.ID, null, CurrentSet), BreadcrumbItemType.DBObject.ToString()), false, parentBreadcrumbHosts);
+            findSqlMainService.AddBreadcrumbItem(new BreadcrumbItemHost(new SimpleBreadcrumbItem(dBObj.SQLName, dBObj.ID, null, CurrentSet), BreadcrumbItemType.DBObject.ToString()), false, parentBreadcrumbHosts);
         }
 
         protected override void ClearSQLSource(SetDataModel aSet)
@@ -296,7 +297,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Controllers.Summary
             // set change.
             this.FSQLListViewModel.Value.CustomLayoutName = (string)SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_Summary_SQL];
             // SQL Trace sources get their own help topic on both the page and the list.
-            if (this.CurrentSet != null && this.CurrentSet.SSourceType == SourceType.SQLTrace)
+            if (this.CurrentSet != null && this.CurrentSet.SSourceType == SourceType.SQLProfiler)
             {
                 this.FSummaryPageViewModel.Value.HelpTopic = "Top_SQL_Statements_Page_SQLTrace";
                 this.FSQLListViewModel.Value.HelpTopic = "Top_SQL_Statements_Page_SQLTrace";

@@ -1,15 +1,15 @@
 using System.ComponentModel.Composition;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
 using System.Collections;
 using System.Waf.Applications;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using System.Collections.Generic;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.Common.Foundation.Utils;
 
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels.Summary
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary
 {
     /// <summary>
     /// Chart view model for the full statement list; its notify names are string constants, so each

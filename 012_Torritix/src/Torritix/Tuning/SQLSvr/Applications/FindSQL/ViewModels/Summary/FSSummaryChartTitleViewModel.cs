@@ -2,13 +2,13 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.Waf.Applications;
 using System.Windows.Input;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Services;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
 
-namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels.Summary
+namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary
 {
     /// <summary>
     /// Bindable state for the chart title: top-N figures, the view radios, zoom and detail links,
