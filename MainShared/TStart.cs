@@ -33,6 +33,9 @@ namespace ZenmeMex.Main
         /// <summary>The edition's modules; each part adds its own as it comes into the build.</summary>
         public readonly List<TModule> Modules = new List<TModule>();
 
+        /// <summary>The edition's preferences dialog; none where the edition's part is not yet in the build.</summary>
+        public Func<Form> CreatePreferences;
+
         public TStart(TDatabaseType aDatabaseType, string aSubProductGuid)
         {
             DatabaseType = aDatabaseType;
@@ -51,6 +54,7 @@ namespace ZenmeMex.Main
             // The source names no tier.
             UserStatisticsCollector.Initialize(C_ProductGuid, FSubProductGuid, TBaseCommon.GetProductVersion(), string.Empty, new Dictionary<string, string>());
             frmMain vForm = new frmMain(Modules);
+            vForm.Tabs.CreatePreferences = CreatePreferences;
             MainChildForm.Form = vForm;
             TSingleton.Instance.InitSingleton(vForm.Handle, DatabaseType);
             return vForm;

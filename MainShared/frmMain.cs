@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
@@ -7,6 +8,7 @@ using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Integration;
 using ZenmeMex.Common.Business.Layout;
 using ZenmeMex.Common.TabComponent;
+using ZenmeMex.Preferences;
 
 namespace ZenmeMex.Main
 {
@@ -23,6 +25,16 @@ namespace ZenmeMex.Main
         {
             AddPage(aText, aView);
             ShowPage(aView);
+        }
+
+        /// <summary>The edition's preferences dialog, which the bar's Options button opens.</summary>
+        public Func<Form> CreatePreferences;
+
+        protected override void btnOptions_Click(object sender, EventArgs e)
+        {
+            if (CreatePreferences != null)
+                using (Form vDialog = CreatePreferences())
+                    vDialog.ShowDialog(FindForm());
         }
     }
 
@@ -56,6 +68,13 @@ namespace ZenmeMex.Main
             vLayout.EndInit();
             Load += (s, e) => LayoutService.Instance.LoadLayout();
             FormClosing += (s, e) => LayoutService.Instance.SaveLayout();
+            // The user-experience question, over the main window, until the user has answered it.
+            Shown += (s, e) =>
+            {
+                if (TParaBase.ShowUserExperienceCheck())
+                    using (frmUserExperience vAsk = new frmUserExperience())
+                        vAsk.ShowDialog(this);
+            };
 
             Queue = new TMessageQueue(TMessageLocation.Main, OnStringMessage, (aCommand, aMessage) => null);
             WebBrowser vHome = new WebBrowser();

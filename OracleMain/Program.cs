@@ -1,13 +1,17 @@
 using System;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Main;
+using ZenmeMex.Oracle.SQLab;
 
 namespace ZenmeMex.Oracle.Main
 {
     public static class Program
     {
         /// <summary>The Oracle edition. Analyze Impact (005) and SQL Lab (011) add their modules here as they come into the build.</summary>
-        public static readonly TStart Edition = new TStart(TDatabaseType.Oracle, "5691f825-9b46-45d7-87a3-ae73112abac7");
+        public static readonly TStart Edition = new TStart(TDatabaseType.Oracle, "5691f825-9b46-45d7-87a3-ae73112abac7")
+        {
+            CreatePreferences = () => new frmSQLabPreference()
+        };
 
         [STAThread]
         public static int Main()

@@ -7,5 +7,7 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
         public bool Expired;
         public int DaysLeft;
         public string BetaMessage;
+        public bool HasExpiredDate;
+        public System.DateTime ExpiryDate;
     }
 }

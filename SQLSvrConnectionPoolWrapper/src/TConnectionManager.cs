@@ -546,6 +546,24 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
         #region Parameters
 
         /// <summary>The Preferences key of this product version, the one the preferences dialog keeps its settings in.</summary>
+        private static RegistryKey FParameterKey;
+        private static string FParameterKeyPath;
+
+        /// <summary>
+        /// The parameter key, kept open: under Mono, closing one handle of a key breaks every other open handle of
+        /// it, and the preferences (TParaBase) keep this key open for the whole run.
+        /// </summary>
+        private static RegistryKey ParameterKey()
+        {
+            string path = ParameterKeyPath;
+            if (FParameterKey == null || FParameterKeyPath != path)
+            {
+                FParameterKey = Registry.CurrentUser.CreateSubKey(path);
+                FParameterKeyPath = path;
+            }
+            return FParameterKey;
+        }
+
         private static string ParameterKeyPath
         {
             get
@@ -560,8 +578,7 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
         {
             lock (FParameters)
             {
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ParameterKeyPath))
-                    key.SetValue(aKey.ToString(), aValue ?? "");
+                ParameterKey().SetValue(aKey.ToString(), aValue ?? "");
                 FParameters[aKey.ToString()] = aValue ?? "";
             }
         }
@@ -574,8 +591,7 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
                 string value;
                 if (!FParameters.TryGetValue(aKey.ToString(), out value))
                 {
-                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ParameterKeyPath))
-                        value = key == null ? "" : Convert.ToString(key.GetValue(aKey.ToString(), ""));
+                    value = Convert.ToString(ParameterKey().GetValue(aKey.ToString(), ""));
                     FParameters[aKey.ToString()] = value;
                 }
                 return value;

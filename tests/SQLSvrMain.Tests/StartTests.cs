@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ using ZenmeMex.Common.Business.CollectUserStatistics;
 using ZenmeMex.Common.Business.Integration;
 using ZenmeMex.Common.TabComponent;
 using ZenmeMex.Main;
+using ZenmeMex.Preferences;
 #if ORACLE
 using Edition = ZenmeMex.Oracle.Main.Program;
 #else
@@ -48,6 +50,13 @@ public class StartTests
         // The decoder that the edition's integration part hands in.
         TCmdLineProcessor.DecodeCmdLineXML = aFile => { FHandedOver = File.ReadAllText(aFile); FHandedOverEvent.Set(); return TCmdLineProcessor.LABOPT_PREFIX + ModuleName; };
 
+        // Not yet answered: the launch asks the user-experience question.
+        TBaseCommon.DatabaseType = Edition.Edition.DatabaseType;
+        TParaBase.InitReg();
+        TParaBase.ShowUserExperienceFeedbackOnNextStartup = "";
+        // The product icon is read beside Application.ExecutablePath, which is the test host here.
+        typeof(TCommon).GetField("FProductIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.Drawing.SystemIcons.Application);
+
         // The edition's own Main, on a UI thread of its own; ExecuteAssembly also makes it the entry assembly.
         Exception vError = null;
         Thread vUI = new Thread(() =>
@@ -62,6 +71,12 @@ public class StartTests
         if (vError != null)
             ExceptionDispatchInfo.Capture(vError).Throw();
         Form = (frmMain)MainChildForm.Form;
+        // The user answers No.
+        frmUserExperience vAsk = null;
+        Assert.True(SpinWait.SpinUntil(() => (vAsk = OnUI(() => Application.OpenForms.OfType<frmUserExperience>().FirstOrDefault(f => f.Visible))) != null, 30000));
+        // (On the UI thread nothing may call into this class while its static constructor runs.)
+        Func<string, object> vControl = aName => vAsk.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vAsk);
+        OnUI(() => { ((CheckBox)vControl("chkNo")).Checked = true; ((Button)vControl("btnOK")).PerformClick(); return 0; });
     }
 
     static T OnUI<T>(Func<T> aFunc) { return (T)Form.Invoke(aFunc); }
@@ -75,7 +90,23 @@ public class StartTests
         Assert.True(OnUI(() => Form.Controls.OfType<ucCommonTabControl>().Any() && Form.Controls.OfType<ucStatusBar>().Any() && Form.Tabs.GetPage(0).Text == "Home"));
         // InitSingleton left the window's handle where a second start looks for it.
         Assert.Equal(OnUI(() => Form.Handle.ToString()), File.ReadAllText(TCommon.GetApplicationPathFromRegedit() + TBaseSingleton.HANDLE_FILE));
+        // The launch asked the user-experience question and recorded the answer.
+        Assert.False(TParaBase.ShowUserExperienceCheck());
+        Assert.Equal(TParaBase.TUserExperienceFeedback.No, TParaBase.CollectUserExperienceCheck());
     }
+#if ORACLE
+
+    [Fact]
+    public void The_Options_button_of_the_tab_bar_opens_the_editions_preferences()
+    {
+        Form.BeginInvoke((Action)(() => ((Button)typeof(ucCommonTabControl).GetField("btnOptions", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form.Tabs)).PerformClick()));
+        ZenmeMex.Oracle.SQLab.frmSQLabPreference vDialog = null;
+        Assert.True(SpinWait.SpinUntil(() => (vDialog = OnUI(() => Application.OpenForms.OfType<ZenmeMex.Oracle.SQLab.frmSQLabPreference>().FirstOrDefault(f => f.Visible))) != null, 30000));
+        Assert.True(OnUI(() => vDialog.Modal && vDialog.Owner == Form && vDialog.TreeNav.FocusedNode.Tag is ucPrefBase));
+        OnUI(() => { vDialog.Close(); return 0; });
+        Assert.True(SpinWait.SpinUntil(() => OnUI(() => vDialog.IsDisposed), 30000));
+    }
+#endif
 
     [Fact]
     public void A_message_to_a_module_not_yet_open_makes_the_main_form_open_it_in_a_tab()
