@@ -10,10 +10,12 @@ namespace ZenmeMex.SQLSvr.Main
     {
         /// <summary>
         /// The SQL Server edition. Optimize Indexes (017), Find SQL (012/015) and the SQL Server workload (016) add
-        /// their modules here as they come into the build, 014 its preferences dialog (frmSQLSvrPreference) as
-        /// CreatePreferences.
+        /// their modules here as they come into the build.
         /// </summary>
-        public static readonly TStart Edition = new TStart(TDatabaseType.SQL_Server, "347a1490-8c3d-4b44-a3e1-b644f5c2e9a1");
+        public static readonly TStart Edition = new TStart(TDatabaseType.SQL_Server, "347a1490-8c3d-4b44-a3e1-b644f5c2e9a1")
+        {
+            CreatePreferences = () => new ZenmeMex.SQLSvr.Common.frmSQLSvrPreference()
+        };
 
         [STAThread]
         public static int Main()

@@ -30,7 +30,7 @@ namespace ZenmeMex.SQLSvr.Common
             SqlConnection cnThis;
             // The same version check is repeated below to pick the query, so the connection's
             // database and the SQL text always follow the same branch.
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.TransactSQLEditorSupported))
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.SQL2005Above))
                 cnThis = RequestConnection();
             else
                 cnThis = RequestConnection(aDBName);
@@ -39,7 +39,7 @@ namespace ZenmeMex.SQLSvr.Common
             try
             {
                 DataTable returnValue = null;
-                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.TransactSQLEditorSupported))
+                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.SQL2005Above))
                 {
                     List<SqlParameter> pmTableInfo = new List<SqlParameter>();
                     object strTableName = TDBAccessHelper.QuotationAndBracketString(aSchemaName) + "." +
@@ -81,10 +81,10 @@ namespace ZenmeMex.SQLSvr.Common
 
                 // Per-row type lookup only happens for these exact versions; every other version
                 // leaves "type" empty.
-                bool supportCLR = SQLSvrVersion == DBVersions.V04010000
-                                  || SQLSvrVersion == DBVersions.V09000000
-                                  || SQLSvrVersion == DBVersions.V10000000
-                                  || SQLSvrVersion == DBVersions.V10500000;
+                bool supportCLR = SQLSvrVersion == DBVersions.SQLAzure
+                                  || SQLSvrVersion == DBVersions.SQL2005
+                                  || SQLSvrVersion == DBVersions.SQL2008
+                                  || SQLSvrVersion == DBVersions.SQL2008R2;
                 // Both columns are added when the query does not return them, so the assignments
                 // and comparisons below do not fail on a missing column.
                 if (!returnValue.Columns.Contains("type"))
@@ -135,8 +135,8 @@ namespace ZenmeMex.SQLSvr.Common
                     
                     // These versions always report the requested database name and never get a
                     // type lookup.
-                    if (SQLSvrVersion == DBVersions.V02050000 || SQLSvrVersion == DBVersions.V03050000 ||
-                        SQLSvrVersion == DBVersions.V05000000 || SQLSvrVersion == DBVersions.V08000000)
+                    if (SQLSvrVersion == DBVersions.SQL7 || SQLSvrVersion == DBVersions.SQL7 ||
+                        SQLSvrVersion == DBVersions.SQL7 || SQLSvrVersion == DBVersions.SQL2000)
                     {
                         returnValue.Rows[rowIndex]["dataBaseName"] = aDBName;
                     }

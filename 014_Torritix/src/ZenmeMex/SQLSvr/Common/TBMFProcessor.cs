@@ -19,7 +19,7 @@ namespace ZenmeMex.SQLSvr.Common
         /// </summary>
         public static bool BMFInstalled()
         {
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "Check if BMF is installed");
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "Check if BMF is installed");
 
             bool bInstalled = false;
             RegistryKey cOTMClassesRoot = Microsoft.Win32.Registry.ClassesRoot;
@@ -42,7 +42,7 @@ namespace ZenmeMex.SQLSvr.Common
                     bInstalled = File.Exists(path);
                 }
             }
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "Check if BMF is installed completed");
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "Check if BMF is installed completed");
             return bInstalled;
         }
 
@@ -51,7 +51,7 @@ namespace ZenmeMex.SQLSvr.Common
         /// </summary>
         public static bool IsBMFNewerThan57()
         {
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "Check if BMF is newer than 57");
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "Check if BMF is newer than 57");
             bool bBSF = false;
 
             RegistryKey cOTMClassesRoot = Microsoft.Win32.Registry.ClassesRoot;
@@ -91,7 +91,7 @@ namespace ZenmeMex.SQLSvr.Common
                         bBSF = false;
                     }
                 }
-                TBaseLogMessage.SendLog(LogCategory.FixTime, "Check if BMF is newer than 57 completed");
+                TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "Check if BMF is newer than 57 completed");
 
                 return bBSF;
             }
@@ -105,7 +105,7 @@ namespace ZenmeMex.SQLSvr.Common
         /// <param name="BMFXml"></param>
         public static void OpeningBMF(String BMFXml)
         {
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "OpeningBMF" + BMFXml);
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "OpeningBMF" + BMFXml);
 
             Object[] args = new Object[] { BMFXml };
             // Late-bound COM activation by ProgID. If the ProgID is not registered, oBfApp is null
@@ -124,13 +124,13 @@ namespace ZenmeMex.SQLSvr.Common
                 oBF.GetType().InvokeMember("SubmitSQLScalabilityTest", BindingFlags.InvokeMethod, null, oBF, args);
             }
 
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "OpeningBMF Completed");
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "OpeningBMF Completed");
         }
 
         /* Appending xml message factorys to build the complete BMF xml request */
         public static String ConstructBMFXml(String aXml)
         {
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "ConstructBMFXml");
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "ConstructBMFXml");
 
             StringBuilder lBMFXml = new StringBuilder();
             String lContext = "";
@@ -172,7 +172,7 @@ namespace ZenmeMex.SQLSvr.Common
                                     lBMFXml.Append(lContext);
             }
 
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "ConstructBMFXml completed" + lBMFXml.ToString());
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "ConstructBMFXml completed" + lBMFXml.ToString());
 
             return lBMFXml.ToString();
         }
@@ -184,7 +184,7 @@ namespace ZenmeMex.SQLSvr.Common
         {
             StringBuilder lBMFParameters = new StringBuilder();
 
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "Get BMFParameters");
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "Get BMFParameters");
 
             lBMFParameters.Append("<Userload start=\"");
             // Each .Value is read without a null check, so every setting must be loaded before
@@ -222,7 +222,7 @@ namespace ZenmeMex.SQLSvr.Common
             lBMFParameters.Append("\"/>");
 
 
-            TBaseLogMessage.SendLog(LogCategory.FixTime, "Get BMFParameters" + lBMFParameters.ToString());
+            TBaseLogMessage.SendLog(LogCategory.BMFProcessor, "Get BMFParameters" + lBMFParameters.ToString());
 
             return lBMFParameters.ToString();
         }

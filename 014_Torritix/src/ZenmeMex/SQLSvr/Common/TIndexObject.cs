@@ -90,7 +90,7 @@ namespace ZenmeMex.SQLSvr.Common
         {
             // -1 marks an index that has no ID yet.
             FID = -1;
-            FType = TIndexType.NonClustered;
+            FType = TIndexType.Nonclustered;
             FName = string.Empty;
             FUnique = false;
             FVitualIndex = false;

@@ -248,13 +248,13 @@ namespace ZenmeMex.SQLSvr.Common
 			}
 
 			// get the product type value
-			if (TCommon.GetApplicationType() == ApplicationType.Production)
+			if (TCommon.GetApplicationType() == ApplicationType.atProduction)
 				aVersion = rsSqlCommon.License_ProductionVer;
 			else
-				if (TCommon.GetApplicationType() == ApplicationType.TrialRelease)
+				if (TCommon.GetApplicationType() == ApplicationType.atTrial)
 					aVersion = rsSqlCommon.License_TrialVer;
 				else
-					if (TCommon.GetApplicationType() == ApplicationType.BetaRelease)
+					if (TCommon.GetApplicationType() == ApplicationType.atBeta)
 						aVersion = rsSqlCommon.License_BetaVer;
 
 			// apend version
@@ -749,12 +749,12 @@ namespace ZenmeMex.SQLSvr.Common
 			}
 		}
 		////////////////////////////////////// End For Grid //////////////////////////////////////////////////////////////
-		public static TIndexStatus Set(TIndexStatus source, TIndexStatus target)
+		public static TIndexStatus Set(this TIndexStatus source, TIndexStatus target)
 		{
 			return source | target;
 		}
 
-		public static TIndexStatus Unset(TIndexStatus source, TIndexStatus target)
+		public static TIndexStatus Unset(this TIndexStatus source, TIndexStatus target)
 		{
 			// Clears only the bits of target that are set in source, leaving the rest: source &
 			// target picks the shared bits and XOR removes them. A target bit that source lacks is
@@ -877,7 +877,7 @@ namespace ZenmeMex.SQLSvr.Common
 			return TIndexStatusType.None;
 		}
 
-		public static bool Is(TIndexStatus source, TIndexStatus target)
+		public static bool Is(this TIndexStatus source, TIndexStatus target)
 		{
 			return (source & target) == target;
 		}

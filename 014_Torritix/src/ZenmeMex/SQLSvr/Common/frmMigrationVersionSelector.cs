@@ -188,20 +188,20 @@ namespace ZenmeMex.SQLSvr.Common
                 // their build number.
                 switch (versionInt)
                 {
-                    case TMigrationSupportedVersion.VersionTo652:
+                    case TMigrationSupportedVersion.QSOSS65Or66:
                         strProdLine = Product.strProductName + " (Version 6.6 or 6.5)";
                         break;
-                    case TMigrationSupportedVersion.VersionTo650:
-                    case TMigrationSupportedVersion.VersionTo651:
-                    case TMigrationSupportedVersion.VersionTo660:
-                    case TMigrationSupportedVersion.VersionTo661:
-                    case TMigrationSupportedVersion.VersionTo700:
-                    case TMigrationSupportedVersion.VersionTo710:
-                    case TMigrationSupportedVersion.VersionTo750:
-                    case TMigrationSupportedVersion.VersionTo800:
-                    case TMigrationSupportedVersion.VersionTo850:
-                    case TMigrationSupportedVersion.VersionTo900:
-                    case TMigrationSupportedVersion.VersionTo950:
+                    case TMigrationSupportedVersion.QSOSS650:
+                    case TMigrationSupportedVersion.QSOSS651:
+                    case TMigrationSupportedVersion.QSOSS660:
+                    case TMigrationSupportedVersion.QSOSS661:
+                    case TMigrationSupportedVersion.QSOSS700:
+                    case TMigrationSupportedVersion.QSOSS710:
+                    case TMigrationSupportedVersion.QSOSS750:
+                    case TMigrationSupportedVersion.QSOSS800:
+                    case TMigrationSupportedVersion.QSOSS850:
+                    case TMigrationSupportedVersion.QSOSS900:
+                    case TMigrationSupportedVersion.QSOSS950:
                         strProdLine = Product.strProductName + " (Version " + Product.strVersion + ")";
                         break;
                     // An edition outside the three listed leaves strProdLine unchanged, so the row
@@ -287,9 +287,9 @@ namespace ZenmeMex.SQLSvr.Common
             // The instance and connection profiles are reloaded after migration so that the copied
             // registry values and CONNPOOL.INI take effect.
             TParaComm.RefreshInstanceIfMigration();
-            TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migraiton Debug: After RefreshInstanceIfMigration()");
+            TBaseLogMessage.SendLog(LogCategory.Debug, "Migraiton Debug: After RefreshInstanceIfMigration()");
             TConnectionManager.ReloadConnectionProfile();
-            TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migraiton Debug: After ReloadConnectionProfile()");
+            TBaseLogMessage.SendLog(LogCategory.Debug, "Migraiton Debug: After ReloadConnectionProfile()");
 
 
         }
@@ -329,7 +329,7 @@ namespace ZenmeMex.SQLSvr.Common
         {
             #region Declressoin
 
-            TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migration Debug: Begin migration");
+            TBaseLogMessage.SendLog(LogCategory.Debug, "Migration Debug: Begin migration");
             this.panProgress.BringToFront();
             string strRegValue = string.Empty;
 
@@ -344,64 +344,64 @@ namespace ZenmeMex.SQLSvr.Common
             {
                 case "6.5.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo650;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS650;
                     break;
                 case "6.5.1":
                     strRegValue = this.SelectedProduct.strVersion ;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo651;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS651;
                     break;
                 case "6.5":
                 case "6.6":
 
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo652;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS65Or66;
                     break;
                 case "6.6.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo660;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS660;
                     break;
                 case "6.6.1":
                     strRegValue = this.SelectedProduct.strVersion ;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo661;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS661;
                     break;
                 case "7.0":
                 case "7.0.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo700;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS700;
                     break;
                 case "7.1":
                 case "7.1.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo710;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS710;
                     break;
                 case "7.5":
                 case "7.5.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo750;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS750;
                     break;
                 case "8.0":
                 case "8.0.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo800;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS800;
                     break;
                 case "8.5":
                 case "8.5.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo850;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS850;
                     break;
                 case "9.0":
                 case "9.0.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo900;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS900;
                     break;
                 case "9.5":
                 case "9.5.0":
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionTo950;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSS950;
                     break;
                 default:
                     strRegValue = this.SelectedProduct.strVersion;
-                    aMigrationSupportedVersion = TMigrationSupportedVersion.VersionNotSupported;
+                    aMigrationSupportedVersion = TMigrationSupportedVersion.QSOSSX00;
                     break;
             }       
 
@@ -409,7 +409,7 @@ namespace ZenmeMex.SQLSvr.Common
 
             Microsoft.Win32.RegistryKey aSourceVersionKey = null;
             List<TMigrateRegistry.ListOfRegValue> aSourceRegistryList = new List<TMigrateRegistry.ListOfRegValue>();
-            ApplicationType aEdition = ApplicationType.Production;
+            ApplicationType aEdition = ApplicationType.atProduction;
 
             #endregion Declressoin
 
@@ -419,56 +419,56 @@ namespace ZenmeMex.SQLSvr.Common
             switch (this.SelectedProduct.peEdition)
             {
                 case TProductEdition.Beta:
-                    TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migration Debug: Enter function GetLocatedRegKey()");
+                    TBaseLogMessage.SendLog(LogCategory.Debug, "Migration Debug: Enter function GetLocatedRegKey()");
                     TParaBase.GetLocatedRegKey("Quest SQL Optimizer for SQL Server Beta");
-                    TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migration Debug: Exit function GetLocatedRegKey()");
-                    aEdition = ApplicationType.Beta;
+                    TBaseLogMessage.SendLog(LogCategory.Debug, "Migration Debug: Exit function GetLocatedRegKey()");
+                    aEdition = ApplicationType.atBeta;
                     break;
                 case TProductEdition.Production:
                     TParaBase.GetLocatedRegKey("Quest SQL Optimizer for SQL Server");
-                    aEdition = ApplicationType.Production;
+                    aEdition = ApplicationType.atProduction;
                     break;
                 case TProductEdition.Trial:
                     TParaBase.GetLocatedRegKey("Quest SQL Optimizer for SQL Server Trial");
-                    aEdition = ApplicationType.Trial;
+                    aEdition = ApplicationType.atTrial;
                     break;               
             }
             
-            TBaseLogMessage.SendLog(LogCategory.MigrationDebug, this.SelectedProduct.peEdition.ToString());
+            TBaseLogMessage.SendLog(LogCategory.Debug, this.SelectedProduct.peEdition.ToString());
             
             switch (aMigrationSupportedVersion)
             {
-                case TMigrationSupportedVersion.VersionTo650:
-                case TMigrationSupportedVersion.VersionTo651:
-                case TMigrationSupportedVersion.VersionTo652:
-                case TMigrationSupportedVersion.VersionTo660:
-                case TMigrationSupportedVersion.VersionTo661:
+                case TMigrationSupportedVersion.QSOSS650:
+                case TMigrationSupportedVersion.QSOSS651:
+                case TMigrationSupportedVersion.QSOSS65Or66:
+                case TMigrationSupportedVersion.QSOSS660:
+                case TMigrationSupportedVersion.QSOSS661:
                     // Versions below 7.0 keep their settings under "Current Version\Preferences"
                     // of the key located just above. From 7.0 on they live under a per-version
                     // subkey.
                     aSourceVersionKey = ZenmeMex.Preferences.TParaBase.LocatedRegHKCUQuestSQLOptimizer.OpenSubKey("Current Version\\Preferences");
                     break;
-                case TMigrationSupportedVersion.VersionTo700:
-                case TMigrationSupportedVersion.VersionTo710:
-                case TMigrationSupportedVersion.VersionTo750:
-                case TMigrationSupportedVersion.VersionTo800:
-                case TMigrationSupportedVersion.VersionTo850:
-                case TMigrationSupportedVersion.VersionTo900:
-                case TMigrationSupportedVersion.VersionTo950:
+                case TMigrationSupportedVersion.QSOSS700:
+                case TMigrationSupportedVersion.QSOSS710:
+                case TMigrationSupportedVersion.QSOSS750:
+                case TMigrationSupportedVersion.QSOSS800:
+                case TMigrationSupportedVersion.QSOSS850:
+                case TMigrationSupportedVersion.QSOSS900:
+                case TMigrationSupportedVersion.QSOSS950:
                     // Registry subkeys for 7.0 to 9.0 are named with two version parts, so the
                     // third part is cut off. For example, "8.5.0" becomes "8.5". 9.5 keys keep the
                     // full version string.
                     int indexofDot = strRegValue.LastIndexOf('.');
-                    if (aMigrationSupportedVersion != TMigrationSupportedVersion.VersionTo950)
+                    if (aMigrationSupportedVersion != TMigrationSupportedVersion.QSOSS950)
                         strRegValue = strRegValue.Substring(0, indexofDot);
                 
-                    TBaseLogMessage.SendLog(LogCategory.MigrationDebug, strRegValue);
-                    TBaseLogMessage.SendLog(LogCategory.MigrationDebug, ZenmeMex.Preferences.TParaBase.LocatedRegHKCUQuestSQLOptimizer.Name);
+                    TBaseLogMessage.SendLog(LogCategory.Debug, strRegValue);
+                    TBaseLogMessage.SendLog(LogCategory.Debug, ZenmeMex.Preferences.TParaBase.LocatedRegHKCUQuestSQLOptimizer.Name);
 
                     aSourceVersionKey = Tuning.Preferences.TParaBase.LocatedRegHKCUQuestSQLOptimizer.OpenSubKey(strRegValue);
                     if (aSourceVersionKey == null)
                     {
-                        TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "TARGETROOTKEY IS NULL");
+                        TBaseLogMessage.SendLog(LogCategory.Debug, "TARGETROOTKEY IS NULL");
                     }
                     break;
                 default:
@@ -482,11 +482,11 @@ namespace ZenmeMex.SQLSvr.Common
             {
                 // Pre-7.0 sources need their values remapped into the newer layout. Later versions
                 // share the layout, so their tree is read as it is.
-                if (aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo661
-                    || aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo650
-                    || aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo651
-                    || aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo652
-                    || aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo660)
+                if (aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS661
+                    || aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS650
+                    || aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS651
+                    || aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS65Or66
+                    || aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS660)
                 {
                     TMigrateRegistry aMigrateRegistry = new TMigrateRegistry();
                     aMigrateRegistry.MigrateSomeRegistryValuesFromOldVersionBelow700(aMigrationSupportedVersion, aSourceVersionKey, ref aSourceRegistryList);
@@ -508,28 +508,28 @@ namespace ZenmeMex.SQLSvr.Common
                     String strTargetRootPath = String.Empty;
                     switch (aMigrationSupportedVersion)
                     {
-                        case TMigrationSupportedVersion.VersionTo661:
+                        case TMigrationSupportedVersion.QSOSS661:
                             strTargetRootPath = GetTargetApplicationData(string.Empty, aEdition);
                             break;
-                        case TMigrationSupportedVersion.VersionTo700:
+                        case TMigrationSupportedVersion.QSOSS700:
                             strTargetRootPath = GetTargetApplicationData(string.Empty, aEdition) + "7.0\\";
                             break;
-                        case TMigrationSupportedVersion.VersionTo710:
+                        case TMigrationSupportedVersion.QSOSS710:
                             strTargetRootPath = GetTargetApplicationData(string.Empty, aEdition) + "7.1\\";
                             break;
-                        case TMigrationSupportedVersion.VersionTo750:
+                        case TMigrationSupportedVersion.QSOSS750:
                             strTargetRootPath = GetTargetApplicationData(string.Empty, aEdition) + "7.5\\";
                             break;
-                        case TMigrationSupportedVersion.VersionTo800:
+                        case TMigrationSupportedVersion.QSOSS800:
                             strTargetRootPath = GetTargetApplicationData(string.Empty, aEdition) + "8.0\\";
                             break;
-                        case TMigrationSupportedVersion.VersionTo850:
+                        case TMigrationSupportedVersion.QSOSS850:
                             strTargetRootPath = GetTargetApplicationData(string.Empty, aEdition) + "8.5\\";
                             break;
-                        case TMigrationSupportedVersion.VersionTo900:
+                        case TMigrationSupportedVersion.QSOSS900:
                             strTargetRootPath = GetTargetApplicationData(string.Empty, aEdition) + "9.0\\";
                             break;
-                        case TMigrationSupportedVersion.VersionTo950:
+                        case TMigrationSupportedVersion.QSOSS950:
                             // For 9.5 the data root uses the running product's own version folder
                             // rather than a fixed "9.5" folder.
                             strTargetRootPath = GetTargetApplicationData(string.Empty, aEdition) + strCurrentEngineVer + "\\";
@@ -541,11 +541,11 @@ namespace ZenmeMex.SQLSvr.Common
                             break;
                             
                     }
-                    if (aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo661
-                    || aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo650
-                    || aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo651
-                    || aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo652
-                    || aMigrationSupportedVersion == TMigrationSupportedVersion.VersionTo660)
+                    if (aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS661
+                    || aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS650
+                    || aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS651
+                    || aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS65Or66
+                    || aMigrationSupportedVersion == TMigrationSupportedVersion.QSOSS660)
                     {
                     
                         DestRegValueList = TMR.RegistryMigration(regInfo, aCurrentEngineVersion, strTargetRootPath);
@@ -559,7 +559,7 @@ namespace ZenmeMex.SQLSvr.Common
                         MigrateCONNFromOldVersionsBefore700();
 
                     }
-                    else if (aMigrationSupportedVersion >= TMigrationSupportedVersion.VersionTo700)
+                    else if (aMigrationSupportedVersion >= TMigrationSupportedVersion.QSOSS700)
                     {
                         DestRegValueList = TMR.RegistryMigration(regInfo, aCurrentEngineVersion, strTargetRootPath);
 
@@ -568,17 +568,17 @@ namespace ZenmeMex.SQLSvr.Common
                             MigrateRegistryValues(DestRegValueList, aSourceVersionKey, aMigrationSupportedVersion, strTargetRootPath);
                         }
 
-                        TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migration Debug: It's OK after copying the CONNPOOL.INI");
+                        TBaseLogMessage.SendLog(LogCategory.Debug, "Migration Debug: It's OK after copying the CONNPOOL.INI");
 
                         // SQL classification rules are copied separately, and only for 7.0 and
                         // later sources.
                         MigrateSQLClassification (this.SelectedProduct );
 
-                        TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migration Debug: It's OK after Migrating SQL Classification");
+                        TBaseLogMessage.SendLog(LogCategory.Debug, "Migration Debug: It's OK after Migrating SQL Classification");
                     }
                 }
             }
-            TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migration Debug: End migration");
+            TBaseLogMessage.SendLog(LogCategory.Debug, "Migration Debug: End migration");
         }
 
         private void MigrateRegistryValues(TMigrateRegistry.RegInfo aTargetRegistryInfo, RegistryKey SourceRegKey, TMigrationSupportedVersion aFromMigrateVersion, string SourceAppDataPath)
@@ -703,7 +703,7 @@ namespace ZenmeMex.SQLSvr.Common
                         // skipped without a message.
                         if (this.IsMigrateOptimizeSQLFilesNeeded && aRegistryValue.aRegistryValue != string.Empty && Directory.Exists(aRegistryValue.aRegistryValue))
                         {
-                            CopyDataDirectory.CopyDataFiles(aRegistryValue.aRegistryValue, TParaComm.Instance.SQLabDataDirectory, ZenmeMex.Common.Business.TBaseCommon.ProductModule.OptimizeSQL, this);
+                            CopyDataDirectory.CopyDataFiles(aRegistryValue.aRegistryValue, TParaComm.Instance.SQLabDataDirectory, ZenmeMex.Common.Business.TBaseCommon.ProductModule.SQLab, this);
                         }
                         break;
 
@@ -711,7 +711,7 @@ namespace ZenmeMex.SQLSvr.Common
                         
                         if (this.IsMigrateScanSQLFilesNeeded && aRegistryValue.aRegistryValue != string.Empty && Directory.Exists(aRegistryValue.aRegistryValue) )
                         {
-                            CopyDataDirectory.CopyDataFiles(aRegistryValue.aRegistryValue, TParaComm.Instance.ScanDataDirectory, ZenmeMex.Common.Business.TBaseCommon.ProductModule.ScanSQL, this);
+                            CopyDataDirectory.CopyDataFiles(aRegistryValue.aRegistryValue, TParaComm.Instance.ScanDataDirectory, ZenmeMex.Common.Business.TBaseCommon.ProductModule.Scanner, this);
                         }
                         break;
 
@@ -719,7 +719,7 @@ namespace ZenmeMex.SQLSvr.Common
 
                         if (this.IsMigrateUIAFilesNeeded && aRegistryValue.aRegistryValue != string.Empty && Directory.Exists(aRegistryValue.aRegistryValue))
                         {
-                            CopyDataDirectory.CopyDataFiles(aRegistryValue.aRegistryValue, TParaComm.Instance.UIADataDirectory, ZenmeMex.Common.Business.TBaseCommon.ProductModule.OptimizeIndexes, this);
+                            CopyDataDirectory.CopyDataFiles(aRegistryValue.aRegistryValue, TParaComm.Instance.UIADataDirectory, ZenmeMex.Common.Business.TBaseCommon.ProductModule.UIA, this);
                         }
                         break;
                     case TMigrateRegistry.TMigrationType.MigrateFindSQLFiles:
@@ -731,7 +731,7 @@ namespace ZenmeMex.SQLSvr.Common
                         break;
 
                     case TMigrateRegistry.TMigrationType.MigrateLayout:
-                        if (this.IsMigrateSettingsNeeded && aFromMigrateVersion >= TMigrationSupportedVersion.VersionTo700 && aRegistryValue.aRegistryKey.Length > 0)
+                        if (this.IsMigrateSettingsNeeded && aFromMigrateVersion >= TMigrationSupportedVersion.QSOSS700 && aRegistryValue.aRegistryKey.Length > 0)
                         {
                             string strSourceFile = string.Empty;
                             // The layout file's full path is all key parts joined together. The
@@ -761,7 +761,7 @@ namespace ZenmeMex.SQLSvr.Common
                         break;
 
                     case TMigrateRegistry.TMigrationType.MigrateExplanPlanXMLFile:
-                        if (this.IsMigrateSettingsNeeded && aFromMigrateVersion >= TMigrationSupportedVersion.VersionTo700)
+                        if (this.IsMigrateSettingsNeeded && aFromMigrateVersion >= TMigrationSupportedVersion.QSOSS700)
                         {
                             string strSourceFile = string.Empty;
                             for (int index = 0; index < aRegistryValue.aRegistryKey.Length; index++)
@@ -794,11 +794,11 @@ namespace ZenmeMex.SQLSvr.Common
             // Pre-7.0 sources use the CONN.INI conversion and skip the CONNPOOL.INI copy.
             switch (TParaComm.GetProductVersionEnum(aLastLatestVersionInfo.strVersion))
             {
-                case TMigrationSupportedVersion.VersionTo650:
-                case TMigrationSupportedVersion.VersionTo651:
-                case TMigrationSupportedVersion.VersionTo652:
-                case TMigrationSupportedVersion.VersionTo660:
-                case TMigrationSupportedVersion.VersionTo661:
+                case TMigrationSupportedVersion.QSOSS650:
+                case TMigrationSupportedVersion.QSOSS651:
+                case TMigrationSupportedVersion.QSOSS65Or66:
+                case TMigrationSupportedVersion.QSOSS660:
+                case TMigrationSupportedVersion.QSOSS661:
                     MigrateCONNFromOldVersionsBefore700();
                     return;
             }
@@ -952,20 +952,20 @@ namespace ZenmeMex.SQLSvr.Common
             TMigrationSupportedVersion aMigrationSupportedVersion = TParaComm.GetProductVersionEnum(this.FSelectedProduct.strVersion);
             switch (aMigrationSupportedVersion)
             {
-                case TMigrationSupportedVersion.VersionTo650:
-                case TMigrationSupportedVersion.VersionTo651:
-                case TMigrationSupportedVersion.VersionTo652:
-                case TMigrationSupportedVersion.VersionTo660:
-                case TMigrationSupportedVersion.VersionTo661:
+                case TMigrationSupportedVersion.QSOSS650:
+                case TMigrationSupportedVersion.QSOSS651:
+                case TMigrationSupportedVersion.QSOSS65Or66:
+                case TMigrationSupportedVersion.QSOSS660:
+                case TMigrationSupportedVersion.QSOSS661:
                     // Versions before 7.0 have no module data files, so all file options are
                     // disabled and cleared.
                     this.chkFindSQL.Enabled =  this.chkFiles.Enabled = this.chkUIA.Enabled = this.chkSQLLab.Enabled = this.chkScanner.Enabled = false;
                     this.chkFindSQL.Checked = this.chkFiles.Checked = this.chkUIA.Checked = this.chkSQLLab.Checked = this.chkScanner.Checked = false;
                     break;
-                case TMigrationSupportedVersion.VersionTo700:
-                case TMigrationSupportedVersion.VersionTo710:
-                case TMigrationSupportedVersion.VersionTo750:
-                case TMigrationSupportedVersion.VersionTo800:
+                case TMigrationSupportedVersion.QSOSS700:
+                case TMigrationSupportedVersion.QSOSS710:
+                case TMigrationSupportedVersion.QSOSS750:
+                case TMigrationSupportedVersion.QSOSS800:
                     this.chkFiles.Enabled = true;
                     this.chkSQLLab.Enabled = this.chkScanner.Enabled = chkFiles.Checked;
                     // Before 8.5 there were no index files. Find SQL files exist only from 9.0 on,
@@ -976,7 +976,7 @@ namespace ZenmeMex.SQLSvr.Common
                     this.btnConfirmMigrate.Enabled = this.chkSettings.Checked || (this.chkFiles.Checked && (this.chkScanner.Checked || this.chkSQLLab.Checked));
                     this.chkFindSQL.Enabled = false; this.chkFindSQL.Checked = false;
                     break;
-                case TMigrationSupportedVersion.VersionTo850:
+                case TMigrationSupportedVersion.QSOSS850:
                     this.chkFiles.Enabled = true;
                     this.chkUIA.Enabled = this.chkSQLLab.Enabled = this.chkScanner.Enabled = chkFiles.Checked;
                     this.btnConfirmMigrate.Enabled = this.chkSettings.Checked || (this.chkFiles.Checked && (this.chkScanner.Checked || this.chkSQLLab.Checked || this.chkUIA.Checked));
@@ -1051,10 +1051,10 @@ namespace ZenmeMex.SQLSvr.Common
             string strSRootPath;
             switch(aEdition)
             {
-                case ApplicationType.Beta:
+                case ApplicationType.atBeta:
                     aDestRootPathCompleteName += " Beta";
                     break;
-                case ApplicationType.Trial:
+                case ApplicationType.atTrial:
                     aDestRootPathCompleteName += " Trial";
                     break;
             }
@@ -1121,7 +1121,7 @@ namespace ZenmeMex.SQLSvr.Common
                 string buf = (string)(FromSQLClassKey.GetValue(ValueNames[i]));
                 ToSQLClassKey.SetValue(ValueNames[i], buf, RegistryValueKind.String);
             }
-            TBaseLogMessage.SendLog(LogCategory.MigrationDebug, "Migration Debug: It's OK during migrating SQL Classification");
+            TBaseLogMessage.SendLog(LogCategory.Debug, "Migration Debug: It's OK during migrating SQL Classification");
         }
 
         /// <summary>

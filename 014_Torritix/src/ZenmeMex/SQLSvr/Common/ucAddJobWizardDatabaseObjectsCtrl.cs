@@ -555,27 +555,27 @@ namespace ZenmeMex.SQLSvr.Common
                         break;
                     case NodeType.InlineFunctions:
                         StateImageIndex = 3;
-                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllInlineFunctions(),StateImageIndex);                       
+                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllInlineFunctions().ConvertAll(o => o.ToString()),StateImageIndex);                       
                         break;
                     case NodeType.Procedures:
                         StateImageIndex = 7;
-                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllStoredProcedures(),StateImageIndex);                        
+                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllStoredProcedures().ConvertAll(o => o.ToString()),StateImageIndex);                        
                         break;
                     case NodeType.ScalarFunctions:
                         StateImageIndex = 13;
-                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllScalarFunctions(),StateImageIndex);                        
+                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllScalarFunctions().ConvertAll(o => o.ToString()),StateImageIndex);                        
                         break;
                     case NodeType.TableFunctions:
                         StateImageIndex = 14;
-                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllTableFunctions(),StateImageIndex);                       
+                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllTableFunctions().ConvertAll(o => o.ToString()),StateImageIndex);                       
                         break;
                     case NodeType.Trigger:
                         StateImageIndex = 9;
-                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllTriggers(),StateImageIndex);                        
+                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllTriggers().ConvertAll(o => o.ToString()),StateImageIndex);                        
                         break;
                     case NodeType.Views:
                         StateImageIndex = 11;
-                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllViews(), StateImageIndex);                        
+                        this.AddChildNodes(aPresentNode, NodeType.Object, DBAccessHelper.GetAllViews().ConvertAll(o => o.ToString()), StateImageIndex);                        
                         break;
                     
                     
@@ -1111,44 +1111,44 @@ namespace ZenmeMex.SQLSvr.Common
         /// <returns>Return Job Sub Type</returns>
         private TCommonScanJobSubType GetDBObjScanJobSubType(TObjectType aType)
         {
-            TCommonScanJobSubType _result = TCommonScanJobSubType.TCommonScanJobSubType_DatabaseObject;
+            TCommonScanJobSubType _result = TCommonScanJobSubType.Unknown;
             switch (aType)
             {
-                case TObjectType.Table:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_Table;
+                case TObjectType.UserTable:
+                    _result = TCommonScanJobSubType.Table;
                     break;
                 case TObjectType.ScalarFunction:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_AllFunctions;
+                    _result = TCommonScanJobSubType.ScalarFunction;
                     break;
-                case TObjectType.InlineFunction:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_InlineFunction;
+                case TObjectType.InLinedTableFunction:
+                    _result = TCommonScanJobSubType.InlineFunction;
                     break;
-                case TObjectType.Procedure:
-                case TObjectType.ExtendedProcedure:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_AllProcedures;
+                case TObjectType.StoredProcedure:
+                case TObjectType.ExtendedStoredProcedure:
+                    _result = TCommonScanJobSubType.Procedure;
                     break;
                 case TObjectType.TableFunction:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_TableFunction;
+                    _result = TCommonScanJobSubType.TableFunction;
                     break;
                 case TObjectType.Trigger:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_AllTrigger;
+                    _result = TCommonScanJobSubType.Trigger;
                     break;
                 case TObjectType.View:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_AllViews;
+                    _result = TCommonScanJobSubType.View;
                     break;
 
-                case TObjectType.CLRProcedure:
-                case TObjectType.ReplicationFilterProcedure:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_AllProcedures;
+                case TObjectType.CLRStoredProcedure:
+                case TObjectType.ReplicationFilterStoredProcedure:
+                    _result = TCommonScanJobSubType.Procedure;
                     break;
                 case TObjectType.CLRScalarFunction:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_AllFunctions;
+                    _result = TCommonScanJobSubType.ScalarFunction;
                     break;
                 case TObjectType.CLRTableFunction:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_TableFunction;
+                    _result = TCommonScanJobSubType.TableFunction;
                     break;
                 case TObjectType.CLRTrigger:
-                    _result = TCommonScanJobSubType.TCommonScanJobSubType_AllTrigger;
+                    _result = TCommonScanJobSubType.Trigger;
                     break;
             }
 
@@ -1162,26 +1162,26 @@ namespace ZenmeMex.SQLSvr.Common
         /// <returns></returns>
         private TCommonScanJobSubType GetJobSubType(string aObjectType)
         {
-            TCommonScanJobSubType jobSubType = TCommonScanJobSubType.TCommonScanJobSubType_DatabaseObject;
+            TCommonScanJobSubType jobSubType = TCommonScanJobSubType.Unknown;
 
             try
             {
                 // Matching is case-insensitive against the by-schema category entries, in the
                 // order inline, procedure, scalar, table function, trigger, view. Text that
                 // matches none gives DatabaseObject.
-                if (aObjectType == strAll) return TCommonScanJobSubType.TCommonScanJobSubType_DatabaseObject;
-                if (aObjectType == "database") return TCommonScanJobSubType.TCommonScanJobSubType_Database;
+                if (aObjectType == strAll) return TCommonScanJobSubType.Unknown;
+                if (aObjectType == "database") return TCommonScanJobSubType.Database;
                 
-                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[0].ToString().ToUpper()) return TCommonScanJobSubType.TCommonScanJobSubType_InlineFunction;
-                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[1].ToString().ToUpper()) return TCommonScanJobSubType.TCommonScanJobSubType_AllProcedures;
+                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[0].ToString().ToUpper()) return TCommonScanJobSubType.InlineFunction;
+                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[1].ToString().ToUpper()) return TCommonScanJobSubType.Procedure;
 
-                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[2].ToString().ToUpper()) return TCommonScanJobSubType.TCommonScanJobSubType_AllFunctions;
+                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[2].ToString().ToUpper()) return TCommonScanJobSubType.ScalarFunction;
 
-                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[3].ToString().ToUpper()) return TCommonScanJobSubType.TCommonScanJobSubType_TableFunction;
+                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[3].ToString().ToUpper()) return TCommonScanJobSubType.TableFunction;
 
-                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[4].ToString().ToUpper()) return TCommonScanJobSubType.TCommonScanJobSubType_AllTrigger;
+                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[4].ToString().ToUpper()) return TCommonScanJobSubType.Trigger;
 
-                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[5].ToString().ToUpper()) return TCommonScanJobSubType.TCommonScanJobSubType_AllViews;
+                if (aObjectType.ToUpper() == ObjectBySchemaCategory_Display[5].ToString().ToUpper()) return TCommonScanJobSubType.View;
             }
             catch (Exception ex)
             {
@@ -1538,7 +1538,7 @@ namespace ZenmeMex.SQLSvr.Common
                                         this.AppendDependentObjectScanJob(aDBObject);
                                     }
                                 }
-                                else if (this.StringToObjType(strObjectType) != TObjectType.Unknown)
+                                else if (this.StringToObjType(strObjectType) != TObjectType.Unknow)
                                 {
                                     this.AppendDependentObjectScanJob(aTDBObj);
                                 }
@@ -1567,7 +1567,7 @@ namespace ZenmeMex.SQLSvr.Common
                                     this.AppendDBObjScanJob(aDBObject);
                                 }
                             }
-                            else if (this.StringToObjType(strObjectType) != TObjectType.Unknown)
+                            else if (this.StringToObjType(strObjectType) != TObjectType.Unknow)
                             {
                                 this.AppendDBObjScanJob(new TDBObject(strDatabase, strSchema, strObjectName, this.StringToObjType(strObjectType)));
                             }
@@ -1617,7 +1617,7 @@ namespace ZenmeMex.SQLSvr.Common
             // Reused by IsDBObjectSelected, so the duplicate check and the job use the same
             // subtype.
             TCommonScanJobSubType aJobSubType = this.GetDBObjScanJobSubType(aObject.Type);
-            if (aJobSubType != TCommonScanJobSubType.TCommonScanJobSubType_DatabaseObject)
+            if (aJobSubType != TCommonScanJobSubType.Unknown)
             {
                 CommonScanJob aJob = new CommonScanJob();
                 aJob.JobType = TCommonScanJobType.Object;
@@ -1640,14 +1640,14 @@ namespace ZenmeMex.SQLSvr.Common
         /// <returns></returns>
         private TObjectType StringToObjType(string aObjectType)
         {
-            TObjectType aResult = TObjectType.Unknown;
+            TObjectType aResult = TObjectType.Unknow;
             if (ObjectType_Disp[0] == aObjectType)
             {
-                aResult = TObjectType.InlineFunction;
+                aResult = TObjectType.InLinedTableFunction;
             }
             else if (ObjectType_Disp[1] == aObjectType)
             {
-                aResult = TObjectType.Procedure;
+                aResult = TObjectType.StoredProcedure;
             }
             else if (ObjectType_Disp[2] == aObjectType)
             {

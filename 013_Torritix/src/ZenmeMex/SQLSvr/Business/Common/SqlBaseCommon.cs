@@ -69,6 +69,8 @@ namespace ZenmeMex.SQLSvr.Business.Common
         Cobol,
         TraceFile,
         TraceTable,
+        Table,
+        Database,
     }
 
     /// <summary>
@@ -77,6 +79,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
     /// </summary>
     public enum TMigrationSupportedVersion
     {
+        QSO_41GAR = -5, QSO_42GAR_Sub6, QSO_42GAR_Sub7, QSO_42GAR, QSO_42GAR_Sub9,
         QSOSS650 = 0,
         QSOSS651,
         QSOSS65Or66,
@@ -107,6 +110,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
         SecondaryXml,
         Spatial,
         None,
+        ColumnStore,
     }
     #endregion Index
 

@@ -85,6 +85,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
         }
 
         public string Name;
+        public string Server;
         public string Database;
         public string Schema;
         public TObjectType Type;

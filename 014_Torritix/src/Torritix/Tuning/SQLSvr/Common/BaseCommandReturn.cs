@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Return from a scheduler, as a command.

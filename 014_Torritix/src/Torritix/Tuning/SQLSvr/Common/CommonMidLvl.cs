@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.Common.Business.Concurrent;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.MessageBox;
+using ZenmeMex.Common.Business.Concurrent;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     #region Class CommonMidLvl
 	/// <summary>
@@ -192,9 +192,9 @@ namespace Torritix.Tuning.SQLSvr.Common
         protected bool ConcurrentAdd(string aSetID, object aProcess)
         {   
             // Succeeds only when a base user control is registered and the add reports
-            // NotFound_Scanning. Without a base control this returns false, so callers treat the
+            // NoHit. Without a base control this returns false, so callers treat the
             // action as blocked.
-            return this.HasBaseUI() && this.BaseUserControlObj.Concurrent(aSetID, aProcess, ConcurrentAction.Add) == ConcurrentSearchingRtn.NotFound_Scanning;
+            return this.HasBaseUI() && this.BaseUserControlObj.Concurrent(aSetID, aProcess, ConcurrentAction.AddUpdateObjIfRuleNotHit) == ConcurrentSearchingRtn.NoHit;
         }
 
         /// <summary>Method to make concurrent call to remove callers from dictionary added for assessment</summary>
@@ -204,7 +204,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             if (this.HasBaseUI())
             {
-                this.BaseUserControlObj.Concurrent(aSetID, aProcess, ConcurrentAction.Remove );
+                this.BaseUserControlObj.Concurrent(aSetID, aProcess, ConcurrentAction.RemoveAction );
             }
         }
 
@@ -225,7 +225,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             // With no base control this reports "no hit" (true), the opposite default from
             // ConcurrentAdd. ConcurrentHit therefore returns false when nothing is registered.
-            return !this.HasBaseUI() || this.BaseUserControlObj.Concurrent(aSetID, aProcess, ConcurrentAction.Search) == ConcurrentSearchingRtn.NotFound_Scanning;
+            return !this.HasBaseUI() || this.BaseUserControlObj.Concurrent(aSetID, aProcess, ConcurrentAction.IsRuleNotHit) == ConcurrentSearchingRtn.NoHit;
         }
 
         /// <summary>Method to make concurrent call to check if the request already hit this process</summary>
@@ -238,7 +238,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // so a caller that goes on to run the job still needs ConcurrentAdd.
             if (this.HasBaseUI())
             {
-                bool _result = this.BaseUserControlObj.Concurrent(aSetID, aProcess, ConcurrentAction.Search) == ConcurrentSearchingRtn.NotFound_Scanning;
+                bool _result = this.BaseUserControlObj.Concurrent(aSetID, aProcess, ConcurrentAction.IsRuleNotHit) == ConcurrentSearchingRtn.NoHit;
                 if (!_result)
                 {
                     ShowMessage.Warning(GetConcurrentRunningMessage(), Z_FailedToProcessRequest, MessageBoxButtons.OK);

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.IO;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Preferences;
+using ZenmeMex.Common;
+using ZenmeMex.Preferences;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     #region Class ScanGroup
     /// <summary>

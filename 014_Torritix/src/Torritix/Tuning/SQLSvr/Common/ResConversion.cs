@@ -2,7 +2,7 @@ using System.Text;
 using System.Resources;
 using System.Reflection;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Strongly typed accessors for the strings in the ResConversion resource. These are kept in
@@ -37,7 +37,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 {
                     // The base name has to match the embedded ResConversion resource, or every
                     // accessor returns null.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Common.ResConversion", typeof(ResConversion).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Common.ResConversion", typeof(ResConversion).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

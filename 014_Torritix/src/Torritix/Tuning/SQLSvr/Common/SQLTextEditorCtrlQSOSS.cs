@@ -2,9 +2,9 @@ using System.Windows.Forms;
 
 using DevExpress.XtraBars;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
-    public class SQLTextEditorCtrlQSOSS : Torritix.Tuning.Common.SQLTextEditorCtrl
+    public class SQLTextEditorCtrlQSOSS : ZenmeMex.Common.SQLTextEditorCtrl
     {
         private System.ComponentModel.IContainer components = null;
 

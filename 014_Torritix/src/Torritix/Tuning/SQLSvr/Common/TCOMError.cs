@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace Torritix.Tuning.SQLSvr.Common {
+namespace ZenmeMex.SQLSvr.Common {
     /// <summary>
     /// This exception will be thrown when something wrong during COM Call happens.
     /// </summary>
@@ -106,19 +106,19 @@ namespace Torritix.Tuning.SQLSvr.Common {
                             {
                                 if (XmlReader.Name == C_ErrClass)
                                 {
-                                    FClass = Torritix.Tuning.Common.TXMLOperator.readNodeValue(XmlReader);
+                                    FClass = ZenmeMex.Common.TXMLOperator.readNodeValue(XmlReader);
                                 }
                                 else if (XmlReader.Name == C_ErrMethod)
                                 {
-                                    FMethod = Torritix.Tuning.Common.TXMLOperator.readNodeValue(XmlReader);
+                                    FMethod = ZenmeMex.Common.TXMLOperator.readNodeValue(XmlReader);
                                 }
                                 else if (XmlReader.Name == C_ErrModule)
                                 {
-                                    FModule = Torritix.Tuning.Common.TXMLOperator.readNodeValue(XmlReader);
+                                    FModule = ZenmeMex.Common.TXMLOperator.readNodeValue(XmlReader);
                                 }
                                 else if (XmlReader.Name == C_ErrMessage)
                                 {
-                                    FMessage = Torritix.Tuning.Common.TXMLOperator.readNodeValue(XmlReader);
+                                    FMessage = ZenmeMex.Common.TXMLOperator.readNodeValue(XmlReader);
                                 }
                             }
                         }

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 
-using Torritix.Tuning.SQLSvr.Domain.Common;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Business.Common.SQLClassification;
-using Torritix.Tuning.SQLSvr.Common.SQLClassification;
+using ZenmeMex.SQLSvr.Domain.Common;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Business.Common.SQLClassification;
+using ZenmeMex.SQLSvr.Common.SQLClassification;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
   /// <summary>
   /// One statement classification with its criteria, rules and description, read from an XML
@@ -110,7 +110,7 @@ namespace Torritix.Tuning.SQLSvr.Common
           if (reader.Name == C_Classification.Criteria)
           {
             // Each Criteria subtree is handed whole to its own parser.
-            TClassificationCriteria critItem = new TClassificationCriteria(Torritix.Tuning.Common.TXMLOperator.readNodeTreeString(reader));
+            TClassificationCriteria critItem = new TClassificationCriteria(ZenmeMex.Common.TXMLOperator.readNodeTreeString(reader));
             FCriteriaCollection.Add(critItem);
           }
           else if (reader.Name == C_Classification.SQLClassificationRules)
@@ -120,7 +120,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             if ((FClassificationType == TClassificationType.Problematic) || (FClassificationType == TClassificationType.Complex))
             {
               TSCRulesManager rulesManager = new TSCRulesManager();
-              rulesManager.LoadFromXml(Torritix.Tuning.Common.TXMLOperator.readNodeTreeString(reader));
+              rulesManager.LoadFromXml(ZenmeMex.Common.TXMLOperator.readNodeTreeString(reader));
               // An empty rule set leaves the previous list in place instead of replacing it.
               if (rulesManager.Rules.Count > 0)
               {
@@ -129,7 +129,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             }
           }
           else if (reader.Name == C_Classification.RuleDesc)
-            FDesc = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FDesc = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
         }
         else if (reader.NodeType == XmlNodeType.EndElement)
         {
@@ -157,7 +157,7 @@ namespace Torritix.Tuning.SQLSvr.Common
     /// </summary>
     public static TClassificationType ToClassificationType(string aType)
     {
-      TClassificationType resType = TClassificationType.None;
+      TClassificationType resType = TClassificationType.Default;
 
       if (!string.IsNullOrEmpty(aType))
       {

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using Torritix.Tuning.SQLSvr.Domain.Common;
+using ZenmeMex.SQLSvr.Domain.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 
   /// <summary>
@@ -192,36 +192,36 @@ namespace Torritix.Tuning.SQLSvr.Common
           {
             // These TryParse calls write 0 on bad input, which replaces the -1 default, so a
             // malformed number cannot be told apart from a real zero.
-            int.TryParse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader), out FNoofTables);
+            int.TryParse(ZenmeMex.Common.TXMLOperator.readNodeValue(reader), out FNoofTables);
           }
           else if (reader.Name == C_Classification.Object)
           {
             // Each Object subtree becomes a separate database object, added in document order.
-            FDBObjs.Add(new TDatabaseObject(Torritix.Tuning.Common.TXMLOperator.readNodeTreeString(reader)));
+            FDBObjs.Add(new TDatabaseObject(ZenmeMex.Common.TXMLOperator.readNodeTreeString(reader)));
           }
           else if (reader.Name == C_Classification.PFTRow)
           {
-            int.TryParse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader), out FParamFullTableScanRow);
+            int.TryParse(ZenmeMex.Common.TXMLOperator.readNodeValue(reader), out FParamFullTableScanRow);
           }
           else if (reader.Name == C_Classification.PFTSize)
           {
-            int.TryParse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader), out FParamFullTableScanSize);
+            int.TryParse(ZenmeMex.Common.TXMLOperator.readNodeValue(reader), out FParamFullTableScanSize);
           }
           else if (reader.Name == C_Classification.PNLRow)
           {
-            int.TryParse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader), out FParamNestedLoopRow);
+            int.TryParse(ZenmeMex.Common.TXMLOperator.readNodeValue(reader), out FParamNestedLoopRow);
           }
           else if (reader.Name == C_Classification.PNLSize)
           {
-            int.TryParse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader), out FParamNestedLoopSize);
+            int.TryParse(ZenmeMex.Common.TXMLOperator.readNodeValue(reader), out FParamNestedLoopSize);
           }
           else if (reader.Name == C_Classification.PTableNumber)
           {
-            int.TryParse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader), out FParamProblematicTableNo);
+            int.TryParse(ZenmeMex.Common.TXMLOperator.readNodeValue(reader), out FParamProblematicTableNo);
           }
           else if (reader.Name == C_Classification.CTableNumber)
           {
-            int.TryParse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader), out FParamComplexTableNo);
+            int.TryParse(ZenmeMex.Common.TXMLOperator.readNodeValue(reader), out FParamComplexTableNo);
           }
         }
         else if (reader.NodeType == XmlNodeType.EndElement)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
   /// <summary>
   /// Conversion informalition
@@ -207,31 +207,31 @@ namespace Torritix.Tuning.SQLSvr.Common
           else if (reader.Name == C_Conversion.ParamPName)
           {
             // Names are appended, so calling this method twice on one object doubles every list.
-            FParams.Add(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader));
+            FParams.Add(ZenmeMex.Common.TXMLOperator.readNodeValue(reader));
           }
           else if (reader.Name == C_Conversion.ReplaceRName)
           {
-            FReplaces.Add(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader));
+            FReplaces.Add(ZenmeMex.Common.TXMLOperator.readNodeValue(reader));
           }
           else if (reader.Name == C_Conversion.VariableVName)
           {
-            FVariables.Add(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader));
+            FVariables.Add(ZenmeMex.Common.TXMLOperator.readNodeValue(reader));
           }
           else if (reader.Name == C_Conversion.PackagePName)
           {
-            FPackages.Add(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader));
+            FPackages.Add(ZenmeMex.Common.TXMLOperator.readNodeValue(reader));
           }
           else if (reader.Name == C_Conversion.FunctionFName)
           {
-            FFunctions.Add(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader));
+            FFunctions.Add(ZenmeMex.Common.TXMLOperator.readNodeValue(reader));
           }
           else if (reader.Name == C_Conversion.Title)
           {
-            FTitle = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FTitle = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
           }
           else if (reader.Name == C_Conversion.Desc)
           {
-            FDesc = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FDesc = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
           }
         }
         else if (reader.NodeType == XmlNodeType.EndElement)

@@ -1,10 +1,10 @@
 using System;
 using System.Xml;
 using System.IO;
-using Torritix.Tuning.SQLSvr.Domain.Common;
-using Torritix.Tuning.Common;
+using ZenmeMex.SQLSvr.Domain.Common;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
   /// <summary>
   /// Database object

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     using System;
     using System.Windows.Forms;
@@ -7,8 +7,8 @@ namespace Torritix.Tuning.SQLSvr.Common
     using System.Reflection;
     using System.IO ;
 
-    using Torritix.Tuning.Common.Business.DebugLog;
-    using Torritix.Tuning.SQLSvr.Business.Common;
+    using ZenmeMex.Common.Business.DebugLog;
+    using ZenmeMex.SQLSvr.Business.Common;
 
     /// <summary>
     /// Static help helpers: map a HelpTopics value to a topic key, look the key up in a resource
@@ -27,14 +27,14 @@ namespace Torritix.Tuning.SQLSvr.Common
         /// </summary>
         public static  void init()
         {
-            string nameSpace = "Torritix.Tuning.SQLSvr.Common.rsHelpConst";
+            string nameSpace = "ZenmeMex.SQLSvr.Common.rsHelpConst";
             ResourceManager rm;
 			rm = new ResourceManager(nameSpace, Assembly.GetExecutingAssembly());
 
 			object obj;
 			obj= rm.GetObject("BSSCDefault");
 
-			dtConst = Torritix.Tuning.Common.THelpSystem.ConvertConstToDataTable(obj);
+			dtConst = ZenmeMex.Common.THelpSystem.ConvertConstToDataTable(obj);
         }
         /// <summary>
         /// Maps a topic to the key used in the help constant table. Several topics share one key,
@@ -361,7 +361,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // without logging a second time.
             if (tempStr == "")
             {
-                TBaseLogMessage.SendError(LogCategory.BSSC_CONTROL_FAILURE, "Topic not handle - " + aTopic.ToString());
+                TBaseLogMessage.SendError(LogCategory.Error, "Topic not handle - " + aTopic.ToString());
             }
             return tempStr;
         }
@@ -417,7 +417,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
             if (tempStr == "")
             {
-                TBaseLogMessage.SendError(LogCategory.BSSC_CONTROL_FAILURE, "Topic ID not found - " + strTopic);
+                TBaseLogMessage.SendError(LogCategory.Error, "Topic ID not found - " + strTopic);
             }
 
             return tempHelpId;
@@ -432,14 +432,14 @@ namespace Torritix.Tuning.SQLSvr.Common
             // HelpNamespace is checked as a file path on disk.
             if (!File.Exists(hp.HelpNamespace))
             {
-                TBaseLogMessage.SendError(LogCategory.BSSC_CONTROL_FAILURE, "Help file does not exist: " + hp.HelpNamespace);
+                TBaseLogMessage.SendError(LogCategory.Error, "Help file does not exist: " + hp.HelpNamespace);
             }
 
             string tempStr = "";
 
             tempStr = GetHelpId(aTopic);
 
-            Torritix.Tuning.Common.THelpSystem.linkHelpProvider(hp, sender, tempStr);
+            ZenmeMex.Common.THelpSystem.linkHelpProvider(hp, sender, tempStr);
         }
     }
 }

@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
-using Torritix.Tuning.SQLSvr.Common;
-using Torritix.Tuning.SQLSvr.Domain.Common;
+using ZenmeMex.SQLSvr.Common;
+using ZenmeMex.SQLSvr.Domain.Common;
 using System.Windows.Forms;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using System.Linq;
 using System.IO;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Event payload for index UI actions. It carries the action, its data and the index count
@@ -102,7 +102,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         /// </summary>
         public static bool HasSameIncludeColumns(TIndexObject A, TIndexObject B)
         {
-            if (A.DBVersion < DBVersions.SQLServer2005)
+            if (A.DBVersion < DBVersions.SQL2005)
                 return true;
 
             // With equal counts and every column of A found in B, the sets match. If A holds a
@@ -135,7 +135,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 if (this.DBVersion != from.DBVersion)
                     this.DBVersion = from.DBVersion;
 
-            if (from.Type != TIndexType.Unknown)
+            if (from.Type != TIndexType.None)
                 this.Type = from.Type;
 
             if (!String.IsNullOrEmpty(from.Schema))
@@ -252,14 +252,14 @@ namespace Torritix.Tuning.SQLSvr.Common
             bool lv_Result = false;
             switch (aDBVersion)
             {
-                case DBVersions.SQLServer7:
-                case DBVersions.SQLServer2000:
+                case DBVersions.SQL7:
+                case DBVersions.SQL2000:
                     if (FOptions.AllowPageLocks != 0 || FOptions.AllowRowLocks != 0
                         || FOptions.Online != 0 || FOptions.FilterCondition != 0)
                         lv_Result = true;
                     break;
-                case DBVersions.SQLServer2005:
-                case DBVersions.SQLServer2005Express:
+                case DBVersions.SQL2005:
+                case DBVersions.SQL2005SP2:
                     if (FOptions.FilterCondition != 0)
                         lv_Result = true;
                     break;
@@ -270,10 +270,10 @@ namespace Torritix.Tuning.SQLSvr.Common
                         || FOptions.AllowPageLocks != 0 || FOptions.AllowRowLocks != 0)
                         lv_Result = true;
                     break;
-                case DBVersions.SQLServer2008:
-                case DBVersions.SQLServer2008R2:
-                case DBVersions.SQLServer2012:
-                case DBVersions.SQLServer2014:
+                case DBVersions.SQL2008:
+                case DBVersions.SQL2008R2:
+                case DBVersions.SQL2012:
+                case DBVersions.SQL2014:
                     lv_Result = false;
                     break;
                 case DBVersions.Unknown:
@@ -600,22 +600,22 @@ namespace Torritix.Tuning.SQLSvr.Common
                     case TIndexType.Clustered:
                         lv_Type = "CLUSTERED";
                         break;
-                    case TIndexType.NonClustered:
+                    case TIndexType.Nonclustered:
                         lv_Type = "NONCLUSTERED";
                         break;
                     case TIndexType.UniqueClustered:
                         lv_Type = "UNIQUE CLUSTERED";
                         break;
-                    case TIndexType.UniqueNonClustered:
+                    case TIndexType.UniqueNonclustered:
                         lv_Type = "UNIQUE NONCLUSTERED";
                         break;
                     case TIndexType.Spatial:
                         lv_Type = "SPATIAL";
                         break;
-                    case TIndexType.PrimaryXML:
+                    case TIndexType.PrimaryXml:
                         lv_Type = "PRIMARY XML";
                         break;
-                    case TIndexType.XML:
+                    case TIndexType.SecondaryXml:
                         lv_Type = "XML";
                         break;
                     default:

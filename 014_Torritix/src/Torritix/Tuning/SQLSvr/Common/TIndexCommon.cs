@@ -4,12 +4,12 @@ using System.Xml;
 using System.Collections;
 using System.Collections.Generic;
 
-using Torritix.Tuning.Common.Business.DebugLog;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using rs = Torritix.Tuning.SQLSvr.Common.rsUserIndex;
+using ZenmeMex.Common.Business.DebugLog;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Business.Common;
+using rs = ZenmeMex.SQLSvr.Common.rsUserIndex;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Shared constants and conversions for index XML: tag names, database version texts, column
@@ -178,7 +178,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
             if (aObject is DateTime)
             {
-                return Torritix.Tuning.Common.TCommon.DateTimeToStrWithConversion((DateTime)aObject);
+                return ZenmeMex.Common.TCommon.DateTimeToStrWithConversion((DateTime)aObject);
             }
             else if (aObject is bool)
             {
@@ -218,7 +218,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             if (Exist(aObject))
             {
-                writer.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(ToStringConversion(aObject)));
+                writer.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(ToStringConversion(aObject)));
             }
         }
 
@@ -230,7 +230,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             if (Exist(aObject))
             {
                 writer.WriteStartElement(tag);
-                writer.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(ToStringConversion(aObject)));
+                writer.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(ToStringConversion(aObject)));
                 writer.WriteEndElement();
             }
         }
@@ -262,22 +262,22 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         /// <summary>
         /// Accepts only the four upper-case texts written by TIndexTypeToText. Any other text,
-        /// including lower case, throws. "NONCLUSTERED" maps to TIndexType.None.
+        /// including lower case, throws. "NONCLUSTERED" maps to TIndexType.Nonclustered.
         /// </summary>
         public static TIndexType ParseTIndexType(string s)
         {
             switch (s)
             {
                 case "CLUSTERED": return TIndexType.Clustered;
-                case "NONCLUSTERED": return TIndexType.None;
+                case "NONCLUSTERED": return TIndexType.Nonclustered;
                 case "UNIQUECLUSTERED": return TIndexType.UniqueClustered;
-                case "UNIQUENONCLUSTERED": return TIndexType.Unique;
+                case "UNIQUENONCLUSTERED": return TIndexType.UniqueNonclustered;
             }
             throw new Exception("Error in LabXML.ParseTIndexType function. Invalid Index Type: " + s);
         }
 
         /// <summary>
-        /// Unlisted types fall back to "NONCLUSTERED", which parses back as TIndexType.None, so
+        /// Unlisted types fall back to "NONCLUSTERED", which parses back as TIndexType.Nonclustered, so
         /// they do not round-trip.
         /// </summary>
         public static string TIndexTypeToText(TIndexType type)
@@ -286,11 +286,11 @@ namespace Torritix.Tuning.SQLSvr.Common
             {
                 case TIndexType.Clustered:
                     return "CLUSTERED";
-                case TIndexType.None:
+                case TIndexType.Nonclustered:
                     return "NONCLUSTERED";
                 case TIndexType.UniqueClustered:
                     return "UNIQUECLUSTERED";
-                case TIndexType.Unique:
+                case TIndexType.UniqueNonclustered:
                     return "UNIQUENONCLUSTERED";
                 default:
                     return "NONCLUSTERED";
@@ -302,58 +302,58 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             switch (aDBVersion)
             {
-                case DBVersions.BEFORE2000:
+                case DBVersions.SQL7:
                     return C_DBVERSION_BEFORE2000;
-                case DBVersions.Y2000:
+                case DBVersions.SQL2000:
                     return C_DBVERSION_2000;
-                case DBVersions.Y2005:
+                case DBVersions.SQL2005:
                     return C_DBVERSION_2005;
-                case DBVersions.Y2005SP2:
+                case DBVersions.SQL2005SP2:
                     return C_DBVERSION_2005SP2;
-                case DBVersions.Y2008:
+                case DBVersions.SQL2008:
                     return C_DBVERSION_2008;
-                case DBVersions.Y2008R2:
+                case DBVersions.SQL2008R2:
                     return C_DBVERSION_2008R2;
-                case DBVersions.MSSQLAzure:
+                case DBVersions.SQLAzure:
                     return C_DBVERSION_SQLAZURE;
-                case DBVersions.Y2008R2SP1:
+                case DBVersions.SQL2008R2SP1:
                     return C_DBVERSION_2008R2SP1;
-                case DBVersions.Y2012RCO:
+                case DBVersions.SQL2012:
                     return C_DBVERSION_2012RCO;
 
-                case DBVersions.NON_SUPPORTED_DBVERSION:
+                case DBVersions.Unknown:
                 default:
                     return C_DBVERSION_NONE;
             }
         }
 
-        // wanring: here "SQLAzure" will be converted to DBVersions.MSSQLAzure in project related code
+        // wanring: here "SQLAzure" will be converted to DBVersions.SQLAzure in project related code
         public static DBVersions ParseDBVersions(string aStrDBVersion)
         {
             switch (aStrDBVersion)
             {
                 case C_DBVERSION_BEFORE2000:
-                    return DBVersions.BEFORE2000;
+                    return DBVersions.SQL7;
                 case C_DBVERSION_2000:
-                    return DBVersions.Y2000;
+                    return DBVersions.SQL2000;
                 case C_DBVERSION_2005:
-                    return DBVersions.Y2005;
+                    return DBVersions.SQL2005;
                 case C_DBVERSION_2005SP2:
-                    return DBVersions.Y2005SP2;
+                    return DBVersions.SQL2005SP2;
                 case C_DBVERSION_2008:
-                    return DBVersions.Y2008;
+                    return DBVersions.SQL2008;
                 case C_DBVERSION_2008R2:
-                    return DBVersions.Y2008R2;
+                    return DBVersions.SQL2008R2;
                 case C_DBVERSION_SQLAZURE:
-                    return DBVersions.MSSQLAzure;
+                    return DBVersions.SQLAzure;
                 case C_DBVERSION_2008R2SP1:
-                    return DBVersions.Y2008R2SP1;
+                    return DBVersions.SQL2008R2SP1;
                 case C_DBVERSION_2012RCO:
-                    return DBVersions.Y2012RCO;
+                    return DBVersions.SQL2012;
 
                 case C_DBVERSION_NONE:
                 default:
-                    return DBVersions.NON_SUPPORTED_DBVERSION;
+                    return DBVersions.Unknown;
             }
         }
 

@@ -1,10 +1,10 @@
 using System;
 using System.Xml;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using System.Text;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Each option is tri-state. NONE means the option is not set, and a NONE option is left out of
@@ -428,15 +428,15 @@ namespace Torritix.Tuning.SQLSvr.Common
         /// Convert Option by DBVersion
         /// </summary>
         /// <param name="aDBVersion"></param>
-        public void ConvertOptionByDBVersion(Torritix.Tuning.SQLSvr.ConnectionPoolWrapper.DBVersions aDBVersion)
+        public void ConvertOptionByDBVersion(ZenmeMex.SQLSvr.ConnectionPoolWrapper.DBVersions aDBVersion)
         {
             // Each version group turns options that are NONE into explicit values where that
             // version has the setting. It clears the options that version does not support, so
             // that ToXML leaves them out. An unknown version throws before any field has changed.
             switch (aDBVersion)
             {
-                case DBVersions.SQLSvr2000:
-                case DBVersions.SQLSvr2000SP1:
+                case DBVersions.SQL7:
+                case DBVersions.SQL2000:
                     {
                         if (FPadIndex == EnumIdxAdvOptionState.NONE)
                         {
@@ -464,8 +464,11 @@ namespace Torritix.Tuning.SQLSvr.Common
                         FFilterCondition = EnumIdxAdvOptionState.NONE;
                         break;
                     }
-                case DBVersions.SQLSvr2000SP2:
-                case DBVersions.SQLSvr2000SP3:
+                case DBVersions.SQL2005:
+                case DBVersions.SQL2005SP2:
+                case DBVersions.SQL2008:
+                case DBVersions.SQL2008R2:
+                case DBVersions.SQL2008R2SP1:
                     {
                         if (FPadIndex == EnumIdxAdvOptionState.NONE)
                         {
@@ -505,10 +508,10 @@ namespace Torritix.Tuning.SQLSvr.Common
                         FFilterCondition = EnumIdxAdvOptionState.NONE;
                         break;
                     }
-                case DBVersions.SQLSvr2005:
-                case DBVersions.SQLSvr2005SP1:
-                case DBVersions.SQLSvr2005SP2:
-                case DBVersions.SQLSvr2005SP3:
+                case DBVersions.SQL2012:
+                case DBVersions.SQL2014:
+                case DBVersions.SQL2016:
+                case DBVersions.SQL2017:
                     {
                         if (FPadIndex == EnumIdxAdvOptionState.NONE)
                         {
@@ -548,10 +551,10 @@ namespace Torritix.Tuning.SQLSvr.Common
                         }
                         break;
                     }
-                case DBVersions.SQLSvr2008:
+                case DBVersions.SQLAzure:
                     {
                         // This case always resets fill factor and pad index to unset, and also
-                        // clears both lock options, unlike the 2005 group.
+                        // clears both lock options, unlike the groups above.
                         FFillFactor = -1;
                         FPadIndex = EnumIdxAdvOptionState.NONE;
 
@@ -638,7 +641,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             // The loop runs until the reader ends, so every later element in the document with one
             // of these names is read as an option, even one outside Options.
-            if (Torritix.Tuning.Common.TXMLOperator.gotoNode(_Reader, "Options"))
+            if (ZenmeMex.Common.TXMLOperator.gotoNode(_Reader, "Options"))
             {
                 do
                 {
@@ -650,51 +653,51 @@ namespace Torritix.Tuning.SQLSvr.Common
                             // A fill factor or degree that is not a number makes Int32.Parse
                             // throw; the state names are matched without regard to case, and an
                             // unknown name throws.
-                            FillFactor = Int32.Parse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader));
+                            FillFactor = Int32.Parse(ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader));
                         }
                         else if (_Reader.Name.Equals("PadIndex"))
                         {
-                            PadIndex = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader), true);
+                            PadIndex = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader), true);
                         }
                         else if (_Reader.Name.Equals("IgnoreDuplicate"))
                         {
-                            IgnoreDupKey = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader), true);
+                            IgnoreDupKey = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader), true);
                         }
                         else if (_Reader.Name.Equals("Recompute"))
                         {
-                            StatisticsNorecompute = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader), true);
+                            StatisticsNorecompute = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader), true);
                         }
                         else if (_Reader.Name.Equals("Online"))
                         {
-                            Online = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader), true);
+                            Online = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader), true);
                         }
                         else if (_Reader.Name.Equals("RowLocks"))
                         {
-                            AllowRowLocks = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader), true);
+                            AllowRowLocks = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader), true);
                         }
                         else if (_Reader.Name.Equals("PageLocks"))
                         {
-                            AllowPageLocks = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader), true);
+                            AllowPageLocks = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader), true);
                         }
                         else if (_Reader.Name.Equals("ParallelDegree"))
                         {
-                            MaxDop = Int32.Parse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader));
+                            MaxDop = Int32.Parse(ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader));
                         }
                         else if (_Reader.Name.Equals("FilterConditionValue"))
                         {
-                            FilterConditionString = Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader);
+                            FilterConditionString = ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader);
                         }
                         else if (_Reader.Name.Equals("FileGroup"))
                         {
-                            FileGroup = Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader);
+                            FileGroup = ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader);
                         }
                         else if (_Reader.Name.Equals("SortInTempDB"))
                         {
-                            SortInTempDB = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader), true);
+                            SortInTempDB = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader), true);
                         }
                         else if (_Reader.Name.Equals("FilterCondition"))
                         {
-                            FilterCondition = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), Torritix.Tuning.Common.TXMLOperator.readNodeValue(_Reader), true);
+                            FilterCondition = (EnumIdxAdvOptionState)Enum.Parse(typeof(EnumIdxAdvOptionState), ZenmeMex.Common.TXMLOperator.readNodeValue(_Reader), true);
                         }
                     }
                 } while (_Reader.Read());

@@ -4,7 +4,7 @@ using System.Resources;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Maps job states to status icons held in the rcStatusImage resources, either as GIF byte
@@ -55,7 +55,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         /// The base name has to match the embedded rcStatusImage resource in this assembly, or
         /// every LoadImage call finds nothing.
         /// </summary>
-        private static ResourceManager FrcStatusImageLocRM = new ResourceManager("Torritix.Tuning.SQLSvr.Common.rcStatusImage", Assembly.GetExecutingAssembly());
+        private static ResourceManager FrcStatusImageLocRM = new ResourceManager("ZenmeMex.SQLSvr.Common.rcStatusImage", Assembly.GetExecutingAssembly());
 
         /// <summary>
         /// All these static arrays are built when the class is first touched, so one bad or missing

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 	/// <summary>
 	/// Caches per-connection table and index information, keyed by the upper-cased connection
@@ -332,11 +332,11 @@ namespace Torritix.Tuning.SQLSvr.Common
 					// A type code of 1 means Clustered. Any other value means NonClustered.
 					if ((int.Parse(row.ItemArray[4].ToString()) == 1))
 					{
-						newIndexObj.Type = Torritix.Tuning.SQLSvr.Business.Common.TIndexType.Clustered;
+						newIndexObj.Type = ZenmeMex.SQLSvr.Business.Common.TIndexType.Clustered;
 					}
 					else
 					{
-						newIndexObj.Type = Torritix.Tuning.SQLSvr.Business.Common.TIndexType.NonClustered;
+						newIndexObj.Type = ZenmeMex.SQLSvr.Business.Common.TIndexType.Nonclustered;
 					}
 					tableInfo.IndexList.Add(newIndexObj);
 				}

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Wraps a List&lt;T&gt; and adds set-style operations that take another TListOfElement; each

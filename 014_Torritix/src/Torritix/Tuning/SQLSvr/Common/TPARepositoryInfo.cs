@@ -1,7 +1,7 @@
 using System.Xml;
 using System.IO;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
   /// <summary>
   /// Holds repository details read from one XML document; string fields start empty and RowCount
@@ -100,33 +100,33 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
           if (reader.Name == C_PAInstance)
           {
-            FInstance = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FInstance = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
           }
           else if (reader.Name == C_PAServer)
           {
-            FServer = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FServer = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
           }
           else if (reader.Name == C_PAOSUser)
           {
-            FOSUser = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FOSUser = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
           }
           else if (reader.Name == C_PAProgram)
           {
-            FProgram = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FProgram = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
           }
           else if (reader.Name == C_PARowCount)
           {
             // When the text is not a valid int, TryParse writes 0, not -1, so a present but
             // unparsable RowCount reads as 0.
-            int.TryParse(Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader), out FRowCount);
+            int.TryParse(ZenmeMex.Common.TXMLOperator.readNodeValue(reader), out FRowCount);
           }
           else if (reader.Name == C_PAStatistic)
           {
-            FStatistic = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FStatistic = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
           }
           else if (reader.Name == C_PADescending)
           {
-            FDescending = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+            FDescending = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
           }
         }
 

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.IO;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public class TSQLRelatedDBObjectType
     {
@@ -182,7 +182,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         public bool RemoveID(string aID, BindVarOwnerIDType aIDType)
         {
-            if(aIDType == BindVarOwnerIDType.BindVarOwnerScenarioID)
+            if(aIDType == BindVarOwnerIDType.ScenarioID)
             {
                 return FScenarioIDList.Remove(aID);
             }
@@ -208,7 +208,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             }
             else
             {
-                if(aIDType == BindVarOwnerIDType.BindVarOwnerScenarioID)
+                if(aIDType == BindVarOwnerIDType.ScenarioID)
                 {
                     FScenarioIDList.Add(aID);
                 }
@@ -223,7 +223,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         public bool ContainOwnerID(string aID, BindVarOwnerIDType aIDType)
         {
-            if(aIDType == BindVarOwnerIDType.BindVarOwnerScenarioID)
+            if(aIDType == BindVarOwnerIDType.ScenarioID)
             {
                 return FScenarioIDList.Contains(aID);
             }

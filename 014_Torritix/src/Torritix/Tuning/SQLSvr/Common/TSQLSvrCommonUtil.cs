@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Helpers for commands that arrive either directly or wrapped in a TCommandWithCallerID.
@@ -18,9 +18,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                 return true;
             }
             // try extracting
-            if (aCommand is Torritix.Tuning.Common.TCommandWithCallerID)
+            if (aCommand is ZenmeMex.Common.TCommandWithCallerID)
             {
-                return ((Torritix.Tuning.Common.TCommandWithCallerID)aCommand).ActionCommand is T;
+                return ((ZenmeMex.Common.TCommandWithCallerID)aCommand).ActionCommand is T;
             }
             return false;
         }
@@ -31,10 +31,10 @@ namespace Torritix.Tuning.SQLSvr.Common
         /// </summary>
         public static T ExtractCommand<T>(object aCommandThatIsEitherAnEnumOrAnEnumInsideTCommandWithCallerID)
         {
-            if (aCommandThatIsEitherAnEnumOrAnEnumInsideTCommandWithCallerID is Torritix.Tuning.Common.TCommandWithCallerID)
+            if (aCommandThatIsEitherAnEnumOrAnEnumInsideTCommandWithCallerID is ZenmeMex.Common.TCommandWithCallerID)
             {
                 // The value is boxed to object first so it can be unboxed to the generic type T.
-                return (T)(object)((Torritix.Tuning.Common.TCommandWithCallerID)aCommandThatIsEitherAnEnumOrAnEnumInsideTCommandWithCallerID).ActionCommand;
+                return (T)(object)((ZenmeMex.Common.TCommandWithCallerID)aCommandThatIsEitherAnEnumOrAnEnumInsideTCommandWithCallerID).ActionCommand;
             }
             // Throws InvalidCastException if the object is neither T nor a wrapper. Call IsCommand
             // first to check.

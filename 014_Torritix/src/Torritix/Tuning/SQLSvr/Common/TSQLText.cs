@@ -1,7 +1,7 @@
 using System.Xml;
 using System.IO;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
   /// <summary>
   /// As a struct, a copy taken before FillDataFromXML runs does not see the values it sets.
@@ -61,11 +61,11 @@ namespace Torritix.Tuning.SQLSvr.Common
           {
             if (reader.Name == C_SQLText)
             {
-              FSQLText = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+              FSQLText = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
             }
             else if (reader.Name == C_HighlightList)
             {
-              FHighlightListXML = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+              FHighlightListXML = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
             }
           }
         }

@@ -4,7 +4,7 @@ using System.IO;
 using System.Xml;
 using System.Diagnostics;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Describes a table and its ordered column list as used in an index definition, and converts
@@ -178,7 +178,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         public string ToXML()
         {
             StringBuilder stringBuilder = new StringBuilder();
-            using (XmlWriter writer = XmlWriter.Create(stringBuilder, Torritix.Tuning.Common.TXMLOperator.InterWriteSettings))
+            using (XmlWriter writer = XmlWriter.Create(stringBuilder, ZenmeMex.Common.TXMLOperator.InterWriteSettings))
             {
                 writer.WriteStartDocument();
                 writer.WriteStartElement("TableObj");
@@ -210,7 +210,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // Columns found here are appended, so calling FromXML on an object that already has
             // columns keeps the old ones. The reader is not disposed.
             XmlReader reader = XmlReader.Create(new StringReader(aXML));
-            if (Torritix.Tuning.Common.TXMLOperator.gotoNode(reader, "TableObj"))
+            if (ZenmeMex.Common.TXMLOperator.gotoNode(reader, "TableObj"))
             {
                 do
                 {
@@ -219,15 +219,15 @@ namespace Torritix.Tuning.SQLSvr.Common
                     {
                         if (reader.Name.Equals("Schema"))
                         {
-                            Schema = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+                            Schema = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
                         }
                         else if (reader.Name.Equals("Database"))
                         {
-                            Database = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+                            Database = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
                         }
                         else if (reader.Name.Equals("Name"))
                         {
-                            Name = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+                            Name = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
                         }
                         else if (reader.Name.Equals("Column"))
                         {

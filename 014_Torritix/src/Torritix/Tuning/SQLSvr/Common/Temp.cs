@@ -4,9 +4,9 @@ using System.Data;
 using System.Text;
 using System.IO;
 using System.Xml;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Business.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// A temporary table or statement in a tuning scenario, saved to and loaded from a TempTable
@@ -47,34 +47,34 @@ namespace Torritix.Tuning.SQLSvr.Common
 
             switch (aType)
             {
-                case TSQLStatementType.CREATE_INDEX:
+                case TSQLStatementType.CreateIndex:
                     vType = "Create Index";
                     break;
-                case TSQLStatementType.CREATE_TABLE:
+                case TSQLStatementType.CreateTable:
                     vType = "Create Table";
                     break;
-                case TSQLStatementType.DELETE:
+                case TSQLStatementType.Delete:
                     vType = "Delete";
                     break;
-                case TSQLStatementType.DROP_INDEX:
+                case TSQLStatementType.DropIndex:
                     vType = "Drop Index";
                     break;
-                case TSQLStatementType.DROP_TABLE:
+                case TSQLStatementType.DropTable:
                     vType = "Drop Table";
                     break;
-                case TSQLStatementType.INSERT:
+                case TSQLStatementType.Insert:
                     vType = "Insert";
                     break;
-                case TSQLStatementType.MERGE:
+                case TSQLStatementType.Merge:
                     vType = "Merge";
                     break;
-                case TSQLStatementType.SELECT:
+                case TSQLStatementType.Select:
                     vType = "Select";
                     break;
-                case TSQLStatementType.SELECT_INTO:
+                case TSQLStatementType.SelectInto:
                     vType = "Select Into";
                     break;
-                case TSQLStatementType.UPDATE:
+                case TSQLStatementType.Update:
                     vType = "Update";
                     break;
                 default:
@@ -102,7 +102,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             FStepOrder = -1;
             FFormartedSQL = string.Empty;
             FBindVariablesList = null;
-            FStatementType = TSQLStatementType.UNKNOWN;
+            FStatementType = TSQLStatementType.Unknow;
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             FTableSourceList = null;
             FStatus = string.Empty;
             FFormartedSQL = string.Empty;
-            FStatementType = TSQLStatementType.UNKNOWN;
+            FStatementType = TSQLStatementType.Unknow;
             FBindVariablesList = null;
             ReadXML(aXml);
         }
@@ -171,24 +171,24 @@ namespace Torritix.Tuning.SQLSvr.Common
                             }
                             else if (vReader.Name == NODE_TSQLRef)
                             {
-                                FTSQLRef = Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader);
+                                FTSQLRef = ZenmeMex.Common.TXMLOperator.readNodeValue(vReader);
                             }
                             else if (vReader.Name == NODE_TABLENAME)
                             {
-                                TableName = Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader);
+                                TableName = ZenmeMex.Common.TXMLOperator.readNodeValue(vReader);
 
                             }
                             else if (vReader.Name == NODE_DDL)
                             {
-                                FSQLScripts = Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader);
+                                FSQLScripts = ZenmeMex.Common.TXMLOperator.readNodeValue(vReader);
                             }
                             else if (vReader.Name == NODE_ORIGINALSQL)
                             {
-                                FSQLOriginal = Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader);
+                                FSQLOriginal = ZenmeMex.Common.TXMLOperator.readNodeValue(vReader);
                             }
                             else if (vReader.Name == NODE_FORMARTEDSQL)
                             {
-                                FFormartedSQL = Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader);
+                                FFormartedSQL = ZenmeMex.Common.TXMLOperator.readNodeValue(vReader);
                             }
                             else if (vReader.Name == NODE_TABLESOURCELIST)
                             {
@@ -196,21 +196,21 @@ namespace Torritix.Tuning.SQLSvr.Common
                                 // that method adds through the TableSourceList property and would
                                 // throw on a null list.
                                 FTableSourceList = new List<TSQLRelatedDBObject>();
-                                GetTableSourceNameList(Torritix.Tuning.Common.TXMLOperator.readNodeTreeString(vReader));
+                                GetTableSourceNameList(ZenmeMex.Common.TXMLOperator.readNodeTreeString(vReader));
                             }
                             else if (vReader.Name == NODE_DEPENDENCY)
                             {
                                 // This first assignment is replaced straight away by the list the
                                 // parser returns.
                                 FDependencyList = new List<String>();
-                                FDependencyList = GetDependencyTableNameList(Torritix.Tuning.Common.TXMLOperator.readNodeTreeString(vReader));
+                                FDependencyList = GetDependencyTableNameList(ZenmeMex.Common.TXMLOperator.readNodeTreeString(vReader));
                             }
                             else if (vReader.Name == NODE_BINDS)
                             {
                                 // The list is created here because LoadBindVariables adds to the
                                 // field directly.
                                 FBindVariablesList = new List<BindVariables>();
-                                LoadBindVariables(Torritix.Tuning.Common.TXMLOperator.readNodeTreeString(vReader));
+                                LoadBindVariables(ZenmeMex.Common.TXMLOperator.readNodeTreeString(vReader));
                             }
                         }
 
@@ -225,7 +225,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         public String ToXML()
         {
             StringBuilder vXml = new StringBuilder();
-            using (XmlWriter vWriter = XmlWriter.Create(vXml, Torritix.Tuning.Common.TXMLOperator.InterWriteSettings))
+            using (XmlWriter vWriter = XmlWriter.Create(vXml, ZenmeMex.Common.TXMLOperator.InterWriteSettings))
             {
                 vWriter.WriteStartDocument();
                 vWriter.WriteStartElement(NODE_TEMPTABLE);
@@ -235,19 +235,19 @@ namespace Torritix.Tuning.SQLSvr.Common
                 vWriter.WriteAttributeString(ATTR_STATEMENTTYPE, FStatementType.ToString());
 
                 vWriter.WriteStartElement(NODE_TABLENAME);
-                vWriter.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(TableName));
+                vWriter.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(TableName));
                 vWriter.WriteEndElement();
 
                 vWriter.WriteStartElement(NODE_DDL);
-                vWriter.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(FSQLScripts));
+                vWriter.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(FSQLScripts));
                 vWriter.WriteEndElement();
 
                 vWriter.WriteStartElement(NODE_TSQLRef);
-                vWriter.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(FTSQLRef));
+                vWriter.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(FTSQLRef));
                 vWriter.WriteEndElement();
 
                 vWriter.WriteStartElement(NODE_FORMARTEDSQL);
-                vWriter.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(FormartedSQL));
+                vWriter.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(FormartedSQL));
                 vWriter.WriteEndElement();
 
                 // A null dependency list writes no Dependency element, so reading back leaves it
@@ -261,7 +261,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                         if (vValue != null)
                         {
                             vWriter.WriteStartElement(NODE_TABLENAME);
-                            vWriter.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(vValue));
+                            vWriter.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(vValue));
                             vWriter.WriteEndElement();
                         }
                     }
@@ -280,15 +280,15 @@ namespace Torritix.Tuning.SQLSvr.Common
                         vWriter.WriteAttributeString("type", vDBObj.Object_Type);
 
                         vWriter.WriteStartElement("Name");
-                        vWriter.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(vDBObj.Name));
+                        vWriter.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(vDBObj.Name));
                         vWriter.WriteEndElement();
 
                         vWriter.WriteStartElement("Database");
-                        vWriter.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(vDBObj.Database));
+                        vWriter.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(vDBObj.Database));
                         vWriter.WriteEndElement();
 
                         vWriter.WriteStartElement("Schema");
-                        vWriter.WriteCData(Torritix.Tuning.Common.TXMLOperator.HtmlEncode(vDBObj.User));
+                        vWriter.WriteCData(ZenmeMex.Common.TXMLOperator.HtmlEncode(vDBObj.User));
                         vWriter.WriteEndElement();
 
                         vWriter.WriteEndElement();
@@ -338,7 +338,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                         {
                             if (vReader.Name == NODE_TABLENAME)
                             {
-                                vTableNames.Add(Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader));
+                                vTableNames.Add(ZenmeMex.Common.TXMLOperator.readNodeValue(vReader));
                             }
                         }
                     } while (vReader.Read());
@@ -383,15 +383,15 @@ namespace Torritix.Tuning.SQLSvr.Common
                             }
                             else if (vReader.Name.Equals("Name"))
                             {
-                                vItem.Name = Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader);
+                                vItem.Name = ZenmeMex.Common.TXMLOperator.readNodeValue(vReader);
                             }
                             else if (vReader.Name.Equals("Database"))
                             {
-                                vItem.Database = Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader);
+                                vItem.Database = ZenmeMex.Common.TXMLOperator.readNodeValue(vReader);
                             }
                             else if (vReader.Name.Equals("Schema"))
                             {
-                                vItem.User = Torritix.Tuning.Common.TXMLOperator.readNodeValue(vReader);
+                                vItem.User = ZenmeMex.Common.TXMLOperator.readNodeValue(vReader);
                             }
                         }
                     } while (vReader.Read());
@@ -417,7 +417,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                         {
                             if (vReader.Name == "Bind")
                             {
-                                BindVariables vBind = new BindVariables(Torritix.Tuning.Common.TXMLOperator.readNodeTreeString(vReader));
+                                BindVariables vBind = new BindVariables(ZenmeMex.Common.TXMLOperator.readNodeTreeString(vReader));
                                 vBind.Owner = TableName;
                                 FBindVariablesList.Add(vBind);
                             }
@@ -941,7 +941,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         public void FillDatafromXML(String aXML)
         {
             using (XmlReader reader = XmlReader.Create(new StringReader(aXML)))
-                if (Torritix.Tuning.Common.TXMLOperator.gotoNode(reader, C_XMLTAG_SQLRelatedDbObject))
+                if (ZenmeMex.Common.TXMLOperator.gotoNode(reader, C_XMLTAG_SQLRelatedDbObject))
                 {
                     do
                     {
@@ -960,19 +960,19 @@ namespace Torritix.Tuning.SQLSvr.Common
                             }
                             else if (reader.Name.Equals(C_XMLTAG_Name))
                             {
-                                this.Name = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+                                this.Name = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
                             }
                             else if (reader.Name.Equals(C_XMLTAG_Server))
                             {
-                                this.Server = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+                                this.Server = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
                             }
                             else if (reader.Name.Equals(C_XMLTAG_Database))
                             {
-                                this.Database = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+                                this.Database = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
                             }
                             else if (reader.Name.Equals(C_XMLTAG_Schema))
                             {
-                                this.User = Torritix.Tuning.Common.TXMLOperator.readNodeValue(reader);
+                                this.User = ZenmeMex.Common.TXMLOperator.readNodeValue(reader);
                             }
                         }
                     } while (reader.Read());

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 using System.Text;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 	/// <summary>
 	/// The string values, not the property names, are what the scanner sends, so renaming a

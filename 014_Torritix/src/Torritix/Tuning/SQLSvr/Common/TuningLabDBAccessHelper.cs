@@ -5,12 +5,12 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Windows.Forms;
 
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Domain.Common;
+using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Domain.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// TuningLab-specific extension of the TDBAccessHelper class.
@@ -240,8 +240,8 @@ namespace Torritix.Tuning.SQLSvr.Common
             SqlConnection conn;
             // Which overload of RequestConnection is used depends on the version category. The
             // database-specific overload is used only when the version matches
-            // DBVersionCategories.All.
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+            // DBVersionCategories.Azure.
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 conn = RequestConnection();
             }
@@ -255,7 +255,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 List<SqlParameter> lstParam = new List<SqlParameter>();
                 // On that same branch @a holds only schema.table, because the connection already
                 // targets aDBName. The other branch adds the database as a third part.
-                if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+                if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
                 {
                     string sTableName = QuotationAndBracketString(aSchemaName) + "." + QuotationAndBracketString(aTableName);
                     lstParam.Add(CreateSqlParameter("@a", sTableName, SqlDbType.NVarChar));
@@ -302,7 +302,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 throw new Exception("GetAllStatistic Function: Connection Handle has not Init.");
 
             SqlConnection conn;
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 conn = RequestConnection();
             }
@@ -330,7 +330,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                     // no_recompute is added only when the version is not in the SQL Server 2000
                     // category. It is filled later only when the base-info result also has that
                     // column.
-                    if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.SQLServer2000))
+                    if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.SQL2000))
                     {
                         dt.Columns.Add("no_recompute");
                     }
@@ -357,7 +357,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                                 bool auto_created = false;
                                 bool user_created = false;
                                 bool from_index_creation = false;
-                                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.SQLServer2000))
+                                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.SQL2000))
                                 {
                                     auto_created = Convert.ToBoolean(dt1.Rows[i]["auto_created"]);
                                     user_created = Convert.ToBoolean(dt1.Rows[i]["user_created"]);
@@ -445,7 +445,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 throw new Exception("GetIndexStatistic Function: Connection Handle has not Init.");
 
             SqlConnection conn;
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 conn = RequestConnection();
             }
@@ -484,7 +484,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                         List<SqlParameter> lstParam = new List<SqlParameter>();
                         // @a is a two-part name when the connection already targets the database
                         // and a three-part name otherwise, as in GetIndexDetailsStatistic.
-                        if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+                        if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
                         {
                             string sTableName = QuotationAndBracketString(aSchemaName) + "." + QuotationAndBracketString(aTableName);
                             lstParam.Add(CreateSqlParameter("@a", sTableName, SqlDbType.NVarChar));
@@ -585,7 +585,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 throw new Exception("GetTableStatistic Function: Connection Handle has not Init.");
 
             SqlConnection conn;
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 conn = RequestConnection();
             }
@@ -599,8 +599,8 @@ namespace Torritix.Tuning.SQLSvr.Common
 
             DataTable TableConfigInfoTable = null;
             // Configuration info is read only when the version does not match
-            // DBVersionCategories.All. In the other case only the statistics columns appear.
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+            // DBVersionCategories.Azure. In the other case only the statistics columns appear.
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 List<SqlParameter> lstParam = new List<SqlParameter>();
                 string DatabaseTableName = QuotationAndBracketString(aDBName) + "." + BracketString(aSchemaName) + "." + QuotationAndBracketString(aTableName);
@@ -679,12 +679,12 @@ namespace Torritix.Tuning.SQLSvr.Common
             DataTable tTable = ExecuteSQLStatement_Select(conn, Sql, null);
 
             DataTable TableConfigInfoTable = null;
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 Sql = "EXEC sp_executesql N'USE {0} DBCC SHOWCONTIG (@a_spexec) WITH TABLERESULTS,FAST', N'@a_spexec nvarchar(4000)', @a_spexec = N'{1}'";
                 // Which object DBCC SHOWCONTIG reads depends on the version. Only the shape of its
                 // result is used.
-                if (SQLSvrVersion > DBVersions.MSSQL80)
+                if (SQLSvrVersion > DBVersions.SQL2000)
                 {
                     Sql = string.Format(Sql, "master", "spt_monitor");
                 }
@@ -733,7 +733,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 throw new Exception("GetViewDependences Function: Connection Handle has not Init.");
              
             SqlConnection conn;
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 conn = RequestConnection();
             }
@@ -747,7 +747,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
                 DataTable dt = null;
 
-                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
                 {
                     List<SqlParameter> lstParam = new List<SqlParameter>();
                     string DatabaseTableName = QuotationAndBracketString(aSchemaName) + "." + QuotationAndBracketString(aTableName);
@@ -769,7 +769,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                     return null;
                 }
 
-                if (SQLSvrVersion == DBVersions.MSSQL7_0 || SQLSvrVersion == DBVersions.MSSQL80 || SQLSvrVersion == DBVersions.MSSQL81 || SQLSvrVersion == DBVersions.MSSQL80PU4)
+                if (SQLSvrVersion == DBVersions.SQL7 || SQLSvrVersion == DBVersions.SQL2000 || SQLSvrVersion == DBVersions.SQL2000 || SQLSvrVersion == DBVersions.SQL2000)
                 {
                     // For these older versions, a result that does not have exactly five columns
                     // is treated as unusable and gives null.
@@ -781,7 +781,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 // This removes the cnn_InfoMessage handler from the connection, if it is attached.
                 conn.InfoMessage -= new SqlInfoMessageEventHandler(cnn_InfoMessage);
 
-                bool sqlVer2005 = ((SQLSvrVersion == DBVersions.MSSQL9064bit) || (SQLSvrVersion == DBVersions.MSSQL9032bit) || (SQLSvrVersion == DBVersions.MSSQL10)) || (SQLSvrVersion == DBVersions.MSSQL11);
+                bool sqlVer2005 = ((SQLSvrVersion == DBVersions.SQL2005) || (SQLSvrVersion == DBVersions.SQL2005) || (SQLSvrVersion == DBVersions.SQL2008)) || (SQLSvrVersion == DBVersions.SQL2012);
 
                 // These columns are ensured so that the filling and matching below can always
                 // write to them.
@@ -837,7 +837,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
                         dt.Rows[i]["type"] = type;
                     }
-                    if (SQLSvrVersion == DBVersions.MSSQL7_0 || SQLSvrVersion == DBVersions.MSSQL80 || SQLSvrVersion == DBVersions.MSSQL81 || SQLSvrVersion == DBVersions.MSSQL80PU4)
+                    if (SQLSvrVersion == DBVersions.SQL7 || SQLSvrVersion == DBVersions.SQL2000 || SQLSvrVersion == DBVersions.SQL2000 || SQLSvrVersion == DBVersions.SQL2000)
                     {
                         // For the older versions every dependency is recorded as being in aDBName.
                         dt.Rows[i]["dataBaseName"] = aDBName;
@@ -917,7 +917,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             try
             {
                 SqlConnection conn;
-                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
                 {
                     conn = RequestConnection();
                 }
@@ -931,7 +931,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                     List<SqlParameter> lstParam = new List<SqlParameter>();
                     // @a is a two-part name when the connection already targets the database and a
                     // three-part name otherwise.
-                    if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+                    if (ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
                     {
                         string sTableName = QuotationAndBracketString(aSchemaName) + "." + QuotationAndBracketString(aTableName);
                         lstParam.Add(CreateSqlParameter("@a", sTableName, SqlDbType.NVarChar));
@@ -977,7 +977,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             try
             {
                 SqlConnection conn;
-                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+                if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
                 {
                     conn = RequestConnection();
                 }
@@ -1025,7 +1025,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 throw new Exception("GetTableAllColumn Function:Connection Handle has not Init.");
 
             SqlConnection conn;
-            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.All))
+            if (!ConnectionProfile.MatchVersionCategory(SQLSvrVersion, DBVersionCategories.Azure))
             {
                 conn = RequestConnection();
             }

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.IO;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 public struct WFSSQLToIndexImpact
 {

@@ -21,14 +21,14 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.Data;
 using DevExpress.XtraRichEdit;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.Common.Business.DebugLog;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.CommonUserCtrls;
-using Torritix.Tuning.MessageBox;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Common.Business.DebugLog;
+using ZenmeMex.Common;
+using ZenmeMex.Common.CommonUserCtrls;
+using ZenmeMex.MessageBox;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public class frmBindVariablesForJob : BaseXtraForm
     {
@@ -793,7 +793,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             }
             catch (Exception ex)
             {
-                Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+                ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
             }
         }
 
@@ -815,7 +815,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         private string GetTempTableSQLScript(object aSelectedBindVarObj)
         {
-            if (ucVars.ShowSQLTextMode == ucBindVars.TShowSQLTextMode.SingleSQL)
+            if (ucVars.ShowSQLTextMode == ucBindVars.TShowSQLTextMode.SingSQLText)
             {
                 DataRow R = ((DataRowView)aSelectedBindVarObj).Row;
                 List<TTempTable> aTemplist = GetTemptablesByTableName(R[colOwnerName].ToString());
@@ -1333,7 +1333,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             // Layout resources are looked up in the assembly that called LoadLayout, not
             // necessarily this one.
-            ResourceManager R = new ResourceManager("Torritix.Tuning.SQLSvr.Main.rsLayouts", Assembly.GetCallingAssembly());
+            ResourceManager R = new ResourceManager("ZenmeMex.SQLSvr.Main.rsLayouts", Assembly.GetCallingAssembly());
             ucVars.LoadLayout(R);
         }
 

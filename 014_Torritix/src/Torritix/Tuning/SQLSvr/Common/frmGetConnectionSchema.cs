@@ -4,15 +4,14 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Torritix.Tuning.Common.CommonMessages;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Torritix.Tuning.Common.Business;
+using ZenmeMex.Common.Business;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public class frmGetConnectionSchema : BaseXtraForm
     {

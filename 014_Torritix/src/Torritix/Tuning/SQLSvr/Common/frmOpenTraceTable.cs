@@ -1,24 +1,24 @@
-using Torritix.Tuning.MessageBox;
+using ZenmeMex.MessageBox;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
 using System.Runtime.CompilerServices;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using Torritix.Tuning.SQLSvr.Common;
+using ZenmeMex.SQLSvr.Common;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Resources;
 using System.Windows.Forms;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 	public class frmOpenTraceTable : BaseXtraForm
 	{
@@ -293,7 +293,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 				}
 				this.BindDBLookupEditDataSource();
 			}
-			catch (Torritix.Tuning.SQLSvr.ConnectionPoolWrapper.ConnException ex)
+			catch (ZenmeMex.SQLSvr.ConnectionPoolWrapper.ConnException ex)
 			{
 				// On a ConnException the lookup is bound only when the profile check was
 				// cancelled; otherwise it stays unbound. Other exceptions are not caught here.
@@ -339,7 +339,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 				}
 				this.BindSchemaLookupDataSource();
 			}
-			catch (Torritix.Tuning.SQLSvr.ConnectionPoolWrapper.ConnException ex)
+			catch (ZenmeMex.SQLSvr.ConnectionPoolWrapper.ConnException ex)
 			{
 				if (ex.CancelledCheckProfile)
 				{

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using System.ComponentModel;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.Preferences;
+using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Preferences;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public class frmRequestConnection : BaseXtraForm
     {
@@ -352,12 +352,12 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         public static bool ResetDefaultLayout(TSqlsvrCommon.Layouts aModule)
         {
-            return Torritix.Tuning.Common.SaveLoadLayout.DeleteLookUpEditLayoutInCommon(aModule.ToString() + FCurrentSubModule.ToString() + "ChooseConnection.xml");
+            return ZenmeMex.Common.SaveLoadLayout.DeleteLookUpEditLayoutInCommon(aModule.ToString() + FCurrentSubModule.ToString() + "ChooseConnection.xml");
         }
 
         private void frmRequestConnection_Load(object sender, EventArgs e)
         {
-            this.Icon = Torritix.Tuning.Common.TCommon.GetProductIcon(); 
+            this.Icon = ZenmeMex.Common.TCommon.GetProductIcon(); 
         }
 
         private void frmRequestConnection_Shown(object sender, EventArgs e)

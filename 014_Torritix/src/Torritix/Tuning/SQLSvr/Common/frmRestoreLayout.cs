@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Dialog that collects which module layouts to restore; the caller reads IsRestoreAll and
@@ -85,34 +85,34 @@ namespace Torritix.Tuning.SQLSvr.Common
 
             if (chkSQLab.Checked || IsRestoreAll)
             {
-                ResetLayouts.Add(TBaseCommon.ProductModule.eSQLab);
+                ResetLayouts.Add(TBaseCommon.ProductModule.SQLab);
             }
 
             if (chkUIA.Checked || IsRestoreAll)
             {
-                ResetLayouts.Add(TBaseCommon.ProductModule.eSQLabIndexView);
+                ResetLayouts.Add(TBaseCommon.ProductModule.UIA);
             }
 
             if (chkFindSQL.Checked || IsRestoreAll)
             {
-                ResetLayouts.Add(TBaseCommon.ProductModule.eSQLabBlockingView);
+                ResetLayouts.Add(TBaseCommon.ProductModule.FindSQL);
             }
 
             if (chkScanner.Checked || IsRestoreAll)
             {
-                ResetLayouts.Add(TBaseCommon.ProductModule.eScanner);
+                ResetLayouts.Add(TBaseCommon.ProductModule.Scanner);
             }
 
             if (chkManagePlanGuide.Checked || IsRestoreAll)
             {
-                ResetLayouts.Add(TBaseCommon.ProductModule.ePlanGuide);
+                ResetLayouts.Add(TBaseCommon.ProductModule.SQLsvr_ManagePlanGuides);
             }
 
-            // eALL comes after the individual modules, so consumers get both the per-module
+            // None (all modules) comes after the individual modules, so consumers get both the per-module
             // entries and the all marker.
             if (IsRestoreAll)
             {
-                ResetLayouts.Add(TBaseCommon.ProductModule.eALL);
+                ResetLayouts.Add(TBaseCommon.ProductModule.None);
             }
         }
 

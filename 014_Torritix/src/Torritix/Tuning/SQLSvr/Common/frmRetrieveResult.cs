@@ -9,9 +9,9 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.Common;
+using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.Business.Common;
 
 using DevExpress.Utils;
 using DevExpress.Data;
@@ -25,7 +25,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public class frmRetrieveResult : BaseXtraForm
     {
@@ -524,7 +524,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             // The layout defaults are read from this resource in the entry assembly. The saved
             // layout file name is shared with SaveLayout.
-            ResourceManager vResource = new ResourceManager("Torritix.Tuning.Oracle.Main.rsLayouts", System.Reflection.Assembly.GetEntryAssembly());
+            ResourceManager vResource = new ResourceManager("ZenmeMex.Oracle.Main.rsLayouts", System.Reflection.Assembly.GetEntryAssembly());
             SaveLoadLayout.LoadDockManager(vResource, dockManager1, fileRunResultForm);
         }
 
@@ -918,7 +918,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private System.ComponentModel.IContainer components;
         private SQLTextEditorCtrlQSOSS sqlTextEditor;
         private DevExpress.XtraGrid.GridControl grdBrowseData;
-        private Torritix.Tuning.Common.DevExpressGridView grdViewBrowseData;
+        private ZenmeMex.Common.DevExpressGridView grdViewBrowseData;
         private DevExpress.XtraEditors.MemoEdit medtOutputMessage;
         private System.Windows.Forms.Panel panel1;
         private DevExpress.XtraEditors.SimpleButton btnCopy;
@@ -979,7 +979,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmRetrieveResult));
             this.sqlTextEditor = new SQLTextEditorCtrlQSOSS();
             this.grdBrowseData = new DevExpress.XtraGrid.GridControl();
-            this.grdViewBrowseData = new Torritix.Tuning.Common.DevExpressGridView();
+            this.grdViewBrowseData = new ZenmeMex.Common.DevExpressGridView();
             this.medtOutputMessage = new DevExpress.XtraEditors.MemoEdit();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnCopy = new DevExpress.XtraEditors.SimpleButton();
@@ -1048,7 +1048,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.sqlTextEditor.Modified = false;
             this.sqlTextEditor.Name = "sqlTextEditor";
             this.sqlTextEditor.ReadOnly = true;
-            this.sqlTextEditor.ShowMenuBar = false;
+            this.sqlTextEditor.ShowToolBar = false;
             this.sqlTextEditor.ShowOpenInSQLInspectorMenuItem = false;
             this.sqlTextEditor.ShowOptimizeBatchMenuItem = false;
             this.sqlTextEditor.ShowOptimizeGroupMenuItem = false;

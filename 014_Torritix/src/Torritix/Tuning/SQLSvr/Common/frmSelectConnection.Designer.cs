@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     partial class frmSelectConnection
     {
@@ -19,8 +19,8 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.lblConnectionMessageContent = new DevExpress.XtraEditors.LabelControl();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-            this.pceShowDetails = new Torritix.Tuning.Common.DevExpressPopupContainerEdit();
-            this.pccShowDetail = new Torritix.Tuning.Common.DevExpressPopupContainerControl(this.components);
+            this.pceShowDetails = new ZenmeMex.Common.DevExpressPopupContainerEdit();
+            this.pccShowDetail = new ZenmeMex.Common.DevExpressPopupContainerControl(this.components);
             this.edtDBMessage = new DevExpress.XtraEditors.MemoEdit();
             this.tableLayoutPanel9 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel5 = new System.Windows.Forms.TableLayoutPanel();
@@ -393,7 +393,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private DevExpress.XtraEditors.LabelControl lblSQLAuthentication;
         private DevExpress.XtraEditors.LabelControl lblUserValue;
         private DevExpress.XtraEditors.LabelControl lblUser;
-        private Torritix.Tuning.Common.DevExpressPopupContainerControl pccShowDetail;
+        private ZenmeMex.Common.DevExpressPopupContainerControl pccShowDetail;
         private DevExpress.XtraEditors.MemoEdit edtDBMessage;
         private DevExpress.XtraEditors.LabelControl lblConnectionMessageContent;
         private ucChooseConnection ucConnection;
@@ -401,7 +401,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private DevExpress.XtraEditors.TextEdit TxtPassword;
         private DevExpress.XtraEditors.LabelControl lblPassword;
         private DevExpress.XtraEditors.LabelControl labelControl1;
-        private Torritix.Tuning.Common.DevExpressPopupContainerEdit pceShowDetails;
+        private ZenmeMex.Common.DevExpressPopupContainerEdit pceShowDetails;
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.HelpProvider hlpSelectConnection;
         private System.Windows.Forms.TableLayoutPanel tblBottomTableLayout;

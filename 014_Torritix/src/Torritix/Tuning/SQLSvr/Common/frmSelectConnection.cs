@@ -2,19 +2,19 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using Adm = Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
+using Adm = ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using System.Data;
 using DevExpress.XtraEditors.Controls;
 using System.Data.SqlClient;
 using DevExpress.XtraEditors;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Common;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.MessageBox;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Common;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.MessageBox;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// This form would be used to popup the Connection Profile wizard & allow users to 'create' and
@@ -34,7 +34,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private const int C_IconIndex_Error = 0;
         private const int C_IconIndex_Warning = 1;
 
-        Torritix.Tuning.Common.Business.TBaseCommon.ProductModule FOwnerProductModule;
+        ZenmeMex.Common.Business.TBaseCommon.ProductModule FOwnerProductModule;
         /// <summary>
         /// Get current choosing connection profile display name
         /// </summary>
@@ -135,7 +135,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // base dispose.
             if (!this.DesignMode)
             {
-                CustomFontUtil.Subscribe(CustomFontUserType.LookUp, this);
+                CustomFontUtil.Subscribe(CustomFontUserType.DataGrid, this);
             }
         }
 
@@ -173,7 +173,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             base.Dispose(disposing);
         }
 
-        public frmSelectConnection(string aConnectionStr, string aDatabaseName, string aSchema, Torritix.Tuning.Common.Business.TBaseCommon.ProductModule aOwnerProductModule)
+        public frmSelectConnection(string aConnectionStr, string aDatabaseName, string aSchema, ZenmeMex.Common.Business.TBaseCommon.ProductModule aOwnerProductModule)
             : this()
         {
             if (! this.DesignMode)
@@ -216,7 +216,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 this.lblUserValue.Text = ucConnection.SelectedConnectionUser;
             // Windows authentication needs no password, so the field and the save flag are cleared
             // and locked.
-            if (ucConnection.SelectedConnectionAuthMode == Adm.SQLSvrAuthMode.Windows.ToString())
+            if (ucConnection.SelectedConnectionAuthMode == Adm.SQLSvrAuthMode.Integrated.ToString())
             {
                 this.lblSQLAuthentication.Text=rcCommon.SelectWindowWindowsAuthentication;
                 this.TxtPassword.Text = "";
@@ -248,7 +248,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 {
                     // For a SQL login that is not connected and has no saved password, the user is
                     // asked to type one instead of being shown the bare status.
-                    if (!ucConnection.SelectedConnectionSavePassword && ucConnection.SelectedConnectionAuthMode != Adm.SQLSvrAuthMode.Windows.ToString())
+                    if (!ucConnection.SelectedConnectionSavePassword && ucConnection.SelectedConnectionAuthMode != Adm.SQLSvrAuthMode.Integrated.ToString())
                         this.lblConnectionMessageContent.Text = rcCommon.SelectWindowEnterPasswordToConnect;
                     else
                         this.lblConnectionMessageContent.Text = ucConnection.SelectedConnectionMessage;
@@ -270,23 +270,23 @@ namespace Torritix.Tuning.SQLSvr.Common
         #region Help
         public void InitHelp(TMessageLocation aMsgLocation)
         {
-			if (aMsgLocation == TMessageLocation.IndexAdvisor)
+			if (aMsgLocation == TMessageLocation.SQLsvr_GlobalIndexing)
 			{
 				THelpFile.AssignHelpTopic(hlpSelectConnection, this, HelpTopics.Select_Connection);
 			}
-            else if (aMsgLocation == TMessageLocation.PlanControlAdvisor)
+            else if (aMsgLocation == TMessageLocation.SQLsvr_TuningLab)
             {
                 THelpFile.AssignHelpTopic(hlpSelectConnection, this, HelpTopics.Select_Connectio_PlanControl);
             }
-            else if (aMsgLocation == TMessageLocation.PlanGuidesAdvisor)
+            else if (aMsgLocation == TMessageLocation.SQLsvr_ManagePlanGuides)
             {
                 THelpFile.AssignHelpTopic(hlpSelectConnection, this, HelpTopics.Select_Connection_PlanGuides);
             }
-			else if (aMsgLocation == TMessageLocation.SQLOptimizer)
+			else if (aMsgLocation == TMessageLocation.SQLsvr_UIA)
 			{
 				THelpFile.AssignHelpTopic(hlpSelectConnection, this, HelpTopics.Select_Connections_Optimize_Indexes);
 			}
-			else if (aMsgLocation == TMessageLocation.SQLHistory)
+			else if (aMsgLocation == TMessageLocation.SQLsvr_FindSQL)
 			{
 				THelpFile.AssignHelpTopic(hlpSelectConnection, this, HelpTopics.Select_Connection_Find_SQL);
 			}
@@ -310,14 +310,14 @@ namespace Torritix.Tuning.SQLSvr.Common
                 // supported, and ErrorMsg carries whatever GetPrivilege reported.
                 if (ConnPriv.HasValue)
                 {
-                    if (aLabModule == LabModules.OptimizeIndexes)
+                    if (aLabModule == LabModules.UIA)
                     {
-                        if (ConnPriv.Value.PrivAllModule.Version < DBVersions.SQL2000 || ConnPriv.Value.PrivAllModule.Version == DBVersions.Azure)
+                        if (ConnPriv.Value.PrivAllModule.Version < DBVersions.SQL2000 || ConnPriv.Value.PrivAllModule.Version == DBVersions.SQLAzure)
                         {
                             IsVersionSupport = false;
                             // For Azure the reported version is the Azure enum value minus one.
                             // For anything older than SQL 2000 it is the fixed value 2.
-                            aDBVersion = ConnPriv.Value.PrivAllModule.Version == DBVersions.Azure ? (int)DBVersions.Azure - 1 : 2;
+                            aDBVersion = ConnPriv.Value.PrivAllModule.Version == DBVersions.SQLAzure ? (int)DBVersions.SQLAzure - 1 : 2;
                         }
                     }
                     // Only this privilege name is checked. Any other name leaves the result true
@@ -355,7 +355,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             }
             catch (Exception ex)
             {
-                Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+                ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
                 SetConnectionMessageStyle(MessageType.Error, lblConnectionMessageContent);
                 lblConnectionMessageContent.Text = ex.Message;
             }
@@ -387,7 +387,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 				// profile holds the reason.
 				if (TConnectionManager.CheckAndGetProfile(ref profiles, ref dtTempconnections) == -1)
                 {
-                    Torritix.Tuning.MessageBox.ShowMessage.Error(profiles[0].ErrorMessage, MessageBoxButtons.OK);
+                    ZenmeMex.MessageBox.ShowMessage.Error(profiles[0].ErrorMessage, MessageBoxButtons.OK);
                     SetConnectionMessageStyle(MessageType.Error, lblConnectionMessageContent);
                     this.lblConnectionMessageContent.Text = profiles[0].ErrorMessage;
 					TxtPassword.Enabled = true;
@@ -411,7 +411,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 							// later successful checks skip UpdateUIValues, so the warning is not
 							// overwritten by the status text.
 							FAlreadyCheckValidateForConnection = true;
-                            Torritix.Tuning.MessageBox.ShowMessage.Warning(args.Message, MessageBoxButtons.OK);
+                            ZenmeMex.MessageBox.ShowMessage.Warning(args.Message, MessageBoxButtons.OK);
                             SetConnectionMessageStyle(MessageType.Warning, lblConnectionMessageContent);
                             this.lblConnectionMessageContent.Text = args.Message;
                         }
@@ -496,7 +496,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // ValidateConnection. It is rebuilt against the newly chosen profile string.
             ucDbaseUserList.NeedToPopCheckPasswordWindow = false;
             this.ucDbaseUserList.CheckConnectionWindow = new ucDBSchemaList.CheckConnectionInConnectionWindow(CheckConnectionProfile);
-            Business.Common.TuningLabDBAccessHelper dbHelper = new TuningLabDBAccessHelper(ucConnection.CurrentProfileString);
+            TuningLabDBAccessHelper dbHelper = new TuningLabDBAccessHelper(ucConnection.CurrentProfileString);
             ucDbaseUserList.DBAccessHelper = dbHelper;
         }
         private bool SetCurrentConnectionProfile(string aCurrentConnectProfile)
@@ -685,7 +685,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             }
             catch (Exception ex)
             {
-                Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+                ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
                 SetConnectionMessageStyle(MessageType.Error, lblConnectionMessageContent);
                 lblConnectionMessageContent.Text = ex.Message;
                 TxtPassword.Focus();

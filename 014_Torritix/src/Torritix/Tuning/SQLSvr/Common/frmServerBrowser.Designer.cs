@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     partial class frmServerBrowser
     {
@@ -30,7 +30,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.btnOK = new DevExpress.XtraEditors.SimpleButton();
             this.btnRefresh = new DevExpress.XtraEditors.SimpleButton();
             this.grdServers = new DevExpress.XtraGrid.GridControl();
-            this.grdViewServers = new Torritix.Tuning.Common.DevExpressGridView();
+            this.grdViewServers = new ZenmeMex.Common.DevExpressGridView();
             this.grdcolServerName = new DevExpress.XtraGrid.Columns.GridColumn();
             this.grdcolVersion = new DevExpress.XtraGrid.Columns.GridColumn();
             this.grdcolIp = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -382,7 +382,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private DevExpress.XtraEditors.SimpleButton btnOK;
         private DevExpress.XtraEditors.SimpleButton btnRefresh;
         private DevExpress.XtraGrid.GridControl grdServers;
-        private Torritix.Tuning.Common.DevExpressGridView grdViewServers;
+        private ZenmeMex.Common.DevExpressGridView grdViewServers;
         private DevExpress.XtraGrid.Columns.GridColumn grdcolServerName;
         private DevExpress.XtraGrid.Columns.GridColumn grdcolVersion;
         private DevExpress.XtraGrid.Columns.GridColumn grdcolIp;

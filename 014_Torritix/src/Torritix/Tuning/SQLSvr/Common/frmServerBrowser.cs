@@ -9,13 +9,13 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business.DebugLog;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business.DebugLog;
 using System.DirectoryServices;
 using System.Net;
 using System.Net.Sockets;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public partial class frmServerBrowser : BaseXtraForm
     {
@@ -62,7 +62,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
 
             currentDomain = GetCurrentDomain();
-            TBaseLogMessage.SendLog(LogCategory.ServerBrowser, "Current Domain = " + currentDomain.ToString());
+            TBaseLogMessage.SendLog(LogCategory.ConnectionManager, "Current Domain = " + currentDomain.ToString());
 
 
             newThd = new Thread(GetDomainList);
@@ -123,7 +123,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private void LoadLayout()
         {
             ResourceManager resManager = new ResourceManager(
-                "Torritix.Tuning.SQLSvr.Common.rcLayouts",
+                "ZenmeMex.SQLSvr.Common.rcLayouts",
                 System.Reflection.Assembly.GetCallingAssembly());
 
             SaveLoadLayout.LoadGridView(resManager, grdViewServers, fileServerBrowerLayout);
@@ -152,7 +152,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             }
             catch (Exception ex)
             {
-                TBaseLogMessage.SendError(LogCategory.ServerBrowser, "Error in GetCurrentDomain, " + ex.Message);
+                TBaseLogMessage.SendError(LogCategory.ConnectionManager, "Error in GetCurrentDomain, " + ex.Message);
 
 
                 //get current windows domain name
@@ -186,7 +186,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 foreach (System.DirectoryServices.DirectoryEntry child in domainRoot.Children)
                 {
                     FDomainList.Add(child.Name);
-                    TBaseLogMessage.SendLog(LogCategory.ServerBrowser, "Demain Name = " + child.Name.ToString());            
+                    TBaseLogMessage.SendLog(LogCategory.ConnectionManager, "Demain Name = " + child.Name.ToString());            
                 }
             }
 
@@ -283,7 +283,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             }
             catch (Exception ex)
             {
-                TBaseLogMessage.SendException(LogCategory.SecurityIntegration, ex);
+                TBaseLogMessage.SendException(LogCategory.ConnectionManager, ex);
             }
             finally
             {
@@ -370,7 +370,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             }
             catch (Exception ex)
             {
-                TBaseLogMessage.SendException(LogCategory.SecurityIntegration, ex);
+                TBaseLogMessage.SendException(LogCategory.ConnectionManager, ex);
             }
             finally
             {
@@ -411,8 +411,8 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         private void GetSQLServerList(string domain)
         { 
-            TBaseLogMessage.EnterMethod(LogCategory.ServerBrowser, "GetSQLServerList");
-            TBaseLogMessage.SendLog(LogCategory.ServerBrowser, "domain = " + domain.ToString());
+            TBaseLogMessage.EnterMethod(LogCategory.ConnectionManager, "GetSQLServerList");
+            TBaseLogMessage.SendLog(LogCategory.ConnectionManager, "domain = " + domain.ToString());
 
             ServerInfo[] arrServerList = null;
 
@@ -425,9 +425,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                 arrServerList = NetApi32.GetSQLServerInfo(domain);
             }
 
-            TBaseLogMessage.SendLog(LogCategory.ServerBrowser, "arrServerList == Null ? " + ((arrServerList == null)?"True":"False"));
-            TBaseLogMessage.SendLog(LogCategory.ServerBrowser, "arrServerList.Count ? " + ((arrServerList == null) ? "0" : arrServerList.Length.ToString()));
-            TBaseLogMessage.SendLog(LogCategory.ServerBrowser, "FStopGetServerThread == True ? " + ((FStopGetServerThread == true) ? "True" : "False"));
+            TBaseLogMessage.SendLog(LogCategory.ConnectionManager, "arrServerList == Null ? " + ((arrServerList == null)?"True":"False"));
+            TBaseLogMessage.SendLog(LogCategory.ConnectionManager, "arrServerList.Count ? " + ((arrServerList == null) ? "0" : arrServerList.Length.ToString()));
+            TBaseLogMessage.SendLog(LogCategory.ConnectionManager, "FStopGetServerThread == True ? " + ((FStopGetServerThread == true) ? "True" : "False"));
 
             if (arrServerList != null)
             {
@@ -448,7 +448,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                     aServerInfo.Comment = arrServerList[i].Comment;
                     aServerInfo.DomainName = domain;
 
-                    TBaseLogMessage.SendLog(LogCategory.ServerBrowser, "Server Name = " + arrServerList[i].ServerName.ToString()); 
+                    TBaseLogMessage.SendLog(LogCategory.ConnectionManager, "Server Name = " + arrServerList[i].ServerName.ToString()); 
 
                     if (String.IsNullOrEmpty(aServerInfo.ServerName) == false)
                     {
@@ -482,7 +482,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                     Thread.Sleep(1);
                 }
             }
-            TBaseLogMessage.ExitMethod(LogCategory.ServerBrowser, "GetSQLServerList");
+            TBaseLogMessage.ExitMethod(LogCategory.ConnectionManager, "GetSQLServerList");
         }
 
         private delegate void AddServerInfoIntoGridHandler(ServerInfo2 aServerInfo);

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using ActiproSoftware.SyntaxEditor;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 	///<summary><para>&#9;high light snip text in another SQL text</para></summary>
 	public class frmSyntaxViewer : BaseXtraForm
@@ -347,7 +347,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 			this.sqlTextScript.Name = "sqlTextScript";
 			this.sqlTextScript.Padding = new System.Windows.Forms.Padding(0, 0, 0, 3);
 			this.sqlTextScript.ReadOnly = true;
-			this.sqlTextScript.ShowMenuBar = false;
+			this.sqlTextScript.ShowToolBar = false;
 			this.sqlTextScript.ShowOpenInSQLInspectorMenuItem = false;
 			this.sqlTextScript.ShowOptimizeBatchMenuItem = false;
 			this.sqlTextScript.ShowOptimizeGroupMenuItem = false;

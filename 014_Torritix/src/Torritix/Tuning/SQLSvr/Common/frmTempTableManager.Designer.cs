@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     partial class frmTempTableManager
     {
@@ -23,10 +23,10 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.imageListMain = new System.Windows.Forms.ImageList(this.components);
             this.lblTempTableInfo = new DevExpress.XtraEditors.LabelControl();
             this.hlpTempTable = new System.Windows.Forms.HelpProvider();
-            this.lkpJobName = new Torritix.Tuning.Common.DevExpressLookUpEdit();
+            this.lkpJobName = new ZenmeMex.Common.DevExpressLookUpEdit();
             this.lblJobName = new DevExpress.XtraEditors.LabelControl();
             this.pnlJobList = new System.Windows.Forms.TableLayoutPanel();
-            this.ucTempTableManageUI = new Torritix.Tuning.SQLSvr.Common.ucTempTableManageUI();
+            this.ucTempTableManageUI = new ZenmeMex.SQLSvr.Common.ucTempTableManageUI();
             ((System.ComponentModel.ISupportInitialize)(this.lkpJobName.Properties)).BeginInit();
             this.pnlJobList.SuspendLayout();
             this.SuspendLayout();
@@ -113,7 +113,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         #endregion
 
-        private Torritix.Tuning.Common.DevExpressLookUpEdit lkpJobName;
+        private ZenmeMex.Common.DevExpressLookUpEdit lkpJobName;
         private DevExpress.XtraEditors.LabelControl lblTempTableInfo;
         private ucTempTableManageUI ucTempTableManageUI;
         private System.Windows.Forms.ImageList imageListMain;

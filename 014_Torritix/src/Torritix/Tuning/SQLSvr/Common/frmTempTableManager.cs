@@ -1,17 +1,17 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Domain.Common;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Domain.Common;
 using System.Data;
 using DevExpress.XtraEditors.Controls;
 using System.Text;
 using System.ComponentModel;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 using DevExpress.XtraEditors;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-namespace Torritix.Tuning.SQLSvr.Common
+using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+namespace ZenmeMex.SQLSvr.Common
 {
     public partial class frmTempTableManager : BaseXtraForm
     {
@@ -427,7 +427,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // saved only when nothing is in progress.
             if (this.ucTempTableManageUI.IsThreadProcessing)
             {
-                ShowMessage.Error(Torritix.Tuning.Common.rcCommon.strFailRequestError, Torritix.Tuning.Common.rcCommon.strFailRequest,
+                ShowMessage.Error(rcCommon.strFailRequestError, rcCommon.strFailRequest,
                   MessageBoxButtons.OK);
                 e.Cancel = true;
             }
@@ -443,7 +443,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // after the help provider topics were set by InitHelp.
             this.ucTempTableManageUI.LoadLayout(FCurrentModule, FCurrentSubModule);
             LoadTempTableList();
-            hlpTempTable.HelpNamespace = Torritix.Tuning.SQLSvr.Common.TSqlsvrCommon.GetSqlHelpFile();
+            hlpTempTable.HelpNamespace = ZenmeMex.SQLSvr.Common.TSqlsvrCommon.GetSqlHelpFile();
         }
 
         [Description("Save layout by the module name, except the module name is None.")]
@@ -750,7 +750,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // current job.
             if (this.ucTempTableManageUI.IsThreadProcessing)
             {
-                ShowMessage.Error(Torritix.Tuning.Common.rcCommon.strFailRequestError, Torritix.Tuning.Common.rcCommon.strFailRequest,
+                ShowMessage.Error(rcCommon.strFailRequestError, rcCommon.strFailRequest,
                     MessageBoxButtons.OK);
                 e.Cancel = true;
             }
@@ -910,7 +910,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 // is turned into Abort.
                 string Connection = Convert.ToString(row[COL_Connection]);
                 frmBindVariablesForJob frmBindVars = new frmBindVariablesForJob(aList, Connection);
-                frmBindVars.InitHelp(LabMode.SQLTuning);
+                frmBindVars.InitHelp(LabMode.Rewrite);
                 aResult = ShowBindVarWindow(aResult, frmBindVars);
 
                 return frmBindVars.BindVars;
@@ -930,7 +930,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 frmBindVariablesForJob frmBindVars = new frmBindVariablesForJob(
                     aList, aBindVars, aDBObjects, aDBHelper);
                 frmBindVars.Text = C_BindVarFormCaption;
-                frmBindVars.InitHelp(LabMode.SQLTuning);
+                frmBindVars.InitHelp(LabMode.Rewrite);
                 // This Owner is replaced by the helper, which sets Owner to this form.
                 frmBindVars.Owner = this.Owner;
                 aResult=ShowBindVarWindow(aResult, frmBindVars);

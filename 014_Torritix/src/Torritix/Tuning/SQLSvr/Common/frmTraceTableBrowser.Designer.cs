@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     partial class frmTraceTableBrowser
     {
@@ -29,8 +29,8 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.SchemaTable = new System.Data.DataTable();
             this.colSchema = new System.Data.DataColumn();
             this.colSchema_Disp = new System.Data.DataColumn();
-            this.lkpDatabase = new Torritix.Tuning.Common.DevExpressLookUpEdit();
-            this.lkpSchema = new Torritix.Tuning.Common.DevExpressLookUpEdit();
+            this.lkpDatabase = new ZenmeMex.Common.DevExpressLookUpEdit();
+            this.lkpSchema = new ZenmeMex.Common.DevExpressLookUpEdit();
             this.lblDatabase = new System.Windows.Forms.Label();
             this.lblSchema = new System.Windows.Forms.Label();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
@@ -41,7 +41,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             this.pnlShowAllTable = new DevExpress.XtraEditors.PanelControl();
             this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
-            this.lstTraceTable = new Torritix.Tuning.Common.DevExpressTreeList(this.components);
+            this.lstTraceTable = new ZenmeMex.Common.DevExpressTreeList(this.components);
             this.treeListColumn1 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.toolTipController1 = new DevExpress.Utils.ToolTipController(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.chkShowAllTable.Properties)).BeginInit();
@@ -373,8 +373,8 @@ namespace Torritix.Tuning.SQLSvr.Common
         private DevExpress.XtraEditors.SimpleButton btnCancel;
         private DevExpress.XtraEditors.CheckEdit chkShowAllTable;
         private System.Data.DataSet dataSet1;
-        private Torritix.Tuning.Common.DevExpressLookUpEdit lkpDatabase;
-        private Torritix.Tuning.Common.DevExpressLookUpEdit lkpSchema;
+        private ZenmeMex.Common.DevExpressLookUpEdit lkpDatabase;
+        private ZenmeMex.Common.DevExpressLookUpEdit lkpSchema;
         private System.Windows.Forms.Label lblDatabase;
         private System.Windows.Forms.Label lblSchema;
         private System.Data.DataTable tblTrace;
@@ -391,7 +391,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
         private DevExpress.XtraEditors.PanelControl pnlShowAllTable;
         private DevExpress.XtraEditors.PanelControl panelControl2;
-        private Torritix.Tuning.Common.DevExpressTreeList lstTraceTable;
+        private ZenmeMex.Common.DevExpressTreeList lstTraceTable;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn1;
         private DevExpress.XtraEditors.PanelControl panelControl3;
         private System.Windows.Forms.PictureBox pictureBoxSourceConn;

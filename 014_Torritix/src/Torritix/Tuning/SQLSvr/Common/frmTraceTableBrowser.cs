@@ -7,12 +7,12 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.SQLSvr.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Domain.Common;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Domain.Common;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -20,14 +20,8 @@ using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
-    public delegate void delegate_AddSelectedTraceTable(string table);
-
-    public delegate void delegate_MultiSelectedTraceTable(ObservableCollection<TraceTableProperty> aList);
-
-    public delegate void delagate_OutPutData(TraceTableProperty aTable);
-
     public partial class frmTraceTableBrowser : BaseXtraForm
     {
         public event delegate_AddSelectedTraceTable OnUpdateTraceTable;
@@ -191,7 +185,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 {
                     if (bEnable)
                     {
-                        if (ConnectionProfile.MatchVersionCategory(FDBAccessHelper.SQLSvrVersion, DBVersionCategories.Version2000))
+                        if (ConnectionProfile.MatchVersionCategory(FDBAccessHelper.SQLSvrVersion, DBVersionCategories.SQL2000))
                         {
                             pictureBoxSourceConn.Visible = true;
 
@@ -253,7 +247,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         private void SetupConnectionEdit(ucChooseConnection cc)
         {
-            cc.ConnectionLayout.LayoutFileName = TBaseCommon.ProductModule.SQLServer +
+            cc.ConnectionLayout.LayoutFileName = TBaseCommon.ProductModule.UIA +
                                                  TSqlsvrCommon.TLayoutsSubName.UserConnection.ToString() +
                                                  "ChooseConnection.xml";
 
@@ -305,7 +299,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // category, the same case that shows the warning icon in EnDisalbe. FDBAccessHelper
             // must be set before this runs.
             this.btnOK.Enabled = this.lstTraceTable.Nodes.Count > 0 && 
-                !ConnectionProfile.MatchVersionCategory(FDBAccessHelper.SQLSvrVersion, DBVersionCategories.Version2000);
+                !ConnectionProfile.MatchVersionCategory(FDBAccessHelper.SQLSvrVersion, DBVersionCategories.SQL2000);
         }
 
         private string OutPutDatabase

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common {
+namespace ZenmeMex.SQLSvr.Common {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Common.rcStatusImage", typeof(rcStatusImage).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Common.rcStatusImage", typeof(rcStatusImage).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common {
+namespace ZenmeMex.SQLSvr.Common {
     using System;
     
     
@@ -29,7 +29,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Common.rsUserIndex", typeof(rsUserIndex).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Common.rsUserIndex", typeof(rsUserIndex).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

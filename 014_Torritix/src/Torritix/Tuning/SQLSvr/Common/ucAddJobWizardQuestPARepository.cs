@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 	using System;
 	using System.ComponentModel;
@@ -6,9 +6,9 @@ namespace Torritix.Tuning.SQLSvr.Common
 	using System.Windows.Forms;
 	using DevExpress.XtraEditors.Controls;
 	using DevExpress.XtraEditors.Repository;
-	using Torritix.Tuning.Common;
-	using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-	using MessageBox = Torritix.Tuning.MessageBox.ShowMessage;
+	using ZenmeMex.Common;
+	using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+	using MessageBox = ZenmeMex.MessageBox.ShowMessage;
 	 
 	 
 	public class ucAddJobWizardQuestPARepository : ucBaseAddScanJobWizardCtrl
@@ -269,7 +269,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 			recordStat = "Physical IO";   
 			setStatisticContainerEditValue(speRetrieveRec.Value, recordStat);
 			System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
-			xmlDoc.LoadXml(Torritix.Tuning.SQLSvr.Common.rcCommon.recordstat);
+			xmlDoc.LoadXml(ZenmeMex.SQLSvr.Common.rcCommon.recordstat);
 			System.Data.DataSet ds = new System.Data.DataSet();
 			using (System.Xml.XmlNodeReader reader = new System.Xml.XmlNodeReader(xmlDoc))
 			{
@@ -1117,14 +1117,14 @@ namespace Torritix.Tuning.SQLSvr.Common
 			this.lblInstanceName = new DevExpress.XtraEditors.LabelControl();
 			this.lblQuestPARepository = new DevExpress.XtraEditors.LabelControl();
 			this.lblChecking = new DevExpress.XtraEditors.LabelControl();
-			this.lkpParsingDatabaseForPA = new Torritix.Tuning.Common.DevExpressLookUpEdit();
+			this.lkpParsingDatabaseForPA = new ZenmeMex.Common.DevExpressLookUpEdit();
 			this.lblPADatabase = new DevExpress.XtraEditors.LabelControl();
 			this.lblInstruction = new DevExpress.XtraEditors.LabelControl();
 			this.lblPAConnection = new DevExpress.XtraEditors.LabelControl();
-			this.ucChooseConnectionForPA = new Torritix.Tuning.SQLSvr.Common.ucChooseConnection();
+			this.ucChooseConnectionForPA = new ZenmeMex.SQLSvr.Common.ucChooseConnection();
 			this.lblScanConnection = new DevExpress.XtraEditors.LabelControl();
-			this.ucChooseConnectionForScan = new Torritix.Tuning.SQLSvr.Common.ucChooseConnection();
-			this.ucDBSchemaListScan = new Torritix.Tuning.SQLSvr.Common.ucDBSchemaList();
+			this.ucChooseConnectionForScan = new ZenmeMex.SQLSvr.Common.ucChooseConnection();
+			this.ucDBSchemaListScan = new ZenmeMex.SQLSvr.Common.ucDBSchemaList();
 			this.tlpScanConnection = new System.Windows.Forms.TableLayoutPanel();
 			this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
 			this.grpScanConn = new DevExpress.XtraEditors.GroupControl();
@@ -1705,7 +1705,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 			this.ucChooseConnectionForPA.Name = "ucChooseConnectionForPA";
 			this.ucChooseConnectionForPA.Size = new System.Drawing.Size(229, 20);
 			this.ucChooseConnectionForPA.TabIndex = 36;
-			this.ucChooseConnectionForPA.OnSelectedGroupChanged += new Torritix.Tuning.SQLSvr.Common.ucChooseConnection.SelectedGroupEventHandler(this.ucChooseConnectionForPA_OnSelectedGroupChanged);
+			this.ucChooseConnectionForPA.OnSelectedGroupChanged += new ZenmeMex.SQLSvr.Common.ucChooseConnection.SelectedGroupEventHandler(this.ucChooseConnectionForPA_OnSelectedGroupChanged);
 			// 
 			// lblScanConnection
 			// 
@@ -1733,7 +1733,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 			this.ucChooseConnectionForScan.Name = "ucChooseConnectionForScan";
 			this.ucChooseConnectionForScan.Size = new System.Drawing.Size(231, 21);
 			this.ucChooseConnectionForScan.TabIndex = 48;
-			this.ucChooseConnectionForScan.OnSelectedGroupChanged += new Torritix.Tuning.SQLSvr.Common.ucChooseConnection.SelectedGroupEventHandler(this.ucChooseConnectionForScan_OnSelectedGroupChanged);
+			this.ucChooseConnectionForScan.OnSelectedGroupChanged += new ZenmeMex.SQLSvr.Common.ucChooseConnection.SelectedGroupEventHandler(this.ucChooseConnectionForScan_OnSelectedGroupChanged);
 			// 
 			// ucDBSchemaListScan
 			// 

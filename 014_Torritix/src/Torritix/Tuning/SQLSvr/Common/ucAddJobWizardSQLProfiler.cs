@@ -14,13 +14,13 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using System.Drawing.Drawing2D;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Business.Common;
 using System.Resources;
 using System.Reflection;
 
 
-namespace Torritix.Tuning.SQLSvr.Common {
+namespace ZenmeMex.SQLSvr.Common {
 	public class ucAddJobWizardSQLProfilerCtrl : ucBaseAddScanJobWizardCtrl {
     #region  Local constants
     private const string C_Job_Type = "SQL Profiler";
@@ -59,9 +59,9 @@ namespace Torritix.Tuning.SQLSvr.Common {
     private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn1;
     private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn2;
     private DevExpress.XtraGrid.GridControl grdSelectedTrace;
-    private Torritix.Tuning.Common.DevExpressGridView gridViewSelectedTrace;
+    private ZenmeMex.Common.DevExpressGridView gridViewSelectedTrace;
     private DevExpress.XtraGrid.GridControl grdAvailableTrace;
-    private Torritix.Tuning.Common.DevExpressGridView gridViewAvailableTrace;
+    private ZenmeMex.Common.DevExpressGridView gridViewAvailableTrace;
     private DevExpress.XtraGrid.Columns.GridColumn colAvailableTrace;
     private DevExpress.XtraGrid.Columns.GridColumn colSelectedTrace;
     private System.Data.DataTable tblSelectedTrace;
@@ -113,7 +113,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
 			btnAddAll.Enabled = false;
 			btnRemove.Enabled = false;
 			btnRemoveAll.Enabled = false;
-			ResourceManager rm = new ResourceManager("Torritix.Tuning.SQLSvr.Common.rcCommon", Assembly.GetExecutingAssembly());
+			ResourceManager rm = new ResourceManager("ZenmeMex.SQLSvr.Common.rcCommon", Assembly.GetExecutingAssembly());
 			strSelectTraceFiles = rm.GetString("SelectFiles", System.Threading.Thread.CurrentThread.CurrentUICulture);
 			strSelectTraceTables = rm.GetString("SelectTables", System.Threading.Thread.CurrentThread.CurrentUICulture);
 			TraceDataSet.Tables[strTableNameOfAvailableTrace].Rows.Add(new object[] {strSelectTraceFiles, GridTraceType.SelectFilesButton});
@@ -176,7 +176,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
           UpdateButtonEnableStatus();
         }
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -192,7 +192,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
 
 
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -208,7 +208,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
           ForSummaryString(aTraceTable);
         }
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -234,7 +234,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         }
 
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
       return Result;
     }
@@ -254,7 +254,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
           }
         }
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
 
       return Result;
@@ -295,7 +295,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         SetDefaultFocusRowForAvailableTrace();
         UpdateButtonEnableStatus();
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -326,7 +326,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         }
 
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -358,7 +358,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         }
         UpdateButtonEnableStatus();
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -399,7 +399,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
           }
         }
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -444,13 +444,13 @@ namespace Torritix.Tuning.SQLSvr.Common {
             DataRow SourceRowValue = TraceDataSet.Tables[strTableNameOfSelectedTrace].Rows[i];
             if ((GridTraceType)TraceDataSet.Tables[strTableNameOfSelectedTrace].Rows[i][SelectedTraceType] == GridTraceType.Files) {
               string strJobName = SourceRowValue[SelectedTraceName].ToString();
-              job.JobSubType = TCommonScanJobSubType.SQLProfiler_Files;
+              job.JobSubType = TCommonScanJobSubType.TraceFile;
               // The path is split at the last backslash. "C:\traces\a.trc" gives Name "a.trc" and
               // PathORSchema "C:\traces".
               job.Name = strJobName.Substring(strJobName.LastIndexOf("\\") + 1);
               job.PathORSchema = strJobName.Remove(strJobName.LastIndexOf("\\"));
             } else if ((GridTraceType)TraceDataSet.Tables[strTableNameOfSelectedTrace].Rows[i][SelectedTraceType] == GridTraceType.Tables) {
-              job.JobSubType = TCommonScanJobSubType.SQLProfiler_Tables;
+              job.JobSubType = TCommonScanJobSubType.TraceTable;
               TraceTable TraceTableValue = (TraceTable)SourceRowValue[colSelectedTraceTable];
               job.Name = TraceTableValue.TableName;
               job.DatabaseName = TraceTableValue.Database;
@@ -466,7 +466,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         }
 
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
       return ResultGroupJob;
     }
@@ -502,7 +502,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         }
         grdSelectedTrace.Refresh();
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -578,7 +578,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         }
         UpdateButtonEnableStatus();
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       }
     }
 
@@ -596,7 +596,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
           UpdateButtonEnableStatus();
         }
       } catch (System.Exception ex) {
-		  Torritix.Tuning.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+		  ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
       } finally {
         this.Cursor = Cursors.Default;
       }
@@ -926,13 +926,13 @@ namespace Torritix.Tuning.SQLSvr.Common {
       this.treeListColumn2 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
       this.OpenTraceFileDialog = new System.Windows.Forms.OpenFileDialog();
       this.grdSelectedTrace = new DevExpress.XtraGrid.GridControl();
-      this.gridViewSelectedTrace = new Torritix.Tuning.Common.DevExpressGridView();
+      this.gridViewSelectedTrace = new ZenmeMex.Common.DevExpressGridView();
       this.colImag = new DevExpress.XtraGrid.Columns.GridColumn();
       this.repositoryItemPictureEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
       this.colSelectedTrace = new DevExpress.XtraGrid.Columns.GridColumn();
       this.colSelectedTraceType = new DevExpress.XtraGrid.Columns.GridColumn();
       this.grdAvailableTrace = new DevExpress.XtraGrid.GridControl();
-      this.gridViewAvailableTrace = new Torritix.Tuning.Common.DevExpressGridView();
+      this.gridViewAvailableTrace = new ZenmeMex.Common.DevExpressGridView();
       this.colAvailableTrace = new DevExpress.XtraGrid.Columns.GridColumn();
       this.colTraceType = new DevExpress.XtraGrid.Columns.GridColumn();
       this.repositoryItemHyperLinkEditTraceFile = new DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit();

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     partial class ucAddJobWizardSourceCodeCtrl
     {
@@ -32,7 +32,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.FolderName = new System.Data.DataColumn();
             this.FolderFileType = new System.Data.DataColumn();
             this.ChkSubDir = new System.Data.DataColumn();
-            this.grdViewSelectedSourceCodeFiles = new Torritix.Tuning.Common.DevExpressGridView();
+            this.grdViewSelectedSourceCodeFiles = new ZenmeMex.Common.DevExpressGridView();
             this.colType = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemPictureEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
             this.colFileName = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -42,7 +42,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.OpenSourceCodeFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.SourceCodeImageList = new System.Windows.Forms.ImageList(this.components);
             this.grdSelectedSourceCodeFolders = new DevExpress.XtraGrid.GridControl();
-            this.grdViewSelectedSourceCodeFolders = new Torritix.Tuning.Common.DevExpressGridView();
+            this.grdViewSelectedSourceCodeFolders = new ZenmeMex.Common.DevExpressGridView();
             this.grdcolType = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemPictureEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
             this.grdcolFolderName = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -56,11 +56,11 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.OpenSourceCodeFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.grpScanConn = new DevExpress.XtraEditors.GroupControl();
             this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
-            this.ucDBSchemaList1 = new Torritix.Tuning.SQLSvr.Common.ucDBSchemaList();
+            this.ucDBSchemaList1 = new ZenmeMex.SQLSvr.Common.ucDBSchemaList();
             this.lblSelectCaptured = new DevExpress.XtraEditors.LabelControl();
             this.tlpScanConn = new System.Windows.Forms.TableLayoutPanel();
             this.lblConnection = new DevExpress.XtraEditors.LabelControl();
-            this.ucChooseConnection = new Torritix.Tuning.SQLSvr.Common.ucChooseConnection();
+            this.ucChooseConnection = new ZenmeMex.SQLSvr.Common.ucChooseConnection();
             this.pnlSourceCodeJob = new DevExpress.XtraEditors.PanelControl();
             this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
             this.grpSourceCodeType2 = new DevExpress.XtraEditors.GroupControl();
@@ -487,7 +487,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             resources.ApplyResources(this.ucChooseConnection, "ucChooseConnection");
             this.ucChooseConnection.MinimumSize = new System.Drawing.Size(300, 20);
             this.ucChooseConnection.Name = "ucChooseConnection";
-            this.ucChooseConnection.OnSelectedGroupChanged += new Torritix.Tuning.SQLSvr.Common.ucChooseConnection.SelectedGroupEventHandler(this.ucChooseConnection_OnSelectedGroupChanged);
+            this.ucChooseConnection.OnSelectedGroupChanged += new ZenmeMex.SQLSvr.Common.ucChooseConnection.SelectedGroupEventHandler(this.ucChooseConnection_OnSelectedGroupChanged);
             // 
             // pnlSourceCodeJob
             // 
@@ -598,7 +598,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         private DevExpress.XtraEditors.RadioGroup radSourceCodeType;
         private DevExpress.XtraGrid.GridControl grdSelectedSourceCodeFiles;
-        private Torritix.Tuning.Common.DevExpressGridView grdViewSelectedSourceCodeFiles;
+        private ZenmeMex.Common.DevExpressGridView grdViewSelectedSourceCodeFiles;
         private DevExpress.XtraGrid.Columns.GridColumn colFileName;
         private DevExpress.XtraGrid.Columns.GridColumn colFileType;
         private DevExpress.XtraEditors.SimpleButton btnRemoveFile;
@@ -617,7 +617,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private System.Data.DataTable tblParsingDatabse;
         private System.Data.DataColumn ParsingDatabase;
         private DevExpress.XtraGrid.GridControl grdSelectedSourceCodeFolders;
-        private Torritix.Tuning.Common.DevExpressGridView grdViewSelectedSourceCodeFolders;
+        private ZenmeMex.Common.DevExpressGridView grdViewSelectedSourceCodeFolders;
         private DevExpress.XtraGrid.Columns.GridColumn grdcolType;
         private DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit repositoryItemPictureEdit2;
         private DevExpress.XtraGrid.Columns.GridColumn grdcolFolderName;

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Business.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public partial class ucAddJobWizardSourceCodeCtrl : ucBaseAddScanJobWizardCtrl
     {
@@ -269,11 +269,11 @@ namespace Torritix.Tuning.SQLSvr.Common
 
 					if (SourceCodeFileDataSet.Tables["tblSourceCodeFile"].Rows[i][C_FileType].ToString() == radSourceCodeType.Properties.Items[(int)TSourceCodeFileType.Text].Value.ToString())
 					{
-						tJob.JobSubType = TCommonScanJobSubType.Text;
+						tJob.JobSubType = TCommonScanJobSubType.Default;
 					}
 					else if (SourceCodeFileDataSet.Tables["tblSourceCodeFile"].Rows[i][C_FileType].ToString() == radSourceCodeType.Properties.Items[(int)TSourceCodeFileType.COBOL].Value.ToString())
 					{
-						tJob.JobSubType = TCommonScanJobSubType.COBOL;
+						tJob.JobSubType = TCommonScanJobSubType.Cobol;
 					}
 
 					tJob.JobID = -1;
@@ -319,11 +319,11 @@ namespace Torritix.Tuning.SQLSvr.Common
 					// filled from.
 					if (SourceCodeFileDataSet.Tables["tblSourceCodeFolder"].Rows[i][C_FolderFileType].ToString() == ArrStrSourceCodeType[(int)TSourceCodeFileType.Text])
 					{
-						tJob.JobSubType = TCommonScanJobSubType.Text;
+						tJob.JobSubType = TCommonScanJobSubType.Default;
 					}
 					else if (SourceCodeFileDataSet.Tables["tblSourceCodeFolder"].Rows[i][C_FolderFileType].ToString() == ArrStrSourceCodeType[(int)TSourceCodeFileType.COBOL])
 					{
-						tJob.JobSubType = TCommonScanJobSubType.COBOL;
+						tJob.JobSubType = TCommonScanJobSubType.Cobol;
 					}
 
 					tJob.JobID = -1;
@@ -457,7 +457,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 			// Clears the schema list layout for this module and sub-module, then deletes the
 			// matching connection layout file. The return value comes from that delete.
 			ucDBSchemaList.ResetDefaultLayout(aModule, FCurrentSubModule);
-			return Torritix.Tuning.Common.SaveLoadLayout.DeleteLookUpEditLayoutInCommon(aModule.ToString() + FCurrentSubModule.ToString() + "ChooseConnection.xml");
+			return ZenmeMex.Common.SaveLoadLayout.DeleteLookUpEditLayoutInCommon(aModule.ToString() + FCurrentSubModule.ToString() + "ChooseConnection.xml");
 		}
 
 		#endregion

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     partial class ucDBSchemaList
     {
@@ -18,8 +18,8 @@ namespace Torritix.Tuning.SQLSvr.Common
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucDBSchemaList));
-            this.lueDatabases = new Torritix.Tuning.Common.DevExpressLookUpEdit();
-            this.lueUsers = new Torritix.Tuning.Common.DevExpressLookUpEdit();
+            this.lueDatabases = new ZenmeMex.Common.DevExpressLookUpEdit();
+            this.lueUsers = new ZenmeMex.Common.DevExpressLookUpEdit();
             this.dsData = new System.Data.DataSet();
             this.tblDatabases = new System.Data.DataTable();
             this.colDBName = new System.Data.DataColumn();
@@ -177,8 +177,8 @@ namespace Torritix.Tuning.SQLSvr.Common
         private System.Data.DataColumn colUserName;
         private System.Data.DataColumn DBNameDisplay;
         private System.Data.DataColumn UserNameDisplay;
-        private Torritix.Tuning.Common.DevExpressLookUpEdit lueDatabases;
-        private Torritix.Tuning.Common.DevExpressLookUpEdit lueUsers;
+        private ZenmeMex.Common.DevExpressLookUpEdit lueDatabases;
+        private ZenmeMex.Common.DevExpressLookUpEdit lueUsers;
         private DevExpress.XtraEditors.LabelControl lblDatabases;
         private DevExpress.XtraEditors.LabelControl lblUsers;
         private System.Windows.Forms.TableLayoutPanel tlpDBSchemaList;

@@ -4,12 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.SQLSvr.Business.Common; 
+using ZenmeMex.Common;
+using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.Business.Common; 
 
  
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
    public partial class ucDBSchemaList : BaseXtraUserControl
     {
@@ -771,7 +771,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                         // On failure the user editor stays disabled until a database switch
                         // succeeds.
                         lueUsers.Enabled = false;
-                        Torritix.Tuning.MessageBox.ShowMessage.Error(ErrorMessage, MessageBoxButtons.OK);
+                        ZenmeMex.MessageBox.ShowMessage.Error(ErrorMessage, MessageBoxButtons.OK);
                         // The revert runs while updating is suppressed, so it does not re-enter
                         // this handler or show the error again.
                         BeginUpdatingData();
@@ -810,7 +810,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                     }
                     if (!vTryResult)
                     {
-                        Torritix.Tuning.MessageBox.ShowMessage.Error(ErrorMessage, MessageBoxButtons.OK);
+                        ZenmeMex.MessageBox.ShowMessage.Error(ErrorMessage, MessageBoxButtons.OK);
                         BeginUpdatingData();
                         try
                         {
@@ -992,9 +992,9 @@ namespace Torritix.Tuning.SQLSvr.Common
        /// </summary>
        public static bool ResetDefaultLayout(TSqlsvrCommon.Layouts aModule, TSqlsvrCommon.TLayoutsSubName aSubModule)
        {
-           Tuning.Common.SaveLoadLayout.DeleteLookUpEditLayoutInCommon(aModule.ToString() + aSubModule.ToString() +
+           ZenmeMex.Common.SaveLoadLayout.DeleteLookUpEditLayoutInCommon(aModule.ToString() + aSubModule.ToString() +
                    TSqlsvrCommon.TLayoutsSubName.First.ToString() + FileDefaultXML);
-           return Tuning.Common.SaveLoadLayout.DeleteLookUpEditLayoutInCommon(aModule.ToString() + aSubModule.ToString() +
+           return ZenmeMex.Common.SaveLoadLayout.DeleteLookUpEditLayoutInCommon(aModule.ToString() + aSubModule.ToString() +
                    TSqlsvrCommon.TLayoutsSubName.Second.ToString() + FileDefaultXML);
        }
 

@@ -2,14 +2,14 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Windows.Forms;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Business.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Summary description for ucPrefAnsiSQL.
     /// </summary>
-    public class ucPrefAnsiSQL : Torritix.Tuning.Preferences.ucPrefBase
+    public class ucPrefAnsiSQL : ZenmeMex.Preferences.ucPrefBase
     {
         private System.ComponentModel.IContainer components;
 

@@ -1,9 +1,9 @@
-namespace Torritix.Tuning.SQLSvr.Common {
+namespace ZenmeMex.SQLSvr.Common {
   using System;
   using System.Collections.Generic;
-  using Torritix.Tuning.Common;
-  using Torritix.Tuning.Preferences;
-  using Torritix.Tuning.SQLSvr.Business.Common;
+  using ZenmeMex.Common;
+  using ZenmeMex.Preferences;
+  using ZenmeMex.SQLSvr.Business.Common;
 
   public class ucPrefBaseScanOpt : ucPrefBase {
     /// <summary> 
@@ -386,10 +386,10 @@ namespace Torritix.Tuning.SQLSvr.Common {
     /// </summary>
     public Int32 ReadOldProductRegistry() {
       FProductInfo.Clear();
-      ReadOldVersionParameter( TParaComm.Instance.RegHKLMQuestSQLOptimizerRoot, TProductEdition.Commercial );
+      ReadOldVersionParameter( TParaComm.Instance.RegHKLMQuestSQLOptimizerRoot, TProductEdition.Production );
       ReadOldVersionParameter( TParaComm.Instance.RegHKLMQuestSQLOptimizerTrialRoot, TProductEdition.Trial );
       ReadOldVersionParameter( TParaComm.Instance.RegHKLMQuestSQLOptimizerBetaRoot, TProductEdition.Beta );
-      ReadOldVersionParameter( TParaComm.Instance.RegHKLMQuestSQLOptimizerToadRoot, TProductEdition.Commercial );
+      ReadOldVersionParameter( TParaComm.Instance.RegHKLMQuestSQLOptimizerToadRoot, TProductEdition.Production );
       return FProductInfo.Count;
     }
     /// <summary>
@@ -407,7 +407,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
     /// </summary>
     private void ReadOldVersionParameter(Microsoft.Win32.RegistryKey Reg, TProductEdition aEdition) {
       String TmpBuild;
-      String TorritixBuild;
+      ZenmeMex.Common.Business.ApplicationType TorritixBuild;
       TMigrationSupportedVersion eTmpBuild;
       TProductEdition peTorritixEdition;
       TmpBuild = TCommon.GetTinyProductVersion();
@@ -464,7 +464,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
                   case TProductEdition.Trial:
                     TParaBase.GetLocatedRegKey( "Quest SQL Optimizer for SQL Server Trial" );
                     break;
-                  case TProductEdition.Commercial:
+                  case TProductEdition.Production:
                     TParaBase.GetLocatedRegKey( "Quest SQL Optimizer for SQL Server" );
                     break;
                 }

@@ -2,14 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraEditors;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business.Appearance;
-using Torritix.Tuning.Common.Business.DebugLog;
-using Torritix.Tuning.Common.CommonUserCtrls;
-using Torritix.Tuning.Preferences;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business.Appearance;
+using ZenmeMex.Common.Business.DebugLog;
+using ZenmeMex.Common.CommonUserCtrls;
+using ZenmeMex.Preferences;
+using ZenmeMex.SQLSvr.Business.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Preferences page for the SQL editor and data grid fonts; the language group exists but is
@@ -73,7 +73,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 if (TParaComm.Instance.SQLTextFontName != sFontNameTemp ||
                     TParaComm.Instance.SQLTextFontSize != sFontSizeTemp)
                 {
-                    CustomFontUtil.SetFont(Torritix.Tuning.Common.Business.CustomFontUserType.SQLText, 
+                    CustomFontUtil.SetFont(ZenmeMex.Common.Business.CustomFontUserType.SQLTextEditor, 
                         new Font(sFontNameTemp, sFontSizeTemp, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
                     
                     GlobalSettings.SyntaxEditorAppearance.FontFamily = sFontNameTemp;
@@ -93,7 +93,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 if (TParaComm.Instance.DataGridFontName != sFontNameTemp ||
                     TParaComm.Instance.DataGridFontSize != sFontSizeTemp)
                 {
-                    CustomFontUtil.SetFont(Torritix.Tuning.Common.Business.CustomFontUserType.Grid, 
+                    CustomFontUtil.SetFont(ZenmeMex.Common.Business.CustomFontUserType.DataGrid, 
                         new Font(sFontNameTemp, sFontSizeTemp, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
 
                     GlobalSettings.Appearance.FontFamily = sFontNameTemp;
@@ -107,7 +107,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 if (TParaComm.Instance.DataGridFontName != sFontNameTemp ||
                     TParaComm.Instance.DataGridFontSize != sFontSizeTemp)
                 {
-                    CustomFontUtil.SetFont(Torritix.Tuning.Common.Business.CustomFontUserType.DataGrid,
+                    CustomFontUtil.SetFont(ZenmeMex.Common.Business.CustomFontUserType.DataGrid,
                         new Font(sFontNameTemp, sFontSizeTemp, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
                 }
                
@@ -178,7 +178,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.lblSQLabWarningLoad = new System.Windows.Forms.Label();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.ucLanguageSelector1 = new Torritix.Tuning.Common.CommonUserCtrls.ucLanguageSelector();
+            this.ucLanguageSelector1 = new ZenmeMex.Common.CommonUserCtrls.ucLanguageSelector();
             this.grpFontSelect = new DevExpress.XtraEditors.GroupControl();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.labViewOptimizer = new System.Windows.Forms.Label();

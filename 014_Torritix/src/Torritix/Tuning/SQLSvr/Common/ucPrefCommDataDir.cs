@@ -1,16 +1,16 @@
 using System;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business.DebugLog;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business.DebugLog;
 using System.IO;
 using System.Drawing;
-using Torritix.Tuning.Preferences;
+using ZenmeMex.Preferences;
 using System.Xml;
 using System.Windows.Forms;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.MessageBox;
+using ZenmeMex.Common.Business;
+using ZenmeMex.SQLSvr.Business.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public partial class ucPrefCommDataDir : ucPrefBase
     {
@@ -36,11 +36,11 @@ namespace Torritix.Tuning.SQLSvr.Common
                 // A registered message handler means that feature's folder is in use in this
                 // session. Such a folder can't change live, so its edit shows the pending _New
                 // value and its restart notice is turned on.
-                bool success = MessageEventLink.IsMessageHandlerExists(TMessageLocation.ConnectionPoolWrapper);
-                bool success2 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLabData); 
-                bool success3 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.PlanGuides); 
-                bool success4 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.UIAData);
-                bool success5 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.FindSQLData);
+                bool success = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_Scanner);
+                bool success2 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_TuningLab); 
+                bool success3 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_ManagePlanGuides); 
+                bool success4 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_UIA);
+                bool success5 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_FindSQL);
 
                 // If a pending value was saved earlier and still differs from the active one, show
                 // the pending value, so the page reflects what the next start will use. The
@@ -147,11 +147,11 @@ namespace Torritix.Tuning.SQLSvr.Common
 
                 bool appDataDirChange = edtApplicationDataDirectory.Text != TParaComm.Instance.ApplicationDataDirectory;
                 
-                bool success  = MessageEventLink.IsMessageHandlerExists(TMessageLocation.ConnectionPoolWrapper);
-                bool success2 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLabData);
-                bool success3 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.PlanGuides);
-                bool success4 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.UIAData);
-                bool success5 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.FindSQLData);
+                bool success  = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_Scanner);
+                bool success2 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_TuningLab);
+                bool success3 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_ManagePlanGuides);
+                bool success4 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_UIA);
+                bool success5 = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_FindSQL);
 
                 // When the application folder changes, only the pending value and log path are
                 // written, and the active value stays as it is until restart. Example: folder
@@ -416,14 +416,14 @@ namespace Torritix.Tuning.SQLSvr.Common
                 {
                     aErrMsg = @"The data directory box must contain a directory.";
                     aTextEdit.Focus();
-                    return ValidateResult.No;
+                    return ValidateResult.ErrorPopErrorWindow;
                 }
 
                 if (aTextEdit.Text.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
                 {
                     aErrMsg = rcCommon.Options_InvalidPath;
                     aTextEdit.Focus();
-                    return ValidateResult.No;
+                    return ValidateResult.ErrorPopErrorWindow;
                 }
 
                 // GetFullPath resolves relative paths and normalizes them. Any difference from the
@@ -435,7 +435,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 {
                     aErrMsg = @"Directory path is invalid!";
                     aTextEdit.Focus();
-                    return ValidateResult.No;
+                    return ValidateResult.ErrorPopErrorWindow;
                 }
 
                 // The user is asked before a missing folder is created. A creation failure returns
@@ -453,13 +453,13 @@ namespace Torritix.Tuning.SQLSvr.Common
                         {
                             aErrMsg = err.Message;
                             TBaseLogMessage.SendException(LogCategory.Preferences, err);
-                            return ValidateResult.No;
+                            return ValidateResult.ErrorPopErrorWindow;
                         }
                     }
                     else
                     {
                         aErrMsg = "";
-                        return ValidateResult.Show;
+                        return ValidateResult.ErrorDoNotPopErrorWindow;
                     }
                 }
 
@@ -468,7 +468,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 if (!TCommon.DirectoryCanWrite(aTextEdit.Text, out aErrMsg))
                 {
                     aTextEdit.Focus();
-                    return ValidateResult.No;
+                    return ValidateResult.ErrorPopErrorWindow;
                 }
             }
             catch (ArgumentException err)
@@ -476,17 +476,17 @@ namespace Torritix.Tuning.SQLSvr.Common
                 aErrMsg = rcCommon.Options_InvalidPath;
                 TBaseLogMessage.SendException(LogCategory.Preferences, err);
                 aTextEdit.Focus();
-                return ValidateResult.No;
+                return ValidateResult.ErrorPopErrorWindow;
             }
             catch (Exception err)
             {
                 aErrMsg = err.Message;
                 TBaseLogMessage.SendException(LogCategory.Preferences, err);
                 aTextEdit.Focus();
-                return ValidateResult.No;
+                return ValidateResult.ErrorPopErrorWindow;
             }
 
-            return ValidateResult.Yes;
+            return ValidateResult.NoError;
         }
 
         public override ValidateResult ValidateInput(out string aErrMsg)
@@ -497,14 +497,14 @@ namespace Torritix.Tuning.SQLSvr.Common
             // The application folder is checked first, so its error is the one reported when
             // several folders are invalid.
             DevExpress.XtraEditors.TextEdit[] directoryControls = new DevExpress.XtraEditors.TextEdit[] { edtApplicationDataDirectory, edtSQLabDir, edtScannerDir, edtPlanGuidesDir, edtUIADir, edtFindSQLDir };
-            ValidateResult retResult = ValidateResult.Yes;
+            ValidateResult retResult = ValidateResult.NoError;
 
             foreach (DevExpress.XtraEditors.TextEdit tmpControl in directoryControls)
             {
                 // Only the first result that is not Yes is returned. The folders after it are not
                 // checked.
                 retResult = DirectoryValidation(tmpControl, out aErrMsg);
-                if (retResult != ValidateResult.Yes)
+                if (retResult != ValidateResult.NoError)
                 {
                     break;
                 }
@@ -631,17 +631,17 @@ namespace Torritix.Tuning.SQLSvr.Common
         /// </summary>
         private void edtSQLabDir_EditValueChanged(object sender, EventArgs e)
         {
-            lblSQLabWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLabData);
+            lblSQLabWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_TuningLab);
         }
         
         private void edtScannerDir_EditValueChanged(object sender, EventArgs e)
         {
-            lblScannerWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.ConnectionPoolWrapper);
+            lblScannerWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_Scanner);
         }
 
         private void edtPlanGuidesDir_EditValueChanged(object sender, EventArgs e)
         {
-            lblPlanGuidesWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.PlanGuides);
+            lblPlanGuidesWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_ManagePlanGuides);
         }
 
         private void edtApplicationDataDirectory_EditValueChanged(object sender, EventArgs e)
@@ -653,12 +653,12 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         private void edtUIADir_EditValueChanged(object sender, EventArgs e)
         {
-            lblUIADirWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.UIAData);
+            lblUIADirWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_UIA);
         }
 
         private void edtFindSQLDir_EditValueChanged(object sender, EventArgs e)
         {
-            lblFindSQLDirWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.FindSQLData);
+            lblFindSQLDirWarningLoad.Visible = MessageEventLink.IsMessageHandlerExists(TMessageLocation.SQLsvr_FindSQL);
         }
 
         private void edtSQLabDir_TextChanged(object sender, EventArgs e)

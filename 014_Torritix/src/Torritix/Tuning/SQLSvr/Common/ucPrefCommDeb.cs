@@ -1,12 +1,12 @@
 using System.Windows.Forms;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 	/// <summary>
 	/// Adds no controls; only reapplies this page's localized resources and fonts to the grpContent
 	/// and pnlSpace inherited from ucPrefBase.
 	/// </summary>
-	public class ucPrefCommDeb : Torritix.Tuning.Preferences.ucPrefBase
+	public class ucPrefCommDeb : ZenmeMex.Preferences.ucPrefBase
 	{
 		private System.ComponentModel.IContainer components;
 

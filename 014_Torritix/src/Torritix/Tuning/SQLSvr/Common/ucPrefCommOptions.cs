@@ -4,18 +4,18 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Business.DebugLog;
-using Torritix.Tuning.Common.Business.Layout;
-using Torritix.Tuning.Common.Foundation;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.Preferences;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Domain.Common;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.DebugLog;
+using ZenmeMex.Common.Business.Layout;
+using ZenmeMex.Common.Foundation;
+using ZenmeMex.MessageBox;
+using ZenmeMex.Preferences;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Domain.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 	public partial class ucPrefCommOptions : ucPrefBase
 	{
@@ -50,7 +50,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 		{
 			try
 			{
-				TBaseLogMessage.SendLog(LogCategory.PrefCommon, "General options: Load Setting");
+				TBaseLogMessage.SendLog(LogCategory.Preferences, "General options: Load Setting");
 				// The message-reset label and button start hidden on every load.
 				labRestoreMsgPref.Visible = false;
 				btnRestoreMsgPref.Visible = false;
@@ -60,17 +60,17 @@ namespace Torritix.Tuning.SQLSvr.Common
                 // designer set them, where Ask me every time is checked.
                 switch (FSelectedOptimizationModule)
                 {
-                    case LabMode.modDefault:
+                    case LabMode.None:
                         radDefault.Checked = true;
                         radRewrite.Checked = false;
                         radPlanControl.Checked = false;
                         break;
-                    case LabMode.modSQLReWrite:
+                    case LabMode.Rewrite:
                         radDefault.Checked = false;
                         radRewrite.Checked = true;
                         radPlanControl.Checked = false;
                         break;
-                    case LabMode.modPlanControl:
+                    case LabMode.PlanControl:
                         radDefault.Checked = false;
                         radRewrite.Checked = false;
                         radPlanControl.Checked = true;
@@ -84,7 +84,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 			}
 			catch(Exception e)
 			{
-				TBaseLogMessage.SendException(LogCategory.PrefCommon, e);
+				TBaseLogMessage.SendException(LogCategory.Preferences, e);
 				aErrMsg = e.Message;
 				return false;
 			}
@@ -92,14 +92,14 @@ namespace Torritix.Tuning.SQLSvr.Common
 
 		public override ValidateResult ValidateInput(out string aErrMsg)
 		{
-			TBaseLogMessage.SendLog(LogCategory.PrefCommon, "General options: Validate input");
+			TBaseLogMessage.SendLog(LogCategory.Preferences, "General options: Validate input");
             aErrMsg = "";
-			return ValidateResult.Valid;
+			return ValidateResult.NoError;
 		}
 
 		public override bool SaveSetting(out string aErrMsg)
 		{
-			TBaseLogMessage.SendLog(LogCategory.PrefCommon, "General options: Save settings");
+			TBaseLogMessage.SendLog(LogCategory.Preferences, "General options: Save settings");
 			try
 			{
 				// Skips the registry write when neither the message table nor the module differs
@@ -118,7 +118,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 			}
 			catch (Exception e) 
 			{
-				TBaseLogMessage.SendException(LogCategory.PrefCommon, e);
+				TBaseLogMessage.SendException(LogCategory.Preferences, e);
 				aErrMsg = e.Message;
 				return false;
 			}
@@ -245,9 +245,9 @@ namespace Torritix.Tuning.SQLSvr.Common
 		private bool ReadProductRegistry()
 		{
 			FProductInfo.Clear();
-			FProductInfo.AddRange(ReadParameter(TParaComm.Instance.RegHKLMQuestSQLOptimizerRoot, TProductEdition.peProfessional));
-			FProductInfo.AddRange(ReadParameter(TParaComm.Instance.RegHKLMQuestSQLOptimizerTrialRoot, TProductEdition.peTrial));
-			FProductInfo.AddRange(ReadParameter(TParaComm.Instance.RegHKLMQuestSQLOptimizerBetaRoot, TProductEdition.peBeta));
+			FProductInfo.AddRange(ReadParameter(TParaComm.Instance.RegHKLMQuestSQLOptimizerRoot, TProductEdition.Production));
+			FProductInfo.AddRange(ReadParameter(TParaComm.Instance.RegHKLMQuestSQLOptimizerTrialRoot, TProductEdition.Trial));
+			FProductInfo.AddRange(ReadParameter(TParaComm.Instance.RegHKLMQuestSQLOptimizerBetaRoot, TProductEdition.Beta));
 			ReadToadInstalledProductRegistry();
 
 			// True only when two or more copies are found. With one or none, the selector is not
@@ -261,7 +261,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 		/// </summary>
 		private bool ReadToadInstalledProductRegistry()
 		{
-			List<ProductInfoRec> productInfoRecList = ReadParameter(TParaComm.Instance.RegHKLMQuestSQLOptimizerToadRoot, TProductEdition.peProfessional);
+			List<ProductInfoRec> productInfoRecList = ReadParameter(TParaComm.Instance.RegHKLMQuestSQLOptimizerToadRoot, TProductEdition.Production);
 			foreach (ProductInfoRec productInfoRec in productInfoRecList)
 			{
 				bool isAdded = false;
@@ -357,15 +357,15 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             if (radDefault.Checked)
             {
-                FSelectedOptimizationModule = LabMode.modDefault;
+                FSelectedOptimizationModule = LabMode.None;
             }
             else if (radRewrite.Checked)
             {
-                FSelectedOptimizationModule = LabMode.modSQLReWrite;
+                FSelectedOptimizationModule = LabMode.Rewrite;
             }
             else if (radPlanControl.Checked)
             {
-                FSelectedOptimizationModule = LabMode.modPlanControl;
+                FSelectedOptimizationModule = LabMode.PlanControl;
             }
         }
 

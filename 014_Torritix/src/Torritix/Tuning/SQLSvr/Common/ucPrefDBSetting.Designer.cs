@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     partial class ucPrefDBSetting
     {

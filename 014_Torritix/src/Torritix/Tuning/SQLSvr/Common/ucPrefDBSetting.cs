@@ -2,10 +2,10 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Torritix.Tuning.Preferences;
-using Torritix.Tuning.SQLSvr.Business.Common.TParaComm;
+using ZenmeMex.Preferences;
+using static ZenmeMex.SQLSvr.Business.Common.TParaComm;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public partial class ucPrefDBSetting : ucPrefBase
     {
@@ -101,7 +101,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // The help file is set before the topic is assigned, so the topic resolves within this
             // file.
             hpDBSetting.HelpNamespace = TSqlsvrCommon.GetSqlHelpFile();
-            THelpFile.AssignHelpTopic(hpDBSetting, this, Torritix.Tuning.Common.HelpTopics.Pref_Database_Setting_Options);
+            THelpFile.AssignHelpTopic(hpDBSetting, this, HelpTopics.Pref_Database_Setting_Options);
         }
 #region init
         public ucPrefDBSetting()

@@ -1,13 +1,13 @@
-namespace Torritix.Tuning.SQLSvr.Common {
+namespace ZenmeMex.SQLSvr.Common {
     using System;
     using System.Windows.Forms;
     using System.Xml;
     using DevExpress.XtraEditors;
-    using Torritix.Tuning.Common.Business;
-    using Torritix.Tuning.Common.Business.DebugLog;
-    using Torritix.Tuning.Preferences;
-    using Torritix.Tuning.SQLSvr.Business.Common;
-    using Torritix.Tuning.SQLSvr.Common.CommonCtrls;
+    using ZenmeMex.Common.Business;
+    using ZenmeMex.Common.Business.DebugLog;
+    using ZenmeMex.Preferences;
+    using ZenmeMex.SQLSvr.Business.Common;
+    using ZenmeMex.SQLSvr.Common.CommonCtrls;
 
     public partial class ucPrefPlan : ucPrefBase
     {
@@ -28,7 +28,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         private void LoadQExplain()
         {
             this.FExplainPlan = new ucExplainPlanSS();
-            this.FExplainPlan.Init(TDatabaseType.SQLServer);
+            this.FExplainPlan.Init(TDatabaseType.SQL_Server);
             // The property editor is hosted inside pnlQExplain.
             this.FExplainPlan.CreatePropertyEditor(TParaComm.TParaExePla.Instance.PlanColor.Value, this.pnlQExplain);
         }
@@ -51,7 +51,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         {
             try
             {
-                TBaseLogMessage.SendLog(LogCategory.Information, "Loading common - Explain Plan");
+                TBaseLogMessage.SendLog(LogCategory.Preferences, "Loading common - Explain Plan");
 
                 //To set Table Scan Warning Threshold
                 this.SetSpinEdit(this.speFullTableScan, TParaComm.TParaExePla.Instance.FullTableScanWarningThreshold);
@@ -108,7 +108,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         public override void SaveParamToXml(ref string aXmlDocument)
         {
             XmlNode xmlNode;
-            XmlDocument xDoc = new XmlDocument();
+            ZenmeMex.Common.Foundation.SecurityXmlDocument xDoc = new ZenmeMex.Common.Foundation.SecurityXmlDocument();
             // With no resolver, external entities and DTDs in the incoming text are not fetched.
             xDoc.XmlResolver = null;
 

@@ -15,11 +15,11 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList.Nodes;
 
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.MessageBox;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.MessageBox;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// Panel that holds a SQL script editor, a list of the temp tables it produced, and a read-only
@@ -1166,7 +1166,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.syeSQLViewer.Modified = false;
             this.syeSQLViewer.Name = "syeSQLViewer";
             this.syeSQLViewer.ReadOnly = true;
-            this.syeSQLViewer.ShowMenuBar = true;
+            this.syeSQLViewer.ShowToolBar = true;
             this.syeSQLViewer.ShowOpenInSQLInspectorMenuItem = true;
             this.syeSQLViewer.ShowOptimizeBatchMenuItem = true;
             this.syeSQLViewer.ShowOptimizeGroupMenuItem = true;
@@ -1243,7 +1243,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.syeSQLEditor.Modified = false;
             this.syeSQLEditor.Name = "syeSQLEditor";
             this.syeSQLEditor.ReadOnly = true;
-            this.syeSQLEditor.ShowMenuBar = true;
+            this.syeSQLEditor.ShowToolBar = true;
             this.syeSQLEditor.ShowOpenInSQLInspectorMenuItem = true;
             this.syeSQLEditor.ShowOptimizeBatchMenuItem = true;
             this.syeSQLEditor.ShowOptimizeGroupMenuItem = true;
@@ -1817,7 +1817,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             this.syeOriginalSQL.Modified = false;
             this.syeOriginalSQL.Name = "syeOriginalSQL";
             this.syeOriginalSQL.ReadOnly = true;
-            this.syeOriginalSQL.ShowMenuBar = false;
+            this.syeOriginalSQL.ShowToolBar = false;
             this.syeOriginalSQL.ShowOpenInSQLInspectorMenuItem = true;
             this.syeOriginalSQL.ShowOptimizeBatchMenuItem = true;
             this.syeOriginalSQL.ShowOptimizeGroupMenuItem = true;

@@ -6,16 +6,13 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Foundation;
-using Torritix.Tuning.Messages;
-using Torritix.Tuning.Reports.Messages;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.SQLSvr.Domain.Common;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.Common.Domain;
-using Torritix.Tuning.Preferences;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Foundation;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Domain.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Preferences;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -24,7 +21,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraEditors.Controls;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// ucVirtualIndex User control for including virtual indexes
@@ -86,7 +83,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private bool? FIndexCanModify = null;
         private List<string> FRefreshDescDetailsFailedList = new List<string>();
         private bool firstTimePopupStatus = true;
-        private DBVersions FCurrentDBVersion = DBVersions.SQLSvrNotSupport;
+        private DBVersions FCurrentDBVersion = DBVersions.Unknown;
         #endregion
 
         /// <summary>
@@ -409,8 +406,8 @@ namespace Torritix.Tuning.SQLSvr.Common
 
         private void TryConnect()
         {
-            if (TryConnectHandler != null)
-                TryConnectHandler();
+            if (bx != null)
+                bx();
         }
         #endregion
 
@@ -574,9 +571,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                 // the first matching note is shown.
                 if (IsCurrentIndexUsingByOtherScenarios)
                 {
-                    if (CurrentScenarioType != null)
+                    if (OnGetScenarioGeneratedType != null)
                     {
-                        currentType = CurrentScenarioType(this.FSessionID, this.FScenarioID);
+                        currentType = OnGetScenarioGeneratedType(this.FSessionID, this.FScenarioID);
                     }
                     // Index-type scenarios get the note without a link.
                     if (currentType == TScenarioType.Idx)
@@ -603,9 +600,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                 }
                 else
                 {
-                    if (CurrentScenarioType != null)
+                    if (OnGetScenarioGeneratedType != null)
                     {
-                        currentType = CurrentScenarioType(this.FSessionID, this.FScenarioID);
+                        currentType = OnGetScenarioGeneratedType(this.FSessionID, this.FScenarioID);
                     }
                     if (currentType == TScenarioType.Idx)
                     {
@@ -621,7 +618,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // The notes panel shows for index scenarios, or when indexes exist and either any
             // warning condition applies or the last refresh failed.
             bool showNotesPanel = currentType == TScenarioType.Idx ||
-                (HasIndex && (!((FTablelistIndicator == TTablelistIndicator.Default ||
+                (HasIndex && (!((FTablelistIndicator == TTablelistIndicator.None ||
                                             FTablelistIndicator == TTablelistIndicator.NoModified ||
                                             FTablelistIndicator == TTablelistIndicator.SQLModified) &&
                             IsConnected() &&
@@ -670,7 +667,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         private bool EnDisableIncludeColumns()
         {
             // Included columns are offered only on SQL Server 2005 and later versions.
-            bool supportIncludedColumns = FCurrentDBVersion >= DBVersions.SQLSvr2005;
+            bool supportIncludedColumns = FCurrentDBVersion >= DBVersions.SQL2005;
             bool HasIndexSelected = !(CurrentIdxGridView.FocusedRowHandle == int.MinValue);
 
             bool enableIncludeColumns = supportIncludedColumns && HasIndexSelected && IndexCanModify;
@@ -731,7 +728,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                  && grdViewAllColumns.RowCount > 0
                  && grdViewAllColumns.FocusedRowHandle >= 0
                  && (ColumnIndexRelation)grdViewAllColumns.GetRow(grdViewAllColumns.FocusedRowHandle) != null
-                 && !ConnectionProfile.MatchVersionCategory(FCurrentDBVersion, DBVersionCategories.SQLSvr2000);
+                 && !ConnectionProfile.MatchVersionCategory(FCurrentDBVersion, DBVersionCategories.SQL2000);
             if (enableAddIncludeColumns)
             {
                 ColumnIndexRelation column = grdViewAllColumns.GetRow(grdViewAllColumns.FocusedRowHandle) as ColumnIndexRelation;

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
@@ -20,7 +20,7 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Repository;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     #region class ucVirtualIndex
     public partial class ucVirtualIndex : AsyncOnSizeChangedBaseXtraUserControl
@@ -78,8 +78,8 @@ namespace Torritix.Tuning.SQLSvr.Common
                 if (IndexModify(UIToIndexObject(), IndexModifyStatusCheck.Column))
                 {
                     PopulateIndexDetailToUI(GetFocusedIndexOjbect());
-                    if (bu != null)
-                        bu();
+                    if (OnTableChanged != null)
+                        OnTableChanged();
                 }
             }
 
@@ -195,7 +195,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                     FIndexedColumn.Add(new TIndexColumn(column.Name, column.Order));
                 }
 
-                chkUnique.Checked = io.Type == TIndexType.UniqueClustered || io.Type == TIndexType.Unique;
+                chkUnique.Checked = io.Type == TIndexType.UniqueClustered || io.Type == TIndexType.UniqueNonclustered;
 
                 EnDisableClusteredCheckBox();
                 EnDisableUniqueCheckBox();
@@ -243,9 +243,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                 else if (chkClustered.Checked)
                     newIO.Type = TIndexType.Clustered;
                 else if (chkUnique.Checked)
-                    newIO.Type = TIndexType.Unique;
+                    newIO.Type = TIndexType.UniqueNonclustered;
                 else
-                    newIO.Type = TIndexType.NonClustered;
+                    newIO.Type = TIndexType.Nonclustered;
 
                 TTableObject table = comboBoxEditTableList.EditValue as TTableObject;
                 if (table != null)
@@ -326,8 +326,8 @@ namespace Torritix.Tuning.SQLSvr.Common
                         FIndexCanModify = null;
                         PopulateIndexDetailToUI(CurrentIdxGridView.GetRow(CurrentIdxGridView.FocusedRowHandle) as TIndexObject);
                     }
-                    if (bo != null)
-                        bo(FIndexReferences.Count);
+                    if (OnIndexAdd != null)
+                        OnIndexAdd(FIndexReferences.Count);
 
                     ClearPreviousTableIndexInfoByTable();
                     EnDisable();
@@ -456,7 +456,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                         newTIO = tio;
                         foreach (int scenarioID in tio.ReferenceByScenarios)
                         {
-                            TScenarioType scenarioType = bm(FSessionID, scenarioID);
+                            TScenarioType scenarioType = OnGetScenarioGeneratedType(FSessionID, scenarioID);
                             if (scenarioType == TScenarioType.Idx)
                             {
                                 newTIO = tio.Clone();
@@ -485,8 +485,8 @@ namespace Torritix.Tuning.SQLSvr.Common
                 CurrentIdxGridView.RefreshRow(CurrentIdxGridView.FocusedRowHandle);
                 PopulateIndexDetailToUI(newIO);
                 FCurrentFocusedIndexObject = newIO;
-                if (bq != null)
-                    bq();
+                if (OnIndexModifyUpdate != null)
+                    OnIndexModifyUpdate();
             }
             EnDisable();
 
@@ -525,8 +525,8 @@ namespace Torritix.Tuning.SQLSvr.Common
                         ClearPreviousTableIndexInfoByTable();
                         FIndexCanModify = null;
                         PopulateIndexDetailToUI(FIndexReferences.Count > 0 ? CurrentIdxGridView.GetRow(CurrentIdxGridView.FocusedRowHandle) as TIndexObject : null);
-                        if (bp != null)
-                            bp();
+                        if (OnIndexDelete != null)
+                            OnIndexDelete();
                         EnDisable();
                     }
                 }
@@ -568,8 +568,8 @@ namespace Torritix.Tuning.SQLSvr.Common
                     CurrentIdxGridView.FocusedRowHandle = fr;
                     FIndexCanModify = null;
                     PopulateIndexDetailToUI(GetFocusedIndexOjbect());
-                    if (br != null)
-                        br();
+                    if (OnIndexUnlink != null)
+                        OnIndexUnlink();
 
                     EnDisable();
                 }
@@ -692,8 +692,8 @@ namespace Torritix.Tuning.SQLSvr.Common
                             }
                             break;
                     }
-                    if (bs != null)
-                        bs();
+                    if (OnManageAvailableIndex != null)
+                        OnManageAvailableIndex();
                 }
 
                 // Deleting a shared index can change the status of indexes in other scenarios, so

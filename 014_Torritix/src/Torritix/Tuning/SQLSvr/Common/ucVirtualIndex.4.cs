@@ -18,12 +18,12 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
-using Torritix.Tuning.MessageBox;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.MessageBox;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public partial class ucVirtualIndex : AsyncOnSizeChangedBaseXtraUserControl
     {
@@ -250,9 +250,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                 }
                 IndexModify(UIToIndexObject(), IndexModifyStatusCheck.DBVersion);
             }
-            if (bn != null)
+            if (OnUpdateIndexScript != null)
             {
-                bn();
+                OnUpdateIndexScript();
             }
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public partial class ucVirtualIndex : AsyncOnSizeChangedBaseXtraUserControl
     {
@@ -1374,7 +1374,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // 
             // popupContainerEdit_AdvancedOptions
             // 
-            this.popupContainerEdit_AdvancedOptions.CustomPopupFormButtonStyle = PopupFormButtonStyle.Hidden;
+            this.popupContainerEdit_AdvancedOptions.CustomPopupFormButtonStyle = PopupFormButtonStyle.None;
             this.popupContainerEdit_AdvancedOptions.Dock = DockStyle.Fill;
             this.popupContainerEdit_AdvancedOptions.Location = new Point(0, 0);
             this.popupContainerEdit_AdvancedOptions.Name = "popupContainerEdit_AdvancedOptions";

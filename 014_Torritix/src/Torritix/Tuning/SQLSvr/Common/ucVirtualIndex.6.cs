@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.ViewInfo;
 
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.UIForms;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.Preferences;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Domain.Common;
+using ZenmeMex.Common;
+using ZenmeMex.MessageBox;
+using ZenmeMex.Preferences;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Domain.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -16,9 +15,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraGrid.Views.Layout;
-using Torritix.Tuning.Common.Business;
+using ZenmeMex.Common.Business;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
 	/// <summary>
 	/// Control for UI to view Virtual Indexes.
@@ -136,8 +135,6 @@ namespace Torritix.Tuning.SQLSvr.Common
         /// </summary>
         public delegate void delegate_IndexAdd(int aIndexReferencesCount);
 
-        public delegate void voidvoid();
-
         #endregion Delegates
 
         #region Events
@@ -145,6 +142,8 @@ namespace Torritix.Tuning.SQLSvr.Common
         /// Handlers return a list, so one event can hand several index objects back to the raiser.
         /// </summary>
         public delegate List<TIndexObject> IndexEventMultipleReturn(IndexUIEventArgument arg);
+        private IndexEventMultipleReturn bw;
+        private voidvoid bx, bz;
         #endregion
     }
 }

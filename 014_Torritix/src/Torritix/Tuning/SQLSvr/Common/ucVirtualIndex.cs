@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Foundation;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Foundation;
 
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -16,10 +16,10 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Business.Common;
 using System.ComponentModel;
 
-namespace Torritix.Tuning.SQLSvr.Common {
+namespace ZenmeMex.SQLSvr.Common {
   public partial class ucVirtualIndex : AsyncOnSizeChangedBaseXtraUserControl {
     #region const 
     const string Quest_Replace = "$quest$";
@@ -54,7 +54,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
     private object ObjectWhoseToolTipIsBeingShown = null;
     private bool FDisplayOnly = false;
     private TIndexObject FCurrentFocusedIndexObject;
-    private LabMode FLabMode = LabMode.Standard;
+    private LabMode FLabMode = LabMode.None;
     static frmAddAvailableIndex ffrmAddAvailableIndex;
     static frmAddAvailableIndex frmAddAvailableIndex
     {
@@ -66,10 +66,8 @@ namespace Torritix.Tuning.SQLSvr.Common {
 
     #region public delegate related
     public delegate void voidvoid();
-    public delegate bool Delegate_GetScenarioGeneratedType();
     public event Delegate_GetScenarioGeneratedType OnGetScenarioGeneratedType;
     public event voidvoid OnUpdateIndexScript;
-    public delegate void delegate_IndexAdd(TIndexObject aIndexObject);
     public event delegate_IndexAdd OnIndexAdd;
     public event voidvoid OnIndexDelete;
     public event voidvoid OnIndexModifyUpdate;
@@ -243,7 +241,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
         FIsReadOnly_AlternativeTypeViolated = value;
       }
     }
-    [DefaultValue(LabMode.Standard)]
+    [DefaultValue(LabMode.None)]
     [Browsable(false)]
     public LabMode CurrentLabMode
     {
@@ -315,7 +313,7 @@ namespace Torritix.Tuning.SQLSvr.Common {
           FUIIndexOption = value;
           // The padding setting is highlighted only for clustered and nonclustered index types.
           // This needs FCurrentFocusedIndexObject to be set.
-          bool highlightPadINdex = (FCurrentFocusedIndexObject.Type == TIndexType.NCI || FCurrentFocusedIndexObject.Type == TIndexType.CI);
+          bool highlightPadINdex = (FCurrentFocusedIndexObject.Type == TIndexType.Nonclustered || FCurrentFocusedIndexObject.Type == TIndexType.Clustered);
           ucIdxAdvOptions.InitUcIndexAdvancedOptions(FCurrentDBVersion, FCurrentFocusedIndexObject.Options, highlightPadINdex);
 
 
@@ -498,14 +496,14 @@ namespace Torritix.Tuning.SQLSvr.Common {
       }
     }
 
-    public void SetConnection(string aConnProfile, Torritix.Tuning.SQLSvr.ConnectionPoolWrapper.DBVersions aSQLServerVersion)
+    public void SetConnection(string aConnProfile, ZenmeMex.SQLSvr.ConnectionPoolWrapper.DBVersions aSQLServerVersion)
     {
       if (FConnectionProfile != aConnProfile)
       {
         FConnectionProfile = aConnProfile;
-        // A version of None leaves the current DB version in place, so a profile change without a
+        // A version of Unknown leaves the current DB version in place, so a profile change without a
         // known version does not reset version-dependent options.
-        if (aSQLServerVersion != ConnectionPoolWrapper.DBVersions.None)
+        if (aSQLServerVersion != ConnectionPoolWrapper.DBVersions.Unknown)
           IndexDBVersionChanged(aSQLServerVersion);
       }
 

@@ -9,13 +9,13 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.Common;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
-namespace Torritix.Tuning.SQLSvr.Common
+namespace ZenmeMex.SQLSvr.Common
 {
     public partial class ucVirtualIndex
     {
@@ -141,9 +141,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                             else if (showUnlink)
                             {   //Shpw unlink message
                                 TScenarioType ScenarioType = TScenarioType.Default;
-                                if (GetCurrentScenarioType != null)
+                                if (OnGetScenarioGeneratedType != null)
                                 {
-                                    ScenarioType = GetCurrentScenarioType(FSessionID, FScenarioID);
+                                    ScenarioType = OnGetScenarioGeneratedType(FSessionID, FScenarioID);
                                 }
                                 if (ScenarioType == TScenarioType.Idx && view == advBandedViewRefIndex)
                                 {
@@ -245,9 +245,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                                             {
                                                 ObjectWhoseToolTipIsBeingShown = pt;
                                                 TScenarioType ScenarioType = TScenarioType.Default;
-                                                if (GetCurrentScenarioType != null)
+                                                if (OnGetScenarioGeneratedType != null)
                                                 {
-                                                    ScenarioType = GetCurrentScenarioType(FSessionID, FScenarioID);
+                                                    ScenarioType = OnGetScenarioGeneratedType(FSessionID, FScenarioID);
                                                 }
                                                 // The available-index grid always uses the
                                                 // generated-index wording.
@@ -387,7 +387,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 // The button appears when disconnected or when the table list has changed since it
                 // was loaded.
                 if (IsConnected() == false
-                    || (FTablelistIndicator != TTablelistIndicator.NoModified && FTablelistIndicator != TTablelistIndicator.New)
+                    || (FTablelistIndicator != TTablelistIndicator.NoModified && FTablelistIndicator != TTablelistIndicator.None)
                     || FTablelistIndicator == TTablelistIndicator.SQLModified || FTablelistIndicator == TTablelistIndicator.ConnModified)
                     return HasIndex; // Only show button when there are indexes for this table
             }
@@ -404,13 +404,13 @@ namespace Torritix.Tuning.SQLSvr.Common
         private void RefreshDescDetail()
         {
             // Refresh runs only when something has changed and indexes exist. The list and
-            // RelatedTables are cleared before InvokeRefresh so it repopulates them.
-            if (InvokeRefresh != null && FTablelistIndicator != TTablelistIndicator.NoModified
-                && FTablelistIndicator != TTablelistIndicator.New && IndexReferences.Count > 0)
+            // RelatedTables are cleared before OnRefreshDescDetail so it repopulates them.
+            if (OnRefreshDescDetail != null && FTablelistIndicator != TTablelistIndicator.NoModified
+                && FTablelistIndicator != TTablelistIndicator.None && IndexReferences.Count > 0)
             {
                 comboBoxEditTableList.Properties.Items.Clear();
                 RelatedTables = null;
-                InvokeRefresh();
+                OnRefreshDescDetail();
                 EnDisable();
             }
         }
@@ -532,7 +532,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                         //Check and Set version conflict
                         if (ioVIndex.DBVersion != FCurrentDBVersion)
                         {
-                            if (ioVIndex.DBVersion == DBVersions.TBD || FCurrentDBVersion == DBVersions.TBD)
+                            if (ioVIndex.DBVersion == DBVersions.Unknown || FCurrentDBVersion == DBVersions.Unknown)
                             {
                                 ioVIndex.IndexStatus = ioVIndex.IndexStatus.Set(TIndexStatus.VersionConflict);
                             }
@@ -851,7 +851,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 IndexBeingChanged.RenamedByUser = true;
                 if (IndexModify(IndexBeingChanged, IndexModifyStatusCheck.Name))
                 {
-                    CallSelection();
+                    OnValidatingIndexName?.Invoke();
                     EnDisable();
                 }
             }

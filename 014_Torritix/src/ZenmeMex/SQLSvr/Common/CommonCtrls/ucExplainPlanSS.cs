@@ -10,8 +10,6 @@ using DevExpress.XtraBars;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Foundation;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Common.Devices;
-using ZenmeMex.Common.Controls;
 using ZenmeMex.SQLSvr.Domain.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 
@@ -314,7 +312,7 @@ namespace ZenmeMex.SQLSvr.Common.CommonCtrls
                                 else if (xReader.IsStartElement("MissingIndex"))
                                 {
                                     missingIndex = new TIndexObject();
-                                    missingIndex.Type = TIndexType.NONCLUSTERED;
+                                    missingIndex.Type = TIndexType.Nonclustered;
                                     // Placeholder name shown in the generated script.
                                     // IsNameBracketed marks it as already bracketed.
                                     missingIndex.Name = "[<Name of Missing Index>]";
@@ -706,7 +704,7 @@ namespace ZenmeMex.SQLSvr.Common.CommonCtrls
         {
             // This control handles SQL Server plans only. Any other database type throws before
             // base initialisation runs.
-            if (aDBType != TDatabaseType.MSSQL)
+            if (aDBType != TDatabaseType.SQL_Server)
             {
                 throw new Exception("Invalid DB Type for Explain Plan control. DBType = " + aDBType);
             }

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common.Properties {
+namespace ZenmeMex.SQLSvr.Common.Properties {
 
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
@@ -27,7 +27,7 @@ namespace Torritix.Tuning.SQLSvr.Common.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Common.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Common.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -5,14 +5,14 @@ using System.Xml;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Nodes;
-using Torritix.Tuning.Preferences;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Business.Common.SQLClassification;
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.SQLSvr.Domain.Common;
-using Torritix.Tuning.Common;
+using ZenmeMex.Preferences;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Business.Common.SQLClassification;
+using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.Domain.Common;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
+namespace ZenmeMex.SQLSvr.Common.SQLClassification
 {
     public partial class ucPrefCommonSC : ucPrefBase
     {
@@ -71,7 +71,7 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
         public override void SaveParamToXml(ref string aXmlDocument)
         {
             XmlNode _Node;
-            XmlDocument _Doc = new XmlDocument();
+            ZenmeMex.Common.Foundation.SecurityXmlDocument _Doc = new ZenmeMex.Common.Foundation.SecurityXmlDocument();
             // With no resolver, external entities and DTDs in the document are not fetched while
             // loading.
             _Doc.XmlResolver = null;

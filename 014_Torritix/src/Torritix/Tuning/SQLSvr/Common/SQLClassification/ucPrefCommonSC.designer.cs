@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraEditors;
 
-namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
+namespace ZenmeMex.SQLSvr.Common.SQLClassification
 {
     partial class ucPrefCommonSC
     {
@@ -13,7 +13,7 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
         /// 必需的設計器變數。
         /// </summary>
         private System.ComponentModel.IContainer components;
-        private Torritix.Tuning.Common.DevExpressTreeList trvRuleList;
+        private ZenmeMex.Common.DevExpressTreeList trvRuleList;
         private DevExpress.XtraEditors.SimpleButton btnDel;
         private DevExpress.XtraEditors.SimpleButton btnNew;
         private DevExpress.XtraEditors.GroupControl grpDesc;
@@ -52,7 +52,7 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucPrefCommonSC));
-            this.trvRuleList = new Torritix.Tuning.Common.DevExpressTreeList(this.components);
+            this.trvRuleList = new ZenmeMex.Common.DevExpressTreeList(this.components);
             this.colRuleEnabled = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.richkRuleEnabled = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             this.colRuleName = new DevExpress.XtraTreeList.Columns.TreeListColumn();
@@ -63,7 +63,7 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.btnDel = new DevExpress.XtraEditors.SimpleButton();
             this.grpDesc = new DevExpress.XtraEditors.GroupControl();
-            this.ucDescBrowser = new Torritix.Tuning.SQLSvr.Common.SQLClassification.ucSCRuleDescBrowser();
+            this.ucDescBrowser = new ZenmeMex.SQLSvr.Common.SQLClassification.ucSCRuleDescBrowser();
             this.btnRestore = new DevExpress.XtraEditors.SimpleButton();
             this.grpRules = new DevExpress.XtraEditors.GroupControl();
             this.hpSC = new System.Windows.Forms.HelpProvider();

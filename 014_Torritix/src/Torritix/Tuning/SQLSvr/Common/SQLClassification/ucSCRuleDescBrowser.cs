@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.XtraEditors;
 using System.ComponentModel;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.Business.Common.SQLClassification;
-using Torritix.Tuning.Common;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Business.Common.SQLClassification;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
+namespace ZenmeMex.SQLSvr.Common.SQLClassification
 {
     public partial class ucSCRuleDescBrowser : BaseXtraUserControl
     {
@@ -74,24 +74,24 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
         /// <returns></returns>
         private HtmlLinkActions StrToLinkActions(string aStr)
         {
-            HtmlLinkActions lResult = HtmlLinkActions.None;
+            HtmlLinkActions lResult = HtmlLinkActions.Unknow;
 
-            if (aStr == HtmlLinkActions.SimuBoth.ToString())
-                lResult = HtmlLinkActions.SimuBoth;
-            else if (aStr == HtmlLinkActions.SimuDeleted.ToString())
-                lResult = HtmlLinkActions.SimuDeleted;
-            else if (aStr == HtmlLinkActions.Operations.ToString())
-                lResult = HtmlLinkActions.Operations;
-            else if (aStr == HtmlLinkActions.OperationCount.ToString())
-                lResult = HtmlLinkActions.OperationCount;
-            else if (aStr == HtmlLinkActions.ObjectCount.ToString())
-                lResult = HtmlLinkActions.ObjectCount;
-            else if (aStr == HtmlLinkActions.EstRows.ToString())
-                lResult = HtmlLinkActions.EstRows;
+            if (aStr == HtmlLinkActions.ExcludingDeleted.ToString())
+                lResult = HtmlLinkActions.ExcludingDeleted;
+            else if (aStr == HtmlLinkActions.ExcludingInserted.ToString())
+                lResult = HtmlLinkActions.ExcludingInserted;
+            else if (aStr == HtmlLinkActions.SelectOperation.ToString())
+                lResult = HtmlLinkActions.SelectOperation;
+            else if (aStr == HtmlLinkActions.SelectOperCount.ToString())
+                lResult = HtmlLinkActions.SelectOperCount;
+            else if (aStr == HtmlLinkActions.SelectObjCount.ToString())
+                lResult = HtmlLinkActions.SelectObjCount;
+            else if (aStr == HtmlLinkActions.SelectEstRows.ToString())
+                lResult = HtmlLinkActions.SelectEstRows;
             else if (aStr == HtmlLinkActions.NestedLoopsEstRows.ToString())
                 lResult = HtmlLinkActions.NestedLoopsEstRows;
-            else if (aStr == HtmlLinkActions.EstRowsAvgRowsSize.ToString())
-                lResult = HtmlLinkActions.EstRowsAvgRowsSize;
+            else if (aStr == HtmlLinkActions.SelectEstRowsAvgRowsSize.ToString())
+                lResult = HtmlLinkActions.SelectEstRowsAvgRowsSize;
 
             return lResult;
         }
@@ -171,22 +171,22 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
 
             switch (aAction)
             {
-                case HtmlLinkActions.Operations:
+                case HtmlLinkActions.SelectOperation:
                     lLinkList = new List<String>(FOperations);
                     break;
-                case HtmlLinkActions.SimuBoth:
-                case HtmlLinkActions.SimuDeleted:
+                case HtmlLinkActions.ExcludingDeleted:
+                case HtmlLinkActions.ExcludingInserted:
                     lLinkList = new List<string>(new string[] { SCResources.Word_Excluding, SCResources.Word_Including });
                     break;
-                case HtmlLinkActions.OperationCount:
+                case HtmlLinkActions.SelectOperCount:
                     lLinkList = GetStringList(FOperCountItems);
                     lLinkList.Add(cMore);
                     break;
-                case HtmlLinkActions.ObjectCount:
+                case HtmlLinkActions.SelectObjCount:
                     lLinkList = GetStringList(FObjCountItems);
                     lLinkList.Add(cMore);
                     break;
-                case HtmlLinkActions.EstRows:
+                case HtmlLinkActions.SelectEstRows:
                     lLinkList = GetStringList(FEstRowsItems);
                     lLinkList.Add(cMore);
                     break;
@@ -194,7 +194,7 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
                     lLinkList = GetStringList(FNestedLoopEstRowsItems);
                     lLinkList.Add(cMore);
                     break;
-                case HtmlLinkActions.EstRowsAvgRowsSize:
+                case HtmlLinkActions.SelectEstRowsAvgRowsSize:
                     lLinkList = GetStringList(FEstRowsAvgRowsSizeItems);
                     lLinkList.Add(cMore);
                     break;
@@ -320,16 +320,16 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
                 HtmlLinkActions lAction = (HtmlLinkActions)cboPopupList.Tag;
                 switch (lAction)
                 {
-                    case HtmlLinkActions.Operations:
+                    case HtmlLinkActions.SelectOperation:
                         FRule.ChangeValue(lAction, cboPopupList.Text);
                         break;
-                    case HtmlLinkActions.SimuBoth:
+                    case HtmlLinkActions.ExcludingDeleted:
                         FRule.ExcludingDeletedSimuTempTable = cboPopupList.Text == SCResources.Word_Excluding;
                         break;
-                    case HtmlLinkActions.SimuDeleted:
+                    case HtmlLinkActions.ExcludingInserted:
                         FRule.ExcludingInsertedSimuTempTable = cboPopupList.Text == SCResources.Word_Excluding;
                         break;
-                    case HtmlLinkActions.OperationCount:
+                    case HtmlLinkActions.SelectOperCount:
                         // A preset choice is looked up by SelectedIndex in the same array that
                         // filled the list, so the list order must match the array and "<more>"
                         // must stay last, after every preset.
@@ -340,12 +340,12 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
                         if (lOperCount != -1)
                             FRule.ChangeValue(lAction, lOperCount);
                         break;
-                    case HtmlLinkActions.ObjectCount:
+                    case HtmlLinkActions.SelectObjCount:
                         int lObjCount = cboPopupList.Text == cMore ? ShowCustomDialog(lAction, (int)FRule.GetValue(lAction)) : FObjCountItems[cboPopupList.SelectedIndex];
                         if (lObjCount != -1)
                             FRule.ChangeValue(lAction, lObjCount);
                         break;
-                    case HtmlLinkActions.EstRows:
+                    case HtmlLinkActions.SelectEstRows:
                         int lEstRows = cboPopupList.Text == cMore ? ShowCustomDialog(lAction, (int)FRule.GetValue(lAction)) : FEstRowsItems[cboPopupList.SelectedIndex];
                         if (lEstRows != -1)
                             FRule.ChangeValue(lAction, lEstRows);
@@ -355,7 +355,7 @@ namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
                         if (lNestedLoopEstRows != -1)
                             FRule.ChangeValue(lAction, lNestedLoopEstRows);
                         break;
-                    case HtmlLinkActions.EstRowsAvgRowsSize:
+                    case HtmlLinkActions.SelectEstRowsAvgRowsSize:
                         // The decimal path uses the same -1 rule. A fraction such as 0.5 passes
                         // through unchanged, while the int overload would truncate it.
                         decimal lEstRowsAvgRowsSize = cboPopupList.Text == cMore ? ShowCustomDialog(lAction, (decimal)FRule.GetValue(lAction)) : FEstRowsAvgRowsSizeItems[cboPopupList.SelectedIndex];

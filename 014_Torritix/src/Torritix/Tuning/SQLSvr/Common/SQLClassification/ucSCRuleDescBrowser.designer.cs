@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Common.SQLClassification
+namespace ZenmeMex.SQLSvr.Common.SQLClassification
 {
     public partial class ucSCRuleDescBrowser
     {
