@@ -2934,7 +2934,9 @@ namespace ZenmeMex.Preferences
 			SSFSDetailShowContextScript,
 			// Named by ZenmeMex.SQLSvr.Business.Common (013) TParaComm; no member above stands for it.
 			SQLScanAndUIAReportTable_Update,
-			#endregion
+			#endregion,
+			// Used by Optimize Indexes (017).
+			MIN_RECOMMEND, MAX_RECOMMEND, INI_MAX_RECOMMEND, OptimizeIndexesUIAEngineExtraArguments,
 		}
 		#endregion
 

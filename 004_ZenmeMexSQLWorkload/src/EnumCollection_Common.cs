@@ -48,6 +48,8 @@ namespace ZenmeMex.SQLWorkload
         None,
         Total,
         Scope,
+        // Used by Optimize Indexes (017).
+        Dimension, PlanCacheCPUTime, Sql, Stat,
     }//ChartDataType
 
     public enum ChartDataMatchType
@@ -56,6 +58,8 @@ namespace ZenmeMex.SQLWorkload
         Total,
         Criteria,
         Both,
+        // Used by Optimize Indexes (017).
+        AfterCollect, AfterCriteria, AllMatch, ClearAll, CriteriaNotMatch, DataInitalized, Empty, ExactValueMatch, FilterMatchOnly, Filtered, Match, NotMatch, StartEndDateChange, TotalMatchOnly, UnSelect,
     }
 
 
@@ -74,6 +78,10 @@ namespace ZenmeMex.SQLWorkload
         SSSQLProfiler,
         SSPlanCache,
         SSSoSSE,
+        // SQL Server Live Events source, read by 016's CriteriaUtil.
+        LiveEvents,
+        // Used by Optimize Indexes (017).
+        AWRDataProvider, AWRSQLCount, Cache, EventProfiler, Invalid, NewSQL, PerfInsight, PerformanceAdvisor, PerformanceAnalysisDatabase, PlanSQLFile, SGA, SOSSQLExecStats, SQLProfile, SQLServerForSQL, ServerStat, SoSSEAnalyzer, TemplateFile, TraceFile, UserProfile,
     }
 
     public enum CriteriaChartColorType
@@ -128,6 +136,16 @@ namespace ZenmeMex.SQLWorkload
         Total_Physical_Reads,
         Total_Logical_Writes,
         PhysicalIO,
+        // SQL Server values that 016's CriteriaUtil shows in the chart popups.
+        AverageDuration_mus,
+        SoSSEWaitTime,
+        gSOA_SP,
+        gSOA_SQL,
+        gSOA_PREP,
+        gSOA_sp_exec,
+        gSOA_sp_cursor,
+        // Used by Optimize Indexes (017).
+        LogicalBlocksRead, OSCPUUtilization, PhysicalBlocksRead, SGA_Schema_Instances, SGA_Shared_SQL_Instances,
     }
 
     public enum Goal
@@ -138,6 +156,8 @@ namespace ZenmeMex.SQLWorkload
         CPU,
         IO,
         Time,
+        // Used by Optimize Indexes (017).
+        gThreshold, Invalid,
     }
 
     public enum PlanStatStatus
@@ -208,6 +228,8 @@ namespace ZenmeMex.SQLWorkload
         HasPlan,
         NoPlan,
         ValidWithSQLConv,
+        // Used by Optimize Indexes (017).
+        NotValidated,
     }
 
     /// <summary>
@@ -227,6 +249,8 @@ namespace ZenmeMex.SQLWorkload
         Invalid,
         NoCost,
         SysTableOnly,
+        // Used by Optimize Indexes (017).
+        Duplicate, PAProcessed, SQLProfileProcessed,
     }
 
     public enum UserIgnore
@@ -234,6 +258,8 @@ namespace ZenmeMex.SQLWorkload
         None,
         InUse,
         IgnoreByUser,
+        // Used by Optimize Indexes (017).
+        System,
     }
 
     public enum ViewStyle

@@ -26,6 +26,8 @@ namespace ZenmeMex.SQLWorkload
         Once,
         Startup,
         Logon,
-        Idle
+        Idle,
+        // Used by Optimize Indexes (017).
+        SqlProfilerOverride,
     }
 }

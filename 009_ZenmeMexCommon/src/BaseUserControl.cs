@@ -14,6 +14,12 @@ namespace ZenmeMex.Common
         private readonly Dictionary<object, BaseUserControlMidLvl> FUserControls = new Dictionary<object, BaseUserControlMidLvl>();
         private readonly Dictionary<string, List<object>> FConcurrentSets = new Dictionary<string, List<object>>();
 
+        /// <summary>
+        /// The module controller's request entries (its ProcessUIRequest, ProcessUIRequest_Dispatcher and
+        /// ProcessUIRequest_DispatcherLinkup), set by the module's base control; the mid-level controls call them.
+        /// </summary>
+        public TExecuteInController ControllerRequest, ControllerRequest_Dispatcher, ControllerRequest_DispatcherLinkup;
+
         public virtual void UseCustomFont(CustomFontUserType type, Font font)
         {
         }

@@ -7,6 +7,8 @@ namespace ZenmeMex.Common
     {
         None      = 0,
         Replace   = 1,
-        Update    = 2
+        Update    = 2,
+        // Used by Optimize Indexes (017).
+        Reject,
     }
 }

@@ -9,5 +9,7 @@ namespace ZenmeMex.Common
         TextBeforeGraphic = 1,
         TextAfterGraphic = 2,
         TextInGraphic = 3,
+        // Used by Optimize Indexes (017).
+        GradientWithLine,
     }
 }

@@ -25,6 +25,7 @@ namespace ZenmeMex.Common
         public bool ShowOptimizeInSQLabBtn { get; set; }
         public bool ShowSavetoRepositoryBtn { get; set; }
         public bool ShowOptimizeWithDefault { get; set; }
+        public bool ShowMenuBar { get; set; }
 
         public SQLTextEditorCtrl()
         {
@@ -71,6 +72,21 @@ namespace ZenmeMex.Common
             set { FWordWrap = value; syeSQLText.WordWrap = value != ActiproSoftware.SyntaxEditor.WordWrapType.None; }
         }
         private ActiproSoftware.SyntaxEditor.WordWrapType FWordWrap;
+
+        /// <summary>Lays a highlight of aColor over aLength characters of the SQL text from aOffset.</summary>
+        public void AddHighlightIndicator(int aOffset, int aLength, System.Drawing.Color aColor)
+        {
+            var vLayer = new ActiproSoftware.SyntaxEditor.SpanIndicatorLayer("Highlight" + aOffset, 1);
+            syeSQLText.Document.SpanIndicatorLayers.Add(vLayer);
+            vLayer.Add(new ActiproSoftware.SyntaxEditor.HighlightingStyleSpanIndicator("Highlight",
+                new ActiproSoftware.SyntaxEditor.HighlightingStyle("Highlight", "Highlight", System.Drawing.Color.Empty, aColor)), aOffset, aLength);
+        }
+
+        /// <summary>The text selected in the editor.</summary>
+        public string SelectedText
+        {
+            get { return syeSQLText.SelectedView.SelectedText; }
+        }
 
         /// <summary>Removes the highlight marks laid over the SQL text.</summary>
         public void ClearHighlightIndicator()

@@ -25,6 +25,8 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
         All = (1 << 12) - 1,
         PreSQL2005 = SQL7 | SQL2000,
         SQL2005Above = All & ~PreSQL2005,
-        SQLServerEngineOnly = All & ~Azure
+        SQLServerEngineOnly = All & ~Azure,
+        // Used by Optimize Indexes (017).
+        SQL2005SP1, SQL2019,
     }
 }

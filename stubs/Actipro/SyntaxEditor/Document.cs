@@ -120,6 +120,11 @@ namespace ActiproSoftware.SyntaxEditor
             return true;
         }
 
+        public void SaveFile(string path, LineTerminator lineTerminator)
+        {
+            SaveFile(path, Encoding.Default, lineTerminator);
+        }
+
         public void SaveFile(string path, Encoding encoding, LineTerminator lineTerminator)
         {
             string lText = FText.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", Terminator(lineTerminator));

@@ -11,6 +11,8 @@ namespace DevExpress.XtraBars
         private bool FVisible = true;
         private BarDockStyle FDockStyle = BarDockStyle.Top;
 
+        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+
         public Bar()
         {
             ItemLinks = new BarItemLinkCollection(this);

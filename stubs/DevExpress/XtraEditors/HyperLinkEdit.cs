@@ -28,6 +28,9 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemHyperLinkEdit Properties { get { return FProperties; } }
         public string ToolTip { get; set; } = string.Empty;
+        /// <summary>The rich tooltip; its text becomes ToolTip.</summary>
+        public DevExpress.Utils.SuperToolTip SuperTip { get { return FSuperTip; } set { FSuperTip = value; ToolTip = value?.ToString() ?? string.Empty; } }
+        private DevExpress.Utils.SuperToolTip FSuperTip;
         public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
         public IStyleController StyleController { get; set; }
         public object MenuManager { get; set; }

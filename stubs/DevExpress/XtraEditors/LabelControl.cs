@@ -20,6 +20,12 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public IStyleController StyleController { get; set; }
         public ToolTipController ToolTipController { get; set; }
+        /// <summary>The rich tooltip, shown as the label's tooltip text.</summary>
+        public SuperToolTip SuperTip { get { return FSuperTip; } set { FSuperTip = value; ToolTip = value?.ToString(); } }
+        private SuperToolTip FSuperTip;
+        private System.Windows.Forms.ToolTip FToolTip;
+        /// <summary>The hint shown when the mouse rests on the label.</summary>
+        public string ToolTip { get { return FToolTip == null ? null : FToolTip.GetToolTip(this); } set { (FToolTip ?? (FToolTip = new System.Windows.Forms.ToolTip())).SetToolTip(this, value); } }
         public ImageAlignToText ImageAlignToText { get; set; }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         /// <summary>Where a horizontal line runs: at the top, the bottom, or (by default) the middle.</summary>

@@ -8,7 +8,10 @@ namespace DevExpress.XtraEditors
     {
         public MarqueeProgressBarControl() { Style = System.Windows.Forms.ProgressBarStyle.Marquee; MarqueeAnimationSpeed = Properties.MarqueeAnimationSpeed; }
 
-        public object EditValue { get; set; }
+        public object EditValue { get { return FEditValue; } set { if (!Equals(FEditValue, value)) { FEditValue = value; EditValueChanged?.Invoke(this, System.EventArgs.Empty); } } }
+        private object FEditValue;
+        public event System.EventHandler EditValueChanged;
+        public object MenuManager { get; set; }
         public RepositoryItemMarqueeProgressBar Properties { get; } = new RepositoryItemMarqueeProgressBar();
     }
 }

@@ -162,7 +162,20 @@ namespace DevExpress.XtraEditors
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); FProperties.RaiseMouseLeave(this); }
         protected override void OnMouseHover(EventArgs e) { base.OnMouseHover(e); FProperties.RaiseMouseHover(this); }
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); FProperties.RaiseDoubleClick(this); }
-        protected override void OnValidating(CancelEventArgs e) { base.OnValidating(e); FProperties.RaiseValidating(this, e); }
+        /// <summary>Raised when Validating refused the value; the handler's ErrorText becomes the editor's.</summary>
+        public event InvalidValueExceptionEventHandler InvalidValue;
+
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            base.OnValidating(e);
+            FProperties.RaiseValidating(this, e);
+            if (e.Cancel && InvalidValue != null)
+            {
+                var args = new InvalidValueExceptionEventArgs(ErrorText, EditValue);
+                InvalidValue(this, args);
+                ErrorText = args.ErrorText;
+            }
+        }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {

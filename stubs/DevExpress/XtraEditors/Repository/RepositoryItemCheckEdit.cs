@@ -23,6 +23,9 @@ namespace DevExpress.XtraEditors.Repository
 
         protected internal override Control CreateEditor() { return new CheckEdit(this); }
 
+        public DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo CreateViewInfo() { return new DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo(this); }
+        public DevExpress.XtraEditors.Drawing.CheckEditPainter CreatePainter() { return new DevExpress.XtraEditors.Drawing.CheckEditPainter(); }
+
         /// <summary>The value after a click on a cell holding value.</summary>
         internal object Toggle(object value)
         {

@@ -12,6 +12,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public int DropDownRows { get; set; } = 7;
+        public bool CycleOnDblClick { get; set; } = true;
 
         protected internal override Control CreateEditor() { return new ComboBoxEdit(this); }
 

@@ -10,6 +10,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public bool ShowHeader { get; set; } = true;
+        public bool ImmediatePopup { get; set; }
         public bool ShowLines { get; set; } = true;
         public bool ShowFooter { get; set; } = true;
         public int DropDownRows { get; set; } = 7;

@@ -8,6 +8,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemPictureEdit : RepositoryItem
     {
         public PictureSizeMode SizeMode { get; set; }
+        public System.Drawing.ContentAlignment PictureAlignment { get; set; } = System.Drawing.ContentAlignment.MiddleCenter;
         public bool ShowMenu { get; set; } = true;
         public string NullText { get; set; } = string.Empty;
         public double ZoomAccelerationFactor { get; set; } = 1;

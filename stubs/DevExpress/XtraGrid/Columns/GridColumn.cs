@@ -19,6 +19,8 @@ namespace DevExpress.XtraGrid.Columns
 
         public string Name { get; set; } = string.Empty;
         public string FieldName { get; set; } = string.Empty;
+        /// <summary>An unbound column's expression (kept, not evaluated: the view asks CustomUnboundColumnData).</summary>
+        public string UnboundExpression { get; set; } = string.Empty;
         public string Caption { get; set; } = string.Empty;
         public string ToolTip { get; set; } = string.Empty;
         public object Tag { get; set; }

@@ -33,5 +33,7 @@ namespace ZenmeMex.Common.Business
         RepositoryList,
         Dialog,
         PerfCenter,
+        // Used by Optimize Indexes (017).
+        SQL_SERVER, PlanCmpCtrl, GenScript,
     }
 }

@@ -49,7 +49,9 @@ namespace ZenmeMex.Common.Business
             SQLsvr_ManagePlanGuides,
             UIA,
             FindSQL,
-            Foglight
+            Foglight,
+            // Used by Optimize Indexes (017).
+            SQLT, SQLWorkload,
         }
 
         /// <summary>

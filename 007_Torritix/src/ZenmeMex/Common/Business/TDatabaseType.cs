@@ -18,6 +18,8 @@ namespace ZenmeMex.Common.Business
         HANA,
         OracleSqlPlus,
         Common,
-        Invalid
+        Invalid,
+        // Used by Optimize Indexes (017).
+        OracleWorkload,
     }
 }

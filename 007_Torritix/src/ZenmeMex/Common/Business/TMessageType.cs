@@ -49,6 +49,8 @@ namespace ZenmeMex.Common.Business
         SQLsvr_UIA = 19,
         
         DB2_TuningLab = 20,
-        TUIEngine_SQLTuning_Workflow = 21 // The SQL Server workflow controller (Find SQL and Optimize Indexes send work on through it).
+        TUIEngine_SQLTuning_Workflow = 21, // The SQL Server workflow controller (Find SQL and Optimize Indexes send work on through it).
+        // Used by Optimize Indexes (017).
+        TUIEngine_UIA_SQLSvr, ControllerContainer, CriteriaSQLServer, sqlworkload,
     };
 }

@@ -114,10 +114,23 @@ namespace ZenmeMex.Common.Business
         public static extern IntPtr OpenEvent(uint dwDesiredAccess, bool bInheritHandle, string lpName);
         [DllImport("kernel32.dll", SetLastError = true)]
         public static extern bool CloseHandle(IntPtr hObject);
-        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
-        public static extern IntPtr LoadLibrary(string lpFileName);
-        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Ansi)]
-        public static extern IntPtr GetProcAddress(IntPtr hModule, string procName);
+        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Unicode, EntryPoint = "LoadLibrary")]
+        private static extern IntPtr WinLoadLibrary(string lpFileName);
+        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Ansi, EntryPoint = "GetProcAddress")]
+        private static extern IntPtr WinGetProcAddress(IntPtr hModule, string procName);
+        [DllImport("libdl.so.2")] private static extern IntPtr dlopen(string aFile, int aMode);
+        [DllImport("libdl.so.2")] private static extern IntPtr dlsym(IntPtr aHandle, string aName);
+
+        /// <summary>Off Windows the engine library is a shared object, loaded by dlopen (backslashes read as slashes).</summary>
+        public static IntPtr LoadLibrary(string lpFileName)
+        {
+            return FWindows ? WinLoadLibrary(lpFileName) : dlopen(lpFileName.Replace('\\', '/'), 2 /* RTLD_NOW */);
+        }
+
+        public static IntPtr GetProcAddress(IntPtr hModule, string procName)
+        {
+            return FWindows ? WinGetProcAddress(hModule, procName) : dlsym(hModule, procName);
+        }
 
         #region window messages
 

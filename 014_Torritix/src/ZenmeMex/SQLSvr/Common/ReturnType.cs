@@ -10,7 +10,11 @@ namespace ZenmeMex.SQLSvr.Common
         Complete,
         Wait,
         Error,
-        Invalid
+        Invalid,
+        // Used by Optimize Indexes (017).
+        Abort, Aborting, Begin, Cancelled, Done, End, Exception_LabNotExist, Exception_LabNotInitialized, Failed, InProgress, Processing, Silence, Stopped, Success, UserAlert, UserAlertFailure,
+        // Used by Optimize Indexes (017).
+        Exception,
     }
 
 }

@@ -8,5 +8,7 @@ namespace ZenmeMex.SQLSvr.Common
         None,
         Asc,
         Desc,
+        // Used by Optimize Indexes (017).
+        Ignore,
     }
 }

@@ -72,7 +72,9 @@ namespace ZenmeMex.SQLSvr.Common
 			UserConnection,
 			RequestConnection,
 			AmendGroup,
-			DBSelector
+			DBSelector,
+			// Used by Optimize Indexes (017).
+			SQLSvr,
 		};
 
 		public static System.Resources.ResourceManager LayoutResourceManager

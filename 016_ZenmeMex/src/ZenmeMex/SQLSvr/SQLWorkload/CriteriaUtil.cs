@@ -4,7 +4,6 @@ using ZenmeMex.SQLWorkload;
 using System;
 using System.Data.SqlClient;
 using DevExpress.XtraEditors;
-using TUtils = ZenmeMex.Common.TUtils;
 using ZenmeMex.SQLSvr.SQLWorkload; 
 namespace ZenmeMex.SQLSvr.SQLWorkload
 {
@@ -164,9 +163,9 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         /// Builds the hover-popup rows in display order: title, two blank rows, then statistics
         /// chosen by collection source. Indent instructions apply to all rows that follow them.
         /// </summary>
-        public static List<PopupLabelsInstruction> ToPopupLabelsArgument(CollectSource FSource, SnapshotStat snap, bool aIsSGA, bool aFromStat, bool aIsOracleVersionAfter9)
+        public static List<PopupLabelsEntry> ToPopupLabelsArgument(CollectSource FSource, SnapshotStat snap, bool aIsSGA, bool aFromStat, bool aIsOracleVersionAfter9)
         {
-            List<PopupLabelsInstruction> res = new List<PopupLabelsInstruction>();
+            List<PopupLabelsEntry> res = new List<PopupLabelsEntry>();
             if (snap != null)
             {
                 //--> Title
@@ -200,76 +199,76 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                 // the two checks must stay in step.
                 if (aIsSGA && snap.ID.Equals(Z_SharedSQL_Internal))
                 {
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Text, s));
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Empty));
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Text, "SQL statements can be shared among different users."));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.Label, s));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.NewLine));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.Label, "SQL statements can be shared among different users."));
                 }
                 else
                 {
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Text, s));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.Label, s));
                 }
 
                 // Two blank rows always separate the title from the statistics, even when no
                 // statistics follow.
-                res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Empty));
-                res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Empty));
+                res.Add(new PopupLabelsEntry(PopupLabelsEntryType.NewLine));
+                res.Add(new PopupLabelsEntry(PopupLabelsEntryType.NewLine));
 
                 // aFromStat selects the full statistics and statement-count layout; otherwise only
                 // AWR and Plan Cache sources get a short CPU and elapsed-time block, and other
                 // sources get the title alone.
                 if (aFromStat)
                 {
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Text, "Statistics"));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.Label, "Statistics"));
                     // Indent 1 nests the rows that follow under the "Statistics" heading until the
                     // indent is set back to 0.
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Indent, 1));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.ScopeNewLine, 1));
 
 
                     //CPU
-                    SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.EffectiveCPUTime);
+                    SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.CPU);
 
                     //I/O Read, I/O Write
-                    SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.LogicalIO);
+                    SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.IO);
                     SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.PhysicalIO);
 
                     //Elapsed Time
-                    if (FSource == CollectSource.PlanCache)
+                    if (FSource == CollectSource.SSPlanCache)
                     {
                         // Elapsed time is read from a different graph value for each source; any
                         // source not listed here gets no elapsed-time row.
-                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.ExecutionTime);
+                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.Time);
                     }
-                    else if (FSource == CollectSource.SQLProfiler)
+                    else if (FSource == CollectSource.SSSQLProfiler)
                     {
-                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.Duration_mus);
+                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.Time);
                         SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.AverageDuration_mus);
                     }
-                    else if (FSource == CollectSource.SOSSE)
+                    else if (FSource == CollectSource.SSSoSSE)
                     {
                         SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.SoSSEWaitTime);
-                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.SoSSECPUTime);
+                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.CPU);
                     }
                     else if (FSource == CollectSource.LiveEvents)
                     {
                         // Live Events reuses the SOSSE wait and CPU values.
                         SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.SoSSEWaitTime);
-                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.SoSSECPUTime);
+                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.CPU);
                     }
                     
                     // The indent is set back to 0 so the "SQL Count" heading lines up with
                     // "Statistics".
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Indent, 0));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.ScopeNewLine, 0));
 
                     //------------------------------------------------------------------
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Text, "SQL Count"));
-                    res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Indent, 1));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.Label, "SQL Count"));
+                    res.Add(new PopupLabelsEntry(PopupLabelsEntryType.ScopeNewLine, 1));
 
                     //Execution
-                    SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.TotalExecution);
+                    SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.NumSQL);
 
                     // Only SQL Profiler data is broken down by statement kind under the execution
                     // count.
-                    if (FSource == CollectSource.SQLProfiler)
+                    if (FSource == CollectSource.SSSQLProfiler)
                     {
                         SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.gSOA_SP);
                         SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.gSOA_SQL);
@@ -281,17 +280,17 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                 }
                 else
                 {
-                    if ((FSource == CollectSource.AWR) || (FSource == CollectSource.PlanCache))
+                    if ((FSource == CollectSource.AWR) || (FSource == CollectSource.SSPlanCache))
                     {
                         //Category 
-                        res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Text, "Statistics"));
-                        res.Add(new PopupLabelsInstruction(PopupLabelsInstructionType.Indent, 1));
+                        res.Add(new PopupLabelsEntry(PopupLabelsEntryType.Label, "Statistics"));
+                        res.Add(new PopupLabelsEntry(PopupLabelsEntryType.ScopeNewLine, 1));
 
                         //CPU Time
-                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.SQLDB_CPUTime);
+                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.Total_Worker_Time);
 
                         //Elapsed time
-                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.SQLDB_ExecutionTime);
+                        SQLWorkloadString.AddPopupLabelsArgument(res, FSource, snap, CriteriaGraphData.Total_Elapsed_Time);
                     }
                 }
             }

@@ -187,7 +187,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                List<string> temp = new List<string>();
                foreach (TIndexColumn tempColumn in Columns)
                {
-                  if (tempColumn.Order == TColumnOrder.desc)
+                  if (tempColumn.Order == TColumnOrder.Desc)
                   {
                      temp.Add(tempColumn.Name + " DESC");
                   }
@@ -216,7 +216,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                List<string> temp = new List<string>();
                foreach (TIndexColumn tempColumn in Columns)
                {
-                  if (tempColumn.Order == TColumnOrder.desc)
+                  if (tempColumn.Order == TColumnOrder.Desc)
                   {
                      temp.Add(tempColumn.Name + " DESC");
                   }

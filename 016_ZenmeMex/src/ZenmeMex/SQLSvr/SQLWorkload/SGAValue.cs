@@ -15,6 +15,8 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         /// <summary>
         /// User
         /// </summary>
-        User
+        User,
+        // Used by Optimize Indexes (017).
+        Buffcache, Instance, NowSGA, Schema, Size, StartSGA,
     }
 }

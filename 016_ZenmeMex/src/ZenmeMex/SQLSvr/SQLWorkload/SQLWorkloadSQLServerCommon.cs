@@ -283,11 +283,11 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                                 // value leaves the status unchanged.
                                 if (reader.Value == "OK")
                                 {
-                                    outIndex.IndexObject.IndexStatus = TIndexStatus.IndexNotApplied;
+                                    outIndex.IndexObject.IndexStatus = TIndexStatus.None;
                                 }
                                 else if (reader.Value == "Applied")
                                 {
-                                    outIndex.IndexObject.IndexStatus = TIndexStatus.IndexNotApplied;
+                                    outIndex.IndexObject.IndexStatus = TIndexStatus.None;
                                 }
                             }
                         }
@@ -534,23 +534,23 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                     }
                     else if (reader.IsStartElement(Z_UsedSelect))
                     {
-                        outSQLCounters.SetUsedSQL(TSQLStatementType.SELECT, int.Parse(TXMLOperator.readNodeValue(reader)));
+                        outSQLCounters.SetUsedSQL(TSQLStatementType.Select, int.Parse(TXMLOperator.readNodeValue(reader)));
                     }
                     else if (reader.IsStartElement(Z_UsedInsert))
                     {
-                        outSQLCounters.SetUsedSQL(TSQLStatementType.INSERT, int.Parse(TXMLOperator.readNodeValue(reader)));
+                        outSQLCounters.SetUsedSQL(TSQLStatementType.Insert, int.Parse(TXMLOperator.readNodeValue(reader)));
                     }
                     else if (reader.IsStartElement(Z_UsedUpdate))
                     {
-                        outSQLCounters.SetUsedSQL(TSQLStatementType.UPDATE, int.Parse(TXMLOperator.readNodeValue(reader)));
+                        outSQLCounters.SetUsedSQL(TSQLStatementType.Update, int.Parse(TXMLOperator.readNodeValue(reader)));
                     }
                     else if (reader.IsStartElement(Z_UsedDelete))
                     {
-                        outSQLCounters.SetUsedSQL(TSQLStatementType.DELETE, int.Parse(TXMLOperator.readNodeValue(reader)));
+                        outSQLCounters.SetUsedSQL(TSQLStatementType.Delete, int.Parse(TXMLOperator.readNodeValue(reader)));
                     }
                     else if (reader.IsStartElement(Z_UsedMerge))
                     {
-                        outSQLCounters.SetUsedSQL(TSQLStatementType.MERGE, int.Parse(TXMLOperator.readNodeValue(reader)));
+                        outSQLCounters.SetUsedSQL(TSQLStatementType.Merge, int.Parse(TXMLOperator.readNodeValue(reader)));
                     }
                 } while (reader.Read());
             }
@@ -1012,7 +1012,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                     {
                         outESQL.BindVarList.Add(new BindVariables(TXMLOperator.readNodeTreeString(reader), true));
                     }
-                    else if (reader.IsStartElement(ZenmeMex.SQLSvr.Domain.Common.C_Classification.SQLClassification))
+                    else if (reader.IsStartElement(ZenmeMex.SQLSvr.Common.C_Classification.SQLClassification))
                     {
                         //format--<Classification Type="PatternWithFilters">
                         if (outESQL.Classification == null)
@@ -1020,7 +1020,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                         // An existing classification object is reused, and its type and data are
                         // replaced from this element.
                         outESQL.Classification.ClassificationType = TClassification.ToClassificationType(reader.GetAttribute
-                            (ZenmeMex.SQLSvr.Domain.Common.C_Classification.Type));
+                            (ZenmeMex.SQLSvr.Common.C_Classification.Type));
                         outESQL.Classification.FillDataFromXML(TXMLOperator.readNodeTreeString(reader));
 
                     }

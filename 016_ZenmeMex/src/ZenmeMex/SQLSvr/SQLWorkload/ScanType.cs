@@ -27,6 +27,8 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         /// DB object
         /// </summary>
         DBObject,
+        // Used by Optimize Indexes (017).
+        Snapshot,
     }
 
     /// <summary>

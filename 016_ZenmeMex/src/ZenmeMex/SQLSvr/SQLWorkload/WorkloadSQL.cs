@@ -323,7 +323,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             FUIAction = aSQL.UIAction;
          }
       
-         if (aSQL.SQLType != TSQLStatementType.Unknown)
+         if (aSQL.SQLType != TSQLStatementType.Unknow)
          {
             FSQLType = aSQL.SQLType;
          }

@@ -9,7 +9,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
    public class WorkloadSQLs : IListDictionary<WorkloadSQL>
    {
       /// <summary>
-      /// An ImprovedSQL entry passes NotFound.Remove, so it behaves differently for absent items
+      /// An ImprovedSQL entry passes NotFound.Ignore, so it behaves differently for absent items
       /// than the other actions. Other UIAction values, including None, are skipped silently.
       /// </summary>
       public void StoreByUIAction(WorkloadSQLs aSQL)
@@ -19,32 +19,32 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             switch (tempSQL.UIAction)
             {
                case Business.Common.UIAction.IgnoreSystem:
-                 Store(tempSQL, Found.Once, NotFound.Keep);
+                 Store(tempSQL, Found.Update, NotFound.Add);
                   break;
                case Business.Common.UIAction.IgnoreUser:
-                 Store(tempSQL, Found.Once, NotFound.Keep);
+                 Store(tempSQL, Found.Update, NotFound.Add);
                   break;
                case Business.Common.UIAction.IncludeIgnoredSQL:
-                 // Only IncludeIgnoredSQL uses Found.TwoIgnores. The two ignore actions and
-                 // ImprovedSQL share Found.Once.
-                 Store(tempSQL, Found.TwoIgnores, NotFound.Keep);
+                 // Only IncludeIgnoredSQL uses Found.Update. The two ignore actions and
+                 // ImprovedSQL share Found.Update.
+                 Store(tempSQL, Found.Update, NotFound.Add);
                   break;
                case Business.Common.UIAction.ImprovedSQL:
-                 Store(tempSQL, Found.Once, NotFound.Remove);
+                 Store(tempSQL, Found.Update, NotFound.Ignore);
                   break;
             }
          }
       }
 
       /// <summary>
-      /// Unlike StoreByUIAction, this stores every item with Found.Once and keeps misses, whatever
+      /// Unlike StoreByUIAction, this stores every item with Found.Update and keeps misses, whatever
       /// its UIAction.
       /// </summary>
       public void AddRange(IEnumerable<WorkloadSQL> sqls)
       {
          foreach(var sql in sqls)
          {
-            Store(sql, Found.Once, NotFound.Keep);
+            Store(sql, Found.Update, NotFound.Add);
          }
       }
    }

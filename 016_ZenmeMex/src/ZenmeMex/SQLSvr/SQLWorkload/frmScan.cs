@@ -115,7 +115,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             if (aSQL != null) {
                 if (TCommon.HasElement(aSQL.TempTableList)) {
                     result = true;
-                } else if (aSQL.Classification.ClassificationType != TClassificationType.Unsupported) {
+                } else if (aSQL.Classification.ClassificationType != TClassificationType.Invalid) {
                     result = true;
                 }
             }

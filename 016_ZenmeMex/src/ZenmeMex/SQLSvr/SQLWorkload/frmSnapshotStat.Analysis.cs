@@ -18,7 +18,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Events;
 using DevExpress.Utils.Win;
 
 namespace ZenmeMex.SQLSvr.SQLWorkload

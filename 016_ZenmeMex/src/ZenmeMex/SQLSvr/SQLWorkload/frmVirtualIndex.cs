@@ -90,7 +90,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             gridColumnOwner.SortMode = ColumnSortMode.Custom;
 
             //Get custom font
-            CustomFontUtil.Subscribe(CustomFontUserType.Comparison, gridView1);
+            CustomFontUtil.Subscribe(CustomFontUserType.Dialog, gridView1);
         }
 
         void frmVirtualIndex_FormClosing(object sender, FormClosingEventArgs e)

@@ -9,7 +9,6 @@ using DevExpress.Data;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using ZenmeMex.Common;
-using ZenmeMex.Common.UI;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.SQLSvr.TraceReader;
 using ZenmeMex.SQLSvr.Business.Common;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using ZenmeMex.MessageBox;
-using ZenmeMex.SQLWorkload.Business;
 using ZenmeMex.SQLSvr.Common;
 
 namespace ZenmeMex.SQLSvr.SQLWorkload

@@ -30,7 +30,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             SnapshotStat lItem = aObj as SnapshotStat;
             if (lItem != null)
             {
-                foreach (SnapshotStat lSnap in this.FData)
+                foreach (SnapshotStat lSnap in this.GetData())
                 {
                     if (lSnap.ID == lItem.ID)
                     {
@@ -115,7 +115,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         
         public void UnSelectedAllSnapsSS()
         {
-            foreach (SnapshotStat lSnapshotStat in FData)
+            foreach (SnapshotStat lSnapshotStat in GetData())
             {
                 if (lSnapshotStat.Selected)
                     lSnapshotStat.Selected = false;
@@ -131,7 +131,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         {
             if (value != null)
             {
-                foreach (SnapshotStat lSnapshotStat in FData)
+                foreach (SnapshotStat lSnapshotStat in GetData())
                 {
                     if (!value.Equals(SHARE_SQL_ID))
                         if (lSnapshotStat.ID.Equals(SHARE_SQL_ID))
@@ -151,7 +151,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         /// </summary>
         protected override void chkSharedSQL_CheckedChanged(bool aChecked)
         {
-            foreach (SnapshotStat lItem in FData)
+            foreach (SnapshotStat lItem in GetData())
             {
                 if (lItem.ID.Equals(SHARE_SQL_ID))
                 {

@@ -52,6 +52,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public event RowAllowEventHandler BeforeLeaveRow;
         public event EventHandler RowCountChanged;
         public event AfterPrintRowEventHandler AfterPrintRow;
+        /// <summary>Asked for the value of an unbound column's cell that no value was stored for.</summary>
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
 
         protected ColumnView()
         {
@@ -219,7 +221,11 @@ namespace DevExpress.XtraGrid.Views.Base
             PropertyDescriptor p = Property(column);
             if (p != null) return p.GetValue(row);
             object v;
-            return FUnbound.TryGetValue(Tuple.Create(row, column), out v) ? v : null;
+            if (FUnbound.TryGetValue(Tuple.Create(row, column), out v)) return v;
+            if (CustomUnboundColumnData == null) return null;
+            var e = new CustomColumnDataEventArgs(column, listSourceRow, null, true);
+            CustomUnboundColumnData(this, e);
+            return e.Value;
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return GetListSourceRowCellValue(GetDataSourceRowIndex(rowHandle), column); }
@@ -511,6 +517,9 @@ namespace DevExpress.XtraGrid.Views.Base
             return true;
         }
 
+        /// <summary>Posts the focused row's edits (the editor's value).</summary>
+        public void UpdateCurrentRow() { CloseEditor(); }
+        public void RefreshEditor(bool updateEditorValue) { RefreshData(); }
         public void CloseEditor() { if (FEditor != null) { PostEditor(); HideEditor(); } }
 
         public void HideEditor()

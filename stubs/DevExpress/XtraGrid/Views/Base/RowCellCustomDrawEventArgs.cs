@@ -19,7 +19,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Appearance { get; private set; }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
-        public object CellValue { get; private set; }
+        public object CellValue { get; set; }
         public string DisplayText { get; set; }
         public bool Handled { get; set; } = false;
     }

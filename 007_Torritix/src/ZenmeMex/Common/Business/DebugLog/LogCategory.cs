@@ -107,6 +107,8 @@ namespace ZenmeMex.Common.Business.DebugLog
 	    Application,
 	    ProductFu,
 	    // Named by ZenmeMex.SQLWorkload (004) callers.
-	    Information
+	    Information,
+	    // Used by Optimize Indexes (017).
+	    TUSER9, Warning,
 	}
 }

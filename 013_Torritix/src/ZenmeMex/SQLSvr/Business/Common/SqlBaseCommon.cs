@@ -111,6 +111,8 @@ namespace ZenmeMex.SQLSvr.Business.Common
         Spatial,
         None,
         ColumnStore,
+        // Used by Optimize Indexes (017).
+        DB_BITMAP, DB_NOT_UNIQUE, DB_UNIQUE, DB_UNKNOWN,
     }
     #endregion Index
 
@@ -308,6 +310,8 @@ namespace ZenmeMex.SQLSvr.Business.Common
         SendToUIA,
         RollbackFindSQLWorkflow,
         LoadCapture,
+        // Used by Optimize Indexes (017).
+        LaunchLab, StartWorkflowFromUIAToSQLTuningLab, StartWorkflowToPlanControl, WorkflowUnderlyingControlQuit, SendToUIAEngine, GetWorkflowStatusByJob, WorkflowToUIAFromSQLInspector, WorkflowToUIAFromSQLOptimizer, WorkflowToUIAFromIntegration, WorkflowToUIAFromScheduler, MoveToNextJob, CloseAll, WorkflowUnderlyingControlIsAllowMonitor, WorkflowToUIAMonitorSQLSvr,
     }
 
     /// <summary>

@@ -14,5 +14,10 @@ namespace ZenmeMex.SQLSvr.Business.Common
         Clear,
 
         Load,
+        // Workload SQL actions that WorkloadSQLs.StoreByUIAction and WorkloadSQL.Update read.
+        IgnoreSystem,
+        IgnoreUser,
+        IncludeIgnoredSQL,
+        ImprovedSQL,
     }
 }

@@ -113,6 +113,8 @@ namespace ZenmeMex.SQLSvr.Common
         /// <summary>
         /// Add new topics after this entry.
         /// </summary>
-        Select_Connection_Find_SQL
+        Select_Connection_Find_SQL,
+        // Used by Optimize Indexes (017).
+        SQLWorkloadScan, UIA_SQLAdvise_Collect_dbaQuestPA, UIA_SQLAdvise_Collect, SQL_from_SQL_Profiler, SQL_from_Performance_Analysis, SQL_from_Server_Side_SQLRecording, SQL_from_SQL_Template, SQL_from_Plan_Cache_File, SQL_Sources, UIAIndexScript, UIAchord, HowtoCollect_DBBrowser_SQLSvr, HowtoCollect_Scan_SQLSvr,
     }
 }

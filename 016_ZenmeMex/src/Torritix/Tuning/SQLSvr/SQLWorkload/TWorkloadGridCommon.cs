@@ -1,15 +1,14 @@
 using System;
 using System.IO;
 using DevExpress.XtraGrid.Columns;
-using Torritix.Tuning.SQLWorkload;
+using ZenmeMex.SQLWorkload;
 using DevExpress.Data;
 using DevExpress.Utils;
 using System.Collections.Generic;
-using Torritix.Tuning.WorkLoad;
-using Torritix.Tuning.SQLSvr.TraceReader;
-using Torritix.Tuning.SQLSvr.Common;
+using ZenmeMex.SQLSvr.TraceReader;
+using ZenmeMex.SQLSvr.Common;
 
-namespace Torritix.Tuning.SQLSvr.SQLWorkload
+namespace ZenmeMex.SQLSvr.SQLWorkload
 {
 	/// <summary>
 	/// Shared helpers that map each capture source's attribute names to grid captions and types,
@@ -469,22 +468,22 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
                 string displayColName = string.Empty;
                 switch (aSQLSource)
                 {
-                    case CollectSource.Profiler:
+                    case CollectSource.SSSQLProfiler:
                         // The indexer throws KeyNotFoundException when the attribute is not
                         // registered for the source.
                         displayColName = this.FProfilerSQLAndStatArr[aAttrName].DisplayName;
                         break;
-                    case CollectSource.PerformanceAnalysis:
+                    case CollectSource.SSPA:
                         displayColName = this.FPASQLAndStatArr[aAttrName].DisplayName;
                         break;
-                    case CollectSource.PlanCache:
+                    case CollectSource.SSPlanCache:
                         displayColName = this.FPlanCacheSQLAndStatArr[aAttrName].DisplayName;
                         break;              
-                    case CollectSource.SQLScan:
+                    case CollectSource.Manual:
                           displayColName =this.FScanSQLAndStatArr[aAttrName].DisplayName;
                      
                         break;
-                    case CollectSource.SQLServer2005ExecutionStatistics:
+                    case CollectSource.SSSoSSE:
                         displayColName = this.FSOSSESQLAndStatArr[aAttrName].DisplayName;
                         break;
                     default:
@@ -505,7 +504,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
                 System.Type colType = typeof(string);
                 switch (aSQLSource)
                 {
-                    case CollectSource.ProfilerTrace:
+                    case CollectSource.SSSQLProfiler:
                         // The indexer throws for an unknown name before the null checks run, so
                         // only a registered attribute reaches the DataType test.
                         if ((this.FProfilerSQLAndStatArr[aAttrName] != null) && (this.FProfilerSQLAndStatArr[aAttrName].DataType != null))
@@ -513,25 +512,25 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
                             colType = this.FProfilerSQLAndStatArr[aAttrName].DataType;
                         }
                         break;
-                    case CollectSource.PerformanceAnalysisTrace:
+                    case CollectSource.SSPA:
                         if ((this.FPASQLAndStatArr[aAttrName] != null) && (this.FPASQLAndStatArr[aAttrName].DataType != null))
                         {
                             colType = this.FPASQLAndStatArr[aAttrName].DataType;
                         }
                         break;
-                    case CollectSource.PlanCacheTrace:
+                    case CollectSource.SSPlanCache:
                         if ((this.FPlanCacheSQLAndStatArr[aAttrName] != null) && (this.FPlanCacheSQLAndStatArr[aAttrName].DataType != null))
                         {
                             colType = this.FPlanCacheSQLAndStatArr[aAttrName].DataType;
                         }
                         break;
-                    case CollectSource.SQLScan:
+                    case CollectSource.Manual:
                         if ((this.FScanSQLAndStatArr[aAttrName] != null) && (this.FScanSQLAndStatArr[aAttrName].DataType != null))
                         {
                             colType = this.FScanSQLAndStatArr[aAttrName].DataType;
                         }
                         break;
-                    case CollectSource.SQLServer2005ExecutionStatistics:
+                    case CollectSource.SSSoSSE:
                         if ((this.FSOSSESQLAndStatArr[aAttrName] != null) && (this.FSOSSESQLAndStatArr[aAttrName].DataType != null))
                         {
                             colType = this.FSOSSESQLAndStatArr[aAttrName].DataType;

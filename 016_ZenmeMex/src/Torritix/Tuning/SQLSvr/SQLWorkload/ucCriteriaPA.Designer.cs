@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.SQLWorkload
+namespace ZenmeMex.SQLSvr.SQLWorkload
 {
     partial class ucCriteriaPA
     {
@@ -162,7 +162,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // 
             // picInstance
             // 
-            this.picInstance.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picInstance.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picInstance.Location = new System.Drawing.Point(241, 3);
             this.picInstance.Name = "picInstance";
             this.picInstance.Size = new System.Drawing.Size(18, 18);
@@ -229,7 +229,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // 
             // picDatabase
             // 
-            this.picDatabase.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picDatabase.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picDatabase.Location = new System.Drawing.Point(259, 3);
             this.picDatabase.Name = "picDatabase";
             this.picDatabase.Size = new System.Drawing.Size(18, 18);
@@ -295,7 +295,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // 
             // picLogin
             // 
-            this.picLogin.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picLogin.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picLogin.Location = new System.Drawing.Point(258, 3);
             this.picLogin.Name = "picLogin";
             this.picLogin.Size = new System.Drawing.Size(18, 18);

@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Torritix.Tuning.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
-using Torritix.Tuning.MessageBox;
-using Torritix.Tuning.Preferences;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.SQLWorkload;
+using ZenmeMex.MessageBox;
+using ZenmeMex.Preferences;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.SQLWorkload;
 
-namespace Torritix.Tuning.SQLSvr.SQLWorkload
+namespace ZenmeMex.SQLSvr.SQLWorkload
 {
     public partial class ucCriteriaPA : BaseXtraUserControl
     {
@@ -175,7 +175,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
                     new DevExpress.XtraEditors.Controls.LookUpColumnInfo("HostName", "HostName")
                     });
 
-                CustomFontUtil.Subscribe(CustomFontUserType.Total, this);
+                CustomFontUtil.Subscribe(CustomFontUserType.WorkLoadModeling, this);
             }
         }
         /// <summary>
@@ -675,7 +675,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             {
                 this.Cursor = Cursors.WaitCursor;
                 this.ClearAllExceptInstance();
-                this.OnDropDownEditValueChanged(ChartDataMatchType.InstanceChanged);
+                this.OnDropDownEditValueChanged(ChartDataMatchType.Both);
                 // Called with null arguments; the popup handlers ignore sender and e.
                 this.comboDatabase_Popup(null, null);
                 this.Endisable();
@@ -696,7 +696,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             {
                 this.Cursor = Cursors.WaitCursor;
                 this.ClearAllExceptInstanceAndDB();
-                this.OnDropDownEditValueChanged(ChartDataMatchType.CriteriaChanged);
+                this.OnDropDownEditValueChanged(ChartDataMatchType.Criteria);
                 this.cbbEdtPADBUser_QueryPopUp(null, null);
                 this.Endisable();
             }
@@ -716,7 +716,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             {
                 this.Cursor = Cursors.WaitCursor;
                 this.ClearProgeramAndClintInfo();
-                this.OnDropDownEditValueChanged(ChartDataMatchType.CriteriaChanged);
+                this.OnDropDownEditValueChanged(ChartDataMatchType.Criteria);
             }
             finally
             {
@@ -726,12 +726,12 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
 
         private void cbbEdtPAProgram_EditValueChanged(object sender, EventArgs e)
         {
-            this.OnDropDownEditValueChanged(ChartDataMatchType.CriteriaChanged);
+            this.OnDropDownEditValueChanged(ChartDataMatchType.Criteria);
         }
 
         private void cbbEdtPAClientInfo_EditValueChanged(object sender, EventArgs e)
         {
-            this.OnDropDownEditValueChanged(ChartDataMatchType.CriteriaChanged);
+            this.OnDropDownEditValueChanged(ChartDataMatchType.Criteria);
         }
     }
 }

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.SQLWorkload
+namespace ZenmeMex.SQLSvr.SQLWorkload
 {
     partial class ucCriteriaPlanCache
     {
@@ -13,7 +13,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.picShowStatistics = new DevExpress.XtraEditors.PictureEdit();
-            this.PopupStatistics = new Torritix.Tuning.Common.DevExpressPopupContainerControl(this.components);
+            this.PopupStatistics = new ZenmeMex.Common.DevExpressPopupContainerControl(this.components);
             this.ucDBStatistics1 = new ucDBStatistics();
             this.lblSQLProfileDatabase = new DevExpress.XtraEditors.LabelControl();
             this.comboUser = new DevExpress.XtraEditors.ComboBoxEdit();
@@ -86,7 +86,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             this.PopupStatistics.CloseOnLostFocus = false;
             this.PopupStatistics.CloseOnOuterMouseClick = false;
             this.PopupStatistics.Controls.Add(this.ucDBStatistics1);
-            this.PopupStatistics.CustomPopupFormButtonStyle = Torritix.Tuning.Common.PopupFormButtonStyle.OkCancel;
+            this.PopupStatistics.CustomPopupFormButtonStyle = ZenmeMex.Common.PopupFormButtonStyle.OkCancelButton;
             this.PopupStatistics.Location = new System.Drawing.Point(13, 11);
             this.PopupStatistics.MinimumSize = new System.Drawing.Size(200, 120);
             this.PopupStatistics.Name = "PopupStatistics";
@@ -235,7 +235,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
         private DevExpress.XtraEditors.PictureEdit picShowStatistics;
         private DevExpress.Utils.ToolTipController toolTipController1;
         private DevExpress.XtraEditors.PanelControl panelControl1;
-        private Torritix.Tuning.Common.DevExpressPopupContainerControl PopupStatistics;
+        private ZenmeMex.Common.DevExpressPopupContainerControl PopupStatistics;
         private ucDBStatistics ucDBStatistics1;
     }
 }

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Torritix.Tuning.Common;
-using Torritix.Tuning.Common.Business;
-using Torritix.Tuning.SQLWorkload;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.SQLWorkload;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using ZenmeMex.MessageBox;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-namespace Torritix.Tuning.SQLSvr.SQLWorkload
+namespace ZenmeMex.SQLSvr.SQLWorkload
 {
     public partial class ucCriteriaPlanCache : BaseXtraUserControl
     {
@@ -131,7 +131,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // time.
             if (!this.DesignMode)
             {
-                CustomFontUtil.Subscribe(CustomFontUserType.SQLWorkloadAnalysisCandGrid, this);
+                CustomFontUtil.Subscribe(CustomFontUserType.DataGrid, this);
                 // Layout file used by the popup to persist the statistics grid layout.
                 PopupStatistics.EditLayout.LayoutFileName = ucCriteriaPlanCache.C_PopContainDBStatisticLayout;
                 this.ucDBStatistics1.OnGetDBName += new delegate_GetDBName(this.ucDBStatistics1_OnGetDBName);

@@ -1,10 +1,10 @@
-namespace Torritix.Tuning.SQLSvr.SQLWorkload
+namespace ZenmeMex.SQLSvr.SQLWorkload
 {
-    using Torritix.Tuning.Common;
-    using Torritix.Tuning.Common.Business;
-    using Torritix.Tuning.MessageBox;
-    using Torritix.Tuning.SQLSvr.SQLWorkload.Properties;
-    using Torritix.Tuning.SQLWorkload;
+    using ZenmeMex.Common;
+    using ZenmeMex.Common.Business;
+    using ZenmeMex.MessageBox;
+    using ZenmeMex.SQLSvr.SQLWorkload.Properties;
+    using ZenmeMex.SQLWorkload;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
@@ -97,7 +97,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // service.
             if (!base.DesignMode)
             {
-                CustomFontUtil.Subscribe(CustomFontUserType.Text, this);
+                CustomFontUtil.Subscribe(CustomFontUserType.WorkLoadModeling, this);
             }
         }
 
@@ -370,7 +370,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
                 int num = OnGetSelectSnaphots.Invoke();
                 if (num > 0)
                 {
-                    if (Torritix.Tuning.MessageBox.ShowMessage.Warning("All selected snapshot(s) will be clear,Do you want to continue?", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+                    if (ZenmeMex.MessageBox.ShowMessage.Warning("All selected snapshot(s) will be clear,Do you want to continue?", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
                         if (OnClearSelectSnaps != null)
                         {
@@ -398,7 +398,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             this.comboBoxEditUser_QueryPopUp(null, null);
             if (this.OnDropDownEditValueChanged != null)
             {
-                this.OnDropDownEditValueChanged.Invoke(ChartDataMatchType.DropDownChange);
+                this.OnDropDownEditValueChanged.Invoke(ChartDataMatchType.Criteria);
             }
             this.Endisable();
         }
@@ -408,7 +408,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             this.ClearApplication();
             if (this.OnDropDownEditValueChanged != null)
             {
-                this.OnDropDownEditValueChanged.Invoke(ChartDataMatchType.DropDownChange);
+                this.OnDropDownEditValueChanged.Invoke(ChartDataMatchType.Criteria);
             }
         }
 
@@ -421,7 +421,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
         {
             if (this.OnDropDownEditValueChanged != null)
             {
-                this.OnDropDownEditValueChanged.Invoke(ChartDataMatchType.DropDownChange);
+                this.OnDropDownEditValueChanged.Invoke(ChartDataMatchType.Criteria);
             }
         }
 
@@ -509,7 +509,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             this.tableLayoutPanel1.TabIndex = 66;
             // picDatabase
             this.picDatabase.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.picDatabase.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picDatabase.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picDatabase.Location = new System.Drawing.Point(245, 3);
             this.picDatabase.Name = "picDatabase";
             this.picDatabase.Size = new System.Drawing.Size(20, 18);
@@ -569,7 +569,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             this.tableLayoutPanel3.TabIndex = 64;
             // picUser
             this.picUser.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.picUser.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picUser.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picUser.Location = new System.Drawing.Point(254, 3);
             this.picUser.Name = "picUser";
             this.picUser.Size = new System.Drawing.Size(20, 18);

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.SQLWorkload
+namespace ZenmeMex.SQLSvr.SQLWorkload
 {
     partial class ucCriteriaSoSSE
     {
@@ -115,7 +115,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // 
             // picDatabase
             // 
-            this.picDatabase.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picDatabase.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picDatabase.Location = new System.Drawing.Point(292, 3);
             this.picDatabase.Name = "picDatabase";
             this.picDatabase.Size = new System.Drawing.Size(18, 18);
@@ -195,7 +195,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // 
             // picInstance
             // 
-            this.picInstance.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picInstance.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picInstance.Location = new System.Drawing.Point(292, 3);
             this.picInstance.Name = "picInstance";
             this.picInstance.Size = new System.Drawing.Size(18, 18);
@@ -260,7 +260,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // 
             // picDate
             // 
-            this.picDate.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picDate.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picDate.Location = new System.Drawing.Point(266, 3);
             this.picDate.Name = "picDate";
             this.picDate.Size = new System.Drawing.Size(18, 18);
@@ -332,7 +332,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // 
             // picTime
             // 
-            this.picTime.Image = global::Torritix.Tuning.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
+            this.picTime.Image = global::ZenmeMex.SQLSvr.SQLWorkload.Properties.Resources.qso_warning_16;
             this.picTime.Location = new System.Drawing.Point(265, 3);
             this.picTime.Name = "picTime";
             this.picTime.Size = new System.Drawing.Size(18, 18);

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.SQLWorkload
+namespace ZenmeMex.SQLSvr.SQLWorkload
 {
     #region Using Directives
     using System;
@@ -10,10 +10,10 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Views.Grid;
-    using Torritix.Tuning.Common;
-    using Torritix.Tuning.Common.Business;
-    using Torritix.Tuning.SQLSvr.Common;
-    using Torritix.Tuning.SQLWorkload;
+    using ZenmeMex.Common;
+    using ZenmeMex.Common.Business;
+    using ZenmeMex.SQLSvr.Common;
+    using ZenmeMex.SQLWorkload;
     using DevExpress.XtraGrid.Columns;
     #endregion
     public partial class ucCriteriaSoSSE : BaseXtraUserControl
@@ -175,7 +175,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // The font subscription is skipped in the designer.
             if (!DesignMode)
             {
-                CustomFontUtil.Subscribe(CustomFontUserType.Workload_Window, this);
+                CustomFontUtil.Subscribe(CustomFontUserType.WorkLoadModeling, this);
             }
         }
 
@@ -544,7 +544,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
             // Nothing is raised when no listener is attached.
             if (this.OnDropDownEditValueChanged != null)
             {
-                OnDropDownEditValueChanged(sender == comboBoxInstance ? ChartDataMatchType.SoSSEInstance : ChartDataMatchType.SoSSEOther);
+                OnDropDownEditValueChanged(sender == comboBoxInstance ? ChartDataMatchType.Both : ChartDataMatchType.Criteria);
             }
         }
 
