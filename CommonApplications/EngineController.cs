@@ -9,10 +9,12 @@ namespace ZenmeMex.Common.Applications
 {
     public abstract class EngineController : BaseController
     {
+        /// <summary>The container is kept before the dispatcher starts: the dispatcher asks the controller for its
+        /// engines (ProcessCreateActualCOM), which come from the container.</summary>
         protected EngineController(CompositionContainer aContainer, TMessageLocation aLocation, int aNumberOfQueues, int[] aThreadsInQueue)
-            : base(aLocation, null, aNumberOfQueues, aThreadsInQueue)
         {
             CompositionContainer = aContainer;
+            InitializeBaseController(aLocation, null, aNumberOfQueues, aThreadsInQueue);
         }
 
         protected CompositionContainer CompositionContainer { get; }

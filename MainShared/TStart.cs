@@ -42,6 +42,9 @@ namespace ZenmeMex.Main
             FSubProductGuid = aSubProductGuid;
         }
 
+        /// <summary>Run on the new main window before the message loop: the edition's MEF-composed modules join it here.</summary>
+        public Action<frmMain> Started;
+
         /// <summary>Everything before the message loop; null when the edition already runs.</summary>
         public frmMain Start()
         {
@@ -57,6 +60,7 @@ namespace ZenmeMex.Main
             vForm.Tabs.CreatePreferences = CreatePreferences;
             MainChildForm.Form = vForm;
             TSingleton.Instance.InitSingleton(vForm.Handle, DatabaseType);
+            Started?.Invoke(vForm);
             return vForm;
         }
 

@@ -21,10 +21,11 @@ namespace ZenmeMex.Main
             ClearPages();
         }
 
-        public void Open(string aText, Control aView)
+        public void Open(string aText, Control aView, bool aShow = true)
         {
             AddPage(aText, aView);
-            ShowPage(aView);
+            if (aShow)
+                ShowPage(aView);
         }
 
         /// <summary>The edition's preferences dialog, which the bar's Options button opens.</summary>
@@ -82,11 +83,12 @@ namespace ZenmeMex.Main
             vHome.Navigate(TBaseCommon.ConnectedToInternet() ? TBaseCommon.GetDefaultURL() : TCommon.GetHomeFolder());
         }
 
-        private void AddView(Control aView, string aText)
+        /// <summary>A page of the tab bar showing aView; aShow false adds it unselected (a module's tab added at start).</summary>
+        public void AddView(Control aView, string aText, bool aShow = true)
         {
             aView.Dock = DockStyle.Fill;
             FContent.Controls.Add(aView);
-            Tabs.Open(aText, aView);
+            Tabs.Open(aText, aView, aShow);
         }
 
         /// <summary>Answers &lt;OpenModule&gt;X&lt;/OpenModule&gt; by opening module X in a tab; other messages get "".</summary>

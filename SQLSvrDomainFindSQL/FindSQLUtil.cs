@@ -28,16 +28,16 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL
             return new XElement(C_Root, new XElement(C_Command, aCommand.ToString()), new XElement(C_Data, lData)).ToString(SaveOptions.DisableFormatting);
         }
 
-        /// <summary>True when a reply to the command is an &lt;Error&gt;; aMessage gets the error texts, one a line.</summary>
+        /// <summary>True when a reply to the command is (or, from the engine, carries) an &lt;Error&gt;; aMessage gets the error texts, one a line.</summary>
         public static bool HasError(FindSQLCommand aCommand, string[] aReturnMessage, out string aMessage)
         {
             var lErrors = new List<string>();
             foreach (string lMsg in aReturnMessage ?? new string[0])
             {
-                if (string.IsNullOrWhiteSpace(lMsg) || !lMsg.TrimStart().StartsWith("<" + C_Error)) continue;
+                if (string.IsNullOrWhiteSpace(lMsg) || !lMsg.TrimStart().StartsWith("<")) continue;
                 try
                 {
-                    XElement lElement = XElement.Parse(lMsg);
+                    XElement lElement = FindSQLXML.Payload(XElement.Parse(lMsg));
                     if (lElement.Name.LocalName == C_Error) lErrors.Add(lElement.Value);
                 }
                 catch (System.Xml.XmlException) { }
@@ -46,8 +46,16 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL
             return lErrors.Count > 0;
         }
 
-        public static bool IsSearchComplete(SetState aState) =>
-            aState != SetState.Searching && aState != SetState.Collecting && aState != SetState.Detecting && aState != SetState.Pausing;
+        public static bool IsSearchComplete(SetState aState) => !IsStartSearch(aState) && !IsAborting(aState);
+
+        /// <summary>A search under way: getting ready, searching, collecting, detecting or paused.</summary>
+        public static bool IsStartSearch(SetState aState) =>
+            aState == SetState.Searching || aState == SetState.Collecting || aState == SetState.Detecting || aState == SetState.Pausing ||
+            aState == SetState.Collectioninitialized || aState == SetState.CollectionInitializationComplete;
+
+        public static bool IsAborting(SetState aState) => aState == SetState.CollectionAborting;
+        public static bool IsAborted(SetState aState) => aState == SetState.Cancelled;
+        public static bool IsErrorSearch(SetState aState) => aState == SetState.Failed;
 
         public static bool IsCollectedSQL(SQLCounters aCounters) => aCounters != null && aCounters.ALL > 0;
 

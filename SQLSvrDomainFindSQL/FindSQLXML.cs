@@ -3,10 +3,11 @@
 // Write gives an object's XML; Read gives back the object of the type asked for, or null when the XML holds another
 // kind of message (a status or an error reply).
 using System;
-using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Xml;
+using System.Xml.Linq;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
 namespace ZenmeMex.SQLSvr.Domain.FindSQL
@@ -28,23 +29,35 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL
             return lText.ToString();
         }
 
-        /// <summary>Reads an object of type T from the XML; null (default) when the XML is not one.</summary>
+        /// <summary>Reads an object of type T from the XML, or from the first element below its root that is one (a reply
+        /// may carry several lists); null (default) when the XML holds none.</summary>
         public static void Read<T>(string aXml, out T aValue)
         {
             aValue = default(T);
             if (string.IsNullOrWhiteSpace(aXml)) return;
             try
             {
-                using (var lReader = XmlReader.Create(new StringReader(aXml)))
-                {
-                    lReader.MoveToContent();
-                    var lSerializer = Serializer(typeof(T), lReader.NamespaceURI == "" ? "" : null);
-                    if (lSerializer.IsStartObject(lReader))
+                XElement lRoot = Payload(XElement.Parse(aXml));
+                foreach (XElement lElement in new[] { lRoot }.Concat(lRoot.Elements()))
+                    using (XmlReader lReader = lElement.CreateReader())
+                    {
+                        lReader.MoveToContent();
+                        var lSerializer = Serializer(typeof(T), lReader.NamespaceURI == "" ? "" : null);
+                        if (!lSerializer.IsStartObject(lReader)) continue;
                         aValue = (T)lSerializer.ReadObject(lReader);
-                }
+                        return;
+                    }
             }
             catch (XmlException) { }
             catch (SerializationException) { }
+        }
+
+        /// <summary>What an engine reply carries: a finished command's &lt;Status id="N" Result="XML"/&gt; its Result,
+        /// a progress &lt;Status id="N"&gt;XML&lt;/Status&gt; itself; any other message is its own payload.</summary>
+        public static XElement Payload(XElement aMessage)
+        {
+            string lResult = aMessage.Name.LocalName == "Status" ? (string)aMessage.Attribute("Result") : null;
+            return string.IsNullOrEmpty(lResult) ? aMessage : XElement.Parse(lResult);
         }
     }
 }

@@ -29,6 +29,8 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL
         Summary,
         SummarySQLPage,
         TopSQL,
+        TopBatch,
+        TopDBObject,
         none
     }
 }

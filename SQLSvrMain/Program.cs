@@ -1,5 +1,6 @@
 using System;
 using ZenmeMex.Common.Business;
+using ZenmeMex.Common.Business.DebugLog;
 using ZenmeMex.Common.Business.Integration;
 using ZenmeMex.Main;
 using ZenmeMex.SQLSvr.Business.Common.Integration;
@@ -14,7 +15,14 @@ namespace ZenmeMex.SQLSvr.Main
         /// </summary>
         public static readonly TStart Edition = new TStart(TDatabaseType.SQL_Server, "347a1490-8c3d-4b44-a3e1-b644f5c2e9a1")
         {
-            CreatePreferences = () => new ZenmeMex.SQLSvr.Common.frmSQLSvrPreference()
+            CreatePreferences = () => new ZenmeMex.SQLSvr.Common.frmSQLSvrPreference(),
+            // Find SQL (012/015) joins through MEF and adds its own tab; where its WPF views cannot load (Mono has no
+            // WPF), its parts cannot be composed and the edition runs without it.
+            Started = aForm =>
+            {
+                try { TFindSQLModule.Compose(aForm); }
+                catch (System.ComponentModel.Composition.CompositionException e) { TBaseLogMessage.SendException(LogCategory.FindSQL, e); }
+            }
         };
 
         [STAThread]
@@ -24,6 +32,7 @@ namespace ZenmeMex.SQLSvr.Main
             // decoder is set once, so a host that handed in its own first keeps it.
             if (TCmdLineProcessor.DecodeCmdLineXML == null)
                 TQPIProcessor.Init();
+            Edition.Modules.Add(TUIAModule.Create());
             return Edition.Run();
         }
     }

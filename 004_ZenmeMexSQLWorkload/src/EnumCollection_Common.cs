@@ -22,6 +22,9 @@ namespace ZenmeMex.SQLWorkload
         Pre,
         Analyze,
         Post,
+        Analysis,
+        Environment,
+        Summary,
     }
 
     public enum AnalyzeLogType
@@ -37,6 +40,7 @@ namespace ZenmeMex.SQLWorkload
         Done,
         Doing,
         Fail,
+        Initial,
     }
 
     /// <summary>
@@ -50,6 +54,7 @@ namespace ZenmeMex.SQLWorkload
         Scope,
         // Used by Optimize Indexes (017).
         Dimension, PlanCacheCPUTime, Sql, Stat,
+        DISPLAY,
     }//ChartDataType
 
     public enum ChartDataMatchType
@@ -82,6 +87,13 @@ namespace ZenmeMex.SQLWorkload
         LiveEvents,
         // Used by Optimize Indexes (017).
         AWRDataProvider, AWRSQLCount, Cache, EventProfiler, Invalid, NewSQL, PerfInsight, PerformanceAdvisor, PerformanceAnalysisDatabase, PlanSQLFile, SGA, SOSSQLExecStats, SQLProfile, SQLServerForSQL, ServerStat, SoSSEAnalyzer, TemplateFile, TraceFile, UserProfile,
+        ExistingSQLWorkload,
+        History,
+        Plan,
+        SQLSet,
+        SQLTuningOrColSet,
+        ScenarioAnalysis,
+        Unknown,
     }
 
     public enum CriteriaChartColorType
@@ -146,6 +158,13 @@ namespace ZenmeMex.SQLWorkload
         gSOA_sp_cursor,
         // Used by Optimize Indexes (017).
         LogicalBlocksRead, OSCPUUtilization, PhysicalBlocksRead, SGA_Schema_Instances, SGA_Shared_SQL_Instances,
+        CompareHidden,
+        CriteriaHidden,
+        DatabaseTime,
+        DeltaCostPercentage,
+        Executions,
+        OracleDBTime,
+        PlanCost,
     }
 
     public enum Goal
@@ -230,6 +249,8 @@ namespace ZenmeMex.SQLWorkload
         ValidWithSQLConv,
         // Used by Optimize Indexes (017).
         NotValidated,
+        Error,
+        Revalidated,
     }
 
     /// <summary>
@@ -239,6 +260,8 @@ namespace ZenmeMex.SQLWorkload
     {
         Percent,
         ActualValue,
+        PlanStat,
+        Workload,
     }
 
     public enum SystemIgnore
@@ -251,6 +274,10 @@ namespace ZenmeMex.SQLWorkload
         SysTableOnly,
         // Used by Optimize Indexes (017).
         Duplicate, PAProcessed, SQLProfileProcessed,
+        AfterAnalysis,
+        NotDML,
+        NotOracleSQL,
+        SystemObject,
     }
 
     public enum UserIgnore

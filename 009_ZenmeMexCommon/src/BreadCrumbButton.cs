@@ -1,6 +1,7 @@
 // Written for the build: no copy came with the source. One button of the breadcrumb bar: a text button and a
-// drop-down button side by side (DebugLayout reaches their fonts through these names). The breadcrumb bar itself
-// (ucBreadCrumbBar, BreadCrumbItem) is not among the files either.
+// drop-down button side by side (DebugLayout reaches their fonts through these names); the drop-down lists the item's
+// children (ucBreadCrumb).
+using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -17,6 +18,29 @@ namespace ZenmeMex.Common
             DropDownButton = new SimpleButton { Dock = DockStyle.Right, Width = 16 };
             Controls.Add(TextButton);
             Controls.Add(DropDownButton);
+        }
+
+        /// <summary>The items the drop-down lists (ucBreadCrumb); the button shows only while there are some.</summary>
+        public BreadCrumbItemCollection DataSource { get; private set; }
+
+        public event Action<BreadCrumbItem> ChildChosen;
+
+        public void SetDataSource(BreadCrumbItemCollection aItems)
+        {
+            DataSource = aItems;
+        }
+
+        public void ShowDropDown()
+        {
+            if (DataSource == null || DataSource.Count == 0)
+                return;
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (BreadCrumbItem item in DataSource)
+            {
+                BreadCrumbItem chosen = item;
+                menu.Items.Add(item.Caption, null, (s, e) => ChildChosen?.Invoke(chosen));
+            }
+            menu.Show(DropDownButton, 0, DropDownButton.Height);
         }
     }
 }

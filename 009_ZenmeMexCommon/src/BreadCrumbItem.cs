@@ -14,7 +14,7 @@ namespace ZenmeMex.Common
         /// <summary>The bar's button that shows this item; null while the item is not on a bar.</summary>
         public BreadCrumbButton OwnerButton;
 
-        public BreadCrumbItem(string aCaption, object aData, BreadCrumbItemCollection aChildList, bool aAllowShowDorpDown = false)
+        public BreadCrumbItem(string aCaption, object aData, BreadCrumbItemCollection aChildList = null, bool aAllowShowDorpDown = false)
         {
             Caption = aCaption;
             Data = aData;

@@ -50,7 +50,8 @@ namespace ZenmeMex.Common
 
         UserFont,
 
-        Underline
+        Underline,
+        None,
     }
 
     /// <summary>

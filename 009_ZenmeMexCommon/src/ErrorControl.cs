@@ -27,7 +27,8 @@ namespace ZenmeMex.Common
 
         DBMS_Advanced,
 
-        DBMS_Raw
+        DBMS_Raw,
+        Hybrid,
     }
 
     /// <summary>

@@ -7,6 +7,9 @@ namespace ZenmeMex.Common
     {
         None,
         Horizontal,
-        Vertical
+        Vertical,
+        // Analyze Impact's: grow in both directions with the lines / grow to the text.
+        BothLines,
+        Grow
     }
 }

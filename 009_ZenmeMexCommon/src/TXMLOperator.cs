@@ -201,6 +201,12 @@ namespace ZenmeMex.Common
         /// <param name="aXmlTag">Tag name which want to write to Xml.</param>
         /// <param name="aValue">Value which want to write </param>
         /// <param name="aIsCData"> Checking if this node using CDATA <code>True</code>, use CDATA. <code>False</code>, Not use CDATA.</param>
+        public static void WriteNode(XmlWriter aWriter, string aXmlTag, string aValue)
+        {
+            // The three-argument form (Analyze Impact's) writes the value as CDATA, so any text survives.
+            WriteNode(aWriter, aXmlTag, aValue, true);
+        }
+
         public static void WriteNode(XmlWriter aWriter, string aXmlTag, string aValue, bool aIsCData)
         {
             aWriter.WriteStartElement(aXmlTag);

@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Resources;
+using ZenmeMex.SQLSvr.Business.Common;
 
 namespace ZenmeMex.Oracle.Common
 {

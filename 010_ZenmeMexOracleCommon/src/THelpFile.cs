@@ -18,5 +18,13 @@ namespace ZenmeMex.Oracle.Common
             hp.SetHelpKeyword(sender, aTopic.ToString());
             hp.SetShowHelp(sender, true);
         }
+
+        /// <summary>Links the control and every control inside it to the topic.</summary>
+        public static void AssignHelpTopicCascade(HelpProvider hp, Control sender, HelpTopics aTopic)
+        {
+            AssignHelpTopic(hp, sender, aTopic);
+            foreach (Control child in sender.Controls)
+                AssignHelpTopicCascade(hp, child, aTopic);
+        }
     }
 }

@@ -1,4 +1,4 @@
-using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
 
 namespace ZenmeMex.Oracle.Common
 {
@@ -13,6 +13,6 @@ namespace ZenmeMex.Oracle.Common
 		
 	    public string ParsingUser;
 
-	    public TCommon.ProductModule SourceModule;
+	    public TBaseCommon.ProductModule SourceModule;
 	}
 }

@@ -10,14 +10,14 @@ namespace ZenmeMex.Common.Applications.DataModels
         /// <summary>A condition row.</summary>
         public FilterCriteriaDataModel(string aOperatorName, string aOperatorType, object aValue, ICommand aCommand)
         {
-            FilterCritera = new FilterCriteria { OperatorName = aOperatorName, OperatorType = aOperatorType, Value = aValue };
+            FilterCritera = new FilterCriteria { OperatorName = aOperatorName, OperatorType = aOperatorType, OperatorValue = aValue };
             Command = aCommand;
         }
 
         /// <summary>The root row, joining the conditions with its operator ("And").</summary>
         public FilterCriteriaDataModel(string aOperatorName, ICommand aCommand)
         {
-            FilterCritera = new FilterCriteria { OperatorName = aOperatorName, IsRootNood = true };
+            FilterCritera = new FilterCriteria { ActionName = aOperatorName, IsRootNood = true };
             Command = aCommand;
         }
 

@@ -6,6 +6,8 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL.Models
     {
         All_Databases,
         All_User_Databases,
-        Selected_Databases
+        Selected_Databases,
+        /// <summary>The system databases (015's criteria text names it).</summary>
+        System
     }
 }

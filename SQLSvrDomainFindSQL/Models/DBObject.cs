@@ -7,5 +7,8 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL.Models
         public DBObject() { }
 
         public DBObject(string aID) : base(aID) { }
+
+        /// <summary>The object's name as the charts show it.</summary>
+        public string DisplayObjectName => SQLName;
     }
 }

@@ -1,4 +1,5 @@
 // Written from 012's callers (Find SQL's own domain): only the members they use.
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -14,6 +15,8 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL.Models
         public string SourceSchema { get; set; }
         public SourceType SSourceType { get; set; }
         public SetState State { get; set; }
+        /// <summary>When the search last started collecting (015 shows it).</summary>
+        public DateTime LastStartTime { get; set; }
         public FSUIAction SetAction { get; set; }
         public bool IsDeleted { get; set; }
         public bool? OutDated { get; set; }

@@ -43,6 +43,23 @@ namespace DevExpress.Utils
 
         public void ShowHint(string text) { ShowHint(text, null); }
 
+        private readonly System.Collections.Generic.Dictionary<Control, string[]> FControlHints = new System.Collections.Generic.Dictionary<Control, string[]>();
+
+        /// <summary>The hint shown while the mouse rests on the control: its title and text.</summary>
+        public void SetTitle(Control control, string title) { Hint(control)[0] = title; }
+        public void SetToolTip(Control control, string toolTip) { Hint(control)[1] = toolTip; }
+
+        private string[] Hint(Control control)
+        {
+            string[] hint;
+            if (!FControlHints.TryGetValue(control, out hint))
+            {
+                FControlHints[control] = hint = new string[2];
+                control.MouseHover += (s, e) => { if (!string.IsNullOrEmpty(hint[1])) ShowHint(hint[1], hint[0]); };
+            }
+            return hint;
+        }
+
         /// <summary>Shows superTip's lines while the mouse rests on control.</summary>
         public void SetSuperTip(Control control, SuperToolTip superTip) { FToolTip.SetToolTip(control, superTip?.ToString() ?? string.Empty); }
 

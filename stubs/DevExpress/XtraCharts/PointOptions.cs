@@ -7,6 +7,7 @@ namespace DevExpress.XtraCharts
     public class PointOptions
     {
         public string Pattern { get; set; } = "{V}";
+        public NumericOptions ValueNumericOptions { get; } = new NumericOptions();
 
         internal string Format(Series s, SeriesPoint p)
         {

@@ -17,6 +17,7 @@ namespace DevExpress.XtraCharts
         public Color TextColor { get; set; } = Color.Black;
         public Font Font { get; set; }
         public string TextPattern { get; set; } = string.Empty;
+        public PointOptions PointOptions { get; } = new PointOptions();
         public DefaultBoolean LineVisibility { get; set; } = DefaultBoolean.Default;
         public bool LineVisible { get { return LineVisibility == DefaultBoolean.True; } set { LineVisibility = value ? DefaultBoolean.True : DefaultBoolean.False; } }
         public ResolveOverlappingMode ResolveOverlappingMode { get; set; }

@@ -15,6 +15,8 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)PropertiesCore; } }
         public override string EditorTypeName { get { return "ImageComboBoxEdit"; } }
+        /// <summary>Raised when the chosen item's value changes.</summary>
+        public event System.EventHandler SelectedValueChanged { add { EditValueChanged += value; } remove { EditValueChanged -= value; } }
         protected internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemImageComboBox(); }
         internal override bool ReadOnlyByStyle { get { return true; } }
 

@@ -23,6 +23,7 @@ namespace DevExpress.XtraEditors
         }
 
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public SplitGroupPanel Panel1 { get; private set; }
         public SplitGroupPanel Panel2 { get; private set; }
 

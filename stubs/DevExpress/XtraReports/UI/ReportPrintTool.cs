@@ -13,6 +13,14 @@ namespace DevExpress.XtraReports.UI
         public XtraReport Report { get; private set; }
         public PrintPreviewFormEx PreviewForm { get { return FForm ?? (FForm = new PrintPreviewFormEx()); } }
 
+        /// <summary>The preview without waiting for it to close.</summary>
+        public void ShowPreview()
+        {
+            if (Report.PrintingSystem.Bricks.Count == 0) Report.CreateDocument();
+            PreviewForm.PrintingSystem = Report.PrintingSystem;
+            PreviewForm.Show();
+        }
+
         public void ShowPreviewDialog()
         {
             if (Report.PrintingSystem.Bricks.Count == 0) Report.CreateDocument();

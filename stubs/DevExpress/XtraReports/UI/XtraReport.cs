@@ -18,6 +18,7 @@ namespace DevExpress.XtraReports.UI
         public string Version { get; set; }
         public PrintingSystemBase PrintingSystem { get; } = new PrintingSystem();
         public bool Landscape { get; set; }
+        public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
         internal override int Order { get { return -1; } }
 
         public void CreateDocument() { CreateDocument(false); }
@@ -30,6 +31,11 @@ namespace DevExpress.XtraReports.UI
             foreach (Band b in Bands.OrderBy(b => b.Order))
             {
                 foreach (XRControl c in b) c.Render(PrintingSystem, new PointF(0, y));
+                if (b is DetailReportBand d)
+                {
+                    d.Render(PrintingSystem, new PointF(0, y));
+                    y += d.Bands.Sum(n => n.HeightF);
+                }
                 y += b.HeightF;
             }
             AfterPrint?.Invoke(this, EventArgs.Empty);

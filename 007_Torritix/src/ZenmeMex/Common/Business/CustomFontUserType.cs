@@ -35,5 +35,8 @@ namespace ZenmeMex.Common.Business
         PerfCenter,
         // Used by Optimize Indexes (017).
         SQL_SERVER, PlanCmpCtrl, GenScript,
+        AnalyzeImpact,
+        Main,
+        Tool,
     }
 }

@@ -52,6 +52,7 @@ namespace ZenmeMex.Common.Business
             Foglight,
             // Used by Optimize Indexes (017).
             SQLT, SQLWorkload,
+            AnalyzeImpact,
         }
 
         /// <summary>

@@ -79,7 +79,9 @@ namespace ZenmeMex.Common.Business
 
         public void InitOOP(string aPathedOOP, string aOOPAppName, bool aShowTrayIcon, uint aHeartbeatInterval, string aLogFilePath, string aLogFileName, int aLogFileSize, int aTotalLogFile, object aSender, string aExtraArguments)
         {
-            BaseCreate(true, aShowTrayIcon, aHeartbeatInterval, aLogFilePath, aLogFileName, aLogFileSize, aTotalLogFile, aSender);
+            // Off Windows the helper process cannot be reached (no named events, no WM_COPYDATA between processes):
+            // the engine is loaded into this process, as InitDirect does.
+            BaseCreate(Environment.OSVersion.Platform == PlatformID.Win32NT, aShowTrayIcon, aHeartbeatInterval, aLogFilePath, aLogFileName, aLogFileSize, aTotalLogFile, aSender);
             FPathedOOP = aPathedOOP;
             FOOPAppName = aOOPAppName;
             FExtraArguments = aExtraArguments ?? string.Empty;

@@ -197,6 +197,10 @@ namespace ZenmeMex.Common.Business
                     strCmd = "<OpenModule>MgrPlanGuidesMS</OpenModule>";
                     break;
 
+                case TMessageLocation.AIM:
+                    strCmd = "<OpenModule>AIM</OpenModule>";
+                    break;
+
                 case TMessageLocation.SQLsvr_UIA:
                     strCmd = "<OpenModule>UIAMS</OpenModule>";
                     break;

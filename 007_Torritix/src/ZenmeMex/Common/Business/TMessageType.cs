@@ -52,5 +52,7 @@ namespace ZenmeMex.Common.Business
         TUIEngine_SQLTuning_Workflow = 21, // The SQL Server workflow controller (Find SQL and Optimize Indexes send work on through it).
         // Used by Optimize Indexes (017).
         TUIEngine_UIA_SQLSvr, ControllerContainer, CriteriaSQLServer, sqlworkload,
+        AIM,
+        TCCW,
     };
 }

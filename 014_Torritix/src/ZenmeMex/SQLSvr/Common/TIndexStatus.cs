@@ -28,6 +28,11 @@ namespace ZenmeMex.SQLSvr.Common
         SameColumn = 0x20,
         [Description("The connection has been changed, some index options might be unavailable.")]
         VersionConflict = 0x40,
+        // What Analyze Impact's analysis does with an available index (its index advise).
+        Added = 0x80,
+        Dropped = 0x100,
+        Enabled = 0x200,
+        Disabled = 0x400,
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ namespace ZenmeMex.SQLSvr.Common
     public enum TLabSessionAndScenarioUIAction
     {
         None, Add, Load, Delete, Modify, Clear,
-        ClearAllRecords, ClearFirstRecord
+        ClearAllRecords, ClearFirstRecord,
+        View,
     }
 }

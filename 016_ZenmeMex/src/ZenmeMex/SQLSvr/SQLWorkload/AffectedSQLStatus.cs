@@ -38,7 +38,12 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         /// <summary>
         /// Invalid
         /// </summary>
-        Invalid
-
+        Invalid,
+        AffectedSQLImpactChanged,
+        ExecutionFailuredOnWorkloadDB,
+        ModuleRemoved,
+        NotAffected,
+        PlanRemoved,
+        SQLSavedInSQLWorkloadRepository,
     }
 }

@@ -72,6 +72,12 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         /// A null or empty criterion clears the selection; any other value is set as text, which
         /// may match no item.
         /// </summary>
+        /// <summary>As the two-argument form; a null value shows aDefaultString (Analyze Impact's default schema).</summary>
+        public static void CriteriaToComboValue(ComboBoxEdit cbe, string s, string aDefaultString)
+        {
+            CriteriaToComboValue(cbe, s ?? aDefaultString);
+        }
+
         public static void CriteriaToComboValue(ComboBoxEdit cbe, string s)
         {
             if (string.IsNullOrEmpty(s))
@@ -84,7 +90,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             }
         }
 
-        public static string ComboValueToCriteria(ComboBoxEdit cbe, bool aDefaultAsNull , string defaulString )
+        public static string ComboValueToCriteria(ComboBoxEdit cbe, bool aDefaultAsNull , string defaulString = null)
         {
              // Returns null when nothing is chosen, when "<All>" is shown, or when aDefaultAsNull
              // is set and the text equals defaulString, so every "no filter" case reaches callers

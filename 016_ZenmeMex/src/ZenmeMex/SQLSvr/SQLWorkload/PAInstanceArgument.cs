@@ -10,6 +10,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
    public class SGAGraphArgument
    {
       public string SetID;
+      public string Schema; // Analyze Impact: the SGA chart's schema
       public string ConnectionProfile;
       public string Database;
       public string Argument;

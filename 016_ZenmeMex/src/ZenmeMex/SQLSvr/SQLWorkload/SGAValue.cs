@@ -18,5 +18,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         User,
         // Used by Optimize Indexes (017).
         Buffcache, Instance, NowSGA, Schema, Size, StartSGA,
+        Action,
+        Module,
     }
 }

@@ -55,6 +55,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         public bool MatchKeyWord;   // Match only SQL keywords when parsing
         public int NumOfSkipChar;   // Number of Characters in SQL token line to skip
         public string ContinChar;   // Continuation character
+        public bool SkipDual;       // Skip statements on DUAL (the Oracle scanner's option)
 
         /// <summary>
         /// The defaults turn off every skip and match rule, so the SQL text is parsed as it stands.

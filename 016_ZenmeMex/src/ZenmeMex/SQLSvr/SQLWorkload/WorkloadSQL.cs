@@ -13,6 +13,13 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
    /// </summary>
    public class WorkloadSQL : UniqueID, IUpdate<WorkloadSQL>
    {
+      // The Oracle workload's members (Analyze Impact, 005): plan-statistics states, the DBMS_XPLAN plans, the text
+      // before SQL conversion, the conversions made and the classification.
+      public ZenmeMex.SQLWorkload.PlanStatStatus PlanStatStatus, CollectedSQLPlanStatStatus;
+      public string ParsedDBMSXPlan, ImprovedDBMSXPlan, SQLTextBeforeConversion;
+      public System.Collections.IList Conversions;
+      public ZenmeMex.SQLSvr.Common.TClassification Classification;
+
       protected UIAction FUIAction;
       protected TSQLStatementType FSQLType;
       private string FID;

@@ -8,6 +8,13 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
    /// </summary>
    public class WorkloadSQLs : IListDictionary<WorkloadSQL>
    {
+      /// <summary>True when a SQL with that ID is in the list (Analyze Impact).</summary>
+      public bool HasCollectedSQL(string aID)
+      {
+         WorkloadSQL sql;
+         return aID != null && TryGetValue(aID, out sql);
+      }
+
       /// <summary>
       /// An ImprovedSQL entry passes NotFound.Ignore, so it behaves differently for absent items
       /// than the other actions. Other UIAction values, including None, are skipped silently.

@@ -88,6 +88,19 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                 Invalid();
         }
 
+        /// <summary>The shown top-N and retention texts (Analyze Impact keeps them with its criteria).</summary>
+        public void GetData(out string aTopNSQL, out string aRetention)
+        {
+            aTopNSQL = lblTopNSQLValue.Text;
+            aRetention = lblRetentionValue.Text;
+        }
+
+        public void SetData(string aTopNSQL, string aRetention)
+        {
+            lblTopNSQLValue.Text = aTopNSQL ?? " n/a";
+            lblRetentionValue.Text = aRetention ?? " n/a";
+        }
+
         public void Clear()
         {
             lblRetentionValue.Text = lblTopNSQLValue.Text = " n/a";

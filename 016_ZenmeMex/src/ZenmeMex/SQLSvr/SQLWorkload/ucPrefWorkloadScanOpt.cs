@@ -77,6 +77,12 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             AutoScrollMinSize = DPI.Scale(new Size(494, 0), aFactor);
         }
 
+       /// <summary>The options' control, for a page that shows them inside its own layout.</summary>
+       public System.Windows.Forms.Control GetContent()
+       {
+           return this;
+       }
+
        public void GetSetting(ScanOptions aScanOptions)
        {
            aScanOptions.SkipComment = this.chkSkipComment.Checked;

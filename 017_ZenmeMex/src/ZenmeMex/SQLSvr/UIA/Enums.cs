@@ -160,7 +160,9 @@ namespace ZenmeMex.SQLSvr.UIA
   /// <summary>
   /// Stopped, Started and Scheduled are mutually exclusive; None means no mode has been set.
   /// </summary>
-  public enum RunMode { None, Stopped, Started, Scheduled }
+  public enum RunMode { None, Stopped, Started, Scheduled,
+  // Used by Optimize Indexes (017).
+  Empty, }
 
   /// <summary>
   /// Grouped by phase: SC collects SQL, TL fills tables, IC finds index candidates, GA builds
@@ -195,6 +197,8 @@ namespace ZenmeMex.SQLSvr.UIA
 
     GAFillingIndexes, GAPausedIndexes, GAPausingIndexes, 
     GAErrorFillingIndexes, GAErrorFillingIndexesStillScheduling,
+    // Used by Optimize Indexes (017).
+    Empty, SCBlank,
   }
 
   /// <summary>

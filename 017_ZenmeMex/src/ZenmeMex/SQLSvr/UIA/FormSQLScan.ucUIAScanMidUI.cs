@@ -143,7 +143,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     }
                     break;
                 case ReturnType.Cancelled:
-                case ReturnType.End:
+                case ReturnType.Complete:
                 case ReturnType.Failed:
                     // Pause is cleared together with ManualScan so a later scan does not start in
                     // the "Stopping..." state.
@@ -157,7 +157,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     // has ended, failed or been cancelled.
                     FREFs = null;
                     break;
-                case ReturnType.InProgress:
+                case ReturnType.Content:
                     if (IsCurrent(laSet) && IsCurrentScan(aResult))
                     {
                         if (laSet.ScannedSQLs != null)

@@ -18,7 +18,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             foreach (Gen item in eles)
             {
-                this.Store(item, Found.Reject, NotFound.Store);
+                this.Store(item, Found.Reject, NotFound.Add);
             }
         }
 
@@ -29,7 +29,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             foreach (Gen item in eles)
             {
-                this.Store(item, Found.Update, NotFound.Store);
+                this.Store(item, Found.Update, NotFound.Add);
             }
         }
 

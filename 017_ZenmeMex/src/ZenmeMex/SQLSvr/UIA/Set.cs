@@ -163,6 +163,12 @@ namespace ZenmeMex.SQLSvr.UIA
         /// <summary>
         /// True when either an error message is present or the state itself is an error state.
         /// </summary>
+        /// <summary>A schedule is set when the set holds an enabled one of some mode.</summary>
+        public bool HasScheduleSetting()
+        {
+            return Schedule != null && Schedule.Enable && Schedule.Mode != WindowsScheduleMode.None;
+        }
+
         public bool HasError()
         {
             return !string.IsNullOrEmpty(Error);

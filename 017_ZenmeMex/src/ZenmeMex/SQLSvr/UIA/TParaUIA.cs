@@ -23,10 +23,10 @@ namespace ZenmeMex.SQLSvr.UIA
                 return;
             // Exact match on "T": any other text, including an empty value or a lower-case "t",
             // gives false.
-            FUIADebugBalanceCost = TConnectionManager.GetStrParameterValue(SSParameterKey.db_debug_balanceCost) == "T";
-            FUIAGoalCostCheckState = TConnectionManager.GetStrParameterValue(SSParameterKey.db_GoalCostCheckState) == "T";
-            FUIAGoalCPUCheckState = TConnectionManager.GetStrParameterValue(SSParameterKey.db_GoalCPUCheckState) == "T";
-            FUIAGoalIOCheckState = TConnectionManager.GetStrParameterValue(SSParameterKey.db_GoalIOCheckState) == "T";
+            FUIADebugBalanceCost = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIADebugBalancedCost) == "T";
+            FUIAGoalCostCheckState = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAGoalCostCheckState) == "T";
+            FUIAGoalCPUCheckState = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAGoalCPUCheckState) == "T";
+            FUIAGoalIOCheckState = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAGoalIOCheckState) == "T";
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 // Only the exact text "T" means true; a missing, empty or differently cased value
                 // reads as false.
-                if (TConnectionManager.GetStrParameterValue(SSParameterKey.UIAWorkloadReport_ShowWorkloadSummary) == "T")
+                if (TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowWorkloadSummary) == "T")
                 {
                     FUIAWorkloadReport_ShowWorkloadSummary = true;
                 }
@@ -67,11 +67,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 {
                     // Booleans are kept in the store as the single letters "T" and "F", the same
                     // form the getters test for.
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowWorkloadSummary, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowWorkloadSummary, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowWorkloadSummary, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowWorkloadSummary, "F");
                 }
             }
         }
@@ -103,11 +103,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIAGoalCostCheckState = value;
                 if (FUIAGoalCostCheckState)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.db_GoalCostCheckState, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalCostCheckState, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.db_GoalCostCheckState, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalCostCheckState, "F");
                 }
             }
         }
@@ -125,11 +125,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIAGoalCPUCheckState = value;
                 if (FUIAGoalCPUCheckState)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.db_GoalCPUCheckState, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalCPUCheckState, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.db_GoalCPUCheckState, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalCPUCheckState, "F");
                 }
             }
         }
@@ -148,11 +148,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIAGoalIOCheckState = value;
                 if (FUIAGoalIOCheckState)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.db_GoalIOCheckState, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalIOCheckState, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.db_GoalIOCheckState, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalIOCheckState, "F");
                 }
             }
         }
@@ -166,7 +166,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                if (TConnectionManager.GetStrParameterValue(SSParameterKey.UIASummarySQLGridFreezeRows) == "T")
+                if (TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIASummarySQLGridFreezeRows) == "T")
                 {
                     FUIASummarySQLGridFreezeRows = true;
                 }
@@ -182,11 +182,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIASummarySQLGridFreezeRows = value;
                 if (FUIASummarySQLGridFreezeRows)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIASummarySQLGridFreezeRows, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIASummarySQLGridFreezeRows, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIASummarySQLGridFreezeRows, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIASummarySQLGridFreezeRows, "F");
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                if (TConnectionManager.GetStrParameterValue(SSParameterKey.UIASummaryIndexGridFreezeRows) == "T")
+                if (TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIASummaryIndexGridFreezeRows) == "T")
                 {
                     FUIASummaryIndexGridFreezeRows = true;
                 }
@@ -216,11 +216,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIASummaryIndexGridFreezeRows = value;
                 if (FUIASummaryIndexGridFreezeRows)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIASummaryIndexGridFreezeRows, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIASummaryIndexGridFreezeRows, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIASummaryIndexGridFreezeRows, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIASummaryIndexGridFreezeRows, "F");
                 }
             }
         }
@@ -234,7 +234,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                if (TConnectionManager.GetStrParameterValue(SSParameterKey.UIAWorkloadReport_ShowImpactedSQL) == "T")
+                if (TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowImpactedSQL) == "T")
                 {
                     FUIAWorkloadReport_ShowImpactedSQL = true;
                 }
@@ -250,11 +250,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIAWorkloadReport_ShowImpactedSQL = value;
                 if (FUIAWorkloadReport_ShowImpactedSQL)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowImpactedSQL, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowImpactedSQL, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowImpactedSQL, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowImpactedSQL, "F");
                 }
             }
         }
@@ -270,7 +270,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                if (TConnectionManager.GetStrParameterValue(SSParameterKey.UIAWorkloadReport_ShowImpactedSQLDetails) == "T")
+                if (TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowImpactedSQLDetails) == "T")
                 {
                     FUIAWorkloadReport_ShowImpactedSQLDetails = true;
                 }
@@ -286,11 +286,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIAWorkloadReport_ShowImpactedSQLDetails = value;
                 if (FUIAWorkloadReport_ShowImpactedSQLDetails)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowImpactedSQLDetails, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowImpactedSQLDetails, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowImpactedSQLDetails, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowImpactedSQLDetails, "F");
                 }
             }
         }
@@ -304,7 +304,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                if (TConnectionManager.GetStrParameterValue(SSParameterKey.UIAWorkloadReport_ShowWorkloadInformation) == "T")
+                if (TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowWorkloadInformation) == "T")
                 {
                     FUIAWorkloadReport_ShowWorkloadInformation = true;
                 }
@@ -320,11 +320,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIAWorkloadReport_ShowWorkloadInformation = value;
                 if (FUIAWorkloadReport_ShowWorkloadInformation)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowWorkloadInformation, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowWorkloadInformation, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowWorkloadInformation, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowWorkloadInformation, "F");
                 }
             }
         }
@@ -338,7 +338,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                if (TConnectionManager.GetStrParameterValue(SSParameterKey.UIAWorkloadReport_ShowRecommendedIndexes) == "T")
+                if (TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowRecommendedIndexes) == "T")
                 {
                     FUIAWorkloadReport_ShowRecommendedIndexes = true;
                 }
@@ -354,11 +354,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIAWorkloadReport_ShowRecommendedIndexes = value;
                 if (FUIAWorkloadReport_ShowRecommendedIndexes)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowRecommendedIndexes, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowRecommendedIndexes, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowRecommendedIndexes, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowRecommendedIndexes, "F");
                 }
             }
         }
@@ -373,7 +373,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                if (TConnectionManager.GetStrParameterValue(SSParameterKey.UIAWorkloadReport_ShowIndexScripts) == "T")
+                if (TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowIndexScripts) == "T")
                 {
                     FUIAWorkloadReport_ShowIndexScripts = true;
                 }
@@ -389,11 +389,11 @@ namespace ZenmeMex.SQLSvr.UIA
                 FUIAWorkloadReport_ShowIndexScripts = value;
                 if (FUIAWorkloadReport_ShowIndexScripts)
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowIndexScripts, "T");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowIndexScripts, "T");
                 }
                 else
                 {
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAWorkloadReport_ShowIndexScripts, "F");
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAWorkloadReport_ShowIndexScripts, "F");
                 }
             }
         }
@@ -411,7 +411,7 @@ namespace ZenmeMex.SQLSvr.UIA
             get
             {
                 // Each get reloads from the store and overwrites the cached field.
-                FUIAThresholdColor = TConnectionManager.GetIntParameterValue(SSParameterKey.UIAThresholdColor);
+                FUIAThresholdColor = TConnectionManager.GetIntParameterValue(SSParameterKey.SSUIAThresholdColor);
                 return FUIAThresholdColor;
             }
 
@@ -419,7 +419,7 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 FUIAThresholdColor = value;
                 // Written unconditionally, even when the value equals the one already stored.
-                TConnectionManager.SetParameterValue(SSParameterKey.UIAThresholdColor, value.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSUIAThresholdColor, value.ToString());
             }
         }
 
@@ -433,14 +433,14 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAGoalCostColor = TConnectionManager.GetIntParameterValue(SSParameterKey.UIAGoalCostColor);
+                FUIAGoalCostColor = TConnectionManager.GetIntParameterValue(SSParameterKey.SSUIAGoalCostColor);
                 return FUIAGoalCostColor;
             }
 
             set
             {
                 FUIAGoalCostColor = value;
-                TConnectionManager.SetParameterValue(SSParameterKey.UIAGoalCostColor, value.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalCostColor, value.ToString());
             }
         }
 
@@ -454,14 +454,14 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAGoalCPUColor = TConnectionManager.GetIntParameterValue(SSParameterKey.UIAGoalCPUColor);
+                FUIAGoalCPUColor = TConnectionManager.GetIntParameterValue(SSParameterKey.SSUIAGoalCPUColor);
                 return FUIAGoalCPUColor;
             }
 
             set
             {
                 FUIAGoalCPUColor = value;
-                TConnectionManager.SetParameterValue(SSParameterKey.UIAGoalCPUColor, value.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalCPUColor, value.ToString());
             }
         }
 
@@ -478,14 +478,14 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAGoalIOColor = TConnectionManager.GetIntParameterValue(SSParameterKey.UIAGoalIOColor);
+                FUIAGoalIOColor = TConnectionManager.GetIntParameterValue(SSParameterKey.SSUIAGoalIOColor);
                 return FUIAGoalIOColor;
             }
 
             set
             {
                 FUIAGoalIOColor = value;
-                TConnectionManager.SetParameterValue(SSParameterKey.UIAGoalIOColor, value.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalIOColor, value.ToString());
             }
         }
 
@@ -499,14 +499,14 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAGoalTimeColor = TConnectionManager.GetIntParameterValue(SSParameterKey.UIAGoalTimeColor);
+                FUIAGoalTimeColor = TConnectionManager.GetIntParameterValue(SSParameterKey.SSUIAGoalTimeColor);
                 return FUIAGoalTimeColor;
             }
 
             set
             {
                 FUIAGoalTimeColor = value;
-                TConnectionManager.SetParameterValue(SSParameterKey.UIAGoalTimeColor, value.ToString());
+                TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalTimeColor, value.ToString());
             }
         }
 
@@ -521,7 +521,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAThresholdCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.UIAThresholdCustomColor);
+                FUIAThresholdCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAThresholdCustomColor);
                 return FUIAThresholdCustomColor;
             }
             set
@@ -531,7 +531,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 if (FUIAThresholdCustomColor != value)
                 {
                     FUIAThresholdCustomColor = value;
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAThresholdCustomColor, value);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAThresholdCustomColor, value);
                 }
             }
         }
@@ -546,7 +546,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAGoalCostCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.UIAGoalCostCustomColor);
+                FUIAGoalCostCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAGoalCostCustomColor);
                 return FUIAGoalCostCustomColor;
             }
             set
@@ -554,7 +554,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 if (FUIAGoalCostCustomColor != value)
                 {
                     FUIAGoalCostCustomColor = value;
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAGoalCostCustomColor, value);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalCostCustomColor, value);
                 }
             }
         }
@@ -569,7 +569,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAGoalCPUCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.UIAGoalCPUCustomColor);
+                FUIAGoalCPUCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAGoalCPUCustomColor);
                 return FUIAGoalCPUCustomColor;
             }
             set
@@ -577,7 +577,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 if (FUIAGoalCPUCustomColor != value)
                 {
                     FUIAGoalCPUCustomColor = value;
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAGoalCPUCustomColor, value);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalCPUCustomColor, value);
                 }
             }
         }
@@ -592,7 +592,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAGoalIOCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.UIAGoalIOCustomColor);
+                FUIAGoalIOCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAGoalIOCustomColor);
                 return FUIAGoalIOCustomColor;
             }
             set
@@ -600,7 +600,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 if (FUIAGoalIOCustomColor != value)
                 {
                     FUIAGoalIOCustomColor = value;
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAGoalIOCustomColor, value);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalIOCustomColor, value);
                 }
             }
         }
@@ -614,7 +614,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAGoalTimeCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.UIAGoalTimeCustomColor);
+                FUIAGoalTimeCustomColor = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAGoalTimeCustomColor);
                 return FUIAGoalTimeCustomColor;
             }
             set
@@ -622,7 +622,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 if (FUIAGoalTimeCustomColor != value)
                 {
                     FUIAGoalTimeCustomColor = value;
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAGoalTimeCustomColor, value);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAGoalTimeCustomColor, value);
                 }
             }
         }
@@ -637,7 +637,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                FUIAScanOptions = TConnectionManager.GetStrParameterValue(SSParameterKey.UIAScanOptions);
+                FUIAScanOptions = TConnectionManager.GetStrParameterValue(SSParameterKey.SSUIAScanOptions);
                 return FUIAScanOptions;
             }
             set
@@ -645,7 +645,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 if (FUIAScanOptions != value)
                 {
                     FUIAScanOptions = value;
-                    TConnectionManager.SetParameterValue(SSParameterKey.UIAScanOptions, value);
+                    TConnectionManager.SetParameterValue(SSParameterKey.SSUIAScanOptions, value);
                 }
             }
         }
@@ -661,7 +661,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                return TConnectionManager.GetBolParameterValue(SSParameterKey.Scanner_SkipComment);
+                return TConnectionManager.GetBolParameterValue(SSParameterKey.SSScannerSkipComment);
             }
         }
 
@@ -669,14 +669,14 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                return TConnectionManager.GetBolParameterValue(SSParameterKey.Scanner_SkipTables);
+                return TConnectionManager.GetBolParameterValue(SSParameterKey.SSScannerSkipTables);
             }
         }
         public bool Scanner_MatchKeyWord
         {
             get
             {
-                return TConnectionManager.GetBolParameterValue(SSParameterKey.Scanner_MatchKeyWord);
+                return TConnectionManager.GetBolParameterValue(SSParameterKey.SSScannerMatchKeyWord);
             }
         }
 
@@ -687,7 +687,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                return TConnectionManager.GetIntParameterValue(SSParameterKey.Scanner_NumOfSkipChar);
+                return TConnectionManager.GetIntParameterValue(SSParameterKey.SSScannerNumOfSkipChar);
             }
         }
 
@@ -698,7 +698,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             get
             {
-                return TConnectionManager.GetStrParameterValue(SSParameterKey.Scanner_ContinChar);
+                return TConnectionManager.GetStrParameterValue(SSParameterKey.SSScannerContinChar);
             }
         }
     }

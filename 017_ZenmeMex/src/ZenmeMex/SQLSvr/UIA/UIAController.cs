@@ -141,7 +141,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     // wrapped in one Set, but only when aGetXMLType is ToBeRun; otherwise an empty
                     // string is returned.
                     default:
-                        if (aGetXMLType == TGetXMLType.ToBeRun)
+                        if (aGetXMLType == TGetXMLType.Normal)
                         {
                             // The cast throws InvalidCastException if aMessage is not a Set, and
                             // the exception reaches the caller.
@@ -158,7 +158,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         strCmd = AttachtoXMLCommand(command, "<Sets>" + UIAXML.Write((Set)aMessage) + "</Sets>");
                         break;
                     case UIACommand.LoadSetList:
-                        if (aGetXMLType == TGetXMLType.ToBeRun)
+                        if (aGetXMLType == TGetXMLType.Normal)
                         {
                             // in Beta the clean flag is passed in
                             bool clean = false;
@@ -621,7 +621,7 @@ namespace ZenmeMex.SQLSvr.UIA
             // content. Message types that are not listed are returned as Silence and ignored.
             switch (TXMLOperator.getMessageType(aMessageReturn))
             {
-                case TMessageType.mcoProgress:
+                case TMessageType.Content:
                     UIAEngineError e = IsErrorMessage(aMessageReturn);
                     if (e == null)
                         return ReturnType.Content;
@@ -630,12 +630,12 @@ namespace ZenmeMex.SQLSvr.UIA
                         outError = e;
                         return ReturnType.Exception;
                     }
-                case TMessageType.mcoWarning:
+                case TMessageType.Warning:
                     return ReturnType.UserAlert;
-                case TMessageType.mcoFailed:
+                case TMessageType.Engine_Error:
                     return ReturnType.UserAlertFailure;
-                case TMessageType.mcoReturn:
-                    return ReturnType.Completion;
+                case TMessageType.Complete:
+                    return ReturnType.Complete;
                 default:
                     return ReturnType.Silence;
             }
@@ -686,7 +686,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         break;
 					case ReturnType.UserAlert:
 					case ReturnType.UserAlertFailure:
-			        case ReturnType.Completion:
+			        case ReturnType.Complete:
                         NonContentProgressUsualCase(command, type, control, aMessageSent);
                         break;
 					default:
@@ -732,7 +732,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 UpdateErrorMessage(s);
 
                 // actionName is read but not used below.
-                UIACommand actionName = s.UIAction;
+                UIAction actionName = s.UIAction;
                 switch (aCommand)
                 {
                     case UIACommand.StartCollect:
@@ -767,7 +767,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             // Each update is sent only when its field holds a value, so a partial reply does not
             // clear values the screens already show.
-            if (aSet.State != ETStatus.NoStatus)
+            if (aSet.State != SetState.None)
             {
                 this.ExecuteInUI(new TCommandWithCallerID(ControllerAction.UpdateSetState, UIAControl.Tab), aSet);   
                 this.ExecuteInUI(new TCommandWithCallerID(ControllerAction.UpdateSetState, UIAControl.CollectCriteria), aSet);
@@ -779,7 +779,7 @@ namespace ZenmeMex.SQLSvr.UIA
         }
         private void UpdateSetRunMode(Set aSet)
         {
-            if (aSet.RunMode != SetRunMode.NoStatus)
+            if (aSet.RunMode != RunMode.None)
             {
                 this.ExecuteInUI(new TCommandWithCallerID(ControllerAction.UpdateSetRunMode, UIAControl.Desc), aSet);
                 this.ExecuteInUI(new TCommandWithCallerID(ControllerAction.UpdateSetRunMode, UIAControl.Collect), aSet);
@@ -906,7 +906,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                 if (s1.ID == s2.ID)
                                     // as for the sql Engine,  it does not matter whether it is displaying progress or
                                     // producing result, we go to the same processing work flow all the time
-                                    d.Action = TActionInDispatcher.Pause;
+                                    d.Action = TActionInDispatcher.Pausing;
                             }
                         }
                         break;
@@ -1017,13 +1017,13 @@ namespace ZenmeMex.SQLSvr.UIA
                         ScanCriteria sc = setMessage.ScanCriteria;
                         switch (sc.Type)
                         {
-                            case ScanType.Dictionary: 
+                            case ScanType.Clipboard: 
                                 UsageStatistics_OptimizeIndexes_ScanCode_Clipboard();
                                 break;
                             case ScanType.File: 
                                 UsageStatistics_OptimizeIndexes_ScanCode_File();
                                 break;
-                            case ScanType.Database: 
+                            case ScanType.DBObject: 
                                 UsageStatistics_OptimizeIndexes_ScanCode_DBObject();
                                 break;
                         }

@@ -88,16 +88,16 @@ namespace ZenmeMex.SQLSvr.UIA
                 // for them.
                 switch (CurrentSet.Goal)
                 {
-                    case Goal.CompositeCost:
+                    case Goal.Cost:
                         ip_Value = "Cost";
                         break;
                     case Goal.Balance:
                         ip_Value = "Balanced";
                         break;
-                    case Goal.CPUCost:
+                    case Goal.CPU:
                         ip_Value = "CPU Cost";
                         break;
-                    case Goal.IOCost:
+                    case Goal.IO:
                         ip_Value = "IO Cost";
                         break;
                 }
@@ -329,7 +329,7 @@ namespace ZenmeMex.SQLSvr.UIA
 			{
 			    // This is the number of used statements whose type is SELECT. It is the numerator
 			    // of the percentage below.
-			    int categoryCount = CurrentSet.SQLCounters.GetUsedSQL(TSQLStatementType.SELECT);
+			    int categoryCount = CurrentSet.SQLCounters.GetUsedSQL(TSQLStatementType.Select);
 			    // The percentage here is the SELECT count divided by UsedSQL, converted to
 			    // percent. For example, 30 SELECTs out of 120 used statements gives 25, which
 			    // falls in "25% ~ 49%". Fractional results between whole-number bounds, such as

@@ -76,7 +76,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     // old set's data; any later reader of the old set finds these fields null.
                     if (aOldSet != null)
                     {
-		                aOldSet.Goal = ZenmeMex.SQLWorkload.Goal.Runtime;
+		                aOldSet.Goal = ZenmeMex.SQLWorkload.Goal.Time;
 						aOldSet.AdvancedOption = null;
                         aOldSet.Schedule = null;
                         aOldSet.StopCondition = null;

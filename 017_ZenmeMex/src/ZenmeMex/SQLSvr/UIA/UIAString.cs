@@ -2,11 +2,7 @@ using System;
 using System.Globalization;
 using System.Threading;
 
-using RAPIDSQL.SQLTuning.Common;
 using ZenmeMex.Common;
-using ZenmeMex.Domain.Common;
-using ZenmeMex.Business.Common;
-using ZenmeMex.ConnectionPoolWrapper;
 
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Business.Common;
@@ -259,15 +255,15 @@ namespace ZenmeMex.SQLSvr.UIA
       /// <summary>
       /// New and unknown states both show as blank, so a blank cell cannot tell them apart.
       /// </summary>
-      public static string ToSQLState(SQLWorkload.SQLState aSQLState)
+      public static string ToSQLState(ZenmeMex.SQLWorkload.SQLState aSQLState)
       {
          switch (aSQLState)
          {
-            case SQLWorkload.SQLState.New: return "";
-            case SQLWorkload.SQLState.Valid: return "Valid";
-            case SQLWorkload.SQLState.Invalid: return "Invalid";
-            case SQLWorkload.SQLState.HasPlan: return "Has Plan";
-            case SQLWorkload.SQLState.NotValidated: return Z_NotValidated;
+            case ZenmeMex.SQLWorkload.SQLState.None: return "";
+            case ZenmeMex.SQLWorkload.SQLState.Valid: return "Valid";
+            case ZenmeMex.SQLWorkload.SQLState.Invalid: return "Invalid";
+            case ZenmeMex.SQLWorkload.SQLState.HasPlan: return "Has Plan";
+            case ZenmeMex.SQLWorkload.SQLState.NotValidated: return Z_NotValidated;
             default: return "";
          }
       }
@@ -295,10 +291,10 @@ namespace ZenmeMex.SQLSvr.UIA
             case WindowsScheduleMode.Daily: return Z_WS_DAILY;
             case WindowsScheduleMode.Weekly: return Z_WS_WEEKLY;
             case WindowsScheduleMode.Monthly: return Z_WS_MONTHLY;
-            case WindowsScheduleMode.OnceOnly: return Z_WS_ONCE;
-            case WindowsScheduleMode.OnStartup: return Z_WS_ONSTART;
-            case WindowsScheduleMode.OnLogon: return Z_WS_ONLOGON;
-            case WindowsScheduleMode.OnIdle: return Z_WS_ONIDLE;
+            case WindowsScheduleMode.Once: return Z_WS_ONCE;
+            case WindowsScheduleMode.Startup: return Z_WS_ONSTART;
+            case WindowsScheduleMode.Logon: return Z_WS_ONLOGON;
+            case WindowsScheduleMode.Idle: return Z_WS_ONIDLE;
             default: return Z_WS_ONCE;
          }
       }
@@ -386,7 +382,7 @@ namespace ZenmeMex.SQLSvr.UIA
       }
 
       /// <summary>
-      /// An unknown name or null gives SQLState.New, which ToSQLState shows as blank.
+      /// An unknown name or null gives SQLState.None, which ToSQLState shows as blank.
       /// </summary>
       public static SQLState ToSQLStatus(string value)
       {
@@ -396,7 +392,7 @@ namespace ZenmeMex.SQLSvr.UIA
          }
          catch (ArgumentException)
          {
-            return SQLState.New;
+            return SQLState.None;
          }
       }
 
@@ -542,10 +538,10 @@ namespace ZenmeMex.SQLSvr.UIA
             case Z_WS_DAILY: return WindowsScheduleMode.Daily;
             case Z_WS_WEEKLY: return WindowsScheduleMode.Weekly;
             case Z_WS_MONTHLY: return WindowsScheduleMode.Monthly;
-            case Z_WS_ONSTART: return WindowsScheduleMode.OnStartup;
-            case Z_WS_ONLOGON: return WindowsScheduleMode.OnLogon;
-            case Z_WS_ONIDLE: return WindowsScheduleMode.OnIdle;
-            case Z_WS_ONCE: return WindowsScheduleMode.OnceOnly;
+            case Z_WS_ONSTART: return WindowsScheduleMode.Startup;
+            case Z_WS_ONLOGON: return WindowsScheduleMode.Logon;
+            case Z_WS_ONIDLE: return WindowsScheduleMode.Idle;
+            case Z_WS_ONCE: return WindowsScheduleMode.Once;
             default: return WindowsScheduleMode.None;
          }
       }
@@ -574,8 +570,8 @@ namespace ZenmeMex.SQLSvr.UIA
       {
          switch (s)
          {
-            case "ASC": return TColumnOrder.ASC;
-            case "DESC": return TColumnOrder.DESC;
+            case "ASC": return TColumnOrder.Asc;
+            case "DESC": return TColumnOrder.Desc;
             default: return TColumnOrder.Ignore;
          }
       }
@@ -603,15 +599,15 @@ namespace ZenmeMex.SQLSvr.UIA
       /// Short labels for display only. No method here parses them back, and an unlisted source
       /// gives "".
       /// </summary>
-      public static string TextFrom(SQLWorkload.CollectSource aSource)
+      public static string TextFrom(ZenmeMex.SQLWorkload.CollectSource aSource)
       {
          switch (aSource)
          {
-            case SQLWorkload.CollectSource.SQLProfiler: return "SQL Profiler";
-            case SQLWorkload.CollectSource.ProactiveAnalysis: return "PA";
-            case SQLWorkload.CollectSource.PlanCache: return "Plan Cache";
-            case SQLWorkload.CollectSource.NewSQL: return "Manual";
-            case SQLWorkload.CollectSource.SOSSE: return "SOSSE";
+            case ZenmeMex.SQLWorkload.CollectSource.SSSQLProfiler: return "SQL Profiler";
+            case ZenmeMex.SQLWorkload.CollectSource.SSPA: return "PA";
+            case ZenmeMex.SQLWorkload.CollectSource.SSPlanCache: return "Plan Cache";
+            case ZenmeMex.SQLWorkload.CollectSource.NewSQL: return "Manual";
+            case ZenmeMex.SQLWorkload.CollectSource.SSSoSSE: return "SOSSE";
             default: return "";
          }
       }
@@ -620,12 +616,12 @@ namespace ZenmeMex.SQLSvr.UIA
       /// Display text for the ignore flag, which is different from the tokens From(UserIgnore)
       /// writes.
       /// </summary>
-      public static string ToDisplayText(SQLWorkload.UserIgnore ignore)
+      public static string ToDisplayText(ZenmeMex.SQLWorkload.UserIgnore ignore)
       {
          switch (ignore)
          {
-            case SQLWorkload.UserIgnore.None: return Z_InUse;
-            case SQLWorkload.UserIgnore.IgnoreByUser: return Z_MarkedAsIgnoreByUser;
+            case ZenmeMex.SQLWorkload.UserIgnore.None: return Z_InUse;
+            case ZenmeMex.SQLWorkload.UserIgnore.IgnoreByUser: return Z_MarkedAsIgnoreByUser;
             default: return "";
          }
       }
@@ -638,9 +634,9 @@ namespace ZenmeMex.SQLSvr.UIA
       {
          switch (s)
          {
-            case Z_InUse: return SQLWorkload.UserIgnore.None;
-            case Z_MarkedAsIgnoreByUser: return SQLWorkload.UserIgnore.IgnoreByUser;
-            default: return SQLWorkload.UserIgnore.System;
+            case Z_InUse: return ZenmeMex.SQLWorkload.UserIgnore.None;
+            case Z_MarkedAsIgnoreByUser: return ZenmeMex.SQLWorkload.UserIgnore.IgnoreByUser;
+            default: return ZenmeMex.SQLWorkload.UserIgnore.System;
          }
       }
 
@@ -648,15 +644,15 @@ namespace ZenmeMex.SQLSvr.UIA
       /// Like From(Week), but an unlisted week gives "" instead of FIRST, so no week argument is
       /// produced.
       /// </summary>
-      public static string ArgumentFrom(SQLWorkload.Week week)
+      public static string ArgumentFrom(ZenmeMex.SQLWorkload.Week week)
       {
          switch (week)
          {
-            case SQLWorkload.Week.First: return Z_WS_FIRST;
-            case SQLWorkload.Week.Second: return Z_WS_SECOND;
-            case SQLWorkload.Week.Third: return Z_WS_THIRD;
-            case SQLWorkload.Week.Fourth: return Z_WS_FOURTH;
-            case SQLWorkload.Week.Last: return Z_WS_LAST;
+            case ZenmeMex.SQLWorkload.Week.First: return Z_WS_FIRST;
+            case ZenmeMex.SQLWorkload.Week.Second: return Z_WS_SECOND;
+            case ZenmeMex.SQLWorkload.Week.Third: return Z_WS_THIRD;
+            case ZenmeMex.SQLWorkload.Week.Fourth: return Z_WS_FOURTH;
+            case ZenmeMex.SQLWorkload.Week.Last: return Z_WS_LAST;
             default: return "";
          }
       }

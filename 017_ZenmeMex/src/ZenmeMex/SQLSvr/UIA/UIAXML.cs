@@ -748,7 +748,7 @@ namespace ZenmeMex.SQLSvr.UIA
 								// The return value of VagueParseBool is the parsed flag; the out
 								// value is unused here. An unparseable attribute counts as not
 								// ignored.
-								outSQL.UserIgnore = TSqlsvrCommon.VagueParseBool(reader.Value, out _Bool, false) ? UserIgnore.Yes : UserIgnore.No;
+								outSQL.UserIgnore = TSqlsvrCommon.VagueParseBool(reader.Value, out _Bool, false) ? UserIgnore.IgnoreByUser : UserIgnore.InUse;
 							}
 							else if (reader.Name == Z_systemignoredtype)
 								outSQL.SystemIgnore = UIAString.ToSystemIgnore(reader.Value);
@@ -1646,7 +1646,7 @@ namespace ZenmeMex.SQLSvr.UIA
 				_Writer.WriteAttributeString(Z_id, aSet.ID);
 			// Draft is the state left out, so the element carries a status attribute only for the
 			// other states.
-			if (aSet.State != TState.Draft)
+			if (aSet.State != SetState.None)
 				_Writer.WriteAttributeString(Z_status, aSet.State.ToString());
 
 			if (!String.IsNullOrEmpty(aSet.ConnectionProfile))
@@ -2002,7 +2002,7 @@ namespace ZenmeMex.SQLSvr.UIA
 						_Writer.WriteAttributeString(Z_id, aIgnoreSQLs.Set.ID);
 
 					// The flag is written as bool.ToString(), so it appears as True or False.
-					_Writer.WriteElementString(Z_UserIgnored, (aIgnoreSQLs.Ignore == UserIgnore.Yes).ToString());
+					_Writer.WriteElementString(Z_UserIgnored, (aIgnoreSQLs.Ignore == UserIgnore.IgnoreByUser).ToString());
 					// Only the ids of the Set's SQLs are sent, together with a single UserIgnored
 					// flag that applies to all of them.
 					Write(_Writer, aIgnoreSQLs.Set.SQLs);

@@ -5,28 +5,19 @@ using System.Drawing;
 using System.Drawing.Printing;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList;
 using ZenmeMex.Common;
 using ZenmeMex.Common.DevExpressCtrls;
-using ZenmeMex.Common.DomainModel;
-using ZenmeMex.Common.Enum;
-using ZenmeMex.Common.Utils;
 using ZenmeMex.MessageBox;
-using ZenmeMex.Modules;
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Business;
-using ZenmeMex.SQLSvr.Business.WorkloadGrid;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.SQLSvr.DomainModel;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.SQLSvr.Domain.WorkloadGrid;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
-using ZenmeMex.TraceReader;
 
 namespace ZenmeMex.SQLSvr.UIA
 {
@@ -99,11 +90,11 @@ namespace ZenmeMex.SQLSvr.UIA
                     {
                         // The trailing comma separates this value from the next label on the same
                         // line. The CPU label is built without one.
-                        lblCostImproments.Text = "Cost " + SQLWorkloadString.PercentString(CurrentGen.GetReduceValue(Goal.EstimatedCost)) + ",";
+                        lblCostImproments.Text = "Cost " + SQLWorkloadString.PercentString(CurrentGen.GetReduceValue(Goal.Cost)) + ",";
 
-                        lblCPUImprovement.Text = "CPU Cost " + SQLWorkloadString.PercentString(CurrentGen.GetReduceValue(Goal.CPUTime));
+                        lblCPUImprovement.Text = "CPU Cost " + SQLWorkloadString.PercentString(CurrentGen.GetReduceValue(Goal.CPU));
 
-                        lblIOImprovement.Text = "IO Cost " + SQLWorkloadString.PercentString(CurrentGen.GetReduceValue(Goal.IOCost)) + ",";
+                        lblIOImprovement.Text = "IO Cost " + SQLWorkloadString.PercentString(CurrentGen.GetReduceValue(Goal.IO)) + ",";
 
                         if (CurrentGen.Indexes != null && CurrentGen.Indexes.Count > 0)
                         {
@@ -301,45 +292,45 @@ namespace ZenmeMex.SQLSvr.UIA
 
                 GoalStat splan = thisSQL.ImprovedPlanStat;
 
-                lblImpactedSQLDetails_EstimatedChangesOnCostContent1.Text = SQLWorkloadString.PercentString(splan.GetReduceValue(Goal.EstimatedCost));
-                lblImpactedSQLDetails_EstimatedChangesOnCPUContent1.Text = SQLWorkloadString.PercentString(splan.GetReduceValue(Goal.CPUTime));
-                lblImpactedSQLDetails_EstimatedChangesOnIOContent1.Text = SQLWorkloadString.PercentString(splan.GetReduceValue(Goal.IOCost));
+                lblImpactedSQLDetails_EstimatedChangesOnCostContent1.Text = SQLWorkloadString.PercentString(splan.GetReduceValue(Goal.Cost));
+                lblImpactedSQLDetails_EstimatedChangesOnCPUContent1.Text = SQLWorkloadString.PercentString(splan.GetReduceValue(Goal.CPU));
+                lblImpactedSQLDetails_EstimatedChangesOnIOContent1.Text = SQLWorkloadString.PercentString(splan.GetReduceValue(Goal.IO));
 
                 // A goal that is zero for this plan gets no bar.
-                pbImpactedSQLDetails_ChangesOnCost.Visible = !(splan.IsZero(Goal.EstimatedCost));
-                pbImpactedSQLDetails_ChangesOnCPU.Visible = !(splan.IsZero(Goal.CPUTime));
-                pbImpactedSQLDetails_ChangesOnIO.Visible = !(splan.IsZero(Goal.IOCost));
+                pbImpactedSQLDetails_ChangesOnCost.Visible = !(splan.IsZero(Goal.Cost));
+                pbImpactedSQLDetails_ChangesOnCPU.Visible = !(splan.IsZero(Goal.CPU));
+                pbImpactedSQLDetails_ChangesOnIO.Visible = !(splan.IsZero(Goal.IO));
 
                 if (pbImpactedSQLDetails_ChangesOnCost.Visible)
                 {
                     // A worse plan fills the bar by its change value in red. A better plan fills
                     // it by its reduction value in green. Both are clipped to 0..100.
                     pbImpactedSQLDetails_ChangesOnCost.Position = 
-                        !(splan.IsBetter(Goal.EstimatedCost)) ? ConvertAndClipPercent(splan.GetChangeValue(Goal.EstimatedCost)) : ConvertAndClipPercent(splan.GetReduceValue(Goal.EstimatedCost));
+                        !(splan.IsBetter(Goal.Cost)) ? ConvertAndClipPercent(splan.GetChangeValue(Goal.Cost)) : ConvertAndClipPercent(splan.GetReduceValue(Goal.Cost));
                     pbImpactedSQLDetails_ChangesOnCost.ProgressBorderColor =
-                        !(splan.IsBetter(Goal.EstimatedCost)) ? SQLWorkloadDraw.RedBorder : SQLWorkloadDraw.GreenBorder;
+                        !(splan.IsBetter(Goal.Cost)) ? SQLWorkloadDraw.RedBorder : SQLWorkloadDraw.GreenBorder;
                     pbImpactedSQLDetails_ChangesOnCost.ForeColor =
-                        !(splan.IsBetter(Goal.EstimatedCost)) ? SQLWorkloadDraw.Red : SQLWorkloadDraw.Green;
+                        !(splan.IsBetter(Goal.Cost)) ? SQLWorkloadDraw.Red : SQLWorkloadDraw.Green;
                 }
 
                 if (pbImpactedSQLDetails_ChangesOnCPU.Visible)
                 {
                     pbImpactedSQLDetails_ChangesOnCPU.Position =
-                        !(splan.IsBetter(Goal.CPUTime)) ? ConvertAndClipPercent(splan.GetChangeValue(Goal.CPUTime)) : ConvertAndClipPercent(splan.GetReduceValue(Goal.CPUTime));
+                        !(splan.IsBetter(Goal.CPU)) ? ConvertAndClipPercent(splan.GetChangeValue(Goal.CPU)) : ConvertAndClipPercent(splan.GetReduceValue(Goal.CPU));
                     pbImpactedSQLDetails_ChangesOnCPU.ProgressBorderColor =
-                        !(splan.IsBetter(Goal.CPUTime)) ? SQLWorkloadDraw.RedBorder : SQLWorkloadDraw.GreenBorder;
+                        !(splan.IsBetter(Goal.CPU)) ? SQLWorkloadDraw.RedBorder : SQLWorkloadDraw.GreenBorder;
                     pbImpactedSQLDetails_ChangesOnCPU.ForeColor =
-                        !(splan.IsBetter(Goal.CPUTime)) ? SQLWorkloadDraw.Red : SQLWorkloadDraw.Green;
+                        !(splan.IsBetter(Goal.CPU)) ? SQLWorkloadDraw.Red : SQLWorkloadDraw.Green;
                 }
 
                 if (pbImpactedSQLDetails_ChangesOnIO.Visible)
                 {
                     pbImpactedSQLDetails_ChangesOnIO.Position =
-                        !(splan.IsBetter(Goal.IOCost)) ? ConvertAndClipPercent(splan.GetChangeValue(Goal.IOCost)) : ConvertAndClipPercent(splan.GetReduceValue(Goal.IOCost));
+                        !(splan.IsBetter(Goal.IO)) ? ConvertAndClipPercent(splan.GetChangeValue(Goal.IO)) : ConvertAndClipPercent(splan.GetReduceValue(Goal.IO));
                     pbImpactedSQLDetails_ChangesOnIO.ProgressBorderColor =
-                        !(splan.IsBetter(Goal.IOCost)) ? SQLWorkloadDraw.RedBorder : SQLWorkloadDraw.GreenBorder;
+                        !(splan.IsBetter(Goal.IO)) ? SQLWorkloadDraw.RedBorder : SQLWorkloadDraw.GreenBorder;
                     pbImpactedSQLDetails_ChangesOnIO.ForeColor =
-                        !(splan.IsBetter(Goal.IOCost)) ? SQLWorkloadDraw.Red : SQLWorkloadDraw.Green;
+                        !(splan.IsBetter(Goal.IO)) ? SQLWorkloadDraw.Red : SQLWorkloadDraw.Green;
                 }
 
                 lblImpactedSQLDetails_NameContent.Text = thisSQL.CollectedSQLName;

@@ -4,13 +4,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using DevExpress.Data.Filtering;
 using ZenmeMex.Common;
 using ZenmeMex.Common.ActiproCtrls;
 using ZenmeMex.Common.DevExpressCtrls;
-using ZenmeMex.Common.MessageBox;
-using ZenmeMex.Common.Preferences;
-using ZenmeMex.Common.ReportEngineTable;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
@@ -27,7 +23,6 @@ using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraLayout;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraCharts;
-using ZenmeMex.SQLSvr.SQLProject;
 using ZenmeMex.SQLSvr.TraceReader;
 
 namespace ZenmeMex.SQLSvr.UIA

@@ -1,18 +1,12 @@
-using ZenmeMex.SQLSvr.Business.Security;
 using ZenmeMex.SQLSvr.Common;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using ZenmeMex.Common.DevExpressCtrls;
 using System.Windows.Forms;
-using ZenmeMex.Common.About;
 using ZenmeMex.Common;
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.SQLSvr.SQLAnalyzerIntegration;
-using ZenmeMex.SQLSvr.Domain.Svc;
 using ZenmeMex.MessageBox;
-using ZenmeMex.Common.ErrorManagement;
-using ZenmeMex.Common.Common;
 
 namespace ZenmeMex.SQLSvr.UIA
 {

@@ -1,5 +1,4 @@
 using System;
-using ZenmeMex.SQLSvr.Domain.Svc;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.Preferences;
 using System.ComponentModel;
@@ -35,14 +34,14 @@ namespace ZenmeMex.SQLSvr.UIA
 
             // Design time skips the connection parameter lookups and keeps the designer's bounds.
             if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
-            spnEdtCompositeColumn.Properties.MinValue = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.MIN_COMPOSITE_COLUMN);
-            spnEdtCompositeColumn.Properties.MaxValue = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.MAX_COMPOSITE_COLUMN);
+            spnEdtCompositeColumn.Properties.MinValue = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.SSUIAMinCompositeIndexSize);
+            spnEdtCompositeColumn.Properties.MaxValue = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.SSUIAMaxCompositeIndexSize);
 
             spnEdtNumIndex.Properties.MinValue = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.MIN_RECOMMEND);
             spnEdtNumIndex.Properties.MaxValue = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.MAX_RECOMMEND);
 
             // Set later replaces this initial state.
-            cheRecomendClusteredIndexes.Checked = TConnectionManager.GetBolParameterValue(TParaBase.SSParameterKey.INI_RECOMMEND_CLUSTERED_INDEX);
+            cheRecomendClusteredIndexes.Checked = TConnectionManager.GetBolParameterValue(TParaBase.SSParameterKey.SSUIARecomendClusteredIndexes);
         }
 
         /// <summary>
@@ -60,7 +59,7 @@ namespace ZenmeMex.SQLSvr.UIA
         private void Default()
         {
             //Max columns in composite indexes
-            spnEdtCompositeColumn.Value = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.INI_MAX_COMPOSITE_COLUMN);
+            spnEdtCompositeColumn.Value = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.SSUIADefaultCompositeIndexSize);
             // Written directly because UserChanging is false here and the handler would skip the
             // copy.
             FAdvancedOption.MaxLenCompositeIndex = (int)spnEdtCompositeColumn.Value;
@@ -69,7 +68,7 @@ namespace ZenmeMex.SQLSvr.UIA
             spnEdtNumIndex.Value = TConnectionManager.GetIntParameterValue(TParaBase.SSParameterKey.INI_MAX_RECOMMEND);
             FAdvancedOption.MaxNumIndex = (int)spnEdtNumIndex.Value;
 
-            cheRecomendClusteredIndexes.Checked = TConnectionManager.GetBolParameterValue(TParaBase.SSParameterKey.INI_RECOMMEND_CLUSTERED_INDEX);
+            cheRecomendClusteredIndexes.Checked = TConnectionManager.GetBolParameterValue(TParaBase.SSParameterKey.SSUIARecomendClusteredIndexes);
             FAdvancedOption.RecommendClusteredIndexes = cheRecomendClusteredIndexes.Checked;
         }
 

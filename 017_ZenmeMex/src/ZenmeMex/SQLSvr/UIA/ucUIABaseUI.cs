@@ -24,6 +24,21 @@ namespace ZenmeMex.SQLSvr.UIA
         private UIAController FUIAController = null;
         private bool FIsTabSelected;
 
+        /// <summary>
+        /// The module: its pages, linked to this base; its controller (the one UIAController), whose requests the
+        /// pages send through this base; the chart colours kept in the registry.
+        /// </summary>
+        public ucUIABaseUI()
+        {
+            InitializeComponent();
+            LinkChartRegistryEvent();
+            FUIAController = UIAController.GetInstance(ExecuteInUI);
+            ControllerRequest = FUIAController.ProcessUIRequest;
+            ControllerRequest_Dispatcher = FUIAController.ProcessUIRequest_Dispatcher;
+            ControllerRequest_DispatcherLinkup = FUIAController.ProcessUIRequest_DispatcherLinkup;
+            ucUIAMainMidUI1.LinkBaseUserControl(this);
+        }
+
         #region registry handlings
 
         /// <summary>
@@ -57,25 +72,25 @@ namespace ZenmeMex.SQLSvr.UIA
 
             switch (aGoal)
             {
-                case Goal.gCost:
+                case Goal.Cost:
                     {
                         z_Color = TParaUIA.Instance.UIAGoalCostColor;
                         break;
                     }
 
-                case Goal.gCPU:
+                case Goal.CPU:
                     {
                         z_Color = TParaUIA.Instance.UIAGoalCPUColor;
                         break;
                     }
 
-                case Goal.gIO:
+                case Goal.IO:
                     {
                         z_Color = TParaUIA.Instance.UIAGoalIOColor;
                         break;
                     }
 
-                case Goal.gResponseTime:
+                case Goal.Time:
                     {
                         z_Color = TParaUIA.Instance.UIAGoalTimeColor;
                         break;
@@ -105,25 +120,25 @@ namespace ZenmeMex.SQLSvr.UIA
 
             switch (aGoal)
             {
-                case Goal.gCost:
+                case Goal.Cost:
                     {
                         z_Color = TParaUIA.Instance.UIAGoalCostCustomColor;
                         break;
                     }
 
-                case Goal.gCPU:
+                case Goal.CPU:
                     {
                         z_Color = TParaUIA.Instance.UIAGoalCPUCustomColor;
                         break;
                     }
 
-                case Goal.gIO:
+                case Goal.IO:
                     {
                         z_Color = TParaUIA.Instance.UIAGoalIOCustomColor;
                         break;
                     }
 
-                case Goal.gResponseTime:
+                case Goal.Time:
                     {
                         z_Color = TParaUIA.Instance.UIAGoalTimeCustomColor;
                         break;
@@ -152,25 +167,25 @@ namespace ZenmeMex.SQLSvr.UIA
 
             switch (aGoal)
             {
-                case Goal.gCost:
+                case Goal.Cost:
                     {
                         TParaUIA.Instance.UIAGoalCostColor = z_ColorArgb;
                         break;
                     }
 
-                case Goal.gCPU:
+                case Goal.CPU:
                     {
                         TParaUIA.Instance.UIAGoalCPUColor = z_ColorArgb;
                         break;
                     }
 
-                case Goal.gIO:
+                case Goal.IO:
                     {
                         TParaUIA.Instance.UIAGoalIOColor = z_ColorArgb;
                         break;
                     }
 
-                case Goal.gResponseTime:
+                case Goal.Time:
                     {
                         TParaUIA.Instance.UIAGoalTimeColor = z_ColorArgb;
                         break;
@@ -192,25 +207,25 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (aGoal)
             {
-                case Goal.gCost:
+                case Goal.Cost:
                     {
                         TParaUIA.Instance.UIAGoalCostCustomColor = aRGBStr;
                         break;
                     }
 
-                case Goal.gCPU:
+                case Goal.CPU:
                     {
                         TParaUIA.Instance.UIAGoalCPUCustomColor = aRGBStr;
                         break;
                     }
 
-                case Goal.gIO:
+                case Goal.IO:
                     {
                         TParaUIA.Instance.UIAGoalIOCustomColor = aRGBStr;
                         break;
                     }
 
-                case Goal.gResponseTime:
+                case Goal.Time:
                     {
                         TParaUIA.Instance.UIAGoalTimeCustomColor = aRGBStr;
                         break;
@@ -237,13 +252,13 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (aGoal)
             {
-                case Goal.gCost:
+                case Goal.Cost:
                     return TParaUIA.Instance.UIAGoalCostCheckState;
 
-                case Goal.gCPU:
+                case Goal.CPU:
                     return TParaUIA.Instance.UIAGoalCPUCheckState;
 
-                case Goal.gIO:
+                case Goal.IO:
                     return TParaUIA.Instance.UIAGoalIOCheckState;
 
             }
@@ -259,19 +274,19 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (aGoal)
             {
-                case Goal.gCost:
+                case Goal.Cost:
                     {
                         TParaUIA.Instance.UIAGoalCostCheckState = aIsCheck;
                         break;
                     }
 
-                case Goal.gCPU:
+                case Goal.CPU:
                     {
                         TParaUIA.Instance.UIAGoalCPUCheckState = aIsCheck;
                         break;
                     }
 
-                case Goal.gIO:
+                case Goal.IO:
                     {
                         TParaUIA.Instance.UIAGoalIOCheckState = aIsCheck;
                         break;
@@ -453,6 +468,7 @@ namespace ZenmeMex.SQLSvr.UIA
         public void StartStatusBar(PanelControl aPanel)
         {
             UIAStatusBar.On(aPanel);
+            AddConcurrentRules();
         }
 
         public void SetProgressbarVisible(bool b)

@@ -1,4 +1,5 @@
 using System;
+using ZenmeMex.Common.Foundation.Utils;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -81,10 +82,10 @@ namespace ZenmeMex.SQLSvr.UIA
             // Runtime setup is skipped in the designer.
             if (!this.DesignMode)
 			{
-                ucExplainPlan1_ParsedPlan.Init(TDatabaseType.dbtSQLServerDB);
+                ucExplainPlan1_ParsedPlan.Init(TDatabaseType.SQL_Server);
                 ucExplainPlan1_ParsedPlan.ShowSSPlanHelp += new Action(ucPlan_ShowPlanHelp);
                 btnSetSQLInUse.Caption = UIAString.ToDisplayText(UserIgnore.InUse);
-                btnSetSQLIgnore.Caption = UIAString.ToDisplayText(UserIgnore.Ignore);
+                btnSetSQLIgnore.Caption = UIAString.ToDisplayText(UserIgnore.IgnoreByUser);
 
                 TCommonPopupActions.GridView.AttachMenu(barManager1, popupMenu1, gridViewSQL);
 
@@ -285,7 +286,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
                     CurrentPageEndisable();
                     break;
-                case ReturnType.Success:
+                case ReturnType.Content:
                     {
                         // Returns for a set that is no longer shown are ignored.
                         if (!IsCurrent(aSet)) break;
@@ -530,7 +531,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         // A file-based profiler trace is read from disk, so collection may start
                         // even when the connection check for Collect does not pass.
                         if (IsActionAllowedCheckConnection(aSet.ID, Processing.Collect, aSet.SourceConnectionProfile, aSet.ConnectionProfile) ||
-                            (aSet.CollectCriteria != null && aSet.CollectCriteria.Source == CollectSource.SQLProfiler && aSet.CollectCriteria.ProfilerSummary != null && aSet.CollectCriteria.ProfilerSummary.TraceType == ZenmeMex.SQLSvr.TraceReader.TraceType.File))
+                            (aSet.CollectCriteria != null && aSet.CollectCriteria.Source == CollectSource.SSSQLProfiler && aSet.CollectCriteria.ProfilerSummary != null && aSet.CollectCriteria.ProfilerSummary.TraceType == ZenmeMex.SQLSvr.TraceReader.TraceType.File))
                         {
                             CurrentSet.UIPersist = CurrentSet.UIPersist ?? new UIPersist();
                             CurrentSet.UIPersist.CurrentPage = CurrentSet.UIPersist.CurrentPage ?? new Dictionary<UIATab, UIAPageMidLvl>();
@@ -709,7 +710,7 @@ namespace ZenmeMex.SQLSvr.UIA
             // calls return null at once.
             if (FCurrentSQLID == null)
                 return null;
-            foreach (WorkloadSQL sql in GridMultiSelectBehavior.GetRows(gridViewSQL, TActionScope.CurrentRow, GetCurrentRowSQL))
+            foreach (WorkloadSQL sql in GridMultiSelectBehavior.GetRows(gridViewSQL, TActionScope.Current, GetCurrentRowSQL))
             {
                 if (FCurrentSQLID == sql.ID)
                     return sql;
@@ -814,7 +815,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                 fontcolor = Color.Black;
                             }
                             break;
-                        case UserIgnore.Ignore:
+                        case UserIgnore.IgnoreByUser:
                             fontcolor = Color.LightGray;
                             break;
                     }
@@ -849,8 +850,8 @@ namespace ZenmeMex.SQLSvr.UIA
                         switch (ss)
                         {
                             case SQLState.Valid:
-                            case SQLState.New:
-                            case SQLState.PlansCollected:
+                            case SQLState.None:
+                            case SQLState.HasPlan:
                                 e.DisplayText = "Not Validated (was " + UIAString.ToSQLState(ss) + ")";
                                 break;
                             default:
@@ -900,9 +901,9 @@ namespace ZenmeMex.SQLSvr.UIA
                     dlg.ValidateConnection += delegate(object senderConn, ValidateConnectionEventArgs eConn)
                        {
                            TDBAccessHelper sqlscanDB = new TDBAccessHelper(eConn.ConnProfile.ProfileString);
-                           if (ZenmeMex.SQLSvr.ConnectionPoolWrapper.ConnectionProfile.MatchVersionCategory(sqlscanDB.SQLSvrVersion, ZenmeMex.SQLSvr.ConnectionPoolWrapper.DBVersionCategories.SQLServer2000))
+                           if (ZenmeMex.SQLSvr.ConnectionPoolWrapper.ConnectionProfile.MatchVersionCategory(sqlscanDB.SQLSvrVersion, ZenmeMex.SQLSvr.ConnectionPoolWrapper.DBVersionCategories.SQL2000))
                            {
-                               if (ZenmeMex.SQLSvr.ConnectionPoolWrapper.ConnectionProfile.MatchVersionCategory(sqlscanDB.SQLSvrVersion, ZenmeMex.SQLSvr.ConnectionPoolWrapper.DBVersionCategories.SQLServerSQLAzure))
+                               if (ZenmeMex.SQLSvr.ConnectionPoolWrapper.ConnectionProfile.MatchVersionCategory(sqlscanDB.SQLSvrVersion, ZenmeMex.SQLSvr.ConnectionPoolWrapper.DBVersionCategories.Azure))
                                {
                                    eConn.Validation = false;
                                    eConn.Message = rcUIA.UIA_NotSupported2000;
@@ -1248,7 +1249,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     switch (userIgnore)
                     {
                         case UserIgnore.InUse:
-                        case UserIgnore.Ignore:
+                        case UserIgnore.IgnoreByUser:
                             // Rows at or below UpdatedPlanSQLID that carry a system ignore flag
                             // cannot be toggled. Rows with any other user ignore value cannot be
                             // edited at all.
@@ -1299,12 +1300,12 @@ namespace ZenmeMex.SQLSvr.UIA
 
         private void btnSetSQLInUse_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.SetUserIgnore(UserIgnore.InUse, GridMultiSelectBehavior.GetRowHandles(gridViewSQL, TActionScope.SelectedItems, GetCurrentRowSQL));
+            this.SetUserIgnore(UserIgnore.InUse, GridMultiSelectBehavior.GetRowHandles(gridViewSQL, TActionScope.Selected, GetCurrentRowSQL));
         }
 
         private void btnSetSQLIgnore_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.SetUserIgnore(UserIgnore.Ignore, GridMultiSelectBehavior.GetRowHandles(gridViewSQL, TActionScope.SelectedItems, GetCurrentRowSQL));
+            this.SetUserIgnore(UserIgnore.IgnoreByUser, GridMultiSelectBehavior.GetRowHandles(gridViewSQL, TActionScope.Selected, GetCurrentRowSQL));
         }
 
         private void gridView1_ShowGridMenu(object sender, GridMenuEventArgs e)
@@ -1409,17 +1410,17 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 switch (this.CurrentSet.CollectCriteria.Source)
                 {
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
 
                         SaveLoadLayout.SaveGridViewAndMultiversionLayout(gridViewSQL, Z_Layout_Grid_SQLProfiler, Z_Layout_Grid_SQLProfiler_Multiversion);
                         break;
-                    case CollectSource.PerformanceAnalysis:
+                    case CollectSource.SSPA:
                         SaveLoadLayout.SaveGridViewAndMultiversionLayout(gridViewSQL, Z_Layout_Grid_PA, Z_Layout_Grid_PA_Multiversion);
                         break;
-                    case CollectSource.PlanCache:
+                    case CollectSource.SSPlanCache:
                         SaveLoadLayout.SaveGridViewAndMultiversionLayout(gridViewSQL, Z_Layout_Grid_PlanCache, Z_Layout_Grid_PlanCache_Multiversion);
                         break;
-                    case CollectSource.UserInput:
+                    case CollectSource.Manual:
                         SaveLoadLayout.SaveGridViewAndMultiversionLayout(gridViewSQL, Z_Layout_Grid_Manual, Z_Layout_Grid_Manual_Multiversion);
                         break;
                     case CollectSource.UserProfile:
@@ -1444,16 +1445,16 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 switch (this.CurrentSet.CollectCriteria.Source)
                 {
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
                         SaveLoadLayout.LoadGridViewAndMultiversionLayout(rcLayouts.ResourceManager, gridViewSQL, Z_Layout_Grid_SQLProfiler, Z_Layout_Grid_SQLProfiler_Multiversion);
                         break;
-                    case CollectSource.PerformanceAnalysis:
+                    case CollectSource.SSPA:
                         SaveLoadLayout.LoadGridViewAndMultiversionLayout(rcLayouts.ResourceManager, gridViewSQL, Z_Layout_Grid_PA, Z_Layout_Grid_PA_Multiversion);
                         break;
-                    case CollectSource.PlanCache:
+                    case CollectSource.SSPlanCache:
                         SaveLoadLayout.LoadGridViewAndMultiversionLayout(rcLayouts.ResourceManager, gridViewSQL, Z_Layout_Grid_PlanCache, Z_Layout_Grid_PlanCache_Multiversion);
                         break;
-                    case CollectSource.UserInput:
+                    case CollectSource.Manual:
                         SaveLoadLayout.LoadGridViewAndMultiversionLayout(rcLayouts.ResourceManager, gridViewSQL, Z_Layout_Grid_Manual, Z_Layout_Grid_Manual_Multiversion);
                         break;
                     case CollectSource.UserProfile:
@@ -1590,7 +1591,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 {
                     value = true;
                 }
-                else if (userIgnore == UserIgnore.Ignore)
+                else if (userIgnore == UserIgnore.IgnoreByUser)
                 {
                     value = false;
                 }
@@ -1606,11 +1607,11 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 // The checkbox applies to the right-clicked scope, so a multi-row selection may
                 // change together.
-                this.SetUserIgnore(UserIgnore.InUse, GridMultiSelectBehavior.GetRowHandles(gridViewSQL, TActionScope.RightClickedItems, GetCurrentRowSQL));
+                this.SetUserIgnore(UserIgnore.InUse, GridMultiSelectBehavior.GetRowHandles(gridViewSQL, TActionScope.Focused, GetCurrentRowSQL));
             }
             else
             {
-                this.SetUserIgnore(UserIgnore.Ignore, GridMultiSelectBehavior.GetRowHandles(gridViewSQL, TActionScope.RightClickedItems, GetCurrentRowSQL));
+                this.SetUserIgnore(UserIgnore.IgnoreByUser, GridMultiSelectBehavior.GetRowHandles(gridViewSQL, TActionScope.Focused, GetCurrentRowSQL));
             }
         }
 
@@ -1707,7 +1708,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 {
                     case UserIgnore.InUse:
                         return false;
-                    case UserIgnore.Ignore:
+                    case UserIgnore.IgnoreByUser:
                         return true;
                 }
             }

@@ -132,7 +132,7 @@ namespace ZenmeMex.SQLSvr.UIA
 				// 
 				this.ucCriteriaItemChart1.Appearance.BackColor = System.Drawing.Color.Transparent;
 				this.ucCriteriaItemChart1.Appearance.Options.UseBackColor = true;
-				this.ucCriteriaItemChart1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+				this.ucCriteriaItemChart1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Default;
 				this.ucCriteriaItemChart1.Dock = System.Windows.Forms.DockStyle.Fill;
 				this.ucCriteriaItemChart1.Location = new System.Drawing.Point(2, 227);
 				this.ucCriteriaItemChart1.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
@@ -160,7 +160,7 @@ namespace ZenmeMex.SQLSvr.UIA
 				this.ucCriteriaTimeChart1.Appearance.BackColor = System.Drawing.Color.Transparent;
 				this.ucCriteriaTimeChart1.Appearance.Options.UseBackColor = true;
 				this.ucCriteriaTimeChart1.AutoScroll = true;
-				this.ucCriteriaTimeChart1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+				this.ucCriteriaTimeChart1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Default;
 				this.ucCriteriaTimeChart1.Dock = System.Windows.Forms.DockStyle.Fill;
 				this.ucCriteriaTimeChart1.Location = new System.Drawing.Point(2, 168);
 				this.ucCriteriaTimeChart1.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);

@@ -88,11 +88,11 @@ namespace ZenmeMex.SQLSvr.UIA
                         if (ucCriteriaPA1.IsPAAllReady && HasSourceDate())
                             RefreshChart(ChartDataMatchType.StartEndDateChange, true);
                         break;
-                    case CollectSource.PlanCache:
+                    case CollectSource.SSPlanCache:
                         if (IsPlanCacheValided())
                             RefreshChart(ChartDataMatchType.StartEndDateChange, true);
                         break;
-                    case CollectSource.SoSSE:
+                    case CollectSource.SSSoSSE:
                         if (IsSoSSValidated())
                             RefreshChart(ChartDataMatchType.StartEndDateChange, true);
                         break;
@@ -123,7 +123,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
                 switch (FSource) 
                 {
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
                         break;
                     case CollectSource.PA:
@@ -162,13 +162,13 @@ namespace ZenmeMex.SQLSvr.UIA
                         // repository lookup above.
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
                         break;
-                    case CollectSource.PlanCache:
+                    case CollectSource.SSPlanCache:
                         // Plan cache has no connect-action guard, so its repository check runs
                         // every time this method succeeds.
                         CheckForPlanCacheRep();
                         ucCriteriaItemChart1.SetHasConnection(HasSourceConnection());
                         break;
-                    case CollectSource.SoSSE:
+                    case CollectSource.SSSoSSE:
                         if (UseConnectionAction)
                         {
                             pictureBoxSourceConn.Visible = false;
@@ -210,18 +210,18 @@ namespace ZenmeMex.SQLSvr.UIA
                     OKConnection[FSource][cp] = false;
                 switch (FSource)
                 {
-                    case CollectSource.PlanCache:
-                    case CollectSource.SoSSE:
+                    case CollectSource.SSPlanCache:
+                    case CollectSource.SSSoSSE:
                         ucCriteriaItemChart1.SetHasConnection(HasSourceConnection());
                         ucCriteriaItemChart1.ClearChart(ChartDataMatchType.StartEndDateChange);
                         ucCriteriaItemChart1.ClearData();
                         break;
                     case CollectSource.PA:
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
                         // The last argument is true only for SQL Profiler, so PA clears the chart
                         // differently from trace captures.
-                        ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.StartEndDateChange, FSource == CollectSource.SQLProfiler);
+                        ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.StartEndDateChange, FSource == CollectSource.SSSQLProfiler);
                         ucCriteriaTimeChart1.ClearData();
                         break;
                     default:
@@ -268,7 +268,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             // A database change reloads the user list and preselects the connection's current
             // user; a user change only redraws the item chart.
-            if (aConnInfo == ZenmeMex.SQLSvr.SQLWorkload.ConnProfileChanged.Database)
+            if (aConnInfo == ZenmeMex.SQLSvr.SQLWorkload.ConnProfileChanged.DB)
             {
                 string source = this.GetSourceConnectionProfile();
                 if (!String.IsNullOrEmpty(source))
@@ -308,19 +308,19 @@ namespace ZenmeMex.SQLSvr.UIA
             // with it.
             switch (aStatistic)
             {
-                case DBStatistics.CpuTime:
+                case DBStatistics.TotalWorkerTime:
                     strStatistic = @"Total_Worker_Time";
                     break;
-                case DBStatistics.Buffer_Gets:
+                case DBStatistics.TotalLogicalReads:
                     strStatistic = "Total_Logical_Reads";
                     break;
-                case DBStatistics.ElapsedTime:
+                case DBStatistics.TotalElapsedTime:
                     strStatistic = "Total_Elapsed_Time";
                     break;
-                case DBStatistics.Disk_Reads:
+                case DBStatistics.TotalPhysicalRead:
                     strStatistic = "Total_Physical_Reads";
                     break;
-                case DBStatistics.Writes:
+                case DBStatistics.TotalLogicalWriters:
                     strStatistic = "Total_Logical_Writes";
                     break;
             }
@@ -347,7 +347,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (this.FSource)
             {
-                case CollectSource.PlanCache:
+                case CollectSource.SSPlanCache:
                     string strValue = ucCriteriaItemChart1.GetSelection();
                     switch (this.FSGAValue)
                     {
@@ -362,18 +362,18 @@ namespace ZenmeMex.SQLSvr.UIA
                             break;
                     }
                     break;
-                case CollectSource.SoSSE:
+                case CollectSource.SSSoSSE:
                     break;
             }
             Endisable();
         }
 
-        private List<ZenmeMex.SQLWorkload.PopupLabelsInstruction> ucCriteriaTimeChart1_OnGetToolTip(SnapshotStat arg, bool aFromStat)
+        private List<ZenmeMex.SQLWorkload.PopupLabelsEntry> ucCriteriaTimeChart1_OnGetToolTip(SnapshotStat arg, bool aFromStat)
         {
             return SQLWorkloadString.ToPopupLabelsArgument(this.FSource, arg, false, aFromStat, IsSupportedPlanCache());
         }
 
-        private List<PopupLabelsInstruction> ucCriteriaItemChart1_OnGetToolTip(ZenmeMex.SQLWorkload.SnapshotStat arg, bool aFromStat)
+        private List<PopupLabelsEntry> ucCriteriaItemChart1_OnGetToolTip(ZenmeMex.SQLWorkload.SnapshotStat arg, bool aFromStat)
         {
             return CriteriaUtil.ToPopupLabelsArgument(FSource, arg, true, aFromStat, IsSupportedPlanCache());
         }
@@ -409,7 +409,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     else
                         listSecected = this.ucCriteriaTimeChart1.GetData();
                     return listSecected;
-                case CollectSource.SQLProfiler:
+                case CollectSource.SSSQLProfiler:
                     listSecected = this.GetTotalSnapshots();
                     if (listSecected.Count > 0)
                     {
@@ -453,7 +453,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     }
                     ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
                     break;
-                case CollectSource.SQLProfiler:
+                case CollectSource.SSSQLProfiler:
                     CollectCriteria arg1 = new CollectCriteria();
                     ucCriteriaSQLProfiler.GrabInputValues(arg1);
                     foreach (SnapshotStat aStat in aDataSource)
@@ -489,7 +489,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     case CollectSource.PA:
                         flag = ucCriteriaPA1.IsPAAllReady;
                         break;
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
                         flag = ucCriteriaSQLProfiler.IsAllFieldReady;
                         break;
                 }
@@ -508,7 +508,7 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 switch (this.FSource)
                 {
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
                         List<string> theValues = GetDBValuesArgument("SQLProDateTimeList");
                         List<string> toStrings = new List<string>();
                         // "D" with the invariant culture gives a long date such as "Tuesday, 05
@@ -552,12 +552,12 @@ namespace ZenmeMex.SQLSvr.UIA
                         return true;
                     }
                     return false;
-                case CollectSource.SQLProfiler:
+                case CollectSource.SSSQLProfiler:
                     if (ucCriteriaSQLProfiler.IsAllFieldReady)
                         return true;
                     return false;
-                case CollectSource.PlanCache:
-                case CollectSource.SoSSE:
+                case CollectSource.SSPlanCache:
+                case CollectSource.SSSoSSE:
                 default:
                     return true;
             }
@@ -594,7 +594,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     }
                     
                     return SQLWorkloadString.ConcatElement(tobuildTooptip,"\n");
-                case CollectSource.SQLProfiler:
+                case CollectSource.SSSQLProfiler:
                     List<string> tobuildTooptip1 = new List<string>();
                     List<SnapshotStat> listsanppot1 =GetSQLProfSelectSnaphots();
                     foreach (SnapshotStat aStat in listsanppot1)
@@ -624,7 +624,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 case CollectSource.PA:
                     int paCount = GetSelectSnaphotsPA().Count;
                     return paCount.ToString() + aStr;
-                case CollectSource.SQLProfiler:
+                case CollectSource.SSSQLProfiler:
                     return GetSQLProfSelectSnaphots().Count.ToString() + aStr;
                 default:
                     return "0 (View)";
@@ -720,7 +720,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                           this.ucCriteriaTimeChart1.GetSelectedData());
                     ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
                     break;
-                case CollectSource.SQLProfiler:
+                case CollectSource.SSSQLProfiler:
                     CollectCriteria argTrace = new CollectCriteria();
                     ucCriteriaSQLProfiler.GrabInputValues(argTrace);
                     StoreSQLProfSelectSnaphots(this.SQLProfileSelectSnaphots,
@@ -733,8 +733,8 @@ namespace ZenmeMex.SQLSvr.UIA
                         this.ucCriteriaTimeChart1.GetSelectedData());
                     ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
                     break;
-                case CollectSource.PlanCache:
-                case CollectSource.SoSSE:
+                case CollectSource.SSPlanCache:
+                case CollectSource.SSSoSSE:
                 default:
                     break;
             }
@@ -758,19 +758,19 @@ namespace ZenmeMex.SQLSvr.UIA
             HelpTopics helpTopic;
             switch (aSource)
             {
-                case CollectSource.SQLProfiler:
+                case CollectSource.SSSQLProfiler:
                     helpTopic = HelpTopics.SQL_from_SQL_Profiler;
                     break;
                 case CollectSource.PA:
                     helpTopic = HelpTopics.SQL_from_Performance_Analysis;
                     break;
-                case CollectSource.SoSSE:
+                case CollectSource.SSSoSSE:
                     helpTopic = HelpTopics.SQL_from_Server_Side_SQLRecording;
                     break;
                 case CollectSource.TemplateFile:
                     helpTopic = HelpTopics.SQL_from_SQL_Template;
                     break;
-                case CollectSource.PlanCache:
+                case CollectSource.SSPlanCache:
                     helpTopic = HelpTopics.SQL_from_Plan_Cache_File;
                     break;
                 default:

@@ -113,7 +113,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     lCollectCriteria.SnapIDs = ucCriteriaTimeChart1.GetData();
 
                     break;
-                case CollectSource.PlanCache:
+                case CollectSource.SSPlanCache:
                     ucCriteriaPlanCache.GrabInputValues((BaseCollectCriteria)lCollectCriteria);
                     // A fresh SQLAreaStats is built each time so items from an earlier grab are
                     // not carried over.
@@ -175,13 +175,13 @@ namespace ZenmeMex.SQLSvr.UIA
                     ucDbaseUserList.Width = 253;
                     pnlDatabase.Visible = true;
                     ucDbaseUserList.Visible = true;          
-                    ucDbaseUserList.EditorDisplay = ucDBSchemaList.EditorDisplayMode.SchemaOnly;
+                    ucDbaseUserList.EditorDisplay = ucDBSchemaList.EditorDisplayMode.User;
                     break;
                 case CollectSource.EventProfiler:
                     pnlDatabase.Visible = false;
                     ucDbaseUserList.Visible = false;
                     break;
-                case CollectSource.PlanCache:
+                case CollectSource.SSPlanCache:
                     pnlDatabase.Visible = false;
                     ucDbaseUserList.Visible = false;
                     break;
@@ -189,7 +189,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     ucDbaseUserList.Width = 253;
                     pnlDatabase.Visible = true;
                     ucDbaseUserList.Visible = true;
-                    ucDbaseUserList.EditorDisplay = ucDBSchemaList.EditorDisplayMode.SchemaOnly;
+                    ucDbaseUserList.EditorDisplay = ucDBSchemaList.EditorDisplayMode.User;
                     break;
                 default:
                     pnlDatabase.Visible = false;
@@ -212,7 +212,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
             ucCriteriaSQLProfiler.Enabled = ucCriteriaSQLProfiler.Visible = FSource == CollectSource.EventProfiler;
             ucCriteriaPA1.Enabled = ucCriteriaPA1.Visible = FSource == CollectSource.AWRDataProvider;
-            ucCriteriaPlanCache.Enabled = ucCriteriaPlanCache.Visible = FSource == CollectSource.PlanCache;
+            ucCriteriaPlanCache.Enabled = ucCriteriaPlanCache.Visible = FSource == CollectSource.SSPlanCache;
             ucCriteriaSoSSE.Enabled = ucCriteriaSoSSE.Visible = FSource == CollectSource.SQLServerForSQL;
 
             // The criteria group and the manual input panel are mutually exclusive: exactly one
@@ -263,7 +263,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     ucCriteriaTimeChart1.PopulateDateCombox(true);
                     AutoScrollMargin = DPI.Scale(new Size(450, 0), QAutoScaleFactor);
                     break;
-                case CollectSource.PlanCache:
+                case CollectSource.SSPlanCache:
                     this.picTraceFileWarn.Visible = false;
                     ucCriteriaItemChart1.CharOptionDock = DockStyle.Top;
                     ucCriteriaItemChart1.ClearChart(ChartDataMatchType.ClearAll);
@@ -325,7 +325,7 @@ namespace ZenmeMex.SQLSvr.UIA
             switch (source)
             {
                 case CollectSource.AWRDataProvider:
-                case CollectSource.PlanCache:
+                case CollectSource.SSPlanCache:
                 case CollectSource.SQLServerForSQL:
                     // Repository, plan cache and monitoring sources end the description with a
                     // period; the profiler text does not.

@@ -61,10 +61,10 @@ namespace ZenmeMex.SQLSvr.UIA
 				bool canProfileLocationChk = false;
 				// The icon belongs to trace input, so it is shown only for the SQL Profiler
 				// source.
-				lblIcon.Visible = (FSource == CollectSource.SQLProfiler);
+				lblIcon.Visible = (FSource == CollectSource.SSSQLProfiler);
 				switch (FSource)
 				{
-					case CollectSource.SQLProfiler:
+					case CollectSource.SSSQLProfiler:
 						hyperLinkOpenTable.Enabled = (isSetUp ? isNoQueryProcessing : false);
 						hyperLinkOpenfile.Enabled = (isSetUp && isNoQueryProcessing != false && IsInstallSQLServerTools);
 						picTraceFileWarn.Visible = !IsInstallSQLServerTools || !IsInstallSQLServerToolsMatch;// If didn't find SQL profiler tools, will be show warning icon
@@ -97,7 +97,7 @@ namespace ZenmeMex.SQLSvr.UIA
 								break;
 						}
 						break;
-					case CollectSource.PerformanceAnalysis:
+					case CollectSource.SSPA:
 						{
 							// Performance Analysis needs a connection, a validated repository and
 							// a matching version; the warning names the first check that fails.
@@ -148,7 +148,7 @@ namespace ZenmeMex.SQLSvr.UIA
 							}
 						}
 						break;
-					case CollectSource.PlanCache:
+					case CollectSource.SSPlanCache:
 						{
 							ConnectionPrivilege privilege = default(ConnectionPrivilege);
 							canSourceAllow = (isSetUp && isNoQueryProcessing);
@@ -175,7 +175,7 @@ namespace ZenmeMex.SQLSvr.UIA
 							}
 							break;
 						}
-					case CollectSource.SOSSE:
+					case CollectSource.SSSoSSE:
 						{
 							bool canAllowSOSSE = HasConnectionToSource && IsSoSSValidated();
 							if (HasConnectionToSource) {
@@ -221,7 +221,7 @@ namespace ZenmeMex.SQLSvr.UIA
 							}
 							break;
 						}
-					case CollectSource.ManualSQL:
+					case CollectSource.Manual:
 						canSourceAllow = isSetUp && isNoQueryProcessing && HasConnectionToSource;
 						ucManualInput1.SetEnable(canSourceAllow);
 						this.pictureBoxSourceConn.Visible = false;
@@ -249,7 +249,7 @@ namespace ZenmeMex.SQLSvr.UIA
 					//check SQL 2000
 					TDBAccessHelper aDB = null;
 					aDB = new TDBAccessHelper(aConnProfile);
-					if(ConnectionProfile.MatchVersionCategory(aDB.SQLSvrVersion, new DBVersionCategories[] { DBVersionCategories.SQLServer2000 }))
+					if(ConnectionProfile.MatchVersionCategory(aDB.SQLSvrVersion, new DBVersionCategories[] { DBVersionCategories.SQL2000 }))
 					{
 						this.pictureBoxSourceConn.Visible = true;
 						ConnectionPrivilege privilege = default(ConnectionPrivilege);
@@ -360,7 +360,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
 			// With no profile or no working connection the caller gets an empty list and nothing
 			// is cached.
-			if (!string.IsNullOrEmpty(aReq.ConnectionProfile) && this.CheckConnection(aReq.ConnectionProfile))
+			if (!string.IsNullOrEmpty(aReq.ConnectionProfile) && CheckConnection(aReq.ConnectionProfile))
 			{
 				object aData;
 				// Date and time are part of the cache key as short strings, so snapshots within
@@ -409,7 +409,7 @@ namespace ZenmeMex.SQLSvr.UIA
 				aReq.Schema = this.SQLProBrowserData.Schema;
 			}
 
-			if (this.FSource == CollectSource.SQLProfiler)
+			if (this.FSource == CollectSource.SSSQLProfiler)
 			{
 				switch (aArg)
 				{
@@ -547,7 +547,7 @@ namespace ZenmeMex.SQLSvr.UIA
 					return aData as List<KeyValueString>;
 				}
 
-				if (this.CheckConnection(aReq.ConnectionProfile))
+				if (CheckConnection(aReq.ConnectionProfile))
 				{
 					aReq.Argument = aArg;
 					// The request database is taken here without the connection check, and the
@@ -579,7 +579,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
 		private string GetProfileLocation()
 		{
-			if(this.FSource == CollectSource.SQLProfiler)
+			if(this.FSource == CollectSource.SSSQLProfiler)
 				return this.lblLoaction.Text;
 			else
 				return string.Empty;
@@ -593,7 +593,7 @@ namespace ZenmeMex.SQLSvr.UIA
 		{
 			if (this.HasSourceConnection())
 			{
-				if (this.ucDbaseUserList.Visible || (CurrentSet != null && CurrentSet.CollectCriteria != null && CollectSource.PerformanceAnalysis == CurrentSet.CollectCriteria.Source))
+				if (this.ucDbaseUserList.Visible || (CurrentSet != null && CurrentSet.CollectCriteria != null && CollectSource.SSPA == CurrentSet.CollectCriteria.Source))
 				{
 					return this.FCurrentParsingDatabase;
 				}
@@ -604,7 +604,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
 		private string GetSourceDatabaseNameWithoutCheckHasSourceConnection()
 		{
-			if (this.ucDbaseUserList.Visible || (CurrentSet != null && CurrentSet.CollectCriteria != null && CollectSource.PerformanceAnalysis == CurrentSet.CollectCriteria.Source))
+			if (this.ucDbaseUserList.Visible || (CurrentSet != null && CurrentSet.CollectCriteria != null && CollectSource.SSPA == CurrentSet.CollectCriteria.Source))
 			{
 				return this.FCurrentParsingDatabase;
 			}
@@ -621,7 +621,7 @@ namespace ZenmeMex.SQLSvr.UIA
 		{
 			switch (this.FSource)
 			{
-				case CollectSource.PerformanceAnalysis:
+				case CollectSource.SSPA:
 					using (TScanDBAccessHelper aScanHelper = new TScanDBAccessHelper(GetSourceConnectionProfile()))
 					{
 						if (aScanHelper.ConnHandle != -1)
@@ -633,7 +633,7 @@ namespace ZenmeMex.SQLSvr.UIA
 							return FCurrentParsingDatabase;
 						}
 					}
-				case CollectSource.SOSSE:
+				case CollectSource.SSSoSSE:
 					using (TScanDBAccessHelper aScanHelper = new TScanDBAccessHelper(GetSourceConnectionProfile()))
 					{
 						if (aScanHelper.ConnHandle != -1)
@@ -645,7 +645,7 @@ namespace ZenmeMex.SQLSvr.UIA
 							return FCurrentParsingDatabase;
 						}
 					}
-				case CollectSource.ManualSQL:
+				case CollectSource.Manual:
 				default:
 					break;
 			}
@@ -661,13 +661,13 @@ namespace ZenmeMex.SQLSvr.UIA
 		{
 			switch (aSource)
 			{
-				case CollectSource.SQLProfiler:
+				case CollectSource.SSSQLProfiler:
 					return "AWRSnapID";
-				case CollectSource.PerformanceAnalysis:
+				case CollectSource.SSPA:
 					return "PASnapID";
-				case CollectSource.PlanCache:
+				case CollectSource.SSPlanCache:
 					return "SQLAreaSnapID";
-				case CollectSource.SOSSE:
+				case CollectSource.SSSoSSE:
 					return "SOSSESQLAreaSnapID";
 				default:
 					return "";
@@ -697,7 +697,7 @@ namespace ZenmeMex.SQLSvr.UIA
 		{
 			DateTime aResult = TSqlsvrCommon.DEFAULT_DATETIME;
 
-			if (this.FSource == CollectSource.SQLProfiler || this.FSource == CollectSource.PerformanceAnalysis)
+			if (this.FSource == CollectSource.SSSQLProfiler || this.FSource == CollectSource.SSPA)
 			{
 				aResult = DateTime.Today;   
 				aResult = this.ucCriteriaTimeChart1.ComboDateTime; 
@@ -761,11 +761,11 @@ namespace ZenmeMex.SQLSvr.UIA
 
 			switch (this.FSource)
 			{
-				case CollectSource.SQLProfiler:
+				case CollectSource.SSSQLProfiler:
 					aCriteria.Date = this.ucCriteriaTimeChart1.ComboDateTime;
 					this.ucCriteriaSQLProfiler.GrabInputTotal(aCriteria);
 					break;
-				case CollectSource.PerformanceAnalysis:
+				case CollectSource.SSPA:
 					aCriteria.Date = this.ucCriteriaTimeChart1.ComboDateTime;
 					ucCriteriaPA1.GrabInputTotal(aCriteria);
 					// The profile falls back to an empty string so it is never null in the

@@ -119,7 +119,7 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 switch (FSource)
                 {
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
                         return;
                     case CollectSource.PerformanceAdvisor:
                         if (ucCriteriaPA1.IsPAAllReady && HasSourceDate())
@@ -140,7 +140,7 @@ namespace ZenmeMex.SQLSvr.UIA
             }
             else
             {
-                if (FSource == CollectSource.SQLProfiler
+                if (FSource == CollectSource.SSSQLProfiler
                     && ucCriteriaSQLProfiler.IsAllFieldReady
                     &&HasSourceDate())
                 {
@@ -379,14 +379,14 @@ namespace ZenmeMex.SQLSvr.UIA
                     Set modelInput = GrabInputValues();// collect the criteria from user input
                     // For Profiler the connection comes from the trace browser selection when
                     // there is one. Other sources use the profile entered in the criteria.
-                    string connProf = FSource == CollectSource.SQLProfiler && SQLProBrowserData != null ? SQLProBrowserData.ConnProfile: modelInput.SourceConnectionProfile;
+                    string connProf = FSource == CollectSource.SSSQLProfiler && SQLProBrowserData != null ? SQLProBrowserData.ConnProfile: modelInput.SourceConnectionProfile;
                     string srcParsingUser = string.Empty;
                     modelInput.SourceConnectionProfile = connProf;
-                    if (FSource == CollectSource.SQLProfiler)
+                    if (FSource == CollectSource.SSSQLProfiler)
                     {
                         modelInput.SourceDatabase = SQLProBrowserData != null ? SQLProBrowserData.Database:"";
                         modelInput.SourceParsingUser = SQLProBrowserData != null ? SQLProBrowserData.Schema : "";
-                        modelInput.CollectCriteria.ProfilerSummary.TraceType = SQLProBrowserData != null && SQLProBrowserData.IsTraceTable ? TraceType.TraceTable : TraceType.ProfileFolder;
+                        modelInput.CollectCriteria.ProfilerSummary.TraceType = SQLProBrowserData != null && SQLProBrowserData.IsTraceTable ? TraceType.Table : TraceType.File;
                         modelInput.CollectCriteria.ProfilerSummary.TraceObjName = SQLProBrowserData != null && SQLProBrowserData.IsTraceTable ? SQLProBrowserData.TraceTable : GetProfileLocation();
                         modelInput.CollectCriteria.ProfilerSummary.TraceObjOwner = SQLProBrowserData != null ? SQLProBrowserData.Schema : "";
                     }
@@ -463,7 +463,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             }
                             switch (FSource)
                             {
-                                case CollectSource.SQLProfiler:
+                                case CollectSource.SSSQLProfiler:
                                     modelInput.CollectCriteria.SnapIDs = GetTotalSnapshots();
                                     break;
                                 case CollectSource.PerformanceAdvisor:

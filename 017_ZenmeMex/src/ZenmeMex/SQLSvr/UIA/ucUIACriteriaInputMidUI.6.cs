@@ -14,8 +14,6 @@ using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.SQLSvr.SQLWorkload;
-using ZenmeMex.SQLSvr.SQLWorkload.Domain.Basic;
-using ZenmeMex.SQLSvr.SQLWorkload.SQLWorkloadClient;
 using ZenmeMex.SQLSvr.UIA.Properties;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.SQLSvr.TraceReader;
@@ -220,7 +218,7 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 switch (FSource)
                 {
-                    case CollectSource.PerformanceAnalysis:
+                    case CollectSource.SSPA:
                         if (ucCriteriaTimeChart1.HasData())
                         {
                             ucCriteriaTimeChart1.SetStatChartMainTitle(TimeslotChartTitle(GetCurrentDate()));
@@ -241,7 +239,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         }
 
                         break;
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
                         if (ucCriteriaTimeChart1.HasData())
                         {
                             ucCriteriaTimeChart1.SetStatChartMainTitle(TimeslotChartTitle(GetCurrentDate()));
@@ -261,7 +259,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             }
                         }
                         break;
-                    case CollectSource.PlanCache:
+                    case CollectSource.SSPlanCache:
                         if (ucCriteriaItemChart1.HasData())
                         {
                             ucCriteriaItemChart1.SetChartMainTitle(SGAChartTitle(), false);
@@ -291,14 +289,14 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 switch (FSource)
                 {
-                    case CollectSource.PerformanceAnalysis:
+                    case CollectSource.SSPA:
                         ucCriteriaTimeChart1.SetStatChartMainTitle(Z_ConnectToViewWorkload);
                         break;
-                    case CollectSource.PlanCache:
+                    case CollectSource.SSPlanCache:
                     case CollectSource.SOSSQLExecStats:
                         ucCriteriaItemChart1.SetChartMainTitle(Z_ConnectToViewWorkload, false);
                         break;
-                    case CollectSource.SQLProfiler:
+                    case CollectSource.SSSQLProfiler:
                         ucCriteriaTimeChart1.SetStatChartMainTitle("Open a trace file or table to view workload");
                         ucCriteriaTimeChart1.SetSQLCountChartMainTitle("Open a trace file or table to view workload");
                         break;
@@ -357,7 +355,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (FSource)
             {
-                case CollectSource.PerformanceAnalysis:
+                case CollectSource.SSPA:
 
                     // Changing the group discards performance snapshot data. When snapshots are
                     // selected the user must confirm first; answering No cancels the change and
@@ -383,7 +381,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         ucCriteriaPA1.ClearAllData();
                     }
                     break;
-                case CollectSource.PlanCache:
+                case CollectSource.SSPlanCache:
 
                     ucCriteriaPlanCache.ClearSelectData();
                     // The plan cache chart measure falls back to Size whenever the plan cache
@@ -403,7 +401,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (FSource)
             {
-                case CollectSource.PerformanceAnalysis:
+                case CollectSource.SSPA:
                     // Same confirmation as for a group change, but the cached snapshots in
                     // FTotalSnapshots are kept here, since only the database differs and the
                     // connection stays the same.
@@ -429,7 +427,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         Endisable();
                     }
                     break;
-                case CollectSource.PlanCache:
+                case CollectSource.SSPlanCache:
 
                     ucCriteriaPlanCache.ClearSelectData();
                     FSGAValue = SGAValue.Size;
@@ -472,7 +470,7 @@ namespace ZenmeMex.SQLSvr.UIA
             // Plan cache and execution statistics share the item chart, so both sources clear the
             // chart, the plan cache selection and the execution statistics criteria whenever the
             // connection group changes.
-            if (FSource == CollectSource.PlanCache ||
+            if (FSource == CollectSource.SSPlanCache ||
                 FSource == CollectSource.SOSSQLExecStats)
             {
                 ucCriteriaItemChart1.ClearData();
@@ -498,7 +496,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 return;
             }
 
-            if (FSource == CollectSource.PlanCache && !string.IsNullOrEmpty(GetSourceConnectionProfile()))
+            if (FSource == CollectSource.SSPlanCache && !string.IsNullOrEmpty(GetSourceConnectionProfile()))
             {
                 TDBAccessHelper db = new TDBAccessHelper(GetSourceConnectionProfile());
                 ConnectionPrivilege priv = new ConnectionPrivilege();
@@ -542,7 +540,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
             }
 
-            if (FSource == CollectSource.PlanCache)
+            if (FSource == CollectSource.SSPlanCache)
             {
                 ucCriteriaPlanCache.FillDBCombox();
                 TScanDBAccessHelper objHelper = new TScanDBAccessHelper(GetSourceConnectionProfile());
@@ -562,11 +560,11 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 switch (FSource)
                 {
-                    case CollectSource.PerformanceAnalysis:
+                    case CollectSource.SSPA:
                         ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.UnSelect, true);
                         ucCriteriaTimeChart1.Refresh();
                         break;
-                    case CollectSource.PlanCache:
+                    case CollectSource.SSPlanCache:
                     case CollectSource.SOSSQLExecStats:
                         ucCriteriaItemChart1.ClearChart(ChartDataMatchType.UnSelect);
                         ucCriteriaItemChart1.ClearData();
@@ -727,7 +725,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
                         Set set = GrabInputValues();
 
-                        set.CollectCriteria.ProfilerSummary.TraceType = TraceType.TraceFile;
+                        set.CollectCriteria.ProfilerSummary.TraceType = TraceType.File;
                         set.CollectCriteria.ProfilerSummary.TraceObjName = lblLoaction.Text;
 
                         OpenSQLProfilerObj(set, SetState.SetupCriteria);

@@ -234,7 +234,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     ucCriteriaTimeChart1.SetDate(aNewDate);
                     PopulateTimeChart(query, null, aNewDate);
                 }
-                else if (CurrentSet.CollectCriteria.Source == CollectSource.SQLProfiler)
+                else if (CurrentSet.CollectCriteria.Source == CollectSource.SSSQLProfiler)
                 {
                     List<SnapshotStat> query;
                     TryGetStoredDateSQLProfSelectSnaphots(FTotalSnapshots, GetProfileLocation(),

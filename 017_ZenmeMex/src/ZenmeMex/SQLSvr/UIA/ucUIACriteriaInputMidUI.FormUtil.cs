@@ -14,7 +14,6 @@ using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.SQLSvr.Domain.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
-using ZenmeMex.Preferences.WorkloadCollect;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.Preferences;
 using DevExpress.XtraPrinting;
@@ -109,7 +108,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     // Only the plan cache and SoSSE sources read server DMVs, so only they need
                     // VIEW SERVER STATE; other sources pass without this check, and so do these
                     // two when their inputs are not yet validated.
-                    if (FSource == CollectSource.PlanCache)
+                    if (FSource == CollectSource.SSPlanCache)
                     {
                         if (IsPlanCacheValided())
                         {
@@ -126,7 +125,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             }
                         }
                     }
-                    else if (FSource == CollectSource.SoSSE)
+                    else if (FSource == CollectSource.SSSoSSE)
                     {
                         if (IsSoSSValidated())
                         {
@@ -287,7 +286,7 @@ namespace ZenmeMex.SQLSvr.UIA
 				{
 					case UIToUI.PreserveCollectCriteria:
 						// Nothing is saved when no set is open or no source is chosen.
-						if ( CurrentSet == null || FSource == CollectSource.NoSource)
+						if ( CurrentSet == null || FSource == CollectSource.None)
 						{
 							break;
 						}
@@ -299,7 +298,7 @@ namespace ZenmeMex.SQLSvr.UIA
 							// item chart, and other sources save criteria without snapshot IDs.
 							current.CollectCriteria.SnapIDs = GetTotalSnapshots();
 						}
-						else if ( FSource == CollectSource.SoSSE)
+						else if ( FSource == CollectSource.SSSoSSE)
 						{
 							current.CollectCriteria.SnapIDs = ucCriteriaItemChart1.GetData();
 						}						
@@ -366,7 +365,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         }
                         // SoSSE reloads its instance and snapshot-time lists and its chart after
                         // the reconnect above.
-                        if (FSource == CollectSource.SoSSE)
+                        if (FSource == CollectSource.SSSoSSE)
                         {
                             ResetCollectSOSSE();
                         }
@@ -390,7 +389,7 @@ namespace ZenmeMex.SQLSvr.UIA
 									}
 								}
 								break ;
-							case CollectSource.SoSSE:
+							case CollectSource.SSSoSSE:
 								using ( TScanDBAccessHelper dbah = new TScanDBAccessHelper( GetSourceConnectionProfile() ) )
 								{
 									if ( dbah.ConnHandle != -1 )
@@ -556,9 +555,9 @@ namespace ZenmeMex.SQLSvr.UIA
                                             ucCriteriaTimeChart1.ComboDateTime.ToShortDateString(), QueryStat); 
                                         }
                                         break;
-                                    case CollectSource.SoSSE:
+                                    case CollectSource.SSSoSSE:
                                         break;
-                                    case CollectSource.PlanCache:
+                                    case CollectSource.SSPlanCache:
                                         break;
                                     case CollectSource.ServerStat:
                                         break;
@@ -728,7 +727,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     { 
                        case ReturnType.Begin:
                             HandleChartTitileMessage = true;
-                            ucCriteriaItemChart1.SetChartMainTitle("Loading Spotlight Statistic Repository statistics....");                 
+                            ucCriteriaItemChart1.SetChartMainTitle("Loading Spotlight Statistic Repository statistics....", null);                 
                             Endisable();
                             break;
                         case ReturnType.End:

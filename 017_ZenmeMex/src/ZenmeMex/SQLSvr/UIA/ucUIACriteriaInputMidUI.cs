@@ -8,17 +8,13 @@ using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.SQLSvr.Connection;
 using DevExpress.XtraEditors;
-using ZenmeMex.SQLSvr.Messages;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
-using ActiproSoftware.Docking;
 using DevExpress.XtraCharts;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
-using DevExpress.UserSkins;
 using DevExpress.XtraBars;
 using System.Linq;
 using ZenmeMex.MessageBox;
@@ -399,7 +395,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                 PopulateItemChart(cc.SQLAreaStats);
 
                                 break;
-                            case CollectSource.SoSSE:
+                            case CollectSource.SSSoSSE:
                                 {
                                     // A snapshot time equal to DEFAULT_DATETIME is passed as null,
                                     // not formatted.
@@ -526,7 +522,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             // The layout file name is built from the module and the layout sub-name, so this
             // picker's saved layout is kept apart from other connection pickers.
-            cc.ConnectionLayout.LayoutFileName = TBaseCommon.ProductModule.SQLSvrUIA.ToString() + TSqlsvrCommon.TLayoutsSubName.SQLSvr.ToString() + "ChooseConnection.xml";
+            cc.ConnectionLayout.LayoutFileName = TBaseCommon.ProductModule.UIA.ToString() + TSqlsvrCommon.TLayoutsSubName.SQLSvr.ToString() + "ChooseConnection.xml";
             // Automatic popup width is turned off so that the fixed 450 by 200 minimum on the next
             // line takes effect.
             cc.lkpConnection.AutoSetPopupFormMinWidth = false;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using ZenmeMex.Common;
-using ZenmeMex.Common.MainMidLvl;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLSvr.TraceReader;
@@ -437,7 +436,7 @@ namespace ZenmeMex.SQLSvr.UIA
 			}
 		}//end of LoadSplitLayout
 
-        protected override void OnLayout(LayoutEventArgs e)
+        protected override void OnLayout(System.Windows.Forms.LayoutEventArgs e)
         {
             //control is layout and forced to resize after it is instantiated, need to load the layout as well
             base.OnLayout(e);
@@ -497,7 +496,7 @@ namespace ZenmeMex.SQLSvr.UIA
 		{
 			switch (aCommandReturn.Type)
 			{
-				case ReturnType.Data:
+				case ReturnType.Content:
 					if (IsCurrent(aSet) && TCommon.HasElement(aSet.Gens) && TCommon.HasElement(aSet.Gens[0].Indexes))
 					{
 						// Loaded indexes are appended to any that are already present, not used to

@@ -1,6 +1,7 @@
 namespace ZenmeMex.SQLSvr.UIA
 {
   using System;
+  using ZenmeMex.Common.Foundation.Utils;
   using System.Collections.Generic;
   using System.IO;
   using System.Windows.Forms;
@@ -317,7 +318,7 @@ namespace ZenmeMex.SQLSvr.UIA
               owner = Path.GetDirectoryName(sc.FileName);
               obj = Path.GetFileName(sc.FileName);
               break;
-            case ScanType.DBObj:
+            case ScanType.DBObject:
               // Keyed on type, schema and name together, so objects that share a name but differ
               // in schema or type are counted apart.
               source = sc.DBObjName + SourceCount(sc.DBObjType + "-" + sc.DBObjSchema + "-" + sc.DBObjName);

@@ -14,6 +14,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public bool Visible { get; set; } = true;
         public int VisibleIndex { get; set; }
         public int Width { get; set; } = 100;
+        public int MinWidth { get; set; } = 10;
         public GridBandColumnCollection Columns { get; private set; }
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public BandedGridView View { get; internal set; }

@@ -223,7 +223,7 @@ namespace DevExpress.XtraGrid.Views.Base
             object v;
             if (FUnbound.TryGetValue(Tuple.Create(row, column), out v)) return v;
             if (CustomUnboundColumnData == null) return null;
-            var e = new CustomColumnDataEventArgs(column, listSourceRow, null, true);
+            var e = new CustomColumnDataEventArgs(column, listSourceRow, null, true) { Row = row };
             CustomUnboundColumnData(this, e);
             return e.Value;
         }

@@ -16,6 +16,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowHandle { get { return ListSourceRowIndex; } }
         public object Value { get; set; }
         public bool IsGetData { get; private set; }
+        /// <summary>The data-source row the cell belongs to.</summary>
+        public object Row { get; set; }
         public bool IsSetData { get { return !IsGetData; } }
     }
 }

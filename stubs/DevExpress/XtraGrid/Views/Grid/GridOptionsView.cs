@@ -11,6 +11,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public virtual bool ShowGroupPanel { get { return FShowGroupPanel; } set { FShowGroupPanel = value; } }
         public virtual bool ColumnAutoWidth { get { return FColumnAutoWidth; } set { FColumnAutoWidth = value; } }
         public bool ShowIndicator { get; set; } = true;
+        public DevExpress.XtraGrid.Views.Base.GridAnimationType AnimationType { get; set; }
+        public GroupDrawMode GroupDrawMode { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }

@@ -28,6 +28,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event GridMenuEventHandler ShowGridMenu;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event RowStyleEventHandler RowStyle;
+        public event RowHeightEventHandler CalcRowHeight;
+        public event DevExpress.XtraGrid.Views.Base.RowAllowEventHandler GroupRowCollapsing;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
@@ -156,6 +159,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         internal void RaiseRowCellStyle(RowCellStyleEventArgs e) { RowCellStyle?.Invoke(this, e); }
+        internal void RaiseRowStyle(RowStyleEventArgs e) { RowStyle?.Invoke(this, e); }
+        /// <summary>Focuses the last shown row.</summary>
+        public void MoveLastVisible() { if (RowCount > 0) FocusedRowHandle = RowCount - 1; }
         internal void RaiseCustomDrawCell(RowCellCustomDrawEventArgs e) { CustomDrawCell?.Invoke(this, e); }
         internal void RaiseCustomDrawColumnHeader(ColumnHeaderCustomDrawEventArgs e) { CustomDrawColumnHeader?.Invoke(this, e); }
         internal void RaiseRowClick(RowClickEventArgs e) { RowClick?.Invoke(this, e); }

@@ -110,5 +110,7 @@ namespace ZenmeMex.Common.Business.DebugLog
 	    Information,
 	    // Used by Optimize Indexes (017).
 	    TUSER9, Warning,
+		AIM,
+		Failed_LoadSet,
 	}
 }

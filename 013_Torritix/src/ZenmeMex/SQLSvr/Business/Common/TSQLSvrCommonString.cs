@@ -61,7 +61,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
         /// <summary>
         /// Unlike SQLStatementTypeToString, Unknow and unlisted types show as an empty string here.
         /// </summary>
-        public static String ToDisplayText(TSQLStatementType type)
+        public static String ToDisplayText(this TSQLStatementType type)
         {
             switch (type)
             {
@@ -79,6 +79,13 @@ namespace ZenmeMex.SQLSvr.Business.Common
         /// Gives singular names, e.g. Procedures gives "Procedure"; a value outside the enum gives
         /// "".
         /// </summary>
+        /// <summary>The object type a scanner field names (the enum member's name, any case); None for any other text.</summary>
+        public static TScannableObjectTypes ToTScannableObjectTypes(string aValue)
+        {
+            TScannableObjectTypes result;
+            return Enum.TryParse(aValue, true, out result) ? result : default(TScannableObjectTypes);
+        }
+
         public static String ToDisplayText(TScannableObjectTypes type)
         {
             switch (type)

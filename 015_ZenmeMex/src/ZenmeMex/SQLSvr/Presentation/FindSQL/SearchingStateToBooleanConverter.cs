@@ -19,7 +19,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // Null or unrecognised input is judged as Done.
-            var state = SetState.Done;
+            var state = SetState.Completed;
 
             if (value is SetDataModel)
             {

@@ -1,6 +1,6 @@
 using DevExpress.XtraGrid.Views.Grid;
 
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.UIA
 {
     public class BreadcrumbTag
     {

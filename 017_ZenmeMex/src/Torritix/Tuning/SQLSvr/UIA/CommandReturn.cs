@@ -1,9 +1,10 @@
-using Torritix.Tuning.Common;
-using Torritix.Tuning.SQLSvr.Common;
+using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Common;
 using System.Security.Authentication;
-using Torritix.Tuning.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.UIA;
 
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.Common
 {
     /// <summary>
     /// command return type.

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.UIA
 {
     /// <summary>
     /// define IgnoreSQLs have a UserIgnore Key and a value of Set
@@ -8,7 +8,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
         /// <summary>
         /// public member UserIgnore Ignore to IgnoreSQLs class
         /// </summary>
-        public Torritix.Tuning.SQLWorkload.UserIgnore Ignore;
+        public ZenmeMex.SQLWorkload.UserIgnore Ignore;
         /// <summary>
         /// public member Set Set to IgnoreSQLs class
         /// </summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.UIA
 {
     /// <summary>
     /// Gives each set its own three queues, created on first use through the supplied add-queue

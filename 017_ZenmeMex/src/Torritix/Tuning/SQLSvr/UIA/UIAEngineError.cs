@@ -1,9 +1,9 @@
 using System;
 using System.Xml;
 using System.IO;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.UIA
 {
     /// <summary>
     /// Represents an exception Engined might throw

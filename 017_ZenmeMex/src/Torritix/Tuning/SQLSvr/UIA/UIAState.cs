@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.UIA
 {    
     /// <summary>
     /// Groups job states into the setup, collect and advise stages; several states fall in more

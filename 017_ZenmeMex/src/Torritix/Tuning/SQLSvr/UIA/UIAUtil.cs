@@ -1,17 +1,17 @@
 using System;
 using System.Collections.Generic;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Windows.Forms;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Torritix.Tuning.SQLSvr.Business.Common;
-using Torritix.Tuning.SQLSvr.SQLWorkload;
-using Torritix.Tuning.SQLWorkload;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.SQLWorkload;
+using ZenmeMex.SQLWorkload;
 using System.Xml;
 
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.UIA
 {
     public static class UIAUtil
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.UIA
 {
     /// <summary>
     /// define UI-Persist class
@@ -30,6 +30,6 @@ namespace Torritix.Tuning.SQLSvr.UIA
         /// <summary>
         /// Public member ProgressGraphSetting 
         /// </summary>
-        public Torritix.Tuning.SQLWorkload.ProgressGraphSetting ProgressGraphSetting;
+        public ZenmeMex.SQLWorkload.ProgressGraphSetting ProgressGraphSetting;
     }
 }

@@ -1,12 +1,12 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using Torritix.Tuning.Common;
+using ZenmeMex.Common;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel;
 using System.Collections.Generic;
 
-namespace Torritix.Tuning.SQLSvr.UIA
+namespace ZenmeMex.SQLSvr.UIA
 {
 	/// <summary>
 	/// Report panel for one tuning result; the report is rebuilt whenever report settings change,
@@ -76,8 +76,8 @@ namespace Torritix.Tuning.SQLSvr.UIA
 		    
 			public void initHelp()
 			{
-				this.hlpUIAReport.HelpNamespace = Torritix.Tuning.SQLSvr.Common.TSqlsvrCommon.GetSqlHelpFile();
-				Torritix.Tuning.SQLSvr.Common.THelpFile.AssignHelpTopic(this.hlpUIAReport, this, Torritix.Tuning.SQLSvr.Common.HelpTopics.UIAReports);
+				this.hlpUIAReport.HelpNamespace = ZenmeMex.SQLSvr.Common.TSqlsvrCommon.GetSqlHelpFile();
+				ZenmeMex.SQLSvr.Common.THelpFile.AssignHelpTopic(this.hlpUIAReport, this, ZenmeMex.SQLSvr.Common.HelpTopics.UIAReports);
 			}
 
             private void ucUIAWorkloadReport_Load(object sender, EventArgs e)
@@ -163,7 +163,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
                 }
 				return aResult;
 		    }
-            private void ReturnLoadGenSQLDetail(Torritix.Tuning.SQLSvr.Common.ReturnType aReturnType, Set aSet) 
+            private void ReturnLoadGenSQLDetail(ZenmeMex.SQLSvr.Common.ReturnType aReturnType, Set aSet) 
             {
             }
 

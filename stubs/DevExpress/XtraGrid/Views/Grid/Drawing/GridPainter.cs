@@ -99,6 +99,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
             GridView v = View;
             var a = new AppearanceObject();
             a.Assign(row);
+            v.RaiseRowStyle(new RowStyleEventArgs(r.RowHandle, a));
             Overlay(a, c.Column.AppearanceCell);
             if (v.HasFormatConditions)
                 foreach (StyleFormatCondition f in v.FormatConditions)

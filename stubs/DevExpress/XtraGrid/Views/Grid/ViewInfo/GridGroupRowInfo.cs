@@ -7,5 +7,9 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridGroupRowInfo(int rowHandle, int visibleIndex) : base(rowHandle, visibleIndex) { }
 
         public string GroupText { get; set; }
+        /// <summary>The grouped column, the row's group value and its text.</summary>
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
+        public object EditValue { get; set; }
+        public string GroupValueText { get; set; }
     }
 }

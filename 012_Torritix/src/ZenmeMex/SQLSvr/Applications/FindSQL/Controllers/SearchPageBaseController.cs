@@ -12,6 +12,7 @@ using ZenmeMex.SQLSvr.Applications.FindSQL.Services;
 using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using CriteriaValueList = ZenmeMex.SQLSvr.SQLWorkload.CriteriaValueList;
 using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.Common.Business;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;

@@ -16,6 +16,7 @@ using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+using CriteriaValueList = ZenmeMex.SQLSvr.SQLWorkload.CriteriaValueList;
 using ZenmeMex.SQLSvr.Domain.Common;
 
 namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services

@@ -1,4 +1,4 @@
-namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL {
+namespace ZenmeMex.SQLSvr.Presentation.FindSQL {
     using System.Reflection;
     
     
@@ -26,7 +26,7 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torritix.Tuning.SQLSvr.Presentation.FindSQL.rcFindSQL", typeof(rcFindSQL).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZenmeMex.SQLSvr.Presentation.FindSQL.rcFindSQL", typeof(rcFindSQL).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

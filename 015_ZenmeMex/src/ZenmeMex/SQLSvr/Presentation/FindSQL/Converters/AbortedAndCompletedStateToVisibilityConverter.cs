@@ -54,7 +54,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
             bool visible = false;
             // Null or an unrecognised value type keeps this default, which the checks below treat
             // like any other state rather than as an error.
-            SetState setState = SetState.CollectionInitialization;
+            SetState setState = SetState.None;
             if (value is SetDataModel)
             {
                 var sdm = value as SetDataModel;

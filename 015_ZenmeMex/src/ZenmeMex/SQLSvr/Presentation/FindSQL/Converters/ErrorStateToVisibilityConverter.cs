@@ -52,7 +52,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
             bool visible = false;
             // Unlike the sibling converters, SetDataModel is not handled here, so a model bound
             // directly keeps this default state.
-            SetState setState = SetState.CollectionInitialization;
+            SetState setState = SetState.None;
 
             if (value is SetState)
             {

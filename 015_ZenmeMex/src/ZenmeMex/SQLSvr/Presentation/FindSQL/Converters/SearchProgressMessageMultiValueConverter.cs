@@ -54,7 +54,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
                         // Without a Progress object the message shows 0%.
                         secondPart = percent.ToString("p0");
                         break;
-                    case SourceType.SQLProfilerOrTraceFile:
+                    case SourceType.SQLProfiler:
                         // Elapsed time is the current clock time minus the start's time of day
                         // only, so a collection that began on an earlier day shows a wrong value,
                         // and the H format wraps after 24 hours.

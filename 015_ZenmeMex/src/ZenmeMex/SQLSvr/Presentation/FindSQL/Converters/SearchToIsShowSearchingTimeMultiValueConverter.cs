@@ -55,7 +55,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
 
             // The elapsed-time display is only for profiler or trace-file sources while a search
             // is running; plan-cache searches show a percentage instead.
-            if (sourceType == SourceType.SQLProfilerOrTraceFile && FindSQLUtil.IsStartSearch(setState))
+            if (sourceType == SourceType.SQLProfiler && FindSQLUtil.IsStartSearch(setState))
             {
                 return true;
             }

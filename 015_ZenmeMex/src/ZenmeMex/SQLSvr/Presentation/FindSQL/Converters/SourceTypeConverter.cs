@@ -73,7 +73,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
 
             // A suffix is appended only when it has visible characters, so a whitespace-only
             // setting gives the bare display name.
-            if (source == SourceType.SQLProfilerOrTraceFile && !string.IsNullOrWhiteSpace(SQLProfilerStringEnd))
+            if (source == SourceType.SQLProfiler && !string.IsNullOrWhiteSpace(SQLProfilerStringEnd))
             {
                 return FindSQLString.SourceTypeToDisplayName(source) + SQLProfilerStringEnd;
             }

@@ -27,13 +27,13 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
                 return string.Empty;
             }
 
-            var source = TraceSourceType.SQLProfiler;
+            var source = TraceSourceType.FilePath;
             // A failed parse sets source to the default value of TraceSourceType, which the switch
             // then handles like any parsed value.
             Enum.TryParse(value.ToString(), out source);
             switch (source)
             {
-                case TraceSourceType.TraceFile:
+                case TraceSourceType.FilePath:
                 return "Trace File";
                 case TraceSourceType.TraceTable:
                 return "Trace Table";

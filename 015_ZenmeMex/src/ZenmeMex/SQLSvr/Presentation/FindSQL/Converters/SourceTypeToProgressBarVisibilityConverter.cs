@@ -55,7 +55,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
                      case SourceType.PlanCache:
                          v = Visibility.Visible;
                          break;
-                     case SourceType.SQLProfilerOrTraceFile:
+                     case SourceType.SQLProfiler:
                          v = Visibility.Collapsed;
                          break;
                      default:
@@ -71,7 +71,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
                      case SourceType.PlanCache:
                          v = Visibility.Collapsed;
                          break;
-                     case SourceType.SQLProfilerOrTraceFile:
+                     case SourceType.SQLProfiler:
                          v = Visibility.Visible;
                          break;
                      default:

@@ -44,12 +44,12 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
         {
             // A null value throws on ToString; a name that does not parse becomes the default
             // value of SetState, which the switch then handles.
-            SetState state = SetState.CollectionInitialization;
+            SetState state = SetState.None;
             Enum.TryParse(value.ToString(), out state);
 
             switch (state)
             {
-                case SetState.CollectionInitialization:
+                case SetState.None:
                     return string.Empty;
                 // Both ready states show the same text.
                 case SetState.Collectioninitialized:   // fall through 
@@ -57,9 +57,9 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
                     return rcFindSQL.strReadyCollected;
                 case SetState.Collecting:
                     return rcFindSQL.strCollectingSQL;
-                case SetState.CollectionCompleted:
+                case SetState.Completed:
                     return rcFindSQL.strCollectedSQLCompleted;
-                case SetState.Error:
+                case SetState.Failed:
                     // The extra error detail is appended directly with no separator, and only when
                     // it has visible characters.
                     if (!string.IsNullOrWhiteSpace(FErrorMessageEnd))
@@ -73,7 +73,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
 
                 case SetState.CollectionAborting:
                     return rcFindSQL.strCollectedAborting;
-                case SetState.CollectionAborted:
+                case SetState.Cancelled:
                     return rcFindSQL.strCollectedAborted;
                 default:
                     return string.Empty;

@@ -26,7 +26,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
         {
             // Null or an unrecognised type keeps this default, so the result is true only if
             // IsSearchComplete accepts CollectionInitialization.
-            SetState setState = SetState.CollectionInitialization;
+            SetState setState = SetState.None;
             if (value is SetDataModel)
             {
                 var sdm = value as SetDataModel;

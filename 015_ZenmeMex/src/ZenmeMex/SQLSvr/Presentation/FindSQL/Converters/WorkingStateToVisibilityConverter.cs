@@ -51,7 +51,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
         {
             bool visible = false;
             // Null or unrecognised input keeps this default state.
-            SetState setState = SetState.CollectionInitialization;
+            SetState setState = SetState.None;
             if (value is SetDataModel)
             {
                 var sdm = value as SetDataModel;

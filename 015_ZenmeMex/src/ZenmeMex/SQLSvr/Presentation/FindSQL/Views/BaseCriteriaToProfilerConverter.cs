@@ -9,6 +9,7 @@ using ZenmeMex.SQLSvr.Domain.Common;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.Common.Applications.DataModels;
 
 namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
 {
@@ -48,11 +49,11 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
                         }
                         dispStr.Append(and);
 
-                        if (traceSource.SourceType == TraceSourceType.File)
+                        if (traceSource.SourceType == TraceSourceType.FilePath)
                         {
                             dispStr.Append(traceSource.SourcePath);
                         }
-                        else if (traceSource.SourceType == TraceSourceType.DB)
+                        else if (traceSource.SourceType == TraceSourceType.TraceTable)
                         {
                             // DB sources show as bracketed database.schema.table.
                             dispStr.Append(String.Format("{0}.{1}.{2}", TDBAccessHelper.BracketString(traceSource.DatabaseName),
@@ -217,12 +218,12 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
             PlanCacheCriteria critera = aCriteria as PlanCacheCriteria;
             if (critera != null)
             {
-                if(critera.DatabaseFilter == CriteriaDatabaseFilter.All
+                if(critera.DatabaseFilter == CriteriaDatabaseFilter.All_Databases
                    || critera.DatabaseFilter == CriteriaDatabaseFilter.System)
                 {
                     DBFilter = critera.DatabaseFilter.EnumToStr();
                 }
-                else if(critera.DatabaseFilter == CriteriaDatabaseFilter.Specified)
+                else if(critera.DatabaseFilter == CriteriaDatabaseFilter.Selected_Databases)
                 {
                     DBFilter = critera.DatabaseFilter.EnumToStr();
                     if (CollectionUtils.HasElement(critera.DatabaseList))
@@ -293,10 +294,10 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
             { 
                 switch (critera.NumberOfSQLFilter)
                 {
-                    case CriteriaNumberOfSQLFilter.All:
+                    case CriteriaNumberOfSQLFilter.AllSQL:
                         numSQLFilter = rcFindSQL.SessionCriteria_AllSQL;
                         break;
-                    case CriteriaNumberOfSQLFilter.TopSQL:
+                    case CriteriaNumberOfSQLFilter.TopNSQL:
                         // With RetrieveRows 50 the text is "Top 50 SQL by " followed by
                         // RetrieveRowsBy as text. This wording is fixed English, not a resource
                         // string.

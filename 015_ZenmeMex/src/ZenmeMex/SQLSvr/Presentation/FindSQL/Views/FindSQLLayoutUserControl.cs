@@ -23,7 +23,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
         {
             // Every module other than FindSQLText is rejected, so a derived view cannot be reused
             // for another module without overriding this.
-            return aModule == ZenmeMex.Common.Business.TBaseCommon.ProductModule.FindSQLText;
+            return aModule == ZenmeMex.Common.Business.TBaseCommon.ProductModule.FindSQL;
         }
         // ReSharper restore RedundantOverridenMember
         #endregion implementation of interfaces

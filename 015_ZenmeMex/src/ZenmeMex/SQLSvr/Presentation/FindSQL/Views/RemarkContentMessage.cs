@@ -37,7 +37,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
                         //
                         // When source type is trace file, using the trace file missing columns message, otherwise the trace table one.
                         //
-                        return source.SourceType == TraceSourceType.File ? rcFindSQL.strTraceFileMissingColumnMessage : rcFindSQL.strTraceTableMissingColumn;
+                        return source.SourceType == TraceSourceType.FilePath ? rcFindSQL.strTraceFileMissingColumnMessage : rcFindSQL.strTraceTableMissingColumn;
                     case ErrorType.Format:
                         //
                         // Format of path.

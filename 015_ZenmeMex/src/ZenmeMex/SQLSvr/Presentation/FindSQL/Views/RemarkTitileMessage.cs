@@ -3,12 +3,10 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using ZenmeMex.Common.Presentation;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
-using ZenmeMex.SQLSvr.Presentation.Common;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
@@ -28,7 +26,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
                 return string.Empty;
             }
 
-            ErrorType ret = ErrorType.None;
+            ErrorType ret = ErrorType.NoError;
             Enum.TryParse<ErrorType>(value.ToString(), out ret);
             switch (ret)
             {
@@ -38,7 +36,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
                     return "Unrecognized format";
                 case ErrorType.NotBeginRecord:
                     return "Not an initial file";
-                case ErrorType.None:
+                case ErrorType.NoError:
                 default:
                     return string.Empty;
 

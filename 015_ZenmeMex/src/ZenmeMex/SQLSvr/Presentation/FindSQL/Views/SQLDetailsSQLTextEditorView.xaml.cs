@@ -64,10 +64,10 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
             {
                 switch (t)
                 {
-                    case SQLParentType.Module:
+                    case SQLParentType.Batch:
                         s = rcFindSQL.SQLDetail_ParentCaption_batch;
                         break;
-                    case SQLParentType.Routine:
+                    case SQLParentType.Object:
                         s = rcFindSQL.SQLDetail_ParentCaption_object;
                         break;
                 }

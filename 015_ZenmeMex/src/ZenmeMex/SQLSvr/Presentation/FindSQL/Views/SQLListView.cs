@@ -21,7 +21,6 @@ using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
 
-using ZenmeMex.SQLSvr.Presentation.Common;
 using System.ComponentModel.Design.Serialization;
 using System.Diagnostics.CodeAnalysis;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;

@@ -33,8 +33,8 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
             {
                 // Pack URIs relative to the FindSQL presentation assembly; the images must be
                 // compiled into that assembly as resources or the icon will not load.
-                case TraceSourceType.File: return new BitmapImage(new Uri("/ZenmeMex.SQLSvr.Presentation.FindSQL;component/Images/qso_FindSQLTraceFile.png", UriKind.Relative));
-                case TraceSourceType.Table: return new BitmapImage(new Uri("/ZenmeMex.SQLSvr.Presentation.FindSQL;component/Images/qso_FindSQLTraceTables.png", UriKind.Relative));
+                case TraceSourceType.FilePath: return new BitmapImage(new Uri("/ZenmeMex.SQLSvr.Presentation.FindSQL;component/Images/qso_FindSQLTraceFile.png", UriKind.Relative));
+                case TraceSourceType.TraceTable: return new BitmapImage(new Uri("/ZenmeMex.SQLSvr.Presentation.FindSQL;component/Images/qso_FindSQLTraceTables.png", UriKind.Relative));
                 // An empty BitmapImage rather than null gives unknown or missing source types a
                 // blank icon without a binding error.
                 default: return new BitmapImage();

@@ -3,12 +3,10 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using ZenmeMex.Common.Presentation;
 using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
-using ZenmeMex.SQLSvr.Presentation.Common;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
@@ -28,9 +26,9 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
             {
                 switch (v.SourceType)
                 {
-                    case TraceSourceType.DataFile:
+                    case TraceSourceType.FilePath:
                         return v.SourcePath;
-                    case TraceSourceType.SqlServerTable:
+                    case TraceSourceType.TraceTable:
                         return TConnectionManager.ReverseConnectionServerNameString(v.ConnectionProfile) + "-" + v.DatabaseName + "." + v.SchemaName + "." + v.TraceTableName;       
                 }
             }

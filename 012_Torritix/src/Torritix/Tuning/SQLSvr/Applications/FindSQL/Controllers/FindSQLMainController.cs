@@ -157,9 +157,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 
 			// Create the summary page controllers
 			FSummaryPageControllerDict = new Dictionary<SummaryPage, Lazy<ISummaryPageController>>();
-            // One controller is exported per SummaryPage name, using the enum name as the contract
-            // name, so every value except none and SQLClassification needs a matching
-            // ISummaryPageController export.
+            // A page controller is exported under the SummaryPage name of its page (TopSQL, TopBatch,
+            // TopDBObject); each one found is kept under its page, none and SQLClassification aside.
             SummaryPage summaryPage;
 			foreach (string summaryPageString in Enum.GetNames(typeof (SummaryPage)))
 			{
@@ -175,7 +174,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 						continue;
 				}
 
-				FSummaryPageControllerDict.Add(summaryPage, FContainer.GetExport<ISummaryPageController>(summaryPageString));
+				foreach (Lazy<ISummaryPageController> pageController in FContainer.GetExports<ISummaryPageController>(summaryPageString))
+					FSummaryPageControllerDict.Add(summaryPage, pageController);
 			}
 
 			// Create the SQL Detail Main Controllers

@@ -68,12 +68,12 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
             string[] Names = Enum.GetNames(typeof(Domain.FindSQL.SummaryPage));
 
             
-            // Imports one page controller per SummaryPage name except Invalid, so every other enum
-            // member needs an export under its name, or composition fails.
+            // Imports the page controller exported under each SummaryPage name except Invalid; the
+            // other pages (TopSQL, TopBatch and TopDBObject have controllers) take none.
             foreach (string name in Names)
             {
                 if (name != Domain.FindSQL.SummaryPage.Invalid.ToString())
-                    FSummaryPageControllerList.Add(FContainer.GetExport<ISummaryPageController>(name));
+                    FSummaryPageControllerList.AddRange(FContainer.GetExports<ISummaryPageController>(name));
             }
         }
 

@@ -4,13 +4,13 @@ using System.Windows.Controls;
 using System.Waf.Applications;
 using System.ComponentModel.Composition;
 using DevExpress.Xpf.Charts;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using Torritix.Tuning.Common.Applications.Views;
-using Torritix.Tuning.Common.Presentation;
-using Torritix.Tuning.Common.Presentation.CommonControls;
-using Torritix.Tuning.Common.Foundation;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.Common.Applications.Views;
+using ZenmeMex.Common.Presentation;
+using ZenmeMex.Common.Presentation.CommonControls;
+using ZenmeMex.Common.Foundation;
 
-namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
+namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
 {
     [Export(typeof(IFSDetailView))]
     [PartCreationPolicy(CreationPolicy.NonShared)]

@@ -11,13 +11,13 @@ using System.Windows.Media;
 
 using DevExpress.Xpf.Charts;
 
-using Torritix.Tuning.SQLSvr.Applications.FindSQL;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
-namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
+namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
 {
     /// <summary>
     /// Base for the summary bar charts. Subclasses supply hit testing, point tags, data refresh and
@@ -54,7 +54,7 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
             DependencyProperty.Register("CurrentDisplayTypePlural", typeof(string), typeof(FSSummaryBaseChartView), new PropertyMetadata(null));
 
         public static readonly DependencyProperty SourceProperty =
-            DependencyProperty.Register("Source", typeof(SourceType), typeof(FSSummaryBaseChartView), new PropertyMetadata(SourceType.All, null));
+            DependencyProperty.Register("Source", typeof(SourceType), typeof(FSSummaryBaseChartView), new PropertyMetadata(SourceType.None, null));
 
         public static readonly DependencyProperty CurrentStatProperty = 
             DependencyProperty.Register("CurrentStat", typeof(StatInfoDataModel), typeof(FSSummaryBaseChartView), new PropertyMetadata(null, CurrentStatPropertyChanged));
@@ -355,7 +355,7 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
 
         protected StatValueType GetStatValueType(string aStatName)
         {
-            StatValueType valueType = StatValueType.StatDecimal;
+            StatValueType valueType = StatValueType.None;
             valueType = FindSQLCommon.GetStatValueType(aStatName, Source);
             return valueType;
         }

@@ -8,18 +8,18 @@ using System.Waf.Applications;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using Torritix.Tuning.Common.Foundation.Utils;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels.Summary;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL;
+using ZenmeMex.Common.Foundation.Utils;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
 using DevExpress.Xpf.Charts;
 using DevExpress.Xpf.Core;
 
 #endregion
 
-namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
+namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
 {
     [Export(typeof (IFSSummaryChartAllView))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
@@ -177,13 +177,13 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
                 var valueType = GetStatValueType(CurrentStat.StatName);
                 switch (valueType)
                 {
-                    case StatValueType.Numeric:
+                    case StatValueType.None:
                         axisType = ScaleType.Numerical;
                         displayValueDataMember = "DisplayStatValue";
                         maxValueDataMember = "MaxStatValue";
                         break;
-                    case StatValueType.DateTime:
-                    case StatValueType.TimeSpan:
+                    case StatValueType.MicroSecond:
+                    case StatValueType.MiliSecond:
                         axisType = ScaleType.DateTime;
                         displayValueDataMember = "DisplayStatDateTimeValue";
                         maxValueDataMember = "MaxStatDateTimeValue";
@@ -655,7 +655,7 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
                 {
                     double l_MaxValue = aNewValue;
                     var l_ValueType = GetStatValueType(CurrentStat.StatName);
-                    if (l_ValueType == StatValueType.TimeSpan)
+                    if (l_ValueType == StatValueType.MiliSecond)
                     {
                         l_MaxValue = aNewValue / 1000.0;
                     }

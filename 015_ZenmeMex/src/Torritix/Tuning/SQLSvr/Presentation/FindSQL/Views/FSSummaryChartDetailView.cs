@@ -4,14 +4,13 @@ using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Interfaces;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Common;
-using Torritix.Tuning.SQLSvr.Domain.FindSQL.Models;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 using DevExpress.Xpf.Charts;
 using System.ComponentModel.Composition;
 
-namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
+namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
 {
     [Export(typeof(IFSSummaryChartDetailView))]
     [PartCreationPolicy(CreationPolicy.NonShared)]

@@ -1,12 +1,12 @@
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;
-using Torritix.Tuning.Common.Presentation;
-using Torritix.Tuning.Common.Presentation.CommonControls;
-using Torritix.Tuning.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.Common.Presentation;
+using ZenmeMex.Common.Presentation.CommonControls;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
 using DevExpress.Xpf.Docking;
 
-namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views
+namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
 {
     [Export(typeof(IFSSummaryPageView))]
     [PartCreationPolicy(CreationPolicy.NonShared)]

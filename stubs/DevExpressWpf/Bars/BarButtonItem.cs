@@ -1,0 +1,5 @@
+// Stand-in for DevExpress.Xpf.Bars.BarButtonItem.
+namespace DevExpress.Xpf.Bars
+{
+    public class BarButtonItem : BarItem { }
+}

@@ -1,0 +1,172 @@
+// Stand-in for the maker's Optimize Indexes engine UIALib.dll: what it does with a command
+// <Command Name="UIAx" Type="SQLServer"><Sets><Set id="..">..</Set></Sets></Command>. It keeps the sets (name, state,
+// collect criteria, collected SQL, the index search's generation and the user's script data) for as long as the
+// program runs, and answers each command with the sets it touched, as <Sets><Set ...>..</Set></Sets>.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace UIAEngine
+{
+    public static class TSets
+    {
+        private static readonly Dictionary<string, XElement> FSets = new Dictionary<string, XElement>();
+        private static int FLastSetID;
+
+        /// <summary>Reads the clipboard for a clipboard scan (the host's UI thread owns it).</summary>
+        public static Func<string> ReadClipboard = () => System.Windows.Forms.Clipboard.GetText();
+
+        private static XElement Reply(params XElement[] aSets) { return new XElement("Sets", aSets); }
+
+        private static XElement Stored(XElement aSet)
+        {
+            XElement s;
+            lock (FSets)
+                return FSets.TryGetValue((string)aSet.Attribute("id") ?? "", out s) ? s : null;
+        }
+
+        /// <summary>The set's id, status and name: what every reply about it carries.</summary>
+        private static XElement Head(XElement aSet)
+        {
+            return new XElement("Set", aSet.Attribute("id"), aSet.Attribute("status"), aSet.Element("Name"));
+        }
+
+        private static XElement With(XElement aSet, params object[] aMore)
+        {
+            aSet.Add(aMore);
+            return aSet;
+        }
+
+        private static void SetChild(XElement aSet, XElement aChild)
+        {
+            aSet.Elements(aChild.Name).Remove();
+            aSet.Add(aChild);
+        }
+
+        public static List<XElement> Run(string aCommand)
+        {
+            XElement lCommand = XElement.Parse(aCommand);
+            string lName = (string)lCommand.Attribute("Name");
+            List<XElement> lIn = lCommand.Descendants("Set").ToList();
+            XElement lFirst = lIn.FirstOrDefault() ?? new XElement("Set");
+            XElement lSet = Stored(lFirst);
+            try
+            {
+                switch (lName)
+                {
+                    case "UIANewSet":
+                        lock (FSets)
+                        {
+                            lSet = new XElement("Set", new XAttribute("id", (++FLastSetID).ToString()),
+                                new XAttribute("status", (string)lFirst.Attribute("status") ?? "SetupSource"), new XElement("Name", (string)lFirst.Element("Name") ?? ""));
+                            FSets[(string)lSet.Attribute("id")] = lSet;
+                        }
+                        return new List<XElement> { Reply(Head(lSet)) };
+                    case "UIALoadSetList":
+                        lock (FSets)
+                            return new List<XElement> { Reply(FSets.Values.Select(Head).ToArray()) };
+                    case "UIADeleteSet":
+                        lock (FSets)
+                            foreach (XElement s in lIn)
+                                FSets.Remove((string)s.Attribute("id") ?? "");
+                        return new List<XElement> { Reply(lIn.Select(s => new XElement("Set", s.Attribute("id"))).ToArray()) };
+                    case "UIAUIReady":
+                        lock (FSets)
+                            return new List<XElement> { new XElement("Linkup", new XAttribute("count", FSets.Count)) };
+                }
+                if (lSet == null)
+                    return new List<XElement> { Error(lName, "No set " + (string)lFirst.Attribute("id") + ".") };
+                switch (lName)
+                {
+                    case "UIAModifySetName":
+                        SetChild(lSet, lFirst.Element("Name"));
+                        return new List<XElement> { Reply(Head(lSet)) };
+                    case "UIAModifyCollectCrit":
+                        if (lFirst.Attribute("status") != null) lSet.SetAttributeValue("status", (string)lFirst.Attribute("status"));
+                        if (lFirst.Element("Name") != null) SetChild(lSet, lFirst.Element("Name"));
+                        if (lFirst.Element("CollectCriteria") != null) SetChild(lSet, lFirst.Element("CollectCriteria"));
+                        return new List<XElement> { Reply(Head(lSet)) };
+                    case "UIAScan":
+                        return new List<XElement> { Reply(With(Head(lSet), new XElement("ScannedSQLs", TScanner.Scan(ScanText(lFirst.Descendants("ScanCriteria").Single()))))) };
+                    case "UIAStartCollect":
+                        return Collect(lSet, lFirst);
+                    case "UIAStartIndex":
+                    case "UIASchedulerStartIndex":
+                        return Search(lSet);
+                    case "UIAIndexingResultSummary":
+                    case "UIALoadSQLDetail":
+                    case "UIALoadSet":
+                        return new List<XElement> { Reply(new XElement(lSet)) };
+                    case "UIASaveIndexingResultUserData":
+                        foreach (XElement g in lFirst.Descendants("Gen"))
+                        {
+                            XElement lGen = lSet.Descendants("Gen").FirstOrDefault(x => (string)x.Attribute("id") == (string)g.Attribute("id"));
+                            if (lGen != null && g.Element("UserData") != null) SetChild(lGen, g.Element("UserData"));
+                        }
+                        return new List<XElement> { Reply(Head(lSet)) };
+                    case "UIALoadIndexingResultUserData":
+                        return new List<XElement> { Reply(With(Head(lSet), new XElement("Gens", lSet.Descendants("Gen")
+                            .Select(g => new XElement("Gen", g.Attribute("id"), g.Element("UserData")))))) };
+                    default:
+                        return new List<XElement> { Reply(Head(lSet)) };
+                }
+            }
+            catch (Exception e)
+            {
+                return new List<XElement> { Error(lName, e.Message) };
+            }
+        }
+
+        private static XElement Error(string aCommand, string aMessage)
+        {
+            return new XElement("Error", new XAttribute("type", "Engine"), new XElement("Module", "UIALib"), new XElement("Class", "TSets"),
+                new XElement("Method", aCommand), new XElement("Message", aMessage));
+        }
+
+        /// <summary>The text a scan reads: the file it names, or the clipboard.</summary>
+        private static string ScanText(XElement aCriteria)
+        {
+            if ((string)aCriteria.Attribute("type") == "Clipboard")
+                return ReadClipboard();
+            string lFile = ((string)aCriteria.Element("FileName") ?? "").Replace('\\', Path.DirectorySeparatorChar);
+            return File.ReadAllText(lFile);
+        }
+
+        /// <summary>
+        /// Collects the SQL of the set's criteria: the statements the user added (manual input: the criteria's scanned
+        /// SQL) become the set's SQL, numbered from 1, and the set is ready for the index search.
+        /// </summary>
+        private static List<XElement> Collect(XElement aSet, XElement aIn)
+        {
+            XElement lCriteria = aIn.Element("CollectCriteria") ?? aSet.Element("CollectCriteria");
+            if (lCriteria != null)
+                SetChild(aSet, new XElement(lCriteria));
+            int n = 0;
+            XElement lSQLs = new XElement("SQLs", (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
+                .Select(s => (string)s.Element("SQLText") ?? "").Where(t => t.Trim().Length > 0)
+                .Select(t => new XElement("SQL", new XAttribute("id", (++n).ToString()), new XAttribute("CollectedSQLID", n.ToString()),
+                    new XAttribute("type", TScanner.TypeOf(t)), new XElement("SQLTextShort", t.Length > 80 ? t.Substring(0, 80) : t), new XElement("SQLText", t))));
+            SetChild(aSet, lSQLs);
+            aSet.SetAttributeValue("status", n > 0 ? "SCAllFilled" : "SCErrorFillingSQL");
+            return new List<XElement> { Reply(With(Head(aSet), new XElement(lSQLs))) };
+        }
+
+        /// <summary>
+        /// The index search: one generation whose indexes are those TIndexAdvisor finds for the set's SQL; it is the
+        /// best generation, and the search ends with the set stopped on its result.
+        /// </summary>
+        private static List<XElement> Search(XElement aSet)
+        {
+            XElement lSQLs = aSet.Element("SQLs") ?? new XElement("SQLs");
+            aSet.SetAttributeValue("status", "GAFillingIndexes");
+            XElement lGen = TIndexAdvisor.Advise(lSQLs.Elements("SQL").ToList(), "1");
+            SetChild(aSet, new XElement("Gens", lGen));
+            SetChild(aSet, new XElement("BestGen", new XElement(lGen)));
+            XElement lProgress = With(Head(aSet), new XElement("Gens", new XElement(lGen)), new XElement(aSet.Element("BestGen")));
+            aSet.SetAttributeValue("status", "GAPausedIndexes");
+            return new List<XElement> { Reply(lProgress), Reply(With(Head(aSet), new XElement("Gens", new XElement(lGen)), new XElement(aSet.Element("BestGen")))) };
+        }
+    }
+}
