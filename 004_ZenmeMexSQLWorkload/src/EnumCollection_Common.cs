@@ -157,7 +157,7 @@ namespace ZenmeMex.SQLWorkload
         gSOA_sp_exec,
         gSOA_sp_cursor,
         // Used by Optimize Indexes (017).
-        LogicalBlocksRead, OSCPUUtilization, PhysicalBlocksRead, SGA_Schema_Instances, SGA_Shared_SQL_Instances,
+        SGA_Schema_Instances, SGA_Shared_SQL_Instances,
         CompareHidden,
         CriteriaHidden,
         DatabaseTime,

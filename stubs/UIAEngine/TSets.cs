@@ -72,7 +72,7 @@ namespace UIAEngine
                             foreach (XElement s in lIn)
                                 FSets.Remove((string)s.Attribute("id") ?? "");
                         return new List<XElement> { Reply(lIn.Select(s => new XElement("Set", s.Attribute("id"))).ToArray()) };
-                    case "UIAUIReady":
+                    case "UIReady":
                         lock (FSets)
                             return new List<XElement> { new XElement("Linkup", new XAttribute("count", FSets.Count)) };
                 }
@@ -136,7 +136,8 @@ namespace UIAEngine
 
         /// <summary>
         /// Collects the SQL of the set's criteria: the statements the user added (manual input: the criteria's scanned
-        /// SQL) become the set's SQL, numbered from 1, and the set is ready for the index search.
+        /// SQL) become the set's SQL, numbered from 1, sent as included (UIaction IncludeIgnoredSQL, with which the
+        /// collect page stores a SQL it does not hold yet); the set is then ready for the index search.
         /// </summary>
         private static List<XElement> Collect(XElement aSet, XElement aIn)
         {
@@ -146,7 +147,7 @@ namespace UIAEngine
             int n = 0;
             XElement lSQLs = new XElement("SQLs", (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
                 .Select(s => (string)s.Element("SQLText") ?? "").Where(t => t.Trim().Length > 0)
-                .Select(t => new XElement("SQL", new XAttribute("id", (++n).ToString()), new XAttribute("CollectedSQLID", n.ToString()),
+                .Select(t => new XElement("SQL", new XAttribute("id", (++n).ToString()), new XAttribute("CollectedSQLID", n.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
                     new XAttribute("type", TScanner.TypeOf(t)), new XElement("SQLTextShort", t.Length > 80 ? t.Substring(0, 80) : t), new XElement("SQLText", t))));
             SetChild(aSet, lSQLs);
             aSet.SetAttributeValue("status", n > 0 ? "SCAllFilled" : "SCErrorFillingSQL");

@@ -24,6 +24,8 @@ using ZenmeMex.SQLSvr.Main;
 public class FindSQLTests
 {
     const string Profile = "FindSQLTests server";
+    /// <summary>A server on a local named pipe that nothing serves: no network is used.</summary>
+    const string NoServer = @"np:\\.\pipe\FindSQLTests";
     static readonly frmMain Form;
     static readonly CompositionContainer Container;
 
@@ -97,7 +99,7 @@ public class FindSQLTests
     {
         OpenFindSQL();
         var lSearch = Container.GetExportedValue<ISearchService>();
-        Group lServer = OnUI(() => lSearch.AddServer(new Group(Profile) { ServerName = "127.0.0.1,1", LoginName = "sa", AuthMode = "SQL Server Authentication" }));
+        Group lServer = OnUI(() => lSearch.AddServer(new Group(Profile) { ServerName = NoServer, LoginName = "sa", AuthMode = "SQL Server Authentication" }));
         Assert.Equal(Profile, lServer.ID);
         Assert.Equal(0, lServer.GroupCounter.SearchTimes);
         Assert.Same(lServer, OnUI(() => lSearch.CurrentServer));
@@ -119,7 +121,7 @@ public class FindSQLTests
         var lSearch = Container.GetExportedValue<ISearchService>();
         Set lNew = OnUI(() =>
         {
-            lSearch.AddServer(new Group(Profile + " 2") { ServerName = "127.0.0.1,1", LoginName = "sa" });
+            lSearch.AddServer(new Group(Profile + " 2") { ServerName = NoServer, LoginName = "sa" });
             return lSearch.AddSearch(new Set { SSourceType = SourceType.PlanCache, SourceConnectioonProfile = Profile + " 2", SetName = "All SQL", Criteria = new PlanCacheCriteria() });
         });
         var lReplies = new BlockingCollection<Tuple<TMessageType, string>>();
@@ -141,7 +143,7 @@ public class FindSQLTests
         }
         Assert.Equal(TMessageType.Complete, lReply?.Item1);
         Assert.Equal(new[] { SetState.Collecting, SetState.Failed }, lStates.Select(s => s.State).ToArray());
-        // No SQL Server answers on 127.0.0.1,1: the search fails with the connection's error and collects nothing.
+        // No SQL Server answers on the pipe: the search fails with the connection's error and collects nothing.
         Assert.False(string.IsNullOrEmpty(lStates[1].Error.ErrorMessage));
         Assert.Equal(0, lStates[1].SQLCounters.ALL);
         Assert.Equal(lNew, lStates[1]);

@@ -6,7 +6,13 @@ namespace DevExpress.XtraCharts
 {
     public abstract class XYDiagramSeriesViewBase : SeriesViewBase
     {
-        public XYDiagramPaneBase Pane { get; set; }
+        /// <summary>The pane set, else (once the series is on a chart) the diagram's default pane.</summary>
+        public XYDiagramPaneBase Pane
+        {
+            get { return FPane != null || !(Series?.Owner?.DiagramOf?.Invoke() is XYDiagram2D d) ? FPane : d.DefaultPane; }
+            set { FPane = value; }
+        }
+        private XYDiagramPaneBase FPane;
         public AxisXBase AxisX { get; set; }
         /// <summary>The axis set, else (once the series is on a chart) the secondary axis named AxisYName or the primary one.</summary>
         public AxisYBase AxisY

@@ -100,7 +100,8 @@ namespace DevExpress.XtraTab
 
         public XtraTabPage SelectedTabPage
         {
-            get { return SelectedTab as XtraTabPage; }
+            // Mono's TabControl keeps a stale selected index after its pages leave it, and SelectedTab then throws.
+            get { return SelectedIndex >= 0 && SelectedIndex < Controls.Count ? SelectedTab as XtraTabPage : null; }
             set { if (value != null && value.PageVisible && base.TabPages.Contains(value)) SelectedTab = value; }
         }
 

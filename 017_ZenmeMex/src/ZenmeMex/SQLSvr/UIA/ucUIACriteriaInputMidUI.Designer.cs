@@ -99,9 +99,9 @@ namespace ZenmeMex.SQLSvr.UIA
                 ucCriteriaTimeChart1.OnSelectionChanged += ucCriteriaTimeChart1_OnSelectionChanged;
                 ucCriteriaTimeChart1.OnDateChanged += ucCriteriaTimeChart1_OnDateChanged;
                 ucCriteriaTimeChart1.SetMaxNumOfSeries(12);
-                ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.OSCPUUtilization, true);
-                ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.LogicalBlocksRead, true);
-                ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.PhysicalBlocksRead, true);
+                ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.CPU, true);
+                ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.IO, true);
+                ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.DiskReads, true);
                 ucCriteriaTimeChart1.ToggleShowTotal(false);
                 ucCriteriaTimeChart1.OnGetFormSnapshots += ucCriteriaTimeChart1_OnGetFormSnapshots;
                 ucCriteriaTimeChart1.OnGetSnapshotsLinkText += ucCriteriaTimeChart1_OnGetSnapshotsLinkText;
@@ -118,9 +118,9 @@ namespace ZenmeMex.SQLSvr.UIA
                 ucCriteriaItemChart1.OnRefreshChart += ucCriteriaChart1_OnRefreshChart;
                 ucCriteriaItemChart1.OnSelectionChanged += ucCriteriaItemChart1_OnSelectionChanged;
                 ucCriteriaItemChart1.SetMaxNumOfSeries(6);
-                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.OSCPUUtilization, true);
-                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.LogicalBlocksRead, true);
-                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.PhysicalBlocksRead, true);
+                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.CPU, true);
+                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.IO, true);
+                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.Time, true);
                 ucCriteriaItemChart1.ToggleShowTotal(false);
 
                 ucCriteriaSQLProfiler.OnDateChanged += ucCriteria_OnDateChanged;

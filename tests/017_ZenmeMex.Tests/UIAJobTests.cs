@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.SQLSvr.SQLWorkload;
+using ZenmeMex.SQLSvr.UIA;
+using ZenmeMex.SQLWorkload;
+using static UIAStart;
+
+/// <summary>
+/// The jobs of Optimize Indexes, in order, through the module as the SQL Server start opens it and the engine's
+/// stand-in: one set is created, given its SQL and optimized; each test goes on from the one before.
+/// </summary>
+[TestCaseOrderer("UIAJobOrder", "017_ZenmeMex.Tests")]
+public class UIAJobTests
+{
+    static ucUIAMainMidUI MainMid { get { return Field<ucUIAMainMidUI>(UIA, "ucUIAMainMidUI1"); } }
+    static T Page<T>(string aField) { return OnUI(() => Field<T>(MainMid, aField)); }
+    static Set Current { get { return OnUI(() => (Set)typeof(UIAMidLvl).GetProperty("CurrentSet", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MainMid)); } }
+    static void Until(Func<bool> aCondition) { Assert.True(SpinWait.SpinUntil(() => OnUI(aCondition), 60000)); }
+
+    [Fact]
+    public void J1_The_start_opens_the_module_in_its_tab_on_the_home_page()
+    {
+        Assert.Equal("Optimize Indexes", OnUI(() => Main.Tabs.SelectedPage.Text));
+        Assert.True(OnUI(() => Page<ucUIAHomeMidUI>("ucUIADesc").Visible));
+    }
+
+    [Fact]
+    public void J2_New_creates_a_set_in_the_engine_and_opens_it_on_the_choice_of_source()
+    {
+        ucUIAHomeMidUI vHome = Page<ucUIAHomeMidUI>("ucUIADesc");
+        OnUI(() => { vHome.btnNew.PerformClick(); return 0; });
+        Set vSet = Current;
+        Assert.False(string.IsNullOrEmpty(vSet.ID));
+        Assert.Equal("Optimize Indexes 1", vSet.Name);
+        Assert.Equal(SetState.SetupSource, vSet.State);
+        Assert.True(OnUI(() => vHome.SetList.Find(vSet.ID) != null && Page<ucUIAChooseSource>("ucUIAChooseSource1").Visible));
+    }
+
+    static ucUIACriteriaInputMidUI Criteria()
+    {
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectCriteriaMidUIExists, UIAControl.MainMid), null));
+        return Page<ucUIACriteriaInputMidUI>("ucUIACollectCriteria1");
+    }
+
+    [Fact]
+    public void J3_The_criteria_page_puts_the_sets_name_back_in_place_of_an_empty_one()
+    {
+        // (Choosing a source, ucUIAChooseSource.Choose, clears the criteria charts, which the chart stand-in cannot
+        // lay out without data: that step is followed through the code, not run.)
+        DevExpress.XtraEditors.TextEdit vName = OnUI(() => Field<DevExpress.XtraEditors.TextEdit>(Criteria(), "textEditWorkloadName"));
+        Assert.True(OnUI(() => { vName.Text = " "; return vName.DoValidate(); }));
+        Assert.Equal("Optimize Indexes 1", OnUI(() => vName.Text));
+    }
+
+    /// <summary>The manual-input page's scan page scans (after the page's connection check): the engine's scanner fills it.</summary>
+    static ScannedSQL[] Scan(ScanCriteria aCriteria)
+    {
+        ucUIAManualInputMidUI vManual = OnUI(() => Field<ucUIAManualInputMidUI>(Criteria(), "ucManualInput1"));
+        ucUIAScanMidUI vScan = OnUI(() => Field<ucUIAScanMidUI>(vManual, "ucScanMidUI1"));
+        OnUI(() => { vScan.Clear(); vScan.Scan(null, aCriteria, null, null); return 0; });
+        Until(() => vScan.SelectedSQLs.Any() && Field<Button>(Field<object>(vScan, "ucScanUI1"), "btnOK").Enabled);
+        return OnUI(() => vScan.SelectedSQLs.ToArray());
+    }
+
+    static ScannedSQL[] FScanned;
+
+    [Fact]
+    public void J4_SQL_is_added_by_manual_input_and_by_scanning_a_file()
+    {
+        OnUI(() => { Clipboard.SetText("SELECT o.id, o.total FROM dbo.Orders o WHERE o.customer_id = 42 AND o.status = 'open'"); return 0; });
+        ScannedSQL[] vTyped = Scan(ScanCriteria.NewClipboard());
+        string vFile = Path.Combine(Path.GetTempPath(), "uia_workload.sql");
+        File.WriteAllText(vFile, "-- two statements\nUPDATE dbo.Customers SET name = 'x' WHERE region = 'EU';\nGO\nSELECT c.name FROM dbo.Customers c JOIN dbo.Orders o ON o.customer_id = c.id WHERE c.region = 'EU';\n");
+        ScannedSQL[] vFromFile = Scan(ScanCriteria.NewFile(vFile));
+        Assert.StartsWith("SELECT o.id", vTyped.Single().SQLText);
+        Assert.Equal(new[] { 2, 4 }, vFromFile.Select(q => q.Line).ToArray());
+        Assert.StartsWith("UPDATE dbo.Customers", vFromFile[0].SQLText);
+        Assert.StartsWith("SELECT c.name", vFromFile[1].SQLText);
+        FScanned = vTyped.Concat(vFromFile).ToArray();
+    }
+
+    [Fact]
+    public void J5_The_collected_SQL_is_the_manual_input_of_the_criteria()
+    {
+        // What the Collect button sends once its connection dialog is accepted (no SQL Server here).
+        Set vModel = Current.IDCopy();
+        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.PlanSQLFile, ScannedSQLs = new ScannedSQLs() };
+        foreach (ScannedSQL q in FScanned) vModel.CollectCriteria.ScannedSQLs.Add(q);
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectMidUIExists, UIAControl.MainMid), null));
+        OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartCollect, UIAControl.Collect), vModel));
+        Until(() => Current.SQLs != null && Current.SQLs.Count == 3);
+        Assert.Equal(SetState.SCAllFilled, Current.State);
+        Assert.StartsWith("UPDATE dbo.Customers", Current.SQLs[1].SQLText);
+    }
+
+    [Fact]
+    public void J6_The_analysis_recommends_the_indexes_the_SQL_compare_on()
+    {
+        ucUIAAdvise vAdvise = null;
+        OnUI(() => { UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Process); vAdvise = Field<ucUIAAdvise>(MainMid, "ucUIAAdvise1"); return 0; });
+        Assert.True(OnUI(() => vAdvise.Visible && vAdvise.btnStart.Enabled));
+        OnUI(() => { vAdvise.btnStart.PerformClick(); return 0; });
+        // The search reports its generation while it runs, then stops on its result.
+        Until(() => Current.Best != null && Current.State == SetState.GAPausedIndexes && vAdvise.btnResult.Enabled);
+        Assert.Equal(3, Current.Best.Counters.Index);
+        Assert.Equal(3, Current.Best.Counters.UsedSQL);
+    }
+
+    [Fact]
+    public void J7_The_result_shows_the_recommended_indexes_and_their_script()
+    {
+        ucUIAAdvise vAdvise = Page<ucUIAAdvise>("ucUIAAdvise1");
+        OnUI(() => { vAdvise.btnResult.PerformClick(); return 0; });
+        ucUIAGenDetailMidUI vResult = Page<ucUIAGenDetailMidUI>("ucUIAGenDetailMidUI1");
+        Until(() => vResult.Visible && Current.Best != null);
+        ucUIAGenIndexScriptMidUI vScript = vResult.IndexScript;
+        Until(() => Field<DevExpress.XtraGrid.GridControl>(vScript, "gridIndex").DataSource is System.Collections.ICollection c && c.Count == 3);
+        Gen vGen = OnUI(() => (Gen)typeof(UIAGenDetailMidLvl).GetProperty("CurrentGen", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+        string vText = OnUI(() => (string)UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.GetIndexScriptText, UIAControl.GenDetailIndexScript), vGen));
+        Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(vText, "CREATE", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count);
+        Assert.Contains("Customers", vText);
+        Assert.Contains("region", vText);
+        Assert.Contains("status", vText);
+    }
+}
+
+/// <summary>Runs the job tests in the order of their names.</summary>
+public class UIAJobOrder : Xunit.Sdk.ITestCaseOrderer
+{
+    public System.Collections.Generic.IEnumerable<T> OrderTestCases<T>(System.Collections.Generic.IEnumerable<T> aCases) where T : Xunit.Abstractions.ITestCase
+    {
+        return aCases.OrderBy(c => c.TestMethod.Method.Name);
+    }
+}
