@@ -94,6 +94,8 @@ namespace ZenmeMex.SQLWorkload
         SQLTuningOrColSet,
         ScenarioAnalysis,
         Unknown,
+        // Used by the Optimize Indexes report (017).
+        StoredProcedure,
     }
 
     public enum CriteriaChartColorType

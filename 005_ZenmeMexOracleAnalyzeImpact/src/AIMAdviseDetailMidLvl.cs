@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using ZenmeMex.Common;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.SQLWorkload;
@@ -112,7 +112,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 // be a Set or the cast throws. For any other type the result is an empty string.
                 default:
                     {
-                        if (aGetXMLType == TGetXMLType.GetXMLKeep)
+                        if (aGetXMLType == TGetXMLType.Normal)
                         {
                             // The default branch wraps AIMXML.Write output for the Set in <Sets>.
                             // The listed cases wrap their own payload in one <Set> element inside
@@ -129,18 +129,18 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     }
                 case AIMCommand.GetSGAGraph:
                     {
-                        strRtn = AttachtoXMLCommand(aimCommand, string.Format("<Sets>{0}</Sets>", string.Format("<Set>{0}</Set>", SQLWorkloadOracleCommon.Write((SGAGraphArgument)aMessage))));
+                        strRtn = AttachtoXMLCommand(aimCommand, string.Format("<Sets>{0}</Sets>", string.Format("<Set>{0}</Set>", SQLWorkloadSQLServerCommon.Write((SGAGraphArgument)aMessage))));
                         break;
                     }
                 case AIMCommand.GetAWRSummary:
                     {
-                        strRtn = AttachtoXMLCommand(aimCommand, string.Format("<Sets>{0}</Sets>", string.Format("<Set>{0}</Set>", SQLWorkloadOracleCommon.Write((CriteriaValueList)aMessage))));
+                        strRtn = AttachtoXMLCommand(aimCommand, string.Format("<Sets>{0}</Sets>", string.Format("<Set>{0}</Set>", SQLWorkloadSQLServerCommon.Write((CriteriaValueList)aMessage))));
                         break;
                     }
                 case AIMCommand.LoadSetList:
                     {
                         // Only start when we need to load Set List.
-                        if (aGetXMLType == TGetXMLType.GetXMLKeep)
+                        if (aGetXMLType == TGetXMLType.Normal)
                         {
                             // aMessage indicates Clean/Normal
                             Boolean bClean = false;
@@ -212,7 +212,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     {
                     // Both criteria commands send the same request shape. Their replies are read
                     // by different readers further down.
-                    commandRequest = string.Format("<Sets>{0}</Sets>", string.Format("<Set>{0}</Set>", SQLWorkloadOracleCommon.Write((CriteriaValueList)aMessage)));
+                    commandRequest = string.Format("<Sets>{0}</Sets>", string.Format("<Set>{0}</Set>", SQLWorkloadSQLServerCommon.Write((CriteriaValueList)aMessage)));
                     break;
                 }
             case AIMCommand.IgnoreSQLs:
@@ -314,19 +314,19 @@ default:
             case AIMCommand.GetCriteriaKeyValueList:
             {
                     CriteriaValueList values = null;
-                    SQLWorkloadOracleCommon.ReadKeyValues(xmlMsg[0], out values);
+                    SQLWorkloadSQLServerCommon.ReadKeyValues(xmlMsg[0], out values);
                     return values;
                 }
             case AIMCommand.GetDDL:
             {
                 string ddl;
-                    SQLWorkloadOracleCommon.ReadDDL(xmlMsg[0], out ddl);
+                    SQLWorkloadSQLServerCommon.ReadDDL(xmlMsg[0], out ddl);
                 return ddl;
             }
             case AIMCommand.GetTablespaceList:
             {
                 List<string> tablespaces;
-                    SQLWorkloadOracleCommon.ReadTablespaces(xmlMsg[0], out tablespaces);
+                    SQLWorkloadSQLServerCommon.ReadTablespaces(xmlMsg[0], out tablespaces);
                 return tablespaces;
             }
             case AIMCommand.GetOutlineCategory:
@@ -475,7 +475,7 @@ default:
             outError = null;
             switch (TXMLOperator.getMessageType(aMessageReturn))
             {
-                case TMessageType.HEARTBEAT:
+                case TMessageType.Content:
                     {
                         // A heartbeat can carry an error in its body, so it is split into progress
                         // content and progress error. A plain ERROR message type becomes
@@ -490,15 +490,15 @@ default:
                             return ReturnType.ProgressError;
                         }
                     }
-                case TMessageType.ERROR:
+                case TMessageType.Engine_Error:
                     {
                         return ReturnType.Error;
                     }
-                case TMessageType.PROGRESS:
+                case TMessageType.Dispatcher_Wait:
                     {
                         return ReturnType.ProgressNotTimely;
                     }
-                case TMessageType.MSG_RET:
+                case TMessageType.Complete:
                     {
                         return ReturnType.Complete;
                     }
@@ -746,6 +746,12 @@ default:
         }
         #endregion
 
+        // No other module sends AIM a controller request; such a message is not answered.
+        public override object ProcessControllerRequest(object aCommand, object aMessage)
+        {
+            return null;
+        }
+
         #region ProcessHandle OnProgress/OnComplete/Abort/Pause
         public override void ProcessOnProgressHandle(object aCommand,
                                                      object aMessage,
@@ -799,7 +805,7 @@ default:
                             {
                                 if (aimMessage.ID == userMessage.ID)
                                 {
-                                    aimDispatcher.Action = TActionInDispatcher.Abort;
+                                    aimDispatcher.Action = TActionInDispatcher.Aborting;
                                 }
                             }
                         }
@@ -973,7 +979,7 @@ default:
                                             UsageStatistics_AnalyzeImpact_ChooseSource_AWR();
                                         break;
                                     }
-                                    case CollectSource.PerformanceAnalyzer:
+                                    case CollectSource.PA:
                                     {
                                             UsageStatistics_AnalyzeImpact_ChooseSource_PA();
                                         break;
@@ -983,7 +989,7 @@ default:
                                             UsageStatistics_AnalyzeImpact_ChooseSource_SQLArea();
                                         break;
                                     }
-                                    case CollectSource.ScanCode:
+                                    case CollectSource.Manual:
                                     {
                                             UsageStatistics_AnalyzeImpact_ChooseSource_ScanCode();
                                             break;

@@ -4,8 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ZenmeMex.Oracle.Common.Business;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Oracle.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -28,6 +27,19 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 {
 	public class AIMImpactDetailMidLvl : AIMPageMidLvl
 	{
+		/// <summary>The result pages' kept UI state, shared by all of them (written for the build: no copy came with the source).</summary>
+		private static readonly TUIStore FUIStore = new TUIStore();
+
+		protected TUIStore UIStore
+		{
+			get { return FUIStore; }
+		}
+
+		protected string ComposeUIKey(object[] aParts)
+		{
+			return TUIStore.ComposeKey(aParts);
+		}
+
 		#region Private Fields
 		#endregion
 

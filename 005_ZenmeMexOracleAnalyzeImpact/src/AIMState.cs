@@ -1,4 +1,4 @@
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Oracle.Common;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact

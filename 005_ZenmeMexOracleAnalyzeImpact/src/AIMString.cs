@@ -1,10 +1,8 @@
 using System;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.Common.Business;
-using ZenmeMex.BaseType;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
@@ -12,7 +10,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 	/// <summary>
 	/// Converts engine strings to enums and enums to display text or engine command names.
 	/// </summary>
-	public class AIMString
+	public static class AIMString
 	{
 		#region Public Static Function To Convert
 		/// <summary>
@@ -184,7 +182,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 					return "";
 				case SQLState.Valid:
 					return rcAIM.Valid;
-				case SQLState.ValidWithConversion:
+				case SQLState.ValidWithSQLConv:
 					return rcAIM.ValidWithConversion;
 				case SQLState.Invalid:
 					return rcAIM.Invalid;
@@ -216,7 +214,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			{
 				case UserIgnore.InUse:
 					return rcAIM.InUse;
-				case UserIgnore.MarkedByUser:
+				case UserIgnore.IgnoreByUser:
 					return rcAIM.MarkedasIgnorebyUser;
 			}
 			return "";
@@ -260,7 +258,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		/// aReportDisplay picks the report resource set instead of the on-screen one; unlisted
 		/// categories, None included, give an empty string.
 		/// </summary>
-		public static string ToDisplayText(DBDifferenceCategory c, bool aReportDisplay = false)
+		public static string ToDisplayText(this DBDifferenceCategory c, bool aReportDisplay = false)
 		{
 			switch ( c )
 			{
@@ -344,7 +342,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		/// Same report/screen choice as the category overload; unlisted subcategories give an empty
 		/// string.
 		/// </summary>
-		public static string ToDisplayText(DBDifferenceSubCategory c, bool aReportDisplay = false)
+		public static string ToDisplayText(this DBDifferenceSubCategory c, bool aReportDisplay = false)
 		{
 			switch ( c )
 			{
@@ -646,7 +644,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 				case "Message":
 					return AnalyzeLogType.Message;
 				case "Connect":
-					return AnalyzeLogType.Connection;
+					return AnalyzeLogType.Connect;
 				case "Error":
 					return AnalyzeLogType.Error;
 				default:
@@ -735,7 +733,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			{
 				case SystemIgnore.Invalid:
 					return rcAIM.Invalid;
-				case SystemIgnore.SystemTable:
+				case SystemIgnore.SysTableOnly:
 					return rcAIM.SYSTableOrGlobalTempTableOnly;
 				case SystemIgnore.None:
 					return "";

@@ -5,14 +5,14 @@ using System.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ExceptionClass = ZenmeMex.Oracle.Common.ExceptionClass;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.Common;
 using ZenmeMex.MessageBox;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.Common.Business;
 
@@ -85,14 +85,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             }
 
             Brush brushFont = aIsFocusedRow ? SQLWorkloadDraw.BrushWhite : SQLWorkloadDraw.BrushBlack;
-            aGrid.DrawImprovedBar(e, GridBarDisplayStyle.Bar, SQLWorkloadDraw.BrushTransparent, barColor, brushFont, borderColor, SQLWorkloadString.PercentString(percent), width, aPercent);
+            aGrid.DrawImprovedBar(e, GridBarDisplayStyle.Graphic, SQLWorkloadDraw.BrushTransparent, barColor, brushFont, borderColor, SQLWorkloadString.PercentString(percent), width, aPercent);
         }
 
-        public static ImpactSQLOutcome ToImpactSQLOutcome(AffectedSQLStatus sqlstatus)
+        public static ImpactSQLOutcome ToImpactSQLOutcome(this AffectedSQLStatus sqlstatus)
         {
             switch (sqlstatus)
             {
-                case AffectedSQLStatus.CostOnly:
+                case AffectedSQLStatus.CostChangeOnly:
                     return ImpactSQLOutcome.CostOnly;
                 case AffectedSQLStatus.Invalid:
                     return ImpactSQLOutcome.Invalid;
@@ -101,11 +101,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             }
         }
 
-        public static ImpactSummaryOutcome ToImpactSummaryOutcome(AffectedSQLStatus sqlstatus)
+        public static ImpactSummaryOutcome ToImpactSummaryOutcome(this AffectedSQLStatus sqlstatus)
         {
             switch (sqlstatus)
             {
-                case AffectedSQLStatus.CostOnly:
+                case AffectedSQLStatus.CostChangeOnly:
                 case AffectedSQLStatus.Invalid:
                     return ImpactSummaryOutcome.JustCostOnlyOrInvalid;
                 // Any status other than CostOnly or Invalid, including warning, counts as a
@@ -119,9 +119,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// A stored XML option string takes precedence; only when it is null or empty are the
         /// options built from the individual scanner preferences.
         /// </summary>
-        public static SQLWorkload.ScanOptions LoadDefaultOptions()
+        public static SQLSvr.SQLWorkload.ScanOptions LoadDefaultOptions()
         {
-            SQLWorkload.ScanOptions options = null;
+            SQLSvr.SQLWorkload.ScanOptions options = null;
             string DefaultScanOption = TParaAIM.Instance.AIMScanOptions;
             if (!string.IsNullOrEmpty(DefaultScanOption))
             {
@@ -130,13 +130,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     using (var reader = System.Xml.XmlReader.Create(stringReader, TOracleCommonXML.ReaderSettings))
                     {
                         // The options object is whatever Read returns through the out parameter.
-                        SQLWorkloadOracleCommon.Read(reader, out options);
+                        SQLWorkloadSQLServerCommon.Read(reader, out options);
                     }
                 }
             }
             else
             {
-                options = new SQLWorkload.ScanOptions();
+                options = new SQLSvr.SQLWorkload.ScanOptions();
                 //read preference values
                 options.SkipComment = TParaAIM.Instance.Scanner_SkipComment;
                 options.SkipDual = TParaAIM.Instance.Scanner_SkipDual;

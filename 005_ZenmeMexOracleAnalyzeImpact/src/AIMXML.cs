@@ -8,7 +8,7 @@ using ZenmeMex.Common;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.Oracle.ConnectionPoolWrapper;
 using ZenmeMex.SQLWorkload;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
 {
@@ -147,7 +147,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         }
                         else if (reader.IsStartElement("Schema"))
                         {
-                            outSet.ParsingSchema = TXMLOperator.readNodeValue(reader);
+                            outSet.ParsingUser = TXMLOperator.readNodeValue(reader);
                         }
                         else if (reader.IsStartElement("SourceConnectionProfile"))
                         {
@@ -159,7 +159,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         }
                         else if (reader.IsStartElement("SourceSchema"))
                         {
-                            outSet.SourceParsingSchema = TXMLOperator.readNodeValue(reader);
+                            outSet.SourceParsingUser = TXMLOperator.readNodeValue(reader);
                         }
                         else if (reader.IsStartElement("OriginalConnectionProfile"))
                         {
@@ -189,7 +189,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         {
                             WorkloadSQL sql;
                             Read(reader, out sql);
-                            outSet.SQLs.Store(sql, Found.Overwrite, NotFound.Adding);
+                            outSet.SQLs.Store(sql, Found.Replace, NotFound.Add);
                         }
                         else if (reader.IsStartElement("Progress"))
                         {
@@ -208,7 +208,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         else if (reader.IsStartElement("ScannedSQL"))
                         {
                             ScannedSQL scannedSQL;
-                            SQLWorkloadOracleCommon.Read(reader, out scannedSQL);
+                            SQLWorkloadSQLServerCommon.Read(reader, out scannedSQL);
                             outSet.ScannedSQLs.Add(scannedSQL);
                         }
                         else if (reader.IsStartElement("ErrorMessage"))
@@ -239,7 +239,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         }
                         else if (reader.IsStartElement("SQLCounters"))
                         {
-                            SQLWorkloadOracleCommon.Read(reader, out outSet.SQLCounters);
+                            SQLWorkloadSQLServerCommon.Read(reader, out outSet.SQLCounters);
                         }
                         else if (reader.IsStartElement("Impacts"))
                         {
@@ -249,7 +249,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         {
                             Impact impact;
                             Read(reader, out impact);
-                            outSet.Impacts.Store(impact, Found.Overwrite, NotFound.Adding);
+                            outSet.Impacts.Store(impact, Found.Replace, NotFound.Add);
                         }
                         else if (reader.IsStartElement("RollbackProfiles"))
                         {
@@ -296,14 +296,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                                 else if (reader.Name == "userignored")
                                 {
                                     bool b;
-                                    outSQL.UserIgnore = TOracleCommon.VagueParseBool(reader.Value, out b) ? UserIgnore.UserIgnore_Ignored : UserIgnore.UserIgnore_None;
+                                    outSQL.UserIgnore = TOracleCommon.VagueParseBool(reader.Value, out b) ? UserIgnore.IgnoreByUser : UserIgnore.None;
                                 }
                                 else if (reader.Name == "systemignoredtype") { outSQL.SystemIgnore = AIMString.ToSystemIgnore(reader.Value); }
                                 else if (reader.Name == "PlanStatStatus") { outSQL.PlanStatStatus = AIMString.ToPlanStatStatus(reader.Value); }
                                 else if (reader.Name == "CollectedSQLPlanStatStatus") { outSQL.CollectedSQLPlanStatStatus = AIMString.ToPlanStatStatus(reader.Value); }
                                 else if (reader.Name == "UIaction") { outSQL.UIAction = TOracleCommonString.ToUIAction(reader.Value); }
                                 else if (reader.Name == "NumIndex") { outSQL.NumIndex = int.Parse(reader.Value); }
-                                else if (reader.Name == "AffectedSQLStatus") { outSQL.AffectedSQLStatus = SQLWorkloadOracleCommon.ToAffectedSQLStatus(reader.Value); }
+                                else if (reader.Name == "AffectedSQLStatus") { outSQL.AffectedSQLStatus = SQLWorkloadSQLServerCommon.ToAffectedSQLStatus(reader.Value); }
                             }
                         }
                         else if (reader.IsStartElement("SQLTextShort")) { outSQL.SQLTextShort = TXMLOperator.readNodeValue(reader); }
@@ -317,7 +317,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                             using (XmlReader innerreader = reader.ReadSubtree())
                             {
                                 innerreader.MoveToContent();
-                                outSQL.SetSQLInfoList(SQLWorkloadXML.ReadStatList(innerreader));
+                                outSQL.SetSQLInfoList(SQLWorkloadXML.ReadStatListStr(innerreader));
                             }
                         }
                         else if (reader.IsStartElement("SQLKey"))
@@ -325,7 +325,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                             using (XmlReader innerreader = reader.ReadSubtree())
                             {
                                 innerreader.MoveToContent();
-                                outSQL.SetSQLKeyList(SQLWorkloadXML.ReadStatList(innerreader));
+                                outSQL.SetSQLKeyList(SQLWorkloadXML.ReadStatListStr(innerreader));
                             }
                         }
                         else if (reader.IsStartElement("PlanStat")) { outSQL.SetPlanStat(SQLWorkloadXML.ReadStat(reader)); }
@@ -358,7 +358,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                                 innerreader.MoveToContent();
                                 innerreader.ReadToDescendant(C_Classification.SQLClassification);
                                 outSQL.Classification = new TClassification();
-                                outSQL.Classification.ClassificationType = TClassification.ToClassificationType(reader.GetAttribute(C_Classification.type));
+                                outSQL.Classification.ClassificationType = TClassification.ToClassificationType(reader.GetAttribute(C_Classification.Type));
                                 outSQL.Classification.FillDataFromXML(innerreader.ReadOuterXml());
                             }
                         }
@@ -597,7 +597,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             postScript = null;
             if (TXMLOperator.gotoNode(reader, "Snapshot"))
             {
-                TLabSessionAndScenarioUIAction currentIndexUIAction = TLabSessionAndScenarioUIAction.eNone;
+                TLabSessionAndScenarioUIAction currentIndexUIAction = TLabSessionAndScenarioUIAction.None;
                 snapshot = new ImpactSnapshot();
                 do
                 {
@@ -720,7 +720,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         {
                             WorkloadSQL sql;
                             Read(reader, out sql);
-                            outImpact.SQLs.Store(sql, Found.Overwrite, NotFound.Adding);
+                            outImpact.SQLs.Store(sql, Found.Replace, NotFound.Add);
                         }
                         else if (reader.IsStartElement("Indexes"))
                         {
@@ -729,8 +729,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         else if (reader.IsStartElement("Index"))
                         {
                             RecommendedIndex index;
-                            SQLWorkloadOracleCommon.Read(reader, out index);
-                            outImpact.Indexes.Store(index, Found.Overwrite, NotFound.Adding);
+                            SQLWorkloadSQLServerCommon.Read(reader, out index);
+                            outImpact.Indexes.Store(index, Found.Replace, NotFound.Add);
                         }
                         else if (reader.IsStartElement("StructureData"))
                         {
@@ -764,7 +764,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         {
                             DBDifferenceDetail diff;
                             Read(reader, out diff);
-                            outImpact.DBDifferenceDetails.Store(diff, Found.Overwrite, NotFound.Adding);
+                            outImpact.DBDifferenceDetails.Store(diff, Found.Replace, NotFound.Add);
                         }
                     }
                 } while (reader.Read());
@@ -1140,7 +1140,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                                     else
                                     {
                                         TSQLStatementType sqlType = TOracleCommonString.StringToSQLStatementType(reader.Name);
-                                        if (sqlType != TSQLStatementType.Other)
+                                        if (sqlType != TSQLStatementType.Unknow)
                                         {
                                             outSummary.SetAffectedSQL(sqlType, int.Parse(reader.Value));
                                         }
@@ -1210,7 +1210,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
             _Writer.WriteStartElement("Set");
             if (!string.IsNullOrEmpty(aSet.ID)) { _Writer.WriteAttributeString("id", aSet.ID); }
-            if (aSet.State != State.None) { _Writer.WriteAttributeString("status", AIMString.From(aSet.State)); }
+            if (aSet.State != SetState.None) { _Writer.WriteAttributeString("status", AIMString.From(aSet.State)); }
             if (aSet.AnalyzeType != AnalyzeType.None) { _Writer.WriteAttributeString("AnalyzeType", AIMString.From(aSet.AnalyzeType)); }
 
             if (!string.IsNullOrEmpty(aSet.ConnectionProfile))
@@ -1220,7 +1220,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 TXMLOperator.WriteNode(_Writer, "Password", pass);
                 profPassDict[aSet.ConnectionProfile] = pass;
             }
-            if (!string.IsNullOrEmpty(aSet.ParsingSchema)) { TXMLOperator.WriteNode(_Writer, "Schema", aSet.ParsingSchema); }
+            if (!string.IsNullOrEmpty(aSet.ParsingUser)) { TXMLOperator.WriteNode(_Writer, "Schema", aSet.ParsingUser); }
 
             if (!string.IsNullOrEmpty(aSet.SourceConnectionProfile))
             {
@@ -1234,7 +1234,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 TXMLOperator.WriteNode(_Writer, "Password", pass);
                 _Writer.WriteEndElement();
             }
-            if (!string.IsNullOrEmpty(aSet.SourceParsingSchema)) { TXMLOperator.WriteNode(_Writer, "SourceSchema", aSet.SourceParsingSchema); }
+            if (!string.IsNullOrEmpty(aSet.SourceParsingUser)) { TXMLOperator.WriteNode(_Writer, "SourceSchema", aSet.SourceParsingUser); }
 
             if (!string.IsNullOrEmpty(aSet.ValidateSQLConnProfile) || !string.IsNullOrEmpty(aSet.ValidateSQLParsingSchema) || !string.IsNullOrEmpty(aSet.ComparedConnProfile) || !string.IsNullOrEmpty(aSet.ComparedParsingSchema) || aSet.SessionParametersOriginal != null || aSet.SessionParametersNew != null || aSet.AvailableIndex.HasElement() || aSet.PreScript != null || aSet.PostScript != null)
             {
@@ -1305,7 +1305,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     _Writer.WriteStartElement("Indexes");
                     foreach (TIndexObject index in aSet.AvailableIndex)
                     {
-                        index.ToXML(_Writer, TIdxUIActions.None); // Otherwise every bit of AIM XML in the DB would have an extra tag
+                        _Writer.WriteRaw(index.ToXML()); // Otherwise every bit of AIM XML in the DB would have an extra tag
                     }
                     _Writer.WriteEndElement(); //Indexes
                 }
@@ -1325,7 +1325,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             if (aSet.Name != null) { TXMLOperator.WriteNode(_Writer, "Name", aSet.Name); }
 
             if (aSet.Datatypes != null) { Write(_Writer, aSet.Datatypes); }
-            if (aSet.ScanCriteria != null) { SQLWorkloadOracleCommon.Write(_Writer, aSet.ScanCriteria); }
+            if (aSet.ScanCriteria != null)
+            {
+                SQLWorkloadSQLServerCommon.Write(_Writer, aSet.ScanCriteria);
+                // The shared writer names a file but carries no text; the text to scan (clipboard or typed) goes beside it.
+                if (!string.IsNullOrEmpty(aSet.ScanCriteria.Text))
+                    TXMLOperator.WriteNode(_Writer, "ScanText", aSet.ScanCriteria.Text, true);
+            }
             if (aSet.Impacts.HasElement())
             {
                 _Writer.WriteStartElement("Impacts");
@@ -1342,6 +1348,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
         private static void Write(System.Xml.XmlWriter _Writer, string tag, ScriptData script)
         {
+            // Either script may be set alone; the other one is left out.
+            if (script == null)
+                return;
             _Writer.WriteStartElement(tag);
             TXMLOperator.WriteNode(_Writer, "Script", script.Content);
             TXMLOperator.WriteNode(_Writer, "Remark", script.Remark);
@@ -1371,7 +1380,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     {
                         writer.WriteAttributeString("id", aIgnoreSQLs.Set.ID);
                     }
-                    writer.WriteElementString("UserIgnored", (aIgnoreSQLs.Ignore == UserIgnore.UserIgnore_Ignored).ToString());
+                    writer.WriteElementString("UserIgnored", (aIgnoreSQLs.Ignore == UserIgnore.IgnoreByUser).ToString());
 
                     Write(writer, aIgnoreSQLs.Set.SQLs);
 

@@ -75,6 +75,33 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         AIStoppingAnalyze = 18,
         AIStoppedAnalyze = 19,
         AIAnalyzed = 20,
+        AnalyzeAnalysisNotStarted,
+        AnalyzeAnalysisStarted,
+        AnalyzeAnalysisStarting,
+        AnalyzeAnalysisStopping,
+        CheckSet,
+        CodeOnly,
+        CollectStarting,
+        Collected,
+        CollectedCriteria,
+        Collecting,
+        Error,
+        NoSQLFound,
+        None_Done,
+        ObjDetailReport,
+        RecheckSet,
+        SCCollectingSQL,
+        SCFilledSQL,
+        SCStopped,
+        SCStopping,
+        SQLAnalyzed,
+        SQLDetailReport,
+        SetSourceFolder,
+        SetSourceSnapshot,
+        SetSourceSnapshotRange,
+        Stopped,
+        SummaryReport,
+        Unknown,
     }
 
     /// <summary>
@@ -176,6 +203,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         None = 0,
         Unwork=1,
         Validate=2,
+        Idle_Done,
     }
 
     /// <summary>

@@ -13,6 +13,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
         ParametersChanges,
         
-        Custom
+        Custom,
+        All,
+        Advisor,
+        MockImplementation,
+        Single_SQL,
+        Mult_AWR,
+        Mult_PA,
+        Mult_SGA,
     }
 }

@@ -11,6 +11,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         
         NLSParamInstance,
         
-        NLSParamDatabase
+        NLSParamDatabase,
+        Unknown,
     }
 }

@@ -1,7 +1,4 @@
 using ZenmeMex.Oracle.Common;
-using DataSetWorkload = ZenmeMex.Oracle.SQLWorkload.DataSetWorkload;
-using Set = ZenmeMex.Oracle.SQLWorkload.Set;
-using SQL = ZenmeMex.Oracle.SQLWorkload.SQL;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.Common.Business;
 

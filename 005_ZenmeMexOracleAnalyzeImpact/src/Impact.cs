@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZenmeMex.Common;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
@@ -285,7 +285,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		{
 			foreach (Impact ele in eles)
 			{
-				Store(ele, Found.AddNew, NotFound.AddNew);
+				Store(ele, Found.None, NotFound.Add);
 			}
 		}
 
@@ -293,7 +293,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		{
 			foreach (Impact ele in eles)
 			{
-				Store(ele, Found.Replace, NotFound.AddNew);
+				Store(ele, Found.Replace, NotFound.Add);
 			}
 		}
 	}
@@ -324,7 +324,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			idx.ID = aIndex.ID;
 			idx.Name = aIndex.Name;
 			idx.Schema = aIndex.Schema;
-			idx.Tablespace = aIndex.Tablespace;
+			idx.FileGroup = aIndex.FileGroup;
 			CustomizedIndexes[idx.ID] = idx;
         }
 
@@ -406,7 +406,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			}
 		}
 
-		public ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes Indexes;
+		public ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndexes Indexes;
 		public bool DetailsPurged;
 
         public TableIndexes TableIndexes;
@@ -504,7 +504,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			{
 				foreach (DBDifferenceDetail detail in aImpact.DBDifferenceDetails)
 				{
-					DBDifferenceDetails.Store(detail, Found.Replace, NotFound.AddNew);
+					DBDifferenceDetails.Store(detail, Found.Replace, NotFound.Add);
 				}
 			}
 		}

@@ -9,6 +9,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
         CostOnly,
 
-        Summary
+        Summary,
+        Normal,
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZenmeMex.Common;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
@@ -50,6 +50,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
 		// from tuningset
 		public List<TIndexObject> AvailableIndex;
+		public CollectCriteria CollectCriteria;
+		public bool? AskRevalidate;
 		public string ComparedConnProfile;
 		public string ComparedParsingSchema;
 		public string ValidateSQLConnProfile;

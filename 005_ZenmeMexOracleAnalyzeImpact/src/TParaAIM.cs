@@ -395,7 +395,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             {
                 // Refreshing the field here means a set right after a get compares against the
                 // stored value as it was at that moment.
-                FAIMScanOptions = TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.AIM_ScanOptions);
+                FAIMScanOptions = TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.AIMScanOptions);
                 return FAIMScanOptions;
             }
             set
@@ -406,7 +406,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 if (FAIMScanOptions != value)
                 {
                     FAIMScanOptions = value;
-                    TConnectionManager.SetParameterValue(TParaBase.ParameterKey.AIM_ScanOptions, value);
+                    TConnectionManager.SetParameterValue(TParaBase.ParameterKey.AIMScanOptions, value);
                 }
             }
         }
@@ -418,17 +418,17 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// </summary>
         public bool Scanner_SkipComment
         {
-            get { return TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.Skip_Comment); }
+            get { return TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ScanSkipComments); }
         }
 
         public bool Scanner_SkipDual
         {
-            get { return TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.Skip_Dual); }
+            get { return TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ScanSkipDual); }
         }
 
         public bool Scanner_MatchKeyWord
         {
-            get { return TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.Match_KeyWord); }
+            get { return TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ScanWholeWord); }
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// </summary>
         public int Scanner_NumOfSkipChar
         {
-            get { return TConnectionManager.GetIntParameterValue(TParaBase.ParameterKey.Num_Of_Skip_Char); }
+            get { return TConnectionManager.GetIntParameterValue(TParaBase.ParameterKey.ScanCharSkipped); }
         }
 
         /// <summary>
@@ -444,7 +444,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// </summary>
         public string Scanner_ContinChar
         {
-            get { return TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.Contin_Char); }
+            get { return TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.ScanContinChar); }
         }
     }
 }

@@ -6,7 +6,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using ZenmeMex.Common;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.MessageBox;
 
@@ -297,7 +297,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 #region SQLInfoList
                 if (aSQL.SQLInfoList != null)
                 {
-                    foreach (System.Collections.Generic.KeyValuePair<string, object> kvpValuePair in aSQL.SQLInfoList)
+                    foreach (System.Collections.Generic.KeyValuePair<string, string> kvpValuePair in aSQL.SQLInfoList)
                     {
                         columnType = TWorkloadGridCommon.GetCorrespondingUnboundedType(TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, kvpValuePair.Key));
                         CreateExtraColumn(C_SQLStat_SQLInfoList, kvpValuePair.Key, columnType, aSource);
@@ -308,7 +308,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 #region SQLKeyList
                 if (aSQL.SQLKeyList != null)
                 {
-                    foreach (System.Collections.Generic.KeyValuePair<string, object> kvpValuePair in aSQL.SQLKeyList)
+                    foreach (System.Collections.Generic.KeyValuePair<string, string> kvpValuePair in aSQL.SQLKeyList)
                     {
                         columnType = TWorkloadGridCommon.GetCorrespondingUnboundedType(TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, kvpValuePair.Key));
                         CreateExtraColumn(C_SQLStat_SQLKeyList, kvpValuePair.Key, columnType, aSource);
@@ -392,7 +392,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 foreach (WorkloadSQL iWorkloadSQL in CurrentSet.SQLs)
                 {
                     if (iWorkloadSQL.SystemIgnore == SystemIgnore.AfterAnalysis 
-                        && iWorkloadSQL.UserIgnore == UserIgnore.Included)
+                        && iWorkloadSQL.UserIgnore == UserIgnore.InUse)
                     {
                         if (!CurrentImpact.SQLs.HasCollectedSQL(iWorkloadSQL.ID))
                         {
@@ -428,7 +428,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             if (aAction is CommandReturn)
             {
                 CommandReturn iCR = (CommandReturn)aAction;
-                Command iCommand = iCR.Command;
+                AIMCommand iCommand = iCR.Command;
             }
             else if (aAction is UIToUI)
             {
@@ -625,7 +625,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         case CollectSource.AWR:
                             Tuning.Common.SaveLoadLayout.SaveGridViewAndMultiversionLayout(this.ucImpactedSQLGrid1.GridView, Z_Layout_SQLGrid_AWR, Z_Layout_SQLGrid_AWR_Multiversion);
                             break;
-                        case CollectSource.PerformanceAnalysis:
+                        case CollectSource.PA:
                             Tuning.Common.SaveLoadLayout.SaveGridViewAndMultiversionLayout(this.ucImpactedSQLGrid1.GridView, Z_Layout_SQLGrid_PA, Z_Layout_SQLGrid_PA_Multiversion);
                             break;
                         case CollectSource.SQLArea:
@@ -645,7 +645,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         case CollectSource.AWR:
                             Tuning.Common.SaveLoadLayout.SaveGridViewAndMultiversionLayout(this.ucImpactedSQLGrid1.GridView, Z_Layout_CostOnly_SQLGrid_AWR, Z_Layout_CostOnly_SQLGrid_AWR_Multiversion);
                             break;
-                        case CollectSource.PerformanceAnalysis:
+                        case CollectSource.PA:
                             Tuning.Common.SaveLoadLayout.SaveGridViewAndMultiversionLayout(this.ucImpactedSQLGrid1.GridView, Z_Layout_CostOnly_SQLGrid_PA, Z_Layout_CostOnly_SQLGrid_PA_Multiversion);
                             break;
                         case CollectSource.SQLArea:
@@ -678,7 +678,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
                             Tuning.Common.SaveLoadLayout.LoadGridViewAndMultiversionLayout(TOracleCommon.rsLayoutsRM, this.ucImpactedSQLGrid1.GridView, Z_Layout_SQLGrid_AWR, Z_Layout_SQLGrid_AWR_Multiversion);
                             break;
-                        case CollectSource.PerformanceAnalysis:
+                        case CollectSource.PA:
                             Tuning.Common.SaveLoadLayout.LoadGridViewAndMultiversionLayout(TOracleCommon.rsLayoutsRM, this.ucImpactedSQLGrid1.GridView, Z_Layout_SQLGrid_PA, Z_Layout_SQLGrid_PA_Multiversion);
                             break;
                         case CollectSource.SQLArea:
@@ -698,7 +698,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         case CollectSource.AWR:
                             Tuning.Common.SaveLoadLayout.LoadGridViewAndMultiversionLayout(TOracleCommon.rsLayoutsRM, this.ucImpactedSQLGrid1.GridView, Z_Layout_CostOnly_SQLGrid_AWR, Z_Layout_CostOnly_SQLGrid_AWR_Multiversion);
                             break;
-                        case CollectSource.PerformanceAnalysis:
+                        case CollectSource.PA:
                             Tuning.Common.SaveLoadLayout.LoadGridViewAndMultiversionLayout(TOracleCommon.rsLayoutsRM, this.ucImpactedSQLGrid1.GridView, Z_Layout_CostOnly_SQLGrid_PA, Z_Layout_CostOnly_SQLGrid_PA_Multiversion);
                             break;
                         case CollectSource.SQLArea:
@@ -813,7 +813,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 // A comparison bar is drawn only when both the statement's and the collected plan
                 // statistics are available. If either is NotAvailable, the cell shows the "not
                 // available" text left-aligned.
-                if (sql.PlanStatStatus != Tuning.SQLWorkload.PlanStatStatus.NotAvailable && sql.CollectedSQLPlanStatStatus != Tuning.SQLWorkload.PlanStatStatus.NotAvailable)
+                if (sql.PlanStatStatus != Tuning.SQLWorkload.PlanStatStatus.None && sql.CollectedSQLPlanStatStatus != Tuning.SQLWorkload.PlanStatStatus.None)
                 {
                     bool EvenRow = false;
                     // The back colour is tested against white, the same test GridCustomDrawCell
@@ -967,7 +967,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
             this.Controls.Add(this.ucImpactedSQLGrid1);
             this.Name = "ucAIMImpactDetailListOfSQLMidUI";
             this.Size = new System.Drawing.Size(678, 354);

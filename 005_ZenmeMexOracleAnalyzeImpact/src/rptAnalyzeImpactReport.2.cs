@@ -29,16 +29,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// </summary>
         public static Color ColorNormal = Color.FromKnownColor(KnownColor.Gray);
 
-        #region " ** delegate_GetSQLDetails ** "
-        public delegate Set delegate_GetSQLDetails(Set aSet);
-        #endregion
 
-        #region " ** delegate_LoadImpactDBDifference ** "
-        public delegate List<Set> delegate_LoadImpactDBDifference(Set aSet);
-        #endregion
 
-        #region " ** delegate_GetAllIndexScript ** "
-        public delegate string delegate_GetAllIndexScript(Impact aImpact);
-        #endregion
     }
 }

@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using ZenmeMex.Common;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
-using ZenmeMex.SQLWorkload.ExecPlanWrapper;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Common.DevExpressCtrls;
 using ZenmeMex.Preferences;
 using DevExpress.XtraReports.UI;
@@ -14,7 +13,6 @@ using DevExpress.XtraCharts;
 using Image = System.Drawing.Image;
 using System.Data;
 using System.Drawing;
-using ZenmeMex.Preferences.PreferenceClasses;
 using ZenmeMex.Common.Business;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact

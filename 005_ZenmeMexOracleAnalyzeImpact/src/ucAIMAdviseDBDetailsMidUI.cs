@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.MessageBox;
 using ZenmeMex.Oracle.ConnectionPoolWrapper;
 
@@ -202,7 +202,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 try
                 {
                     aSchemaEditor.EditValue = null;
-                    if (CommonMidLvl<ucAIMBaseUI, AIMControl, AIMCommand, UIToUI, Processing>.CheckConnection(GetConnProfile(aConnEditor), TBaseCommon.ProductModule.OracleAIM))
+                    if (CommonMidLvl<ucAIMBaseUI, AIMControl, AIMCommand, UIToUI, Processing>.CheckConnection(GetConnProfile(aConnEditor), TBaseCommon.ProductModule.AnalyzeImpact))
                     {
                         aSchemaEditor.EditValue = TConnectionManager.GetCurrentSchema(Conn);
                         ModifyAdviseCriteria(aConnEditor, aSchemaEditor);

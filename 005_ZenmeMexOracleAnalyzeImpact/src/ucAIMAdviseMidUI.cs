@@ -18,7 +18,6 @@ using ZenmeMex.MessageBox;
 using ZenmeMex.SQLWorkload;
 
 using ZenmeMex.Oracle;
-using ZenmeMex.Oracle.Dictionary;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.Oracle.ConnectionPoolWrapper;
 
@@ -65,7 +64,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
       InitializeComponent();
 
       //Ctrl + Mouse wheel: Change Font 옵션 설정 이벤트 구독
-      CustomFontUtil.Subscribe(CustomFontUserType.AnaylzeImpact, this);
+      CustomFontUtil.Subscribe(CustomFontUserType.AnalyzeImpact, this);
     }
 
     /// <summary>일부 UI Object를 해제한다.</summary>
@@ -730,7 +729,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             break;
 
           case ControllerAction.NewSQLWorkflow:   //무조건 Single VersionList Database. 이때는 Open cSQL Collection일테니... 이 처리는 isConnected있을때이므로, source page
-            WFSJobToUIAorAIM vJob = (WFSJobToUIAorAIM)aObject; //Call GetNewSQLFromWorkflow
+            WFSJobToUIA vJob = (WFSJobToUIA)aObject; //Call GetNewSQLFromWorkflow
             // A workflow job with an empty connection profile asks the user to pick one, but the
             // dialog is shown only if the form reports a connection; cancelling leaves the profile
             // empty.

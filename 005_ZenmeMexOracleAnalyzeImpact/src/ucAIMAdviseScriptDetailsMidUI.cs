@@ -1,7 +1,6 @@
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.DevExpressCtrls;
-using ZenmeMex.Common.EditLogic;
 using ZenmeMex.MessageBox;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.Oracle.ConnectionPoolWrapper;

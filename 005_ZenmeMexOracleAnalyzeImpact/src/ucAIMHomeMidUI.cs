@@ -37,9 +37,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             InitializeComponent();
             ucRecentSession.RecentItemModifyName += ucRecentSession_RecentItemModifyName;
-            ucRecentSession.HeadButtons[1].Caption = this.rcAIM.recentHeadButton2_Caption;
+            ucRecentSession.HeadButtons[1].Caption = rcAIM.recentHeadButton2_Caption;
             //Editing existing captions doesn't work with .ResourceExtensionType="DevExpress", So use the following work around:
-            ucRecentSession.HeadButtons[0].Caption = this.rcAIM.recentHeadButton1_Caption;
+            ucRecentSession.HeadButtons[0].Caption = rcAIM.recentHeadButton1_Caption;
         }
 
         /// <summary>
@@ -104,9 +104,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             // Overrides the designer value of 17 before the link text is built.
             txtDesc.LinkFontSize = 20;
-            txtDesc.RtfFormatWithLink(OracleCommonRTF.AIMDesc, new RichEditLink(this.rcAIM.LearnMore, C_Link_Learn_more));
+            txtDesc.RtfFormatWithLink(OracleCommonRTF.AIMDesc, new RichEditLink(rcAIM.LearnMore, C_Link_Learn_more));
             ucRecentSession.DataSource = FRecentSetList;
-            ucViewOpenedSession.PopupEditLayout.LoadLayoutType = TLoadLayoutType.FileName;
+            ucViewOpenedSession.PopupEditLayout.LoadLayoutType = TLoadLayoutType.File;
             ucViewOpenedSession.PopupEditLayout.LayoutFileName = C_Layout_OpenedTuningSetPopup;
             ucViewOpenedSession.PopupEditLayout.UseLayout = true;
         }
@@ -187,13 +187,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // example: "<prefix><time>", then "<prefix><time> 2", then "<prefix><time> 3".
             int lFreeSetIndex = 1;
 
-            String lDefaultNewSessionName = this.rcAIM.NewAnalyzeImpactSession + GetDefaultSessionNameSuffix();
+            String lDefaultNewSessionName = rcAIM.NewAnalyzeImpactSession + GetDefaultSessionNameSuffix();
 
             // "-1" is the ID to ignore, so every listed set whose ID differs counts as a clash.
             while (IsSetNameInUse("-1", lDefaultNewSessionName))
             {
                 lFreeSetIndex++;
-                lDefaultNewSessionName = this.rcAIM.NewAnalyzeImpactSession + GetDefaultSessionNameSuffix()
+                lDefaultNewSessionName = rcAIM.NewAnalyzeImpactSession + GetDefaultSessionNameSuffix()
                     + " " + lFreeSetIndex.ToString();
             }
             return lDefaultNewSessionName;
@@ -704,7 +704,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // The busy check runs first and short-circuits, so no confirmation is asked for a set
             // that is in use.
             if (ConcurrentNoHit_ShowError(lSet.ID, Processing.DeleteSet)
-            &&  ShowMessage.Question(string.Format(this.rcAIM.DelImpSession, lSet.Name), this.rcAIM.DelImpSessionQuestion, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            &&  ShowMessage.Question(string.Format(rcAIM.DelImpSession, lSet.Name), rcAIM.DelImpSessionQuestion, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 DeleteSession(lSet);
             }

@@ -67,7 +67,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         private ActiproSoftware.UIStudio.Dock.AutoHideTabStripPanel autoHideTabStripPanel8;
         public ucAIMImpactDetailIndexMidUI() {
             dtOtherIndexTable = new System.Data.DataTable();
-            FOtherRecommendedIndexList = new ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes();
+            FOtherRecommendedIndexList = new ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndexes();
             InitializeComponent();
             sqlTextEditorFullSQLText.AttachCommonPopup(true);
             ZenmeMex.Common.TCommonPopupActions.GridView.AttachMenu(barManager1, popupMenu1, ((DevExpress.XtraGrid.Views.Grid.GridView)ucImpactedSQLGrid1.GridView));
@@ -108,13 +108,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 ucImpactedSQLGrid1.OnGridViewMouseUp += gridViewSQL_MouseUp;
                 ucImpactedSQLGrid1.OnGridViewKeyUp += ucImpactedSQLGrid1_OnGridViewKeyUp;
                 ucImpactedSQLGrid1.OnSaveMultiversionLayout += SaveMultiversionLayout;
-                ZenmeMex.Common.CustomFontUtil.Subscribe(ZenmeMex.Common.Business.CustomFontUserType.Grid, grdViewOtherIndexInformation);
-                ZenmeMex.Common.CustomFontUtil.Subscribe(ZenmeMex.Common.Business.CustomFontUserType.Grid, edtIndexInformation);
-                ZenmeMex.Common.CustomFontUtil.Subscribe(ZenmeMex.Common.Business.CustomFontUserType.Grid, this);
+                ZenmeMex.Common.CustomFontUtil.Subscribe(ZenmeMex.Common.Business.CustomFontUserType.DataGrid, grdViewOtherIndexInformation);
+                ZenmeMex.Common.CustomFontUtil.Subscribe(ZenmeMex.Common.Business.CustomFontUserType.DataGrid, edtIndexInformation);
+                ZenmeMex.Common.CustomFontUtil.Subscribe(ZenmeMex.Common.Business.CustomFontUserType.DataGrid, this);
             }
         }
         private System.Data.DataTable dtOtherIndexTable;
-        private ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes FOtherRecommendedIndexList;
+        private ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndexes FOtherRecommendedIndexList;
         /// <summary>
         /// The dock manager font is set only while the control is alive, because a font change can
         /// arrive after the control has been disposed.
@@ -160,7 +160,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// Indexes are compared by ID, not by reference, because the index objects in returned sets
         /// are copies. If either side is null, the result is false.
         /// </summary>
-        private bool IsCurrentIndex(ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index) {
+        private bool IsCurrentIndex(ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index) {
             return index != null && CurrentIndex != null && index.ID == CurrentIndex.ID;
         }
         /// <summary>
@@ -172,25 +172,25 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             if ((CurrentImpact != null) && (CurrentIndex != null) && (aSet != null) && (aSet.Impacts != null) && (aSet.Impacts.Count > 0) && IsCurrentImpact(aSet.Impacts[0])) {
                 if (ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].SQLs)) {
                     // The SQL list is created on first use so that Store has a list to add to.
-                    CurrentIndex.SQLs = CurrentIndex.SQLs ?? new ZenmeMex.Oracle.SQLWorkload.WorkloadSQLs();
+                    CurrentIndex.SQLs = CurrentIndex.SQLs ?? new ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQLs();
                     // Extra grid columns are built from the first SQL alone, on the assumption
                     // that every SQL in the set carries the same statistic keys.
                     HandleCreateAllExtraColumns(aSet.Impacts[0].SQLs[0], CurrentSet.CollectCriteria.Source);
-                    foreach (ZenmeMex.Oracle.SQLWorkload.WorkloadSQL sql in aSet.Impacts[0].SQLs) {
+                    foreach (ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL sql in aSet.Impacts[0].SQLs) {
                         // Only SQLs that list the current index among their IndexIDs are kept. The
                         // impact may hold SQLs that belong to other indexes.
                         if (sql.IndexIDs.Contains(((ZenmeMex.Common.UniqueID)CurrentIndex).ID)) {
-                            ((ZenmeMex.Common.IListDictionary<ZenmeMex.Oracle.SQLWorkload.WorkloadSQL>)CurrentIndex.SQLs).Store(sql);
+                            ((ZenmeMex.Common.IListDictionary<ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL>)CurrentIndex.SQLs).Store(sql);
                         }
                     }
                     RefreshSQLs();
                     RestoreFocusFromBreadcrumb(ucImpactedSQLGrid1.GridView);
                 } else if (ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].Indexes)) {
-                    foreach (ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index in aSet.Impacts[0].Indexes) {
+                    foreach (ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index in aSet.Impacts[0].Indexes) {
                         // The header is rewritten only when the matching index has its columns
                         // loaded. Without columns, ColumnsString would leave the definition empty.
                         if (IsCurrentIndex(index) && ZenmeMex.Common.TCommon.HasElement(index.Columns)) {
-                            ZenmeMex.Oracle.SQLWorkload.RecommendedIndex reosavedIndex = index;
+                            ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex reosavedIndex = index;
                             SetIndexInformation(reosavedIndex.Name, reosavedIndex.TableSchema, reosavedIndex.TableName, reosavedIndex.ColumnsString, reosavedIndex.IndexTypeString);
                             UpdateDockName();
                         }
@@ -219,14 +219,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 case ZenmeMex.Oracle.Common.ReturnType.ActionCompleted:
                     if (IsCurrent(aSet) && ZenmeMex.Common.TCommon.HasElement(aSet.Impacts) && IsCurrentImpact(aSet.Impacts[0])) {
                         if (ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].Indexes) && IsCurrentIndex(aSet.Impacts[0].Indexes[0]) && ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].Indexes[0].Columns)) {
-                            ZenmeMex.Oracle.SQLWorkload.RecommendedIndex savedIndex = aSet.Impacts[0].Indexes[0];
+                            ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex savedIndex = aSet.Impacts[0].Indexes[0];
                             SetIndexInformation(savedIndex.Name, savedIndex.TableSchema, savedIndex.TableName, savedIndex.ColumnsString, savedIndex.IndexTypeString);
                             UpdateDockName();
                         }
                         // TableIndexes are used only when their schema and table match the current
                         // index. A list for another table is ignored.
                         if (ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].TableIndexes) && (CurrentIndex != null) && (aSet.Impacts[0].TableIndexes.Schema == CurrentIndex.TableSchema) && (aSet.Impacts[0].TableIndexes.Table == CurrentIndex.TableName)) {
-                            foreach (ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index in aSet.Impacts[0].TableIndexes) {
+                            foreach (ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index in aSet.Impacts[0].TableIndexes) {
                                 if (index.ID != CurrentIndex.ID) {
                                     AddOtherRecommendedIndex(index);
                                 }
@@ -237,7 +237,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                     // AddRange does not remove duplicates, which is why Set and Clear reset the
                     // list before each load.
                     if (IsCurrent(aSet) && ZenmeMex.Common.TCommon.HasElement(aSet.Impacts) && ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].SQLs) && (CurrentIndex != null) && ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].Indexes) && IsCurrentIndex(aSet.Impacts[0].Indexes[0])) {
-                        CurrentIndex.SQLs = CurrentIndex.SQLs ?? new ZenmeMex.Oracle.SQLWorkload.WorkloadSQLs();
+                        CurrentIndex.SQLs = CurrentIndex.SQLs ?? new ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQLs();
                         HandleCreateAllExtraColumns(aSet.Impacts[0].SQLs[0], CurrentSet.CollectCriteria.Source);
                         CurrentIndex.SQLs.AddRange(aSet.Impacts[0].SQLs);
                         RefreshSQLs();
@@ -258,7 +258,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// Extra columns are created only while the grid has none, so repeated loads do not
         /// duplicate them. The saved layout is loaded afterwards, so it can include those columns.
         /// </summary>
-        private void HandleCreateAllExtraColumns(ZenmeMex.Oracle.SQLWorkload.WorkloadSQL aSQL, ZenmeMex.SQLWorkload.CollectSource aSource) {
+        private void HandleCreateAllExtraColumns(ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL aSQL, ZenmeMex.SQLWorkload.CollectSource aSource) {
             if (ucImpactedSQLGrid1.NoExtraColumn && (aSQL != null)) {
                 CreateAllExtraColumns(aSQL, aSource);
                 LoadMultiversionLayout();
@@ -269,7 +269,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// FOtherRecommendedIndexList, because navigation looks it up there by the ID held in the
         /// hidden IndexID column.
         /// </summary>
-        private void AddOtherRecommendedIndex(ZenmeMex.Oracle.SQLWorkload.RecommendedIndex aOtherIndex) {
+        private void AddOtherRecommendedIndex(ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex aOtherIndex) {
             dtOtherIndexTable.Rows.Add(new object[] { IndexCategory.OtherRecommended, aOtherIndex.ID, aOtherIndex.Name,
                 string.Format("{0}.{1}", aOtherIndex.TableSchema, aOtherIndex.TableName),
                 string.Format("({0})",  aOtherIndex.ColumnsString), aOtherIndex.IndexTypeString, string.Empty});
@@ -309,31 +309,31 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// sample SQL. The list constant passed with each key tells the grid which dictionary to
         /// read the value from. Its type and display name depend on the collect source.
         /// </summary>
-        private void CreateAllExtraColumns(ZenmeMex.Oracle.SQLWorkload.WorkloadSQL aSQL, ZenmeMex.SQLWorkload.CollectSource aSource) {
+        private void CreateAllExtraColumns(ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL aSQL, ZenmeMex.SQLWorkload.CollectSource aSource) {
             if (ucImpactedSQLGrid1.NoExtraColumn) {
                 DevExpress.Data.UnboundColumnType ucType;
                 if (aSQL.ActualStatList != null) {
                     foreach (string sValue in aSQL.ActualStatList.Total.Keys) {
-                        ucType = ZenmeMex.Oracle.SQLWorkload.TWorkloadGridCommon.GetCorrespondingUnboundedType(ZenmeMex.Oracle.SQLWorkload.TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, sValue));
+                        ucType = ZenmeMex.SQLSvr.SQLWorkload.TWorkloadGridCommon.GetCorrespondingUnboundedType(ZenmeMex.SQLSvr.SQLWorkload.TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, sValue));
                         CreateExtraColumn(C_SQLStat_ActualStatList, sValue, ucType, aSource);
                     }
                 }
                 if (aSQL.SQLInfoList != null) {
                     foreach (string sValue in aSQL.SQLInfoList.Keys) {
-                        ucType = ZenmeMex.Oracle.SQLWorkload.TWorkloadGridCommon.GetCorrespondingUnboundedType(ZenmeMex.Oracle.SQLWorkload.TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, sValue));
+                        ucType = ZenmeMex.SQLSvr.SQLWorkload.TWorkloadGridCommon.GetCorrespondingUnboundedType(ZenmeMex.SQLSvr.SQLWorkload.TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, sValue));
                         CreateExtraColumn(C_SQLStat_SQLInfoList, sValue, ucType, aSource);
                     }
                 }
                 if (aSQL.SQLKeyList != null) {
                     foreach (string sValue in aSQL.SQLKeyList.Keys) {
-                        ucType = ZenmeMex.Oracle.SQLWorkload.TWorkloadGridCommon.GetCorrespondingUnboundedType(ZenmeMex.Oracle.SQLWorkload.TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, sValue));
+                        ucType = ZenmeMex.SQLSvr.SQLWorkload.TWorkloadGridCommon.GetCorrespondingUnboundedType(ZenmeMex.SQLSvr.SQLWorkload.TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, sValue));
                         CreateExtraColumn(C_SQLStat_SQLKeyList, sValue, ucType, aSource);
                     }
                 }
             }
         }
         private void CreateExtraColumn(string aSourceList, string aFieldName, DevExpress.Data.UnboundColumnType aColType, ZenmeMex.SQLWorkload.CollectSource aSource) {
-            string displaygColname = ZenmeMex.Oracle.SQLWorkload.TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(aSource, aFieldName);
+            string displaygColname = ZenmeMex.SQLSvr.SQLWorkload.TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(aSource, aFieldName);
             ucImpactedSQLGrid1.CreateExtraColumn(aSourceList, aFieldName, aColType, displaygColname);
         }
         /// <summary>
@@ -450,7 +450,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// The previous index's SQL list is dropped before switching, so the next load does not
         /// append onto stale SQLs. A null aIndex keeps the previous index as current.
         /// </summary>
-        public void Set(Impact aImpact, ZenmeMex.Oracle.SQLWorkload.RecommendedIndex aIndex) {
+        public void Set(Impact aImpact, ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex aIndex) {
             Clear();
             CurrentImpact = aImpact;
             if (CurrentIndex != null) {
@@ -469,10 +469,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             if (CurrentIndex != null) {
                 Set loadSet = CurrentSet.IDCopy();
                 Impact impact = CurrentImpact.IDCopy();
-                ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index = CurrentIndex.IDCopy();
+                ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index = CurrentIndex.IDCopy();
                 loadSet.Impacts = new Impacts();
                 loadSet.Impacts.Add(impact);
-                impact.Indexes = new ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes();
+                impact.Indexes = new ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndexes();
                 impact.Indexes.Add(index);
                 BeginLoadingMainList();
                 try {
@@ -581,7 +581,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// cost, CPU, elapsed and I/O columns, and blanks negative actual statistics.
         /// </summary>
         private void gridViewSQL_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) {
-            ZenmeMex.Oracle.SQLWorkload.WorkloadSQL workLoadSQL = ucImpactedSQLGrid1.GridView.GetRow(e.RowHandle) as ZenmeMex.Oracle.SQLWorkload.WorkloadSQL;
+            ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL workLoadSQL = ucImpactedSQLGrid1.GridView.GetRow(e.RowHandle) as ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL;
             if (IsNavigateColumn(e.Column)) {
                 ZenmeMex.SQLWorkload.SQLWorkloadDraw.DrawNavigateColumn(ucImpactedSQLGrid1.GridView, e);
             }
@@ -633,14 +633,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             }
         }
         private void NavigateToSQLDetail(int aRowHandle, DevExpress.XtraGrid.Columns.GridColumn aColumn) {
-            ZenmeMex.Oracle.SQLWorkload.WorkloadSQL workLoadSQL = ucImpactedSQLGrid1.GetRow(aRowHandle) as ZenmeMex.Oracle.SQLWorkload.WorkloadSQL;
+            ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL workLoadSQL = ucImpactedSQLGrid1.GetRow(aRowHandle) as ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL;
             // The focus is recorded in the current breadcrumb before navigating, so
             // RestoreFocusFromBreadcrumb can select the row again on return.
             if (IsNavigateColumn(aColumn) && CurrentIndex != null) {
                 UpdateFocusToCurrentBreadcrumb(ucImpactedSQLGrid1.GridView);
                 // SQLs that failed to execute on the workload database open the execution-failed
                 // view. All other SQLs open the SQL detail for the index.
-                BreadcrumbNavigate(workLoadSQL.CollectedSQLName, new BreadcrumbTag((workLoadSQL.AffectedSQLStatus == ZenmeMex.Oracle.SQLWorkload.AffectedSQLStatus.ExecutionFailuredOnWorkloadDB) ? AIMControl.AIMResultSummarySQLExecutionFailedView : AIMControl.ImpactDetailSQLDetailForIndex, workLoadSQL, BreadCrumbItemSourceType.SQL), new ZenmeMex.Common.BreadCrumbItemCollection(), true);
+                BreadcrumbNavigate(workLoadSQL.CollectedSQLName, new BreadcrumbTag((workLoadSQL.AffectedSQLStatus == ZenmeMex.SQLSvr.SQLWorkload.AffectedSQLStatus.ExecutionFailuredOnWorkloadDB) ? AIMControl.AIMResultSummarySQLExecutionFailedView : AIMControl.ImpactDetailSQLDetailForIndex, workLoadSQL, BreadCrumbItemSourceType.SQL), new ZenmeMex.Common.BreadCrumbItemCollection(), true);
             }
         }
         /// <summary>
@@ -730,7 +730,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             if (indexCategory != null) {
                 if (indexCategory.ToString() == IndexCategory.OtherRecommended.ToString()) {
                     UpdateFocusToCurrentBreadcrumb(grdViewOtherIndexInformation);
-                    ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index = new ZenmeMex.Oracle.SQLWorkload.RecommendedIndex();
+                    ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index = new ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex();
                     object indexID = grdViewOtherIndexInformation.GetRowCellValue(aRowHandle, grdColIndexID);
                     // The hidden IndexID value is the key into FOtherRecommendedIndexList, which
                     // AddOtherRecommendedIndex filled.
@@ -752,7 +752,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// collection rather than null.
         /// </summary>
         public override ZenmeMex.Common.BreadCrumbItemCollection GetMainListForBreadCrumb() {
-            return ToSiblings(ImpactSQLOutcome.Normal, CurrentIndex != null ? CurrentIndex.SQLs : new ZenmeMex.Oracle.SQLWorkload.WorkloadSQLs());
+            return ToSiblings(ImpactSQLOutcome.Normal, CurrentIndex != null ? CurrentIndex.SQLs : new ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQLs());
         }
         /// <summary>
         /// Index names are drawn as links on every row that is not an existing index, matching what

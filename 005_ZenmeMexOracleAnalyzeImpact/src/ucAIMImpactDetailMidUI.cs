@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using ZenmeMex.Common;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact {
@@ -73,7 +73,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                     // when the impact has not collected that SQL and the row passes both ignore
                     // checks.
                     WorkloadSQL lxWorkloadSQL2_ = CurrentSet.SQLs[e.ListSourceRow];
-                    e.Visible = ((lxWorkloadSQL2_.SystemIgnore == SystemIgnore.SystemObject) && (lxWorkloadSQL2_.UserIgnore == UserIgnore.NormalSQL) && !CurrentImpact.SQLs.HasCollectedSQL(lxWorkloadSQL2_.ID));
+                    e.Visible = ((lxWorkloadSQL2_.SystemIgnore == SystemIgnore.SystemObject) && (lxWorkloadSQL2_.UserIgnore == UserIgnore.None) && !CurrentImpact.SQLs.HasCollectedSQL(lxWorkloadSQL2_.ID));
                 }
             }
         }
@@ -780,12 +780,12 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         private void ucBreadCrumbBar_ItemAdded(object sender, ItemAddedArgs e) {
             BreadCrumbItem lxItem = ucBreadCrumbBar.Items[e.Index];
             switch (e.Action) {
-                case AddItemAction.AddItemWithChangeParentChildList:
+                case AddItemAction.SubItem:
                     if (ucBreadCrumbBar.Items.Count > 1) { //adding child
                         ucBreadCrumbBar.Items[e.Index - 1].ItemTypeText = lxItem.ItemTypeText;
                     }
                     break;
-                case AddItemAction.AddItemWithDefaultChildList:
+                case AddItemAction.AddItem:
                     BreadcrumbTag lxBreadcrumb = (BreadcrumbTag)lxItem.Data;
                     if (lxBreadcrumb.ItemSourceType != BreadCrumbItemSourceType.None) {
                         lxItem.ChildList = new BreadCrumbItemCollection();
@@ -1239,7 +1239,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             // 
             // ucAIMImpactDetailListOfSQLMidUICostOnly
             // 
-            this.ucAIMImpactDetailListOfSQLMidUICostOnly.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucAIMImpactDetailListOfSQLMidUICostOnly.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
             this.ucAIMImpactDetailListOfSQLMidUICostOnly.ChosenSQL = null;
             resources.ApplyResources(this.ucAIMImpactDetailListOfSQLMidUICostOnly, "ucAIMImpactDetailListOfSQLMidUICostOnly");
             this.ucAIMImpactDetailListOfSQLMidUICostOnly.LoadNoChangeSQL = false;

@@ -4,9 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZenmeMex.Common;
 using ZenmeMex.Common.DevExpressCtrls;
-using ZenmeMex.Common.Util;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
 {
@@ -122,7 +121,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
 		public override BreadCrumbItemCollection GetMainListForBreadCrumb()
 		{
-			return base.ToSiblings<WorkloadSQL>(ImpactSQLOutcome.Invalid, new WorkloadSQLs());
+			return base.ToSiblings(ImpactSQLOutcome.Invalid, new WorkloadSQLs());
 		}
 
 		protected override void Dispose(bool disposing)

@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ZenmeMex.Common;
 using ZenmeMex.MessageBox;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
@@ -47,8 +47,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 this.sqlTextEditorCtrl1.AttachCommonPopup(true);
                 this.sqlTextEditorCtrl1.ShowOptimizeWithDefault = true;
 
-                this.ucExplainPlanOriginal.Init(ZenmeMex.Common.Business.TDatabaseType.Oracle, TParaComm.Instance.LanguageName_ForApplication);
-                this.ucExplainPlanRecommended.Init(ZenmeMex.Common.Business.TDatabaseType.Oracle, TParaComm.Instance.LanguageName_ForApplication);
+                this.ucExplainPlanOriginal.Init(ZenmeMex.Common.Business.TDatabaseType.Oracle, TParaComm.Instance.LanguageName);
+                this.ucExplainPlanRecommended.Init(ZenmeMex.Common.Business.TDatabaseType.Oracle, TParaComm.Instance.LanguageName);
 
                 ucExplainPlanOriginal.SetNoSQLMsgShowReferToSQLDetail(true);
                 ucExplainPlanRecommended.SetNoSQLMsgShowReferToSQLDetail(true);
@@ -658,14 +658,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     break;
                 default:
                     // Any other action name is reported as a warning rather than ignored.
-                    ShowMessage.Warning(string.Format(rcAIM.QA_FireActionEvent_Exception, aAction));
+                    ShowMessage.Warning(string.Format(rcAIM.QA_FireActionEvent_Exception, aAction), MessageBoxButtons.OK);
                     break;
             }
         }
 
         private void sqlTextEditorCtrl1_OnClickOptimizeInOptimizationQueueBtn()
         {            
-            ExecuteInController_Dispatcher(AIMCommand.WorkflowToQueue, TOracleCommon.ConstructWFSSQLinQueue(GetWorkflowConnection(), GetWorkflowSchema(), sqlTextEditorCtrl1, ZenmeMex.Common.Business.TBaseCommon.ProductModule.AIM));
+            ExecuteInController_Dispatcher(AIMCommand.WorkflowToQueue, TOracleCommon.ConstructWFSSQLinQueue(GetWorkflowConnection(), GetWorkflowSchema(), sqlTextEditorCtrl1, ZenmeMex.Common.Business.TBaseCommon.ProductModule.AnalyzeImpact));
         }
 
         private void sqlTextEditorCtrl1_OnClickOptimizeInSQLabBaselineBtn()

@@ -11,7 +11,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTab;
 using ZenmeMex.Common;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
@@ -918,7 +918,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 						// KeepSelection takes the same two series as in the plan branch, in
 						// reverse order.
 						ucWorkloadChartTimeslotProjection.KeepSelection(CurrentImpact.PlanStatAsProjection, CurrentImpact.ProjectionStats);
-						ucCriteriaTimeChangeChart1.PopulateTimeslotChangeChart(Goal.PlanCost, CurrentImpact.ProjectionStats, CurrentSet.CollectCriteria.SnapIDs, CurrentSet.CollectCriteria.Date, false, false, false);
+						ucCriteriaTimeChangeChart1.PopulateTimeslotChangeChart(Goal.Cost, CurrentImpact.ProjectionStats, CurrentSet.CollectCriteria.SnapIDs, CurrentSet.CollectCriteria.Date, false, false, false);
 					}
 				}
 				else
@@ -929,7 +929,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 						// The plan-to-projection conversion is done once and cached on the impact.
 						CurrentImpact.PlanStatAsProjection = CurrentImpact.PlanStatAsProjection ?? ucWorkloadChartTimeslotProjection.ToProjectionStats(CurrentImpact.Stat, null);
 						ucWorkloadChartTimeslotProjection.KeepSelection(CurrentImpact.ProjectionStats, CurrentImpact.PlanStatAsProjection);
-						ucCriteriaTimeChangeChart1.PopulateTimeslotChangeChart(Goal.PlanCost, CurrentImpact.PlanStatAsProjection, CurrentSet.CollectCriteria.SnapIDs, CurrentSet.CollectCriteria.Date, true, true, true);
+						ucCriteriaTimeChangeChart1.PopulateTimeslotChangeChart(Goal.Cost, CurrentImpact.PlanStatAsProjection, CurrentSet.CollectCriteria.SnapIDs, CurrentSet.CollectCriteria.Date, true, true, true);
 					}
 				}
 			}
@@ -1501,7 +1501,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // 
             // ucAIMImpactDetailListOfSQLMidUI1
             // 
-			this.ucAIMImpactDetailListOfSQLMidUI1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.ucAIMImpactDetailListOfSQLMidUI1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
 			this.ucAIMImpactDetailListOfSQLMidUI1.ChosenSQL = null;
 			resources.ApplyResources(this.ucAIMImpactDetailListOfSQLMidUI1, "ucAIMImpactDetailListOfSQLMidUI1");
 			this.ucAIMImpactDetailListOfSQLMidUI1.LoadNoChangeSQL = false;

@@ -7,7 +7,7 @@ using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.CollectUserStatistics;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Oracle.ConnectionPoolWrapper;
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLWorkload;
@@ -82,7 +82,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // visibility follows CurrentSet.Rollbacks.
             rchEdtRollback.RtfFormatWithLink(RTF.WrapInHeaderBlackBlue(rcAIM.ImpactAnalysisWasNotProperlyCompletedClick0ToRollbackTheChanges, 0), 
                 new RichEditLink(rcAIM.Here, Z_Rollback));
-            CustomFontUtil.Subscribe(CustomFontUserType.Grid, gridViewLog);
+            CustomFontUtil.Subscribe(CustomFontUserType.DataGrid, gridViewLog);
             TCommonPopupActions.GridView.AttachMenu(barManager1, popGrid, gridViewLog);
         }
 
@@ -289,7 +289,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 if (TCommon.HasElement(aSet.Impacts))
                 {
                     CurrentSet.Impacts = CurrentSet.Impacts ?? new Impacts();
-                    CurrentSet.Impacts.Store(aSet.Impacts[0], Found.Found, NotFound.NotFound);
+                    CurrentSet.Impacts.Store(aSet.Impacts[0], Found.Replace, NotFound.Add);
                     // The first impact received is kept as CurrentImpact; later updates only store
                     // into CurrentSet.Impacts.
                     CurrentImpact = CurrentImpact ?? aSet.Impacts[0];
@@ -709,13 +709,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     switch (wLog.Status)
                     {
                         case AnalyzeLogStatus.Initial:
-                            e.Value = TJobStatus_Image.GetStatusImageByteArray(TJobStatus_Image.StatusImageIdx.InProgress);
+                            e.Value = TJobStatus_Image.GetStatusImageByteArray(TJobStatus_Image.StatusImageIdx.imgIdxWorking);
                             break;
-                        case AnalyzeLogStatus.Success:
-                            e.Value = TJobStatus_Image.GetStatusImageByteArray(TJobStatus_Image.StatusImageIdx.Complete);
+                        case AnalyzeLogStatus.Done:
+                            e.Value = TJobStatus_Image.GetStatusImageByteArray(TJobStatus_Image.StatusImageIdx.imgIdxCompleted);
                             break;
-                        case AnalyzeLogStatus.Error:
-                            e.Value = TJobStatus_Image.GetStatusImageByteArray(TJobStatus_Image.StatusImageIdx.Failure);
+                        case AnalyzeLogStatus.Fail:
+                            e.Value = TJobStatus_Image.GetStatusImageByteArray(TJobStatus_Image.StatusImageIdx.imgIdxAborted);
                             break;
                         default:
                             e.Value = TOracleCommonDraw.TransparentGifInByteArray;
@@ -1066,7 +1066,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         static string OverrideFont(string aRTF)
         {
             string replaced = aRTF;
-            Font font = CustomFontUtil.GetFont(CustomFontUserType.Grid);
+            Font font = CustomFontUtil.GetFont(CustomFontUserType.DataGrid);
             if (font != null)
             {
                 replaced = replaced.Replace("Tahoma", font.Name).Replace("\\fs17", string.Format("\\fs{0}", (int)(font.Size * 2)));

@@ -639,7 +639,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 if (action == ControllerAction.UpdateConnectionProfile && aSet != null && this.CurrentSet != null && IsCurrent(aSet) == true)
                 {
                     this.CurrentSet.ConnectionProfile = ((Set)aSet).ConnectionProfile;
-                    this.CurrentSet.ParsingSchema = ((Set)aSet).ParsingSchema;
+                    this.CurrentSet.ParsingUser = ((Set)aSet).ParsingUser;
                 }
             }
             else if (aAction is UIToUI)

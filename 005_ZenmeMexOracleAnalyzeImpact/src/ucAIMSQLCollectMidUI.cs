@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils;
-using DevExpress.Accessibility;
 using DevExpress.Data;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
@@ -25,7 +24,7 @@ using ZenmeMex.Common.Business;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.Common.Business.CollectUserStatistics;
 using ZenmeMex.MessageBox;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact {
@@ -81,13 +80,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             if (!DesignMode) {
                 ucHtmlSQLInfo1.ForSQLWorkload = true;
 
-                ucExplainPlan1_ParsedPlan.Init(TDatabaseType.Oracle, TParaComm.Instance.LanguageName_ForApplication);
+                ucExplainPlan1_ParsedPlan.Init(TDatabaseType.Oracle, TParaComm.Instance.LanguageName);
                 ucExplainPlan1_ParsedPlan.ShowPlanStep += new ucExplainPlan.ShowPlanStepHandler(ucExplainPlan_ShowPlanStep);
                 ucExplainPlan1_ParsedPlan.ShowPlanHelp += new ucExplainPlan.ShowPlanHelpHandler(ucExplainPlan_ShowPlanHelp);
 
                 // Menu captions come from the same display text used for the Note column.
                 this.btnSetSQLInUse.Caption = AIMString.ToDisplayText(UserIgnore.InUse);
-                this.btnSetSQLIgnore.Caption = AIMString.ToDisplayText(UserIgnore.Ignore);
+                this.btnSetSQLIgnore.Caption = AIMString.ToDisplayText(UserIgnore.IgnoreByUser);
 
                 TCommonPopupActions.GridView.AttachMenu(barManager1, popupMenu1, gridViewSQL);
                 TCommonPopupActions.TreeList.AttachMenu(barManagerSQLStatistics, popupMenuSQLStatistics, trlSQLStatistics);
@@ -228,12 +227,12 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 List<KeyValuePair<string, object>> statRow = new List<KeyValuePair<string, object>>();
                 string sValue;
 
-                foreach (KeyValuePair<string, object> stat in actualSQL.SQLKeyList) {
+                foreach (KeyValuePair<string, string> stat in actualSQL.SQLKeyList) {
                     sValue = stat.Value.ToString();
                     TWorkloadGridCommon.HandleExtraColumnDisplayText(CurrentSet.CollectCriteria.Source, stat.Key, ref sValue);
                     statRow.Add(new KeyValuePair<string, object>(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria.Source, stat.Key), sValue));
                 }
-                foreach (KeyValuePair<string, object> stat in actualSQL.SQLInfoList) {
+                foreach (KeyValuePair<string, string> stat in actualSQL.SQLInfoList) {
                     sValue = stat.Value.ToString();
                     // SQL-info values equal to DEFAULT_NUMBER are shown blank, the same way the
                     // grid blanks them.
@@ -278,9 +277,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                     if (IsCurrent(aSet)) {
                         bool needEndisable = false;
 
-                        // RevalidateSetting.None means that the reply carries no status, so the
+                        // ValidatePlanStatus.None means that the reply carries no status, so the
                         // current one is kept.
-                        if (aSet.ValidatePlanStatus != RevalidateSetting.None) {
+                        if (aSet.ValidatePlanStatus != ValidatePlanStatus.None) {
                             CurrentSet.ValidatePlanStatus = aSet.ValidatePlanStatus;
                         }
 
@@ -328,7 +327,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 case ReturnType.Success:
                     if (IsCurrent(aSet)) {
                         bool needEndisable = false;
-                        if (aSet.ValidatePlanStatus != RevalidateSetting.None) {
+                        if (aSet.ValidatePlanStatus != ValidatePlanStatus.None) {
                             CurrentSet.ValidatePlanStatus = aSet.ValidatePlanStatus;
                         }
 
@@ -386,7 +385,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 switch (aResult.Type) {
                     case ReturnType.Success:
                         if (IsCurrent(aSet)) {
-                            if (aSet.ValidatePlanStatus != RevalidateSetting.None) {
+                            if (aSet.ValidatePlanStatus != ValidatePlanStatus.None) {
                                 CurrentSet.ValidatePlanStatus = aSet.ValidatePlanStatus;
                             }
                             ReturnSQLList(aSet);
@@ -572,7 +571,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                                 // plan can be displayed. The details are reloaded if text or plan
                                 // is still missing, and the return stops a second load through the
                                 // NewData branch below.
-                                if (ws.OriginalSQLStatus == SQLState.Planned ||
+                                if (ws.OriginalSQLStatus == SQLState.HasPlan ||
                                     ws.OriginalSQLStatus == SQLState.Revalidated ||
                                     ws.OriginalSQLStatus == SQLState.Error) {
                                     if (!HasDetail()) {
@@ -582,7 +581,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                                 }
                                 // Fresh data for the SQL on screen replaces what the detail panes
                                 // show.
-                                if (ws.UIAction == UIAction.NewData) {
+                                if (ws.UIAction == UIAction.Add) {
                                     LoadCurrentSQLDetail();
                                 }
                             }
@@ -635,13 +634,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 }
 
                 if (aSQL.SQLInfoList != null) {
-                    foreach (KeyValuePair<string, object> stat in aSQL.SQLInfoList) {
+                    foreach (KeyValuePair<string, string> stat in aSQL.SQLInfoList) {
                         DevExpress.Data.UnboundColumnType colType = TWorkloadGridCommon.GetCorrespondingUnboundedType(TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, stat.Key));
                         CreateExtraColumn(C_SQLStat_SQLInfoList, stat.Key, colType, aSource);
                     }
                 }
                 if (aSQL.SQLKeyList != null) {
-                    foreach (KeyValuePair<string, object> stat in aSQL.SQLKeyList) {
+                    foreach (KeyValuePair<string, string> stat in aSQL.SQLKeyList) {
                         DevExpress.Data.UnboundColumnType colType = TWorkloadGridCommon.GetCorrespondingUnboundedType(TWorkloadGridCommon.SQLStatColumnName.Instance.GetColType(aSource, stat.Key));
                         CreateExtraColumn(C_SQLStat_SQLKeyList, stat.Key, colType, aSource);
                     }
@@ -692,7 +691,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                     if (ConcurrentNoHit_ShowError(CurrentSet.ID, Processing.CheckValidateSQL)
                             && ShowMessage.Question(rcAIM.DeleteSQL, rcAIM.Confirm, "", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                         aSet.SQLs = new WorkloadSQLs();
-                        foreach (string ID in YieldSQLIDsByScope(TActionScope.AllSelected)) {
+                        foreach (string ID in YieldSQLIDsByScope(TActionScope.Selected)) {
                             aSet.SQLs.Add(new WorkloadSQL(ID));
                         }
                         ExecuteInController(AIMCommand.RemoveSQL, aSet);
@@ -885,7 +884,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 } else {
                     switch (ignore) {
                         case UserIgnore.InUse: fColor = (gridViewSQL.IsRowSelected(e.RowHandle) ? Color.White : Color.Black); break;
-                        case UserIgnore.Ignore: fColor = Color.LightGray; break;
+                        case UserIgnore.IgnoreByUser: fColor = Color.LightGray; break;
                     }
                 }
 
@@ -1132,7 +1131,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                         // Only SQLs marked InUse or Ignore may be toggled, and then only when the
                         // system has not ignored them. Any other UserIgnore value keeps the editor
                         // closed.
-                        case UserIgnore.Ignore: e.Cancel = (system == SystemIgnore.NotOracleSQL || system == SystemIgnore.NotDML); break;
+                        case UserIgnore.IgnoreByUser: e.Cancel = (system == SystemIgnore.NotOracleSQL || system == SystemIgnore.NotDML); break;
                         default: e.Cancel = true; break;
                     }
                 } else {
@@ -1161,7 +1160,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                         // One usage event is sent per SQL marked, not one per click.
                         UsageStatistics_AnalyzeImpact_UserMarkSQL_InUse();
                         break;
-                    case UserIgnore.Ignore:
+                    case UserIgnore.IgnoreByUser:
                         UsageStatistics_AnalyzeImpact_UserMarkSQL_Ignored();
                         break;
                     default:
@@ -1183,11 +1182,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         }
 
         private void btnSetSQLInUse_ItemClick(object sender, ItemClickEventArgs e) {
-            SetUserIgnore(UserIgnore.InUse, gridViewSQL.GetRowHandles<WorkloadSQL>(TActionScope.AllSelected, GetCurrentRowSQL));
+            SetUserIgnore(UserIgnore.InUse, gridViewSQL.GetRowHandles<WorkloadSQL>(TActionScope.Selected, GetCurrentRowSQL));
         }
 
         private void btnSetSQLIgnore_ItemClick(object sender, ItemClickEventArgs e) {
-            SetUserIgnore(UserIgnore.Ignore, gridViewSQL.GetRowHandles<WorkloadSQL>(TActionScope.AllSelected, GetCurrentRowSQL));
+            SetUserIgnore(UserIgnore.IgnoreByUser, gridViewSQL.GetRowHandles<WorkloadSQL>(TActionScope.Selected, GetCurrentRowSQL));
         }
 
         private void gridView1_ShowGridMenu(object sender, GridMenuEventArgs e) {
@@ -1265,7 +1264,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 case CollectSource.SQLArea:
                     SaveLoadLayout.SaveGridViewAndMultiversionLayout(gridViewSQL, Z_Layout_Grid_SQLArea, Z_Layout_Grid_SQLArea_Multiversion);
                     break;
-                case CollectSource.PerformanceAnalyzer:
+                case CollectSource.PA:
                     SaveLoadLayout.SaveGridViewAndMultiversionLayout(gridViewSQL, Z_Layout_Grid_PA, Z_Layout_Grid_PA_Multiversion);
                     break;
             }
@@ -1286,7 +1285,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                     case CollectSource.SQLArea:
                         SaveLoadLayout.LoadGridViewAndMultiversionLayout(TOracleCommon.rsLayoutsRM, gridViewSQL, Z_Layout_Grid_SQLArea, Z_Layout_Grid_SQLArea_Multiversion);
                         break;
-                    case CollectSource.PerformanceAnalyzer:
+                    case CollectSource.PA:
                         SaveLoadLayout.LoadGridViewAndMultiversionLayout(TOracleCommon.rsLayoutsRM, gridViewSQL, Z_Layout_Grid_PA, Z_Layout_Grid_PA_Multiversion);
                         break;
                 }
@@ -1386,7 +1385,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             } else {
                 if (ign == UserIgnore.InUse) {
                     includeValue = true;
-                } else if (ign == UserIgnore.Ignore) {
+                } else if (ign == UserIgnore.IgnoreByUser) {
                     includeValue = false;
                 }
             }
@@ -1411,7 +1410,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             if (ceNewCheckState.Checked) {
                 SetUserIgnore(UserIgnore.InUse, gridViewSQL.GetRowHandles<WorkloadSQL>(TActionScope.Current, GetCurrentRowSQL));
             } else {
-                SetUserIgnore(UserIgnore.Ignore, gridViewSQL.GetRowHandles<WorkloadSQL>(TActionScope.Current, GetCurrentRowSQL));
+                SetUserIgnore(UserIgnore.IgnoreByUser, gridViewSQL.GetRowHandles<WorkloadSQL>(TActionScope.Current, GetCurrentRowSQL));
             }
         }
 
@@ -1486,7 +1485,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
 
             switch (sql.UserIgnore) {
                 case UserIgnore.InUse: return false;
-                case UserIgnore.Ignore: return true;
+                case UserIgnore.IgnoreByUser: return true;
             }
 
             return false;

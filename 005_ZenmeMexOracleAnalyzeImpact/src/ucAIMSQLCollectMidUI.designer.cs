@@ -4,7 +4,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
     using ZenmeMex.Common;
     using ZenmeMex.Common.Business;
     using ZenmeMex.SQLWorkload;
-    using ZenmeMex.Oracle.SQLWorkload;
+    using ZenmeMex.SQLSvr.SQLWorkload;
     using ZenmeMex.Oracle.Common;
     using ZenmeMex.MessageBox;
     using DevExpress.XtraTreeList.Columns;

@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Oracle.Common;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
@@ -26,15 +26,15 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			List<string> listName = new List<string>();
 
 			// SELECT ( 0 )
-			InitSQLCounter(listEnum, listName, TSQLStatementType.SELECT);
+			InitSQLCounter(listEnum, listName, TSQLStatementType.Select);
 			// UPDATE	( 3 )
-			InitSQLCounter(listEnum, listName, TSQLStatementType.UPDATE);
+			InitSQLCounter(listEnum, listName, TSQLStatementType.Update);
 			// INSERT	( 2 )
-			InitSQLCounter(listEnum, listName, TSQLStatementType.INSERT);
+			InitSQLCounter(listEnum, listName, TSQLStatementType.Insert);
 			// DELETE	( 1 )
-			InitSQLCounter(listEnum, listName, TSQLStatementType.DELETE);
+			InitSQLCounter(listEnum, listName, TSQLStatementType.Delete);
 			// OTHERS	( 4 )
-			InitSQLCounter(listEnum, listName, TSQLStatementType.OTHERS);
+			InitSQLCounter(listEnum, listName, TSQLStatementType.Unknow);
             // The call order above sets the display order of the counter bars, which is not the
             // numeric order of the enum values.
             ucSQLCollectInfo1.Init(listEnum, listName, RTF.WrapInHeaderBlackBlue(rcAIM._0InWorkload1SQLCollected, 0), RTF.WrapInHeaderBlackBlue(rcAIM._0InWorkload1SQLCollected2SQLIgnored, 0));

@@ -17,7 +17,7 @@ using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.Oracle.ConnectionPoolWrapper;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.MessageBox;
@@ -100,8 +100,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			{
 				TCommonPopupActions.GridView.AttachMenu(this.barManager2, popupMenuAction, gridView1);
 
-				CustomFontUtil.Subscribe(CustomFontUserType.Grid, gridView1);
-				CustomFontUtil.Subscribe(CustomFontUserType.Grid, this);
+				CustomFontUtil.Subscribe(CustomFontUserType.DataGrid, gridView1);
+				CustomFontUtil.Subscribe(CustomFontUserType.DataGrid, this);
 			}
 		}
 
@@ -127,8 +127,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
 		#region Events
 
-		public event ZenmeMex.Common.delegate_GeneralProcSendSet OpenSet;
-		public event ZenmeMex.Common.delegate_GeneralProcSendSet_RtnBool DeleteSet;
+		public event delegate_GeneralProcSendSet OpenSet;
+		public event delegate_GeneralProcSendSet_RtnBool DeleteSet;
 		public event delegate_General OnEnableDisableChanged;
 		#endregion
 

@@ -9,9 +9,7 @@ using ZenmeMex.MessageBox;
 using DevExpress.XtraEditors.Controls;
 using ZenmeMex.Oracle.Common;
 using System.ComponentModel;
-using ZenmeMex.Common.UserControl;
-using ZenmeMex.Common.Business.DictionaryData;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
 {

@@ -11,7 +11,7 @@ using ZenmeMex.Common.Business;
 using ZenmeMex.MessageBox;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.Oracle.ConnectionPoolWrapper;
-using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 using CollectSource = ZenmeMex.SQLWorkload.CollectSource;
 using ZenmeMex.Oracle.AnalyzeImpact.Properties;
@@ -77,9 +77,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         this.ucChooseConnectionSource.EnsureMatch(aSet.SourceConnectionProfile);
                     ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
                     ucCriteriaItemChart1.SetHasConnection(HasSourceConnection());
-                    CriteriaUtil.CriteriaToComboValue(this.cbbEdtSourceSchema, aSet.SourceParsingSchema, rsOracleCommon.Default);
+                    CriteriaUtil.CriteriaToComboValue(this.cbbEdtSourceSchema, aSet.SourceParsingUser, rsOracleCommon.Default);
                     CurrentSet.ConnectionProfile = aSet.ConnectionProfile;
-                    CurrentSet.ParsingSchema = aSet.ParsingSchema;
+                    CurrentSet.ParsingUser = aSet.ParsingUser;
                     switch (crit.Source)
                     {
                         case CollectSource.AWR:
@@ -131,7 +131,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // stored, the charts are queried again.
             if (aTotalSnaps != null)
             {
-                ucCriteriaTimeChart1.PopulateWorkloadChart(ChartDataType.TOTAL, aTotalSnaps, TimeslotChartTitle(date));
+                ucCriteriaTimeChart1.PopulateWorkloadChart(ChartDataType.Total, aTotalSnaps, TimeslotChartTitle(date));
             }
             if (aSnaps != null)
             {
@@ -144,7 +144,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
             if (toRefreshChart)
             {
-                this.RefreshChart(ChartDataMatchType.MATCH_ALL, true);
+                this.RefreshChart(ChartDataMatchType.AllMatch, true);
             }
         }
         private void PopulateItemChart(SQLAreaStats snaps)
@@ -157,7 +157,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             }
             else
             {
-                this.RefreshChart(ChartDataMatchType.MATCH_ALL, false);
+                this.RefreshChart(ChartDataMatchType.AllMatch, false);
             }
         }
         string SGAChartTitle()
@@ -211,7 +211,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             FPrevYellowContent = string.Empty;
             ValidPA = new Dictionary<string, bool>();
             InitializeComponent();
-            CustomFontUtil.Subscribe(CustomFontUserType.TAB, this);
+            CustomFontUtil.Subscribe(CustomFontUserType.CUSTOM_FONT_FOR_SESSION_TAB, this);
             // Connections, handlers and charts are set up only at run time. The designer would
             // fail on database and controller calls.
             if (!this.DesignMode)
@@ -367,7 +367,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             if (CurrentSet != null)
             {
-                RefreshChart(ChartDataMatchType.MATCH_WORKLOAD, false);
+                RefreshChart(ChartDataMatchType.TotalMatchOnly, false);
             }
         }
         void InitHelp()
@@ -447,7 +447,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         this.cbbEdtSourceSchema.EditValue = defaultschema;
                         ucCriteriaAWR1.Schema.EditValue = defaultschema;
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
-                        this.ucAWRSettingDisplay1.PerformQueryAndDisplayResult(AIMPriv, cp);
+                        this.ucAWRSettingDisplay1.PerformQueryAndDisplayResult(default(ZenmeMex.SQLSvr.ConnectionPoolWrapper.ConnectionPrivilege), cp);
                         break;
                     case CollectSource.PA:
                         CheckForPARep();
@@ -464,7 +464,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         break;
                 }
                 UserChanging = true;
-                this.RefreshChart(ChartDataMatchType.MATCH_ALL, true);
+                this.RefreshChart(ChartDataMatchType.AllMatch, true);
             }
             else
             {
@@ -479,16 +479,16 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
                         if (FSource == CollectSource.AWR)
                         {
-                            this.ucAWRSettingDisplay1.PerformQueryAndDisplayResult(AIMPriv, cp);
+                            this.ucAWRSettingDisplay1.PerformQueryAndDisplayResult(default(ZenmeMex.SQLSvr.ConnectionPoolWrapper.ConnectionPrivilege), cp);
                         }
                         // Only the AWR time chart also clears its SQL count chart; the PA chart
                         // has none.
-                        ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.MATCH_ALL, FSource == CollectSource.AWR);
+                        ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.AllMatch, FSource == CollectSource.AWR);
                         ucCriteriaTimeChart1.ClearData();
                         break;
                     case CollectSource.SGA:
                         ucCriteriaItemChart1.SetHasConnection(HasSourceConnection());
-                        ucCriteriaItemChart1.ClearChart(ChartDataMatchType.MATCH_ALL);
+                        ucCriteriaItemChart1.ClearChart(ChartDataMatchType.AllMatch);
                         ucCriteriaItemChart1.ClearData();
                         break;
                 }
@@ -531,7 +531,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             cc.Leave += new EventHandler(this.cc_Leave);
             cc.lkpConnection.Closed += new ClosedEventHandler(this.lkpConnection_Closed);
             cc.OnProfileUpdated += new ucChooseConnection.SelectedGroupEventHandler(this.cc_OnProfileUpdated);
-            cc.ConnectionLayout.LayoutFileName = string.Concat(TBaseCommon.ProductModule.AIM,
+            cc.ConnectionLayout.LayoutFileName = string.Concat(TBaseCommon.ProductModule.AnalyzeImpact,
                 TOracleCommon.TLayoutsSubName.Criteria.ToString(), "ChooseConnection.xml");
             cc.lkpConnection.AutoSetPopupFormMinWidth = false;
             cc.lkpConnection.Properties.PopupFormMinSize = new System.Drawing.Size(450, 200);
@@ -803,21 +803,21 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                             // criteria after the request was sent.
                             switch (IsCriteriaMatchCurrent(arg))
                             {
-                                case ChartDataMatchType.MATCH_ALL:
-                                    ucCriteriaTimeChart1.PopulateWorkloadChart(ChartDataType.TOTAL, temp,
+                                case ChartDataMatchType.AllMatch:
+                                    ucCriteriaTimeChart1.PopulateWorkloadChart(ChartDataType.Total, temp,
                                         TimeslotChartTitle(date));
                                     ucCriteriaTimeChart1.PopulateWorkloadChart(ChartDataType.DISPLAY, temp,
                                         TimeslotChartTitle(date));
                                     break;
-                                case ChartDataMatchType.MATCH_WORKLOAD:
-                                    ucCriteriaTimeChart1.PopulateWorkloadChart(ChartDataType.TOTAL, temp,
+                                case ChartDataMatchType.TotalMatchOnly:
+                                    ucCriteriaTimeChart1.PopulateWorkloadChart(ChartDataType.Total, temp,
                                         TimeslotChartTitle(date));
                                     break;
-                                case ChartDataMatchType.MATCH_FILTERED:
+                                case ChartDataMatchType.FilterMatchOnly:
                                     ucCriteriaTimeChart1.PopulateWorkloadChart(ChartDataType.DISPLAY, temp,
                                         TimeslotChartTitle(date));
                                     break;
-                                case ChartDataMatchType.NO_MATCH:
+                                case ChartDataMatchType.NotMatch:
                                     break;
                             }
                             this.Endisable();
@@ -875,7 +875,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         this.Endisable();
                         break;
                     case ReturnType.TIMEOUT:
-                        ucCriteriaItemChart1.SetChartTitleLoaded(ChartDataMatchType.MATCH_FILTERED);
+                        ucCriteriaItemChart1.SetChartTitleLoaded(ChartDataMatchType.FilterMatchOnly);
                         this.Endisable();
                         break;
                     case ReturnType.ABORT:
@@ -914,21 +914,21 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             Set tempSet = CurrentSet.IDCopy();
             crit.Source = FSource;
             tempSet.SourceConnectionProfile = GetSourceConnectionProfile();
-            tempSet.SourceParsingSchema = CriteriaUtil.ComboValueToCriteria(this.cbbEdtSourceSchema, true);
+            tempSet.SourceParsingUser = CriteriaUtil.ComboValueToCriteria(this.cbbEdtSourceSchema, true);
             // With no separate target connection, the target connection and schema follow the
             // source ones.
             if (string.IsNullOrEmpty(tempSet.ConnectionProfile))
             {
                 tempSet.ConnectionProfile = tempSet.SourceConnectionProfile;
-                tempSet.ParsingSchema = tempSet.SourceParsingSchema;
+                tempSet.ParsingUser = tempSet.SourceParsingUser;
             }
 
             // A validation parsing schema, when present, overrides both the source and the target
             // schema.
             if (!String.IsNullOrWhiteSpace(this.CurrentSet.ValidateSQLParsingSchema))
             {
-                tempSet.SourceParsingSchema =
-                    tempSet.ParsingSchema = this.CurrentSet.ValidateSQLParsingSchema;
+                tempSet.SourceParsingUser =
+                    tempSet.ParsingUser = this.CurrentSet.ValidateSQLParsingSchema;
             }
 
             switch (FSource)
@@ -956,10 +956,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 case CollectSource.Manual:
                     crit.ScanOptions = ucManualInput1.ScanOption;
                     crit.ScannedSQLs = new ScannedSQLs();
-                    var defaultschema = tempSet.SourceParsingSchema;
+                    var defaultschema = tempSet.SourceParsingUser;
                     // Statements without an owner get the chosen parsing schema. If none is chosen
                     // and a connection is open, they get the session's current schema.
-                    if (IsConnected(tempSet.SourceConnectionProfile) && string.IsNullOrEmpty(tempSet.SourceParsingSchema))
+                    if (IsConnected(tempSet.SourceConnectionProfile) && string.IsNullOrEmpty(tempSet.SourceParsingUser))
                     {
                         using (var access = new TDBAccessHelper(tempSet.SourceConnectionProfile))
                         {
@@ -1000,21 +1000,21 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             switch (source)
             {
                 case CollectSource.AWR:
-                    ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.MATCH_ALL, true);
+                    ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.AllMatch, true);
                     ucCriteriaTimeChart1.Visible = true;
                     ucCriteriaTimeChart1.BringToFront();
                     ucCriteriaTimeChart1.ShowChart(true);
                     ucCriteriaItemChart1.Visible = false;
                     break;
                 case CollectSource.PA:
-                    ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.MATCH_ALL, false);
+                    ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.AllMatch, false);
                     ucCriteriaTimeChart1.Visible = true;
                     ucCriteriaTimeChart1.BringToFront();
                     ucCriteriaTimeChart1.ShowChart(false);
                     ucCriteriaItemChart1.Visible = false;
                     break;
                 case CollectSource.SGA:
-                    ucCriteriaItemChart1.ClearChart(ChartDataMatchType.MATCH_ALL);
+                    ucCriteriaItemChart1.ClearChart(ChartDataMatchType.AllMatch);
                     ucCriteriaItemChart1.Visible = true;
                     ucCriteriaItemChart1.BringToFront();
                     ucCriteriaItemChart1.ShowChart(IsOracleVersionAfter9());
@@ -1472,7 +1472,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.ucCriteriaTimeChart1.SetDate(this.GetCurrentDate());
             if (UserChanging)
             {
-                RefreshChart(ChartDataMatchType.MATCH_ALL, true);
+                RefreshChart(ChartDataMatchType.AllMatch, true);
             }
             this.Endisable();
         }
@@ -1518,17 +1518,17 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             bool wl = CollectCriteria.IsEqualForWorkload(temp1, aSet);
             if (all && wl)
             {
-                return ChartDataMatchType.MATCH_ALL;
+                return ChartDataMatchType.AllMatch;
             }
             if (all)
             {
-                return ChartDataMatchType.MATCH_WORKLOAD;
+                return ChartDataMatchType.TotalMatchOnly;
             }
             if (wl)
             {
-                return ChartDataMatchType.MATCH_FILTERED;
+                return ChartDataMatchType.FilterMatchOnly;
             }
-            return ChartDataMatchType.NO_MATCH;
+            return ChartDataMatchType.NotMatch;
         }
 
         private Set CriteriaForDayWorkloadFilteredChart()
@@ -1540,7 +1540,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // The target connection and schema are forced to the source ones. Returned results are
             // compared on the same fields as the request that produced them.
             aSet.ConnectionProfile = aSet.SourceConnectionProfile;
-            aSet.ParsingSchema = aSet.SourceParsingSchema;
+            aSet.ParsingUser = aSet.SourceParsingUser;
             return aSet;
         }
 
@@ -1565,7 +1565,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // A missing source profile becomes an empty string, so the comparison with the
             // filtered criteria never meets a null profile.
             aSet.ConnectionProfile = aSet.SourceConnectionProfile = GetSourceConnectionProfile() ?? "";
-            aSet.ParsingSchema = aSet.SourceParsingSchema = CriteriaUtil.ComboValueToCriteria(this.cbbEdtSourceSchema, true);
+            aSet.ParsingUser = aSet.SourceParsingUser = CriteriaUtil.ComboValueToCriteria(this.cbbEdtSourceSchema, true);
             return aSet;
         }
 
@@ -1579,16 +1579,16 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 Set totalChart = CriteriaForDayWorkloadTotalChart();
                 switch (aType)
                 {
-                    case ChartDataMatchType.MATCH_FILTERED:
+                    case ChartDataMatchType.FilterMatchOnly:
                         this.ExecuteInController_Dispatcher(AIMCommand.GetDayWorkload, filteredChart);
                         return;
-                    case ChartDataMatchType.MATCH_WORKLOAD:
+                    case ChartDataMatchType.TotalMatchOnly:
                         if (ucCriteriaTimeChart1.CanShowTotal)
                         {
                             this.ExecuteInController_Dispatcher(AIMCommand.GetDayWorkload, totalChart);
                         }
                         return;
-                    case ChartDataMatchType.MATCH_ALL:
+                    case ChartDataMatchType.AllMatch:
                         // The total query is skipped when its criteria equal the filtered ones. In
                         // that case the single filtered result is applied to both series by
                         // ReturnGetDayWorkload.
@@ -1606,7 +1606,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         private void SetSGAChartMode(SGAValue mode)
         {
             FSGAValue = mode;
-            RefreshChart(ChartDataMatchType.MATCH_ALL, false);
+            RefreshChart(ChartDataMatchType.AllMatch, false);
         }
 
         private void RefreshSGAChart()
@@ -1639,7 +1639,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             }
             else
             {
-                ucCriteriaItemChart1.ClearChart(ChartDataMatchType.MATCH_ALL);
+                ucCriteriaItemChart1.ClearChart(ChartDataMatchType.AllMatch);
                 ucCriteriaItemChart1.ClearData();
                 Endisable();
             }
@@ -1751,7 +1751,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     {
                         Set temp = GrabInputValues();
                         temp.ConnectionProfile = temp.SourceConnectionProfile;
-                        temp.ParsingSchema = temp.SourceParsingSchema;
+                        temp.ParsingUser = temp.SourceParsingUser;
                         // In add-SQL mode the criteria keep the current state and collect more SQL
                         // into the set. This happens only if no collect processing is running.
                         if (this.CurrentSet != null && AIMState.IsCollectStage(this.CurrentSet.State) && this.FIsAddSQLMode)
@@ -2198,7 +2198,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.groupControlInput = new ZenmeMex.Common.DevExpressCtrls.DevExpressGroupControl();
             this.ucCriteriaItemChart1 = new ZenmeMex.SQLWorkload.ucWorkloadChartItem();
             this.ucCriteriaTimeChart1 = new ZenmeMex.SQLWorkload.ucWorkloadChartTimeslot();
-            this.ucCriteriaPA1 = new ZenmeMex.Oracle.SQLWorkload.ucCriteriaPA();
+            this.ucCriteriaPA1 = new ZenmeMex.SQLSvr.SQLWorkload.ucCriteriaPA();
             this.ucCriteriaAWR1 = new ZenmeMex.Oracle.SQLWorkload.ucCriteriaAWR();
             this.ucCriteriaSGA1 = new ZenmeMex.Oracle.SQLWorkload.ucCriteriaSGA();
             this.flpConnectForSource = new System.Windows.Forms.FlowLayoutPanel();
@@ -2233,7 +2233,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.btnViewSQL = new ZenmeMex.Common.DevExpressCtrls.DevExpressSimpleButton();
             this.pnlCriteria = new DevExpress.XtraEditors.PanelControl();
             this.pnlAWRSettingDisplay = new DevExpress.XtraEditors.PanelControl();
-            this.ucAWRSettingDisplay1 = new ZenmeMex.Oracle.SQLWorkload.ucAWRSettingDisplay();
+            this.ucAWRSettingDisplay1 = new ZenmeMex.SQLSvr.SQLWorkload.ucAWRSettingDisplay();
             this.tlpCriteriaInput = new ZenmeMex.Common.BaseTableLayoutPanel();
             this.toolTipController1 = new DevExpress.Utils.ToolTipController(this.components);
             this.hlpCriteriaInput = new System.Windows.Forms.HelpProvider();
@@ -2283,7 +2283,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // 
             this.ucCriteriaItemChart1.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("ucCriteriaItemChart1.Appearance.BackColor")));
             this.ucCriteriaItemChart1.Appearance.Options.UseBackColor = true;
-            this.ucCriteriaItemChart1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucCriteriaItemChart1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
             resources.ApplyResources(this.ucCriteriaItemChart1, "ucCriteriaItemChart1");
             this.ucCriteriaItemChart1.Name = "ucCriteriaItemChart1";
             this.hlpCriteriaInput.SetShowHelp(this.ucCriteriaItemChart1, ((bool)(resources.GetObject("ucCriteriaItemChart1.ShowHelp"))));
@@ -2293,7 +2293,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.ucCriteriaTimeChart1.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("ucCriteriaTimeChart1.Appearance.BackColor")));
             this.ucCriteriaTimeChart1.Appearance.Options.UseBackColor = true;
             resources.ApplyResources(this.ucCriteriaTimeChart1, "ucCriteriaTimeChart1");
-            this.ucCriteriaTimeChart1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucCriteriaTimeChart1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
             this.ucCriteriaTimeChart1.Name = "ucCriteriaTimeChart1";
             this.hlpCriteriaInput.SetShowHelp(this.ucCriteriaTimeChart1, ((bool)(resources.GetObject("ucCriteriaTimeChart1.ShowHelp"))));
             // 
@@ -2766,9 +2766,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         private ZenmeMex.SQLWorkload.ucWorkloadChartTimeslot ucCriteriaTimeChart1;
         private ZenmeMex.Oracle.SQLWorkload.ucCriteriaSGA ucCriteriaSGA1;
         private ZenmeMex.Oracle.SQLWorkload.ucCriteriaAWR ucCriteriaAWR1;
-        private ZenmeMex.Oracle.SQLWorkload.ucCriteriaPA ucCriteriaPA1;
+        private ZenmeMex.SQLSvr.SQLWorkload.ucCriteriaPA ucCriteriaPA1;
         private DevExpress.XtraEditors.PanelControl pnlAWRSettingDisplay;
-        private ZenmeMex.Oracle.SQLWorkload.ucAWRSettingDisplay ucAWRSettingDisplay1;
+        private ZenmeMex.SQLSvr.SQLWorkload.ucAWRSettingDisplay ucAWRSettingDisplay1;
         private ZenmeMex.SQLWorkload.ucWorkloadChartItem ucCriteriaItemChart1;
         private ZenmeMex.Common.DevExpressCtrls.DevExpressSimpleButton btnCancel;
         private DevExpress.XtraEditors.LabelControl lblSourceConnectionValue;

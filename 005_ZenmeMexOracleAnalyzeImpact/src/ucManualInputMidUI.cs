@@ -15,15 +15,15 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// </summary>
         private bool FEnable;
         //
-        private ZenmeMex.Oracle.SQLWorkload.ucPrefWorkloadScanOpt FScanOptionCtl;
+        private ZenmeMex.SQLSvr.SQLWorkload.ucPrefWorkloadScanOpt FScanOptionCtl;
         
         /// <summary>
         /// This list is the grid's DataSource. Clear, Remove and LoadContent change it in place, so
         /// it must never be replaced by another instance.
         /// </summary>
-        private List<ZenmeMex.Oracle.SQLWorkload.ScannedSQL> scannedSQLs = new List<ZenmeMex.Oracle.SQLWorkload.ScannedSQL>();
+        private List<ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL> scannedSQLs = new List<ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL>();
         //--------
-        public IEnumerable<ZenmeMex.Oracle.SQLWorkload.ScannedSQL> ScannedSQLs
+        public IEnumerable<ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL> ScannedSQLs
         {
             get
             {
@@ -34,13 +34,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             }
         }
         //--------
-        public ZenmeMex.Oracle.SQLWorkload.ScanOptions ScanOption
+        public ZenmeMex.SQLSvr.SQLWorkload.ScanOptions ScanOption
         {
             get
             {
                 // Each call returns a new ScanOptions filled from the editor, so callers never
                 // share one instance.
-                ZenmeMex.Oracle.SQLWorkload.ScanOptions so = new ZenmeMex.Oracle.SQLWorkload.ScanOptions();
+                ZenmeMex.SQLSvr.SQLWorkload.ScanOptions so = new ZenmeMex.SQLSvr.SQLWorkload.ScanOptions();
                 FScanOptionCtl.GetSetting(so);
                 return so;
             }
@@ -54,7 +54,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             {
                 ucManualInputUI1.ScannedSQLGridControl.DataSource = scannedSQLs;
                 //----
-                FScanOptionCtl = new ZenmeMex.Oracle.SQLWorkload.ucPrefWorkloadScanOpt();
+                FScanOptionCtl = new ZenmeMex.SQLSvr.SQLWorkload.ucPrefWorkloadScanOpt();
                 ucManualInputUI1.SetScanOptionControl(FScanOptionCtl.GetContent());
                 ucManualInputUI1.ScanOptionsEditor.Visible = true;
             }
@@ -78,26 +78,26 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         // ScanClipboard
         //
         //
-        private void ScanClipboard(ZenmeMex.Oracle.SQLWorkload.ScanCriteria sc, string aSource
+        private void ScanClipboard(ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria sc, string aSource
             , string optionalWorkflowModuleName)
         {
             Scan(sc, aSource, optionalWorkflowModuleName, null);
         }
-        private void ScanFile(ZenmeMex.Oracle.SQLWorkload.ScanCriteria sc, string aSource
+        private void ScanFile(ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria sc, string aSource
             , string optionalWorkflowModuleName)
         {
             Scan(sc, aSource, optionalWorkflowModuleName, null);
         }
-        private void ScanDBObject(ZenmeMex.Oracle.SQLWorkload.ScanCriteria sc, string aSource
+        private void ScanDBObject(ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria sc, string aSource
             , string optionalWorkflowModuleName)
         {
             Scan(sc, aSource, optionalWorkflowModuleName, null);
         }
 
-        private void Scan(ZenmeMex.Oracle.SQLWorkload.ScanCriteria sc, string aSource
-            , string optionalWorkflowModuleName, List<ZenmeMex.Oracle.SQLWorkload.ScannedSQL> REFs)
+        private void Scan(ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria sc, string aSource
+            , string optionalWorkflowModuleName, List<ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL> REFs)
         {
-            using (ZenmeMex.Oracle.SQLWorkload.frmScan fScan = new ZenmeMex.Oracle.SQLWorkload.frmScan(ZenmeMex.Oracle.Common.HelpTopics.fAIMScanning))
+            using (ZenmeMex.SQLSvr.SQLWorkload.frmScan fScan = new ZenmeMex.SQLSvr.SQLWorkload.frmScan(ZenmeMex.SQLSvr.Common.HelpTopics.Pref_Scan_SQL_Options))
             {
                 // ucScanMidUI1 is one instance reused by every scan, so it is cleared first;
                 // otherwise rows selected in an earlier scan would be added again below.
@@ -113,7 +113,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 fScan.Controls.Add(ucScanMidUI1);
                 // Options are read from the editor at scan time, so the current editor state
                 // applies even if the editor's closed event has not stored it.
-                sc.Options = new ZenmeMex.Oracle.SQLWorkload.ScanOptions();
+                sc.Options = new ZenmeMex.SQLSvr.SQLWorkload.ScanOptions();
                 FScanOptionCtl.GetSetting(sc.Options);
                 //
                 ucScanMidUI1.Scan(BaseExecuteUIToUI(UIToUI.GetConnectionForScan, AIMControl.CollectCriteria) as string
@@ -136,7 +136,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
                     switch (sc.Type)
                     {
-                        case ZenmeMex.Oracle.SQLWorkload.ScanType.ScanClipboard:
+                        case ZenmeMex.SQLSvr.SQLWorkload.ScanType.Clipboard:
                             // SourceCount raises the counter for the key on every call. The first
                             // scan of a source gets the plain label; the second gets the label
                             // formatted with "2", the third with "3".
@@ -147,7 +147,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                                 sSource = string.Format(rcAIM.SourceCount_Clipboard1, sCnt);
                             sSourceType = "Clipboard";
                             break;
-                        case ZenmeMex.Oracle.SQLWorkload.ScanType.ScanFile:
+                        case ZenmeMex.SQLSvr.SQLWorkload.ScanType.File:
                             sCnt = SourceCount(sc.FileName);
                             if(string.IsNullOrEmpty(sCnt))
                                 sSource = System.IO.Path.GetFileName(sc.FileName);
@@ -157,7 +157,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                             sPathOrOwner = System.IO.Path.GetDirectoryName(sc.FileName);
                             sFileOrObject = System.IO.Path.GetFileName(sc.FileName);
                             break;
-                        case ZenmeMex.Oracle.SQLWorkload.ScanType.ScanDBObject:
+                        case ZenmeMex.SQLSvr.SQLWorkload.ScanType.DBObject:
                             // The key joins type, schema and name, so objects with the same name
                             // in different schemas are numbered separately.
                             sCnt = SourceCount(string.Format("{0}-{1}-{2}", sc.DBObjType, sc.DBObjSchema, sc.DBObjName));
@@ -246,7 +246,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 Endisable();
             }
         }
-        string dbobj_OnGetDLL(string s1, ZenmeMex.Oracle.SQLWorkload.ScanCriteria sc)
+        string dbobj_OnGetDLL(string s1, ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria sc)
         {
             return GetDDL(s1, sc);
         }
@@ -295,7 +295,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         }
 
 
-        internal void  LoadContent(ZenmeMex.Oracle.SQLWorkload.ScannedSQLs ssqls)
+        internal void  LoadContent(ZenmeMex.SQLSvr.SQLWorkload.ScannedSQLs ssqls)
         {
             // Uses ClearManual rather than Clear, so the source counters and the SQL text editor
             // are left as they were.
@@ -305,7 +305,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             ucManualInputUI1.ScannedSQLGridControl.RefreshDataSource();
 
             //***Load Scan Options
-            ZenmeMex.Oracle.SQLWorkload.ScanOptions SO = null ;
+            ZenmeMex.SQLSvr.SQLWorkload.ScanOptions SO = null ;
             // Options saved with the current set take priority over the defaults.
             if (CurrentSet.CollectCriteria.ScanOptions!=null)
             {
@@ -336,7 +336,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 var para = (ZenmeMex.Oracle.AnalyzeImpact.ControllerAction)aAction;
                 if (para == ZenmeMex.Oracle.AnalyzeImpact.ControllerAction.NewSQLWorkflow)
                 {
-                    var wfs = (ZenmeMex.Oracle.Common.WFSJobToUIAorAIM)aObject;
+                    var wfs = (ZenmeMex.Oracle.Common.WFSJobToUIA)aObject;
                     AddFromWorkflow(wfs);                    
                     // Called after the rows are added, so that the collection criteria keep the
                     // workflow source.
@@ -350,7 +350,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             return null;                        
         }
         //
-        private void AddFromWorkflow(ZenmeMex.Oracle.Common.WFSJobToUIAorAIM wfs)
+        private void AddFromWorkflow(ZenmeMex.Oracle.Common.WFSJobToUIA wfs)
         {
             if (CheckConnection(wfs.ConProfile))
             {
@@ -359,13 +359,13 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 Clear();
 
                 //--------
-                List<ZenmeMex.Oracle.SQLWorkload.ScannedSQL> SQLS;
+                List<ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL> SQLS;
                 // The old format is tried first; the new one is read only when the old yields no
                 // rows.
-                ZenmeMex.Oracle.SQLWorkload.SQLWorkloadOracleCommon.ReadOldCIAXML(wfs.StatsXML, out SQLS);
+                ZenmeMex.SQLSvr.SQLWorkload.SQLWorkloadSQLServerCommon.ReadOldCIAXML(wfs.StatsXML, out SQLS);
                 if (ZenmeMex.Common.TCommon.HasElement(SQLS) == false)
                 {
-                    ZenmeMex.Oracle.SQLWorkload.SQLWorkloadOracleCommon.ReadNewCIAXML(wfs.StatsXML, out SQLS);
+                    ZenmeMex.SQLSvr.SQLWorkload.SQLWorkloadSQLServerCommon.ReadNewCIAXML(wfs.StatsXML, out SQLS);
                 }
                 //
                 if (ZenmeMex.Common.TCommon.HasElement(SQLS))
@@ -475,7 +475,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     OpenFile.RestoreDirectory = true;
                     if (OpenFile.ShowDialog(this) == DialogResult.OK)
                     {
-                        ScanFile(ZenmeMex.Oracle.SQLWorkload.ScanCriteria.NewFile(OpenFile.FileName, OpenFile.FilterIndex)
+                        ScanFile(ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria.NewFile(OpenFile.FileName)
                             , ZenmeMex.Common.TCommon.ReadAllText(OpenFile.FileName)  // all text can null if we scan from file that does not contains any sql
                             , null);
                         Endisable();
@@ -494,7 +494,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             if (CheckConnection(BaseExecuteUIToUI(UIToUI.GetConnectionForScan, AIMControl.CollectCriteria) as string))
             {
-                ScanClipboard(ZenmeMex.Oracle.SQLWorkload.ScanCriteria.NewClipboard(), System.Windows.Forms.Clipboard.GetText(), null);
+                ScanClipboard(ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria.NewClipboard(), System.Windows.Forms.Clipboard.GetText(), null);
                 Endisable();
             }
             e.Handled = true;
@@ -502,10 +502,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         //
         private void ucManualInputUI1_OnClickRemove(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            var rec = this.ucManualInputUI1.ScannedSQLGridView.GetFocusedRow() as ZenmeMex.Oracle.SQLWorkload.ScannedSQL;
+            var rec = this.ucManualInputUI1.ScannedSQLGridView.GetFocusedRow() as ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL;
             if (rec != null)
             {
-                (this.ucManualInputUI1.ScannedSQLGridView.DataSource as System.Collections.Generic.List<ZenmeMex.Oracle.SQLWorkload.ScannedSQL>).Remove(rec);
+                (this.ucManualInputUI1.ScannedSQLGridView.DataSource as System.Collections.Generic.List<ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL>).Remove(rec);
                 this.ucManualInputUI1.ScannedSQLGridView.GridControl.RefreshDataSource();
                 // Calling the handler directly refreshes the SQL text for the row that now has
                 // focus. The handler ignores its arguments, so nulls are fine.
@@ -519,7 +519,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         //This handles the grid navigation after removal of row accordingly now if we remove last row it shows empty SQLText
         private void ucManualInputUI1_OnGridViewFocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
-            ZenmeMex.Oracle.SQLWorkload.ScannedSQL rec = this.ucManualInputUI1.ScannedSQLGridView.GetFocusedRow() as ZenmeMex.Oracle.SQLWorkload.ScannedSQL;
+            ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL rec = this.ucManualInputUI1.ScannedSQLGridView.GetFocusedRow() as ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL;
             if (rec != null)
             {
                 ucManualInputUI1.SQLTextEditor.SQLText = rec.SQLText;
@@ -546,7 +546,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             {
                 if (hit.Column == ucManualInputUI1.gridColumnSource)
                 {
-                    var rec = ucManualInputUI1.ScannedSQLGridView.GetRow(hit.RowHandle) as ZenmeMex.Oracle.SQLWorkload.ScannedSQL;
+                    var rec = ucManualInputUI1.ScannedSQLGridView.GetRow(hit.RowHandle) as ZenmeMex.SQLSvr.SQLWorkload.ScannedSQL;
                     // Only file and database object rows carry FileOrObject, so only they show a
                     // hint.
                     if (rec != null && !string.IsNullOrEmpty(rec.FileOrObject))
@@ -569,9 +569,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // Options are persisted and the tooltip rebuilt only when the editor reports a change.
             if (FScanOptionCtl.IsSettingChanged)
             {
-                ZenmeMex.Oracle.SQLWorkload.ScanOptions aim = new ZenmeMex.Oracle.SQLWorkload.ScanOptions();
+                ZenmeMex.SQLSvr.SQLWorkload.ScanOptions aim = new ZenmeMex.SQLSvr.SQLWorkload.ScanOptions();
                 FScanOptionCtl.GetSetting(aim);
-                TParaAIM.Instance.AIMScanOptions = ZenmeMex.Oracle.SQLWorkload.SQLWorkloadOracleCommon.Write(aim);
+                TParaAIM.Instance.AIMScanOptions = ZenmeMex.SQLSvr.SQLWorkload.SQLWorkloadSQLServerCommon.Write(aim);
                 DefineScanOptionTooltip();
             }
         }

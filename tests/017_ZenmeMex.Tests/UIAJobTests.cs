@@ -50,13 +50,13 @@ public class UIAJobTests
     }
 
     [Fact]
-    public void J3_The_criteria_page_puts_the_sets_name_back_in_place_of_an_empty_one()
+    public void J3_A_source_chosen_by_its_button_opens_its_criteria()
     {
-        // (Choosing a source, ucUIAChooseSource.Choose, clears the criteria charts, which the chart stand-in cannot
-        // lay out without data: that step is followed through the code, not run.)
-        DevExpress.XtraEditors.TextEdit vName = OnUI(() => Field<DevExpress.XtraEditors.TextEdit>(Criteria(), "textEditWorkloadName"));
-        Assert.True(OnUI(() => { vName.Text = " "; return vName.DoValidate(); }));
-        Assert.Equal("Optimize Indexes 1", OnUI(() => vName.Text));
+        ucUIAChooseSource vChoose = Page<ucUIAChooseSource>("ucUIAChooseSource1");
+        MainChildForm.Form.BeginInvoke((Action)(() => vChoose.Controls[0].Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => (CollectSource)b.Tag == CollectSource.SSSQLProfiler).PerformClick()));
+        ucUIACriteriaInputMidUI vCriteria = null;
+        Until(() => (vCriteria = Field<ucUIACriteriaInputMidUI>(MainMid, "ucUIACollectCriteria1")) != null && vCriteria.Visible);
+        Assert.Equal(SetState.SetupCriteria, Current.State);
     }
 
     /// <summary>The manual-input page's scan page scans (after the page's connection check): the engine's scanner fills it.</summary>

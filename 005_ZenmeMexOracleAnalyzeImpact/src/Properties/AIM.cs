@@ -9,9 +9,8 @@ using ZenmeMex.Common;
 using ZenmeMex.Oracle.Common;
 
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
-using ZenmeMex.Oracle.SQLWorkload;
-using EdtSW = ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
+using EdtSW = ZenmeMex.SQLSvr.SQLWorkload;
 
 using ZenmeMex.Oracle.AnalyzeImpact.Properties;
 #endregion
@@ -222,7 +221,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         ImpactDetailDBDifference = 23,
         ImpactDetailSQLInvalid = 24,
         ImpactDetailIndexScript = 25,
-
+        ImpactDetailSQLUnchanged,
+        ImpactDetailSQLDetailForIndex,
+        AIMResultSummarySQLExecutionFailedView,
     }
 
     #endregion

@@ -10,7 +10,14 @@ namespace DevExpress.XtraCharts
         void System.ComponentModel.ISupportInitialize.BeginInit() { }
         void System.ComponentModel.ISupportInitialize.EndInit() { }
 
-        protected AxisBase(string name) { Name = name; }
+        protected AxisBase(string name)
+        {
+            Name = name;
+            foreach (RangeBase r in new RangeBase[] { Range, Range.ScrollingRange, WholeRange, VisualRange }) r.AutoValue = max => Owner?.Core?.AutoValue(this, max);
+        }
+
+        /// <summary>The diagram holding this axis.</summary>
+        internal Diagram Owner { get; set; }
 
         public string Name { get; set; }
         public Color Color { get; set; } = Color.Gray;

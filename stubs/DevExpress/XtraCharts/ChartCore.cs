@@ -49,10 +49,24 @@ namespace DevExpress.XtraCharts
         {
             get
             {
-                if (FDiagram == null && !Series.Any(s => s.View is PieSeriesView)) FDiagram = new XYDiagram();
+                if (FDiagram == null && !Series.Any(s => s.View is PieSeriesView)) FDiagram = new XYDiagram { Core = this };
                 return FDiagram;
             }
-            set { FDiagram = value; }
+            set { FDiagram = value; if (value != null) value.Core = this; }
+        }
+
+        /// <summary>The data's end (max when true) along an axis: the shown points' values on a value axis, their
+        /// arguments (without points, the custom labels') on an argument axis; null without data.</summary>
+        internal object AutoValue(AxisBase axis, bool max)
+        {
+            List<SeriesPoint> points = Series.Where(s => s.Visible).SelectMany(s => s.Points).ToList();
+            if (axis is AxisYBase)
+                return points.Count == 0 ? (object)null : max ? points.Max(p => p.Value) : Math.Min(0, points.Min(p => p.Value));
+            List<object> args = points.Select(p => p.ArgumentValue).Where(a => a != null).ToList();
+            if (args.Count == 0) args = axis.CustomLabels.Select(c => c.AxisValue).Where(a => a != null).ToList();
+            if (args.Count == 0) return null;
+            if (!args.All(a => a is string)) args = args.OrderBy(ToNumber).ToList();
+            return max ? args[args.Count - 1] : args[0];
         }
 
         public Series GetSeriesByName(string name) { return Series.FirstOrDefault(s => s.Name == name); }

@@ -6,7 +6,7 @@ namespace DevExpress.XtraCharts
         void System.ComponentModel.ISupportInitialize.BeginInit() { }
         void System.ComponentModel.ISupportInitialize.EndInit() { }
 
-        /// <summary>The chart that last drew this diagram (for coordinate conversion).</summary>
+        /// <summary>The chart showing this diagram (for coordinate conversion and the axes' automatic ranges).</summary>
         internal ChartCore Core { get; set; }
     }
 }

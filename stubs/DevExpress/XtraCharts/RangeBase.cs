@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraCharts range classes (DevExpress, not served): the shown range of an axis. While Auto, the
-// range follows the data; SetMinMaxValues fixes it. Values are numbers, date-times or (qualitative) argument texts.
+// range follows the data (MinValue/MaxValue read the data's ends until set); SetMinMaxValues fixes it. Values are numbers, date-times or (qualitative) argument texts.
 using System;
 using System.Globalization;
 
@@ -11,8 +11,12 @@ namespace DevExpress.XtraCharts
         public bool AutoSideMargins { get; set; } = true;
         public bool SideMarginsEnabled { get; set; } = true;
         public double SideMarginsValue { get; set; }
-        public object MinValue { get; set; }
-        public object MaxValue { get; set; }
+        private object FMinValue, FMaxValue;
+        public object MinValue { get { return FMinValue ?? AutoValue?.Invoke(false); } set { FMinValue = value; } }
+        public object MaxValue { get { return FMaxValue ?? AutoValue?.Invoke(true); } set { FMaxValue = value; } }
+
+        /// <summary>The data's end (max when true) along the owning axis, read while no value is set.</summary>
+        internal Func<bool, object> AutoValue { get; set; }
 
         public string MinValueSerializable { get { return Serialize(MinValue); } set { MinValue = Deserialize(value); } }
         public string MaxValueSerializable { get { return Serialize(MaxValue); } set { MaxValue = Deserialize(value); } }

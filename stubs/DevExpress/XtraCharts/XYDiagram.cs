@@ -4,6 +4,8 @@ namespace DevExpress.XtraCharts
 {
     public class XYDiagram : XYDiagram2D
     {
+        public XYDiagram() { AxisX.Owner = this; AxisY.Owner = this; }
+
         public AxisX AxisX { get; } = new AxisX();
         public AxisY AxisY { get; } = new AxisY();
         public SecondaryAxisXCollection SecondaryAxesX { get; } = new SecondaryAxisXCollection();

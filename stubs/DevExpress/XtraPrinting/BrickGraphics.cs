@@ -12,7 +12,7 @@ namespace DevExpress.XtraPrinting
 
         internal BrickGraphics(PrintingSystemBase ps) { FPs = ps; }
 
-        public Font Font { get; set; } = Control.DefaultFont;
+        public Font Font { get; set; } = System.Windows.Forms.Control.DefaultFont;
 
         /// <summary>The printable page size (A4 portrait with default margins, in document pixels).</summary>
         public SizeF ClientPageSize { get { return new SizeF(700, 1000); } }

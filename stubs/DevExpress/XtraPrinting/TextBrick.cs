@@ -8,7 +8,7 @@ namespace DevExpress.XtraPrinting
     public class TextBrick : VisualBrick
     {
         public string Text { get; set; } = string.Empty;
-        public Font Font { get { return Style.Font ?? Control.DefaultFont; } set { Style.Font = value; } }
+        public Font Font { get { return Style.Font ?? System.Windows.Forms.Control.DefaultFont; } set { Style.Font = value; } }
         public Color ForeColor { get { return Style.ForeColor; } set { Style.ForeColor = value; } }
         public HorzAlignment HorzAlignment { get; set; }
 

@@ -9,5 +9,6 @@ namespace DevExpress.XtraPrinting.Preview
         public PrintBarManager() { PreviewBar = new PreviewBar { BarName = "Toolbar", Text = "Toolbar" }; Bars.Add(PreviewBar); }
 
         public PreviewBar PreviewBar { get; private set; }
+        public Control.PrintControl PrintControl { get; set; }
     }
 }

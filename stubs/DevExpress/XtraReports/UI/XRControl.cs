@@ -29,6 +29,17 @@ namespace DevExpress.XtraReports.UI
         public Rectangle Bounds { get { return Rectangle.Round(BoundsF); } set { BoundsF = value; } }
         public StyleUsing ParentStyleUsing { get; } = new StyleUsing();
         public float HeightF { get { return BoundsF.Height; } set { SizeF = new SizeF(BoundsF.Width, value); } }
+        public float WidthF { get { return BoundsF.Width; } set { SizeF = new SizeF(value, BoundsF.Height); } }
+        public int Left { get { return Bounds.Left; } set { LocationF = new PointF(value, BoundsF.Y); } }
+        public int Top { get { return Bounds.Top; } set { LocationF = new PointF(BoundsF.X, value); } }
+        public int Width { get { return Bounds.Width; } set { WidthF = value; } }
+        public int Height { get { return Bounds.Height; } set { HeightF = value; } }
+        public Point Location { get { return Bounds.Location; } set { LocationF = value; } }
+
+        /// <summary>Bricks are not layered here: every control of a band prints, in the order of its Controls.</summary>
+        public void BringToFront() { }
+
+        internal void RaiseBeforePrint() { BeforePrint?.Invoke(this, new PrintEventArgs()); }
 
         protected virtual VisualBrick CreateBrick(VisualBrick[] childrenBricks) { return new TextBrick(); }
 

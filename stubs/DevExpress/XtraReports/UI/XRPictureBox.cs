@@ -6,7 +6,11 @@ namespace DevExpress.XtraReports.UI
 {
     public class XRPictureBox : XRControl
     {
-        public Image Image { get; set; }
+        public Image Image { get { return FImage; } set { FImage = value; if (Sizing == ImageSizeMode.AutoSize && value != null) SizeF = value.Size; } }
+        /// <summary>AutoSize makes the box the image's size.</summary>
+        public ImageSizeMode Sizing { get { return FSizing; } set { FSizing = value; if (value == ImageSizeMode.AutoSize && FImage != null) SizeF = FImage.Size; } }
+        private Image FImage;
+        private ImageSizeMode FSizing;
 
         protected override VisualBrick CreateBrick(VisualBrick[] childrenBricks) { return new ImageBrick(); }
 

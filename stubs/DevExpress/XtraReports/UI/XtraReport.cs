@@ -20,6 +20,8 @@ namespace DevExpress.XtraReports.UI
         public bool Landscape { get; set; }
         public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
         internal override int Order { get { return -1; } }
+        /// <summary>The report's own row: it has no data source, so its detail prints once, as row 0.</summary>
+        public int CurrentRowIndex { get { return 0; } }
 
         public void CreateDocument() { CreateDocument(false); }
 
@@ -28,16 +30,7 @@ namespace DevExpress.XtraReports.UI
             BeforePrint?.Invoke(this, new PrintEventArgs());
             PrintingSystem.ClearContent();
             float y = 0;
-            foreach (Band b in Bands.OrderBy(b => b.Order))
-            {
-                foreach (XRControl c in b) c.Render(PrintingSystem, new PointF(0, y));
-                if (b is DetailReportBand d)
-                {
-                    d.Render(PrintingSystem, new PointF(0, y));
-                    y += d.Bands.Sum(n => n.HeightF);
-                }
-                y += b.HeightF;
-            }
+            foreach (Band b in Bands.OrderBy(b => b.Order)) y += b.RenderBand(PrintingSystem, new PointF(0, y));
             AfterPrint?.Invoke(this, EventArgs.Empty);
         }
 

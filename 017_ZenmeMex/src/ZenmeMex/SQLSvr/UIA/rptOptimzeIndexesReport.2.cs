@@ -154,14 +154,14 @@ namespace ZenmeMex.SQLSvr.UIA
         }
 
         /// <summary>
-        /// Returns an empty script when no handler is attached to OnRequestIndexScript.
+        /// Returns an empty script when no handler is attached to OnGetAllIndexScript.
         /// </summary>
         private string GenIndexScript()
         {
             string s = string.Empty;
-            if (OnRequestIndexScript != null)
+            if (OnGetAllIndexScript != null)
             {
-                s = OnRequestIndexScript.Invoke(CurrentGen);
+                s = OnGetAllIndexScript.Invoke(CurrentGen);
             }
             return s;
         }

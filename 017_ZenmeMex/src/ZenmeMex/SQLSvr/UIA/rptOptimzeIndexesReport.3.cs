@@ -167,9 +167,9 @@ namespace ZenmeMex.SQLSvr.UIA
             WorkloadSQL laSQL = CurrentGen.SQLs[ImpactedSQLCount].IDCopy();
             laGen.SQLs.Add(laSQL);
 
-            if (LoadRecommmendedIndexDetails != null)
+            if (OnLoadSQLRecommandedIndexList != null)
             {
-                return LoadRecommmendedIndexDetails(laSet);
+                return OnLoadSQLRecommandedIndexList(laSet);
             }
 
             return null;
@@ -177,7 +177,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
         /// <summary>
         /// This uses the same single-statement set as the recommended index list, but passes it to
-        /// LoadSQLDetails. It returns null when no handler is attached.
+        /// OnGetSQLDetails. It returns null when no handler is attached.
         /// </summary>
         private Set GetSQLDetails()
         {
@@ -191,9 +191,9 @@ namespace ZenmeMex.SQLSvr.UIA
             lSet.Gens.Add(lGen);
             lGen.SQLs.Add(lWorkloadSQL);
             
-            if (LoadSQLDetails != null)
+            if (OnGetSQLDetails != null)
             {
-                return LoadSQLDetails(lSet);
+                return OnGetSQLDetails(lSet);
             }
 
             return null;

@@ -281,8 +281,8 @@ namespace ZenmeMex.SQLSvr.UIA
             // Registers this report for the ReportContext font, then applies the current font
             // straight away. The exemption names above must already be in place when this happens,
             // otherwise the branding and title controls would be restyled too.
-            ZenmeMex.Common.CustomFontUtil.Subscribe(ZenmeMex.Common.Business.CustomFontUserType.ReportContext, this);
-            UseCustomFont(ZenmeMex.Common.Business.CustomFontUserType.ReportContext, ZenmeMex.Common.CustomFontUtil.GetFont(ZenmeMex.Common.Business.CustomFontUserType.ReportContext));
+            ZenmeMex.Common.CustomFontUtil.Subscribe(ZenmeMex.Common.Business.CustomFontUserType.Report, this);
+            UseCustomFont(ZenmeMex.Common.Business.CustomFontUserType.Report, ZenmeMex.Common.CustomFontUtil.GetFont(ZenmeMex.Common.Business.CustomFontUserType.Report));
 
             // copy data from parent page
             CurrentSet = aSet;
@@ -302,8 +302,8 @@ namespace ZenmeMex.SQLSvr.UIA
             this.Name = "Optimize Indexes Report";
 
             // Custom font.
-            Font CustomFont = ZenmeMex.Common.CustomFontUtil.GetFont(ZenmeMex.Common.Business.CustomFontUserType.SQLContext);
-            Font CustomFontSpecial = ZenmeMex.Common.CustomFontUtil.GetFont(ZenmeMex.Common.Business.CustomFontUserType.PlanContext);
+            Font CustomFont = ZenmeMex.Common.CustomFontUtil.GetFont(ZenmeMex.Common.Business.CustomFontUserType.SQLTextEditor);
+            Font CustomFontSpecial = ZenmeMex.Common.CustomFontUtil.GetFont(ZenmeMex.Common.Business.CustomFontUserType.DataGrid);
             // SQL text and script text use the SQLContext font. When no custom font is set, they
             // keep the font assigned in InitializeComponent.
             if (CustomFont != null)

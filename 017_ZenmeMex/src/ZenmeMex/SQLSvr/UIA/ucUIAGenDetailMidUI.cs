@@ -1,6 +1,6 @@
 // Written from its callers (ucUIAMainMidUI: the Result tab; the GenDetail requests of UIAGenDetailMidLvl and ucUIACollect);
 // no file held it. Shows the result of the set's index search: its best generation's recommended indexes and their
-// script (ucUIAGenIndexScriptMidUI), and opens the report.
+// script (ucUIAGenIndexScriptMidUI), and opens the report (ucUIAWorkloadReport).
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -17,10 +17,31 @@ namespace ZenmeMex.SQLSvr.UIA
             Controls.Add(IndexScript);
             Controls.Add(btnReport);
             btnReport.Click += (s, e) => OnOpenReport?.Invoke(CurrentSet, CurrentGen);
+            OnOpenReport += OpenReport;
+        }
+
+        private ucUIABaseUI FBaseUI;
+        /// <summary>The report page (ucUIAWorkloadReport), in its own window: made once, hidden when closed.</summary>
+        public ucUIAWorkloadReport WorkloadReport { get; private set; }
+
+        private void OpenReport(Set aSet, Gen aGen)
+        {
+            if (WorkloadReport == null)
+            {
+                WorkloadReport = new ucUIAWorkloadReport { Dock = DockStyle.Fill };
+                WorkloadReport.RegisterBaseUserControl(FBaseUI, UIAControl.WorkloadReport);
+                XtraForm vForm = new XtraForm { Text = "Optimize Indexes Report", Width = 1000, Height = 700 };
+                vForm.Controls.Add(WorkloadReport);
+                vForm.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; vForm.Hide(); } };
+            }
+            WorkloadReport.Set(aGen);
+            WorkloadReport.ShowReport();
+            WorkloadReport.FindForm().Show();
         }
 
         internal void LinkBaseUserControl(ucUIABaseUI aBaseUI)
         {
+            FBaseUI = aBaseUI;
             RegisterBaseUserControl(aBaseUI, UIAControl.GenDetail);
             IndexScript.RegisterBaseUserControl(aBaseUI, UIAControl.GenDetailIndexScript);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using ZenmeMex.Common;
+using ZenmeMex.SQLSvr.Common;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel;
 using System.Collections.Generic;
@@ -77,7 +78,7 @@ namespace ZenmeMex.SQLSvr.UIA
 			public void initHelp()
 			{
 				this.hlpUIAReport.HelpNamespace = ZenmeMex.SQLSvr.Common.TSqlsvrCommon.GetSqlHelpFile();
-				ZenmeMex.SQLSvr.Common.THelpFile.AssignHelpTopic(this.hlpUIAReport, this, ZenmeMex.SQLSvr.Common.HelpTopics.UIAReports);
+				ZenmeMex.SQLSvr.Common.THelpFile.AssignHelpTopic(this.hlpUIAReport, this, ZenmeMex.SQLSvr.Common.HelpTopics.Generate_Report_OI);
 			}
 
             private void ucUIAWorkloadReport_Load(object sender, EventArgs e)

@@ -1,0 +1,20 @@
+// Written for the build: no copy came with the source (written from its caller, the home page). The dialog that lists
+// the saved analyses (ucAIMSetList) to open or delete one.
+using System.Windows.Forms;
+using ZenmeMex.Common;
+
+namespace ZenmeMex.Oracle.AnalyzeImpact
+{
+    public class frmOpenSessions : BaseXtraForm
+    {
+        public readonly ucAIMSetList AIMSetList = new ucAIMSetList { Dock = DockStyle.Fill };
+
+        public frmOpenSessions()
+        {
+            Text = "Open Analysis";
+            Size = new System.Drawing.Size(760, 480);
+            StartPosition = FormStartPosition.CenterParent;
+            Controls.Add(AIMSetList);
+        }
+    }
+}

@@ -1,0 +1,67 @@
+// Written for the build: no copy came with the source (written from the advise page that holds it). The index advise
+// of an "indexing" analysis: the indexes to add or to drop (name, table, columns); each edit sends them as the set's
+// available indexes (advise criteria).
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ZenmeMex.SQLSvr.Common;
+
+namespace ZenmeMex.Oracle.AnalyzeImpact
+{
+    public class ucAIMAdviseIdxDetailsMidUI : AIMAdviseDetailMidLvl
+    {
+        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true };
+        private readonly DataTable FTable = new DataTable("Indexes");
+        private bool FLoading;
+
+        public ucAIMAdviseIdxDetailsMidUI()
+        {
+            FTable.Columns.Add("Action", typeof(string)).DefaultValue = "Add";
+            foreach (string column in new[] { "Schema", "Table", "Index", "Columns" })
+                FTable.Columns.Add(column, typeof(string));
+            FGrid.DataSource = FTable;
+            FTable.RowChanged += (s, e) => { if (!FLoading) SendIndexes(); };
+            FTable.RowDeleted += (s, e) => { if (!FLoading) SendIndexes(); };
+            Controls.Add(FGrid);
+        }
+
+        public static void ResetLayout() { }
+        public void LoadLayout() { }
+        public void SaveLayout() { }
+        public void SetWorkflowConnection(string aConnProfile, string aSchema) { }
+
+        public override void LoadPageContent()
+        {
+            base.LoadPageContent();
+            FLoading = true;
+            FTable.Rows.Clear();
+            if (CurrentSet != null && CurrentSet.AvailableIndex != null)
+                foreach (TIndexObject index in CurrentSet.AvailableIndex)
+                    FTable.Rows.Add(index.IndexStatus == TIndexStatus.Dropped ? "Drop" : "Add", index.TableObject.Schema, index.TableObject.Name, index.Name,
+                        string.Join(",", index.TableObject.Columns.Select(c => c.Name)));
+            FLoading = false;
+        }
+
+        /// <summary>A row as an index of the set: Action "Drop" marks an existing index to drop, anything else one to add.</summary>
+        private static TIndexObject ToIndex(DataRow aRow)
+        {
+            TIndexObject index = new TIndexObject(((string)aRow["Index"]).Trim(), null, aRow["Schema"] as string);
+            index.TableObject.Name = aRow["Table"] as string;
+            foreach (string column in ((aRow["Columns"] as string) ?? "").Split(',').Select(c => c.Trim()).Where(c => c.Length > 0))
+                index.TableObject.Columns.Add(new TIndexColumn(column, TColumnOrder.Asc));
+            index.IndexStatus = string.Equals(aRow["Action"] as string, "Drop", System.StringComparison.OrdinalIgnoreCase) ? TIndexStatus.Dropped : TIndexStatus.Added;
+            return index;
+        }
+
+        private void SendIndexes()
+        {
+            if (CurrentSet == null)
+                return;
+            Set set = CurrentSet.IDCopy();
+            set.AvailableIndex = FTable.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && !string.IsNullOrEmpty(r["Index"] as string))
+                .Select(ToIndex).ToList();
+            SendModifyAdviseCriteriaToEngine(set);
+        }
+    }
+}

@@ -1,0 +1,380 @@
+// Stand-in for the maker's Analyze Impact engine AIMLib.dll: what it does with a command
+// <Command Name="AIMx" Type="Oracle"><Sets><Set ...>...</Set></Sets></Command>. It keeps the analyses (sets) for as long
+// as the program runs and answers from what it was sent: the set's state and settings as the pages store them; the
+// statements of a scanned text or file; the SQL of a manual-input source; plan statistics estimated from each
+// statement's text; and the impact of the analysis settings (indexes added or dropped, changed numeric session
+// parameters, indexes a custom pre-script creates) on each statement's estimated cost. A command that needs an Oracle
+// database (AWR, SGA, PA sources, DDL, tablespaces) is answered with an error, as no database is reachable here.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+
+namespace AIMEngine
+{
+    public static class TAnalysis
+    {
+        private static readonly Dictionary<string, XElement> FSets = new Dictionary<string, XElement>();
+        private static int FLastID;
+
+        public static XElement Run(string aRequest, Action<XElement> aProgress)
+        {
+            string name = "";
+            try
+            {
+                XElement request = XElement.Parse(Regex.Replace(aRequest, @"<\?xml[^>]*\?>", ""));
+                name = (string)request.Attribute("Name");
+                List<XElement> sets = request.Descendants("Set").Where(s => s.Parent != null && s.Parent.Name == "Sets").ToList();
+                lock (FSets)
+                    return Answer(name, sets, aProgress);
+            }
+            catch (Exception e)
+            {
+                return Error(name + ": " + e.Message);
+            }
+        }
+
+        private static XElement Error(string aMessage)
+        {
+            return new XElement("Sets", new XElement("Error", new XAttribute("type", "Error"), new XElement("Message", aMessage)));
+        }
+
+        private static XElement Sets(params XElement[] aSets)
+        {
+            return new XElement("Sets", aSets.Select(s => new XElement(s)));
+        }
+
+        private static XElement Stored(XElement aSet)
+        {
+            XElement stored;
+            string id = (string)aSet.Attribute("id");
+            if (id == null || !FSets.TryGetValue(id, out stored))
+                throw new InvalidOperationException("no analysis has the id " + id);
+            return stored;
+        }
+
+        private static void SetState(XElement aSet, string aState, Action<XElement> aProgress)
+        {
+            aSet.SetAttributeValue("status", aState);
+            aSet.SetElementValue("LastModified", DateTime.Now.ToString("s"));
+            aProgress?.Invoke(Sets(aSet));
+        }
+
+        /// <summary>Copies the request's attributes and settings onto the stored set (each element replaces the one of its name).</summary>
+        private static void Merge(XElement aStored, XElement aRequest)
+        {
+            foreach (XAttribute a in aRequest.Attributes())
+                aStored.SetAttributeValue(a.Name, a.Value);
+            foreach (XElement e in aRequest.Elements())
+            {
+                aStored.Elements(e.Name).Remove();
+                aStored.Add(new XElement(e));
+            }
+        }
+
+        private static XElement Answer(string aCommand, List<XElement> aSets, Action<XElement> aProgress)
+        {
+            XElement request = aSets.FirstOrDefault() ?? new XElement("Set");
+            switch (aCommand)
+            {
+                case "AIMNewSet":
+                    {
+                        XElement set = new XElement("Set", new XAttribute("id", (++FLastID).ToString()), new XAttribute("status", "SetupAnalyzeSetting"),
+                            new XAttribute("AnalyzeType", (string)request.Attribute("AnalyzeType") ?? "None"), new XElement("Name", (string)request.Element("Name") ?? ""),
+                            new XElement("CreateTime", DateTime.Now.ToString("s")));
+                        FSets[(string)set.Attribute("id")] = set;
+                        return Sets(set);
+                    }
+                case "AIMLoadSetList":
+                    return new XElement("Sets", FSets.Values.Select(s => new XElement("Set", s.Attributes(), s.Elements("Name"), s.Elements("CreateTime"), s.Elements("LastModified"))));
+                case "AIMDeleteSet":
+                    foreach (XElement set in aSets)
+                        FSets.Remove((string)set.Attribute("id") ?? "");
+                    return Sets(aSets.ToArray());
+                case "AIMModifySetName":
+                case "AIMModifyCollectCrit":
+                case "AIMAnalyzeSettings":
+                case "AIMSetSQLIgnore":
+                    {
+                        XElement stored = Stored(request);
+                        Merge(stored, request);
+                        return Sets(stored);
+                    }
+                case "AIMResetAnalyze":
+                    {
+                        XElement stored = Stored(request);
+                        stored.Elements("Impacts").Remove();
+                        stored.SetAttributeValue("status", "SCPlanFilled");
+                        return Sets(stored);
+                    }
+                case "AIMResetCollect":
+                    {
+                        XElement stored = Stored(request);
+                        stored.Elements("SQLs").Remove();
+                        stored.Elements("Impacts").Remove();
+                        stored.SetAttributeValue("status", "SetupCriteria");
+                        return Sets(stored);
+                    }
+                case "AIMScan":
+                    {
+                        XElement scan = request.Descendants("ScanCriteria").FirstOrDefault();
+                        string text = Value(request.Element("ScanText"));
+                        XElement set = new XElement("Set", new XAttribute("id", (string)request.Attribute("id") ?? ""),
+                            ScannedSQLs(Statements(string.IsNullOrEmpty(text) ? Text(scan) : text), "Scan"));
+                        aProgress?.Invoke(Sets(set));
+                        return Sets(set);
+                    }
+                case "AIMStartCollect":
+                case "AIMCollectMoreSQL":
+                    return Collect(Stored(request), aProgress);
+                case "AIMValidateSQL":
+                    return Validate(Stored(request), aProgress);
+                case "AIMStartAnalysis":
+                    return Analyze(Stored(request), aProgress);
+                case "AIMLoadSet":
+                case "AIMLoadImpactSummary":
+                case "AIMLoadImpactSQLDetail":
+                case "AIMLoadImpactSQLIndex":
+                case "AIMLoadImpactDBDifference":
+                case "AIMLoadSQLDetail":
+                    return Sets(Stored(request));
+                default:
+                    return Error(aCommand + " needs an Oracle database, and none is reachable.");
+            }
+        }
+
+        #region Scanning
+
+        /// <summary>The text a ScanCriteria names: its Text, else the file it names.</summary>
+        private static string Text(XElement aScan)
+        {
+            if (aScan == null)
+                return "";
+            string text = Value(aScan.Element("Text"));
+            string file = Value(aScan.Element("FileName"));
+            return !string.IsNullOrEmpty(text) ? text : !string.IsNullOrEmpty(file) && System.IO.File.Exists(file) ? System.IO.File.ReadAllText(file) : "";
+        }
+
+        private static string Value(XElement aElement)
+        {
+            return aElement == null ? null : System.Net.WebUtility.HtmlDecode(aElement.Value);
+        }
+
+        /// <summary>
+        /// The statements of a script: text ended by ';' or by a line holding only '/', comments and blank text left
+        /// out, with the line and column each starts at.
+        /// </summary>
+        public static List<Tuple<string, int, int>> Statements(string aText)
+        {
+            List<Tuple<string, int, int>> result = new List<Tuple<string, int, int>>();
+            string text = Regex.Replace(aText ?? "", @"/\*.*?\*/|--[^\n]*", m => new string(m.Value.Select(c => c == '\n' ? '\n' : ' ').ToArray()), RegexOptions.Singleline);
+            int start = 0;
+            foreach (Match m in Regex.Matches(text + ";", @";|^\s*/\s*$", RegexOptions.Multiline))
+            {
+                string sql = text.Substring(start, Math.Min(m.Index, text.Length) - start);
+                int lead = sql.Length - sql.TrimStart().Length, at = start + lead;
+                if (sql.Trim().Length > 0)
+                    result.Add(Tuple.Create(sql.Trim(), text.Take(at).Count(c => c == '\n') + 1, at - text.LastIndexOf('\n', Math.Max(at - 1, 0)) ));
+                start = Math.Min(m.Index + m.Length, text.Length);
+            }
+            return result;
+        }
+
+        private static string StatementType(string aSQL)
+        {
+            string verb = Regex.Match(aSQL, @"^\s*(\w+)").Groups[1].Value.ToUpperInvariant();
+            switch (verb)
+            {
+                case "SELECT": case "WITH": return "Select";
+                case "INSERT": return "Insert";
+                case "UPDATE": return "Update";
+                case "DELETE": return "Delete";
+                case "MERGE": return "Merge";
+                default: return "Unknown";
+            }
+        }
+
+        private static XElement ScannedSQLs(List<Tuple<string, int, int>> aStatements, string aSource)
+        {
+            return new XElement("ScannedSQLs", aStatements.Select((s, i) => new XElement("ScannedSQL",
+                new XAttribute("id", (i + 1).ToString()), new XAttribute("ref", (i + 1).ToString()), new XAttribute("line", s.Item2), new XAttribute("column", s.Item3),
+                new XAttribute("type", StatementType(s.Item1)), new XElement("Source", aSource), new XElement("SQLText", s.Item1),
+                new XElement("SourceType", ""), new XElement("PathOrOwner", ""), new XElement("FileOrObject", ""))));
+        }
+
+        #endregion
+
+        #region Collect, validate, analyse
+
+        /// <summary>A manual-input source gives its scanned statements as the set's SQL; the other sources need a database.</summary>
+        private static XElement Collect(XElement aSet, Action<XElement> aProgress)
+        {
+            XElement criteria = aSet.Element("CollectCriteria");
+            string source = criteria == null ? "" : (string)criteria.Attribute("from");
+            if (source != "Manual")
+            {
+                aSet.SetElementValue("ErrorMessage", "Collecting from " + source + " needs an Oracle database, and none is reachable.");
+                SetState(aSet, "SCErrorFillingSQL", aProgress);
+                return Sets(aSet);
+            }
+            aSet.Elements("ErrorMessage").Remove();
+            SetState(aSet, "SCFillingSQL", aProgress);
+            List<XElement> scanned = criteria.Descendants("ScannedSQL").ToList();
+            aSet.Elements("SQLs").Remove();
+            aSet.Add(new XElement("SQLs", scanned.Select((s, i) =>
+            {
+                string text = Value(s.Element("SQLText")) ?? "";
+                return new XElement("SQL", new XAttribute("id", (i + 1).ToString()), new XAttribute("CollectedSQLID", (i + 1).ToString()),
+                    new XAttribute("type", StatementType(text)), new XElement("SQLText", text), new XElement("SQLTextShort", text.Length > 60 ? text.Substring(0, 60) : text));
+            })));
+            Dictionary<string, int> counts = aSet.Element("SQLs").Elements().GroupBy(s => (string)s.Attribute("type")).ToDictionary(g => g.Key, g => g.Count());
+            Func<string, string> count = t => (counts.ContainsKey(t) ? counts[t] : 0).ToString();
+            aSet.Elements("SQLCounters").Remove();
+            aSet.Add(new XElement("SQLCounters", new XElement("All", scanned.Count), new XElement("UsedAll", scanned.Count), new XElement("Ignored", 0),
+                new XElement("UsedSelect", count("Select")), new XElement("UsedInsert", count("Insert")), new XElement("UsedUpdate", count("Update")),
+                new XElement("UsedDelete", count("Delete")), new XElement("UsedMerge", count("Merge"))));
+            SetState(aSet, "SCSQLFilled", aProgress);
+            return Sets(aSet);
+        }
+
+        /// <summary>The tables a statement reads or writes: the names after FROM, JOIN, INTO and UPDATE and in a FROM list.</summary>
+        public static List<string> Tables(string aSQL)
+        {
+            List<string> tables = new List<string>();
+            foreach (Match m in Regex.Matches(aSQL, @"\b(?:FROM|JOIN|INTO|UPDATE)\s+([\w$#.""]+(?:\s*(?:\w+\s*)?,\s*[\w$#.""]+)*)", RegexOptions.IgnoreCase))
+                foreach (string part in m.Groups[1].Value.Split(','))
+                    tables.Add(part.Trim().Split(' ')[0].Trim('"').Split('.').Last().ToUpperInvariant());
+            return tables.Distinct().ToList();
+        }
+
+        /// <summary>The estimated plan cost of a statement: a base per statement, per table it touches and per join predicate.</summary>
+        public static double EstimatedCost(string aSQL)
+        {
+            int tables = Tables(aSQL).Count, predicates = Regex.Matches(aSQL, @"=|<|>|\bLIKE\b|\bIN\b", RegexOptions.IgnoreCase).Count;
+            return 10 + 100 * tables + 5 * predicates + aSQL.Length / 10;
+        }
+
+        private static XElement Stat(string aName, double aCost)
+        {
+            Func<double, string> f = v => v.ToString("0.##", CultureInfo.InvariantCulture);
+            return new XElement(aName, new XElement("Statistics", new XElement("Cost", f(aCost)), new XElement("IO", f(aCost * 0.6)),
+                new XElement("CPU", f(aCost * 0.4)), new XElement("Time", f(aCost))));
+        }
+
+        /// <summary>The improved statistics as the host reads them: a series per measure, its value before and after and after/before in percent.</summary>
+        private static XElement ChartStat(string aName, double aBefore, double aAfter)
+        {
+            Func<double, string> f = v => v.ToString("0.####", CultureInfo.InvariantCulture);
+            return new XElement(aName, new XElement("Charts", new[] { Tuple.Create("Cost", 1.0), Tuple.Create("IO", 0.6), Tuple.Create("CPU", 0.4), Tuple.Create("Time", 1.0) }
+                .Select(m => new XElement("Series", new XAttribute("Stat", m.Item1), new XAttribute("Percent", f(aBefore > 0 ? 100 * aAfter / aBefore : 100)),
+                    new XAttribute("OriginalValue", f(aBefore * m.Item2)), new XAttribute("FigureValue", f(aAfter * m.Item2))))));
+        }
+
+        private static XElement Validate(XElement aSet, Action<XElement> aProgress)
+        {
+            SetState(aSet, "SCFillingPlan", aProgress);
+            foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL"))
+            {
+                sql.Elements("PlanStat").Remove();
+                sql.Add(Stat("PlanStat", EstimatedCost((string)sql.Element("SQLText") ?? "")));
+                sql.SetAttributeValue("PlanStatStatus", "HasCost");
+            }
+            aSet.SetAttributeValue("ValidatePlanStatus", "Validate");
+            SetState(aSet, "SCPlanFilled", aProgress);
+            return Sets(aSet);
+        }
+
+        /// <summary>An index the analysis adds or drops: its name, table, columns and whether it is added.</summary>
+        private class TIndex
+        {
+            public string Name, Table;
+            public List<string> Columns;
+            public bool Added;
+        }
+
+        /// <summary>The set's available indexes (IndexObj elements; the error attribute's bit 0x100 marks one to drop).</summary>
+        private static List<TIndex> Indexes(XElement aSet)
+        {
+            List<TIndex> result = aSet.Descendants("IndexObj").Select(i => new TIndex
+            {
+                Name = Value(i.Element("Name")) ?? "",
+                Table = (Value(i.Descendants("TableObj").Elements("Name").FirstOrDefault()) ?? "").ToUpperInvariant(),
+                Columns = i.Descendants("Column").Select(c => (Value(c.Element("Name")) ?? c.Value).Trim().ToUpperInvariant()).ToList(),
+                Added = ((uint.TryParse((string)i.Attribute("error") ?? "0", out uint status) ? status : 0) & 0x100) == 0
+            }).ToList();
+            // A custom analysis's pre-script may create indexes: CREATE [UNIQUE|BITMAP] INDEX name ON table (columns).
+            foreach (Match m in Regex.Matches(Value(aSet.Descendants("PreScript").Elements("Content").FirstOrDefault()) ?? "",
+                @"CREATE\s+(?:UNIQUE\s+|BITMAP\s+)?INDEX\s+([\w$#.""]+)\s+ON\s+([\w$#.""]+)\s*\(([^)]*)\)", RegexOptions.IgnoreCase))
+                result.Add(new TIndex { Name = m.Groups[1].Value, Table = m.Groups[2].Value.Trim('"').Split('.').Last().ToUpperInvariant(), Added = true,
+                    Columns = m.Groups[3].Value.Split(',').Select(c => c.Trim().Split(' ')[0].ToUpperInvariant()).ToList() });
+            return result;
+        }
+
+        /// <summary>The product of new/original of each changed session parameter whose two values are numbers.</summary>
+        private static double ParameterFactor(XElement aSet)
+        {
+            Func<string, Dictionary<string, string>> read = n => aSet.Descendants(n).Elements("Parameter")
+                .GroupBy(p => (Value(p.Element("Name")) ?? "").ToLowerInvariant()).ToDictionary(g => g.Key, g => Value(g.First().Element("Value")));
+            Dictionary<string, string> before = read("SessionParametersOriginal"), after = read("SessionParametersNew");
+            double factor = 1;
+            foreach (KeyValuePair<string, string> p in after)
+                if (before.TryGetValue(p.Key, out string old) && double.TryParse(old, NumberStyles.Float, CultureInfo.InvariantCulture, out double o)
+                    && double.TryParse(p.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out double n) && o > 0)
+                    factor *= n / o;
+            return factor;
+        }
+
+        /// <summary>
+        /// Each statement's cost with the analysis settings applied: an added index on a table the statement reads, with a
+        /// column in its predicates, cuts the cost to 40% and is used; a dropped one raises it 2.5 times; numeric session
+        /// parameter changes scale it. A statement whose plan uses another index changes in structure, one whose cost
+        /// only moves changes in cost, the others stay.
+        /// </summary>
+        private static XElement Analyze(XElement aSet, Action<XElement> aProgress)
+        {
+            SetState(aSet, "AIAnalyzing", aProgress);
+            List<TIndex> indexes = Indexes(aSet);
+            double factor = ParameterFactor(aSet);
+            XElement impactSQLs = new XElement("SQLs");
+            int structure = 0, costOnly = 0, analyzed = 0;
+            HashSet<string> usedIndexes = new HashSet<string>();
+            foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL"))
+            {
+                string text = (string)sql.Element("SQLText") ?? "";
+                string predicates = Regex.Match(text, @"\b(?:WHERE|ON)\b(.*)", RegexOptions.IgnoreCase | RegexOptions.Singleline).Groups[1].Value.ToUpperInvariant();
+                List<string> tables = Tables(text);
+                double before = EstimatedCost(text), after = before * factor;
+                List<TIndex> used = new List<TIndex>();
+                foreach (TIndex index in indexes.Where(i => tables.Contains(i.Table) && i.Columns.Any(c => Regex.IsMatch(predicates, @"\b" + Regex.Escape(c) + @"\b"))))
+                {
+                    after *= index.Added ? 0.4 : 2.5;
+                    if (index.Added)
+                        used.Add(index);
+                }
+                analyzed++;
+                string status = used.Count > 0 || indexes.Any(i => !i.Added && tables.Contains(i.Table) && after != before * factor) ? "OK"
+                    : Math.Abs(after - before) > 0.005 ? "CostChangeOnly" : "NoIndex";
+                if (status == "OK") structure++;
+                else if (status == "CostChangeOnly") costOnly++;
+                foreach (TIndex index in used)
+                    usedIndexes.Add(index.Name);
+                impactSQLs.Add(new XElement("SQL", new XAttribute("id", (string)sql.Attribute("id")), new XAttribute("CollectedSQLID", (string)sql.Attribute("id")),
+                    new XAttribute("type", (string)sql.Attribute("type") ?? "Unknown"), new XAttribute("AffectedSQLStatus", status),
+                    new XElement("SQLText", text), Stat("PlanStat", before), ChartStat("ImprovedPlanStat", before, after),
+                    new XElement("Indexes", used.Select(i => new XElement("Index", new XAttribute("id", i.Name))))));
+            }
+            int affected = structure + costOnly;
+            XElement summary = new XElement("ImpactSummary", new XElement("PlanChange", new XAttribute("Structure", structure), new XAttribute("CostOnly", costOnly)),
+                new XElement("SQL", new XAttribute("AffectedAll", affected), new XAttribute("AnalyzedAll", analyzed), new XAttribute("NoChange", analyzed - affected), new XAttribute("Invalid", 0)),
+                new XElement("Index", new XAttribute("AffectedAll", usedIndexes.Count), new XAttribute("All", indexes.Count(i => i.Added))));
+            aSet.Elements("Impacts").Remove();
+            aSet.Add(new XElement("Impacts", new XElement("Impact", new XAttribute("id", "1"), summary, impactSQLs)));
+            SetState(aSet, "AIAnalyzed", aProgress);
+            return Sets(aSet);
+        }
+
+        #endregion
+    }
+}
