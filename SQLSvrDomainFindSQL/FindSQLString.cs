@@ -27,8 +27,8 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL
             string lNoun;
             switch (aPage)
             {
-                case SummaryPage.Batch: case SummaryPage.BatchPage: lNoun = aCount == 1 ? "batch" : "batches"; break;
-                case SummaryPage.Object: case SummaryPage.ObjectPage: case SummaryPage.DBObject: case SummaryPage.DatabaseObject: lNoun = aCount == 1 ? "object" : "objects"; break;
+                case SummaryPage.Batch: case SummaryPage.BatchPage: case SummaryPage.TopBatch: lNoun = aCount == 1 ? "batch" : "batches"; break;
+                case SummaryPage.Object: case SummaryPage.ObjectPage: case SummaryPage.DBObject: case SummaryPage.DatabaseObject: case SummaryPage.TopDBObject: lNoun = aCount == 1 ? "object" : "objects"; break;
                 default: lNoun = aCount == 1 ? "statement" : "statements"; break;
             }
             return lNoun;

@@ -15,8 +15,6 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL
         IDataBasesRequested,
         InitializeSqlCmdAsync,
         LazyEnumInstancesAsync,
-        LoadClassificationList,
-        LoadSQLCollection,
         OpenFromBookmarkAsync,
         OpenPrevSessionAync,
         OpenSearch,
@@ -27,6 +25,9 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL
         SingleServer,
         SingleSet,
         ViewDashboard,
-        Warehouse
+        Warehouse,
+        // The summary (classification) page drops under these names the marker the dashboard set when it opened it.
+        LoadSQLCollection = DashboardLoaded,
+        LoadClassificationList = DashboardClassificationLoaded
     }
 }

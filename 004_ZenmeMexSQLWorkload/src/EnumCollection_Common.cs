@@ -86,7 +86,7 @@ namespace ZenmeMex.SQLWorkload
         // SQL Server Live Events source, read by 016's CriteriaUtil.
         LiveEvents,
         // Used by Optimize Indexes (017).
-        AWRDataProvider, AWRSQLCount, Cache, EventProfiler, Invalid, NewSQL, PerfInsight, PerformanceAdvisor, PerformanceAnalysisDatabase, PlanSQLFile, SGA, SOSSQLExecStats, SQLProfile, SQLServerForSQL, ServerStat, SoSSEAnalyzer, TemplateFile, TraceFile, UserProfile,
+        AWRSQLCount, Invalid, NewSQL, PerfInsight, PerformanceAnalysisDatabase, SGA, SOSSQLExecStats, SQLProfile, ServerStat, TemplateFile, UserProfile,
         ExistingSQLWorkload,
         History,
         Plan,

@@ -427,17 +427,17 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // Despite its name this is true when the set has at least one index; null or empty
             // means there is nothing to analyse.
             Boolean vNoIndex = CurrentSet.AvailableIndex != null && CurrentSet.AvailableIndex.Count > 0;
-            Boolean vNewOrDrop = true;
+            Boolean vNewOrDrop = false;
             if (vNoIndex)  //index가 있는데
             {
               foreach (TIndexObject vIndex in CurrentSet.AvailableIndex)
               {
                 // A single index that is added, dropped, enabled or disabled sets vNewOrDrop to
-                // false, and that value becomes vValid.
+                // true, and that value becomes vValid.
                 if (vIndex.IndexStatus == TIndexStatus.Added || vIndex.IndexStatus == TIndexStatus.Dropped
                     || vIndex.IndexStatus == TIndexStatus.Enabled || vIndex.IndexStatus == TIndexStatus.Disabled)
                 {
-                  vNewOrDrop = false;
+                  vNewOrDrop = true;
                   break;
                 }
               }

@@ -298,6 +298,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         ucRecentSession.BeginUpdatingData();
                         break;
                     }
+                // The dispatched load answers its whole list in one content reply before Complete.
+                case ReturnType.ProgressContent:
+                    LoadSetListReturn(ReturnType.Begin, null);
+                    LoadSetListReturn(ReturnType.Doing, aSets);
+                    break;
                 case ReturnType.Doing:
                     if (aSets != null)
                     {

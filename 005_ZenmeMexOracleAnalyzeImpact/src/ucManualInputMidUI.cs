@@ -213,10 +213,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             if (CheckConnection(BaseExecuteUIToUI(UIToUI.GetConnectionForScan, AIMControl.CollectCriteria) as string))
             {
-                using (ZenmeMex.Oracle.SQLWorkload.frmDBObj frmDBObj = new ZenmeMex.Oracle.SQLWorkload.frmDBObj(ZenmeMex.Oracle.Common.HelpTopics.fAIMScanning))
+                using (ZenmeMex.SQLSvr.SQLWorkload.frmDBObj frmDBObj = new ZenmeMex.SQLSvr.SQLWorkload.frmDBObj(ZenmeMex.Oracle.Common.HelpTopics.fAIMScanning))
                 {
 
-                    frmDBObj.OnGetDLL += new ZenmeMex.Oracle.SQLWorkload.frmDBObj.OnGetDLLHandler(dbobj_OnGetDLL);
+                    frmDBObj.OnGetDLL += new ZenmeMex.SQLSvr.SQLWorkload.frmDBObj.OnGetDLLHandler(dbobj_OnGetDLL);
 
                     String ConnStr = BaseExecuteUIToUI(UIToUI.GetConnectionForScan, AIMControl.CollectCriteria) as string;
 

@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
+using TConversion = ZenmeMex.SQLSvr.Common.TConversion;
 
 namespace ZenmeMex.Oracle.Common
 {
@@ -23,7 +25,7 @@ namespace ZenmeMex.Oracle.Common
                 info.Add(new XElement("Classification", aClassification.ToString()));
             if (aConversions != null)
                 foreach (object conversion in aConversions)
-                    info.Add(conversion is TConversion c ? XElement.Parse(c.XML) : new XElement("Conversion", conversion));
+                    info.Add(new XElement("Conversion", conversion is TConversion c ? string.Join(" ", new[] { c.Type.ToString(), c.Title }.Concat(c.Variables).Where(v => !string.IsNullOrEmpty(v))) : conversion));
             if (aSQLTextBeforeConversion != null)
                 info.Add(new XElement("OriginalSQL", aSQLTextBeforeConversion));
             if (aSQLText != null)

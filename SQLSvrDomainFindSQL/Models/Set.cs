@@ -32,7 +32,7 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL.Models
         public ObservableCollection<RuleSummary> RuleSummary { get; set; } = new ObservableCollection<RuleSummary>();
         public ClassificationFilterSettings ClassificationFilterSettings { get; set; }
         public DashBoardClassificationSummary DashBoardClassificationSummary { get; set; } = new DashBoardClassificationSummary();
-        public DashboardSearchSummary DashboardSearchSummary { get; set; }
+        public DashboardSearchSummary DashboardSearchSummary { get; set; } = new DashboardSearchSummary();
         public Dictionary<string, StatInfo> ServerStatsDictionary { get; set; } = new Dictionary<string, StatInfo>();
         public Dictionary<SummaryPage, int> TotalCountInServerDictionary { get; set; } = new Dictionary<SummaryPage, int>();
         public Dictionary<SummaryPage, List<StatInfo>> CollectedStatsDictnary { get; set; } = new Dictionary<SummaryPage, List<StatInfo>>();

@@ -27,8 +27,15 @@ namespace AIMEngine
                 XElement request = XElement.Parse(Regex.Replace(aRequest, @"<\?xml[^>]*\?>", ""));
                 name = (string)request.Attribute("Name");
                 List<XElement> sets = request.Descendants("Set").Where(s => s.Parent != null && s.Parent.Name == "Sets").ToList();
+                // The progress is sent once the sets are released: sending waits for the host, which may be asking the
+                // engine for a set meanwhile.
+                List<XElement> progress = new List<XElement>();
+                XElement answer;
                 lock (FSets)
-                    return Answer(name, sets, aProgress);
+                    answer = Answer(name, sets, progress.Add);
+                if (aProgress != null)
+                    progress.ForEach(aProgress);
+                return answer;
             }
             catch (Exception e)
             {
@@ -208,7 +215,7 @@ namespace AIMEngine
 
         #region Collect, validate, analyse
 
-        /// <summary>A manual-input source gives its scanned statements as the set's SQL; the other sources need a database.</summary>
+        /// <summary>A manual-input source gives its scanned statements as the set's SQL, then their plans; the other sources need a database.</summary>
         private static XElement Collect(XElement aSet, Action<XElement> aProgress)
         {
             XElement criteria = aSet.Element("CollectCriteria");
@@ -236,7 +243,8 @@ namespace AIMEngine
                 new XElement("UsedSelect", count("Select")), new XElement("UsedInsert", count("Insert")), new XElement("UsedUpdate", count("Update")),
                 new XElement("UsedDelete", count("Delete")), new XElement("UsedMerge", count("Merge"))));
             SetState(aSet, "SCSQLFilled", aProgress);
-            return Sets(aSet);
+            // The collect goes on with the plans of the collected SQL, as the host expects (it marks the set validating).
+            return Validate(aSet, aProgress);
         }
 
         /// <summary>The tables a statement reads or writes: the names after FROM, JOIN, INTO and UPDATE and in a FROM list.</summary>

@@ -2,13 +2,14 @@
 // <FindSQL><Command>X</Command><Data>...</Data></FindSQL>. It keeps the registered servers and their searches (for as
 // long as the program runs) and collects a plan-cache search from the search's server: the top statements of
 // sys.dm_exec_query_stats by the statistic the criteria name, with their plans; it then hands a search's statements
-// (LoadSetting), their text and their plan detail. Run returns the end result; progress goes to aProgress.
+// (LoadSetting), their dashboard's counts, their text and their plan detail. Run returns the end result; progress goes to aProgress.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Xml.Linq;
+using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
@@ -71,7 +72,8 @@ namespace FindSQLEngine
         private static XElement Answer(FindSQLCommand aCommand, string aData, Action<XElement> aProgress)
         {
             var lServers = Read<ObservableCollection<Group>>(aData) ?? new ObservableCollection<Group>();
-            var lSearches = Read<ObservableCollection<Set>>(aData) ?? new ObservableCollection<Set>();
+            // A list of searches, or one search (the detail asks for one).
+            var lSearches = Read<ObservableCollection<Set>>(aData) ?? new ObservableCollection<Set>(new[] { Read<Set>(aData) }.Where(s => s != null));
             switch (aCommand)
             {
                 case FindSQLCommand.LOAD_GROUPS:
@@ -131,18 +133,43 @@ namespace FindSQLEngine
                         {
                             var lPart = new Set { ID = lKept.ID, SQLs = new WorkloadSQLs() };
                             foreach (WorkloadSQL q in lKept.SQLs.Skip(i).Take(lSize)) lPart.SQLs.Add(q);
-                            lPart.TotalCountInServerDictionary[SummaryPage.TopSQL] = lKept.SQLs.Count;
+                            lPart.TotalCountInServerDictionary = lKept.TotalCountInServerDictionary;
+                            lPart.ServerStatsDictionary = lKept.ServerStatsDictionary;
+                            lPart.SetChartOptionDictionary = lKept.SetChartOptionDictionary;
                             aProgress(Xml(new ObservableCollection<Set> { lPart }));
                         }
                     }
                     return Xml(new ObservableCollection<Set>());
+                case FindSQLCommand.LoadDashboard:
+                    // The search as kept, with the number of statements, batches and objects it collected and of
+                    // statements of each classification.
+                    foreach (Set s in lSearches)
+                    {
+                        Set lKept = FSearches.Single(o => o.Equals(s)), lReport = Reported(lKept, FSUIAction.None);
+                        lReport.SQLs = new WorkloadSQLs();
+                        lReport.TotalCountInServerDictionary = new Dictionary<SummaryPage, int> { { SummaryPage.TopSQL, lKept.SQLs.Count },
+                            { SummaryPage.TopBatch, lKept.Batchs.Count }, { SummaryPage.TopDBObject, lKept.DBObjs.Count } };
+                        lReport.DashBoardClassificationSummary = new DashBoardClassificationSummary { NumOfTotalSQL = lKept.SQLs.Count, DictSQLCountByClassification =
+                            Enum.GetValues(typeof(TClassificationType)).Cast<TClassificationType>().ToDictionary(t => t, t => (double)lKept.SQLs.Count(q => q.Classification == t.ToString())) };
+                        aProgress(Xml(new ObservableCollection<Set> { lReport }));
+                    }
+                    return Xml(new ObservableCollection<Set>());
+                case FindSQLCommand.ModifySetting:
+                    // The chart and grid options of the search's pages, kept for its next opening.
+                    foreach (Set s in lSearches)
+                        FSearches.Single(o => o.Equals(s)).MergeChartOptionDictionary(s.SetChartOptionDictionary);
+                    return Xml(new ObservableCollection<Set>());
+                case FindSQLCommand.UpdateDashboardOption:
+                    foreach (Set s in lSearches)
+                        FSearches.Single(o => o.Equals(s)).DashboardSearchSummary = s.DashboardSearchSummary;
+                    return Xml(new ObservableCollection<Set>());
                 case FindSQLCommand.GetPlanDetail:
-                    // Each statement asked for, with its plan as collected.
+                    // Each statement asked for, with its plan as collected, a search a reply.
                     foreach (Set s in lSearches)
                     {
                         Set lKept = FSearches.Single(o => o.Equals(s)), lDetail = new Set { ID = s.ID, SQLs = new WorkloadSQLs() };
                         foreach (WorkloadSQL q in s.SQLs) lDetail.SQLs.Add(lKept.SQLs.Single(o => o.Equals(q)));
-                        aProgress(Xml(new ObservableCollection<Set> { lDetail }));
+                        aProgress(Xml(lDetail));
                     }
                     return Xml(new ObservableCollection<Set>());
                 case FindSQLCommand.GetSQLText:
@@ -190,6 +217,8 @@ namespace FindSQLEngine
                     "SUBSTRING(st.text, qs.statement_start_offset / 2 + 1, (CASE qs.statement_end_offset WHEN -1 THEN DATALENGTH(st.text) " +
                     "ELSE qs.statement_end_offset END - qs.statement_start_offset) / 2 + 1) AS sqltext, qs.execution_count, " +
                     string.Join(", ", FStats.Select(s => "qs.total_" + s)) + ", CAST(qp.query_plan AS nvarchar(max)) AS sqlplan" +
+                    // The whole cache's statement count and totals (window sums see every row, before TOP).
+                    ", COUNT(*) OVER (), SUM(qs.execution_count) OVER (), " + string.Join(", ", FStats.Select(s => "SUM(qs.total_" + s + ") OVER ()")) +
                     " FROM sys.dm_exec_query_stats qs CROSS APPLY sys.dm_exec_sql_text(qs.sql_handle) st" +
                     " OUTER APPLY sys.dm_exec_query_plan(qs.plan_handle) qp ORDER BY " + lOrder + " DESC", lConnection))
                 {
@@ -214,9 +243,22 @@ namespace FindSQLEngine
                                 lSQL.SQLActaulStatList["avg_" + FStats[i]] = new StatInfo { StatName = "avg_" + FStats[i], Value = lCount > 0 ? lTotal / lCount : 0 };
                             }
                             aSearch.SQLs.Add(lSQL);
+                            aSearch.TotalCountInServerDictionary[SummaryPage.SQL] = Convert.ToInt32(lRow[4 + FStats.Length]);
+                            double lAll = Convert.ToDouble(lRow[5 + FStats.Length]);
+                            aSearch.ServerStatsDictionary["execution_count"] = new StatInfo { StatName = "execution_count", Value = lAll };
+                            for (int i = 0; i < FStats.Length; i++)
+                            {
+                                double lTotal = Convert.ToDouble(lRow[6 + FStats.Length + i]);
+                                aSearch.ServerStatsDictionary["total_" + FStats[i]] = new StatInfo { StatName = "total_" + FStats[i], StatType = StatisticType.Total, Value = lTotal };
+                                aSearch.ServerStatsDictionary["avg_" + FStats[i]] = new StatInfo { StatName = "avg_" + FStats[i], Value = lAll > 0 ? lTotal / lAll : 0 };
+                            }
                         }
                 }
                 aSearch.State = SetState.Completed;
+                // A new search's Top SQL page: charted by the statistic it was collected by, its top 10.
+                if (!aSearch.SetChartOptionDictionary.ContainsKey(SummaryPage.SQL))
+                    aSearch.SetChartOptionDictionary[SummaryPage.SQL] = new ChartOptionSetting { DisplayGoalName = (lBy.StartsWith("avg_") ? "avg_" : "total_") + lStat,
+                        ChartOptionTopNValue = Math.Min(10, aSearch.SQLs.Count), ChartOptionOneCheck = true, SummaryGridDisplayMode = PercentageViewType.PercentageOfMax };
                 aSearch.Error = null;
             }
             catch (Exception e)

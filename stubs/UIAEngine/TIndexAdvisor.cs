@@ -1,7 +1,8 @@
 // Stand-in for the maker's Optimize Indexes engine UIALib.dll: its index search, reduced to one rule. For each SQL the
 // tables it reads (FROM/JOIN, with their aliases) and the columns its WHERE and ON conditions compare (col = .., col <
 // .., col LIKE .., col IN (..), col BETWEEN ..) are found; each table gets one nonclustered index on its compared
-// columns, equality columns first, at most four. Equal indexes of several SQL are one index, used by all of them.
+// columns, equality columns first, at most four. Equal indexes of several SQL are one index, used by all of them. The
+// generation carries each SQL's executions and cost before and with its indexes (Cost), and the workload's.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -77,9 +78,42 @@ namespace UIAEngine
                     new XElement("SQLs", lUsers[i.Key].Select(id => new XElement("SQL", new XAttribute("id", id)))));
             }));
             int lImproved = lUsers.Values.SelectMany(u => u).Distinct().Count();
-            return new XElement("Gen", new XAttribute("id", aGenID),
+            // Each SQL: how often its text is in the workload, how many of the indexes it uses, and its cost before and
+            // with them (Cost()); the generation's cost is the workload's, each SQL counted as often as it runs.
+            double lOriginal = 0, lFigure = 0;
+            XElement lSQLs = new XElement("SQLs", aSQLs.Select(s =>
+            {
+                string lText = (string)s.Element("SQLText") ?? "";
+                int lRuns = aSQLs.Count(x => ((string)x.Element("SQLText") ?? "") == lText);
+                double[] lCost = Cost(lText);
+                lOriginal += lCost[0]; lFigure += lCost[1];
+                return With(new XElement(s), new XAttribute("NumIndex", lUsers.Count(u => u.Value.Contains((string)s.Attribute("id")))),
+                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), lRuns)), new XElement("ImprovedPlanStat", Charts(lCost[0], lCost[1])));
+            }).ToList());
+            return new XElement("Gen", new XAttribute("id", aGenID), new XAttribute("ResultTime", System.DateTime.Now.ToOADate().ToString("R", System.Globalization.CultureInfo.InvariantCulture)),
                 new XElement("GenCounters", new XElement("SQLUsedAll", aSQLs.Count), new XElement("SQLImprovedAll", lImproved), new XElement("IndexAll", n)),
-                new XElement("SQLs", aSQLs.Select(s => new XElement(s))), lIndexList);
+                new XElement("TimeBasedCharts", new XElement("Timeslot", new XAttribute("id", "Total"), Charts(lOriginal, lFigure))), lSQLs, lIndexList);
+        }
+
+        private static XElement With(XElement aElement, params object[] aMore) { aElement.Add(aMore); return aElement; }
+
+        /// <summary>The cost, CPU and IO of a plan before (aOriginal) and after (aFigure), each as the same figure.</summary>
+        private static XElement Charts(double aOriginal, double aFigure)
+        {
+            string lPercent = (aOriginal == 0 ? 100 : 100 * aFigure / aOriginal).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+            return new XElement("Charts", new[] { "Cost", "CPU", "IO" }.Select(g => new XElement("Series", new XAttribute("Stat", g), new XAttribute("Percent", lPercent),
+                new XAttribute("OriginalValue", aOriginal), new XAttribute("FigureValue", aFigure))));
+        }
+
+        /// <summary>
+        /// A plain cost of aSQL before and with its indexes: each table it reads costs a scan (100) without an index; with
+        /// one on its compared columns a seek, cheaper the more columns the index holds (100 / (1 + columns)).
+        /// </summary>
+        public static double[] Cost(string aSQL)
+        {
+            List<KeyValuePair<string, string[]>> lIndexes = IndexesFor(aSQL);
+            int lTables = System.Math.Max(FTable.Matches(Regex.Replace(aSQL, @"'(?:[^']|'')*'", "''")).Cast<Match>().Select(m => m.Groups[1].Value).Distinct().Count(), 1);
+            return new[] { 100.0 * lTables, 100.0 * (lTables - lIndexes.Count) + lIndexes.Sum(i => 100.0 / (1 + i.Value.Length)) };
         }
     }
 }

@@ -95,6 +95,8 @@ namespace UIAEngine
                     case "UIAStartIndex":
                     case "UIASchedulerStartIndex":
                         return Search(lSet);
+                    case "UIALoadIndexingResultSQLDetail":
+                        return new List<XElement> { Reply(With(Head(lSet), new XElement("Gens", lFirst.Descendants("Gen").Select(g => SQLDetail(lSet, g))))) };
                     case "UIAIndexingResultSummary":
                     case "UIALoadSQLDetail":
                     case "UIALoadSet":
@@ -137,7 +139,8 @@ namespace UIAEngine
         /// <summary>
         /// Collects the SQL of the set's criteria: the statements the user added (manual input: the criteria's scanned
         /// SQL) become the set's SQL, numbered from 1, sent as included (UIaction IncludeIgnoredSQL, with which the
-        /// collect page stores a SQL it does not hold yet); the set is then ready for the index search.
+        /// collect page stores a SQL it does not hold yet); the set is then ready for the index search. The program sends
+        /// each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
         /// </summary>
         private static List<XElement> Collect(XElement aSet, XElement aIn)
         {
@@ -146,7 +149,7 @@ namespace UIAEngine
                 SetChild(aSet, new XElement(lCriteria));
             int n = 0;
             XElement lSQLs = new XElement("SQLs", (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
-                .Select(s => (string)s.Element("SQLText") ?? "").Where(t => t.Trim().Length > 0)
+                .Select(s => System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? "")).Where(t => t.Trim().Length > 0)
                 .Select(t => new XElement("SQL", new XAttribute("id", (++n).ToString()), new XAttribute("CollectedSQLID", n.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
                     new XAttribute("type", TScanner.TypeOf(t)), new XElement("SQLTextShort", t.Length > 80 ? t.Substring(0, 80) : t), new XElement("SQLText", t))));
             SetChild(aSet, lSQLs);
@@ -162,12 +165,28 @@ namespace UIAEngine
         {
             XElement lSQLs = aSet.Element("SQLs") ?? new XElement("SQLs");
             aSet.SetAttributeValue("status", "GAFillingIndexes");
+            System.Diagnostics.Stopwatch lTime = System.Diagnostics.Stopwatch.StartNew();
             XElement lGen = TIndexAdvisor.Advise(lSQLs.Elements("SQL").ToList(), "1");
+            // The search's time (engine time: days as a number); its one generation is the last improvement.
+            string lDays = lTime.Elapsed.TotalDays.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+            SetChild(aSet, new XElement("SearchTimeCounters", new XElement("SearchTotal", lDays), new XElement("SinceLastImprove", "0")));
             SetChild(aSet, new XElement("Gens", lGen));
             SetChild(aSet, new XElement("BestGen", new XElement(lGen)));
-            XElement lProgress = With(Head(aSet), new XElement("Gens", new XElement(lGen)), new XElement(aSet.Element("BestGen")));
+            XElement lProgress = With(Head(aSet), new XElement("Gens", new XElement(lGen)), new XElement(aSet.Element("BestGen")), new XElement(aSet.Element("SearchTimeCounters")));
             aSet.SetAttributeValue("status", "GAPausedIndexes");
-            return new List<XElement> { Reply(lProgress), Reply(With(Head(aSet), new XElement("Gens", new XElement(lGen)), new XElement(aSet.Element("BestGen")))) };
+            return new List<XElement> { Reply(lProgress), Reply(With(Head(aSet), new XElement("Gens", new XElement(lGen)), new XElement(aSet.Element("BestGen")), new XElement(aSet.Element("SearchTimeCounters")))) };
+        }
+
+        /// <summary>The statements aGen (&lt;Gen id&gt;&lt;SQLs&gt;&lt;SQL id/&gt;..) names, in full, with the indexes of the stored generation they use.</summary>
+        private static XElement SQLDetail(XElement aSet, XElement aGen)
+        {
+            XElement lGen = aSet.Descendants("Gen").FirstOrDefault(g => (string)g.Attribute("id") == (string)aGen.Attribute("id"));
+            List<string> lIDs = aGen.Descendants("SQL").Select(q => (string)q.Attribute("id")).ToList();
+            if (lGen == null)
+                return new XElement("Gen", aGen.Attribute("id"));
+            return new XElement("Gen", lGen.Attribute("id"),
+                new XElement("SQLs", lGen.Element("SQLs").Elements("SQL").Where(q => lIDs.Contains((string)q.Attribute("id"))).Select(q => With(new XElement(q), new XElement("TimeBasedProjection")))),
+                new XElement("Indexes", lGen.Element("Indexes").Elements("Index").Where(i => i.Descendants("SQL").Any(q => lIDs.Contains((string)q.Attribute("id"))))));
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -11,13 +13,22 @@ using ZenmeMex.Common.Business;
 using ZenmeMex.Main;
 using ZenmeMex.Oracle.AnalyzeImpact;
 using ZenmeMex.Preferences;
+using ZenmeMex.SQLSvr.SQLWorkload;
+using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLWorkload;
 using Edition = ZenmeMex.Oracle.Main.Program;
 
-/// <summary>Analyze Impact's jobs through the module as the Oracle start joins it (the start runs once in this process).</summary>
+/// <summary>
+/// Analyze Impact's jobs, in order, through the module as the Oracle start opens it (the start runs once in this
+/// process) over the engine's stand-in: analyses of each type are created, the last one is set up, given its SQL,
+/// analysed, browsed and reported; each test goes on from the one before.
+/// </summary>
+[TestCaseOrderer("AIMJobOrder", "005_ZenmeMexOracleAnalyzeImpact.Tests")]
 public class AnalyzeImpactJobTests
 {
     static readonly frmMain Form;
     static readonly ucAIMBaseUI Module;
+    static readonly string OpenReply;
 
     static AnalyzeImpactJobTests()
     {
@@ -42,25 +53,101 @@ public class AnalyzeImpactJobTests
         Form = vMain;
         // (Nothing run on the UI thread may read this class's fields while its static constructor runs.)
         // Another part asks the Main window to open the module, as TMessageQueue does for the location AIM.
-        OpenReply = OnUI(vMain, () => (string)typeof(frmMain).GetMethod("OnStringMessage", BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(vMain, new object[] { null, null, "<OpenModule>AIM</OpenModule>" }));
-        Module = OnUI(vMain, () => JobUI.All(vMain).OfType<ucAIMBaseUI>().FirstOrDefault());
+        OpenReply = (string)vMain.Invoke((Func<string>)(() => (string)typeof(frmMain).GetMethod("OnStringMessage", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(vMain, new object[] { null, null, "<OpenModule>AIM</OpenModule>" })));
+        // The engine library is looked for beside Application.ExecutablePath, which is the test host here: it is
+        // pointed at the copy in this test's folder.
+        object vEngine = typeof(AIMController).GetField("CurrentAIMEngine", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AIMController.GetInstance(null));
+        typeof(TSQLTuningBaseCOMWrapper).GetField("FPathedEngine", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(vEngine, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AIMLib.dll"));
+        Module = (ucAIMBaseUI)vMain.Invoke((Func<ucAIMBaseUI>)(() => JobUI.All(vMain).OfType<ucAIMBaseUI>().FirstOrDefault()));
     }
 
-    static readonly string OpenReply;
-
-
-    static T OnUI<T>(Control aForm, Func<T> aFunc) { return (T)aForm.Invoke(aFunc); }
-
-    static T OnUI<T>(Func<T> aFunc) { return (T)Form.Invoke(aFunc); }
+    /// <summary>Runs on the UI thread; a UI thread that does not answer within a minute fails the test instead of hanging it.</summary>
+    static T OnUI<T>(Func<T> aFunc)
+    {
+        if (!Form.InvokeRequired)
+            return aFunc();
+        IAsyncResult vCall = Form.BeginInvoke(aFunc);
+        if (!vCall.AsyncWaitHandle.WaitOne(60000))
+            throw new TimeoutException("the UI thread does not answer; open: " + OnUI(OpenForms));
+        return (T)Form.EndInvoke(vCall);
+    }
+    static void OnUI(Action aAction) { OnUI(() => { aAction(); return 0; }); }
+    static void Until(Func<bool> aCondition)
+    {
+        if (!SpinWait.SpinUntil(() => OnUI(aCondition), 30000))
+            Assert.Fail("open: " + OnUI(OpenForms));
+    }
+    static string OpenForms() { return string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.Name + ":" + f.Text + ":" + string.Join(",", JobUI.All(f).Select(l => l.Text).Where(t => t.Length > 0)))); }
+    static T Field<T>(object aOwner, string aName)
+    {
+        for (Type t = aOwner.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (f != null) return (T)f.GetValue(aOwner);
+        }
+        throw new MissingFieldException(aOwner.GetType().Name, aName);
+    }
+    static object Call(object aOwner, string aMethod, params object[] aArgs)
+    {
+        return aOwner.GetType().GetMethod(aMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(aOwner, aArgs);
+    }
+    static ucAIMMainMidUI MainMid { get { return Module.MainMidUI; } }
+    static T Page<T>(string aField) { return OnUI(() => Field<T>(MainMid, aField)); }
+    static Set Current { get { return OnUI(() => (Set)typeof(AIMMidLvl).GetProperty("CurrentSet", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MainMid)); } }
+    /// <summary>A user's click on a button of a page: the click handler the designer wires, on the UI thread.</summary>
+    static void Click(object aPage, string aHandler) { OnUI(() => Call(aPage, aHandler, null, EventArgs.Empty)); }
+    /// <summary>Starts what opens a modal dialog, waits for the dialog and returns it.</summary>
+    static TForm Modal<TForm>(Action aOpen) where TForm : Form
+    {
+        Form.BeginInvoke(aOpen);
+        TForm vDialog = null;
+        Until(() => (vDialog = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible)) != null);
+        return vDialog;
+    }
 
     [Fact]
-    public void The_module_opens_in_a_tab_of_the_Oracle_start()
+    public void J1_The_start_opens_the_module_in_its_tab_on_the_home_page()
     {
         Assert.Equal(MessageQueueConsts.OpenModuleCompleteOpenModule, OpenReply);
         Assert.NotNull(Module);
-        Assert.Equal("Analyze Impact", OnUI(Form, () => Form.Tabs.SelectedPage.Text));
+        Assert.Equal("Analyze Impact", OnUI(() => Form.Tabs.SelectedPage.Text));
         Assert.True(MessageEventLink.IsMessageHandlerExists(TMessageLocation.AIM));
+        Assert.True(OnUI(() => Page<ucAIMHomeMidUI>("ucAIMDesc").Visible));
+    }
+
+    [Fact]
+    public void J2_An_analysis_of_each_type_is_created_from_the_home_page_and_the_type_dialog()
+    {
+        ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
+        object vTab = Page<object>("ucAIMSessionTab");
+        var vCreated = new List<Set>();
+        // The dialog that asks for the type (a new analysis of SQL sent from another module).
+        frmImpactType vDialog = Modal<frmImpactType>(() => Module.ExecuteInUI(new TCommandWithCallerID(ControllerAction.NewSQLWorkflow, AIMControl.Tab), null));
+        OnUI(() => { JobUI.All(Field<DevExpress.XtraEditors.RadioGroup>(vDialog, "radioGroup1")).OfType<RadioButton>().ElementAt(1).Checked = true; Field<Button>(vDialog, "btnOK").PerformClick(); });
+        Until(() => Current != null && !vDialog.Visible);
+        vCreated.Add(Current);
+        foreach (string vButton in new[] { "btnScript_Click", "btnCompareDB_Click", "btnIdxImpact_Click" })
+        {
+            Click(vTab, "ucTabControl_HomeButtonClick");
+            Assert.Null(Current);
+            Click(vHome, vButton);
+            vCreated.Add(Current);
+            Assert.True(OnUI(() => Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI").Visible));
+        }
+        Assert.Equal("ParametersChanges Custom DatabaseVersion Indexing", string.Join(" ", vCreated.Select(s => s.AnalyzeType)));
+        Assert.All(vCreated, s => Assert.Equal(SetState.SetupAnalyzeSetting, s.State));
+        Assert.Equal(4, vCreated.Select(s => s.ID).Distinct().Count());
+        Assert.Equal(4, OnUI(() => ((System.ComponentModel.BindingList<Set>)((ucAIMSetTabHeadMidUI)vTab).SetList).Count));
+    }
+}
+
+/// <summary>Runs the job tests in the order of their names.</summary>
+public class AIMJobOrder : Xunit.Sdk.ITestCaseOrderer
+{
+    public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> aCases) where T : Xunit.Abstractions.ITestCase
+    {
+        return aCases.OrderBy(c => c.TestMethod.Method.Name);
     }
 }
 

@@ -21,7 +21,7 @@ using ZenmeMex.SQLSvr.Main;
 /// Find SQL as the SQL Server start composes it over its main window (TFindSQLModule), on a UI thread of its own, with
 /// the engine's stand-in loaded through the program's engine host; the WPF views are plain fakes (FakeViews).
 /// </summary>
-public class FindSQLTests
+public partial class FindSQLTests
 {
     const string Profile = "FindSQLTests server";
     /// <summary>A server on a local named pipe that nothing serves: no network is used.</summary>

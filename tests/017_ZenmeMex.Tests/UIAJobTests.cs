@@ -50,13 +50,17 @@ public class UIAJobTests
     }
 
     [Fact]
-    public void J3_A_source_chosen_by_its_button_opens_its_criteria()
+    public void J3_A_source_chosen_by_its_button_opens_its_criteria_and_Collect_is_refused_without_a_trace()
     {
         ucUIAChooseSource vChoose = Page<ucUIAChooseSource>("ucUIAChooseSource1");
         MainChildForm.Form.BeginInvoke((Action)(() => vChoose.Controls[0].Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => (CollectSource)b.Tag == CollectSource.SSSQLProfiler).PerformClick()));
         ucUIACriteriaInputMidUI vCriteria = null;
         Until(() => (vCriteria = Field<ucUIACriteriaInputMidUI>(MainMid, "ucUIACollectCriteria1")) != null && vCriteria.Visible);
         Assert.Equal(SetState.SetupCriteria, Current.State);
+        // The page shows the Profiler's own criteria, not the manual input.
+        Assert.True(OnUI(() => Field<Control>(vCriteria, "ucCriteriaSQLProfiler").Visible && !Field<Control>(vCriteria, "ucManualInput1").Visible));
+        // No trace file or table is chosen yet: the page does not let Collect start.
+        Assert.False(OnUI(() => Field<DevExpress.XtraEditors.SimpleButton>(vCriteria, "btnCollect").Enabled));
     }
 
     /// <summary>The manual-input page's scan page scans (after the page's connection check): the engine's scanner fills it.</summary>
@@ -91,7 +95,7 @@ public class UIAJobTests
     {
         // What the Collect button sends once its connection dialog is accepted (no SQL Server here).
         Set vModel = Current.IDCopy();
-        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.PlanSQLFile, ScannedSQLs = new ScannedSQLs() };
+        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.Manual, ScannedSQLs = new ScannedSQLs() };
         foreach (ScannedSQL q in FScanned) vModel.CollectCriteria.ScannedSQLs.Add(q);
         OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectMidUIExists, UIAControl.MainMid), null));
         OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartCollect, UIAControl.Collect), vModel));
@@ -128,6 +132,29 @@ public class UIAJobTests
         Assert.Contains("Customers", vText);
         Assert.Contains("region", vText);
         Assert.Contains("status", vText);
+    }
+
+    [Fact]
+    public void J8_The_report_of_the_result_shows_its_SQL_and_recommended_indexes()
+    {
+        ucUIAGenDetailMidUI vResult = Page<ucUIAGenDetailMidUI>("ucUIAGenDetailMidUI1");
+        OnUI(() => { vResult.btnReport.PerformClick(); return 0; });
+        ucPrintControl vPrint = OnUI(() => Field<ucPrintControl>(vResult.WorkloadReport, "PrintControl"));
+        Assert.True(OnUI(() => vResult.WorkloadReport.FindForm().Visible && vPrint.Report is rptOptimzeIndexesReport));
+        // The sections are off on a fresh install: the user ticks each, it is saved and the report is made again.
+        foreach (string vSection in new[] { "Workload Summary", "Recommended Indexes", "Impacted SQL", "Impacted SQL Details", "Index Scripts" })
+            OnUI(() => { vPrint.PrintBarManager.PreviewBar.ItemLinks.Select(l => l.Item).OfType<DevExpress.XtraBars.BarCheckItem>().Single(b => b.Caption == vSection).Checked = true; return 0; });
+        Assert.True(TParaUIA.Instance.UIAWorkloadReport_ShowImpactedSQLDetails);
+        string vFile = Path.GetTempFileName();
+        OnUI(() => { vPrint.Report.PrintingSystem.ExportToText(vFile); return 0; });
+        string vText = File.ReadAllText(vFile);
+        Assert.Contains("Optimize Indexes 1", vText);
+        Assert.Contains("3 Recommended Indexes", vText);
+        Assert.Contains("Recommended Index 3 of 3", vText);
+        Assert.Contains("3 Imapcted SQL Indexes", vText);
+        Assert.Contains("UPDATE dbo.Customers SET name = 'x' WHERE region = 'EU'", vText);
+        Assert.Contains("SELECT o.id", vText);
+        Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(vText, "CREATE", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count);
     }
 }
 

@@ -10,14 +10,14 @@ public class UIARuleTests
     [Fact]
     public void A_set_written_for_the_engine_reads_back_with_its_state_name_and_manual_SQL()
     {
-        Set vSet = new Set { ID = "7", Name = "Orders & more", State = SetState.SetupCriteria, CollectCriteria = new CollectCriteria { Source = CollectSource.PlanSQLFile, ScannedSQLs = new ScannedSQLs() } };
+        Set vSet = new Set { ID = "7", Name = "Orders & more", State = SetState.SetupCriteria, CollectCriteria = new CollectCriteria { Source = CollectSource.Manual, ScannedSQLs = new ScannedSQLs() } };
         vSet.CollectCriteria.ScannedSQLs.Add(new ScannedSQL { ID = "0", SQLText = "SELECT 1 FROM t WHERE a < 2" });
         Set vBack;
         UIAXML.Read(UIAXML.Write(vSet), out vBack);
         Assert.Equal("7", vBack.ID);
         Assert.Equal("Orders & more", vBack.Name);
         Assert.Equal(SetState.SetupCriteria, vBack.State);
-        Assert.Equal(CollectSource.PlanSQLFile, vBack.CollectCriteria.Source);
+        Assert.Equal(CollectSource.Manual, vBack.CollectCriteria.Source);
         Assert.Equal("SELECT 1 FROM t WHERE a < 2", vBack.CollectCriteria.ScannedSQLs.Single().SQLText);
     }
 

@@ -6,7 +6,7 @@ using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.UI
 {
-    public class XRChart : XRControl
+    public class XRChart : XRControl, System.ComponentModel.ISupportInitialize
     {
         private readonly ChartCore FCore;
 
@@ -24,6 +24,9 @@ namespace DevExpress.XtraReports.UI
         public string PaletteName { get { return FCore.PaletteName; } set { FCore.PaletteName = value; } }
         public Series SeriesTemplate { get { return FCore.SeriesTemplate; } }
         public Series[] SeriesSerializable { get { return new Series[0]; } set { FCore.Series.AddRange(value); } }
+
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
 
         public Series GetSeriesByName(string name) { return FCore.GetSeriesByName(name); }
 

@@ -14,7 +14,7 @@ namespace ZenmeMex.Common.Business
         Abort = 3, // This is the type when engine handle request_abort event.
         Complete = 4, // This is the type when engine handle complete
         Engine_Error = 5,  // This is the type when engine error occurs.
-        Start = 6, // The engine has begun a job (Find SQL replies).
+        Start = Dispatcher_Wait, // Find SQL's name for the dispatcher's Wait: its job is queued and starts.
         Information = 7, // A note from the engine that carries no data.
         Warning = 8 // The engine warns; the job goes on.
     }

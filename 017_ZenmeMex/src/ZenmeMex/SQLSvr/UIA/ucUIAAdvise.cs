@@ -56,6 +56,8 @@ namespace ZenmeMex.SQLSvr.UIA
             Set vSet = aObject as Set;
             if (vSet == null || CurrentSet == null || !IsCurrent(vSet))
                 return null;
+            // The search's time (UpdateSearchTime, and the search's replies) is the set's.
+            if (vSet.SearchDuration != null) CurrentSet.SearchDuration = vSet.SearchDuration;
             if (aAction is CommandReturn)
             {
                 // The search's replies carry the set's state and generations; the last one ends the search.

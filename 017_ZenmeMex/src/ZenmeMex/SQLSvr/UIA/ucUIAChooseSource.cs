@@ -9,7 +9,7 @@ namespace ZenmeMex.SQLSvr.UIA
     public class ucUIAChooseSource : UIAPageMidLvl
     {
         private static readonly CollectSource[] FSources =
-            { CollectSource.PlanSQLFile, CollectSource.SSPlanCache, CollectSource.SSSQLProfiler, CollectSource.SSPA, CollectSource.SSSoSSE };
+            { CollectSource.Manual, CollectSource.SSPlanCache, CollectSource.SSSQLProfiler, CollectSource.SSPA, CollectSource.SSSoSSE };
 
         public ucUIAChooseSource()
         {
@@ -17,22 +17,23 @@ namespace ZenmeMex.SQLSvr.UIA
             foreach (CollectSource c in FSources)
             {
                 CollectSource vSource = c;
-                SimpleButton b = new SimpleButton { Text = c == CollectSource.PlanSQLFile ? "Manual input and scan" : UIAString.TextFrom(c), Tag = c, Width = 200 };
+                SimpleButton b = new SimpleButton { Text = c == CollectSource.Manual ? "Manual input and scan" : UIAString.TextFrom(c), Tag = c, Width = 200 };
                 b.Click += (s, e) => Choose(vSource);
                 vButtons.Controls.Add(b);
             }
             Controls.Add(vButtons);
         }
 
-        /// <summary>The set moves on to its criteria, which start on aSource.</summary>
+        /// <summary>The set moves on to its criteria page, which starts on aSource.</summary>
         public void Choose(CollectSource aSource)
         {
             if (CurrentSet == null)
                 return;
             BaseExecuteUIToUI(UIToUI.EnsureCollectCriteriaMidUIExists, UIAControl.MainMid, null);
             CurrentSet.State = SetState.SetupCriteria;
-            BaseExecuteUIToUI(UIToUI.CollectCriteriaStartingSource, UIAControl.CollectCriteria, aSource);
+            // Opened first: opening the page loads it from the set (its Clear resets the source), then it starts on aSource.
             Navigate(UIAControl.CollectCriteria);
+            BaseExecuteUIToUI(UIToUI.CollectCriteriaStartingSource, UIAControl.CollectCriteria, aSource);
         }
     }
 }

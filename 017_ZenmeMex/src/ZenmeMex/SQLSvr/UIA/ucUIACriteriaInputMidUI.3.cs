@@ -87,7 +87,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
             switch (FSource)
             {
-                case CollectSource.EventProfiler:
+                case CollectSource.SSSQLProfiler:
                     ucCriteriaSQLProfiler.GrabInputValues((BaseCollectCriteria)lCollectCriteria);
 
                     //Snapshot IDs
@@ -102,7 +102,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     lCollectCriteria.ProfilerSummary.AddRange(ucCriteriaTimeChart1.GetSQLSummaryData());
 
                     break;
-                case CollectSource.AWRDataProvider:
+                case CollectSource.SSPA:
                     ucCriteriaPA1.GrabInputValues((BaseCollectCriteria)lCollectCriteria);
 
                     //Snapshot IDs
@@ -125,11 +125,11 @@ namespace ZenmeMex.SQLSvr.UIA
                     // the saved criteria match what the chart showed.
                     lCollectCriteria.SQLAreaStats.SGAValue = this.FSGAValue;
                     break;
-                case CollectSource.SQLServerForSQL:
+                case CollectSource.SSSoSSE:
                     ucCriteriaSoSSE.GrabInputValues((BaseCollectCriteria)lCollectCriteria);
                     lCollectCriteria.SnapIDs = ucCriteriaItemChart1.GetData();
                     break;
-                case CollectSource.PlanSQLFile:
+                case CollectSource.Manual:
                     lCollectCriteria.ScanOptions = ucManualInput1.ScanOption;
                     lCollectCriteria.ScannedSQLs = new ScannedSQLs();
                     string lParsingUser = lSet.SourceParsingUser;
@@ -167,17 +167,17 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (source)
             {
-                case CollectSource.PlanSQLFile:
+                case CollectSource.Manual:
                     pnlDatabase.Visible = false;
                     ucDbaseUserList.Visible = false;
                     break;
-                case CollectSource.AWRDataProvider:
+                case CollectSource.SSPA:
                     ucDbaseUserList.Width = 253;
                     pnlDatabase.Visible = true;
                     ucDbaseUserList.Visible = true;          
                     ucDbaseUserList.EditorDisplay = ucDBSchemaList.EditorDisplayMode.User;
                     break;
-                case CollectSource.EventProfiler:
+                case CollectSource.SSSQLProfiler:
                     pnlDatabase.Visible = false;
                     ucDbaseUserList.Visible = false;
                     break;
@@ -185,7 +185,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     pnlDatabase.Visible = false;
                     ucDbaseUserList.Visible = false;
                     break;
-                case CollectSource.SQLServerForSQL:
+                case CollectSource.SSSoSSE:
                     ucDbaseUserList.Width = 253;
                     pnlDatabase.Visible = true;
                     ucDbaseUserList.Visible = true;
@@ -208,24 +208,24 @@ namespace ZenmeMex.SQLSvr.UIA
             // it.
             FSource = source;
 
-            pnlAWRSettingDisplay.Visible = FSource == CollectSource.EventProfiler;
+            pnlAWRSettingDisplay.Visible = FSource == CollectSource.SSSQLProfiler;
 
-            ucCriteriaSQLProfiler.Enabled = ucCriteriaSQLProfiler.Visible = FSource == CollectSource.EventProfiler;
-            ucCriteriaPA1.Enabled = ucCriteriaPA1.Visible = FSource == CollectSource.AWRDataProvider;
+            ucCriteriaSQLProfiler.Enabled = ucCriteriaSQLProfiler.Visible = FSource == CollectSource.SSSQLProfiler;
+            ucCriteriaPA1.Enabled = ucCriteriaPA1.Visible = FSource == CollectSource.SSPA;
             ucCriteriaPlanCache.Enabled = ucCriteriaPlanCache.Visible = FSource == CollectSource.SSPlanCache;
-            ucCriteriaSoSSE.Enabled = ucCriteriaSoSSE.Visible = FSource == CollectSource.SQLServerForSQL;
+            ucCriteriaSoSSE.Enabled = ucCriteriaSoSSE.Visible = FSource == CollectSource.SSSoSSE;
 
             // The criteria group and the manual input panel are mutually exclusive: exactly one
             // shows, depending on whether the source is scanned files.
-            groupControlInput.Enabled = groupControlInput.Visible = FSource != CollectSource.PlanSQLFile;
-            ucManualInput1.Enabled = ucManualInput1.Visible = FSource == CollectSource.PlanSQLFile;
-            pnlCriteria.Visible = FSource != CollectSource.PlanSQLFile;
+            groupControlInput.Enabled = groupControlInput.Visible = FSource != CollectSource.Manual;
+            ucManualInput1.Enabled = ucManualInput1.Visible = FSource == CollectSource.Manual;
+            pnlCriteria.Visible = FSource != CollectSource.Manual;
 
             // The time chart's database type is reset on every switch, whichever source is chosen.
             ucCriteriaTimeChart1.DatabaseType = TDatabaseType.OracleWorkload;
             switch (source)
             {
-                case CollectSource.EventProfiler:
+                case CollectSource.SSSQLProfiler:
                     ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
                     ucCriteriaTimeChart1.CharOptionDock = DockStyle.Top;
                     // The profiler and repository sources differ only in the flag passed to
@@ -247,7 +247,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     ucCriteriaTimeChart1.PopulateDateCombox(true);
                     AutoScrollMargin = DPI.Scale(new Size(450, 0), QAutoScaleFactor);
                     break;
-                case CollectSource.AWRDataProvider:
+                case CollectSource.SSPA:
                     this.picTraceFileWarn.Visible = false;
                     ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
                     ucCriteriaTimeChart1.CharOptionDock = DockStyle.Top;
@@ -279,7 +279,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     // time chart sources (450), scaled for DPI.
                     AutoScrollMargin = DPI.Scale(new Size(250, 0), QAutoScaleFactor);
                     break;
-                case CollectSource.SQLServerForSQL:
+                case CollectSource.SSSoSSE:
                     this.picTraceFileWarn.Visible = false;
                     ucCriteriaItemChart1.CharOptionDock = DockStyle.Top;
                     ucCriteriaItemChart1.ClearChart(ChartDataMatchType.ClearAll);
@@ -293,7 +293,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     hyperLinkOpenfile.Visible = false;
                     AutoScrollMargin = DPI.Scale(new Size(250, 0), QAutoScaleFactor);
                     break;
-                case CollectSource.PlanSQLFile:
+                case CollectSource.Manual:
                     this.picTraceFileWarn.Visible = false;
                     lblSourceConnection.Visible = true;
                     ucChooseConnectionSource.Visible = true;
@@ -317,29 +317,29 @@ namespace ZenmeMex.SQLSvr.UIA
             // Database panel visibility is decided after the per-source block so its own settings
             // take precedence.
             SetDatabaseVisible(source);
-            if (FSource == CollectSource.SQLServerForSQL)
+            if (FSource == CollectSource.SSSoSSE)
                 lblSourceName.Text = FSource.ToDisplayText();
             else
                 lblSourceName.Text = FSource.ToDisplayTextShort();
 
             switch (source)
             {
-                case CollectSource.AWRDataProvider:
+                case CollectSource.SSPA:
                 case CollectSource.SSPlanCache:
-                case CollectSource.SQLServerForSQL:
+                case CollectSource.SSSoSSE:
                     // Repository, plan cache and monitoring sources end the description with a
                     // period; the profiler text does not.
                     lblSourceDesc.Text = Z_SourceDesc + FSource.ToDisplayTextShort() + ".";
                     break;
-                case CollectSource.EventProfiler:
+                case CollectSource.SSSQLProfiler:
                     lblSourceDesc.Text = Z_SourceDesc + FSource.ToDisplayTextShort();
                     break;
-                case CollectSource.PlanSQLFile:
+                case CollectSource.Manual:
                     lblSourceDesc.Text = Z_ScanDesc;
                     break;
             }
 
-            if (source == CollectSource.AWRDataProvider)
+            if (source == CollectSource.SSPA)
             {
                 lblSourceConnection.Text = "Select the performance repository connection:";
                 lblSourceConnection.ToolTip = "Choose/define a database connection with access to the Foglight Performance Analysis repository containing the SQL workload you wish to define.";
@@ -485,7 +485,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             // For the profiler the source counts as set when a trace location is chosen and is not
             // the placeholder text.
-            if (FSource == CollectSource.EventProfiler)
+            if (FSource == CollectSource.SSSQLProfiler)
                 return string.IsNullOrEmpty(GetProfileLocation()) == false && GetProfileLocation() != C_ProfileSource; 
 
             String lProf = GetSourceConnectionProfile();
@@ -504,8 +504,8 @@ namespace ZenmeMex.SQLSvr.UIA
             // Only the time chart sources have a date; every other source reports none.
             switch (FSource)
             {
-                case CollectSource.AWRDataProvider:
-                case CollectSource.EventProfiler:
+                case CollectSource.SSPA:
+                case CollectSource.SSSQLProfiler:
                     // Both the placeholder text and a null value mean no date has been picked.
                     return ucCriteriaTimeChart1.ComboBoxDateEdit.Text != @"<Please select>" &&  ucCriteriaTimeChart1.ComboBoxDateEdit.EditValue != null;
                  default:

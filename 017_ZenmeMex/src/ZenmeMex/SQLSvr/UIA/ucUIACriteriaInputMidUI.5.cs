@@ -121,7 +121,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 {
                     case CollectSource.SSSQLProfiler:
                         return;
-                    case CollectSource.PerformanceAdvisor:
+                    case CollectSource.SSPA:
                         if (ucCriteriaPA1.IsPAAllReady && HasSourceDate())
                         {
                             RefreshTimeslotChart(aType);
@@ -130,7 +130,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     case CollectSource.SGA:
                         RefreshSGAChart();
                         break;
-                    case CollectSource.SoSSEAnalyzer:
+                    case CollectSource.SSSoSSE:
                         if (ucCriteriaSoSSE.IsSoSSEAllReady)
                         {
                             RefreshSoSSEChart();
@@ -466,14 +466,14 @@ namespace ZenmeMex.SQLSvr.UIA
                                 case CollectSource.SSSQLProfiler:
                                     modelInput.CollectCriteria.SnapIDs = GetTotalSnapshots();
                                     break;
-                                case CollectSource.PerformanceAdvisor:
+                                case CollectSource.SSPA:
                                     modelInput.CollectCriteria.SnapIDs = GetTotalSnapshots();
                                     break;
                                 case CollectSource.AWRSQLCount:
                                     break;
                                 case CollectSource.SGA:
                                     break;
-                                case CollectSource.SoSSEAnalyzer:
+                                case CollectSource.SSSoSSE:
                                     break;
                             }
                             // Criteria are saved in the setup state before collection starts, so

@@ -235,7 +235,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         
                         // Trace file sources do not restore a source connection from the Set, so
                         // the connection lookup keeps its current value.
-                        if (FSource != CollectSource.TraceFile)
+                        if (FSource != CollectSource.SSSQLProfiler)
                         {
                             ucChooseConnectionSource.lkpConnection.EditValue = this.ucChooseConnectionSource.EnsureMatch(aSet.SourceConnectionProfile);
                         }
@@ -257,7 +257,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
                         switch (cc.Source)
                         {
-                            case CollectSource.TraceFile:
+                            case CollectSource.SSSQLProfiler:
                                 {
                                     ucCriteriaSQLProfiler.Populate(cc.SQLProfileDatabase, cc.SQLProfileUser, cc.SQLProfileApplication);
                                     // The trace location is shown as database.user.object only
@@ -385,7 +385,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                     }
                                     break;
                                 }
-                            case CollectSource.Cache:
+                            case CollectSource.SSPlanCache:
                                 ucCriteriaPlanCache.Database = cc.SQLAreaStatsDataBase;
                                 ucCriteriaPlanCache.User = cc.SQLAreaStatsUser;
                                 // The stored SGA value is set here. PopulateItemChart overwrites
@@ -441,7 +441,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
             // For a trace file, a missing summary forces the refresh even when snapshots are
             // present and have already been charted.
-            if ((this.FSource == CollectSource.TraceFile) && (aSQLSummarySnaps == null))
+            if ((this.FSource == CollectSource.SSSQLProfiler) && (aSQLSummarySnaps == null))
             {
                 hasNoData = true;
             }

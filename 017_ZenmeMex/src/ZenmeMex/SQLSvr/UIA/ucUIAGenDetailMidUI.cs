@@ -1,4 +1,5 @@
-// Written from its callers (ucUIAMainMidUI: the Result tab; the GenDetail requests of UIAGenDetailMidLvl and ucUIACollect);
+// Written from its callers (ucUIAMainMidUI: the Result tab; the GenDetail and GenDetailSummary requests of UIAGenDetailMidLvl,
+// ucUIACollect and ucUIAWorkloadReport);
 // no file held it. Shows the result of the set's index search: its best generation's recommended indexes and their
 // script (ucUIAGenIndexScriptMidUI), and opens the report (ucUIAWorkloadReport).
 using System.Windows.Forms;
@@ -43,6 +44,8 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             FBaseUI = aBaseUI;
             RegisterBaseUserControl(aBaseUI, UIAControl.GenDetail);
+            // It shows the result's summary too: the report asks it for one statement's indexes (LoadGenSQLDetail).
+            RegisterBaseUserControl(aBaseUI, UIAControl.GenDetailSummary);
             IndexScript.RegisterBaseUserControl(aBaseUI, UIAControl.GenDetailIndexScript);
         }
 
@@ -73,6 +76,10 @@ namespace ZenmeMex.SQLSvr.UIA
                         break;
                     case UIToUI.GetCurrentBreadcrumbTag:
                         return RestoreFocusBreadcrumbTag;
+                    case UIToUI.LoadGenSQLDetail:
+                        // The generation of the set's statement (aObject: a set of one Gen of one SQL) with the indexes it uses.
+                        System.Collections.Generic.List<Set> vSets = ExecuteInController(UIACommand.LoadGenSQLDetail, aObject) as System.Collections.Generic.List<Set>;
+                        return vSets == null || vSets.Count == 0 || vSets[0].Gens == null || vSets[0].Gens.Count == 0 ? null : vSets[0].Gens[0];
                 }
             return null;
         }

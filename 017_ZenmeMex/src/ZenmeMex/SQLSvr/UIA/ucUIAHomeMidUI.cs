@@ -50,10 +50,10 @@ namespace ZenmeMex.SQLSvr.UIA
         }
 
         /// <summary>The first "Optimize Indexes n" that no listed set has.</summary>
-        private string DefaultName()
+        private string DefaultName(string aOwnID = null)
         {
             int n = 1;
-            while (SetList.Sets.Exists(s => s.Name == string.Format(C_DefaultName, n)))
+            while (SetList.Sets.Exists(s => s.ID != aOwnID && s.Name == string.Format(C_DefaultName, n)))
                 n++;
             return string.Format(C_DefaultName, n);
         }
@@ -75,7 +75,8 @@ namespace ZenmeMex.SQLSvr.UIA
                 switch ((UIToUI)aAction)
                 {
                     case UIToUI.GetDefaultWorkloadName:
-                        return DefaultName();
+                        // The name the current set takes when its source is chosen: the first no other set holds.
+                        return DefaultName(CurrentSet == null ? null : CurrentSet.ID);
                     case UIToUI.ValidateSetName:
                         // True when another set already has the name.
                         string[] vIDName = (string[])aObject;

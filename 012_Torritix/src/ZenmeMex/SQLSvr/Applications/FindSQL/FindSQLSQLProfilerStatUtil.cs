@@ -207,6 +207,14 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                     FPercentageCaptionList.Add(PercentageViewType.ValueAndPercentageInBatch, rcString.PercentageView_ValueAndPercentageInBatch);
                     FPercentageCaptionList.Add(PercentageViewType.ValueAndPercentageInObject, rcString.PercentageView_ValueAndPercentageInObject);
                     FPercentageCaptionList.Add(PercentageViewType.ValueAndPercentageOfTrace, rcString.PercentageView_ValueAndPercentageOfTrace);
+                    // The views the summary pages offer (share of the largest value, the same compared, share of the
+                    // source) and those of a statement's statistics in its detail (all, by classification, the server's).
+                    FPercentageCaptionList.Add(PercentageViewType.PercentageOfMax, "% of Max");
+                    FPercentageCaptionList.Add(PercentageViewType.ComparedPercentageOfMax, "Compared % of Max");
+                    FPercentageCaptionList.Add(PercentageViewType.All, "All");
+                    FPercentageCaptionList.Add(PercentageViewType.SQLClassification, "SQL Classification");
+                    FPercentageCaptionList.Add(PercentageViewType.Server, "Server");
+                    FPercentageCaptionList.Add(PercentageViewType.PercentageInServer, rcString.PercentageView_PercentageOfTrace);
                 }
                 return FPercentageCaptionList;
             }

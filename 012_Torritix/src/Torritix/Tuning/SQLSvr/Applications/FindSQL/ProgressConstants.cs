@@ -82,12 +82,14 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                 case FindSQLCommand.LoadSearchHistory:
                     messageTemplate = rcString.StatusBar_LoadingChartInformation;
                     break;
+                case FindSQLCommand.GetSQL: case FindSQLCommand.LoadBatchSQLList: case FindSQLCommand.LoadDBObjList:
                 case FindSQLCommand.LoadMostExpensiveSQLList:
                     messageTemplate = rcString.StatusBar_LoadingBatcheList;
                     break;
                 // The session-detail command shows the database-object-list message, while
                 // LoadMostExpensiveDbObjDetail below shows the object-detail message; the name of
                 // each command and its message do not line up one to one.
+                case FindSQLCommand.LoadSetting:
                 case FindSQLCommand.LoadMostExpensiveSessionDetail:
                     messageTemplate = rcString.StatusBar_LoadingDatabaseObjectList;
                     break;
@@ -102,9 +104,11 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                 case FindSQLCommand.LoadMostExpensiveDbObjDetail:
                     messageTemplate = rcString.StatusBar_LoadingObjectDetail;
                     break;
+                case FindSQLCommand.GetPlanDetail: case FindSQLCommand.GetPlanDetailBatch: case FindSQLCommand.GetPlanDetailObject:
                 case FindSQLCommand.LoadSQLDetail:
                     messageTemplate = rcString.StatusBar_LoadingSQLLDetail;
                     break;
+                case FindSQLCommand.GetSelectedSQLsText:
                 case FindSQLCommand.PrepareSQLToSend:
                     messageTemplate = rcString.StatusBar_PreparingSQLToSend;
                     break;
@@ -114,16 +118,19 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                     messageTemplate = rcString.StatusBar_LoadingQueryText;
                     break;
                 // Keep this message in line with the LoadSearchText case if one of them changes.
+                case FindSQLCommand.GetSQLText: case FindSQLCommand.GetBatchText:
                 case FindSQLCommand.LoadSQLText:
                     messageTemplate = rcString.StatusBar_LoadingQueryText;
                     break;
                 // Object text is reported as a DDL script rather than as query text.
+                case FindSQLCommand.GetObjectText:
                 case FindSQLCommand.LoadObjectText:
                     messageTemplate = rcString.StatusBar_LoadingDDLScript;
                     break;
 
                 // LoadClassification has a ProgressKey constant and a case in both lookups; a new
                 // command needs the same three entries.
+                case FindSQLCommand.FINDSQL_GET_SET_CLASSIFICATION_SUMMARY:
                 case FindSQLCommand.LoadClassification:
                     messageTemplate = rcString.StatusBar_LoadingClassification;
                     break;
@@ -168,9 +175,11 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                 case FindSQLCommand.LoadSearchHistory:
                     messageTemplate = string.Empty;
                     break;
+                case FindSQLCommand.GetSQL: case FindSQLCommand.LoadBatchSQLList: case FindSQLCommand.LoadDBObjList:
                 case FindSQLCommand.LoadMostExpensiveSQLList:
                     messageTemplate = string.Empty;
                     break;
+                case FindSQLCommand.LoadSetting:
                 case FindSQLCommand.LoadMostExpensiveSessionDetail:
                     messageTemplate = string.Empty;
                     break;
@@ -183,21 +192,26 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                 case FindSQLCommand.LoadMostExpensiveDbObjDetail:
                     messageTemplate = string.Empty;
                     break;
+                case FindSQLCommand.GetPlanDetail: case FindSQLCommand.GetPlanDetailBatch: case FindSQLCommand.GetPlanDetailObject:
                 case FindSQLCommand.LoadSQLDetail:
                     messageTemplate = string.Empty;
                     break;
+                case FindSQLCommand.GetSelectedSQLsText:
                 case FindSQLCommand.PrepareSQLToSend:
                     messageTemplate = string.Empty;
                     break;
                 case FindSQLCommand.LoadSearchText:
                     messageTemplate = string.Empty;
                     break;
+                case FindSQLCommand.GetSQLText: case FindSQLCommand.GetBatchText:
                 case FindSQLCommand.LoadSQLText:
                     messageTemplate = string.Empty;
                     break;
+                case FindSQLCommand.GetObjectText:
                 case FindSQLCommand.LoadObjectText:
                     messageTemplate = string.Empty;
                     break;
+                case FindSQLCommand.FINDSQL_GET_SET_CLASSIFICATION_SUMMARY:
                 case FindSQLCommand.LoadClassification:
                     messageTemplate = string.Empty;
                     break;

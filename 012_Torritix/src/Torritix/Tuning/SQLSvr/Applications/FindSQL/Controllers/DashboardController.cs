@@ -173,7 +173,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             this.FResourceConsumptionGroup.ClickCommand = this.FGotoSummaryCommand;
 
             DashboardRowDataModel dashboardChart = new DashboardRowDataModel();
-            dashboardChart.RowKey = SummaryPage.SQL;
+            dashboardChart.RowKey = SummaryPage.TopSQL;
             dashboardChart.CellSources = new ObservableCollectionEx<DashboardCellBaseDataModel>();
             dashboardChart.Header = rcString.Dashboard_SQLHeader;
             dashboardChart.Description = rcString.Dashboard_SQLDesc;
@@ -181,7 +181,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             this.FResourceConsumptionGroup.RowSources.Add(dashboardChart);
 
             dashboardChart = new DashboardRowDataModel();
-            dashboardChart.RowKey = SummaryPage.Batch;
+            dashboardChart.RowKey = SummaryPage.TopBatch;
             dashboardChart.CellSources = new ObservableCollectionEx<DashboardCellBaseDataModel>();
             dashboardChart.Header = rcString.Dashboard_BatchHeader;
             dashboardChart.Description = rcString.Dashboard_BatchDesc;
@@ -189,7 +189,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             this.FResourceConsumptionGroup.RowSources.Add(dashboardChart);
 
             dashboardChart = new DashboardRowDataModel();
-            dashboardChart.RowKey = SummaryPage.DatabaseObject;
+            dashboardChart.RowKey = SummaryPage.TopDBObject;
             dashboardChart.CellSources = new ObservableCollectionEx<DashboardCellBaseDataModel>();
             dashboardChart.Header = rcString.Dashboard_ObjHeader;
             dashboardChart.Description = rcString.Dashboard_DBObjDesc;
@@ -367,9 +367,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                         string aTemp = rcString.Dashboard_SQLDesc;
                         switch (aSummaryPage)
                         {
-                            case SummaryPage.SQL: aTemp = rcString.Dashboard_SQLDesc; break;
-                            case SummaryPage.Batch: aTemp = rcString.Dashboard_BatchDesc; break;
-                            case SummaryPage.DatabaseObject: aTemp = rcString.Dashboard_DBObjDesc; break;
+                            case SummaryPage.TopSQL: aTemp = rcString.Dashboard_SQLDesc; break;
+                            case SummaryPage.TopBatch: aTemp = rcString.Dashboard_BatchDesc; break;
+                            case SummaryPage.TopDBObject: aTemp = rcString.Dashboard_DBObjDesc; break;
                             default: break;
                         }
 
@@ -569,6 +569,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             foreach (DashboardRowDataModel dashboardChart in this.FResourceConsumptionGroup.RowSources)
             {
                 aSummaryPage = (SummaryPage) dashboardChart.RowKey;
+                // The row is keyed by its page's contract (TopSQL...); the page keeps its chart settings under its SQLPage.
+                aSummaryPage = aSummaryPage == SummaryPage.TopSQL ? SummaryPage.SQL : aSummaryPage == SummaryPage.TopBatch ? SummaryPage.Batch : SummaryPage.Object;
                 // A negative ChartCurrentConsumption means no chart view was saved for that page,
                 // so the row keeps no last-view object.
                 if (FCurrentSet.Set.SetChartOptionDictionary.ContainsKey(aSummaryPage) 

@@ -335,6 +335,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
                 case Processing.OpenPrevSessionAync:
                 case Processing.RenameGroupAsync:
                 case Processing.CommandCanceled:
+                case Processing.DashboardLoaded:
+                case Processing.DashboardClassificationLoaded:
+                case Processing.ViewDashboard:
                     tRtn = Concurrent(isCheckProfileKeys: aKeys, aActionWantToPerform: aActionWantToPerform);
                     break;
                 default:

@@ -337,7 +337,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 
         public override SummaryPage SQLPage
         {
-            get { return SummaryPage.ResourcesConsumption_Batch; }
+            get { return SummaryPage.Batch; }
         }
 
         protected override SummaryPageMetadataBase CreatePageMetadata()

@@ -353,7 +353,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
         }
         public override SummaryPage SQLPage
         {
-            get { return SummaryPage.DBObject; }
+            get { return SummaryPage.Object; }
         }
 
         protected override SummaryPageMetadataBase CreatePageMetadata()

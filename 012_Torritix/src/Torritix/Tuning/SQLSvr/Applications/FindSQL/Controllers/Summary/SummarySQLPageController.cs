@@ -273,7 +273,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
        
         public override SummaryPage SQLPage
         {
-            get { return SummaryPage.SummarySQLPage; }
+            get { return SummaryPage.SQL; }
         }
 
         protected override SummaryPageMetadataBase CreatePageMetadata()
