@@ -9,9 +9,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             switch (state)
             {
-                case SetState.SetSourceSnapshot:
-                case SetState.SetSourceSnapshotRange:
-                case SetState.SetSourceFolder:
+                case SetState.SetupAnalyzeSetting:
+                case SetState.SetupSource:
+                case SetState.SetupCriteria:
                     return true;
                 default:
                     return false;
@@ -87,9 +87,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // identical.
             switch (state)
             {
-                case SetState.SetSourceSnapshot:
-                case SetState.SetSourceSnapshotRange:
-                case SetState.SetSourceFolder:
+                case SetState.SetupAnalyzeSetting:
+                case SetState.SetupSource:
+                case SetState.SetupCriteria:
                     return false;
                 default:
                     return true;
@@ -102,9 +102,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // IsCollectingStage plus the setup states.
             switch (state)
             {
-                case SetState.SetSourceSnapshot:
-                case SetState.SetSourceSnapshotRange:
-                case SetState.SetSourceFolder:
+                case SetState.SetupAnalyzeSetting:
+                case SetState.SetupSource:
+                case SetState.SetupCriteria:
                 case SetState.SCFillingSQL:
                 case SetState.SCFillingPlan:
                     return false;

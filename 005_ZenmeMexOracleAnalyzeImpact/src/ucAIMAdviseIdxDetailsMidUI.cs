@@ -1,10 +1,13 @@
 // Written for the build: no copy came with the source (written from the advise page that holds it). The index advise
-// of an "indexing" analysis: the indexes to add or to drop (name, table, columns); each edit sends them as the set's
-// available indexes (advise criteria).
+// of an "indexing" analysis: the validation connection and parsing schema (as the script page chooses them) and the
+// indexes to add or to drop (name, table, columns); each edit sends them as the set's advise criteria.
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Oracle.ConnectionPoolWrapper;
 using ZenmeMex.SQLSvr.Common;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
@@ -13,6 +16,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
     {
         private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true };
         private readonly DataTable FTable = new DataTable("Indexes");
+        private readonly ZenmeMex.Oracle.Common.ucChooseConnection FConnection = new ZenmeMex.Oracle.Common.ucChooseConnection { Dock = DockStyle.Top, Name = "ucChooseConnection" };
+        private readonly cConnectionObjectEditor FSchema = new cConnectionObjectEditor { Dock = DockStyle.Top, Name = "cConnectionObjSchema" };
         private bool FLoading;
 
         public ucAIMAdviseIdxDetailsMidUI()
@@ -23,19 +28,49 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             FGrid.DataSource = FTable;
             FTable.RowChanged += (s, e) => { if (!FLoading) SendIndexes(); };
             FTable.RowDeleted += (s, e) => { if (!FLoading) SendIndexes(); };
+            FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
+            FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendIndexes(); };
+            FSchema.QueryPopUp += (s, e) => InitParsingUserEXEDropDownList(FSchema, GetConnProfile(FConnection));
             Controls.Add(FGrid);
+            Controls.Add(FSchema);
+            Controls.Add(FConnection);
+        }
+
+        /// <summary>A chosen connection that opens gives its current schema as the parsing schema; both are sent.</summary>
+        private void UseConnection()
+        {
+            string profile = GetConnProfile(FConnection);
+            FLoading = true;
+            FSchema.EditValue = null;
+            if (CheckConnection(profile, TBaseCommon.ProductModule.AnalyzeImpact))
+                FSchema.EditValue = TConnectionManager.GetCurrentSchema(profile);
+            FLoading = false;
+            SendIndexes();
+        }
+
+        public override void Endisable()
+        {
+            base.Endisable();
+            if (CurrentSet != null)
+                FConnection.Enabled = FSchema.Enabled = !AIMState.IsCollectStage(CurrentSet.State);
         }
 
         public static void ResetLayout() { }
         public void LoadLayout() { }
         public void SaveLayout() { }
-        public void SetWorkflowConnection(string aConnProfile, string aSchema) { }
+        public void SetWorkflowConnection(string aConnProfile, string aSchema)
+        {
+            FConnection.lkpConnection.EditValue = FConnection.EnsureMatch(aConnProfile);
+            FSchema.EditValue = aSchema;
+        }
 
         public override void LoadPageContent()
         {
             base.LoadPageContent();
             FLoading = true;
             FTable.Rows.Clear();
+            FConnection.lkpConnection.EditValue = CurrentSet == null ? null : FConnection.EnsureMatch(CurrentSet.ValidateSQLConnProfile);
+            FSchema.EditValue = CurrentSet?.ValidateSQLParsingSchema;
             if (CurrentSet != null && CurrentSet.AvailableIndex != null)
                 foreach (TIndexObject index in CurrentSet.AvailableIndex)
                     FTable.Rows.Add(index.IndexStatus == TIndexStatus.Dropped ? "Drop" : "Add", index.TableObject.Schema, index.TableObject.Name, index.Name,
@@ -59,6 +94,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             if (CurrentSet == null)
                 return;
             Set set = CurrentSet.IDCopy();
+            set.ValidateSQLConnProfile = GetConnProfile(FConnection);
+            set.ValidateSQLParsingSchema = FSchema.EditValue as string ?? "";
             set.AvailableIndex = FTable.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && !string.IsNullOrEmpty(r["Index"] as string))
                 .Select(ToIndex).ToList();
             SendModifyAdviseCriteriaToEngine(set);

@@ -155,7 +155,7 @@ namespace ZenmeMex.Oracle.Common
 
         public DataTable GetTableColumnsOfIndex(string aTable, string aSchema, string aIndex)
         {
-            return Query("SELECT INDEX_OWNER, INDEX_NAME, COLUMN_NAME, COLUMN_POSITION FROM ALL_IND_COLUMNS WHERE TABLE_NAME = :t AND TABLE_OWNER = :o AND (:i IS NULL OR INDEX_NAME = :i) ORDER BY INDEX_NAME, COLUMN_POSITION",
+            return Query("SELECT INDEX_OWNER, INDEX_NAME, COLUMN_NAME, COLUMN_POSITION, DESCEND FROM ALL_IND_COLUMNS WHERE TABLE_NAME = :t AND TABLE_OWNER = :o AND (:i IS NULL OR INDEX_NAME = :i) ORDER BY INDEX_NAME, COLUMN_POSITION",
                 "t", aTable, "o", aSchema, "i", aIndex);
         }
 

@@ -33,6 +33,9 @@ public class AnalyzeImpactJobTests
     static AnalyzeImpactJobTests()
     {
         TBaseCommon.DatabaseType = Edition.Edition.DatabaseType;
+        // The Oracle database the analyses validate on (the stand-in's, in a folder of this run) with the user SCOTT.
+        Environment.SetEnvironmentVariable("ORACLE_STANDIN_HOME", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N"))).FullName);
+        System.Data.OracleClient.OracleConnection.CreateDatabase("standin", "SCOTT", "tiger");
         TParaBase.InitReg();
         TParaBase.ShowUserExperienceFeedbackOnNextStartup = "F";
         typeof(TCommon).GetField("FProductIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.Drawing.SystemIcons.Application);
@@ -45,6 +48,9 @@ public class AnalyzeImpactJobTests
         vUI.SetApartmentState(ApartmentState.STA);
         vUI.IsBackground = true;
         vUI.Start();
+        // The test domain is unloaded after the run: the UI thread's message loop ends first, as a thread waiting in the
+        // X server's poll may miss the unload's abort and hang it.
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => { MainChildForm.Form?.BeginInvoke((Action)Application.ExitThread); vUI.Join(10000); };
         Assert.True(SpinWait.SpinUntil(() => vError != null || MainChildForm.Form != null && MainChildForm.Form.Visible && MainChildForm.Form.IsHandleCreated, 60000));
         Thread.Sleep(500);
         if (vError != null)
@@ -69,7 +75,7 @@ public class AnalyzeImpactJobTests
             return aFunc();
         IAsyncResult vCall = Form.BeginInvoke(aFunc);
         if (!vCall.AsyncWaitHandle.WaitOne(60000))
-            throw new TimeoutException("the UI thread does not answer; open: " + OnUI(OpenForms));
+            throw new TimeoutException("the UI thread does not answer");
         return (T)Form.EndInvoke(vCall);
     }
     static void OnUI(Action aAction) { OnUI(() => { aAction(); return 0; }); }
@@ -139,6 +145,31 @@ public class AnalyzeImpactJobTests
         Assert.All(vCreated, s => Assert.Equal(SetState.SetupAnalyzeSetting, s.State));
         Assert.Equal(4, vCreated.Select(s => s.ID).Distinct().Count());
         Assert.Equal(4, OnUI(() => ((System.ComponentModel.BindingList<Set>)((ucAIMSetTabHeadMidUI)vTab).SetList).Count));
+    }
+
+    const string Validation = "SCOTT@standin";
+
+    [Fact]
+    public void J3_The_indexing_analysis_is_set_up_with_a_connection_and_an_index_and_goes_on_to_choose_its_SQL()
+    {
+        ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
+        var vIndexPage = OnUI(() => Field<ucAIMAdviseIdxDetailsMidUI>(vAdvise, "ucAIMAdviseIdxDetailsMidUI1"));
+        Assert.Equal(AnalyzeType.Indexing, Current.AnalyzeType);
+        Assert.False(OnUI(() => Field<Control>(vAdvise, "btnSQL").Enabled));
+        ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager.ModifyConnection(new ZenmeMex.Oracle.ConnectionPoolWrapper.ConnectionProfile { ProfileString = Validation, UserName = "SCOTT", DataSource = "standin", Pin = "tiger", SavePin = true });
+        // The user picks the validation connection, then types an index to add in the index grid.
+        OnUI(() =>
+        {
+            var vChooser = Field<ZenmeMex.Oracle.Common.ucChooseConnection>(vIndexPage, "FConnection");
+            vChooser.lkpConnection.EditValue = vChooser.EnsureMatch(Validation);
+            DataTable vIndexes = (DataTable)Field<DataGridView>(vIndexPage, "FGrid").DataSource;
+            vIndexes.Rows.Add("Add", "SCOTT", "EMP", "EMP_DEPT_IX", "DEPTNO, ENAME");
+        });
+        Until(() => Current.AvailableIndex != null && Current.AvailableIndex.Count == 1 && Field<Control>(vAdvise, "btnSQL").Enabled);
+        Assert.Equal("SCOTT", Current.ValidateSQLParsingSchema);
+        Assert.Equal("DEPTNO ENAME", string.Join(" ", Current.AvailableIndex[0].TableObject.Columns.Select(c => c.Name)));
+        Click(vAdvise, "btnSQL_Click");
+        Until(() => Current.State == SetState.SetupSource && Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Visible);
     }
 }
 

@@ -165,9 +165,9 @@ public class AnalyzeImpactRuleTests
     [Fact]
     public void AIMState_tells_the_stages_apart()
     {
-        Assert.True(AIMState.IsSetupSourceStage(SetState.SetSourceFolder));
-        Assert.False(AIMState.IsSetupSourceStage(SetState.SetupCriteria));
-        Assert.False(AIMState.IsCollectStage(SetState.SetSourceSnapshot));
+        Assert.True(AIMState.IsSetupSourceStage(SetState.SetupCriteria));
+        Assert.False(AIMState.IsSetupSourceStage(SetState.SCFillingSQL));
+        Assert.False(AIMState.IsCollectStage(SetState.SetupAnalyzeSetting));
         Assert.True(AIMState.IsCollectingStage(SetState.SCFillingPlan));
         Assert.False(AIMState.IsCollectedStage(SetState.SCFillingSQL));
         Assert.True(AIMState.IsSetSourceCollectStage(SetState.SCStopped));

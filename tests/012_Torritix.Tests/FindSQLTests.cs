@@ -58,6 +58,9 @@ public partial class FindSQLTests
         lUI.SetApartmentState(ApartmentState.STA);
         lUI.IsBackground = true;
         lUI.Start();
+        // The test domain is unloaded after the run: the UI thread's message loop ends first, as a thread waiting in the
+        // X server's poll may miss the unload's abort and hang it.
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => { lForm?.BeginInvoke((Action)Application.ExitThread); lUI.Join(10000); };
         Assert.True(lReady.Wait(60000));
         if (lError != null) throw lError;
         Form = lForm;

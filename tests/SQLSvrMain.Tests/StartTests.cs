@@ -67,6 +67,9 @@ public class StartTests
         vUI.SetApartmentState(ApartmentState.STA);
         vUI.IsBackground = true;
         vUI.Start();
+        // The test domain is unloaded after the run: the UI thread's message loop ends first, as a thread waiting in the
+        // X server's poll may miss the unload's abort and hang it.
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => { MainChildForm.Form?.BeginInvoke((Action)Application.ExitThread); vUI.Join(10000); };
         Assert.True(SpinWait.SpinUntil(() => vError != null || MainChildForm.Form != null && MainChildForm.Form.Visible, 60000));
         if (vError != null)
             ExceptionDispatchInfo.Capture(vError).Throw();

@@ -1,0 +1,84 @@
+// Stand-in for the Oracle database server and its client, which can't be had here: System.Data.OracleClient's
+// OracleCommand. The SQL runs on the connection's SQLite file as it is (":name" bind variables are SQLite's too);
+// "CREATE USER name IDENTIFIED BY password" adds a user. Numbers come back as decimal, as Oracle NUMBERs do.
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace System.Data.OracleClient
+{
+    public sealed class OracleCommand : IDisposable
+    {
+        private static readonly Regex CreateUser = new Regex(@"^\s*CREATE\s+USER\s+""?([A-Za-z][\w$#]*)""?\s+IDENTIFIED\s+BY\s+""?([^""\s;]+)""?\s*;?\s*$", RegexOptions.IgnoreCase);
+
+        private readonly OracleConnection FConnection;
+
+        public OracleCommand(string aCommandText, OracleConnection aConnection)
+        {
+            CommandText = aCommandText;
+            FConnection = aConnection;
+        }
+
+        public string CommandText { get; set; }
+
+        public List<OracleParameter> Parameters { get; } = new List<OracleParameter>();
+
+        public object ExecuteScalar()
+        {
+            return Run(command => ToOracle(command.ExecuteScalar()));
+        }
+
+        public int ExecuteNonQuery()
+        {
+            Match user = CreateUser.Match(CommandText ?? "");
+            if (!user.Success)
+                return Run(command => command.ExecuteNonQuery());
+            OracleConnection.AddUser(Connection.Sqlite, user.Groups[1].Value, user.Groups[2].Value);
+            return 0;
+        }
+
+        private OracleConnection Connection
+        {
+            get
+            {
+                if (FConnection == null || FConnection.State != ConnectionState.Open)
+                    throw new InvalidOperationException("The connection is not open.");
+                return FConnection;
+            }
+        }
+
+        /// <summary>Runs the SQL with the parameters bound and SYS_CONTEXT answering for this session.</summary>
+        internal T Run<T>(Func<SqliteCommand, T> aWork)
+        {
+            using (SqliteCommand command = new SqliteCommand(CommandText, Connection.Sqlite))
+            {
+                foreach (OracleParameter parameter in Parameters)
+                    command.Parameters.Add(new SqliteParameter(parameter.ParameterName.StartsWith(":") ? parameter.ParameterName : ":" + parameter.ParameterName, parameter.Value ?? DBNull.Value));
+                string before = SysContextFunction.SessionUser;
+                SysContextFunction.SessionUser = FConnection.User;
+                try
+                {
+                    return aWork(command);
+                }
+                catch (SqliteException e)
+                {
+                    throw new OracleException(e.Message, e);
+                }
+                finally
+                {
+                    SysContextFunction.SessionUser = before;
+                }
+            }
+        }
+
+        /// <summary>A value as Oracle gives it: numbers as decimal.</summary>
+        internal static object ToOracle(object aValue)
+        {
+            return aValue is long || aValue is int || aValue is short || aValue is byte || aValue is double || aValue is float ? Convert.ToDecimal(aValue) : aValue;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
