@@ -59,6 +59,8 @@ namespace ZenmeMex.Main
             frmMain vForm = new frmMain(Modules);
             vForm.Tabs.CreatePreferences = CreatePreferences;
             MainChildForm.Form = vForm;
+            // The message boxes and the pages that size themselves on the program's window find it here.
+            ZenmeMex.MessageBox.ShowMessage.OwnerForm = vForm;
             TSingleton.Instance.InitSingleton(vForm.Handle, DatabaseType);
             Started?.Invoke(vForm);
             return vForm;

@@ -162,11 +162,6 @@ namespace ZenmeMex.SQLWorkload
         SGA_Schema_Instances, SGA_Shared_SQL_Instances,
         CompareHidden,
         CriteriaHidden,
-        DatabaseTime,
-        DeltaCostPercentage,
-        Executions,
-        OracleDBTime,
-        PlanCost,
     }
 
     public enum Goal

@@ -677,9 +677,8 @@ default:
         }
         private void UpdateSetState(Set aSet)
         {
-            // None_Done is treated as "no state in this reply", so the screens keep their current
-            // state.
-            if (aSet.State != SetState.None_Done)
+            // None is "no state in this reply", so the screens keep their current state.
+            if (aSet.State != SetState.None)
             {
                 this.ExecuteInUI(new TCommandWithCallerID(ControllerAction.UpdateSetState, AIMControl.Tab), aSet);
 

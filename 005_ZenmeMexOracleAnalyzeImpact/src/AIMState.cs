@@ -37,8 +37,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             switch (aSetState)
             {
-                case SetState.SCStopping:
-                case SetState.SCStopped:
+                case SetState.SCAbortingSQL:
+                case SetState.SCAbortedSQL:
                 case SetState.SCRestarting:
                 case SetState.SCPausingPlan:
                     return true;
@@ -58,7 +58,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             {
                 case SetState.SCSQLFilled:
                 case SetState.SCFillingSQL:
-                case SetState.SCFilledSQL:
+                case SetState.SCPlanFilled:
                 case SetState.SCPausedPlan:
                 case SetState.SCFillingPlan:
                     return true;
@@ -129,11 +129,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             switch (aSetState)
             {
-                case SetState.CheckSet:
-                case SetState.RecheckSet:
-                case SetState.SummaryReport:
-                case SetState.SQLDetailReport:
-                case SetState.ObjDetailReport:
+                case SetState.AIAnalyzing:
+                case SetState.AIStoppingAnalyze:
+                case SetState.AIStoppedAnalyze:
+                case SetState.AIErrorAnalyze:
+                case SetState.AIAnalyzed:
                     return true;
                 default:
                     return false;

@@ -31,13 +31,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             FButtons.Controls.Add(button);
         }
 
-        /// <summary>Opens the criteria page on the chosen source.</summary>
+        /// <summary>Opens the criteria page on the chosen source, its connection the analysis's validation connection.</summary>
         public void ChooseSource(CollectSource aSource)
         {
             if (CurrentSet == null)
                 return;
             Navigate(AIMControl.CollectCriteria);
             BaseExecuteUIToUI(UIToUI.CollectCriteriaStartingSource, AIMControl.CollectCriteria, aSource);
+            BaseExecuteUIToUI(UIToUI.CollectCriteriaDefaultConnection, AIMControl.CollectCriteria, null);
         }
 
         public void SetRichTextEditBackColor(Color aColor)

@@ -728,10 +728,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		private void InitTimeslottedChart()
 		{
 			ucCriteriaTimeChangeChart1.OnSelectionChanged += ucCriteriaTimeChangeChart1_OnSelectionChanged;
-			// Up to four series. Plan cost and delta cost percentage are shown, with totals on.
+			// Up to four series. The plan cost is shown, with totals on (the projection chart has no delta-cost series).
 			ucCriteriaTimeChangeChart1.SetMaxNumOfSeries(4);
-			ucCriteriaTimeChangeChart1.ShowSeries(CriteriaGraphData.PlanCost, true);
-			ucCriteriaTimeChangeChart1.ShowSeries(CriteriaGraphData.DeltaCostPercentage, true);
+			ucCriteriaTimeChangeChart1.ShowSeries(CriteriaGraphData.Cost, true);
 			ucCriteriaTimeChangeChart1.ToggleShowTotal(true);
 		}
 

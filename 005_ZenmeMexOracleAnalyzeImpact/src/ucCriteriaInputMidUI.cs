@@ -233,18 +233,18 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 this.ucCriteriaTimeChart1.OnRefreshChart += this.ucCriteriaChart1_OnRefreshChart;
                 this.ucCriteriaTimeChart1.OnSelectionChanged += this.ucCriteriaTimeChart1_OnSelectionChanged;
                 this.ucCriteriaTimeChart1.SetMaxNumOfSeries(12);
-                this.ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.OracleDBTime, true);
-                this.ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.Executions, true);
-                this.ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.DatabaseTime, true);
+                this.ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.Time, true);
+                this.ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.CPU, true);
+                this.ucCriteriaTimeChart1.ShowSeries(CriteriaGraphData.IO, true);
                 this.ucCriteriaTimeChart1.ToggleShowTotal(false);
                 this.ucCriteriaItemChart1.OnGetFieldName += this.ucCriteriaChart1_OnGetFieldName;
                 this.ucCriteriaItemChart1.OnGetToolTip += this.ucCriteriaItemChart1_OnGetToolTip;
                 this.ucCriteriaItemChart1.OnRefreshChart += this.ucCriteriaChart1_OnRefreshChart;
                 this.ucCriteriaItemChart1.OnSelectionChanged += this.ucCriteriaItemChart1_OnSelectionChanged;
                 ucCriteriaItemChart1.SetMaxNumOfSeries(10);
-                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.OracleDBTime, true);
-                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.Executions, true);
-                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.DatabaseTime, true);
+                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.Time, true);
+                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.CPU, true);
+                ucCriteriaItemChart1.ShowSeries(CriteriaGraphData.IO, true);
                 ucCriteriaItemChart1.ToggleShowTotal(false);
                 this.ucCriteriaAWR1.OnDateChanged += this.ucCriteria_OnDateChanged;
                 this.ucCriteriaAWR1.OnDropDownEditValueChanged += this.dropdown_EditValueChanged;
@@ -1076,15 +1076,18 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     // to this list.
                     switch (this.CurrentSet.State)
                     {
-                        case SetState.CollectStarting:
-                        case SetState.Collecting:
-                        case SetState.CollectedCriteria:
-                        case SetState.Collected:
-                        case SetState.Stopped:
-                        case SetState.NoSQLFound:
-                        case SetState.SQLAnalyzed:
-                        case SetState.AIAnalyzed:
-                        case SetState.CodeOnly:
+                        case SetState.SCSQLFilled:
+                        case SetState.SCErrorFillingSQL:
+                        case SetState.SCFillingSQL:
+                        case SetState.SCAbortingSQL:
+                        case SetState.SCAbortedSQL:
+                        case SetState.SCRestarted:
+                        case SetState.SCRestarting:
+                        case SetState.SCPlanFilled:
+                        case SetState.SCFillingPlan:
+                        case SetState.SCPausedPlan:
+                        case SetState.SCPausingPlan:
+                        case SetState.SCErrorFillingPlan:
                             rtf = rcAIM.TheCriteriaCannotBeModifiedAsSQLCollectionHasBeenStartedClickToRecollectSQL;
                             break;
                         default:

@@ -130,7 +130,6 @@ namespace AIMEngine
                         string text = Value(request.Element("ScanText"));
                         XElement set = new XElement("Set", new XAttribute("id", (string)request.Attribute("id") ?? ""),
                             ScannedSQLs(Statements(string.IsNullOrEmpty(text) ? Text(scan) : text), "Scan"));
-                        aProgress?.Invoke(Sets(set));
                         return Sets(set);
                     }
                 case "AIMStartCollect":
@@ -215,7 +214,9 @@ namespace AIMEngine
 
         #region Collect, validate, analyse
 
-        /// <summary>A manual-input source gives its scanned statements as the set's SQL, then their plans; the other sources need a database.</summary>
+        /// <summary>A manual-input source gives its scanned statements as the set's SQL (sent as included, UIaction
+        /// IncludeIgnoredSQL, with which the host stores them; no source information or keys from typed SQL), then their
+        /// plans; the other sources need a database.</summary>
         private static XElement Collect(XElement aSet, Action<XElement> aProgress)
         {
             XElement criteria = aSet.Element("CollectCriteria");
@@ -234,7 +235,8 @@ namespace AIMEngine
             {
                 string text = Value(s.Element("SQLText")) ?? "";
                 return new XElement("SQL", new XAttribute("id", (i + 1).ToString()), new XAttribute("CollectedSQLID", (i + 1).ToString()),
-                    new XAttribute("type", StatementType(text)), new XElement("SQLText", text), new XElement("SQLTextShort", text.Length > 60 ? text.Substring(0, 60) : text));
+                    new XAttribute("UIaction", "IncludeIgnoredSQL"), new XAttribute("type", StatementType(text)), new XElement("SQLText", text), new XElement("SQLTextShort", text.Length > 60 ? text.Substring(0, 60) : text),
+                    new XElement("SQLInfo"), new XElement("SQLKey"));
             })));
             Dictionary<string, int> counts = aSet.Element("SQLs").Elements().GroupBy(s => (string)s.Attribute("type")).ToDictionary(g => g.Key, g => g.Count());
             Func<string, string> count = t => (counts.ContainsKey(t) ? counts[t] : 0).ToString();

@@ -38,6 +38,13 @@ public class AnalyzeImpactJobTests
         System.Data.OracleClient.OracleConnection.CreateDatabase("standin", "SCOTT", "tiger");
         TParaBase.InitReg();
         TParaBase.ShowUserExperienceFeedbackOnNextStartup = "F";
+        // The fonts and classification rules an installed program starts from (the parameter store has no defaults
+        // and the default rule text is not in the source), as tests/017 seeds them.
+        var vFonts = new Dictionary<TParaBase.SSParameterKey, string> { { TParaBase.SSParameterKey.SSCommonSQLTextFontName, "Courier New" },
+            { TParaBase.SSParameterKey.SSCommonSQLTextFontSize, "10" }, { TParaBase.SSParameterKey.SSCommonDataGridFontName, "Tahoma" }, { TParaBase.SSParameterKey.SSCommonDataGridFontSize, "8.25" } };
+        foreach (var f in vFonts) ZenmeMex.SQLSvr.ConnectionPoolWrapper.TConnectionManager.SetParameterValue(f.Key, f.Value);
+        TParaBase.regHKCUParameter.CreateSubKey("General").CreateSubKey("SQL Classification").CreateSubKey("Rules").SetValue("R006_1",
+            "<Rule RuleID=\"R006_1\" Type=\"R006\" Enabled=\"True\" Classification=\"complex\"><Name>Big sorts</Name><Operation>Sort</Operation><Size>5000</Size></Rule>");
         typeof(TCommon).GetField("FProductIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.Drawing.SystemIcons.Application);
         Exception vError = null;
         Thread vUI = new Thread(() =>
@@ -75,7 +82,7 @@ public class AnalyzeImpactJobTests
             return aFunc();
         IAsyncResult vCall = Form.BeginInvoke(aFunc);
         if (!vCall.AsyncWaitHandle.WaitOne(60000))
-            throw new TimeoutException("the UI thread does not answer");
+            throw new TimeoutException("the UI thread does not answer; open: " + OpenForms());
         return (T)Form.EndInvoke(vCall);
     }
     static void OnUI(Action aAction) { OnUI(() => { aAction(); return 0; }); }
@@ -170,6 +177,50 @@ public class AnalyzeImpactJobTests
         Assert.Equal("DEPTNO ENAME", string.Join(" ", Current.AvailableIndex[0].TableObject.Columns.Select(c => c.Name)));
         Click(vAdvise, "btnSQL_Click");
         Until(() => Current.State == SetState.SetupSource && Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Visible);
+    }
+
+    /// <summary>A link of the manual input page (the scan runs in the scan dialog): waits for the dialog's statements and accepts them.</summary>
+    static void ScanThrough(Action aLink)
+    {
+        var vScanDialog = Modal<ZenmeMex.SQLSvr.SQLWorkload.frmScan>(aLink);
+        ucScanMidUI vScan = OnUI(() => vScanDialog.Controls.OfType<ucScanMidUI>().Single());
+        Until(() => vScan.ucScanUI1.btnOK.Enabled);
+        OnUI(() => vScan.ucScanUI1.btnOK.PerformClick());
+        Until(() => !vScanDialog.Visible);
+    }
+
+    [Fact]
+    public void J4_SQL_is_added_by_manual_input_and_by_scanning_a_file()
+    {
+        OnUI(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Controls.Find("btnManual", true).OfType<Button>().Single().PerformClick());
+        ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
+        ucManualInputMidUI vManual = OnUI(() => Field<ucManualInputMidUI>(vCriteria, "ucManualInput1"));
+        Until(() => vCriteria.Visible && vManual.Visible);
+        Assert.False(OnUI(() => Field<Control>(vCriteria, "btnCollect").Enabled));
+        // Typed SQL, pasted from the clipboard.
+        OnUI(() => Clipboard.SetText("SELECT e.ename FROM emp e WHERE e.deptno = 10"));
+        ScanThrough(() => Call(vManual, "ucManualInputUI1_OnClickPasteFromClipboard", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+        // A file's statements (the file dialog's choice).
+        string vFile = Path.Combine(Path.GetTempPath(), "aim_workload.sql");
+        File.WriteAllText(vFile, "UPDATE emp SET sal = sal * 2 WHERE deptno = 20;\n\nSELECT d.dname FROM dept d JOIN emp e ON e.deptno = d.deptno WHERE e.job = 'CLERK';\n");
+        ScanThrough(() => Call(vManual, "ScanFile", ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria.NewFile(vFile), File.ReadAllText(vFile), null));
+        var vRows = OnUI(() => vManual.ScannedSQLs.ToList());
+        Assert.Equal(new[] { "Clipboard", "File", "File" }, vRows.Select(q => q.SourceType).ToArray());
+        Assert.StartsWith("UPDATE emp", vRows[1].SQLText);
+        Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
+    }
+
+    [Fact]
+    public void J5_The_SQL_is_collected_with_its_plans_and_the_analysis_runs()
+    {
+        ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
+        Click(vCriteria, "btnCollect_Click");
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Field<Control>(vCollect, "btnAnalyze").Enabled);
+        Assert.Equal(3, Current.SQLs.Count);
+        Assert.StartsWith("UPDATE emp", Current.SQLs[1].SQLText);
+        Click(vCollect, "btnAnalyze_Click");
+        Until(() => Current.State == SetState.AIAnalyzed && Field<Control>(vCollect, "btnAnalyze").Enabled);
     }
 }
 

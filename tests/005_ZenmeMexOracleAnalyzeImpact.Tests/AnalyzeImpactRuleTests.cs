@@ -170,8 +170,9 @@ public class AnalyzeImpactRuleTests
         Assert.False(AIMState.IsCollectStage(SetState.SetupAnalyzeSetting));
         Assert.True(AIMState.IsCollectingStage(SetState.SCFillingPlan));
         Assert.False(AIMState.IsCollectedStage(SetState.SCFillingSQL));
-        Assert.True(AIMState.IsSetSourceCollectStage(SetState.SCStopped));
-        Assert.True(AIMState.IsImpactStage(SetState.SummaryReport));
-        Assert.False(AIMState.IsImpactStage(SetState.AIAnalyzed));
+        Assert.True(AIMState.IsSetSourceCollectStage(SetState.SCAbortedSQL));
+        Assert.True(AIMState.IsCollectStageCanStartProcess(SetState.SCPlanFilled));
+        Assert.True(AIMState.IsImpactStage(SetState.AIAnalyzed));
+        Assert.False(AIMState.IsImpactStage(SetState.SCPlanFilled));
     }
 }
