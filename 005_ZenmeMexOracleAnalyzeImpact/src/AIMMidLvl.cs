@@ -1,6 +1,7 @@
 // Written for the build: no copy came with the source. The base of Analyze Impact's mid-level controls (on the model
 // of Optimize Indexes' UIAMidLvl): the current set shared by every page, navigation and the controller calls.
 using System;
+using System.Collections.Generic;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
 
@@ -100,10 +101,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             return true;
         }
 
+        /// <summary>Loads the set's impacts with their summaries into it; its callers read them as soon as this returns.</summary>
         protected void LoadImpactSummary(Set aSet)
         {
-            if (aSet != null && ConcurrentAdd(aSet.ID, Processing.LoadImpactSummary))
-                ExecuteInController_Dispatcher(AIMCommand.LoadImpactSummary, aSet.IDCopy());
+            if (aSet == null)
+                return;
+            foreach (Set loaded in ExecuteInController(AIMCommand.LoadImpactSummary, aSet.IDCopy()) as List<Set> ?? new List<Set>())
+                if (loaded.ID == aSet.ID && loaded.Impacts != null)
+                    aSet.Impacts = loaded.Impacts;
         }
 
         protected override string GetConcurrentRunningMessage()

@@ -61,7 +61,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             if (OnGetSQLDetails != null)
                 OnGetSQLDetails(ref sqls);
             FSQLTable.Rows.Clear();
-            FSQLTable.Rows.Add(Row("SQL", "Status", "Cost before", "Cost after"));
+            FSQLTable.Rows.Add(Row("SQL", "Status", "Cost before", "Cost reduction"));
             if (sqls != null)
                 foreach (DataRow sql in sqls.Rows)
                     FSQLTable.Rows.Add(Row(sql["Name"], sql["Status"], sql["PlanCost"], sql["ImprovedCost"]));

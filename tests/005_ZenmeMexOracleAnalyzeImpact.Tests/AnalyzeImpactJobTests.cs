@@ -222,6 +222,35 @@ public class AnalyzeImpactJobTests
         Click(vCollect, "btnAnalyze_Click");
         Until(() => Current.State == SetState.AIAnalyzed && Field<Control>(vCollect, "btnAnalyze").Enabled);
     }
+
+    [Fact]
+    public void J6_The_result_page_opens_on_the_analysiss_impact()
+    {
+        Click(Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI"), "btnAnalyze_Click");
+        ucAIMImpactDetailMidUI vDetail = Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI");
+        Until(() => vDetail.Visible && Current.Impacts != null && Current.Impacts.Count > 0);
+        // The engine's summary of the index's impact: the three statements all filter EMP on DEPTNO and use it.
+        ImpactSummary vSummary = Current.Impacts[0].Summary;
+        Assert.Equal(3, vSummary.AnalyzedSQL);
+        Assert.Equal(3, vSummary.Structure);
+    }
+
+    [Fact]
+    public void J7_The_report_opens_from_the_summarys_Report_link()
+    {
+        ucAIMImpactDetailsSummary vSummary = OnUI(() => Field<ucAIMImpactDetailsSummary>(Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI"), "ucAIMImpactDetailsSummary1"));
+        OnUI(() => Call(vSummary, "hypDetails_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+        DevExpress.XtraPrinting.Preview.PrintPreviewFormEx vPreview = null;
+        Until(() => (vPreview = Application.OpenForms.OfType<DevExpress.XtraPrinting.Preview.PrintPreviewFormEx>().FirstOrDefault(f => f.Visible)) != null);
+        string vText = Path.Combine(Path.GetTempPath(), "aim_report.txt");
+        OnUI(() => vPreview.PrintingSystem.ExportToText(vText));
+        // The summary and one row per statement: each uses the index, its plan cost cut by 60%.
+        string[] vLines = File.ReadAllLines(vText);
+        Assert.Contains(vLines, l => l.Contains("Analyzed SQL: 3   Affected SQL: 3"));
+        Assert.Equal(3, vLines.Count(l => l.Contains("\tOK\t") && l.EndsWith("\t0.6")));
+        OnUI(() => vPreview.Close());
+    }
+
 }
 
 /// <summary>Runs the job tests in the order of their names.</summary>

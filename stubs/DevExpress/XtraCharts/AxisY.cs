@@ -4,5 +4,6 @@ namespace DevExpress.XtraCharts
     public class AxisY : AxisYBase
     {
         public AxisY() : base("Primary AxisY") { }
+        protected AxisY(string name) : base(name) { }
     }
 }
