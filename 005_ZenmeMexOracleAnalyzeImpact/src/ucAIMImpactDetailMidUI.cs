@@ -94,7 +94,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             RegisterBaseUserControl(aAIMBaseUI, AIMControl.ImpactDetail);
 
             this.ucAIMImpactDetailsSummary1.LinkBaseUserControl(aAIMBaseUI);
-            this.ucAIMImpactDetailListOfSQLMidUICostOnly.RegisterBaseUserControl(aAIMBaseUI, AIMControl.ImpactDetailSummary);
+            this.ucAIMImpactDetailListOfSQLMidUICostOnly.RegisterBaseUserControl(aAIMBaseUI, AIMControl.ImpactDetailSQLList);
             this.ucAIMReport1.RegisterBaseUserControl(aAIMBaseUI, AIMControl.ImpactDetailReport);
             this.ucAIMImpactDetailIndexMidUI1.RegisterBaseUserControl(aAIMBaseUI, AIMControl.ImpactDetailIndex);
             this.ucAIMImpactDetailSQLMidUI1.RegisterBaseUserControl(aAIMBaseUI, AIMControl.ImpactDetailSQL);

@@ -139,9 +139,16 @@ namespace AIMEngine
                     return Validate(Stored(request), aProgress);
                 case "AIMStartAnalysis":
                     return Analyze(Stored(request), aProgress);
+                case "AIMLoadImpactSQLDetail":
+                    {
+                        // The statements asked for, of the impact asked for.
+                        XElement set = new XElement(Stored(request));
+                        HashSet<string> asked = new HashSet<string>(request.Descendants("Impact").Descendants("SQL").Select(q => (string)q.Attribute("id")));
+                        set.Descendants("Impact").Elements("SQLs").Elements("SQL").Where(q => !asked.Contains((string)q.Attribute("id"))).Remove();
+                        return Sets(set);
+                    }
                 case "AIMLoadSet":
                 case "AIMLoadImpactSummary":
-                case "AIMLoadImpactSQLDetail":
                 case "AIMLoadImpactSQLIndex":
                 case "AIMLoadImpactDBDifference":
                 case "AIMLoadSQLDetail":
@@ -302,6 +309,8 @@ namespace AIMEngine
             public string Name, Table;
             public List<string> Columns;
             public bool Added;
+            /// <summary>The set's IndexObj element (none for an index of a pre-script).</summary>
+            public XElement Source;
         }
 
         /// <summary>The set's available indexes (IndexObj elements; the error attribute's bit 0x100 marks one to drop).</summary>
@@ -312,7 +321,8 @@ namespace AIMEngine
                 Name = Value(i.Element("Name")) ?? "",
                 Table = (Value(i.Descendants("TableObj").Elements("Name").FirstOrDefault()) ?? "").ToUpperInvariant(),
                 Columns = i.Descendants("Column").Select(c => (Value(c.Element("Name")) ?? c.Value).Trim().ToUpperInvariant()).ToList(),
-                Added = ((uint.TryParse((string)i.Attribute("error") ?? "0", out uint status) ? status : 0) & 0x100) == 0
+                Added = ((uint.TryParse((string)i.Attribute("error") ?? "0", out uint status) ? status : 0) & 0x100) == 0,
+                Source = i
             }).ToList();
             // A custom analysis's pre-script may create indexes: CREATE [UNIQUE|BITMAP] INDEX name ON table (columns).
             foreach (Match m in Regex.Matches(Value(aSet.Descendants("PreScript").Elements("Content").FirstOrDefault()) ?? "",
@@ -350,6 +360,7 @@ namespace AIMEngine
             XElement impactSQLs = new XElement("SQLs");
             int structure = 0, costOnly = 0, analyzed = 0;
             HashSet<string> usedIndexes = new HashSet<string>();
+            Dictionary<TIndex, List<string>> sqlsOfIndex = indexes.ToDictionary(i => i, i => new List<string>());
             foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL"))
             {
                 string text = (string)sql.Element("SQLText") ?? "";
@@ -369,7 +380,10 @@ namespace AIMEngine
                 if (status == "OK") structure++;
                 else if (status == "CostChangeOnly") costOnly++;
                 foreach (TIndex index in used)
+                {
                     usedIndexes.Add(index.Name);
+                    sqlsOfIndex[index].Add((string)sql.Attribute("id"));
+                }
                 impactSQLs.Add(new XElement("SQL", new XAttribute("id", (string)sql.Attribute("id")), new XAttribute("CollectedSQLID", (string)sql.Attribute("id")),
                     new XAttribute("type", (string)sql.Attribute("type") ?? "Unknown"), new XAttribute("AffectedSQLStatus", status),
                     new XElement("SQLText", text), Stat("PlanStat", before), ChartStat("ImprovedPlanStat", before, after),
@@ -380,7 +394,14 @@ namespace AIMEngine
                 new XElement("SQL", new XAttribute("AffectedAll", affected), new XAttribute("AnalyzedAll", analyzed), new XAttribute("NoChange", analyzed - affected), new XAttribute("Invalid", 0)),
                 new XElement("Index", new XAttribute("AffectedAll", usedIndexes.Count), new XAttribute("All", indexes.Count(i => i.Added))));
             aSet.Elements("Impacts").Remove();
-            aSet.Add(new XElement("Impacts", new XElement("Impact", new XAttribute("id", "1"), summary, impactSQLs)));
+            // The statements by timeslot: manual input has no time, so all fall in the total.
+            XElement timeslots = new XElement("TimeslotRefSQL", new XElement("Timeslot", new XAttribute("id", "Total"),
+                string.Join(",", impactSQLs.Elements("SQL").Select(s => (string)s.Attribute("id")))));
+            // The added indexes the set names, each with the statements that use it.
+            XElement impactIndexes = new XElement("Indexes", indexes.Where(i => i.Added && i.Source != null).Select(i => new XElement("Index",
+                new XAttribute("id", i.Name), new XAttribute("NumSQL", sqlsOfIndex[i].Count), new XAttribute("AffectedIndexStatus", "OK"), new XElement(i.Source),
+                new XElement("SQLs", sqlsOfIndex[i].Select(q => new XElement("SQL", new XAttribute("id", q)))))));
+            aSet.Add(new XElement("Impacts", new XElement("Impact", new XAttribute("id", "1"), summary, impactSQLs, impactIndexes, timeslots)));
             SetState(aSet, "AIAnalyzed", aProgress);
             return Sets(aSet);
         }

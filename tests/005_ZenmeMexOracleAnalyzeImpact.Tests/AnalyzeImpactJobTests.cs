@@ -221,10 +221,14 @@ public class AnalyzeImpactJobTests
         Assert.StartsWith("UPDATE emp", Current.SQLs[1].SQLText);
         Click(vCollect, "btnAnalyze_Click");
         Until(() => Current.State == SetState.AIAnalyzed && Field<Control>(vCollect, "btnAnalyze").Enabled);
+        // The analysis's last replies (its result, then its end) reach the pages before the user goes on.
+        object vController = AIMController.GetInstance(null);
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        Until(() => !(bool)vBusy.GetValue(vController));
     }
 
     [Fact]
-    public void J6_The_result_page_opens_on_the_analysiss_impact()
+    public void J6_The_result_shows_the_summary_an_indexs_page_and_a_statements_page()
     {
         Click(Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI"), "btnAnalyze_Click");
         ucAIMImpactDetailMidUI vDetail = Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI");
@@ -233,6 +237,27 @@ public class AnalyzeImpactJobTests
         ImpactSummary vSummary = Current.Impacts[0].Summary;
         Assert.Equal(3, vSummary.AnalyzedSQL);
         Assert.Equal(3, vSummary.Structure);
+        // The summary lists the three statements and the index; the index's page lists the statements that use it,
+        // and a statement's page, opened from there, shows its text.
+        ucAIMImpactDetailsSummary vSummaryPage = OnUI(() => Field<ucAIMImpactDetailsSummary>(vDetail, "ucAIMImpactDetailsSummary1"));
+        var vList = OnUI(() => Field<ucAIMImpactDetailListOfSQLMidUI>(vSummaryPage, "ucAIMImpactDetailListOfSQLMidUI1"));
+        Until(() => Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(vList, "ucImpactedSQLGrid1").GridView.RowCount == 3);
+        RecommendedIndex vIndex = Current.Impacts[0].Indexes.Single();
+        Assert.Equal("EMP_DEPT_IX", vIndex.Name);
+        OnUI(() => Call(vSummaryPage, "ucVirtualIndex1_OnClickIndexName", vIndex.IndexObject));
+        ucAIMImpactDetailIndexMidUI vIndexPage = OnUI(() => Field<ucAIMImpactDetailIndexMidUI>(vDetail, "ucAIMImpactDetailIndexMidUI1"));
+        var vGrid = OnUI(() => Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(vIndexPage, "ucImpactedSQLGrid1"));
+        Until(() => vIndexPage.Visible && vGrid.GridView.RowCount == 3);
+        // (The UPDATE, which is not the impact's first statement.)
+        WorkloadSQL vChosen = OnUI(() =>
+        {
+            int vRow = Enumerable.Range(0, 3).Single(r => ((WorkloadSQL)vGrid.GetRow(r)).SQLText.StartsWith("UPDATE"));
+            vGrid.FocusedRowHandle = vRow;
+            Call(vIndexPage, "gridSQL_QA_FireActionEvent", vRow, 0, "ViewDetail");
+            return (WorkloadSQL)vGrid.GetRow(vRow);
+        });
+        ucAIMImpactDetailSQLMidUI vSQLPage = OnUI(() => Field<ucAIMImpactDetailSQLMidUI>(vDetail, "ucAIMImpactDetailSQLMidUI1"));
+        Until(() => vSQLPage.Visible && Field<SQLTextEditorCtrl>(vSQLPage, "sqlTextEditorCtrl1").syeSQLText.Text == vChosen.SQLText);
     }
 
     [Fact]

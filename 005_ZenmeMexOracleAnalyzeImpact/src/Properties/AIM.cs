@@ -222,8 +222,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         ImpactDetailSQLInvalid = 24,
         ImpactDetailIndexScript = 25,
         ImpactDetailSQLUnchanged,
-        ImpactDetailSQLDetailForIndex,
-        AIMResultSummarySQLExecutionFailedView,
+        // (The index page's names for the statement pages.)
+        ImpactDetailSQLDetailForIndex = ImpactDetailSQL,
+        AIMResultSummarySQLExecutionFailedView = ImpactDetailSQLInvalid,
     }
 
     #endregion

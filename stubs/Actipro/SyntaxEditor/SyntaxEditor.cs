@@ -82,7 +82,16 @@ namespace ActiproSoftware.SyntaxEditor
             OnDocumentTextChanged(e);
         }
 
-        private void Document_StyleChanged(object sender, EventArgs e) { ShowDocument(); }
+        // A style change while the box holds typed text the document has not yet taken (a subclass's OnTextChanged
+        // that sets the language before this class's) waits for that text.
+        private void Document_StyleChanged(object sender, EventArgs e) { if (base.Text == FDocument.Text) ShowDocument(); }
+
+        /// <summary>Text set by code goes to the document, which shows it.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { if (FDocument == null || FShowing) base.Text = value; else FDocument.Text = value ?? ""; }
+        }
 
         private void Renderer_Changed(object sender, EventArgs e)
         {
@@ -99,9 +108,17 @@ namespace ActiproSoftware.SyntaxEditor
             {
                 int lStart = SelectionStart, lLength = SelectionLength;
                 base.ReadOnly = FDocument.ReadOnly;
-                if (base.Text != FDocument.Text) base.Text = FDocument.Text;
-                else { SelectAll(); SelectionColor = ForeColor; SelectionBackColor = BackColor; SelectionFont = Font; }
-                FDocument.Paint(this);
+                // Colours are put on by selecting, which scrolls the box, and Mono's scroll may wait for ever: they are put
+                // on a box off the screen, whose RTF this one takes.
+                using (RichTextBox lBox = new RichTextBox { Font = Font, ForeColor = ForeColor, BackColor = BackColor, WordWrap = false })
+                {
+                    lBox.Text = FDocument.Text;
+                    FDocument.Paint(lBox);
+                    // (Mono ends its RTF with a paragraph mark that would read back as a line end.)
+                    string lRtf = lBox.Rtf;
+                    int lEnd = lRtf.LastIndexOf("\\par");
+                    Rtf = lEnd < 0 ? lRtf : lRtf.Remove(lEnd, 4);
+                }
                 Select(Math.Min(lStart, TextLength), Math.Max(0, Math.Min(lLength, TextLength - lStart)));
             }
             finally { FShowing = false; }
