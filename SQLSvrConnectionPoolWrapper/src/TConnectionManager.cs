@@ -583,7 +583,17 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
             }
         }
 
-        /// <summary>The stored value, "" when there is none; read once and then kept until ReinitParam.</summary>
+        /// <summary>
+        /// The values a first run starts from, for the parameters the program cannot start without (the fonts of the
+        /// SQL text and the grids, which it builds from their name and size).
+        /// </summary>
+        private static readonly Dictionary<string, string> FDefaults = new Dictionary<string, string>
+        {
+            { "SSCommonSQLTextFontName", "Courier New" }, { "SSCommonSQLTextFontSize", "10" },
+            { "SSCommonDataGridFontName", "Tahoma" }, { "SSCommonDataGridFontSize", "8.25" },
+        };
+
+        /// <summary>The stored value, else its first-run value, else ""; read once and then kept until ReinitParam.</summary>
         public static string GetStrParameterValue(Enum aKey)
         {
             lock (FParameters)
@@ -591,7 +601,8 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
                 string value;
                 if (!FParameters.TryGetValue(aKey.ToString(), out value))
                 {
-                    value = Convert.ToString(ParameterKey().GetValue(aKey.ToString(), ""));
+                    string lDefault;
+                    value = Convert.ToString(ParameterKey().GetValue(aKey.ToString(), FDefaults.TryGetValue(aKey.ToString(), out lDefault) ? lDefault : ""));
                     FParameters[aKey.ToString()] = value;
                 }
                 return value;

@@ -38,13 +38,6 @@ public class AnalyzeImpactJobTests
         System.Data.OracleClient.OracleConnection.CreateDatabase("standin", "SCOTT", "tiger");
         TParaBase.InitReg();
         TParaBase.ShowUserExperienceFeedbackOnNextStartup = "F";
-        // The fonts and classification rules an installed program starts from (the parameter store has no defaults
-        // and the default rule text is not in the source), as tests/017 seeds them.
-        var vFonts = new Dictionary<TParaBase.SSParameterKey, string> { { TParaBase.SSParameterKey.SSCommonSQLTextFontName, "Courier New" },
-            { TParaBase.SSParameterKey.SSCommonSQLTextFontSize, "10" }, { TParaBase.SSParameterKey.SSCommonDataGridFontName, "Tahoma" }, { TParaBase.SSParameterKey.SSCommonDataGridFontSize, "8.25" } };
-        foreach (var f in vFonts) ZenmeMex.SQLSvr.ConnectionPoolWrapper.TConnectionManager.SetParameterValue(f.Key, f.Value);
-        TParaBase.regHKCUParameter.CreateSubKey("General").CreateSubKey("SQL Classification").CreateSubKey("Rules").SetValue("R006_1",
-            "<Rule RuleID=\"R006_1\" Type=\"R006\" Enabled=\"True\" Classification=\"complex\"><Name>Big sorts</Name><Operation>Sort</Operation><Size>5000</Size></Rule>");
         typeof(TCommon).GetField("FProductIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.Drawing.SystemIcons.Application);
         Exception vError = null;
         Thread vUI = new Thread(() =>
