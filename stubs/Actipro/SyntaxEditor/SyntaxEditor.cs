@@ -108,17 +108,12 @@ namespace ActiproSoftware.SyntaxEditor
             {
                 int lStart = SelectionStart, lLength = SelectionLength;
                 base.ReadOnly = FDocument.ReadOnly;
-                // Colours are put on by selecting, which scrolls the box, and Mono's scroll may wait for ever: they are put
-                // on a box off the screen, whose RTF this one takes.
-                using (RichTextBox lBox = new RichTextBox { Font = Font, ForeColor = ForeColor, BackColor = BackColor, WordWrap = false })
-                {
-                    lBox.Text = FDocument.Text;
-                    FDocument.Paint(lBox);
-                    // (Mono ends its RTF with a paragraph mark that would read back as a line end.)
-                    string lRtf = lBox.Rtf;
-                    int lEnd = lRtf.LastIndexOf("\\par");
-                    Rtf = lEnd < 0 ? lRtf : lRtf.Remove(lEnd, 4);
-                }
+                // Colours are put on by selecting, which scrolls the box, and Mono's scroll may wait for ever: this box
+                // takes the RTF of the document painted off screen (less Mono's closing paragraph mark, which would read
+                // back as a line end).
+                string lRtf = FDocument.GetTextAsRtf(Font, LineTerminator.Platform);
+                int lEnd = lRtf.LastIndexOf("\\par");
+                Rtf = lEnd < 0 ? lRtf : lRtf.Remove(lEnd, 4);
                 Select(Math.Min(lStart, TextLength), Math.Max(0, Math.Min(lLength, TextLength - lStart)));
             }
             finally { FShowing = false; }
