@@ -26,7 +26,8 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
         PreSQL2005 = SQL7 | SQL2000,
         SQL2005Above = All & ~PreSQL2005,
         SQLServerEngineOnly = All & ~Azure,
-        // Used by Optimize Indexes (017).
-        SQL2005SP1, SQL2019,
+        // Used by Optimize Indexes (017); no DBVersions value stands for them, so no server's version matches them.
+        SQL2005SP1 = 1 << 12,
+        SQL2019 = 1 << 13,
     }
 }

@@ -137,8 +137,8 @@ namespace UIAEngine
         }
 
         /// <summary>
-        /// Collects the SQL of the set's criteria: the statements the user added (manual input: the criteria's scanned
-        /// SQL) become the set's SQL, numbered from 1, sent as included (UIaction IncludeIgnoredSQL, with which the
+        /// Collects the SQL of the set's criteria: the statements of its source (the plan cache or a trace table of the
+        /// source connection, read by TSourceReader; manual input: the criteria's scanned SQL) become the set's SQL, numbered from 1, sent as included (UIaction IncludeIgnoredSQL, with which the
         /// collect page stores a SQL it does not hold yet); the set is then ready for the index search. The program sends
         /// each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
         /// </summary>
@@ -148,8 +148,17 @@ namespace UIAEngine
             if (lCriteria != null)
                 SetChild(aSet, new XElement(lCriteria));
             int n = 0;
-            XElement lSQLs = new XElement("SQLs", (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
-                .Select(s => System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? "")).Where(t => t.Trim().Length > 0)
+            string lFrom = (string)lCriteria?.Attribute("from");
+            XElement lSource = aIn.Element("SourceConnectionProfile") ?? aSet.Element("SourceConnectionProfile");
+            if (aIn.Element("SourceConnectionProfile") != null)
+                SetChild(aSet, new XElement(lSource));
+            XElement lTrace = lCriteria?.Descendants("AWRSQLSummary").FirstOrDefault();
+            IEnumerable<string> lTexts = lFrom == "SSPlanCache"
+                ? TSourceReader.PlanCache(lSource, System.Net.WebUtility.HtmlDecode((string)lCriteria.Element("Scope")?.Element("Database") ?? "").Trim())
+                : lFrom == "SSSQLProfiler" && (string)lTrace?.Element("TraceType") == "Table"
+                ? TSourceReader.TraceTable(lSource, lTrace)
+                : (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL")).Select(s => System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""));
+            XElement lSQLs = new XElement("SQLs", lTexts.Where(t => t.Trim().Length > 0)
                 .Select(t => new XElement("SQL", new XAttribute("id", (++n).ToString()), new XAttribute("CollectedSQLID", n.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
                     new XAttribute("type", TScanner.TypeOf(t)), new XElement("SQLTextShort", t.Length > 80 ? t.Substring(0, 80) : t), new XElement("SQLText", t))));
             SetChild(aSet, lSQLs);
