@@ -108,6 +108,9 @@ public class ConnectionPoolWrapperTests
         Assert.False(ConnectionProfile.MatchVersionCategory(DBVersions.Unknown, DBVersionCategories.All));
         Assert.True(ConnectionProfile.MatchVersionCategory(DBVersions.SQL2014, new[] { DBVersionCategories.SQL2000, DBVersionCategories.SQL2014 }));
         Assert.False(ConnectionProfile.MatchVersionCategory(DBVersions.SQL2016, new[] { DBVersionCategories.SQL2000, DBVersionCategories.SQL2014 }));
+        // 017's plan-cache page reports the plan cache unsupported for these two categories, which no version the layer reads falls in.
+        foreach (DBVersions version in Enum.GetValues(typeof(DBVersions)))
+            Assert.False(ConnectionProfile.MatchVersionCategory(version, DBVersionCategories.SQL2005SP1 | DBVersionCategories.SQL2019));
     }
 
     [Fact]
