@@ -75,6 +75,11 @@ namespace UIAEngine
                     case "UIReady":
                         lock (FSets)
                             return new List<XElement> { new XElement("Linkup", new XAttribute("count", FSets.Count)) };
+                    case "UIAGetCriteriaKeyValueList":
+                        return new List<XElement> { Reply(new XElement("Set", new XElement("KeyValues", TSourceReader.KeyValues(lFirst, (string)lFirst.Element("Values") ?? "")
+                            .Select(v => new object[] { new XElement("Key", new XCData(v)), new XElement("Value", new XCData(v)) })))) };
+                    case "UIAGetPlanCacheDBStatistic":
+                        return new List<XElement> { Reply(new XElement("Set", new XElement("DBStatistic"))) };
                 }
                 if (lSet == null)
                     return new List<XElement> { Error(lName, "No set " + (string)lFirst.Attribute("id") + ".") };
@@ -92,6 +97,10 @@ namespace UIAEngine
                         return new List<XElement> { Reply(With(Head(lSet), new XElement("ScannedSQLs", TScanner.Scan(ScanText(lFirst.Descendants("ScanCriteria").Single()))))) };
                     case "UIAStartCollect":
                         return Collect(lSet, lFirst);
+                    case "UIAGetSGAGraph":
+                        return new List<XElement> { Reply(With(Head(lSet), new XElement("Snaps", TSourceReader.PlanCacheStats(lFirst.Element("SourceConnectionProfile"), PlanCacheDatabase(lFirst.Element("CollectCriteria")))
+                            .Select(r => new XElement("Snap", new XAttribute("id", r[0]), new XAttribute("NumSQL", r[1]), new XAttribute("Total_Worker_Time", r[2]), new XAttribute("Total_Elapsed_Time", r[3]),
+                                new XAttribute("Total_Logical_Reads", r[4]), new XAttribute("Total_Physical_Reads", r[5]), new XAttribute("Total_Logical_Writes", r[6])))))) };
                     case "UIAStartIndex":
                     case "UIASchedulerStartIndex":
                         return Search(lSet);
@@ -138,7 +147,7 @@ namespace UIAEngine
 
         /// <summary>
         /// Collects the SQL of the set's criteria: the statements of its source (the plan cache or a trace table of the
-        /// source connection, read by TSourceReader; manual input: the criteria's scanned SQL) become the set's SQL, numbered from 1, sent as included (UIaction IncludeIgnoredSQL, with which the
+        /// source connection, read by TSourceReader; manual input: the criteria's scanned SQL) become the set's SQL, numbered from 1, with their executions (the plan cache's count, the trace table's rows, else 1), sent as included (UIaction IncludeIgnoredSQL, with which the
         /// collect page stores a SQL it does not hold yet); the set is then ready for the index search. The program sends
         /// each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
         /// </summary>
@@ -153,17 +162,25 @@ namespace UIAEngine
             if (aIn.Element("SourceConnectionProfile") != null)
                 SetChild(aSet, new XElement(lSource));
             XElement lTrace = lCriteria?.Descendants("AWRSQLSummary").FirstOrDefault();
-            IEnumerable<string> lTexts = lFrom == "SSPlanCache"
-                ? TSourceReader.PlanCache(lSource, System.Net.WebUtility.HtmlDecode((string)lCriteria.Element("Scope")?.Element("Database") ?? "").Trim())
+            IEnumerable<KeyValuePair<string, long>> lTexts = lFrom == "SSPlanCache"
+                ? TSourceReader.PlanCache(lSource, PlanCacheDatabase(lCriteria), lCriteria.Descendants("SQLAreaStats").Descendants("Snap").Select(x => System.Net.WebUtility.HtmlDecode((string)x.Attribute("id") ?? "")).ToList())
                 : lFrom == "SSSQLProfiler" && (string)lTrace?.Element("TraceType") == "Table"
                 ? TSourceReader.TraceTable(lSource, lTrace)
-                : (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL")).Select(s => System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""));
-            XElement lSQLs = new XElement("SQLs", lTexts.Where(t => t.Trim().Length > 0)
+                : (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
+                    .Select(s => new KeyValuePair<string, long>(System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""), 1));
+            XElement lSQLs = new XElement("SQLs", lTexts.Where(t => t.Key.Trim().Length > 0)
                 .Select(t => new XElement("SQL", new XAttribute("id", (++n).ToString()), new XAttribute("CollectedSQLID", n.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
-                    new XAttribute("type", TScanner.TypeOf(t)), new XElement("SQLTextShort", t.Length > 80 ? t.Substring(0, 80) : t), new XElement("SQLText", t))));
+                    new XAttribute("type", TScanner.TypeOf(t.Key)), new XElement("SQLTextShort", t.Key.Length > 80 ? t.Key.Substring(0, 80) : t.Key), new XElement("SQLText", t.Key),
+                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Value)))));
             SetChild(aSet, lSQLs);
             aSet.SetAttributeValue("status", n > 0 ? "SCAllFilled" : "SCErrorFillingSQL");
             return new List<XElement> { Reply(With(Head(aSet), new XElement(lSQLs))) };
+        }
+
+        /// <summary>The database the plan-cache criteria name (their scope's Database), "" for every user database.</summary>
+        private static string PlanCacheDatabase(XElement aCriteria)
+        {
+            return System.Net.WebUtility.HtmlDecode((string)aCriteria?.Element("Scope")?.Element("Database") ?? "").Trim();
         }
 
         /// <summary>
