@@ -4,7 +4,7 @@
 // databases (sys.databases), each database's users with their database roles, and the plan cache: every statement a
 // client ran in a user database, with its execution count, times, reads and writes and its plan (sys.dm_exec_query_stats,
 // dm_exec_sql_text, dm_exec_query_plan, dm_exec_plan_attributes). Each database is the SQLite file <name>.db beside it
-// (master.db too); its tables and views are the database's objects, all in schema dbo.
+// (master.db too); its tables, views and triggers are the database's objects, all in schema dbo.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,8 +33,9 @@ CREATE TEMP VIEW sys_databases AS SELECT name, database_id, create_date, 150 AS 
 CREATE TEMP VIEW sys_schemas AS SELECT 'dbo' AS name, 1 AS schema_id, 1 AS principal_id UNION ALL SELECT 'guest', 2, 2
   UNION ALL SELECT 'INFORMATION_SCHEMA', 3, 3 UNION ALL SELECT 'sys', 4, 4;
 CREATE TEMP VIEW sys_all_objects AS SELECT name, rowid AS object_id, NULL AS principal_id, 1 AS schema_id, 0 AS parent_object_id,
-  CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS type, CASE type WHEN 'table' THEN 'USER_TABLE' ELSE 'VIEW' END AS type_desc,
-  0 AS is_ms_shipped FROM main.sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite%';
+  CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'TR' END AS type,
+  CASE type WHEN 'table' THEN 'USER_TABLE' WHEN 'view' THEN 'VIEW' ELSE 'SQL_TRIGGER' END AS type_desc,
+  0 AS is_ms_shipped FROM main.sqlite_master WHERE type IN ('table', 'view', 'trigger') AND name NOT LIKE 'sqlite%';
 CREATE TEMP VIEW sys_objects AS SELECT * FROM sys_all_objects;
 CREATE TEMP VIEW sys_tables AS SELECT * FROM sys_all_objects WHERE type = 'U';
 CREATE TEMP VIEW sys_views AS SELECT * FROM sys_all_objects WHERE type = 'V';
