@@ -61,7 +61,7 @@ namespace ZenmeMex.Main
             Text = TBaseCommon.SQLOPTIMIZER_PRODUCT_DISPLANYNAME;
             Size = new Size(1024, 768);
             Controls.AddRange(new Control[] { FContent, Tabs, FStatusBar });
-            Tabs.TabPageChanged += (s, e) => { if (e.Page != null) ((Control)e.Page.Tag).BringToFront(); };
+            Tabs.TabPageChanged += (s, e) => { if (e.Page != null) ShowView((Control)e.Page.Tag); };
 
             PersistWindowFormLayout vLayout = new PersistWindowFormLayout();
             vLayout.ParentForm = this;
@@ -78,12 +78,27 @@ namespace ZenmeMex.Main
             };
 
             Queue = new TMessageQueue(TMessageLocation.Main, OnStringMessage, (aCommand, aMessage) => null);
-            WebBrowser vHome = new WebBrowser();
-            AddView(vHome, "Home");
-            vHome.Navigate(TBaseCommon.ConnectedToInternet() ? TBaseCommon.GetDefaultURL() : TCommon.GetHomeFolder());
+            // Each module of the edition has its tab from the start, none selected; its control is made when the tab
+            // is first selected.
+            foreach (TModule vModule in FModules)
+                AddView(FOpened[vModule] = new Panel(), vModule.Text, false);
+            Tabs.CancelSelectedPage();
         }
 
-        /// <summary>A page of the tab bar showing aView; aShow false adds it unselected (a module's tab added at start).</summary>
+        /// <summary>Brings a page's control to the front, making a module's control in its page the first time.</summary>
+        private void ShowView(Control aView)
+        {
+            TModule vModule = FModules.Find(m => FOpened[m] == aView);
+            if (vModule != null && aView.Controls.Count == 0)
+            {
+                Control vControl = vModule.Create();
+                vControl.Dock = DockStyle.Fill;
+                aView.Controls.Add(vControl);
+            }
+            aView.BringToFront();
+        }
+
+        /// <summary>A page of the tab bar showing aView; aShow false adds it unselected.</summary>
         public void AddView(Control aView, string aText, bool aShow = true)
         {
             aView.Dock = DockStyle.Fill;
@@ -100,11 +115,8 @@ namespace ZenmeMex.Main
             TModule vModule = vMatch.Success ? FModules.Find(m => m.Name == vMatch.Groups[1].Value) : null;
             if (vModule == null)
                 return "";
-            Control vView;
-            if (FOpened.TryGetValue(vModule, out vView))
-                Tabs.Open(vModule.Text, vView);
-            else
-                AddView(FOpened[vModule] = vModule.Create(), vModule.Text);
+            Tabs.Open(vModule.Text, FOpened[vModule]);
+            ShowView(FOpened[vModule]);
             return MessageQueueConsts.OpenModuleCompleteOpenModule;
         }
 

@@ -46,7 +46,7 @@ public partial class FindSQLTests
         {
             try
             {
-                lForm = new frmMain(new List<TModule>());
+                lForm = new frmMain(new List<TModule> { new TModule("Other", "Other", () => new Panel()) });
                 IntPtr lHandle = lForm.Handle;
                 lContainer = TFindSQLModule.Compose(lForm, new FakeViews());
                 lForm.Show();
@@ -86,7 +86,7 @@ public partial class FindSQLTests
     [Fact]
     public void The_start_adds_the_Find_SQL_tab_and_selecting_it_starts_the_module()
     {
-        Assert.NotEqual("Find SQL", OnUI(() => Form.Tabs.SelectedPage.Text));
+        Assert.NotEqual("Find SQL", OnUI(() => Form.Tabs.SelectedPage?.Text));
         object lView = OpenFindSQL();
         // The module gave the shell its main view (which Mono cannot host: no WPF) and routes engine commands.
         Assert.IsType<FindSQLMainViewModel>(((System.Waf.Applications.IView)lView).DataContext);

@@ -58,7 +58,7 @@ public static class UIAStart
         // pointed at the copy in this test's folder.
         object vEngine = typeof(UIAController).GetField("CurrentUIAEngine", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(UIAController.GetInstance(null));
         typeof(TSQLTuningBaseCOMWrapper).GetField("FPathedEngine", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(vEngine, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UIALib.dll"));
-        UIA = OnUI(() => vMain.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Panel>()).SelectMany(p => p.Controls.OfType<ucUIABaseUI>()).Single());
+        UIA = OnUI(() => vMain.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Panel>()).SelectMany(p => p.Controls.OfType<Panel>()).SelectMany(p => p.Controls.OfType<ucUIABaseUI>()).Single());
     }
 
     public static T OnUI<T>(Func<T> aFunc) { return (T)MainChildForm.Form.Invoke(aFunc); }

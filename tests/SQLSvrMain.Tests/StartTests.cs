@@ -90,7 +90,7 @@ public class StartTests
         Assert.Equal(Edition.Edition.DatabaseType, TBaseCommon.DatabaseType);
         Assert.True(MessageEventLink.IsMessageHandlerExists(TMessageLocation.Main));
         Assert.NotNull(UserStatisticsCollector.Instance);
-        Assert.True(OnUI(() => Form.Controls.OfType<ucCommonTabControl>().Any() && Form.Controls.OfType<ucStatusBar>().Any() && Form.Tabs.GetPage(0).Text == "Home"));
+        Assert.True(OnUI(() => Form.Controls.OfType<ucCommonTabControl>().Any() && Form.Controls.OfType<ucStatusBar>().Any()));
         // InitSingleton left the window's handle where a second start looks for it.
         Assert.Equal(OnUI(() => Form.Handle.ToString()), File.ReadAllText(TCommon.GetApplicationPathFromRegedit() + TBaseSingleton.HANDLE_FILE));
         // The launch asked the user-experience question and recorded the answer.
@@ -112,8 +112,15 @@ public class StartTests
 #endif
 
     [Fact]
-    public void A_message_to_a_module_not_yet_open_makes_the_main_form_open_it_in_a_tab()
+    public void Each_module_has_its_tab_from_the_start_and_a_click_on_the_tab_opens_it()
     {
+        var vModules = Edition.Edition.Modules;
+        Assert.Equal(vModules.Select(m => m.Text), OnUI(() => vModules.Select((m, i) => Form.Tabs.GetPage(i).Text).ToArray()));
+        Assert.False(MessageEventLink.IsMessageHandlerExists(ModuleLocation));
+
+        // The click selects the module's tab, which makes the module; its messages then reach it.
+        OnUI(() => { Form.Tabs.ShowPage(vModules.FindIndex(m => m.Name == ModuleName)); return 0; });
+        Assert.True(MessageEventLink.IsMessageHandlerExists(ModuleLocation));
         Assert.Equal("done", Form.Queue.SendMessageImmediately(ModuleLocation, null, null, "<Hello/>"));
         Assert.Equal("<Hello/>", FModuleReceived);
         Assert.Equal("Module", OnUI(() => Form.Tabs.SelectedPage.Text));

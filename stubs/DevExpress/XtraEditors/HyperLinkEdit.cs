@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.HyperLinkEdit (DevExpress, not served): a WinForms LinkLabel that shows its
-// EditValue as a link. A click raises OpenLink; unless a handler took it (Handled), the link is opened.
+// EditValue as a link. A click raises OpenLink; unless a handler took it (Handled), a link that is a URL or an
+// existing file is opened; any other text (a caption such as "Change Source") opens nothing.
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -53,7 +54,10 @@ namespace DevExpress.XtraEditors
         {
             base.OnLinkClicked(e);
             var o = new OpenLinkEventArgs(EditValue);
-            if (!FProperties.RaiseOpenLink(this, o) && o.EditValue != null && o.EditValue.ToString().Length > 0) Process.Start(o.EditValue.ToString());
+            bool vHandled = FProperties.RaiseOpenLink(this, o);
+            string vLink = Convert.ToString(o.EditValue);
+            if (!vHandled && (Uri.IsWellFormedUriString(vLink, UriKind.Absolute) || System.IO.File.Exists(vLink)))
+                Process.Start(vLink);
         }
     }
 }

@@ -102,7 +102,7 @@ namespace DevExpress.XtraTab
         {
             // Mono's TabControl keeps a stale selected index after its pages leave it, and SelectedTab then throws.
             get { return SelectedIndex >= 0 && SelectedIndex < Controls.Count ? SelectedTab as XtraTabPage : null; }
-            set { if (value != null && value.PageVisible && base.TabPages.Contains(value)) SelectedTab = value; }
+            set { if (value == null) SelectedIndex = -1; else if (value.PageVisible && base.TabPages.Contains(value)) SelectedTab = value; }
         }
 
         public int SelectedTabPageIndex
