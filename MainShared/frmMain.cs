@@ -37,6 +37,16 @@ namespace ZenmeMex.Main
                 using (Form vDialog = CreatePreferences())
                     vDialog.ShowDialog(FindForm());
         }
+
+        /// <summary>The edition's connection manager, which the bar's Connection button opens.</summary>
+        public Func<Form> CreateConnectionManager;
+
+        protected override void btnConnection_Click(object sender, EventArgs e)
+        {
+            if (CreateConnectionManager != null)
+                using (Form vDialog = CreateConnectionManager())
+                    vDialog.ShowDialog(FindForm());
+        }
     }
 
     /// <summary>

@@ -1,9 +1,14 @@
 using System;
+using System.Data;
+using System.Windows.Forms;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.DebugLog;
 using ZenmeMex.Common.Business.Integration;
 using ZenmeMex.Main;
+using ZenmeMex.MessageBox;
 using ZenmeMex.SQLSvr.Business.Common.Integration;
+using ZenmeMex.SQLSvr.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
 namespace ZenmeMex.SQLSvr.Main
 {
@@ -20,6 +25,17 @@ namespace ZenmeMex.SQLSvr.Main
             // WPF), its parts cannot be composed and the edition runs without it.
             Started = aForm =>
             {
+                // The connection manager: from the tab bar's Connection button and the choosers' manager button; a
+                // profile that a check finds refused is told to the user.
+                aForm.Tabs.CreateConnectionManager = () => new frmConnectionManager(new TSQLSvrConnectionLayer());
+                ucChooseConnection.OnShowConnManager += () =>
+                {
+                    string vProfile = frmConnectionManager.Choose(new TSQLSvrConnectionLayer());
+                    DataTable vTable = null;
+                    TConnectionManager.RetrieveConnectionProfile(ref vTable);
+                    return new ShowConnManagerResult(TConnectionManager.ReverseConnectionString(vProfile), vProfile, vTable);
+                };
+                TConnectionManager.OnConnectFailed += p => aForm.BeginInvoke((Action)(() => ShowMessage.Error(p.ErrorMessage, MessageBoxButtons.OK)));
                 try { TFindSQLModule.Compose(aForm); }
                 catch (System.ComponentModel.Composition.CompositionException e) { TBaseLogMessage.SendException(LogCategory.FindSQL, e); }
             }

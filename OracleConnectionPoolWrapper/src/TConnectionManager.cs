@@ -25,6 +25,10 @@ namespace ZenmeMex.Oracle.ConnectionPoolWrapper
         /// <summary>Raised the first time a session for a profile opens in this run.</summary>
         public static event void_ConnectionProfile OnConnected;
 
+        /// <summary>Raised when a profile check finds a profile that does not connect, its ErrorMessage the reason: the
+        /// callers of CheckConnProfile leave telling the user to the connection manager.</summary>
+        public static event void_ConnectionProfile OnConnectFailed;
+
         private const string C_IniFile = "CONNPOOL_ORA.INI";
 
         private sealed class Stored
@@ -158,6 +162,16 @@ namespace ZenmeMex.Oracle.ConnectionPoolWrapper
             }
         }
 
+        /// <summary>Drops a saved profile.</summary>
+        public static void RemoveConnection(string aProfile)
+        {
+            lock (FLock)
+            {
+                Profiles.Remove(aProfile);
+                SaveProfiles();
+            }
+        }
+
         /// <summary>The password in force for the profile; "" when none.</summary>
         public static string GetPassword(string aProfile)
         {
@@ -224,8 +238,10 @@ namespace ZenmeMex.Oracle.ConnectionPoolWrapper
                 {
                     RequestOracleSession(profile).Dispose();
                 }
-                catch (ConnException)
+                catch (ConnException ex)
                 {
+                    if (OnConnectFailed != null)
+                        OnConnectFailed(new ConnectionProfile { ProfileString = profile, ErrorMessage = ex.Message });
                     return false;
                 }
             }

@@ -26,6 +26,10 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
         /// <summary>Raised, on the thread that opened it, the first time a session for a profile opens in this run.</summary>
         public static event void_ConnectionProfile OnConnected;
 
+        /// <summary>Raised when a profile check finds a profile that does not connect, its ErrorMessage the reason: the
+        /// callers of CheckConnProfile leave telling the user to the connection manager.</summary>
+        public static event void_ConnectionProfile OnConnectFailed;
+
         public static bool HasBeenMigrated { get; set; }
 
         private const string C_Prefix = "ConnectionProfile_";
@@ -264,6 +268,16 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
             aTable = ProfileTable();
         }
 
+        /// <summary>Drops a saved profile.</summary>
+        public static void RemoveConnection(string aProfile)
+        {
+            lock (FLock)
+            {
+                Profiles.Remove(aProfile);
+                SaveProfiles();
+            }
+        }
+
         /// <summary>Drops what was read from CONNPOOL.INI, so the file is read again (after a migration copied it).</summary>
         public static void ReloadConnectionProfile()
         {
@@ -377,8 +391,10 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
                 {
                     RequestSQLSvrSession(profile).Dispose();
                 }
-                catch (ConnException)
+                catch (ConnException ex)
                 {
+                    if (OnConnectFailed != null)
+                        OnConnectFailed(new ConnectionProfile { ProfileString = profile, ErrorMessage = ex.Message });
                     return false;
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -110,6 +111,37 @@ public class StartTests
         Assert.True(SpinWait.SpinUntil(() => OnUI(() => vDialog.IsDisposed), 30000));
     }
 #endif
+
+    [Fact]
+    public void A_profile_added_in_the_manager_opened_by_the_choosers_button_is_listed_and_chosen_in_the_chooser()
+    {
+#if ORACLE
+        var vChooser = OnUI(() => new ZenmeMex.Oracle.Common.ucChooseConnection());
+        string[] vLogin = { "standin", "SCOTT", "tiger" };
+        const string vProfile = "SCOTT@standin";
+#else
+        var vChooser = OnUI(() => new ZenmeMex.SQLSvr.Common.ucChooseConnection());
+        string[] vLogin = { "nosuchserver", "SQL Server Authentication", "sa", "secret", "" };
+        const string vProfile = "ConnectionProfile_sa@nosuchserver(SQLNative)";
+#endif
+        OnUI(() => { Form.Controls.Add(vChooser); vChooser.BringToFront(); return 0; });
+        // The chooser's manager button (Buttons[1], after the drop-down's).
+        Form.BeginInvoke((Action)(() => vChooser.lkpConnection.PerformClick(vChooser.lkpConnection.Properties.Buttons[1])));
+        frmConnectionManager vManager = null;
+        Assert.True(SpinWait.SpinUntil(() => (vManager = OnUI(() => Application.OpenForms.OfType<frmConnectionManager>().FirstOrDefault(f => f.Visible))) != null, 30000));
+        OnUI(() =>
+        {
+            Control[] vFields = vManager.Controls.Cast<Control>().Where(c => c.Name.StartsWith("edt")).ToArray();
+            for (int i = 0; i < vFields.Length; i++)
+                vFields[i].Text = vLogin[i];
+            ((Button)vManager.Controls["btnAdd"]).PerformClick();
+            ((Button)vManager.Controls["btnClose"]).PerformClick();
+            return 0;
+        });
+        Assert.True(SpinWait.SpinUntil(() => OnUI(() => vManager.IsDisposed), 30000));
+        Assert.Equal(vProfile, OnUI(() => vChooser.lkpConnection.EditValue));
+        Assert.Contains(vProfile, OnUI(() => ((DataTable)vChooser.lkpConnection.Properties.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["ProfileString"]).ToList()));
+    }
 
     [Fact]
     public void A_message_to_a_module_not_yet_open_makes_the_main_form_open_it_in_a_tab()
