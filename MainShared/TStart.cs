@@ -62,6 +62,30 @@ namespace ZenmeMex.Main
             // The message boxes and the pages that size themselves on the program's window find it here.
             ZenmeMex.MessageBox.ShowMessage.OwnerForm = vForm;
             TSingleton.Instance.InitSingleton(vForm.Handle, DatabaseType);
+            // Where the log file goes once file logging is switched on (the error box switches it on): the product's
+            // log directory, a file named after the program.
+            ZenmeMex.Common.Business.DebugLog.TBaseLogMessage.LogFilePath = TBaseCommon.GetLogDirectory();
+            ZenmeMex.Common.Business.DebugLog.TBaseLogMessage.LogFileName = System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".log";
+            // The error box of an unexpected exception offers the support bundle (009 ucSupportBundle), in a window
+            // of its own; the bundle is on while that window is open.
+            // The bundle's registry file: the product's key, through ucSupportBundle.WriteRegistry, which nothing else calls.
+            TSupport.AddSupportInfoHandler((aDir, aName) => ucSupportBundle.WriteRegistry(aDir, aName,
+                Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Quest Software\" + TBaseCommon.SQLOPTIMIZER)), "Registry.txt");
+            Form vSupport = null;
+            ZenmeMex.Common.Business.DebugLog.TBaseLogMessage.IsSupportBundleON = () => vSupport != null && !vSupport.IsDisposed;
+            ZenmeMex.Common.Business.DebugLog.TBaseLogMessage.OnOpenSupport = () =>
+            {
+                if (vSupport == null || vSupport.IsDisposed)
+                {
+                    ucSupportBundle vBundle = new ucSupportBundle { Dock = DockStyle.Fill };
+                    vSupport = new Form { Text = vBundle.Text, Size = new System.Drawing.Size(800, 600) };
+                    vSupport.Controls.Add(vBundle);
+                    vBundle.OnClose += vSupport.Close;
+                    vBundle.LoadInfo();
+                    vSupport.Show(vForm);
+                }
+                vSupport.Activate();
+            };
             Started?.Invoke(vForm);
             return vForm;
         }

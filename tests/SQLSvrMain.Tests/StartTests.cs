@@ -162,6 +162,21 @@ public class StartTests
     }
 
     [Fact]
+    public void An_unexpected_exception_offers_the_support_bundle_and_Yes_opens_it()
+    {
+        Form.BeginInvoke((Action)(() => ZenmeMex.Common.DebugLog.TLogMessage.HandleException(ZenmeMex.Common.Business.DebugLog.LogCategory.Unknown, new Exception("boom"))));
+        ZenmeMex.MessageBox.frmMessageDialog vBox = null;
+        Assert.True(SpinWait.SpinUntil(() => (vBox = OnUI(() => Application.OpenForms.OfType<ZenmeMex.MessageBox.frmMessageDialog>().FirstOrDefault(f => f.Visible))) != null, 30000));
+        Func<Control, System.Collections.Generic.IEnumerable<Control>> vAll = null;
+        vAll = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(vAll(x)));
+        OnUI(() => { vAll(vBox).OfType<Button>().First(b => b.DialogResult == DialogResult.Yes).PerformClick(); return 0; });
+        Form vSupport = null;
+        Assert.True(SpinWait.SpinUntil(() => (vSupport = OnUI(() => Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Controls.OfType<ucSupportBundle>().Any()))) != null, 30000));
+        Assert.True(ZenmeMex.Common.Business.DebugLog.TBaseLogMessage.IsSupportBundleON());
+        OnUI(() => { vSupport.Close(); return 0; });
+    }
+
+    [Fact]
     public void A_second_start_hands_its_parameter_file_to_the_running_one()
     {
         string vFile = Path.GetTempFileName();
