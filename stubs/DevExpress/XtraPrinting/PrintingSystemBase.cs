@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraPrinting.PrintingSystemBase (DevExpress, not served): a printed document made of bricks,
-// shown in a print preview, printed page by page, or exported: text and HTML (rows of bricks by position), XLS (an
+// shown page by page on screen (no printer needed), printed page by page, or exported: text and HTML (rows of bricks by position), XLS (an
 // HTML table Excel opens), XML, and PDF (the bricks' text lines on Helvetica pages).
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -94,7 +94,22 @@ namespace DevExpress.XtraPrinting
             File.WriteAllText(path, sb.ToString(), Encoding.ASCII);
         }
 
-        /// <summary>A document that prints the bricks page by page (each page takes the next margin-height slice).</summary>
+        /// <summary>The page shown on screen (Letter, in hundredths of an inch) and its margin on every side.</summary>
+        internal static readonly Size PageSize = new Size(850, 1100);
+        internal const int PageMargin = 100;
+
+        /// <summary>How many pages of height h the bricks take.</summary>
+        internal int PageCount(float h) { return Bricks.Count == 0 ? 1 : (int)(Bricks.Max(b => b.Rect.Y) / h) + 1; }
+
+        /// <summary>Draws page number page, its bricks placed in margins (each page takes the next margin-height slice).</summary>
+        internal void DrawPage(Graphics g, int page, RectangleF margins)
+        {
+            float h = margins.Height, top = page * h;
+            foreach (Brick b in Bricks.Where(b => b.Rect.Y >= top && b.Rect.Y < top + h))
+                b.Draw(g, new RectangleF(margins.X + b.Rect.X, margins.Y + b.Rect.Y - top, b.Rect.Width, b.Rect.Height));
+        }
+
+        /// <summary>A document that prints the bricks page by page.</summary>
         internal PrintDocument CreatePrintDocument()
         {
             var doc = new PrintDocument();
@@ -102,18 +117,16 @@ namespace DevExpress.XtraPrinting
             doc.BeginPrint += (s, e) => page = 0;
             doc.PrintPage += (s, e) =>
             {
-                float h = e.MarginBounds.Height, top = page * h;
-                foreach (Brick b in Bricks.Where(b => b.Rect.Y >= top && b.Rect.Y < top + h))
-                    b.Draw(e.Graphics, new RectangleF(e.MarginBounds.X + b.Rect.X, e.MarginBounds.Y + b.Rect.Y - top, b.Rect.Width, b.Rect.Height));
+                DrawPage(e.Graphics, page, e.MarginBounds);
                 page++;
-                e.HasMorePages = Bricks.Any(b => b.Rect.Y >= page * h);
+                e.HasMorePages = page < PageCount(e.MarginBounds.Height);
             };
             return doc;
         }
 
         public void ShowPreview(IWin32Window owner)
         {
-            using (var d = new PrintPreviewDialog { Document = CreatePrintDocument() }) d.ShowDialog(owner);
+            using (var f = new Preview.PrintPreviewFormEx { PrintingSystem = this }) f.ShowDialog(owner);
         }
 
         public void ShowPreviewDialog() { ShowPreview(null); }

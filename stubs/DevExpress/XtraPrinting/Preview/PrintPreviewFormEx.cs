@@ -1,7 +1,6 @@
 // Stand-in for DevExpress.XtraPrinting.Preview.PrintPreviewFormEx (DevExpress, not served): a form showing a printing
-// system's pages (in a view control), with a preview bar to print, zoom or close.
+// system's pages (in a print control), with a preview bar to print, zoom or close.
 using System.Windows.Forms;
-using DevExpress.DocumentView.Controls;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting.Localization;
@@ -10,7 +9,7 @@ namespace DevExpress.XtraPrinting.Preview
 {
     public class PrintPreviewFormEx : XtraForm
     {
-        private readonly ViewControl FView = new ViewControl { Dock = DockStyle.Fill };
+        private readonly Control.PrintControl FView = new Control.PrintControl { Dock = DockStyle.Fill };
 
         public PrintPreviewFormEx()
         {
@@ -26,8 +25,8 @@ namespace DevExpress.XtraPrinting.Preview
             var width = new BarButtonItem(PrintBarManager, t(PreviewStringId.MenuItem_ZoomPageWidth)) { Name = "ZoomPageWidth" };
             var close = new BarButtonItem(PrintBarManager, t(PreviewStringId.TB_TTip_Close)) { Name = "Close" };
             print.ItemClick += (s, e) => PrintingSystem?.PrintDlg();
-            whole.ItemClick += (s, e) => FView.Preview.AutoZoom = true;
-            width.ItemClick += (s, e) => FView.Preview.Zoom = 1.0;
+            whole.ItemClick += (s, e) => FView.ZoomWholePage();
+            width.ItemClick += (s, e) => FView.ZoomPageWidth();
             close.ItemClick += (s, e) => Close();
             PrintBarManager.PreviewBar.AddItems(new BarItem[] { print, whole, width, close });
             PrintBarManager.ForceInitialize();
