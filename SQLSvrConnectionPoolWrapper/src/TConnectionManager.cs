@@ -601,7 +601,7 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
 
         /// <summary>
         /// The values a first run starts from, for the parameters the program cannot start without (the fonts of the
-        /// SQL text and the grids, which it builds from their name and size).
+        /// SQL text and the grids, which it builds from their name and size; the data directory, below).
         /// </summary>
         private static readonly Dictionary<string, string> FDefaults = new Dictionary<string, string>
         {
@@ -618,7 +618,13 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
                 if (!FParameters.TryGetValue(aKey.ToString(), out value))
                 {
                     string lDefault;
-                    value = Convert.ToString(ParameterKey().GetValue(aKey.ToString(), FDefaults.TryGetValue(aKey.ToString(), out lDefault) ? lDefault : ""));
+                    // The data directory starts as the product's application data folder, the place the program falls
+                    // back to when none is set.
+                    if (aKey.ToString() == "SSCommonApplicationDataDirectory")
+                        lDefault = TBaseCommon.GetApplicationData();
+                    else if (!FDefaults.TryGetValue(aKey.ToString(), out lDefault))
+                        lDefault = "";
+                    value = Convert.ToString(ParameterKey().GetValue(aKey.ToString(), lDefault));
                     FParameters[aKey.ToString()] = value;
                 }
                 return value;
