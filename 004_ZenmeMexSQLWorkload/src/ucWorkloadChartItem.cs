@@ -25,8 +25,8 @@ namespace ZenmeMex.SQLWorkload
         /// </summary>
         private int trimLimit = 30;//Trim the X axis label
         private int chartWidth = 0;
-        /// <summary>The snapshots the item chart draws.</summary>
-        private List<SnapshotStat> FDrawChartInPriority;
+        /// <summary>The snapshots the item chart draws: the base's list, which HasData and the selection read.</summary>
+        private List<SnapshotStat> FDrawChartInPriority { get { return r; } set { r = value; } }
 	#endregion Private fields.
         #region Protected fieds.
         protected override ChartControl FChart

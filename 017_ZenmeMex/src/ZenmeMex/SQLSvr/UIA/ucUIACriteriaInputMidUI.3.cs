@@ -42,10 +42,10 @@ namespace ZenmeMex.SQLSvr.UIA
                     case ReturnType.Aborting:
                         Endisable();
                         break;
-                    case ReturnType.Complete:
+                    case ReturnType.Content:
                         List<SnapshotStat> lSQLs = aObject as List<SnapshotStat>;
 
-                        // A Complete result whose payload is not a list of SnapshotStat leaves the
+                        // A Content result whose payload is not a list of SnapshotStat leaves the
                         // chart as it was and skips Endisable.
                         if (lSQLs != null)
                         {
@@ -53,7 +53,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             // Sorting comes before trimming so that empty snapshots are removed
                             // from the ordered list that is charted and stored.
                             ucWorkloadChartBase.TrimEmptySnap(ldata);
-                            ucCriteriaItemChart1.PopulateWorkloadChart(ChartDataType.PlanCacheCPUTime, ldata, SGAChartTitle());
+                            ucCriteriaItemChart1.PopulateWorkloadChart(ChartDataType.Scope, ldata, SGAChartTitle());
                             ucCriteriaItemChart1.SetDataFromQuery(ldata);
                             // The selection is applied after the data is loaded, since it picks
                             // among the items just populated.

@@ -65,11 +65,11 @@ namespace ZenmeMex.SQLSvr.UIA
         private void RefreshSGAChart()
         {
             Set modelCriteria = CriteriaForDayWorkloadFilteredChart();
-            // Only StartSGA and NowSGA produce a graph. Any other mode leaves the SGA chart empty.
+            // Only the plan-cache modes Database and User produce a graph. Any other mode leaves the SGA chart empty.
             switch (FSGAValue)
             {
-                case SGAValue.StartSGA:
-                case SGAValue.NowSGA:
+                case SGAValue.Database:
+                case SGAValue.User:
                     ExecuteInController_Dispatcher(UIACommand.GetSGAGraph, modelCriteria);
                     break;
                 default:
@@ -127,7 +127,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             RefreshTimeslotChart(aType);
                         }
                         break;
-                    case CollectSource.SGA:
+                    case CollectSource.SSPlanCache:
                         RefreshSGAChart();
                         break;
                     case CollectSource.SSSoSSE:
@@ -471,7 +471,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                     break;
                                 case CollectSource.AWRSQLCount:
                                     break;
-                                case CollectSource.SGA:
+                                case CollectSource.SSPlanCache:
                                     break;
                                 case CollectSource.SSSoSSE:
                                     break;
