@@ -721,7 +721,7 @@ default:
         {
             if (aSet.ErrorMessage != null)
             {
-                this.ExecuteInUI(new TCommandWithCallerID(ControllerAction.UpdateErrorMessage, AIMControl.Process), aSet);
+                this.ExecuteInUI(new TCommandWithCallerID(ControllerAction.UpdateErrorMessage, AIMControl.Collect), aSet);
             }
         }
 

@@ -729,7 +729,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         else if (reader.IsStartElement("Index"))
                         {
                             RecommendedIndex index;
-                            SQLWorkloadSQLServerCommon.Read(reader, out index);
+                            SQLWorkloadOracleCommon.Read(reader, out index);
                             outImpact.Indexes.Store(index, Found.Replace, NotFound.Add);
                         }
                         else if (reader.IsStartElement("StructureData"))

@@ -15,6 +15,8 @@ global using DevExpressCtrls = ZenmeMex.Common.DevExpressCtrls;
 global using LayoutEventArgs = System.Windows.Forms.LayoutEventArgs;
 global using TVirtualIndexCommon = ZenmeMex.SQLSvr.Common.TIndexCommon;
 global using ZenmeMex.Oracle.SQLWorkload;
+global using RecommendedIndex = ZenmeMex.Oracle.SQLWorkload.RecommendedIndex;
+global using RecommendedIndexes = ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes;
 global using ZenmeMex.Common.Foundation.Utils;
 global using TClassification = ZenmeMex.SQLSvr.Common.TClassification;
 global using C_Classification = ZenmeMex.SQLSvr.Common.C_Classification;

@@ -324,7 +324,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			idx.ID = aIndex.ID;
 			idx.Name = aIndex.Name;
 			idx.Schema = aIndex.Schema;
-			idx.FileGroup = aIndex.FileGroup;
+			idx.Tablespace = aIndex.Tablespace;
 			CustomizedIndexes[idx.ID] = idx;
         }
 
@@ -406,7 +406,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			}
 		}
 
-		public ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndexes Indexes;
+		public ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes Indexes;
 		public bool DetailsPurged;
 
         public TableIndexes TableIndexes;

@@ -1,10 +1,15 @@
 // Written for the build: no copy came with the source (written from the advise page that holds it). The parameter
-// advise of a "parameter changes" analysis: the session parameters to change and their new values; each edit sends
-// the set's original values (read from the validation connection when it is open) and the new ones as advise criteria.
+// advise of a "parameter changes" analysis: the validation connection and parsing schema (as the index page chooses
+// them), the session parameters to change and their new values; each edit sends the connection, the schema, the set's
+// original values (read from the validation connection when it is open) and the new ones as advise criteria, and keeps
+// the parameters whose value changes as the set's changed parameters.
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
 using ZenmeMex.Oracle.Common;
+using ZenmeMex.Oracle.ConnectionPoolWrapper;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
 {
@@ -12,7 +17,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
     {
         private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true };
         private readonly DataTable FTable = new DataTable("Parameters");
-        private string FConnProfile, FSchema;
+        private readonly ucChooseConnection FConnection = new ucChooseConnection { Dock = DockStyle.Top, Name = "ucChooseConnection" };
+        private readonly cConnectionObjectEditor FSchema = new cConnectionObjectEditor { Dock = DockStyle.Top, Name = "cConnectionObjSchema" };
         private bool FLoading;
 
         public ucAIMAdviseParaDetailsMidUI()
@@ -22,13 +28,37 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             FGrid.DataSource = FTable;
             FTable.RowChanged += (s, e) => { if (!FLoading) SendParameters(); };
             FTable.RowDeleted += (s, e) => { if (!FLoading) SendParameters(); };
+            FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
+            FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
+            FSchema.QueryPopUp += (s, e) => InitParsingUserEXEDropDownList(FSchema, GetConnProfile(FConnection));
             Controls.Add(FGrid);
+            Controls.Add(FSchema);
+            Controls.Add(FConnection);
+        }
+
+        /// <summary>A chosen connection that opens gives its current schema as the parsing schema; both are sent.</summary>
+        private void UseConnection()
+        {
+            string profile = GetConnProfile(FConnection);
+            FLoading = true;
+            FSchema.EditValue = null;
+            if (CheckConnection(profile, TBaseCommon.ProductModule.AnalyzeImpact))
+                FSchema.EditValue = TConnectionManager.GetCurrentSchema(profile);
+            FLoading = false;
+            SendParameters();
+        }
+
+        public override void Endisable()
+        {
+            base.Endisable();
+            if (CurrentSet != null)
+                FConnection.Enabled = FSchema.Enabled = !AIMState.IsCollectStage(CurrentSet.State);
         }
 
         public void SetWorkflowConnection(string aConnProfile, string aSchema)
         {
-            FConnProfile = aConnProfile;
-            FSchema = aSchema;
+            FConnection.lkpConnection.EditValue = FConnection.EnsureMatch(aConnProfile);
+            FSchema.EditValue = aSchema;
         }
 
         public override void LoadPageContent()
@@ -36,6 +66,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             base.LoadPageContent();
             FLoading = true;
             FTable.Rows.Clear();
+            FConnection.lkpConnection.EditValue = CurrentSet == null ? null : FConnection.EnsureMatch(CurrentSet.ValidateSQLConnProfile);
+            FSchema.EditValue = CurrentSet?.ValidateSQLParsingSchema;
             if (CurrentSet != null && CurrentSet.SessionParametersNew != null)
                 foreach (TSessionParameter p in CurrentSet.SessionParametersNew)
                     FTable.Rows.Add(p.Name, p.Value);
@@ -64,7 +96,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     changed.Add(new TSessionParameter { Name = ((string)row["Name"]).Trim(), Value = row["Value"] as string });
                     original.Add(new TSessionParameter { Name = ((string)row["Name"]).Trim(), Value = OriginalValue(((string)row["Name"]).Trim()) });
                 }
+            CurrentSet.ChangedSessionParameters = changed.FindAll(p => original.Find(o => o.Name == p.Name).Value != p.Value);
             Set set = CurrentSet.IDCopy();
+            set.ValidateSQLConnProfile = GetConnProfile(FConnection);
+            set.ValidateSQLParsingSchema = FSchema.EditValue as string ?? "";
             set.SessionParametersOriginal = original;
             set.SessionParametersNew = changed;
             SendModifyAdviseCriteriaToEngine(set);
@@ -73,7 +108,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// <summary>The parameter's value on the validation connection; null while that is not connected.</summary>
         private string OriginalValue(string aName)
         {
-            string profile = FConnProfile ?? (CurrentSet == null ? null : CurrentSet.ValidateSQLConnProfile);
+            string profile = GetConnProfile(FConnection);
             if (!IsConnected(profile))
                 return null;
             using (TParameterReader reader = new TParameterReader(profile))

@@ -67,7 +67,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         private ActiproSoftware.UIStudio.Dock.AutoHideTabStripPanel autoHideTabStripPanel8;
         public ucAIMImpactDetailIndexMidUI() {
             dtOtherIndexTable = new System.Data.DataTable();
-            FOtherRecommendedIndexList = new ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndexes();
+            FOtherRecommendedIndexList = new ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes();
             InitializeComponent();
             sqlTextEditorFullSQLText.AttachCommonPopup(true);
             ZenmeMex.Common.TCommonPopupActions.GridView.AttachMenu(barManager1, popupMenu1, ((DevExpress.XtraGrid.Views.Grid.GridView)ucImpactedSQLGrid1.GridView));
@@ -114,7 +114,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             }
         }
         private System.Data.DataTable dtOtherIndexTable;
-        private ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndexes FOtherRecommendedIndexList;
+        private ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes FOtherRecommendedIndexList;
         /// <summary>
         /// The dock manager font is set only while the control is alive, because a font change can
         /// arrive after the control has been disposed.
@@ -160,7 +160,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// Indexes are compared by ID, not by reference, because the index objects in returned sets
         /// are copies. If either side is null, the result is false.
         /// </summary>
-        private bool IsCurrentIndex(ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index) {
+        private bool IsCurrentIndex(ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index) {
             return index != null && CurrentIndex != null && index.ID == CurrentIndex.ID;
         }
         /// <summary>
@@ -186,11 +186,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                     RefreshSQLs();
                     RestoreFocusFromBreadcrumb(ucImpactedSQLGrid1.GridView);
                 } else if (ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].Indexes)) {
-                    foreach (ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index in aSet.Impacts[0].Indexes) {
+                    foreach (ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index in aSet.Impacts[0].Indexes) {
                         // The header is rewritten only when the matching index has its columns
                         // loaded. Without columns, ColumnsString would leave the definition empty.
                         if (IsCurrentIndex(index) && ZenmeMex.Common.TCommon.HasElement(index.Columns)) {
-                            ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex reosavedIndex = index;
+                            ZenmeMex.Oracle.SQLWorkload.RecommendedIndex reosavedIndex = index;
                             SetIndexInformation(reosavedIndex.Name, reosavedIndex.TableSchema, reosavedIndex.TableName, reosavedIndex.ColumnsString, reosavedIndex.IndexTypeString);
                             UpdateDockName();
                         }
@@ -219,14 +219,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 case ZenmeMex.Oracle.Common.ReturnType.ActionCompleted:
                     if (IsCurrent(aSet) && ZenmeMex.Common.TCommon.HasElement(aSet.Impacts) && IsCurrentImpact(aSet.Impacts[0])) {
                         if (ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].Indexes) && IsCurrentIndex(aSet.Impacts[0].Indexes[0]) && ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].Indexes[0].Columns)) {
-                            ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex savedIndex = aSet.Impacts[0].Indexes[0];
+                            ZenmeMex.Oracle.SQLWorkload.RecommendedIndex savedIndex = aSet.Impacts[0].Indexes[0];
                             SetIndexInformation(savedIndex.Name, savedIndex.TableSchema, savedIndex.TableName, savedIndex.ColumnsString, savedIndex.IndexTypeString);
                             UpdateDockName();
                         }
                         // TableIndexes are used only when their schema and table match the current
                         // index. A list for another table is ignored.
                         if (ZenmeMex.Common.TCommon.HasElement(aSet.Impacts[0].TableIndexes) && (CurrentIndex != null) && (aSet.Impacts[0].TableIndexes.Schema == CurrentIndex.TableSchema) && (aSet.Impacts[0].TableIndexes.Table == CurrentIndex.TableName)) {
-                            foreach (ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index in aSet.Impacts[0].TableIndexes) {
+                            foreach (ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index in aSet.Impacts[0].TableIndexes) {
                                 if (index.ID != CurrentIndex.ID) {
                                     AddOtherRecommendedIndex(index);
                                 }
@@ -269,7 +269,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// FOtherRecommendedIndexList, because navigation looks it up there by the ID held in the
         /// hidden IndexID column.
         /// </summary>
-        private void AddOtherRecommendedIndex(ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex aOtherIndex) {
+        private void AddOtherRecommendedIndex(ZenmeMex.Oracle.SQLWorkload.RecommendedIndex aOtherIndex) {
             dtOtherIndexTable.Rows.Add(new object[] { IndexCategory.OtherRecommended, aOtherIndex.ID, aOtherIndex.Name,
                 string.Format("{0}.{1}", aOtherIndex.TableSchema, aOtherIndex.TableName),
                 string.Format("({0})",  aOtherIndex.ColumnsString), aOtherIndex.IndexTypeString, string.Empty});
@@ -450,7 +450,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         /// The previous index's SQL list is dropped before switching, so the next load does not
         /// append onto stale SQLs. A null aIndex keeps the previous index as current.
         /// </summary>
-        public void Set(Impact aImpact, ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex aIndex) {
+        public void Set(Impact aImpact, ZenmeMex.Oracle.SQLWorkload.RecommendedIndex aIndex) {
             Clear();
             CurrentImpact = aImpact;
             if (CurrentIndex != null) {
@@ -469,10 +469,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             if (CurrentIndex != null) {
                 Set loadSet = CurrentSet.IDCopy();
                 Impact impact = CurrentImpact.IDCopy();
-                ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index = CurrentIndex.IDCopy();
+                ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index = CurrentIndex.IDCopy();
                 loadSet.Impacts = new Impacts();
                 loadSet.Impacts.Add(impact);
-                impact.Indexes = new ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndexes();
+                impact.Indexes = new ZenmeMex.Oracle.SQLWorkload.RecommendedIndexes();
                 impact.Indexes.Add(index);
                 BeginLoadingMainList();
                 try {
@@ -730,7 +730,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             if (indexCategory != null) {
                 if (indexCategory.ToString() == IndexCategory.OtherRecommended.ToString()) {
                     UpdateFocusToCurrentBreadcrumb(grdViewOtherIndexInformation);
-                    ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex index = new ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex();
+                    ZenmeMex.Oracle.SQLWorkload.RecommendedIndex index = new ZenmeMex.Oracle.SQLWorkload.RecommendedIndex();
                     object indexID = grdViewOtherIndexInformation.GetRowCellValue(aRowHandle, grdColIndexID);
                     // The hidden IndexID value is the key into FOtherRecommendedIndexList, which
                     // AddOtherRecommendedIndex filled.

@@ -149,7 +149,7 @@ namespace ZenmeMex.Oracle.Common
 
         public DataTable GetTableAllIndexes(string aTable, string aSchema, string aIndex)
         {
-            return Query("SELECT OWNER, INDEX_NAME, INDEX_TYPE, UNIQUENESS FROM ALL_INDEXES WHERE TABLE_NAME = :t AND TABLE_OWNER = :o AND (:i IS NULL OR INDEX_NAME = :i)",
+            return Query("SELECT OWNER, INDEX_NAME, INDEX_TYPE, UNIQUENESS, TABLE_NAME FROM ALL_INDEXES WHERE TABLE_NAME = :t AND TABLE_OWNER = :o AND (:i IS NULL OR INDEX_NAME = :i)",
                 "t", aTable, "o", aSchema, "i", aIndex);
         }
 

@@ -1,8 +1,8 @@
 // Stand-in for the maker's Analyze Impact engine AIMLib.dll: what it does with a command
 // <Command Name="AIMx" Type="Oracle"><Sets><Set ...>...</Set></Sets></Command>. It keeps the analyses (sets) for as long
 // as the program runs and answers from what it was sent: the set's state and settings as the pages store them; the
-// statements of a scanned text or file; the SQL of a manual-input source; plan statistics estimated from each
-// statement's text; and the impact of the analysis settings (indexes added or dropped, changed numeric session
+// statements of a scanned text or file; the SQL of a manual-input source; plan statistics and plan trees estimated from
+// each statement's text; and the impact of the analysis settings (indexes added or dropped, changed numeric session
 // parameters, indexes a custom pre-script creates) on each statement's estimated cost. A command that needs an Oracle
 // database (AWR, SGA, PA sources, DDL, tablespaces) is answered with an error, as no database is reachable here.
 using System;
@@ -241,7 +241,7 @@ namespace AIMEngine
             aSet.Add(new XElement("SQLs", scanned.Select((s, i) =>
             {
                 string text = Value(s.Element("SQLText")) ?? "";
-                return new XElement("SQL", new XAttribute("id", (i + 1).ToString()), new XAttribute("CollectedSQLID", (i + 1).ToString()),
+                return new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()),
                     new XAttribute("UIaction", "IncludeIgnoredSQL"), new XAttribute("type", StatementType(text)), new XElement("SQLText", text), new XElement("SQLTextShort", text.Length > 60 ? text.Substring(0, 60) : text),
                     new XElement("SQLInfo"), new XElement("SQLKey"));
             })));
@@ -289,13 +289,36 @@ namespace AIMEngine
                     new XAttribute("OriginalValue", f(aBefore * m.Item2)), new XAttribute("FigureValue", f(aAfter * m.Item2))))));
         }
 
+        /// <summary>
+        /// A statement's plan tree as the host reads it (aName/ExplainPlan): the statement, a hash join of its tables when
+        /// it reads several, each table read in full or, when one of aIndexes is on it, by rowid from a range scan of that index.
+        /// </summary>
+        private static XElement Plan(string aName, string aSQL, double aCost, IEnumerable<TIndex> aIndexes)
+        {
+            Func<double, string> f = v => v.ToString("0.##", CultureInfo.InvariantCulture);
+            List<string> tables = Tables(aSQL);
+            string share = f(aCost / Math.Max(tables.Count, 1));
+            List<XElement> reads = tables.Select(t =>
+            {
+                TIndex index = aIndexes.FirstOrDefault(i => i.Table == t);
+                return index == null ? new XElement("Step", new XAttribute("Operation", "TABLE ACCESS FULL"), new XAttribute("Object", t), new XAttribute("Cost", share))
+                    : new XElement("Step", new XAttribute("Operation", "TABLE ACCESS BY INDEX ROWID"), new XAttribute("Object", t), new XAttribute("Cost", share),
+                        new XElement("Step", new XAttribute("Operation", "INDEX RANGE SCAN"), new XAttribute("Object", string.IsNullOrEmpty(index.Schema) ? index.Name : index.Schema + "." + index.Name)));
+            }).ToList();
+            string verb = Regex.Match(aSQL, @"^\s*(\w+)").Groups[1].Value.ToUpperInvariant();
+            return new XElement(aName, new XElement("ExplainPlan", new XElement("Step", new XAttribute("Operation", verb + " STATEMENT"), new XAttribute("Cost", f(aCost)),
+                reads.Count > 1 ? new XElement("Step", new XAttribute("Operation", "HASH JOIN"), new XAttribute("Cost", f(aCost)), reads) : (object)reads)));
+        }
+
         private static XElement Validate(XElement aSet, Action<XElement> aProgress)
         {
             SetState(aSet, "SCFillingPlan", aProgress);
             foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL"))
             {
                 sql.Elements("PlanStat").Remove();
-                sql.Add(Stat("PlanStat", EstimatedCost((string)sql.Element("SQLText") ?? "")));
+                sql.Elements("Plan").Remove();
+                string text = (string)sql.Element("SQLText") ?? "";
+                sql.Add(Stat("PlanStat", EstimatedCost(text)), Plan("Plan", text, EstimatedCost(text), new TIndex[0]));
                 sql.SetAttributeValue("PlanStatStatus", "HasCost");
             }
             aSet.SetAttributeValue("ValidatePlanStatus", "Validate");
@@ -306,7 +329,7 @@ namespace AIMEngine
         /// <summary>An index the analysis adds or drops: its name, table, columns and whether it is added.</summary>
         private class TIndex
         {
-            public string Name, Table;
+            public string Name, Table, Schema;
             public List<string> Columns;
             public bool Added;
             /// <summary>The set's IndexObj element (none for an index of a pre-script).</summary>
@@ -320,12 +343,13 @@ namespace AIMEngine
             {
                 Name = Value(i.Element("Name")) ?? "",
                 Table = (Value(i.Descendants("TableObj").Elements("Name").FirstOrDefault()) ?? "").ToUpperInvariant(),
+                Schema = Value(i.Descendants("TableObj").Elements("Schema").FirstOrDefault()),
                 Columns = i.Descendants("Column").Select(c => (Value(c.Element("Name")) ?? c.Value).Trim().ToUpperInvariant()).ToList(),
                 Added = ((uint.TryParse((string)i.Attribute("error") ?? "0", out uint status) ? status : 0) & 0x100) == 0,
                 Source = i
             }).ToList();
             // A custom analysis's pre-script may create indexes: CREATE [UNIQUE|BITMAP] INDEX name ON table (columns).
-            foreach (Match m in Regex.Matches(Value(aSet.Descendants("PreScript").Elements("Content").FirstOrDefault()) ?? "",
+            foreach (Match m in Regex.Matches(Value(aSet.Descendants("PreScript").Elements("Script").FirstOrDefault()) ?? "",
                 @"CREATE\s+(?:UNIQUE\s+|BITMAP\s+)?INDEX\s+([\w$#.""]+)\s+ON\s+([\w$#.""]+)\s*\(([^)]*)\)", RegexOptions.IgnoreCase))
                 result.Add(new TIndex { Name = m.Groups[1].Value, Table = m.Groups[2].Value.Trim('"').Split('.').Last().ToUpperInvariant(), Added = true,
                     Columns = m.Groups[3].Value.Split(',').Select(c => c.Trim().Split(' ')[0].ToUpperInvariant()).ToList() });
@@ -367,12 +391,11 @@ namespace AIMEngine
                 string predicates = Regex.Match(text, @"\b(?:WHERE|ON)\b(.*)", RegexOptions.IgnoreCase | RegexOptions.Singleline).Groups[1].Value.ToUpperInvariant();
                 List<string> tables = Tables(text);
                 double before = EstimatedCost(text), after = before * factor;
-                List<TIndex> used = new List<TIndex>();
+                List<TIndex> used = new List<TIndex>(), dropped = new List<TIndex>();
                 foreach (TIndex index in indexes.Where(i => tables.Contains(i.Table) && i.Columns.Any(c => Regex.IsMatch(predicates, @"\b" + Regex.Escape(c) + @"\b"))))
                 {
                     after *= index.Added ? 0.4 : 2.5;
-                    if (index.Added)
-                        used.Add(index);
+                    (index.Added ? used : dropped).Add(index);
                 }
                 analyzed++;
                 string status = used.Count > 0 || indexes.Any(i => !i.Added && tables.Contains(i.Table) && after != before * factor) ? "OK"
@@ -387,6 +410,7 @@ namespace AIMEngine
                 impactSQLs.Add(new XElement("SQL", new XAttribute("id", (string)sql.Attribute("id")), new XAttribute("CollectedSQLID", (string)sql.Attribute("id")),
                     new XAttribute("type", (string)sql.Attribute("type") ?? "Unknown"), new XAttribute("AffectedSQLStatus", status),
                     new XElement("SQLText", text), Stat("PlanStat", before), ChartStat("ImprovedPlanStat", before, after),
+                    Plan("Plan", text, before, dropped), Plan("ImprovedPlan", text, after, used),
                     new XElement("Indexes", used.Select(i => new XElement("Index", new XAttribute("id", i.Name))))));
             }
             int affected = structure + costOnly;

@@ -7,7 +7,7 @@
 // and its first user); more users by the statement "CREATE USER name IDENTIFIED BY password" run through OracleCommand.
 // Open refuses a data source without a file (ORA-12154) and a user name or password not in STANDIN_USERS (ORA-01017).
 // The dictionary: STANDIN_USERS (user names upper case, passwords as given, creation time), ALL_USERS, DUAL, PRODUCT_COMPONENT_VERSION
-// (one row, version 19.0.0.0.0), V$PARAMETER (NAME, VALUE; empty until filled), ALL_INDEXES and ALL_IND_COLUMNS (the
+// (one row, version 19.0.0.0.0), V$PARAMETER (NAME, VALUE; a new database's values of four optimizer parameters), ALL_INDEXES and ALL_IND_COLUMNS (the
 // file's own indexes; SQLite has one schema, so its tables count as the session user's). Everything else Oracle holds
 // (V$SQLAREA, AWR, ...) is absent: a query on it fails with an OracleException carrying SQLite's message.
 using System.IO;
@@ -25,6 +25,7 @@ CREATE VIEW DUAL AS SELECT 'X' AS DUMMY;
 CREATE TABLE PRODUCT_COMPONENT_VERSION(PRODUCT TEXT, VERSION TEXT, STATUS TEXT);
 INSERT INTO PRODUCT_COMPONENT_VERSION VALUES('Oracle Database 19c Enterprise Edition', '19.0.0.0.0', 'Production');
 CREATE TABLE ""V$PARAMETER""(NAME TEXT PRIMARY KEY, VALUE TEXT);
+INSERT INTO ""V$PARAMETER"" VALUES('optimizer_mode', 'ALL_ROWS'), ('optimizer_index_cost_adj', '100'), ('optimizer_index_caching', '0'), ('db_file_multiblock_read_count', '128');
 CREATE VIEW ALL_INDEXES AS SELECT SYS_CONTEXT('USERENV', 'SESSION_USER') AS OWNER, i.name AS INDEX_NAME, 'NORMAL' AS INDEX_TYPE,
   CASE i.""unique"" WHEN 1 THEN 'UNIQUE' ELSE 'NONUNIQUE' END AS UNIQUENESS, t.name AS TABLE_NAME, SYS_CONTEXT('USERENV', 'SESSION_USER') AS TABLE_OWNER
   FROM sqlite_master t JOIN pragma_index_list(t.name) i

@@ -36,6 +36,12 @@ public class AnalyzeImpactJobTests
         // The Oracle database the analyses validate on (the stand-in's, in a folder of this run) with the user SCOTT.
         Environment.SetEnvironmentVariable("ORACLE_STANDIN_HOME", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N"))).FullName);
         System.Data.OracleClient.OracleConnection.CreateDatabase("standin", "SCOTT", "tiger");
+        // Its table EMP, with an index of its own.
+        using (var vDB = new System.Data.OracleClient.OracleConnection("Data Source=standin;User ID=SCOTT;Password=tiger"))
+        {
+            vDB.Open();
+            new System.Data.OracleClient.OracleCommand("CREATE TABLE EMP(EMPNO INTEGER PRIMARY KEY, ENAME TEXT, JOB TEXT, SAL NUMBER, DEPTNO INTEGER); CREATE INDEX EMP_SAL_IX ON EMP(SAL DESC)", vDB).ExecuteNonQuery();
+        }
         TParaBase.InitReg();
         TParaBase.ShowUserExperienceFeedbackOnNextStartup = "F";
         typeof(TCommon).GetField("FProductIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.Drawing.SystemIcons.Application);
@@ -235,12 +241,15 @@ public class AnalyzeImpactJobTests
         ucAIMImpactDetailsSummary vSummaryPage = OnUI(() => Field<ucAIMImpactDetailsSummary>(vDetail, "ucAIMImpactDetailsSummary1"));
         var vList = OnUI(() => Field<ucAIMImpactDetailListOfSQLMidUI>(vSummaryPage, "ucAIMImpactDetailListOfSQLMidUI1"));
         Until(() => Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(vList, "ucImpactedSQLGrid1").GridView.RowCount == 3);
-        RecommendedIndex vIndex = Current.Impacts[0].Indexes.Single();
+        ZenmeMex.Oracle.SQLWorkload.RecommendedIndex vIndex = Current.Impacts[0].Indexes.Single();
         Assert.Equal("EMP_DEPT_IX", vIndex.Name);
         OnUI(() => Call(vSummaryPage, "ucVirtualIndex1_OnClickIndexName", vIndex.IndexObject));
         ucAIMImpactDetailIndexMidUI vIndexPage = OnUI(() => Field<ucAIMImpactDetailIndexMidUI>(vDetail, "ucAIMImpactDetailIndexMidUI1"));
         var vGrid = OnUI(() => Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(vIndexPage, "ucImpactedSQLGrid1"));
         Until(() => vIndexPage.Visible && vGrid.GridView.RowCount == 3);
+        // The table's own index is listed beside the added one.
+        DataTable vOther = OnUI(() => Field<DataTable>(vIndexPage, "dtOtherIndexTable"));
+        Until(() => vOther.Rows.Cast<DataRow>().Any(r => r["IndexName"] + " " + r["IndexTable"] + r["IndexColumn"] == "EMP_SAL_IX SCOTT.EMP(SAL DESC)"));
         // (The UPDATE, which is not the impact's first statement.)
         WorkloadSQL vChosen = OnUI(() =>
         {

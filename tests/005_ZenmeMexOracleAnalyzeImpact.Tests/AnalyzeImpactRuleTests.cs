@@ -121,6 +121,22 @@ public class AnalyzeImpactRuleTests
     }
 
     [Fact]
+    public void An_index_a_pre_script_creates_changes_the_plans_of_the_statements_it_serves()
+    {
+        Set set = Collected(AnalyzeType.Custom, "SELECT ename FROM emp WHERE sal > 2000; SELECT * FROM dept WHERE loc = 'X';");
+        Set settings = set.IDCopy();
+        settings.PreScript = new ScriptData { Content = "CREATE INDEX EMP_SAL_IX ON EMP(SAL)" };
+        Send("AIMAnalyzeSettings", settings);
+        Set result = Send("AIMStartAnalysis", set.IDCopy());
+        Assert.Equal(1, result.Impacts[0].Summary.Structure);
+        WorkloadSQL changed = result.Impacts[0].SQLs.Single(s => s.AffectedSQLStatus == AffectedSQLStatus.OK);
+        Assert.StartsWith("SELECT ename", changed.SQLText);
+        Assert.Equal(0.4 * changed.PlanCost, changed.ImprovedPlanStat.GetFigure(Goal.Cost), 2);
+        Assert.Contains("TABLE ACCESS FULL", changed.ParsedExplainPlan);
+        Assert.Contains("EMP_SAL_IX", changed.ImprovedExplainPlan);
+    }
+
+    [Fact]
     public void A_database_source_is_refused_without_a_database_and_a_set_with_no_changes_has_no_impact()
     {
         Set set = NewSet(AnalyzeType.DatabaseVersion);

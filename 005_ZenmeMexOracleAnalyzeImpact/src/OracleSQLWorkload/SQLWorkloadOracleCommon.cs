@@ -24,6 +24,14 @@ namespace ZenmeMex.Oracle.SQLWorkload
             return typeof(CollectCriteria).GetField(aName);
         }
 
+        /// <summary>A recommended index in 016's form, held as the Oracle workload's own.</summary>
+        public static void Read(XmlReader aReader, out RecommendedIndex aIndex)
+        {
+            ZenmeMex.SQLSvr.SQLWorkload.RecommendedIndex read;
+            SQLWorkloadSQLServerCommon.Read(aReader, out read);
+            aIndex = read == null ? null : new RecommendedIndex(read);
+        }
+
         public static void Write(XmlWriter aWriter, CollectCriteria aCriteria)
         {
             aWriter.WriteStartElement(Z_CollectCriteria);
