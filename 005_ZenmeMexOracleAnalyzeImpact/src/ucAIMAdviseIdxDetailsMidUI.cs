@@ -22,6 +22,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
         public ucAIMAdviseIdxDetailsMidUI()
         {
+            InitParsingUserEXEDropDownList_Default(FSchema);
             FTable.Columns.Add("Action", typeof(string)).DefaultValue = "Add";
             foreach (string column in new[] { "Schema", "Table", "Index", "Columns" })
                 FTable.Columns.Add(column, typeof(string));
@@ -30,7 +31,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             FTable.RowDeleted += (s, e) => { if (!FLoading) SendIndexes(); };
             FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
             FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendIndexes(); };
-            FSchema.QueryPopUp += (s, e) => InitParsingUserEXEDropDownList(FSchema, GetConnProfile(FConnection));
+            // As the script page's schema list: the chosen connection's schemas, else the default entry alone.
+            FSchema.QueryPopUp += (s, e) => { if (FConnection.lkpConnection.EditValue != null) InitParsingUserEXEDropDownList(FSchema, GetConnProfile(FConnection)); else InitParsingUserEXEDropDownList_Default(FSchema); };
             Controls.Add(FGrid);
             Controls.Add(FSchema);
             Controls.Add(FConnection);

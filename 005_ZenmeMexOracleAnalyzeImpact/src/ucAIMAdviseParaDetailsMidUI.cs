@@ -15,7 +15,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 {
     public class ucAIMAdviseParaDetailsMidUI : AIMAdviseDetailMidLvl
     {
-        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true };
+        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private readonly DataTable FTable = new DataTable("Parameters");
         private readonly ucChooseConnection FConnection = new ucChooseConnection { Dock = DockStyle.Top, Name = "ucChooseConnection" };
         private readonly cConnectionObjectEditor FSchema = new cConnectionObjectEditor { Dock = DockStyle.Top, Name = "cConnectionObjSchema" };
@@ -23,14 +23,17 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
         public ucAIMAdviseParaDetailsMidUI()
         {
+            InitParsingUserEXEDropDownList_Default(FSchema);
             FTable.Columns.Add("Name", typeof(string));
             FTable.Columns.Add("Value", typeof(string));
             FGrid.DataSource = FTable;
-            FTable.RowChanged += (s, e) => { if (!FLoading) SendParameters(); };
-            FTable.RowDeleted += (s, e) => { if (!FLoading) SendParameters(); };
+            // Each typed value counts at once, before its row is left (the grid's rows, not yet the table's, are read).
+            FGrid.CellValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
+            FGrid.RowsRemoved += (s, e) => { if (!FLoading) SendParameters(); };
             FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
             FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
-            FSchema.QueryPopUp += (s, e) => InitParsingUserEXEDropDownList(FSchema, GetConnProfile(FConnection));
+            // As the script page's schema list: the chosen connection's schemas, else the default entry alone.
+            FSchema.QueryPopUp += (s, e) => { if (FConnection.lkpConnection.EditValue != null) InitParsingUserEXEDropDownList(FSchema, GetConnProfile(FConnection)); else InitParsingUserEXEDropDownList_Default(FSchema); };
             Controls.Add(FGrid);
             Controls.Add(FSchema);
             Controls.Add(FConnection);
@@ -90,11 +93,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             if (CurrentSet == null)
                 return;
             List<TSessionParameter> changed = new List<TSessionParameter>(), original = new List<TSessionParameter>();
-            foreach (DataRow row in FTable.Rows)
-                if (row.RowState != DataRowState.Deleted && !string.IsNullOrEmpty(row["Name"] as string))
+            foreach (DataGridViewRow row in FGrid.Rows)
+                if (!row.IsNewRow && !string.IsNullOrEmpty(row.Cells["Name"].Value as string))
                 {
-                    changed.Add(new TSessionParameter { Name = ((string)row["Name"]).Trim(), Value = row["Value"] as string });
-                    original.Add(new TSessionParameter { Name = ((string)row["Name"]).Trim(), Value = OriginalValue(((string)row["Name"]).Trim()) });
+                    changed.Add(new TSessionParameter { Name = ((string)row.Cells["Name"].Value).Trim(), Value = row.Cells["Value"].Value as string });
+                    original.Add(new TSessionParameter { Name = ((string)row.Cells["Name"].Value).Trim(), Value = OriginalValue(((string)row.Cells["Name"].Value).Trim()) });
                 }
             CurrentSet.ChangedSessionParameters = changed.FindAll(p => original.Find(o => o.Name == p.Name).Value != p.Value);
             Set set = CurrentSet.IDCopy();

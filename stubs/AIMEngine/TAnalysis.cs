@@ -231,6 +231,9 @@ namespace AIMEngine
             if (source != "Manual")
             {
                 aSet.SetElementValue("ErrorMessage", "Collecting from " + source + " needs an Oracle database, and none is reachable.");
+                // Nothing was collected: the set's counters are all 0.
+                aSet.Elements("SQLCounters").Remove();
+                aSet.Add(new XElement("SQLCounters", new XElement("All", 0), new XElement("UsedAll", 0), new XElement("Ignored", 0)));
                 SetState(aSet, "SCErrorFillingSQL", aProgress);
                 return Sets(aSet);
             }
