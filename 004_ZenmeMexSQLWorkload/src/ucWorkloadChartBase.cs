@@ -642,9 +642,12 @@ namespace ZenmeMex.SQLWorkload
 
                         return FChart.GetSeriesByName(prefix + "2");
                     case CriteriaGraphData.Cost:
+                    case CriteriaGraphData.Total_Physical_Reads:
                         return FChart.GetSeriesByName(prefix + "3");
-                    case CriteriaGraphData.NumSQL:
+                    case CriteriaGraphData.Total_Logical_Writes:
                         return FChart.GetSeriesByName(prefix + "4");
+                    case CriteriaGraphData.NumSQL:
+                        return FChart.GetSeriesByName(prefix + (WorkloadChartType == TWorkloadChartType.ItemChart ? "5" : "4"));
                     case CriteriaGraphData.NumSelect:
 
                         return FChart.GetSeriesByName(prefix + "5");
@@ -739,13 +742,13 @@ namespace ZenmeMex.SQLWorkload
                             cgd = CriteriaGraphData.IO;
                             break;
                         case 3:
-                            cgd = CriteriaGraphData.Cost;
+                            cgd = WorkloadChartType == TWorkloadChartType.ItemChart ? CriteriaGraphData.Total_Physical_Reads : CriteriaGraphData.Cost;
                             break;
                         case 4:
-                            cgd = CriteriaGraphData.NumSQL;
+                            cgd = WorkloadChartType == TWorkloadChartType.ItemChart ? CriteriaGraphData.Total_Logical_Writes : CriteriaGraphData.NumSQL;
                             break;
                         case 5:
-                            cgd = CriteriaGraphData.NumSelect;
+                            cgd = WorkloadChartType == TWorkloadChartType.ItemChart ? CriteriaGraphData.NumSQL : CriteriaGraphData.NumSelect;
                             break;
                         case 6:
                             cgd = CriteriaGraphData.NumInsert;
