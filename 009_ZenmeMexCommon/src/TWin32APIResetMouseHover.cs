@@ -51,8 +51,16 @@ namespace ZenmeMex.Common
             tm.dwFlags = 0x1;                  
       
             //Calls win32  
-            TrackMouseEvent(ref tm);         
+            if (FWindows)
+                TrackMouseEvent(ref tm);
+            else
+                // Off Windows (Mono) user32 has no TrackMouseEvent; Mono's own window driver re-arms the hover.
+                FMonoResetMouseHover.Invoke(null, new object[] { tm.hwndTrack });
         }
+
+        private static readonly bool FWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+        private static readonly System.Reflection.MethodInfo FMonoResetMouseHover = FWindows ? null
+            : typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("ResetMouseHover", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
 
 
      }
