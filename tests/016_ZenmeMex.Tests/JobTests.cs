@@ -212,6 +212,27 @@ namespace ZenmeMex.SQLSvr.SQLWorkload.Tests
         }
 
         [Fact]
+        public void ItemChartShowsThePlanCacheStatisticsItsCheckBoxesOffer()
+        {
+            SnapshotStat snap = Snap("db1", 300, 1);
+            snap.Stat[CriteriaGraphData.Total_Physical_Reads] = 40;
+            var chart = new ucWorkloadChartItemSS();
+            chart.OnGetFieldName = g => SQLWorkloadString.ActualStatFieldName(CollectSource.SSPlanCache, g);
+            using (Host(chart))
+            {
+                // What 017's criteria page does for its Plan Cache and SoSSE sources.
+                chart.SetMaxNumOfSeries(6);
+                chart.ShowChart(true);
+                chart.PopulateWorkloadChart(ChartDataType.Scope, new List<SnapshotStat> { snap }, "Databases");
+                Series reads = Field<ChartControl>(chart, "ChartControl1").GetSeriesByName("Crit3");
+                Assert.Equal(new object[] { 40.0 }, reads.Points.Cast<SeriesPoint>().Select(p => (object)p.Values[0]));
+                Assert.False(((BarSeriesView)reads.View).Pane.Visible);
+                Field<Dictionary<CriteriaGraphData, CheckEdit>>(chart, "FDictCheckEdit")[CriteriaGraphData.Total_Physical_Reads].Checked = true;
+                Assert.True(((BarSeriesView)reads.View).Pane.Visible);
+            }
+        }
+
+        [Fact]
         public void TimeslotChartListsTheSnapshotsItsHostHandsIn()
         {
             List<SnapshotStat> snaps = Workload().Where(s => s.ID != Shared).ToList();
