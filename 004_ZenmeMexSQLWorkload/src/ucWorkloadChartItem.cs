@@ -365,7 +365,9 @@ namespace ZenmeMex.SQLWorkload
 		public void ClearData()
 		{
             // Assigns a fresh list rather than clearing the old one, so a list handed in through
-            // SetDataFromQuery is left as it was.
+            // SetDataFromQuery is left as it was. The base's criteria data, which HasData and the
+            // selection read, is cleared with it.
+            base.ClearData();
             this.FDrawChartInPriority = new List<SnapshotStat>();
 		}
 

@@ -220,9 +220,12 @@ namespace ZenmeMex.SQLSvr.SQLWorkload.Tests
             chart.OnGetFieldName = g => SQLWorkloadString.ActualStatFieldName(CollectSource.SSPlanCache, g);
             using (Host(chart))
             {
-                // What 017's criteria page does for its Plan Cache and SoSSE sources.
+                // What 017's criteria page does for its Plan Cache and SoSSE sources: the chart cleared, then asked for data
+                // when a connection is chosen.
                 chart.SetMaxNumOfSeries(6);
+                chart.ClearData();
                 chart.ShowChart(true);
+                Assert.False(chart.HasData());
                 chart.PopulateWorkloadChart(ChartDataType.Scope, new List<SnapshotStat> { snap }, "Databases");
                 Series reads = Field<ChartControl>(chart, "ChartControl1").GetSeriesByName("Crit3");
                 Assert.Equal(new object[] { 40.0 }, reads.Points.Cast<SeriesPoint>().Select(p => (object)p.Values[0]));
