@@ -55,8 +55,8 @@ namespace DevExpress.XtraEditors.Repository
             return e.DisplayText;
         }
 
-        public void BeginInit() { }
-        public void EndInit() { }
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
         public virtual void Assign(RepositoryItem item) { }
 
         internal void RaiseMouseLeave(object sender) { MouseLeave?.Invoke(sender, EventArgs.Empty); }

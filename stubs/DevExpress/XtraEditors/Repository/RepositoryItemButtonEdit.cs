@@ -13,6 +13,10 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit() { Buttons = new EditorButtonCollection(); }
 
         public EditorButtonCollection Buttons { get; private set; }
+
+        /// <summary>Between BeginInit and EndInit a designer's AddRange gives all the buttons, the default one too.</summary>
+        public override void BeginInit() { base.BeginInit(); Buttons.Initializing = true; }
+        public override void EndInit() { Buttons.Initializing = false; base.EndInit(); }
         public TextEditStyles TextEditStyle { get; set; }
         public BorderStyles ButtonsStyle { get; set; }
 

@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors.Repository
         public event ClosedEventHandler Closed;
         public event EventHandler BeforePopup;
 
-        public RepositoryItemPopupBase() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
+        public RepositoryItemPopupBase() { Buttons.Add(Buttons.Default = new EditorButton(ButtonPredefines.Combo)); }
 
         public bool PopupSizeable { get; set; } = true;
         public bool ShowPopupCloseButton { get; set; } = true;
