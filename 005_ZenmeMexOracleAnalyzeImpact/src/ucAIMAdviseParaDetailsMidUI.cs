@@ -1,34 +1,67 @@
 // Written for the build: no copy came with the source (written from the advise page that holds it). The parameter
-// advise of a "parameter changes" analysis: the session parameters to change and their new values; each edit sends
-// the set's original values (read from the validation connection when it is open) and the new ones as advise criteria.
+// advise of a "parameter changes" analysis: the validation connection and parsing schema (as the index page chooses
+// them), the session parameters to change and their new values; each edit sends the connection, the schema, the set's
+// original values (read from the validation connection when it is open) and the new ones as advise criteria, and keeps
+// the parameters whose value changes as the set's changed parameters.
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
 using ZenmeMex.Oracle.Common;
+using ZenmeMex.Oracle.ConnectionPoolWrapper;
 
 namespace ZenmeMex.Oracle.AnalyzeImpact
 {
     public class ucAIMAdviseParaDetailsMidUI : AIMAdviseDetailMidLvl
     {
-        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true };
+        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private readonly DataTable FTable = new DataTable("Parameters");
-        private string FConnProfile, FSchema;
+        private readonly ucChooseConnection FConnection = new ucChooseConnection { Dock = DockStyle.Top, Name = "ucChooseConnection" };
+        private readonly cConnectionObjectEditor FSchema = new cConnectionObjectEditor { Dock = DockStyle.Top, Name = "cConnectionObjSchema" };
         private bool FLoading;
 
         public ucAIMAdviseParaDetailsMidUI()
         {
+            InitParsingUserEXEDropDownList_Default(FSchema);
             FTable.Columns.Add("Name", typeof(string));
             FTable.Columns.Add("Value", typeof(string));
             FGrid.DataSource = FTable;
-            FTable.RowChanged += (s, e) => { if (!FLoading) SendParameters(); };
-            FTable.RowDeleted += (s, e) => { if (!FLoading) SendParameters(); };
+            // Each typed value counts at once, before its row is left (the grid's rows, not yet the table's, are read).
+            FGrid.CellValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
+            FGrid.RowsRemoved += (s, e) => { if (!FLoading) SendParameters(); };
+            FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
+            FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
+            // As the script page's schema list: the chosen connection's schemas, else the default entry alone.
+            FSchema.QueryPopUp += (s, e) => { if (FConnection.lkpConnection.EditValue != null) InitParsingUserEXEDropDownList(FSchema, GetConnProfile(FConnection)); else InitParsingUserEXEDropDownList_Default(FSchema); };
             Controls.Add(FGrid);
+            Controls.Add(FSchema);
+            Controls.Add(FConnection);
+        }
+
+        /// <summary>A chosen connection that opens gives its current schema as the parsing schema; both are sent.</summary>
+        private void UseConnection()
+        {
+            string profile = GetConnProfile(FConnection);
+            FLoading = true;
+            FSchema.EditValue = null;
+            if (CheckConnection(profile, TBaseCommon.ProductModule.AnalyzeImpact))
+                FSchema.EditValue = TConnectionManager.GetCurrentSchema(profile);
+            FLoading = false;
+            SendParameters();
+        }
+
+        public override void Endisable()
+        {
+            base.Endisable();
+            if (CurrentSet != null)
+                FConnection.Enabled = FSchema.Enabled = !AIMState.IsCollectStage(CurrentSet.State);
         }
 
         public void SetWorkflowConnection(string aConnProfile, string aSchema)
         {
-            FConnProfile = aConnProfile;
-            FSchema = aSchema;
+            FConnection.lkpConnection.EditValue = FConnection.EnsureMatch(aConnProfile);
+            FSchema.EditValue = aSchema;
         }
 
         public override void LoadPageContent()
@@ -36,6 +69,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             base.LoadPageContent();
             FLoading = true;
             FTable.Rows.Clear();
+            FConnection.lkpConnection.EditValue = CurrentSet == null ? null : FConnection.EnsureMatch(CurrentSet.ValidateSQLConnProfile);
+            FSchema.EditValue = CurrentSet?.ValidateSQLParsingSchema;
             if (CurrentSet != null && CurrentSet.SessionParametersNew != null)
                 foreach (TSessionParameter p in CurrentSet.SessionParametersNew)
                     FTable.Rows.Add(p.Name, p.Value);
@@ -58,13 +93,16 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             if (CurrentSet == null)
                 return;
             List<TSessionParameter> changed = new List<TSessionParameter>(), original = new List<TSessionParameter>();
-            foreach (DataRow row in FTable.Rows)
-                if (row.RowState != DataRowState.Deleted && !string.IsNullOrEmpty(row["Name"] as string))
+            foreach (DataGridViewRow row in FGrid.Rows)
+                if (!row.IsNewRow && !string.IsNullOrEmpty(row.Cells["Name"].Value as string))
                 {
-                    changed.Add(new TSessionParameter { Name = ((string)row["Name"]).Trim(), Value = row["Value"] as string });
-                    original.Add(new TSessionParameter { Name = ((string)row["Name"]).Trim(), Value = OriginalValue(((string)row["Name"]).Trim()) });
+                    changed.Add(new TSessionParameter { Name = ((string)row.Cells["Name"].Value).Trim(), Value = row.Cells["Value"].Value as string });
+                    original.Add(new TSessionParameter { Name = ((string)row.Cells["Name"].Value).Trim(), Value = OriginalValue(((string)row.Cells["Name"].Value).Trim()) });
                 }
+            CurrentSet.ChangedSessionParameters = changed.FindAll(p => original.Find(o => o.Name == p.Name).Value != p.Value);
             Set set = CurrentSet.IDCopy();
+            set.ValidateSQLConnProfile = GetConnProfile(FConnection);
+            set.ValidateSQLParsingSchema = FSchema.EditValue as string ?? "";
             set.SessionParametersOriginal = original;
             set.SessionParametersNew = changed;
             SendModifyAdviseCriteriaToEngine(set);
@@ -73,7 +111,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// <summary>The parameter's value on the validation connection; null while that is not connected.</summary>
         private string OriginalValue(string aName)
         {
-            string profile = FConnProfile ?? (CurrentSet == null ? null : CurrentSet.ValidateSQLConnProfile);
+            string profile = GetConnProfile(FConnection);
             if (!IsConnected(profile))
                 return null;
             using (TParameterReader reader = new TParameterReader(profile))

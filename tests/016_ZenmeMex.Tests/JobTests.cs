@@ -212,6 +212,30 @@ namespace ZenmeMex.SQLSvr.SQLWorkload.Tests
         }
 
         [Fact]
+        public void ItemChartShowsThePlanCacheStatisticsItsCheckBoxesOffer()
+        {
+            SnapshotStat snap = Snap("db1", 300, 1);
+            snap.Stat[CriteriaGraphData.Total_Physical_Reads] = 40;
+            var chart = new ucWorkloadChartItemSS();
+            chart.OnGetFieldName = g => SQLWorkloadString.ActualStatFieldName(CollectSource.SSPlanCache, g);
+            using (Host(chart))
+            {
+                // What 017's criteria page does for its Plan Cache and SoSSE sources: the chart cleared, then asked for data
+                // when a connection is chosen.
+                chart.SetMaxNumOfSeries(6);
+                chart.ClearData();
+                chart.ShowChart(true);
+                Assert.False(chart.HasData());
+                chart.PopulateWorkloadChart(ChartDataType.Scope, new List<SnapshotStat> { snap }, "Databases");
+                Series reads = Field<ChartControl>(chart, "ChartControl1").GetSeriesByName("Crit3");
+                Assert.Equal(new object[] { 40.0 }, reads.Points.Cast<SeriesPoint>().Select(p => (object)p.Values[0]));
+                Assert.False(((BarSeriesView)reads.View).Pane.Visible);
+                Field<Dictionary<CriteriaGraphData, CheckEdit>>(chart, "FDictCheckEdit")[CriteriaGraphData.Total_Physical_Reads].Checked = true;
+                Assert.True(((BarSeriesView)reads.View).Pane.Visible);
+            }
+        }
+
+        [Fact]
         public void TimeslotChartListsTheSnapshotsItsHostHandsIn()
         {
             List<SnapshotStat> snaps = Workload().Where(s => s.ID != Shared).ToList();
