@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLSvr.UIA;
 using ZenmeMex.SQLWorkload;
@@ -155,6 +156,47 @@ public class UIAJobTests
         Assert.Contains("UPDATE dbo.Customers SET name = 'x' WHERE region = 'EU'", vText);
         Assert.Contains("SELECT o.id", vText);
         Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(vText, "CREATE", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count);
+    }
+
+    [Fact]
+    public void J9_The_plan_cache_source_charts_and_collects_the_statements_run_on_the_server()
+    {
+        // The SQL Server stand-in on loopback, a sysadmin login and statements run in its database; a profile saved for it.
+        Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_HOME", Path.Combine(Path.GetTempPath(), "uia-standin-" + Guid.NewGuid().ToString("N")));
+        string vServer = "127.0.0.1," + ((System.Net.IPEndPoint)SQLServerStandIn.Program.Start(0, "Sa#Pass1").LocalEndpoint).Port;
+        using (var vSa = new System.Data.SqlClient.SqlConnection("Data Source=" + vServer + ";User ID=sa;Password=Sa#Pass1;Pooling=false"))
+        {
+            vSa.Open();
+            foreach (string vSQL in new[] { "CREATE DATABASE Sales", "CREATE LOGIN tuner WITH PASSWORD = 'Tune#Pass1'", "ALTER SERVER ROLE sysadmin ADD MEMBER tuner", "USE Sales",
+                "CREATE TABLE Orders(OrderId INTEGER PRIMARY KEY, CustomerId INT, Amount INT)", "SELECT OrderId FROM Orders WHERE CustomerId = 7", "UPDATE Orders SET Amount = 1 WHERE OrderId = 3" })
+                new System.Data.SqlClient.SqlCommand(vSQL, vSa).ExecuteNonQuery();
+        }
+        ConnectionProfile[] vProfiles = { new ConnectionProfile { ProfileString = "ConnectionProfile_tuner,Sales@" + vServer + "(SQLNative)" } };
+        System.Data.DataTable vTable = new System.Data.DataTable();
+        TConnectionManager.RequestLoginInfo(ref vProfiles[0]);
+        vProfiles[0].Pin = "Tune#Pass1";
+        vProfiles[0].SavePin = true;
+        Assert.NotEqual(-1, TConnectionManager.CheckAndGetProfile(ref vProfiles, ref vTable));
+        TConnectionManager.ModifyConnection(ref vProfiles[0], ref vTable);
+
+        // A new set, its Plan Cache source, and the stand-in chosen as the source's connection.
+        OnUI(() => Page<ucUIAHomeMidUI>("ucUIADesc").NewSet());
+        ucUIAChooseSource vChoose = Page<ucUIAChooseSource>("ucUIAChooseSource1");
+        MainChildForm.Form.BeginInvoke((Action)(() => vChoose.Controls[0].Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => (CollectSource)b.Tag == CollectSource.SSPlanCache).PerformClick()));
+        ucUIACriteriaInputMidUI vCriteria = null;
+        Until(() => (vCriteria = Field<ucUIACriteriaInputMidUI>(MainMid, "ucUIACollectCriteria1")) != null && vCriteria.Visible && Current.State == SetState.SetupCriteria);
+        OnUI(() => Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(vCriteria, "ucChooseConnectionSource").lkpConnection.EditValue = vProfiles[0].ProfileString);
+        // The chart of the plan cache gets a bar for each statement run in the database.
+        ucWorkloadChartItem vChart = Field<ucWorkloadChartItem>(vCriteria, "ucCriteriaItemChart1");
+        Until(() => vChart.HasData());
+        Assert.Equal(2, OnUI(() => vChart.GetData().Count));
+
+        // What Collect sends once its connection dialog is accepted: the page's criteria; the set gets those statements.
+        Set vModel = OnUI(() => (Set)typeof(ucUIACriteriaInputMidUI).GetMethod("GrabInputValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vCriteria, null));
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectMidUIExists, UIAControl.MainMid), null));
+        OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartCollect, UIAControl.Collect), vModel));
+        Until(() => Current.SQLs != null && Current.SQLs.Count == 2);
+        Assert.Equal(new[] { "SELECT OrderId FROM Orders WHERE CustomerId = 7", "UPDATE Orders SET Amount = 1 WHERE OrderId = 3" }, Current.SQLs.Select(q => q.SQLText).OrderBy(t => t).ToArray());
     }
 }
 
