@@ -36,6 +36,7 @@ CREATE TEMP VIEW sys_all_objects AS SELECT name, rowid AS object_id, NULL AS pri
   CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'TR' END AS type,
   CASE type WHEN 'table' THEN 'USER_TABLE' WHEN 'view' THEN 'VIEW' ELSE 'SQL_TRIGGER' END AS type_desc,
   0 AS is_ms_shipped FROM main.sqlite_master WHERE type IN ('table', 'view', 'trigger') AND name NOT LIKE 'sqlite%';
+CREATE TEMP VIEW sys_filegroups AS SELECT 'PRIMARY' AS name, 1 AS data_space_id, 'FG' AS type, 1 AS is_default;
 CREATE TEMP VIEW sys_objects AS SELECT * FROM sys_all_objects;
 CREATE TEMP VIEW sys_tables AS SELECT * FROM sys_all_objects WHERE type = 'U';
 CREATE TEMP VIEW sys_views AS SELECT * FROM sys_all_objects WHERE type = 'V';

@@ -78,6 +78,8 @@ namespace UIAEngine
                     case "UIAGetCriteriaKeyValueList":
                         return new List<XElement> { Reply(new XElement("Set", new XElement("KeyValues", TSourceReader.KeyValues(lFirst, (string)lFirst.Element("Values") ?? "")
                             .Select(v => new object[] { new XElement("Key", new XCData(v)), new XElement("Value", new XCData(v)) })))) };
+                    case "UIAGetFileGroupList":
+                        return new List<XElement> { Reply(new XElement("Set", new XElement("FileGroups", TSourceReader.FileGroups(lFirst).Select(g => new XElement("FileGroup", new XCData(g)))))) };
                     case "UIAGetPlanCacheDBStatistic":
                         return new List<XElement> { Reply(new XElement("Set", new XElement("DBStatistic"))) };
                 }

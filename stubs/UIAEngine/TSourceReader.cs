@@ -117,6 +117,12 @@ namespace UIAEngine
             return new List<string>();
         }
 
+        /// <summary>The filegroups of the set's database (ConnectionProfile, Password, Database), for the index script's choice.</summary>
+        public static List<string> FileGroups(XElement aSource)
+        {
+            return Read(ConnectionString(aSource, Text(aSource, "Database")), "SELECT name FROM sys.filegroups ORDER BY data_space_id", null);
+        }
+
         /// <summary>The statements of a trace table: its rows' TextData, each with the number of rows that hold it.</summary>
         public static List<KeyValuePair<string, long>> TraceTable(XElement aSource, XElement aTrace)
         {
