@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.RadioGroup (DevExpress, not served): an editor holding WinForms radio buttons, one per
-// Properties.Items entry (laid out in Properties.Columns columns, or one row); EditValue is the chosen item's value.
+// Properties.Items entry (laid out in Properties.Columns columns; with none set, as many as the editor's width holds); EditValue
+// is the chosen item's value.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -54,7 +55,7 @@ namespace DevExpress.XtraEditors
         {
             FTable.SuspendLayout();
             FTable.Controls.Clear();
-            int n = FProperties.Items.Count, cols = FProperties.Columns > 0 ? FProperties.Columns : Math.Max(1, n);
+            int n = FProperties.Items.Count, cols = FProperties.Columns > 0 ? FProperties.Columns : AutoColumns();
             FTable.ColumnCount = cols;
             FTable.ColumnStyles.Clear();
             for (int c = 0; c < cols; c++) FTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / cols));
@@ -68,6 +69,20 @@ namespace DevExpress.XtraEditors
                 FTable.Controls.Add(b);
             }
             FTable.ResumeLayout();
+        }
+
+        /// <summary>Columns 0: as many columns as the editor's width holds of its widest item.</summary>
+        private int AutoColumns()
+        {
+            int n = FProperties.Items.Count;
+            int widest = FProperties.Items.Select(i => TextRenderer.MeasureText(i.Description ?? "", Font).Width + 30).DefaultIfEmpty(1).Max();
+            return Math.Max(1, Math.Min(n, Width / widest));
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (FProperties.Columns <= 0 && FTable.ColumnCount != AutoColumns()) Build();
         }
     }
 }
