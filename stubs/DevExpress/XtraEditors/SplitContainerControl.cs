@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.SplitContainerControl (DevExpress, not served): two SplitGroupPanels with a WinForms
 // splitter between them; Horizontal puts them side by side, SplitterPosition is the fixed panel's width (or height),
-// PanelVisibility shows only one of them.
+// PanelVisibility shows only one of them; the fixed panel keeps at least its MinSize.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -46,7 +46,8 @@ namespace DevExpress.XtraEditors
             fixedPanel.Dock = side;
             FSplitter.Dock = side;
             fill.Dock = DockStyle.Fill;
-            if (FHorizontal) fixedPanel.Width = FPosition; else fixedPanel.Height = FPosition;
+            int extent = System.Math.Max(FPosition, fixedPanel.MinSize);
+            if (FHorizontal) fixedPanel.Width = extent; else fixedPanel.Height = extent;
             FSplitter.MinSize = System.Math.Max(1, fixedPanel.MinSize);
             FSplitter.MinExtra = System.Math.Max(1, fill.MinSize);
             Panel1.Visible = FVisibility != SplitPanelVisibility.Panel2;
