@@ -1,13 +1,15 @@
 // The SQL Server start's side of Find SQL (012/015), which no part held (written from the module's callers): the
 // services the module imports from its host, over the main window: the shell (the main window, owner of the module's
 // dialogs, and the module's content in its tab), the UI-thread synchronization, the wait cursor, the message boxes
-// (008's), modal dialogs, the open-file dialog and the module tabs (the tab bar of the main window).
+// (008's), modal dialogs (a WPF dialog closed by its view model's OK/Cancel), the open-file dialog and the module tabs (the tab bar of the main window).
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Waf.Applications;
 using System.Waf.Applications.Services;
 using System.Windows.Forms;
+using ZenmeMex.Common.Applications.DataModels;
 using ZenmeMex.Common.Applications.Interfaces;
 using ZenmeMex.Common.Applications.Services;
 using ZenmeMex.Common.Applications.Tab;
@@ -96,16 +98,37 @@ namespace ZenmeMex.SQLSvr.Main
         /// <summary>The view model's view, modal over the main window: a form, or a WPF window.</summary>
         public bool ShowDialog(IView aOwner, object aViewModel)
         {
+            // The trace sources that can't be used (a model with no view of its own): a message box lists them.
+            var lSources = aViewModel as ZenmeMex.SQLSvr.Applications.Common.ViewModels.frmMessageViewModel;
+            if (lSources != null)
+                return ShowMessage.Warning((lSources.IsTraceTableSource ? "Trace tables" : "Trace files") + " that can't be used:" + Environment.NewLine +
+                    lSources.InvalidTraceSource, "Find SQL", MessageBoxButtons.OK) == DialogResult.OK;
             object lView = (aViewModel as ViewModel)?.View;
             Form lForm = lView as Form;
-            return lForm != null ? lForm.ShowDialog(FForm) == DialogResult.OK : WpfDialog(lView);
+            return lForm != null ? lForm.ShowDialog(FForm) == DialogResult.OK : WpfDialog(lView, aViewModel);
         }
 
-        private bool WpfDialog(object aView)
+        /// <summary>A WPF window, closed with the result its view model's OK/Cancel (OpenCloseDataModel) gives.</summary>
+        private bool WpfDialog(object aView, object aViewModel)
         {
             var lWindow = (System.Windows.Window)aView;
             new System.Windows.Interop.WindowInteropHelper(lWindow).Owner = FForm.Handle;
-            return lWindow.ShowDialog() == true;
+            var lButtons = aViewModel.GetType().GetProperty("OpenCloseDataModel")?.GetValue(aViewModel) as DialogBaseDataModel;
+            PropertyChangedEventHandler lClose = (s, e) => { if (lButtons.WindowCloseResult != null && lWindow.IsVisible) lWindow.DialogResult = lButtons.WindowCloseResult; };
+            if (lButtons != null)
+            {
+                lButtons.WindowCloseResult = null;
+                lButtons.PropertyChanged += lClose;
+            }
+            try
+            {
+                return lWindow.ShowDialog() == true;
+            }
+            finally
+            {
+                if (lButtons != null)
+                    lButtons.PropertyChanged -= lClose;
+            }
         }
 
         public FileDialogResult ShowOpenFileDialog(object aOwner, IEnumerable<FileType> aFileTypes, FileType aDefaultFileType, string aDefaultFileName, bool aMultiselect)

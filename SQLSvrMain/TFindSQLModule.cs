@@ -1,5 +1,6 @@
 // The SQL Server start's composition of Find SQL (012 with its WPF views, 015), which no part held (written from the
-// module's callers): one MEF container over ZenmeMex.Common.Applications, the Find SQL applications and their views,
+// module's callers): one MEF container over ZenmeMex.Common.Applications, the Find SQL applications, the SQL Server
+// application common (its message dialog) and the views,
 // holding itself, the host's services (TFindSQLHost, 007's status-bar notifications) and the engine host (PRIVILIA, engines loaded in this process);
 // the module controller then adds its "Find SQL" tab.
 using System.ComponentModel.Composition;
@@ -38,7 +39,8 @@ namespace ZenmeMex.SQLSvr.Main
         public static CompositionContainer Compose(frmMain aForm, params ExportProvider[] aProviders)
         {
             var lCatalog = new AggregateCatalog(new AssemblyCatalog(typeof(ITabService).Assembly),
-                new AssemblyCatalog(typeof(ZenmeMex.SQLSvr.Applications.FindSQL.ModuleController).Assembly), Views());
+                new AssemblyCatalog(typeof(ZenmeMex.SQLSvr.Applications.FindSQL.ModuleController).Assembly),
+                new AssemblyCatalog(typeof(ZenmeMex.SQLSvr.Applications.Common.ViewModels.frmMessageViewModel).Assembly), Views());
             var lContainer = new CompositionContainer(lCatalog, aProviders);
             lContainer.ComposeExportedValue(lContainer);
             var lHost = new TFindSQLHost(aForm);

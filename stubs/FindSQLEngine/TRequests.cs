@@ -1,8 +1,12 @@
 // Stand-in for the maker's Find SQL engine FindSQLLib.dll: what it does with a request
 // <FindSQL><Command>X</Command><Data>...</Data></FindSQL>. It keeps the registered servers and their searches (for as
-// long as the program runs) and collects a plan-cache search from the search's server: the top statements of
-// sys.dm_exec_query_stats by the statistic the criteria name, with their plans; it then hands a search's statements
-// (LoadSetting), their dashboard's counts, their text and their plan detail. Run returns the end result; progress goes to aProgress.
+// long as the program runs) and collects a search from the search's server: a plan-cache search the top statements of
+// sys.dm_exec_query_stats by the statistic the criteria name, with their plans; a SQL Profiler search the statements
+// of its trace tables (trace files need SQL Server's trace reader, which this machine lacks). From the statements it
+// derives the plans (statements sharing one plan, the Top Batches page), the objects (statements of a procedure,
+// function or trigger its text or plan names), each statement's classification by its kind and the recommendation
+// points (how many of the top items make up 80% of a statistic); it then hands a search's lists (LoadSetting), their
+// details, their dashboard's counts, classification, text and plan detail. Run returns the end result; progress goes to aProgress.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -20,6 +24,10 @@ namespace FindSQLEngine
         private static readonly List<Group> FServers = new List<Group>();
         private static readonly List<Set> FSearches = new List<Set>();
         private static readonly string[] FStats = { "logical_reads", "worker_time", "elapsed_time", "physical_reads", "logical_writes" };
+        /// <summary>A trace's statistics (its columns), each with the name of its average.</summary>
+        private static readonly string[] FTraceStats = { "Duration", "Reads", "Writes", "CPU" };
+        /// <summary>The searches whose collection the user stopped (TraceFileStop), seen by the collection as it goes.</summary>
+        private static readonly HashSet<string> FStopped = new HashSet<string>();
 
         public static XElement Run(string aRequest, Action<XElement> aProgress)
         {
@@ -30,6 +38,11 @@ namespace FindSQLEngine
                 XElement lRequest = XElement.Parse(aRequest);
                 lCommand = (FindSQLCommand)Enum.Parse(typeof(FindSQLCommand), (string)lRequest.Element(FindSQLUtil.C_Command));
                 lData = lRequest.Element(FindSQLUtil.C_Data)?.Elements().FirstOrDefault();
+                // A stop reaches a running collection at once (it holds the lock while it collects).
+                if (lCommand == FindSQLCommand.TraceFileStop)
+                    lock (FStopped)
+                        foreach (Set s in Read<ObservableCollection<Set>>(lData?.ToString()) ?? new ObservableCollection<Set>())
+                            FStopped.Add(s.ID);
                 lock (FServers)
                     return Answer(lCommand, lData?.ToString(), aProgress);
             }
@@ -50,6 +63,35 @@ namespace FindSQLEngine
 
         private static XElement Reply(IEnumerable<Set> aSets, IEnumerable<Group> aServers) =>
             new XElement("Reply", Xml(new ObservableCollection<Set>(aSets)), Xml(new ObservableCollection<Group>(aServers)));
+
+        /// <summary>A copy of the listed item as a list carries it: without the short text that marks its details as loaded.</summary>
+        private static void Add(Set aSet, BaseSQL aItem)
+        {
+            if (aItem is DBObject o)
+                aSet.DBObjs.Add(Copy(o));
+            else if (aItem is BatchSQL b)
+                aSet.Batchs.Add(Copy(b));
+            else
+                aSet.SQLs.Add(Copy((WorkloadSQL)aItem));
+        }
+
+        private static T Copy<T>(T aItem) where T : BaseSQL
+        {
+            T lCopy = Read<T>(FindSQLXML.Write(aItem));
+            lCopy.SQLTextShort = null;
+            return lCopy;
+        }
+
+        /// <summary>The statements, plans and objects of the search that aAsked names, as collected; a plan's or object's
+        /// statements only with aDetail.</summary>
+        private static Set Asked(Set aAsked, bool aDetail)
+        {
+            Set lKept = FSearches.Single(o => o.Equals(aAsked)), lAnswer = new Set { ID = aAsked.ID };
+            foreach (WorkloadSQL q in aAsked.SQLs) lAnswer.SQLs.Add(lKept.SQLs.Single(o => o.Equals(q)));
+            foreach (BatchSQL b in aAsked.Batchs) lAnswer.Batchs.Add(aDetail ? lKept.Batchs.Single(o => o.Equals(b)) : new BatchSQL(b.ID) { SQLText = lKept.Batchs.Single(o => o.Equals(b)).SQLText });
+            foreach (DBObject d in aAsked.DBObjs) lAnswer.DBObjs.Add(aDetail ? lKept.DBObjs.Single(o => o.Equals(d)) : new DBObject(d.ID) { SQLText = lKept.DBObjs.Single(o => o.Equals(d)).SQLText });
+            return lAnswer;
+        }
 
         private static Group Server(string aProfile) => FServers.FirstOrDefault(g => g.ConnecitonProfile == aProfile);
 
@@ -129,13 +171,16 @@ namespace FindSQLEngine
                     {
                         Set lKept = FSearches.Single(o => o.Equals(s));
                         int lSize = Math.Max(1, s.DataTypes?.FirstOrDefault()?.NumOfEachReturn ?? 50);
-                        for (int i = 0; i == 0 || i < lKept.SQLs.Count; i += lSize)
+                        DataType lType = s.DataTypes?.FirstOrDefault()?.CurrentDataType ?? DataType.SQL;
+                        var lList = lType == DataType.Batch ? lKept.Batchs.Cast<BaseSQL>().ToList() : lType == DataType.DBObject ? lKept.DBObjs.Cast<BaseSQL>().ToList() : lKept.SQLs.Cast<BaseSQL>().ToList();
+                        for (int i = 0; i == 0 || i < lList.Count; i += lSize)
                         {
-                            var lPart = new Set { ID = lKept.ID, SQLs = new WorkloadSQLs() };
-                            foreach (WorkloadSQL q in lKept.SQLs.Skip(i).Take(lSize)) lPart.SQLs.Add(q);
+                            var lPart = new Set { ID = lKept.ID };
+                            foreach (BaseSQL q in lList.Skip(i).Take(lSize)) Add(lPart, q);
                             lPart.TotalCountInServerDictionary = lKept.TotalCountInServerDictionary;
                             lPart.ServerStatsDictionary = lKept.ServerStatsDictionary;
                             lPart.SetChartOptionDictionary = lKept.SetChartOptionDictionary;
+                            lPart.SummaryRecommendPointsDict = lKept.SummaryRecommendPointsDict;
                             aProgress(Xml(new ObservableCollection<Set> { lPart }));
                         }
                     }
@@ -155,6 +200,8 @@ namespace FindSQLEngine
                     }
                     return Xml(new ObservableCollection<Set>());
                 case FindSQLCommand.ModifySetting:
+                case FindSQLCommand.ModifyChartSetting:
+                case FindSQLCommand.ModifySetChartOption:
                     // The chart and grid options of the search's pages, kept for its next opening.
                     foreach (Set s in lSearches)
                         FSearches.Single(o => o.Equals(s)).MergeChartOptionDictionary(s.SetChartOptionDictionary);
@@ -173,92 +220,89 @@ namespace FindSQLEngine
                     }
                     return Xml(new ObservableCollection<Set>());
                 case FindSQLCommand.GetSQLText:
-                    // The text of each statement asked for.
-                    return Xml(new ObservableCollection<Set>(lSearches.Select(s =>
+                case FindSQLCommand.GetBatchText:
+                case FindSQLCommand.GetObjectText:
+                    // The text of each statement, plan or object asked for.
+                    return Xml(new ObservableCollection<Set>(lSearches.Select(s => Asked(s, false))));
+                case FindSQLCommand.FINDSQL_GET_WORKLOAD_SQL_TEXT:
+                    return Xml(Asked(lSearches.Single(), false));
+                case FindSQLCommand.GetSQL:
+                case FindSQLCommand.LoadBatchSQLList:
+                case FindSQLCommand.LoadDBObjList:
+                case FindSQLCommand.LOAD_FOCUS_SET_OBJ_LIST:
+                    // The details of the listed statements, plans or objects asked for: their short text, classification,
+                    // plan or object, and a plan's or object's statements.
+                    foreach (Set s in lSearches)
+                        aProgress(Xml(new ObservableCollection<Set> { Asked(s, true) }));
+                    return Xml(new ObservableCollection<Set>());
+                case FindSQLCommand.FINDSQL_GET_SET_CLASSIFICATION_SUMMARY:
+                    // The statements of each classification and of each kind (the rules), and the filter last kept.
+                    foreach (Set s in lSearches)
                     {
-                        Set lKept = FSearches.Single(o => o.Equals(s)), lText = new Set { ID = s.ID, SQLs = new WorkloadSQLs() };
-                        foreach (WorkloadSQL q in s.SQLs) lText.SQLs.Add(lKept.SQLs.Single(o => o.Equals(q)));
-                        return lText;
-                    })));
+                        Set lKept = FSearches.Single(o => o.Equals(s)), lSummary = new Set { ID = s.ID };
+                        foreach (TClassificationType t in Enum.GetValues(typeof(TClassificationType)))
+                            lSummary.ClassificationSummary.Add(new ClassificationSummary { ClassificationType = t, IsSelected = true,
+                                RefSQLList = lKept.SQLs.Where(q => q.Classification == t.ToString()).Select(q => new WorkloadSQL(q.ID)).ToList() });
+                        foreach (var lKind in lKept.SQLs.GroupBy(q => TWorkload.Kind(q.SQLText)))
+                            lSummary.RuleSummary.Add(new RuleSummary { RuleID = lKind.Key, SQLCount = lKind.Count(), IsSelected = true,
+                                RefSQLList = lKind.Select(q => new WorkloadSQL(q.ID)).ToList() });
+                        lSummary.ClassificationFilterSettings = lKept.ClassificationFilterSettings ?? new ClassificationFilterSettings { FilterType = TFilterType.ClassificationType,
+                            ClassificationSummary = new ObservableCollection<ClassificationSummary>(lSummary.ClassificationSummary.Select(c => new ClassificationSummary { ClassificationType = c.ClassificationType, IsSelected = true })) };
+                        aProgress(Xml(new ObservableCollection<Set> { lSummary }));
+                    }
+                    return Xml(new ObservableCollection<Set>());
+                case FindSQLCommand.ModifyClassificationSetting:
+                case FindSQLCommand.FINDSQL_MODIFY_CLASSIFICATION_SETTING:
+                    foreach (Set s in lSearches)
+                        FSearches.Single(o => o.Equals(s)).ClassificationFilterSettings = s.ClassificationFilterSettings;
+                    return Xml(new ObservableCollection<Set>());
+                case FindSQLCommand.TraceFileStop:
+                    // The searches as they stand; the collection under way stops at its next statement.
+                    aProgress(Xml(new ObservableCollection<Set>(lSearches.Select(s => Reported(FSearches.Single(o => o.Equals(s)), FSUIAction.None)))));
+                    return Xml(new ObservableCollection<Set>());
+                case FindSQLCommand.HandleCriteria:
+                    // The trace sources checked: a file must exist, a source may be named once.
+                    var lSources = Read<ObservableCollection<TraceSource>>(aData) ?? new ObservableCollection<TraceSource>();
+                    for (int i = 0; i < lSources.Count; i++)
+                    {
+                        TraceSource t = lSources[i];
+                        bool lTwice = lSources.Take(i).Any(o => o.SourceType == t.SourceType && o.SourcePath == t.SourcePath);
+                        t.ErrorType = lTwice ? (t.SourceType == TraceSourceType.FilePath ? ErrorType.DuplicateInFile : ErrorType.DuplicateInTraceTable)
+                            : t.SourceType == TraceSourceType.FilePath && !System.IO.File.Exists(t.SourcePath) ? ErrorType.NotExited : ErrorType.NoError;
+                    }
+                    aProgress(Xml(lSources));
+                    return Xml(new ObservableCollection<Set>());
                 default:
                     throw new NotSupportedException("the engine's stand-in does not answer this command");
             }
         }
 
-        /// <summary>Collects the search from its server's plan cache; a server that cannot be reached fails the search
-        /// with the server's error.</summary>
+        /// <summary>Collects the search from its server (its plan cache or its trace tables) and derives its plans, objects
+        /// and classifications; a server that cannot be reached fails the search with the server's error.</summary>
         private static void Collect(Set aSearch, string aPassword, Action<XElement> aProgress)
         {
             Group lServer = Server(aSearch.SourceConnectioonProfile);
-            var lCriteria = aSearch.Criteria as PlanCacheCriteria ?? new PlanCacheCriteria();
+            lock (FStopped)
+                FStopped.Remove(aSearch.ID);
             aSearch.State = SetState.Collecting;
             aSearch.LastStartTime = DateTime.Now;
             aSearch.Progress = new SetProgress { Percent = 0, Stage = "Collecting" };
             aProgress(Xml(new ObservableCollection<Set> { Reported(aSearch, FSUIAction.None) }));
             try
             {
-                var lBuilder = new SqlConnectionStringBuilder { DataSource = lServer.ServerName, ConnectTimeout = 15,
-                    InitialCatalog = string.IsNullOrEmpty(lServer.LoginDatabase) ? "master" : lServer.LoginDatabase };
-                if (string.IsNullOrEmpty(lServer.LoginName) || (lServer.AuthMode ?? "").IndexOf("Windows", StringComparison.OrdinalIgnoreCase) >= 0)
-                    lBuilder.IntegratedSecurity = true;
+                aSearch.SQLs = new WorkloadSQLs();
+                if (aSearch.Criteria is SQLProfilerCriteria lTraces)
+                {
+                    foreach (TraceSource t in lTraces.TraceSources)
+                        ReadTraceTable(aSearch, t, Server(t.ConnectionProfile) ?? lServer, aPassword);
+                    TWorkload.Derive(aSearch, "Execution", FTraceStats.Select(t => Tuple.Create(t, "Avg " + t)).ToList(), FTraceStats[0]);
+                }
                 else
                 {
-                    lBuilder.UserID = lServer.LoginName;
-                    lBuilder.Password = aPassword ?? "";
+                    string lGoal = ReadPlanCache(aSearch, lServer, aPassword);
+                    TWorkload.Derive(aSearch, "execution_count", FStats.Select(t => Tuple.Create("total_" + t, "avg_" + t)).ToList(), lGoal);
                 }
-                string lBy = lCriteria.RetrieveRowsBy ?? "total_elapsed_time";
-                string lStat = FStats.FirstOrDefault(s => lBy == "total_" + s || lBy == "avg_" + s) ?? "elapsed_time";
-                string lOrder = lBy.StartsWith("avg_") ? "qs.total_" + lStat + " / qs.execution_count" : "qs.total_" + lStat;
-                bool lTop = lCriteria.NumberOfSQLFilter == CriteriaNumberOfSQLFilter.TopNSQL && lCriteria.RetrieveRows > 0;
-                var lUserDBs = new[] { "master", "model", "msdb", "tempdb" };
-                aSearch.SQLs = new WorkloadSQLs();
-                using (var lConnection = new SqlConnection(lBuilder.ConnectionString))
-                using (var lQuery = new SqlCommand("SELECT " + (lTop ? "TOP (@Rows) " : "") + "DB_NAME(st.dbid) AS dbname, " +
-                    "SUBSTRING(st.text, qs.statement_start_offset / 2 + 1, (CASE qs.statement_end_offset WHEN -1 THEN DATALENGTH(st.text) " +
-                    "ELSE qs.statement_end_offset END - qs.statement_start_offset) / 2 + 1) AS sqltext, qs.execution_count, " +
-                    string.Join(", ", FStats.Select(s => "qs.total_" + s)) + ", CAST(qp.query_plan AS nvarchar(max)) AS sqlplan" +
-                    // The whole cache's statement count and totals (window sums see every row, before TOP).
-                    ", COUNT(*) OVER (), SUM(qs.execution_count) OVER (), " + string.Join(", ", FStats.Select(s => "SUM(qs.total_" + s + ") OVER ()")) +
-                    " FROM sys.dm_exec_query_stats qs CROSS APPLY sys.dm_exec_sql_text(qs.sql_handle) st" +
-                    " OUTER APPLY sys.dm_exec_query_plan(qs.plan_handle) qp ORDER BY " + lOrder + " DESC", lConnection))
-                {
-                    lQuery.Parameters.AddWithValue("@Rows", lCriteria.RetrieveRows);
-                    lConnection.Open();
-                    using (SqlDataReader lRow = lQuery.ExecuteReader())
-                        while (lRow.Read())
-                        {
-                            string lDB = lRow.IsDBNull(0) ? "" : lRow.GetString(0);
-                            if (lCriteria.DatabaseFilter == CriteriaDatabaseFilter.All_User_Databases && lUserDBs.Contains(lDB.ToLowerInvariant())
-                                || lCriteria.DatabaseFilter == CriteriaDatabaseFilter.Selected_Databases && !(lCriteria.DatabaseList ?? new ObservableCollection<CriteriaDatabase>()).Any(d => d.Include && d.Database == lDB))
-                                continue;
-                            var lSQL = new WorkloadSQL((aSearch.SQLs.Count + 1).ToString()) { Index = aSearch.SQLs.Count + 1, SQLText = lRow.GetString(1) };
-                            lSQL.SQLInfoList["dbname"] = lDB;
-                            lSQL.XMLPlan = lRow.IsDBNull(3 + FStats.Length) ? null : lRow.GetString(3 + FStats.Length);
-                            long lCount = Convert.ToInt64(lRow[2]);
-                            lSQL.SQLActaulStatList["execution_count"] = new StatInfo { StatName = "execution_count", Value = lCount };
-                            for (int i = 0; i < FStats.Length; i++)
-                            {
-                                double lTotal = Convert.ToDouble(lRow[3 + i]);
-                                lSQL.SQLActaulStatList["total_" + FStats[i]] = new StatInfo { StatName = "total_" + FStats[i], StatType = StatisticType.Total, Value = lTotal };
-                                lSQL.SQLActaulStatList["avg_" + FStats[i]] = new StatInfo { StatName = "avg_" + FStats[i], Value = lCount > 0 ? lTotal / lCount : 0 };
-                            }
-                            aSearch.SQLs.Add(lSQL);
-                            aSearch.TotalCountInServerDictionary[SummaryPage.SQL] = Convert.ToInt32(lRow[4 + FStats.Length]);
-                            double lAll = Convert.ToDouble(lRow[5 + FStats.Length]);
-                            aSearch.ServerStatsDictionary["execution_count"] = new StatInfo { StatName = "execution_count", Value = lAll };
-                            for (int i = 0; i < FStats.Length; i++)
-                            {
-                                double lTotal = Convert.ToDouble(lRow[6 + FStats.Length + i]);
-                                aSearch.ServerStatsDictionary["total_" + FStats[i]] = new StatInfo { StatName = "total_" + FStats[i], StatType = StatisticType.Total, Value = lTotal };
-                                aSearch.ServerStatsDictionary["avg_" + FStats[i]] = new StatInfo { StatName = "avg_" + FStats[i], Value = lAll > 0 ? lTotal / lAll : 0 };
-                            }
-                        }
-                }
-                aSearch.State = SetState.Completed;
-                // A new search's Top SQL page: charted by the statistic it was collected by, its top 10.
-                if (!aSearch.SetChartOptionDictionary.ContainsKey(SummaryPage.SQL))
-                    aSearch.SetChartOptionDictionary[SummaryPage.SQL] = new ChartOptionSetting { DisplayGoalName = (lBy.StartsWith("avg_") ? "avg_" : "total_") + lStat,
-                        ChartOptionTopNValue = Math.Min(10, aSearch.SQLs.Count), ChartOptionOneCheck = true, SummaryGridDisplayMode = PercentageViewType.PercentageOfMax };
+                aSearch.State = Stopped(aSearch) ? SetState.Cancelled : SetState.Completed;
                 aSearch.Error = null;
             }
             catch (Exception e)
@@ -270,7 +314,134 @@ namespace FindSQLEngine
             aSearch.Progress = new SetProgress { Percent = 100, Stage = aSearch.State.ToString() };
             Set lReport = Reported(aSearch, FSUIAction.None);
             lReport.SQLs = new WorkloadSQLs();
+            lReport.Batchs = new BatchSQLs();
+            lReport.DBObjs = new DBObjects();
             aProgress(Xml(new ObservableCollection<Set> { lReport }));
+        }
+
+        private static bool Stopped(Set aSearch)
+        {
+            lock (FStopped)
+                return FStopped.Contains(aSearch.ID);
+        }
+
+        /// <summary>An open session on the server: a server registered by its connection profile alone (the Find SQL home's
+        /// new server) through the program's connection layer, with the profile's saved login.</summary>
+        private static SqlConnection Connect(Group aServer, string aPassword, string aDatabase)
+        {
+            if (string.IsNullOrEmpty(aServer.ServerName))
+                return ZenmeMex.SQLSvr.ConnectionPoolWrapper.TConnectionManager.RequestSQLSvrSession(aServer.ConnecitonProfile, string.IsNullOrEmpty(aDatabase) ? "master" : aDatabase);
+            var lBuilder = new SqlConnectionStringBuilder { DataSource = aServer.ServerName, ConnectTimeout = 15,
+                InitialCatalog = !string.IsNullOrEmpty(aDatabase) ? aDatabase : string.IsNullOrEmpty(aServer.LoginDatabase) ? "master" : aServer.LoginDatabase };
+            if (string.IsNullOrEmpty(aServer.LoginName) || (aServer.AuthMode ?? "").IndexOf("Windows", StringComparison.OrdinalIgnoreCase) >= 0)
+                lBuilder.IntegratedSecurity = true;
+            else
+            {
+                lBuilder.UserID = aServer.LoginName;
+                lBuilder.Password = aPassword ?? "";
+            }
+            var lConnection = new SqlConnection(lBuilder.ConnectionString);
+            lConnection.Open();
+            return lConnection;
+        }
+
+        /// <summary>The trace table's statements, equal texts as one statement run as many times; a trace file can't be
+        /// read here (SQL Server's trace reader is missing) and fails the search.</summary>
+        private static void ReadTraceTable(Set aSearch, TraceSource aSource, Group aServer, string aPassword)
+        {
+            if (aSource.SourceType != TraceSourceType.TraceTable)
+                throw new NotSupportedException(aSource.SourcePath + ": trace files are read through SQL Server's trace reader, which this machine lacks");
+            Func<string, string> lName = n => "[" + (n ?? "").Replace("]", "]]") + "]";
+            using (var lConnection = Connect(aServer, aPassword, aSource.DatabaseName))
+            using (var lQuery = new SqlCommand("SELECT CAST(TextData AS nvarchar(max)), DatabaseName, ObjectName, " + string.Join(", ", FTraceStats) +
+                " FROM " + lName(aSource.SchemaName) + "." + lName(aSource.TraceTableName) + " WHERE TextData IS NOT NULL", lConnection))
+            {
+                using (SqlDataReader lRow = lQuery.ExecuteReader())
+                    while (lRow.Read() && !Stopped(aSearch))
+                    {
+                        string lText = lRow.GetString(0).Trim();
+                        WorkloadSQL lSQL = aSearch.SQLs.FirstOrDefault(q => q.SQLText == lText);
+                        if (lSQL == null)
+                        {
+                            lSQL = new WorkloadSQL((aSearch.SQLs.Count + 1).ToString()) { Index = aSearch.SQLs.Count + 1, SQLText = lText };
+                            lSQL.SQLInfoList["dbname"] = lRow.IsDBNull(1) ? "" : lRow.GetString(1);
+                            if (!lRow.IsDBNull(2)) lSQL.SQLInfoList["objectname"] = lRow.GetString(2);
+                            lSQL.SQLActaulStatList["Execution"] = new StatInfo { StatName = "Execution" };
+                            foreach (string t in FTraceStats)
+                                lSQL.SQLActaulStatList[t] = new StatInfo { StatName = t, StatType = StatisticType.Total };
+                            aSearch.SQLs.Add(lSQL);
+                        }
+                        double lCount = ++lSQL.SQLActaulStatList["Execution"].Value;
+                        for (int i = 0; i < FTraceStats.Length; i++)
+                        {
+                            StatInfo lTotal = lSQL.SQLActaulStatList[FTraceStats[i]];
+                            lTotal.Value += lRow.IsDBNull(3 + i) ? 0 : Convert.ToDouble(lRow[3 + i]);
+                            lSQL.SQLActaulStatList["Avg " + FTraceStats[i]] = new StatInfo { StatName = "Avg " + FTraceStats[i], Value = lTotal.Value / lCount };
+                        }
+                    }
+            }
+            // The server's totals are the trace's own: every statement of it was collected.
+            aSearch.TotalCountInServerDictionary[SummaryPage.SQL] = aSearch.SQLs.Count;
+            aSearch.ServerStatsDictionary["Execution"] = new StatInfo { StatName = "Execution", Value = aSearch.SQLs.Sum(q => q.SQLActaulStatList["Execution"].Value) };
+            foreach (string t in FTraceStats)
+            {
+                double lTotal = aSearch.SQLs.Sum(q => q.SQLActaulStatList[t].Value);
+                aSearch.ServerStatsDictionary[t] = new StatInfo { StatName = t, StatType = StatisticType.Total, Value = lTotal };
+                aSearch.ServerStatsDictionary["Avg " + t] = new StatInfo { StatName = "Avg " + t, Value = aSearch.ServerStatsDictionary["Execution"].Value > 0 ? lTotal / aSearch.ServerStatsDictionary["Execution"].Value : 0 };
+            }
+        }
+
+        /// <summary>The top statements of the server's plan cache by the criteria's statistic; returns that statistic.</summary>
+        private static string ReadPlanCache(Set aSearch, Group lServer, string aPassword)
+        {
+            var lCriteria = aSearch.Criteria as PlanCacheCriteria ?? new PlanCacheCriteria();
+            string lBy = lCriteria.RetrieveRowsBy ?? "total_elapsed_time";
+            string lStat = FStats.FirstOrDefault(s => lBy == "total_" + s || lBy == "avg_" + s) ?? "elapsed_time";
+            string lOrder = lBy.StartsWith("avg_") ? "qs.total_" + lStat + " / qs.execution_count" : "qs.total_" + lStat;
+            bool lTop = lCriteria.NumberOfSQLFilter == CriteriaNumberOfSQLFilter.TopNSQL && lCriteria.RetrieveRows > 0;
+            var lUserDBs = new[] { "master", "model", "msdb", "tempdb" };
+            using (var lConnection = Connect(lServer, aPassword, null))
+            using (var lQuery = new SqlCommand("SELECT " + (lTop ? "TOP (@Rows) " : "") + "DB_NAME(st.dbid) AS dbname, " +
+                "SUBSTRING(st.text, qs.statement_start_offset / 2 + 1, (CASE qs.statement_end_offset WHEN -1 THEN DATALENGTH(st.text) " +
+                "ELSE qs.statement_end_offset END - qs.statement_start_offset) / 2 + 1) AS sqltext, qs.execution_count, " +
+                string.Join(", ", FStats.Select(s => "qs.total_" + s)) + ", CAST(qp.query_plan AS nvarchar(max)) AS sqlplan" +
+                // The whole cache's statement count and totals (window sums see every row, before TOP).
+                ", COUNT(*) OVER (), SUM(qs.execution_count) OVER (), " + string.Join(", ", FStats.Select(s => "SUM(qs.total_" + s + ") OVER ()")) +
+                " FROM sys.dm_exec_query_stats qs CROSS APPLY sys.dm_exec_sql_text(qs.sql_handle) st" +
+                " OUTER APPLY sys.dm_exec_query_plan(qs.plan_handle) qp ORDER BY " + lOrder + " DESC", lConnection))
+            {
+                lQuery.Parameters.AddWithValue("@Rows", lCriteria.RetrieveRows);
+                using (SqlDataReader lRow = lQuery.ExecuteReader())
+                    while (lRow.Read() && !Stopped(aSearch))
+                    {
+                        string lDB = lRow.IsDBNull(0) ? "" : lRow.GetString(0);
+                        if (lCriteria.DatabaseFilter == CriteriaDatabaseFilter.All_User_Databases && lUserDBs.Contains(lDB.ToLowerInvariant())
+                            || lCriteria.DatabaseFilter == CriteriaDatabaseFilter.Selected_Databases && !(lCriteria.DatabaseList ?? new ObservableCollection<CriteriaDatabase>()).Any(d => d.Include && d.Database == lDB))
+                            continue;
+                        var lSQL = new WorkloadSQL((aSearch.SQLs.Count + 1).ToString()) { Index = aSearch.SQLs.Count + 1, SQLText = lRow.GetString(1) };
+                        lSQL.SQLInfoList["dbname"] = lDB;
+                        lSQL.XMLPlan = lRow.IsDBNull(3 + FStats.Length) ? null : lRow.GetString(3 + FStats.Length);
+                        long lCount = Convert.ToInt64(lRow[2]);
+                        lSQL.SQLActaulStatList["execution_count"] = new StatInfo { StatName = "execution_count", Value = lCount };
+                        for (int i = 0; i < FStats.Length; i++)
+                        {
+                            double lTotal = Convert.ToDouble(lRow[3 + i]);
+                            lSQL.SQLActaulStatList["total_" + FStats[i]] = new StatInfo { StatName = "total_" + FStats[i], StatType = StatisticType.Total, Value = lTotal };
+                            lSQL.SQLActaulStatList["avg_" + FStats[i]] = new StatInfo { StatName = "avg_" + FStats[i], Value = lCount > 0 ? lTotal / lCount : 0 };
+                        }
+                        aSearch.SQLs.Add(lSQL);
+                        aSearch.TotalCountInServerDictionary[SummaryPage.SQL] = Convert.ToInt32(lRow[4 + FStats.Length]);
+                        double lAll = Convert.ToDouble(lRow[5 + FStats.Length]);
+                        aSearch.ServerStatsDictionary["execution_count"] = new StatInfo { StatName = "execution_count", Value = lAll };
+                        for (int i = 0; i < FStats.Length; i++)
+                        {
+                            double lTotal = Convert.ToDouble(lRow[6 + FStats.Length + i]);
+                            aSearch.ServerStatsDictionary["total_" + FStats[i]] = new StatInfo { StatName = "total_" + FStats[i], StatType = StatisticType.Total, Value = lTotal };
+                            aSearch.ServerStatsDictionary["avg_" + FStats[i]] = new StatInfo { StatName = "avg_" + FStats[i], Value = lAll > 0 ? lTotal / lAll : 0 };
+                        }
+                    }
+            }
+            return (lBy.StartsWith("avg_") ? "avg_" : "total_") + lStat;
         }
     }
 }

@@ -31,6 +31,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
         DBObject,
 
         //SQL Classification
-        SQLClassification
+        SQLClassification,
+        // The dashboard's classification row names its breadcrumb after its row (SummaryPage.OverallClassification).
+        OverallClassification = SQLClassification
     }
 }

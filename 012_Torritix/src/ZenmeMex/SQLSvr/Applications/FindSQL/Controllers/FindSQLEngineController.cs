@@ -105,6 +105,14 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                     case FindSQLCommand.LoadTopBatches:
                     case FindSQLCommand.LoadServerSetList:
                     case FindSQLCommand.LoadTopDatabaseObjects:
+                    case FindSQLCommand.ModifySetting:
+                    case FindSQLCommand.ModifyChartSetting:
+                    case FindSQLCommand.ModifySetChartOption:
+                    case FindSQLCommand.ModifyClassificationSetting:
+                    case FindSQLCommand.FINDSQL_MODIFY_CLASSIFICATION_SETTING:
+                    case FindSQLCommand.UpdateDashboardOption:
+                    case FindSQLCommand.TraceFileStop:
+                    case FindSQLCommand.HandleCriteria:
                         {
                             // The engine can answer with several XML messages. Each one is sent
                             // back to the command on its own, tagged with the message type read
