@@ -74,7 +74,17 @@ namespace ZenmeMex.SQLSvr.Main
             {
                 FContentView = value;
                 FContent.Controls.Clear();
-                Control lView = value as Control ?? WpfHost(value);
+                Control lView;
+                try
+                {
+                    lView = value as Control ?? WpfHost(value);
+                }
+                catch (System.IO.FileNotFoundException ex)
+                {
+                    // Off Windows there is no WPF to host the view in: the page tells so and the module goes on.
+                    TBaseLogMessage.SendException(LogCategory.FindSQL, ex);
+                    lView = new Label { Text = ex.Message };
+                }
                 lView.Dock = DockStyle.Fill;
                 FContent.Controls.Add(lView);
             }

@@ -1,7 +1,7 @@
 // ZenmeMex.Common.Applications.Services.BaseModuleService (the program's own, written from its callers in 012): the
-// base of a module's main service. It keeps the module's running jobs (a key - a search id or a connection profile -
-// with the action running on it) in a table checked by 007's ConcurrentProcessor against the rules that the module
-// adds in AddConcurrentRules.
+// base of a module's main service. 007's ConcurrentProcessor keeps the module's running jobs (a key - a search id or a
+// connection profile - with the action running on it) in its table and checks an action against the rules that the
+// module adds in AddConcurrentRules.
 using System;
 using System.Collections.Generic;
 using System.Waf.Foundation;
@@ -16,7 +16,6 @@ namespace ZenmeMex.Common.Applications.Services
         public IStatusBarNotificationService StatusBarNotificationService { get; protected set; }
 
         protected readonly ConcurrentProcessor FConcurrentProcessor = new ConcurrentProcessor(aStatus => true);
-        private List<TConcurrentSearchingObj> FRunning = new List<TConcurrentSearchingObj>();
 
         protected BaseModuleService()
         {
@@ -26,29 +25,23 @@ namespace ZenmeMex.Common.Applications.Services
         /// <summary>Adds the module's rules: which running actions an action conflicts with.</summary>
         protected abstract void AddConcurrentRules();
 
-        /// <summary>Checks the action against the running jobs on the key; with aAdd it is also recorded as running.</summary>
-        protected ConcurrentSearchingRtn Concurrent(string isCheckProfileKeys, object aActionWantToPerform, bool aAdd = false)
+        /// <summary>Runs one request on the processor's table of running jobs: the action on the key checked, added or removed.</summary>
+        protected ConcurrentSearchingRtn Concurrent(string isCheckProfileKeys, object aActionWantToPerform, ConcurrentAction aRequest = ConcurrentAction.IsRuleNotHit)
         {
             var lObj = new TConcurrentObj(new List<string> { isCheckProfileKeys }, new List<object> { aActionWantToPerform }, null);
-            var lSearch = new List<TConcurrentSearchingObj> { new TConcurrentSearchingObj(lObj, aAdd ? ConcurrentAction.AddUpdateObjIfRuleNotHit : ConcurrentAction.IsRuleNotHit) };
-            lock (FRunning)
-            {
-                lSearch.AddRange(FRunning);
-                ConcurrentSearchingRtn lRtn = FConcurrentProcessor.ConcurrentManipulation(ref lSearch);
-                FRunning = lSearch.FindAll(s => s.ConcurrentAction != ConcurrentAction.IsRuleNotHit);
-                return lSearch[0].HitConcurrentRuleRtn == ConcurrentSearchingRtn.NoHit ? lRtn : lSearch[0].HitConcurrentRuleRtn;
-            }
+            var lSearch = new List<TConcurrentSearchingObj> { new TConcurrentSearchingObj(lObj, aRequest) };
+            ConcurrentSearchingRtn lRtn = FConcurrentProcessor.ConcurrentManipulation(ref lSearch);
+            return lSearch[0].HitConcurrentRuleRtn == ConcurrentSearchingRtn.NoHit ? lRtn : lSearch[0].HitConcurrentRuleRtn;
         }
 
         public void ConcurrentAdd(string aKey, object aAction)
         {
-            Concurrent(aKey, aAction, true);
+            Concurrent(aKey, aAction, ConcurrentAction.AddUpdateObjIfRuleNotHit);
         }
 
         public void ConcurrentRemove(string aKey, object aAction)
         {
-            lock (FRunning)
-                FRunning.RemoveAll(s => s.ConcurrentObj.IsWholeKeysMatched(new List<string> { aKey }) && s.ConcurrentObj.Action.Contains(aAction));
+            Concurrent(aKey, aAction, ConcurrentAction.RemoveAction);
         }
 
         /// <summary>False while a job that conflicts with the action runs on the key; an empty key is always allowed.</summary>

@@ -46,9 +46,12 @@ public partial class FindSQLTests
         {
             try
             {
+                // The test host is not the program's folder: its product icon is missing there (TCommon.GetProductIcon), which
+                // the dialogs' Load reports; any other error fails the tests that run into it.
+                Application.ThreadException += (s, e) => { if (!(e.Exception is System.IO.FileNotFoundException)) UIErrors.Add(e.Exception); };
                 lForm = new frmMain(new List<TModule>());
                 IntPtr lHandle = lForm.Handle;
-                lContainer = TFindSQLModule.Compose(lForm, new FakeViews());
+                lContainer = TFindSQLModule.Compose(lForm, new FakeViews(typeof(PlanCacheDialog)));
                 lForm.Show();
             }
             catch (Exception e) { lError = e; }
@@ -66,6 +69,8 @@ public partial class FindSQLTests
         Form = lForm;
         Container = lContainer;
     }
+
+    static readonly List<Exception> UIErrors = new List<Exception>();
 
     static T OnUI<T>(Func<T> aFunc)
     {

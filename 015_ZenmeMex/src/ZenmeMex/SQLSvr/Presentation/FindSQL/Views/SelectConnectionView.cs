@@ -17,7 +17,7 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Views
 
         public bool ShowDialog(object aOwner)
         {
-            using (var lDialog = new frmSelectConnection(null, null, null, TBaseCommon.ProductModule.FindSQL))
+            using (var lDialog = new frmSelectConnection(string.Empty, null, null, TBaseCommon.ProductModule.FindSQL))
             {
                 lDialog.HideDatabaseAndUserGroup();
                 if (lDialog.ShowDialog(aOwner as IWin32Window) != DialogResult.OK)

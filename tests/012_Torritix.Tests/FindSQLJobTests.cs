@@ -1,0 +1,155 @@
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using ZenmeMex.Common.Applications.Services;
+using ZenmeMex.SQLSvr.Applications.FindSQL.DataModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Interfaces;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels;
+using ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels.Summary;
+using ZenmeMex.SQLSvr.Applications.FindSQL.Views;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
+using ZenmeMex.SQLSvr.Domain.FindSQL;
+using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
+
+/// <summary>
+/// Find SQL's jobs from the commands its views bind, on a SQL Server (the stand-in, stubs/SQLServer, started here with a
+/// database of its own whose statements fill its plan cache) that the home's "new server" adds through the program's
+/// connection dialog; the engine's stand-in collects from it and answers every page.
+/// </summary>
+public partial class FindSQLTests
+{
+    const string SaPassword = "Find-SQL-1";
+    static string SQLServer;
+
+    /// <summary>The plan-cache criteria dialog, answered as a user does: the top 50 statements, OK.</summary>
+    class PlanCacheDialog : Form, IPlanCacheCriteriaWindow
+    {
+        object System.Waf.Applications.IView.DataContext { get; set; }
+
+        protected override void OnShown(EventArgs e)
+        {
+            var lCriteria = (PlanCacheCollectCriteriaViewModel)((System.Waf.Applications.IView)this).DataContext;
+            lCriteria.NumberOfSQLFilter = CriteriaNumberOfSQLFilter.TopNSQL;
+            lCriteria.RetrieveRows = 50;
+            lCriteria.OpenCloseDataModel.OKCommand.Execute(null);
+            DialogResult = lCriteria.OpenCloseDataModel.WindowCloseResult == true ? DialogResult.OK : DialogResult.Cancel;
+        }
+    }
+
+    /// <summary>Starts the SQL Server stand-in on a free port with a database "shop" whose statements (a lookup, a join, an
+    /// update, one run twice) its plan cache keeps; gives the server's name.</summary>
+    static string StartSQLServer()
+    {
+        string lRoot = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(lRoot, "ZenmeMex.slnx"))) lRoot = Path.GetDirectoryName(lRoot.TrimEnd('/'));
+        string lHome = Path.Combine(Path.GetTempPath(), "findsql-sqlserver-" + Process.GetCurrentProcess().Id);
+        var lStart = new ProcessStartInfo("mono", "\"" + (Environment.GetEnvironmentVariable("TMP_STANDIN") ?? Path.Combine(lRoot, "stubs/SQLServer/bin/Debug/SQLServerStandIn.exe")) + "\" 0 " + SaPassword)
+            { UseShellExecute = false, RedirectStandardOutput = true };
+        lStart.EnvironmentVariables["SQLSERVER_STANDIN_HOME"] = lHome;
+        Process lServer = Process.Start(lStart);
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { lServer.Kill(); } catch (InvalidOperationException) { } };
+        string lLine = lServer.StandardOutput.ReadLine();
+        string lName = "127.0.0.1," + lLine.Split(',')[1].Split(' ')[0];
+        using (var lConnection = new SqlConnection("Data Source=" + lName + ";User ID=sa;Password=" + SaPassword))
+        {
+            lConnection.Open();
+            foreach (string lSQL in new[] { "CREATE DATABASE shop", "USE shop", "CREATE TABLE item(id int, name nvarchar(50), price int)",
+                "CREATE TABLE sale(item_id int, qty int)", "INSERT INTO item VALUES (1, 'pen', 3)", "INSERT INTO sale VALUES (1, 2)",
+                "SELECT name FROM item WHERE id = 1", "SELECT name FROM item WHERE id = 1",
+                "SELECT i.name, s.qty FROM item i JOIN sale s ON s.item_id = i.id", "UPDATE item SET price = 4 WHERE id = 1" })
+                using (var lCommand = new SqlCommand(lSQL, lConnection))
+                    lCommand.ExecuteNonQuery();
+        }
+        return lName;
+    }
+
+    static void Until(Func<bool> aDone, string aWhat)
+    {
+        for (int i = 0; i < 600 && !OnUI(aDone); i++) Thread.Sleep(100);
+        Assert.True(OnUI(aDone), aWhat);
+    }
+
+    static System.Collections.Generic.IEnumerable<string> JobText(Control c) => new[] { c.Text }.Concat(c.Controls.Cast<Control>().SelectMany(JobText));
+
+    static object Content() => Container.GetExportedValue<IFindSQLMainService>().ContentView;
+
+    /// <summary>Answers the next dialog of type T the UI shows (a click of its button aButton).</summary>
+    static void Answer<T>(Action<T> aClick) where T : Form
+    {
+        var lTimer = new System.Windows.Forms.Timer { Interval = 200 };
+        int lSeen = 0;
+        lTimer.Tick += (s, e) =>
+        {
+            T lDialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+            if (lDialog == null || lSeen++ < 5) return;
+            lTimer.Dispose();
+            aClick(lDialog);
+        };
+        OnUI(() => { lTimer.Start(); return 0; });
+    }
+
+    static T Field<T>(object aForm, string aName) => (T)aForm.GetType().GetField(aName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(aForm);
+
+    /// <summary>The home's "New Server..." with the program's connection dialog, a profile of the stand-in chosen; gives the
+    /// server as the home lists it.</summary>
+    static GroupDataModel AddServer()
+    {
+        if (SQLServer == null)
+            SQLServer = StartSQLServer();
+        var lProfile = new ConnectionProfile { LoginName = "sa", ServerName = SQLServer, AuthMode = SQLSvrAuthMode.SQLAuth, Pin = SaPassword, SavePin = true };
+        lProfile.ProfileString = TConnectionManager.BuildConnectProfileString(lProfile);
+        var lTable = new System.Data.DataTable();
+        TConnectionManager.ModifyConnection(ref lProfile, ref lTable);
+        OpenFindSQL();
+        object lHome = OnUI(Home);
+        string lProfileString = lProfile.ProfileString;
+        Answer<ZenmeMex.SQLSvr.Common.frmSelectConnection>(d =>
+        {
+            Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(d, "ucConnection").ConnectionEditor.EditValue = lProfileString;
+            Field<DevExpress.XtraEditors.SimpleButton>(d, "BtnOK").PerformClick();
+        });
+        // The home's "New Server..." (with no server yet, the start page's "Start").
+        OnUI(() => { ((lHome as HomeViewModel)?.RequestProfileCmd ?? ((FindSQLDescViewModel)lHome).StartFindSQLComand).Execute(null); return 0; });
+        return OnUI(() => ((HomeViewModel)Home()).Groups.Single(g => g.Group.ConnecitonProfile == lProfileString));
+    }
+
+    /// <summary>The breadcrumb's root (Home) clicked; gives the page's view model.</summary>
+    static object Home()
+    {
+        var lView = Container.GetExportedValue<IFindSQLMainService>().BreadCrumbView;
+        if (lView == null) throw new Exception("no bar: " + string.Join(" | ", JobText(Form)));
+        var lBar = Shown<NavigateBarViewModel>(Container.GetExportedValue<IFindSQLMainService>().BreadCrumbView);
+        lBar.CurrentItem = null;
+        lBar.CurrentItem = lBar.Root;
+        return ((System.Waf.Applications.IView)Content()).DataContext;
+    }
+
+    [Fact]
+    public void A_server_added_from_the_home_gets_a_plan_cache_search_collected_from_its_cache()
+    {
+        GroupDataModel lServer = AddServer();
+        SetDataModel lSearch = NewSearch(lServer);
+        Assert.True(SetState.Completed == lSearch.Set.State, lSearch.Set.Error?.ErrorMessage);
+        Assert.Null(lSearch.Set.Error?.ErrorMessage);
+        // The five statements run in "shop" (the lookup run twice is one statement).
+        Assert.Equal(5, lSearch.Set.SQLCounters.ALL);
+    }
+
+    /// <summary>The server's plan-cache page "New Search..." with its criteria dialog answered; waits for the collection.</summary>
+    static SetDataModel NewSearch(GroupDataModel aServer)
+    {
+        var lHome = (HomeViewModel)OnUI(Home);
+        OnUI(() => { lHome.OpenGroupCommand.Execute(aServer); return 0; });
+        var lPages = Shown<SearchHomeViewModel>(OnUI(Content));
+        var lPlanCache = OnUI(() => lPages.SearchPages.Select(Shown<SearchPageBaseViewModel>).Single(p => p.SourceType == SourceType.PlanCache));
+        int lBefore = OnUI(() => lPlanCache.SetList.Count());
+        OnUI(() => { lPlanCache.NewSetCommand.Execute(null); return 0; });
+        Until(() => lPlanCache.SetList.Count() > lBefore && new[] { SetState.Completed, SetState.Failed }.Contains(lPlanCache.SetList.Last().Set.State), "the new search is collected");
+        return OnUI(() => lPlanCache.SetList.Last());
+    }
+}
