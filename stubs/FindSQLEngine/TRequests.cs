@@ -231,12 +231,12 @@ namespace FindSQLEngine
                 case FindSQLCommand.LoadDBObjList:
                 case FindSQLCommand.LOAD_FOCUS_SET_OBJ_LIST:
                     // The details of the listed statements, plans or objects asked for: their short text, classification,
-                    // plan or object, and a plan's or object's statements.
+                    // plan or object, and a plan's or object's statements (the classification page reads a search a reply).
                     foreach (Set s in lSearches)
-                        aProgress(Xml(new ObservableCollection<Set> { Asked(s, true) }));
+                        aProgress(aCommand == FindSQLCommand.LOAD_FOCUS_SET_OBJ_LIST ? Xml(Asked(s, true)) : Xml(new ObservableCollection<Set> { Asked(s, true) }));
                     return Xml(new ObservableCollection<Set>());
                 case FindSQLCommand.FINDSQL_GET_SET_CLASSIFICATION_SUMMARY:
-                    // The statements of each classification and of each kind (the rules), and the filter last kept.
+                    // The statements of each classification and of each kind (the rules), and the filter last kept; a search a reply.
                     foreach (Set s in lSearches)
                     {
                         Set lKept = FSearches.Single(o => o.Equals(s)), lSummary = new Set { ID = s.ID };
@@ -248,7 +248,7 @@ namespace FindSQLEngine
                                 RefSQLList = lKind.Select(q => new WorkloadSQL(q.ID)).ToList() });
                         lSummary.ClassificationFilterSettings = lKept.ClassificationFilterSettings ?? new ClassificationFilterSettings { FilterType = TFilterType.ClassificationType,
                             ClassificationSummary = new ObservableCollection<ClassificationSummary>(lSummary.ClassificationSummary.Select(c => new ClassificationSummary { ClassificationType = c.ClassificationType, IsSelected = true })) };
-                        aProgress(Xml(new ObservableCollection<Set> { lSummary }));
+                        aProgress(Xml(lSummary));
                     }
                     return Xml(new ObservableCollection<Set>());
                 case FindSQLCommand.ModifyClassificationSetting:

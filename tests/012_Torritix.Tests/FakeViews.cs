@@ -27,7 +27,7 @@ public class FakeViews : ExportProvider
         Type[] lLoaded;
         try { lLoaded = Assembly.Load("ZenmeMex.SQLSvr.Presentation.FindSQL").GetTypes(); }
         catch (ReflectionTypeLoadException e) { lLoaded = e.Types; }
-        foreach (Type t in lLoaded.Where(t => t != null && t.GetCustomAttributes<ExportAttribute>().Any()).Concat(aDialogs))
+        foreach (Type t in lLoaded.Where(t => t != null && t.BaseType == typeof(object) && t.GetCustomAttributes<ExportAttribute>().Any()).Concat(aDialogs))
             foreach (Type i in t.GetInterfaces().Where(i => FViews.ContainsValue(i)))
                 FOwn[AttributedModelServices.GetContractName(i)] = t;
     }

@@ -152,4 +152,82 @@ public partial class FindSQLTests
         Until(() => lPlanCache.SetList.Count() > lBefore && new[] { SetState.Completed, SetState.Failed }.Contains(lPlanCache.SetList.Last().Set.State), "the new search is collected");
         return OnUI(() => lPlanCache.SetList.Last());
     }
+
+    static SetDataModel Collected;
+
+    /// <summary>The collected search opened from its list (its name clicked): its dashboard, once the engine's counts are in.</summary>
+    static DashboardViewModel OpenDashboard()
+    {
+        if (Collected == null)
+            Collected = NewSearch(AddServer());
+        OnUI(() => { Collected.LoadSetDetailCommand.Execute(Collected); return 0; });
+        var lDashboard = (DashboardViewModel)OnUI(() => ((System.Waf.Applications.IView)Content()).DataContext);
+        Until(() => lDashboard.ResourceConsumptionDataModel.RowSources[0].CellSources.Count > 0, "the dashboard's Top SQL row has its recommendation");
+        return lDashboard;
+    }
+
+    /// <summary>A dashboard row's header clicked; the summary page once its list is in.</summary>
+    static FSSummaryPageViewModel OpenSummary(DashboardRowDataModel aRow, int aCount)
+    {
+        OnUI(() => { aRow.ClickCommand.Execute(aRow); return 0; });
+        var lPage = (FSSummaryPageViewModel)OnUI(() => ((System.Waf.Applications.IView)Content()).DataContext);
+        Until(() => Shown<FSSummaryChartAllViewModel>(lPage.ChartView).CollectedAllSQLList.Count == aCount, "the page lists what was collected");
+        return lPage;
+    }
+
+    [Fact]
+    public void The_dashboards_Top_SQL_lists_the_statements_and_shows_one_statements_text_and_plan()
+    {
+        var lDashboard = OpenDashboard();
+        // The recommendation: how many of the top statements make up 80% of the statistic the search was collected by.
+        var lPoint = OnUI(() => (DashboardStatChartCellDataModel)lDashboard.ResourceConsumptionDataModel.RowSources[0].CellSources[0]);
+        Assert.InRange(lPoint.TotalSQL, 1, 5);
+        var lPage = OpenSummary(OnUI(() => lDashboard.ResourceConsumptionDataModel.RowSources[0]), 5);
+        var lChart = OnUI(() => Shown<FSSummaryChartAllViewModel>(lPage.ChartView));
+        // The top statements' details came back from the engine (GetSQL): their short text.
+        Until(() => lChart.CollectedAllSQLList.Take(lPage.SummaryPageService.PageMetadata.TopN).All(q => !string.IsNullOrEmpty(q.SQLTextShort)), "the top statements' details");
+        var lList = (SQLListViewModel)lPage.SQLListViewModel;
+        WorkloadSQL lJoin = OnUI(() => lChart.CollectedAllSQLList.OfType<WorkloadSQL>().Single(q => q.SQLText.Contains("JOIN")));
+        var lDetail = OnUI(() =>
+        {
+            lList.BaseSQLSelectionService.FocusBaseSQL = lJoin;
+            ((ZenmeMex.SQLSvr.Applications.FindSQL.Services.SummaryPageService)lPage.SummaryPageService).IsDetailPage = true;
+            lPage.ViewDetailCommand.Execute(null);
+            return Shown<FSDetailViewModel>(lPage.SummaryPageService.DetailView);
+        });
+        Until(() => ((WorkloadSQL)lDetail.SQLDetail.CurrentSQL)?.XMLPlan != null, "the statement's plan");
+        Until(() => (Shown<SQLDetailsSQLTextEditorViewModel>(lDetail.SQLTextView).SQLText ?? "").Contains("JOIN"), "the statement's text");
+        Assert.Contains("Nested Loops", OnUI(() => ((WorkloadSQL)lDetail.SQLDetail.CurrentSQL).XMLPlan));
+        Assert.Empty(UIErrors);
+    }
+
+    [Fact]
+    public void Top_Batches_lists_the_plans_and_Top_DB_Objects_the_objects_the_engine_grouped()
+    {
+        var lDashboard = OpenDashboard();
+        // Each statement of the stand-in has a plan of its own; none ran in a procedure.
+        var lPlans = OpenSummary(OnUI(() => lDashboard.ResourceConsumptionDataModel.RowSources[1]), 5);
+        Until(() => Shown<FSSummaryChartAllViewModel>(lPlans.ChartView).CollectedAllSQLList.All(b => ((BatchSQL)b).SQLsList.Count == 1 && b.SQLTextShort != null), "the plans' details");
+        lDashboard = OpenDashboard();
+        var lObjects = OpenSummary(OnUI(() => lDashboard.ResourceConsumptionDataModel.RowSources[2]), 0);
+        Assert.Equal(0, lObjects.SummaryPageService.PageMetadata.CollectedSQLCount);
+        // The engine still answers after both pages.
+        Assert.NotNull(OpenDashboard());
+        Assert.Empty(UIErrors);
+    }
+
+    [Fact]
+    public void The_dashboards_classification_opens_the_statements_by_kind()
+    {
+        var lDashboard = OpenDashboard();
+        var lRow = OnUI(() => lDashboard.SQLClassificationDataModel.RowSources[0]);
+        OnUI(() => { lRow.ClickCommand.Execute(lRow); return 0; });
+        var lPage = (SQLClassificationViewModel)OnUI(() => ((System.Waf.Applications.IView)Content()).DataContext);
+        Until(() => lPage.ClassificationSummaryList.Count > 0, "the classification summary");
+        // The two inserts have no scan: simple; the lookup, join and update scan a table here (no index): problematic.
+        Assert.Equal(2, OnUI(() => lPage.ClassificationSummaryList.Single(c => c.ClassificationType == ZenmeMex.SQLSvr.Business.Common.TClassificationType.Simple).RefSQLList.Count));
+        Assert.Equal(3, OnUI(() => lPage.ClassificationSummaryList.Single(c => c.ClassificationType == ZenmeMex.SQLSvr.Business.Common.TClassificationType.Problematic).RefSQLList.Count));
+        Assert.Equal(new[] { "INSERT", "SELECT", "UPDATE" }, OnUI(() => lPage.RuleSummaryList.Select(r => r.RuleID).OrderBy(r => r).ToArray()));
+        Assert.Empty(UIErrors);
+    }
 }

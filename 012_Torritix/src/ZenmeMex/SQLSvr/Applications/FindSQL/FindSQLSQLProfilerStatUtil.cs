@@ -215,6 +215,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                     FPercentageCaptionList.Add(PercentageViewType.SQLClassification, "SQL Classification");
                     FPercentageCaptionList.Add(PercentageViewType.Server, "Server");
                     FPercentageCaptionList.Add(PercentageViewType.PercentageInServer, rcString.PercentageView_PercentageOfTrace);
+                    // The classification page's percentage views: by database, by user, of the statements' total time.
+                    FPercentageCaptionList.Add(PercentageViewType.Database, "Database");
+                    FPercentageCaptionList.Add(PercentageViewType.User, "User");
+                    FPercentageCaptionList.Add(PercentageViewType.SQLTotalTime, "SQL Total Time");
                 }
                 return FPercentageCaptionList;
             }
