@@ -208,7 +208,8 @@ namespace FindSQLEngine
                     return Xml(new ObservableCollection<Set>());
                 case FindSQLCommand.UpdateDashboardOption:
                     foreach (Set s in lSearches)
-                        FSearches.Single(o => o.Equals(s)).DashboardSearchSummary = s.DashboardSearchSummary;
+                        // The dashboard's own options (its groups and rows expanded); the recommendations stay the engine's.
+                        FSearches.Single(o => o.Equals(s)).DashboardSearchSummary.DashboardGroupOptionDict = s.DashboardSearchSummary.DashboardGroupOptionDict;
                     return Xml(new ObservableCollection<Set>());
                 case FindSQLCommand.GetPlanDetail:
                     // Each statement asked for, with its plan as collected, a search a reply.

@@ -76,6 +76,8 @@ public partial class FindSQLTests
 
     static System.Collections.Generic.IEnumerable<string> JobText(Control c) => new[] { c.Text }.Concat(c.Controls.Cast<Control>().SelectMany(JobText));
 
+    static T Shown<T>(object aView) => (T)((System.Waf.Applications.IView)aView).DataContext;
+
     static object Content() => Container.GetExportedValue<IFindSQLMainService>().ContentView;
 
     /// <summary>Answers the next dialog of type T the UI shows (a click of its button aButton).</summary>
@@ -97,11 +99,11 @@ public partial class FindSQLTests
 
     /// <summary>The home's "New Server..." with the program's connection dialog, a profile of the stand-in chosen; gives the
     /// server as the home lists it.</summary>
-    static GroupDataModel AddServer()
+    static GroupDataModel AddServer(string aAddress = "127.0.0.1")
     {
         if (SQLServer == null)
             SQLServer = StartSQLServer();
-        var lProfile = new ConnectionProfile { LoginName = "sa", ServerName = SQLServer, AuthMode = SQLSvrAuthMode.SQLAuth, Pin = SaPassword, SavePin = true };
+        var lProfile = new ConnectionProfile { LoginName = "sa", ServerName = SQLServer.Replace("127.0.0.1", aAddress), AuthMode = SQLSvrAuthMode.SQLAuth, Pin = SaPassword, SavePin = true };
         lProfile.ProfileString = TConnectionManager.BuildConnectProfileString(lProfile);
         var lTable = new System.Data.DataTable();
         TConnectionManager.ModifyConnection(ref lProfile, ref lTable);
@@ -228,6 +230,23 @@ public partial class FindSQLTests
         Assert.Equal(2, OnUI(() => lPage.ClassificationSummaryList.Single(c => c.ClassificationType == ZenmeMex.SQLSvr.Business.Common.TClassificationType.Simple).RefSQLList.Count));
         Assert.Equal(3, OnUI(() => lPage.ClassificationSummaryList.Single(c => c.ClassificationType == ZenmeMex.SQLSvr.Business.Common.TClassificationType.Problematic).RefSQLList.Count));
         Assert.Equal(new[] { "INSERT", "SELECT", "UPDATE" }, OnUI(() => lPage.RuleSummaryList.Select(r => r.RuleID).OrderBy(r => r).ToArray()));
+        Assert.Empty(UIErrors);
+    }
+
+    [Fact]
+    public void A_search_is_renamed_and_deleted_from_its_list()
+    {
+        // A server of its own (the stand-in under another name), apart from the other tests' search.
+        GroupDataModel lServer = AddServer("localhost");
+        SetDataModel lSearch = NewSearch(lServer);
+        var lPage = OnUI(() => Shown<SearchHomeViewModel>(Content()).SearchPages.Select(Shown<SearchPageBaseViewModel>).Single(p => p.SourceType == SourceType.PlanCache));
+        // Rename: the name's editor shown, a name typed, Return (the view's handler hides the editor through the search's command).
+        OnUI(() => { lSearch.ShowRenameCommand.Execute(lSearch); lSearch.SetName = "Renamed"; lSearch.HideRenameCommand.Execute(lSearch); return 0; });
+        Assert.Equal("Renamed", OnUI(() => Container.GetExportedValue<ISearchService>().Searches.Single(s => s.Equals(lSearch.Set)).SetName));
+        // Delete, confirmed.
+        Answer<ZenmeMex.MessageBox.frmMessageDialog>(d => ((IButtonControl)d.AcceptButton).PerformClick());
+        OnUI(() => { lPage.SelectSetDataModel = lSearch; lPage.DeleteSetCommand.Execute(null); return 0; });
+        Until(() => !lPage.SetList.Contains(lSearch), "the search leaves the list");
         Assert.Empty(UIErrors);
     }
 }

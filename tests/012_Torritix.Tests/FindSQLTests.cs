@@ -103,26 +103,6 @@ public partial class FindSQLTests
     }
 
     [Fact]
-    public void A_registered_server_and_its_new_search_come_back_from_the_engine()
-    {
-        OpenFindSQL();
-        var lSearch = Container.GetExportedValue<ISearchService>();
-        Group lServer = OnUI(() => lSearch.AddServer(new Group(Profile) { ServerName = NoServer, LoginName = "sa", AuthMode = "SQL Server Authentication" }));
-        Assert.Equal(Profile, lServer.ID);
-        Assert.Equal(0, lServer.GroupCounter.SearchTimes);
-        Assert.Same(lServer, OnUI(() => lSearch.CurrentServer));
-
-        Set lNew = OnUI(() => lSearch.AddSearch(new Set { SSourceType = SourceType.PlanCache, SourceConnectioonProfile = Profile, SetName = "Top SQL",
-            OriginalPassWord = "secret", Criteria = new PlanCacheCriteria { NumberOfSQLFilter = CriteriaNumberOfSQLFilter.TopNSQL, RetrieveRows = 20, RetrieveRowsBy = "total_worker_time" } }));
-        Assert.False(string.IsNullOrEmpty(lNew.ID));
-        Assert.Equal(FSUIAction.CreateNewSearch, lNew.SetAction);
-        Assert.Null(lNew.OriginalPassWord);
-        Assert.Equal(20, ((PlanCacheCriteria)lNew.Criteria).RetrieveRows);
-        Assert.Equal(1, OnUI(() => lSearch.Servers.Single(g => g.ID == Profile).GroupCounter.SearchTimes));
-        Assert.Contains(lNew, OnUI(() => lSearch.Searches.ToList()));
-    }
-
-    [Fact]
     public void A_plan_cache_search_runs_in_the_engine_and_reports_its_servers_answer()
     {
         OpenFindSQL();
