@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -41,20 +40,12 @@ public partial class FindSQLTests
         }
     }
 
-    /// <summary>Starts the SQL Server stand-in on a free port with a database "shop" whose statements (a lookup, a join, an
+    /// <summary>Starts the SQL Server stand-in (in this process) on a free port with a database "shop" whose statements (a lookup, a join, an
     /// update, one run twice) its plan cache keeps; gives the server's name.</summary>
     static string StartSQLServer()
     {
-        string lRoot = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(lRoot, "ZenmeMex.slnx"))) lRoot = Path.GetDirectoryName(lRoot.TrimEnd('/'));
-        string lHome = Path.Combine(Path.GetTempPath(), "findsql-sqlserver-" + Process.GetCurrentProcess().Id);
-        var lStart = new ProcessStartInfo("mono", "\"" + (Environment.GetEnvironmentVariable("TMP_STANDIN") ?? Path.Combine(lRoot, "stubs/SQLServer/bin/Debug/SQLServerStandIn.exe")) + "\" 0 " + SaPassword)
-            { UseShellExecute = false, RedirectStandardOutput = true };
-        lStart.EnvironmentVariables["SQLSERVER_STANDIN_HOME"] = lHome;
-        Process lServer = Process.Start(lStart);
-        AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { lServer.Kill(); } catch (InvalidOperationException) { } };
-        string lLine = lServer.StandardOutput.ReadLine();
-        string lName = "127.0.0.1," + lLine.Split(',')[1].Split(' ')[0];
+        Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_HOME", Path.Combine(Path.GetTempPath(), "findsql-sqlserver-" + Guid.NewGuid().ToString("N")));
+        string lName = "127.0.0.1," + ((System.Net.IPEndPoint)SQLServerStandIn.Program.Start(0, SaPassword).LocalEndpoint).Port;
         using (var lConnection = new SqlConnection("Data Source=" + lName + ";User ID=sa;Password=" + SaPassword))
         {
             lConnection.Open();

@@ -49,7 +49,7 @@ public partial class FindSQLTests
                 // The test host is not the program's folder: its product icon is missing there (TCommon.GetProductIcon), which
                 // the dialogs' Load reports; any other error fails the tests that run into it.
                 Application.ThreadException += (s, e) => { if (!(e.Exception is System.IO.FileNotFoundException)) UIErrors.Add(e.Exception); };
-                lForm = new frmMain(new List<TModule>());
+                lForm = new frmMain(new List<TModule> { new TModule("Other", "Other", () => new Panel()) });
                 IntPtr lHandle = lForm.Handle;
                 lContainer = TFindSQLModule.Compose(lForm, new FakeViews(typeof(PlanCacheDialog)));
                 lForm.Show();
@@ -91,7 +91,7 @@ public partial class FindSQLTests
     [Fact]
     public void The_start_adds_the_Find_SQL_tab_and_selecting_it_starts_the_module()
     {
-        Assert.NotEqual("Find SQL", OnUI(() => Form.Tabs.SelectedPage.Text));
+        Assert.NotEqual("Find SQL", OnUI(() => Form.Tabs.SelectedPage?.Text));
         object lView = OpenFindSQL();
         // The module gave the shell its main view (which Mono cannot host: no WPF) and routes engine commands.
         Assert.IsType<FindSQLMainViewModel>(((System.Waf.Applications.IView)lView).DataContext);

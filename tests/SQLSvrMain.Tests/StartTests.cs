@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -90,7 +91,7 @@ public class StartTests
         Assert.Equal(Edition.Edition.DatabaseType, TBaseCommon.DatabaseType);
         Assert.True(MessageEventLink.IsMessageHandlerExists(TMessageLocation.Main));
         Assert.NotNull(UserStatisticsCollector.Instance);
-        Assert.True(OnUI(() => Form.Controls.OfType<ucCommonTabControl>().Any() && Form.Controls.OfType<ucStatusBar>().Any() && Form.Tabs.GetPage(0).Text == "Home"));
+        Assert.True(OnUI(() => Form.Controls.OfType<ucCommonTabControl>().Any() && Form.Controls.OfType<ucStatusBar>().Any()));
         // InitSingleton left the window's handle where a second start looks for it.
         Assert.Equal(OnUI(() => Form.Handle.ToString()), File.ReadAllText(TCommon.GetApplicationPathFromRegedit() + TBaseSingleton.HANDLE_FILE));
         // The launch asked the user-experience question and recorded the answer.
@@ -112,8 +113,46 @@ public class StartTests
 #endif
 
     [Fact]
-    public void A_message_to_a_module_not_yet_open_makes_the_main_form_open_it_in_a_tab()
+    public void A_profile_added_in_the_manager_opened_by_the_choosers_button_is_listed_and_chosen_in_the_chooser()
     {
+#if ORACLE
+        var vChooser = OnUI(() => new ZenmeMex.Oracle.Common.ucChooseConnection());
+        string[] vLogin = { "standin", "SCOTT", "tiger" };
+        const string vProfile = "SCOTT@standin";
+#else
+        var vChooser = OnUI(() => new ZenmeMex.SQLSvr.Common.ucChooseConnection());
+        string[] vLogin = { "nosuchserver", "SQL Server Authentication", "sa", "secret", "" };
+        const string vProfile = "ConnectionProfile_sa@nosuchserver(SQLNative)";
+#endif
+        OnUI(() => { Form.Controls.Add(vChooser); vChooser.BringToFront(); return 0; });
+        // The chooser's manager button (Buttons[1], after the drop-down's).
+        Form.BeginInvoke((Action)(() => vChooser.lkpConnection.PerformClick(vChooser.lkpConnection.Properties.Buttons[1])));
+        frmConnectionManager vManager = null;
+        Assert.True(SpinWait.SpinUntil(() => (vManager = OnUI(() => Application.OpenForms.OfType<frmConnectionManager>().FirstOrDefault(f => f.Visible))) != null, 30000));
+        OnUI(() =>
+        {
+            Control[] vFields = vManager.Controls.Cast<Control>().Where(c => c.Name.StartsWith("edt")).ToArray();
+            for (int i = 0; i < vFields.Length; i++)
+                vFields[i].Text = vLogin[i];
+            ((Button)vManager.Controls["btnAdd"]).PerformClick();
+            ((Button)vManager.Controls["btnClose"]).PerformClick();
+            return 0;
+        });
+        Assert.True(SpinWait.SpinUntil(() => OnUI(() => vManager.IsDisposed), 30000));
+        Assert.Equal(vProfile, OnUI(() => vChooser.lkpConnection.EditValue));
+        Assert.Contains(vProfile, OnUI(() => ((DataTable)vChooser.lkpConnection.Properties.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["ProfileString"]).ToList()));
+    }
+
+    [Fact]
+    public void Each_module_has_its_tab_from_the_start_and_a_click_on_the_tab_opens_it()
+    {
+        var vModules = Edition.Edition.Modules;
+        Assert.Equal(vModules.Select(m => m.Text), OnUI(() => vModules.Select((m, i) => Form.Tabs.GetPage(i).Text).ToArray()));
+        Assert.False(MessageEventLink.IsMessageHandlerExists(ModuleLocation));
+
+        // The click selects the module's tab, which makes the module; its messages then reach it.
+        OnUI(() => { Form.Tabs.ShowPage(vModules.FindIndex(m => m.Name == ModuleName)); return 0; });
+        Assert.True(MessageEventLink.IsMessageHandlerExists(ModuleLocation));
         Assert.Equal("done", Form.Queue.SendMessageImmediately(ModuleLocation, null, null, "<Hello/>"));
         Assert.Equal("<Hello/>", FModuleReceived);
         Assert.Equal("Module", OnUI(() => Form.Tabs.SelectedPage.Text));
