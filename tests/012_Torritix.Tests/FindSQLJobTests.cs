@@ -40,6 +40,20 @@ public partial class FindSQLTests
         }
     }
 
+    /// <summary>The SQL Profiler criteria dialog, answered as a user does: "Add Trace Table", then OK.</summary>
+    class ProfilerDialog : Form, ISQLProfilerCriteriaWindow
+    {
+        object System.Waf.Applications.IView.DataContext { get; set; }
+
+        protected override void OnShown(EventArgs e)
+        {
+            var lCriteria = (SQLProfilerCollectCriteriaViewModel)((System.Waf.Applications.IView)this).DataContext;
+            lCriteria.AddTraceTableCommand.Execute(null);
+            lCriteria.OpenCloseDataModel.OKCommand.Execute(null);
+            DialogResult = lCriteria.OpenCloseDataModel.WindowCloseResult == true ? DialogResult.OK : DialogResult.Cancel;
+        }
+    }
+
     /// <summary>Starts the SQL Server stand-in (in this process) on a free port with a database "shop" whose statements (a lookup, a join, an
     /// update, one run twice) its plan cache keeps; gives the server's name.</summary>
     static string StartSQLServer()
@@ -52,7 +66,12 @@ public partial class FindSQLTests
             foreach (string lSQL in new[] { "CREATE DATABASE shop", "USE shop", "CREATE TABLE item(id int, name nvarchar(50), price int)",
                 "CREATE TABLE sale(item_id int, qty int)", "INSERT INTO item VALUES (1, 'pen', 3)", "INSERT INTO sale VALUES (1, 2)",
                 "SELECT name FROM item WHERE id = 1", "SELECT name FROM item WHERE id = 1",
-                "SELECT i.name, s.qty FROM item i JOIN sale s ON s.item_id = i.id", "UPDATE item SET price = 4 WHERE id = 1" })
+                "SELECT i.name, s.qty FROM item i JOIN sale s ON s.item_id = i.id", "UPDATE item SET price = 4 WHERE id = 1",
+                // A trace saved to a table: two runs of one statement and a call of a procedure.
+                "CREATE TABLE trace(EventClass int, TextData nvarchar(4000), DatabaseName nvarchar(128), ObjectName nvarchar(128), Duration bigint, Reads bigint, Writes bigint, CPU int)",
+                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'shop', NULL, 100, 4, 0, 1)",
+                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'shop', NULL, 300, 6, 0, 3)",
+                "INSERT INTO trace VALUES (10, 'EXEC dbo.sell 1', 'shop', 'sell', 900, 20, 2, 8)" })
                 using (var lCommand = new SqlCommand(lSQL, lConnection))
                     lCommand.ExecuteNonQuery();
         }
@@ -238,6 +257,32 @@ public partial class FindSQLTests
         Answer<ZenmeMex.MessageBox.frmMessageDialog>(d => ((IButtonControl)d.AcceptButton).PerformClick());
         OnUI(() => { lPage.SelectSetDataModel = lSearch; lPage.DeleteSetCommand.Execute(null); return 0; });
         Until(() => !lPage.SetList.Contains(lSearch), "the search leaves the list");
+        Assert.Empty(UIErrors);
+    }
+
+    [Fact]
+    public void A_SQL_Profiler_search_collects_the_statements_of_a_trace_table()
+    {
+        GroupDataModel lServer = AddServer();
+        var lHome = (HomeViewModel)OnUI(Home);
+        OnUI(() => { lHome.OpenGroupCommand.Execute(lServer); return 0; });
+        var lPage = OnUI(() => Shown<SearchHomeViewModel>(Content()).SearchPages.Select(Shown<SearchPageBaseViewModel>).Single(p => p.SourceType == SourceType.SQLProfiler));
+        // The program's trace-table browser: the server's profile, database "shop", its trace table picked, OK.
+        string lProfile = lServer.Group.ConnecitonProfile;
+        Answer<ZenmeMex.SQLSvr.Common.frmTraceTableBrowser>(d =>
+        {
+            Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(d, "ucChooseConnectionSource").ConnectionEditor.EditValue = lProfile;
+            Field<DevExpress.XtraEditors.LookUpEdit>(d, "lkpDatabase").EditValue = "shop";
+            var lTables = Field<DevExpress.XtraTreeList.TreeList>(d, "lstTraceTable");
+            lTables.Selection.Add(lTables.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(0).ToString() == "trace"));
+            Field<DevExpress.XtraEditors.SimpleButton>(d, "btnOK").PerformClick();
+        });
+        OnUI(() => { lPage.NewSetCommand.Execute(null); return 0; });
+        Until(() => lPage.SetList.Any() && new[] { SetState.Completed, SetState.Failed }.Contains(lPage.SetList.Last().Set.State), "the trace search is collected");
+        Set lSearch = OnUI(() => lPage.SetList.Last().Set);
+        Assert.True(SetState.Completed == lSearch.State, lSearch.Error?.ErrorMessage);
+        // The two runs of one statement are one statement; the call is the other.
+        Assert.Equal(2, lSearch.SQLCounters.ALL);
         Assert.Empty(UIErrors);
     }
 }

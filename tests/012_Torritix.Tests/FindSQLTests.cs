@@ -51,7 +51,7 @@ public partial class FindSQLTests
                 Application.ThreadException += (s, e) => { if (!(e.Exception is System.IO.FileNotFoundException)) UIErrors.Add(e.Exception); };
                 lForm = new frmMain(new List<TModule> { new TModule("Other", "Other", () => new Panel()) });
                 IntPtr lHandle = lForm.Handle;
-                lContainer = TFindSQLModule.Compose(lForm, new FakeViews(typeof(PlanCacheDialog)));
+                lContainer = TFindSQLModule.Compose(lForm, new FakeViews(typeof(PlanCacheDialog), typeof(ProfilerDialog)));
                 lForm.Show();
             }
             catch (Exception e) { lError = e; }
