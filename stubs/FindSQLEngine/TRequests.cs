@@ -43,8 +43,14 @@ namespace FindSQLEngine
                     lock (FStopped)
                         foreach (Set s in Read<ObservableCollection<Set>>(lData?.ToString()) ?? new ObservableCollection<Set>())
                             FStopped.Add(s.ID);
+                // The replies go out after the lock is left: sending one waits for the host's UI thread, which may itself be
+                // waiting here with a request of its own.
+                var lReplies = new List<XElement>();
+                XElement lEnd;
                 lock (FServers)
-                    return Answer(lCommand, lData?.ToString(), aProgress);
+                    lEnd = Answer(lCommand, lData?.ToString(), lReplies.Add);
+                lReplies.ForEach(aProgress);
+                return lEnd;
             }
             catch (Exception e)
             {

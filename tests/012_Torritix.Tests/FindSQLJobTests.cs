@@ -55,7 +55,7 @@ public partial class FindSQLTests
     }
 
     /// <summary>Starts the SQL Server stand-in (in this process) on a free port with a database "shop" whose statements (a lookup, a join, an
-    /// update, one run twice) its plan cache keeps; gives the server's name.</summary>
+    /// update, one run twice) its plan cache keeps, and a trace table; gives the server's name.</summary>
     static string StartSQLServer()
     {
         Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_HOME", Path.Combine(Path.GetTempPath(), "findsql-sqlserver-" + Guid.NewGuid().ToString("N")));
@@ -67,11 +67,12 @@ public partial class FindSQLTests
                 "CREATE TABLE sale(item_id int, qty int)", "INSERT INTO item VALUES (1, 'pen', 3)", "INSERT INTO sale VALUES (1, 2)",
                 "SELECT name FROM item WHERE id = 1", "SELECT name FROM item WHERE id = 1",
                 "SELECT i.name, s.qty FROM item i JOIN sale s ON s.item_id = i.id", "UPDATE item SET price = 4 WHERE id = 1",
-                // A trace saved to a table: two runs of one statement and a call of a procedure.
-                "CREATE TABLE trace(EventClass int, TextData nvarchar(4000), DatabaseName nvarchar(128), ObjectName nvarchar(128), Duration bigint, Reads bigint, Writes bigint, CPU int)",
-                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'shop', NULL, 100, 4, 0, 1)",
-                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'shop', NULL, 300, 6, 0, 3)",
-                "INSERT INTO trace VALUES (10, 'EXEC dbo.sell 1', 'shop', 'sell', 900, 20, 2, 8)" })
+                // A trace saved to a table (in master, whose statements the plan cache leaves out): two runs of one
+                // statement and a call of a procedure.
+                "USE master", "CREATE TABLE trace(EventClass int, TextData nvarchar(4000), DatabaseName nvarchar(128), ObjectName nvarchar(128), Duration bigint, Reads bigint, Writes bigint, CPU int)",
+                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'master', NULL, 100, 4, 0, 1)",
+                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'master', NULL, 300, 6, 0, 3)",
+                "INSERT INTO trace VALUES (10, 'EXEC dbo.sell 1', 'master', 'sell', 900, 20, 2, 8)" })
                 using (var lCommand = new SqlCommand(lSQL, lConnection))
                     lCommand.ExecuteNonQuery();
         }
@@ -153,7 +154,9 @@ public partial class FindSQLTests
     }
 
     /// <summary>The server's plan-cache page "New Search..." with its criteria dialog answered; waits for the collection.</summary>
-    static SetDataModel NewSearch(GroupDataModel aServer)
+    static SetDataModel NewSearch(GroupDataModel aServer) => NewSearch(aServer, out _);
+
+    static SetDataModel NewSearch(GroupDataModel aServer, out SearchPageBaseViewModel aPage)
     {
         var lHome = (HomeViewModel)OnUI(Home);
         OnUI(() => { lHome.OpenGroupCommand.Execute(aServer); return 0; });
@@ -162,6 +165,7 @@ public partial class FindSQLTests
         int lBefore = OnUI(() => lPlanCache.SetList.Count());
         OnUI(() => { lPlanCache.NewSetCommand.Execute(null); return 0; });
         Until(() => lPlanCache.SetList.Count() > lBefore && new[] { SetState.Completed, SetState.Failed }.Contains(lPlanCache.SetList.Last().Set.State), "the new search is collected");
+        aPage = lPlanCache;
         return OnUI(() => lPlanCache.SetList.Last());
     }
 
@@ -240,49 +244,6 @@ public partial class FindSQLTests
         Assert.Equal(2, OnUI(() => lPage.ClassificationSummaryList.Single(c => c.ClassificationType == ZenmeMex.SQLSvr.Business.Common.TClassificationType.Simple).RefSQLList.Count));
         Assert.Equal(3, OnUI(() => lPage.ClassificationSummaryList.Single(c => c.ClassificationType == ZenmeMex.SQLSvr.Business.Common.TClassificationType.Problematic).RefSQLList.Count));
         Assert.Equal(new[] { "INSERT", "SELECT", "UPDATE" }, OnUI(() => lPage.RuleSummaryList.Select(r => r.RuleID).OrderBy(r => r).ToArray()));
-        Assert.Empty(UIErrors);
-    }
-
-    [Fact]
-    public void A_search_is_renamed_and_deleted_from_its_list()
-    {
-        // A server of its own (the stand-in under another name), apart from the other tests' search.
-        GroupDataModel lServer = AddServer("localhost");
-        SetDataModel lSearch = NewSearch(lServer);
-        var lPage = OnUI(() => Shown<SearchHomeViewModel>(Content()).SearchPages.Select(Shown<SearchPageBaseViewModel>).Single(p => p.SourceType == SourceType.PlanCache));
-        // Rename: the name's editor shown, a name typed, Return (the view's handler hides the editor through the search's command).
-        OnUI(() => { lSearch.ShowRenameCommand.Execute(lSearch); lSearch.SetName = "Renamed"; lSearch.HideRenameCommand.Execute(lSearch); return 0; });
-        Assert.Equal("Renamed", OnUI(() => Container.GetExportedValue<ISearchService>().Searches.Single(s => s.Equals(lSearch.Set)).SetName));
-        // Delete, confirmed.
-        Answer<ZenmeMex.MessageBox.frmMessageDialog>(d => ((IButtonControl)d.AcceptButton).PerformClick());
-        OnUI(() => { lPage.SelectSetDataModel = lSearch; lPage.DeleteSetCommand.Execute(null); return 0; });
-        Until(() => !lPage.SetList.Contains(lSearch), "the search leaves the list");
-        Assert.Empty(UIErrors);
-    }
-
-    [Fact]
-    public void A_SQL_Profiler_search_collects_the_statements_of_a_trace_table()
-    {
-        GroupDataModel lServer = AddServer();
-        var lHome = (HomeViewModel)OnUI(Home);
-        OnUI(() => { lHome.OpenGroupCommand.Execute(lServer); return 0; });
-        var lPage = OnUI(() => Shown<SearchHomeViewModel>(Content()).SearchPages.Select(Shown<SearchPageBaseViewModel>).Single(p => p.SourceType == SourceType.SQLProfiler));
-        // The program's trace-table browser: the server's profile, database "shop", its trace table picked, OK.
-        string lProfile = lServer.Group.ConnecitonProfile;
-        Answer<ZenmeMex.SQLSvr.Common.frmTraceTableBrowser>(d =>
-        {
-            Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(d, "ucChooseConnectionSource").ConnectionEditor.EditValue = lProfile;
-            Field<DevExpress.XtraEditors.LookUpEdit>(d, "lkpDatabase").EditValue = "shop";
-            var lTables = Field<DevExpress.XtraTreeList.TreeList>(d, "lstTraceTable");
-            lTables.Selection.Add(lTables.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(0).ToString() == "trace"));
-            Field<DevExpress.XtraEditors.SimpleButton>(d, "btnOK").PerformClick();
-        });
-        OnUI(() => { lPage.NewSetCommand.Execute(null); return 0; });
-        Until(() => lPage.SetList.Any() && new[] { SetState.Completed, SetState.Failed }.Contains(lPage.SetList.Last().Set.State), "the trace search is collected");
-        Set lSearch = OnUI(() => lPage.SetList.Last().Set);
-        Assert.True(SetState.Completed == lSearch.State, lSearch.Error?.ErrorMessage);
-        // The two runs of one statement are one statement; the call is the other.
-        Assert.Equal(2, lSearch.SQLCounters.ALL);
         Assert.Empty(UIErrors);
     }
 }
