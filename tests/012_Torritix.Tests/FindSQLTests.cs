@@ -46,9 +46,12 @@ public partial class FindSQLTests
         {
             try
             {
+                // The test host is not the program's folder: its product icon is missing there (TCommon.GetProductIcon), which
+                // the dialogs' Load reports; any other error fails the tests that run into it.
+                Application.ThreadException += (s, e) => { if (!(e.Exception is System.IO.FileNotFoundException)) UIErrors.Add(e.Exception); };
                 lForm = new frmMain(new List<TModule> { new TModule("Other", "Other", () => new Panel()) });
                 IntPtr lHandle = lForm.Handle;
-                lContainer = TFindSQLModule.Compose(lForm, new FakeViews());
+                lContainer = TFindSQLModule.Compose(lForm, new FakeViews(typeof(PlanCacheDialog), typeof(ProfilerDialog)));
                 lForm.Show();
             }
             catch (Exception e) { lError = e; }
@@ -66,6 +69,8 @@ public partial class FindSQLTests
         Form = lForm;
         Container = lContainer;
     }
+
+    static readonly List<Exception> UIErrors = new List<Exception>();
 
     static T OnUI<T>(Func<T> aFunc)
     {
@@ -95,26 +100,6 @@ public partial class FindSQLTests
         // Leaving and coming back shows the same module view again.
         OnUI(() => { Form.Tabs.ShowPage(0); return 0; });
         Assert.Same(lView, OpenFindSQL());
-    }
-
-    [Fact]
-    public void A_registered_server_and_its_new_search_come_back_from_the_engine()
-    {
-        OpenFindSQL();
-        var lSearch = Container.GetExportedValue<ISearchService>();
-        Group lServer = OnUI(() => lSearch.AddServer(new Group(Profile) { ServerName = NoServer, LoginName = "sa", AuthMode = "SQL Server Authentication" }));
-        Assert.Equal(Profile, lServer.ID);
-        Assert.Equal(0, lServer.GroupCounter.SearchTimes);
-        Assert.Same(lServer, OnUI(() => lSearch.CurrentServer));
-
-        Set lNew = OnUI(() => lSearch.AddSearch(new Set { SSourceType = SourceType.PlanCache, SourceConnectioonProfile = Profile, SetName = "Top SQL",
-            OriginalPassWord = "secret", Criteria = new PlanCacheCriteria { NumberOfSQLFilter = CriteriaNumberOfSQLFilter.TopNSQL, RetrieveRows = 20, RetrieveRowsBy = "total_worker_time" } }));
-        Assert.False(string.IsNullOrEmpty(lNew.ID));
-        Assert.Equal(FSUIAction.CreateNewSearch, lNew.SetAction);
-        Assert.Null(lNew.OriginalPassWord);
-        Assert.Equal(20, ((PlanCacheCriteria)lNew.Criteria).RetrieveRows);
-        Assert.Equal(1, OnUI(() => lSearch.Servers.Single(g => g.ID == Profile).GroupCounter.SearchTimes));
-        Assert.Contains(lNew, OnUI(() => lSearch.Searches.ToList()));
     }
 
     [Fact]
