@@ -70,7 +70,16 @@ namespace DevExpress.XtraEditors
         }
 
         // Images may be added to the list after the index was set.
-        protected override void OnPaint(PaintEventArgs pevent) { ApplyImageIndex(); base.OnPaint(pevent); }
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            ApplyImageIndex();
+            base.OnPaint(pevent);
+            // Mono's button leaves out a caption whose line does not fit its text area (a DevExpress button is often
+            // 19 px high); the caption is then drawn on the face here.
+            if (ClientSize.Height - 8 < Font.Height && Image == null)
+                TextRenderer.DrawText(pevent.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
 
         /// <summary>The smallest size that shows the whole text, as WinForms measures the button.</summary>
         public virtual Size CalcBestSize() { return GetPreferredSize(Size.Empty); }
