@@ -601,12 +601,15 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
 
         /// <summary>
         /// The values a first run starts from, for the parameters the program cannot start without (the fonts of the
-        /// SQL text and the grids, which it builds from their name and size; the data directory, below).
+        /// SQL text and the grids, which it builds from their name and size; the data directory, below; the workload
+        /// charts' bar colours, 004's own starting ones: a colour never stored would read as 0, clear, hiding the bars).
         /// </summary>
         private static readonly Dictionary<string, string> FDefaults = new Dictionary<string, string>
         {
             { "SSCommonSQLTextFontName", "Courier New" }, { "SSCommonSQLTextFontSize", "10" },
             { "SSCommonDataGridFontName", "Tahoma" }, { "SSCommonDataGridFontSize", "8.25" },
+            { "SSCommonChartSeriesColorStatisticsScope", System.Drawing.Color.FromArgb(128, 160, 216).ToArgb().ToString() },
+            { "SSCommonChartSeriesColorStatisticsTotal", System.Drawing.Color.Silver.ToArgb().ToString() },
         };
 
         /// <summary>The stored value, else its first-run value, else ""; read once and then kept until ReinitParam.</summary>

@@ -191,6 +191,17 @@ public class ConnectionPoolWrapperTests
         Assert.Equal(0, TConnectionManager.GetIntParameterValue(TestKey.PoolWrapperTestNumber));
     }
 
+    // The keys of the workload charts' bar colours, as 013's TParaComm names them (the store keys by name).
+    enum ChartColorKey { SSCommonChartSeriesColorStatisticsScope, SSCommonChartSeriesColorStatisticsTotal }
+
+    [Fact]
+    public void A_first_run_draws_the_workload_chart_bars_in_opaque_colours()
+    {
+        // 004's charts take their bar colours from the store; a colour never stored read as 0 is clear and hid the bars.
+        foreach (ChartColorKey key in Enum.GetValues(typeof(ChartColorKey)))
+            Assert.Equal(255, System.Drawing.Color.FromArgb(TConnectionManager.GetIntParameterValue(key)).A);
+    }
+
     [Fact]
     public void A_licence_key_is_refused_and_none_is_in_force()
     {

@@ -33,14 +33,18 @@ namespace DevExpress.XtraEditors
         }
 
         void System.ComponentModel.ISupportInitialize.BeginInit() { }
-        void System.ComponentModel.ISupportInitialize.EndInit() { }
+        /// <summary>A control placed by its designer is loaded once it has its parent (a hidden one, such as a popup's
+        /// container, gets no handle to be loaded by).</summary>
+        void System.ComponentModel.ISupportInitialize.EndInit() { if (Parent != null) Load(); }
 
         protected virtual void OnLoaded() { }
+
+        private void Load() { if (!FLoaded) { FLoaded = true; OnLoaded(); } }
 
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            if (!FLoaded) { FLoaded = true; OnLoaded(); }
+            Load();
         }
     }
 }

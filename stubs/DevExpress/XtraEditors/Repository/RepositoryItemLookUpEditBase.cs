@@ -10,9 +10,13 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
     {
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; } = string.Empty;
-        public string ValueMember { get; set; } = string.Empty;
+        private object FDataSource;
+        private string FDisplayMember = string.Empty, FValueMember = string.Empty;
+
+        /// <summary>The rows; a new source (or member) makes the owning editor show its value from them.</summary>
+        public object DataSource { get { return FDataSource; } set { FDataSource = value; RaisePropertiesChanged(); } }
+        public string DisplayMember { get { return FDisplayMember; } set { FDisplayMember = value ?? string.Empty; RaisePropertiesChanged(); } }
+        public string ValueMember { get { return FValueMember; } set { FValueMember = value ?? string.Empty; RaisePropertiesChanged(); } }
 
         internal IList Rows { get { return DataSource == null ? null : ListBindingHelper.GetList(DataSource) as IList; } }
 

@@ -124,6 +124,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             RebuildRows();
             if (FFocused >= RowCount) DoChangeFocusedRow(FFocused, RowCount - 1, true);
+            else if (FFocused < 0 && RowCount > 0) DoChangeFocusedRow(FFocused, 0, true);
             base.RefreshData();
         }
 
