@@ -13,6 +13,7 @@ namespace DevExpress.XtraCharts
         protected AxisBase(string name)
         {
             Name = name;
+            ConstantLines.Axis = this;
             foreach (RangeBase r in new RangeBase[] { Range, Range.ScrollingRange, WholeRange, VisualRange }) r.AutoValue = max => Owner?.Core?.AutoValue(this, max);
         }
 
