@@ -7,7 +7,7 @@ namespace DevExpress.XtraEditors
     public class LookUpEditBase : PopupBaseEdit
     {
         public LookUpEditBase() : this(null) { }
-        internal LookUpEditBase(RepositoryItem properties) : base(properties) { PropertiesCore.PropertiesChanged += (s, e) => ShowValue(); }
+        internal LookUpEditBase(RepositoryItem properties) : base(properties) { PropertiesCore.PropertiesChanged += (s, e) => { if (!IsDisposed) ShowValue(); }; }
 
         public new RepositoryItemLookUpEditBase Properties { get { return (RepositoryItemLookUpEditBase)PropertiesCore; } }
         internal override bool ReadOnlyByStyle { get { return true; } }

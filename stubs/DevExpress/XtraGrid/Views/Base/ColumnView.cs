@@ -534,6 +534,30 @@ namespace DevExpress.XtraGrid.Views.Base
             LayoutChanged();
         }
 
+        /// <summary>Raises a cell's repository item mouse event as the cell's in-place editor does: the sender an editor of
+        /// the item over the cell holding the cell's value, the point in that editor's coordinates.</summary>
+        internal void RaiseCellMouseEvent(int rowHandle, GridColumn column, MouseEventArgs e, bool down)
+        {
+            RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column);
+            Rectangle r = GetCellBounds(rowHandle, column);
+            if (item == null || r.IsEmpty) return;
+            Control editor = item.CreateEditor();
+            try
+            {
+                SetEditorValue(editor, GetRowCellValue(rowHandle, column));
+                editor.Visible = false;
+                editor.Bounds = r;
+                GridControl.Controls.Add(editor);
+                var a = new MouseEventArgs(e.Button, e.Clicks, e.X - r.X, e.Y - r.Y, e.Delta);
+                if (down) item.RaiseMouseDown(editor, a); else item.RaiseMouseUp(editor, a);
+            }
+            finally
+            {
+                editor.Parent?.Controls.Remove(editor);
+                editor.Dispose();
+            }
+        }
+
         private static void SetEditorValue(Control editor, object value)
         {
             if (editor is IEditValue ev) ev.EditValue = value;

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraGrid.Views.Grid.Handler.GridHandler (DevExpress, not served): a grid view's input: a
 // header click sorts, a row click focuses (Ctrl toggles and Shift extends a multi-selection), a click on the focused
-// cell opens its editor (a check box cell toggles), a right click opens the context menu, keys move the focus.
+// cell opens its editor (a check box cell toggles), a cell's repository item hears the mouse from an editor of the cell,
+// a right click opens the context menu, keys move the focus.
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -49,7 +50,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
             }
             else if (e.Button == MouseButtons.Left || !v.IsRowSelected(hi.RowHandle)) v.FocusedRowHandle = hi.RowHandle;
             if (hi.Column != null && hi.Column.OptionsColumn.AllowFocus) v.FocusedColumn = hi.Column;
-            if (hi.InRowCell) v.GetRowCellRepositoryItem(hi.RowHandle, hi.Column)?.RaiseMouseDown(v.GridControl, e);
+            if (hi.InRowCell) v.RaiseCellMouseEvent(hi.RowHandle, hi.Column, e, true);
         }
 
         protected internal override void OnMouseUp(MouseEventArgs e)
@@ -69,7 +70,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
             if (!hi.InRow) return;
             if (hi.InRowCell)
             {
-                v.GetRowCellRepositoryItem(hi.RowHandle, hi.Column)?.RaiseMouseUp(v.GridControl, e);
+                v.RaiseCellMouseEvent(hi.RowHandle, hi.Column, e, false);
                 v.RaiseRowCellClick(new RowCellClickEventArgs(e, hi.RowHandle, hi.Column, v.GetRowCellValue(hi.RowHandle, hi.Column)));
                 if (hi.RowHandle == FDownRow && hi.Column == FDownColumn && v.Editable && hi.Column.OptionsColumn.AllowEdit && !hi.Column.OptionsColumn.ReadOnly)
                 {
