@@ -205,12 +205,14 @@ namespace ZenmeMex.SQLWorkload.Tests
         }
 
         [Fact]
-        public void SnapshotDialogListsTheSnapshots()
+        public void SnapshotDialogListsTheSnapshotsAndAClickInTheSelectColumnSelectsOne()
         {
             List<SnapshotStat> snaps = Workload.Snaps();
             ucWorkloadChartTimeslot chart = new ucWorkloadChartTimeslot();
             Wire(chart);
             List<string> listed = null;
+            bool before = false, after = false;
+            Exception error = null;
             using (Host(chart))
             using (Timer t = new Timer { Interval = 50 })
             {
@@ -218,6 +220,7 @@ namespace ZenmeMex.SQLWorkload.Tests
                 chart.SetDate(snaps[0].Start.Date);
                 chart.SetDataFromCriteria(snaps, null);
                 chart.PopulateWorkloadChart(ChartDataType.Scope, snaps, "Workload");
+                chart.CanClickChart = true;
                 t.Tick += (s, e) =>
                 {
                     frmSnapshotStat f = Application.OpenForms.OfType<frmSnapshotStat>().FirstOrDefault();
@@ -225,12 +228,26 @@ namespace ZenmeMex.SQLWorkload.Tests
                     t.Stop();
                     GridView v = f.TimeslotView;
                     listed = Enumerable.Range(0, v.RowCount).Select(i => ((SnapshotStat)v.GetRow(i)).ID).ToList();
+                    // A click in the second row's select cell (its in-place check editor hands the click to the dialog).
+                    v.GridControl.Refresh();
+                    Rectangle cell = ((DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo)v.GetViewInfo()).GetGridCellInfo(1, v.Columns["Selected"]).Bounds;
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                    before = ((SnapshotStat)v.GetRow(1)).Selected;
+                    try
+                    {
+                        Call(v.GridControl, typeof(Control), "OnMouseDown", click);
+                        Call(v.GridControl, typeof(Control), "OnMouseUp", click);
+                        after = ((SnapshotStat)v.GetRow(1)).Selected;
+                    }
+                    catch (TargetInvocationException ex) { error = ex.InnerException; }
                     f.Close();
                 };
                 t.Start();
                 ClickLink(Field<HyperLinkEdit>(chart, "hypShowGrid"));
             }
             Assert.Equal(new[] { "1", "2", "3", "4" }, listed);
+            Assert.Null(error);
+            Assert.NotEqual(before, after);
         }
 
         static WindowsSchedule Schedule(WindowsScheduleMode mode)
