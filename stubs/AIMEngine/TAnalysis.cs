@@ -147,11 +147,19 @@ namespace AIMEngine
                         set.Descendants("Impact").Elements("SQLs").Elements("SQL").Where(q => !asked.Contains((string)q.Attribute("id"))).Remove();
                         return Sets(set);
                     }
+                case "AIMLoadSQLDetail":
+                    {
+                        // The statements asked for (the page shows the first one answered).
+                        XElement set = new XElement(Stored(request));
+                        HashSet<string> asked = new HashSet<string>(request.Elements("SQLs").Elements("SQL").Select(q => (string)q.Attribute("id")));
+                        if (asked.Count > 0)
+                            set.Elements("SQLs").Elements("SQL").Where(q => !asked.Contains((string)q.Attribute("id"))).Remove();
+                        return Sets(set);
+                    }
                 case "AIMLoadSet":
                 case "AIMLoadImpactSummary":
                 case "AIMLoadImpactSQLIndex":
                 case "AIMLoadImpactDBDifference":
-                case "AIMLoadSQLDetail":
                     return Sets(Stored(request));
                 default:
                     return Error(aCommand + " needs an Oracle database, and none is reachable.");

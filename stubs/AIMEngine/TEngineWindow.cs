@@ -4,8 +4,13 @@
 // once: the replies go to %TEMP%\qsoN.tmp as <XMLList><Status .../></XMLList> and N is the answer. A dispatched
 // request (mtExecute) answers N at once and sends its replies later to the host window, each progress as mtProgress
 // <Status id="N">...</Status>, the end as mtComplete <Status id="N" Result="..."/>.
+// The engine answers as its own thread would, without the host's UI thread: a request is answered on the thread that
+// sends it (one at a time), so a host thread that sends while the UI thread waits for it (the copy-data lock) is not
+// held up. Mono runs one UI thread reliably, so the window is the UI thread's and is only marked free of it: Mono's
+// Control keeps the thread it must be invoked on in the field creator_thread, which is cleared.
 using System;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -20,11 +25,13 @@ namespace AIMEngine
         private const int WM_COPYDATA = 0x004A;
         private static int FLastID;
         private readonly IntPtr FHost;
+        private readonly object FLock = new object();
 
         public TEngineWindow(IntPtr aHost)
         {
             FHost = aHost;
             CreateHandle();
+            typeof(Control).GetField("creator_thread", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(this, null);
         }
 
         public void Handshake() => Send(TMsgType.mtCopyDataHandle, "<Handshake/>", Handle);
@@ -65,6 +72,7 @@ namespace AIMEngine
                 Marshal.Copy(lData.lpData, lBytes, 0, lBytes.Length);
             string lXml = Encoding.Unicode.GetString(lBytes);
             int lID = Interlocked.Increment(ref FLastID);
+            lock (FLock)
             switch ((TMsgType)lData.dwData.ToInt32())
             {
                 case TMsgType.mtExecuteNonDispatch:

@@ -218,6 +218,9 @@ public class AnalyzeImpactJobTests
         Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Field<Control>(vCollect, "btnAnalyze").Enabled);
         Assert.Equal(3, Current.SQLs.Count);
         Assert.StartsWith("UPDATE emp", Current.SQLs[1].SQLText);
+        // A statement chosen in the list shows its text.
+        OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL").FocusedRowHandle = 1);
+        Until(() => Field<SQLTextEditorCtrl>(vCollect, "sqlTextEditorCtrl1").syeSQLText.Text == Current.SQLs[1].SQLText);
         Click(vCollect, "btnAnalyze_Click");
         Until(() => Current.State == SetState.AIAnalyzed && Field<Control>(vCollect, "btnAnalyze").Enabled);
         // The analysis's last replies (its result, then its end) reach the pages before the user goes on.
@@ -276,6 +279,42 @@ public class AnalyzeImpactJobTests
         Assert.Contains(vLines, l => l.Contains("Analyzed SQL: 3   Affected SQL: 3"));
         Assert.Equal(3, vLines.Count(l => l.Contains("\tOK\t") && l.EndsWith("\t0.6")));
         OnUI(() => vPreview.Close());
+    }
+
+    [Fact]
+    public void J8_A_collect_from_the_SGA_that_the_engine_refuses_shows_the_refusal_on_the_collect_page()
+    {
+        // A new indexing analysis, set up as in J3, whose SQL is to come from the SGA (the stand-in has none).
+        Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
+        Click(Page<ucAIMHomeMidUI>("ucAIMDesc"), "btnIdxImpact_Click");
+        ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
+        var vIndexPage = OnUI(() => Field<ucAIMAdviseIdxDetailsMidUI>(vAdvise, "ucAIMAdviseIdxDetailsMidUI1"));
+        OnUI(() =>
+        {
+            var vChooser = Field<ZenmeMex.Oracle.Common.ucChooseConnection>(vIndexPage, "FConnection");
+            vChooser.lkpConnection.EditValue = vChooser.EnsureMatch(Validation);
+            ((DataTable)Field<DataGridView>(vIndexPage, "FGrid").DataSource).Rows.Add("Add", "SCOTT", "EMP", "EMP_JOB_IX", "JOB");
+        });
+        Until(() => Field<Control>(vAdvise, "btnSQL").Enabled);
+        Click(vAdvise, "btnSQL_Click");
+        Until(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Visible);
+        OnUI(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Controls.Find("btnSQLArea", true).OfType<Button>().Single().PerformClick());
+        ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
+        Until(() => vCriteria.Visible && Field<Control>(vCriteria, "btnCollect").Enabled);
+        Click(vCriteria, "btnCollect_Click");
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        ucAIMSQLSummaryMidUI vSummary = OnUI(() => Field<ucAIMSQLSummaryMidUI>(vCollect, "ucAIMSQLSummaryMidUI1"));
+        Control vPanel = OnUI(() => Field<Control>(vSummary, "pnlErrorMsg"));
+        Until(() => vCollect.Visible && vPanel.Visible && !string.IsNullOrEmpty(Current.ErrorMessage));
+        // The error panel lies on the page with room for its link, which opens the engine's message.
+        OnUI(() =>
+        {
+            Control vLink = Field<Control>(vSummary, "lblProcessError");
+            System.Drawing.Rectangle vOnPage = vCollect.RectangleToClient(vPanel.RectangleToScreen(vPanel.ClientRectangle));
+            Assert.True(vCollect.ClientRectangle.Contains(vOnPage) && vOnPage.Width >= vLink.Width && vOnPage.Height >= vLink.Height, vOnPage.ToString());
+            Call(vSummary, "lblProcessError_Click", vLink, EventArgs.Empty);
+        });
+        Assert.Contains("needs an Oracle database", OnUI(() => Field<RichTextBox>(vSummary, "rtfError").Text));
     }
 
 }
