@@ -32,15 +32,15 @@ namespace ZenmeMex.Common
         private static string HELPFOLDER = "Documentation\\";
         private static string PRIVILEGESFOLDER = "Privileges\\";
 
-        public static string c_Scanner_dir = "Scan SQL Data\\";
+        public static string c_Scanner_dir = "Scan SQL Data" + System.IO.Path.DirectorySeparatorChar;
         public static string c_Inspector_dir = "Inspect SGA Data\\";
         public static string c_Analyzer_dir = "Analyze Impact Data\\";
         public static string c_Queue_dir = "Batch Optimize SQL Data\\";
-        public static string c_SQLab_dir = "Optimize SQL Data\\";
-		public static string C_D_PLANGUIDES_DIR = "Manage Plan Guides Data\\";
+        public static string c_SQLab_dir = "Optimize SQL Data" + System.IO.Path.DirectorySeparatorChar;
+		public static string C_D_PLANGUIDES_DIR = "Manage Plan Guides Data" + System.IO.Path.DirectorySeparatorChar;
 		public static string c_Home_dir = "Home Page\\";
-        public static string c_UIA_dir = "Optimize Indexes Data\\";
-        public static string c_FindSQL_dir = "Find SQL Data\\";
+        public static string c_UIA_dir = "Optimize Indexes Data" + System.IO.Path.DirectorySeparatorChar;
+        public static string c_FindSQL_dir = "Find SQL Data" + System.IO.Path.DirectorySeparatorChar;
         public static string c_Log_dir = "logfiles\\";
         public static string c_Welcome_dir = "Welcome\\";
 

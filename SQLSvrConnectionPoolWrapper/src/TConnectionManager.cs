@@ -601,12 +601,19 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
 
         /// <summary>
         /// The values a first run starts from, for the parameters the program cannot start without (the fonts of the
-        /// SQL text and the grids, which it builds from their name and size; the data directory, below).
+        /// SQL text and the grids, which it builds from their name and size; the data directories, below).
         /// </summary>
         private static readonly Dictionary<string, string> FDefaults = new Dictionary<string, string>
         {
             { "SSCommonSQLTextFontName", "Courier New" }, { "SSCommonSQLTextFontSize", "10" },
             { "SSCommonDataGridFontName", "Tahoma" }, { "SSCommonDataGridFontSize", "8.25" },
+        };
+
+        private static readonly Dictionary<string, string> FDataFolders = new Dictionary<string, string>
+        {
+            { "SSCommonScanDataDirectory", "Scan SQL Data" }, { "SSCommonLabDataDirectory", "Optimize SQL Data" },
+            { "SSCommonPGMgmtDataDirectory", "Manage Plan Guides Data" }, { "SSCommonUIADataDirectory", "Optimize Indexes Data" },
+            { "SSCommonFindSQLDataDirectory", "Find SQL Data" },
         };
 
         /// <summary>The stored value, else its first-run value, else ""; read once and then kept until ReinitParam.</summary>
@@ -622,6 +629,10 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
                     // back to when none is set.
                     if (aKey.ToString() == "SSCommonApplicationDataDirectory")
                         lDefault = TBaseCommon.GetApplicationData();
+                    // Each module's data directory starts as its folder in the application data folder, the folders
+                    // that the preferences' data directory page gives them (TCommon's c_*_dir) and checks on OK.
+                    else if (FDataFolders.TryGetValue(aKey.ToString(), out lDefault))
+                        lDefault = TBaseCommon.GetApplicationData() + lDefault + System.IO.Path.DirectorySeparatorChar;
                     else if (!FDefaults.TryGetValue(aKey.ToString(), out lDefault))
                         lDefault = "";
                     value = Convert.ToString(ParameterKey().GetValue(aKey.ToString(), lDefault));

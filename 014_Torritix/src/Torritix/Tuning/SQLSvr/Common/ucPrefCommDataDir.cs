@@ -618,10 +618,10 @@ namespace ZenmeMex.SQLSvr.Common
         private void AddEndingSlashToDirectory(DevExpress.XtraEditors.TextEdit aTextEdit)
         {
             // The String.IsNullOrEmpty test already covers Length > 0. Empty text is left
-            // unchanged, so an empty box stays empty instead of becoming "\".
-            if (!String.IsNullOrEmpty(aTextEdit.Text) && (aTextEdit.Text.Length > 0) && aTextEdit.Text[aTextEdit.Text.Length - 1] != '\\')
+            // unchanged, so an empty box stays empty instead of becoming a lone separator.
+            if (!String.IsNullOrEmpty(aTextEdit.Text) && (aTextEdit.Text.Length > 0) && aTextEdit.Text[aTextEdit.Text.Length - 1] != Path.DirectorySeparatorChar)
             {
-                aTextEdit.Text += '\\';
+                aTextEdit.Text += Path.DirectorySeparatorChar;
             }
         }
         
