@@ -1,7 +1,8 @@
 // Written for the build: no copy came with the source. The program's hyperlink editor: a DevExpress HyperLinkEdit
-// whose text is shown by an inner label (InnerLable) placed after the link image. FontLineStyle decides the
-// underline (AutoUnderline: while the mouse is over it; UserFont: as the font says; Underline: always); a click on the
-// label opens the link like a click on the editor.
+// whose text (its Caption, else its link) is shown by an inner label (InnerLable) placed after the link image, the
+// editor itself drawing only the image. FontLineStyle decides the
+// underline (AutoUnderline: while the mouse is over it; UserFont: as the font says; Underline: always); a press or
+// click on the label acts as one on the editor.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -22,6 +23,8 @@ namespace ZenmeMex.Common
         {
             InnerLable = new LabelControl { AutoSizeMode = LabelAutoSizeMode.None, BackColor = Color.Transparent };
             InnerLable.Click += (s, e) => OnLinkClicked(new LinkLabelLinkClickedEventArgs(Links.Count > 0 ? Links[0] : null));
+            // A press on the label is a press on the editor (the recent browser's head buttons act on MouseDown).
+            InnerLable.MouseDown += (s, e) => OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + InnerLable.Left, e.Y + InnerLable.Top, e.Delta));
             InnerLable.MouseEnter += (s, e) => SetHover(true);
             InnerLable.MouseLeave += (s, e) => SetHover(false);
             Controls.Add(InnerLable);
@@ -67,7 +70,7 @@ namespace ZenmeMex.Common
         private void SyncLabel()
         {
             if (InnerLable == null) return;
-            InnerLable.Text = Text;
+            InnerLable.Text = string.IsNullOrEmpty(Properties.Caption) ? Text : Properties.Caption;
             bool lUnderline = FFontLineStyle == TFontLineStyle.AutoUnderline ? FHover : FFontLineStyle == TFontLineStyle.Underline || Font.Underline;
             InnerLable.Font = lUnderline == Font.Underline ? Font : new Font(Font, lUnderline ? Font.Style | FontStyle.Underline : Font.Style & ~FontStyle.Underline);
             InnerLable.ForeColor = FHover && !UnderLineForeColor.IsEmpty ? UnderLineForeColor : Enabled ? LinkColor : DisabledLinkColor;
@@ -81,6 +84,21 @@ namespace ZenmeMex.Common
             InnerLable.SetBounds(lLeft, 0, Math.Max(0, Width - lLeft), Height);
         }
 
+        /// <summary>The text is the inner label's; the editor draws the image only, so the text is not drawn twice.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // The background: its own colour, or where that is transparent the nearest container's.
+            Color lBack = BackColor;
+            for (Control p = Parent; lBack.A < 255 && p != null; p = p.Parent)
+                lBack = p.BackColor;
+            using (SolidBrush lBrush = new SolidBrush(lBack))
+                e.Graphics.FillRectangle(lBrush, ClientRectangle);
+            if (Properties.Image != null)
+                e.Graphics.DrawImage(Properties.Image, 0, (Height - Properties.Image.Height) / 2, Properties.Image.Width, Properties.Image.Height);
+        }
+
+        /// <summary>The designer sets the caption after the constructor, before the editor is shown.</summary>
+        protected override void OnCreateControl() { base.OnCreateControl(); SyncLabel(); LayoutLabel(); }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); SyncLabel(); }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); SyncLabel(); }
         protected override void OnParentBackColorChanged(EventArgs e) { base.OnParentBackColorChanged(e); SyncLabel(); }
