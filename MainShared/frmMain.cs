@@ -38,6 +38,12 @@ namespace ZenmeMex.Main
                     vDialog.ShowDialog(FindForm());
         }
 
+        /// <summary>The bar's Help button opens the edition's help file, the one the search box's Help choice names.</summary>
+        protected override void btnHelp_Click(object sender, EventArgs e)
+        {
+            Help.ShowHelp(FindForm(), TCommon.GetHelpLocation() + (TCommon.DatabaseType == TDatabaseType.Oracle ? "QSOO_Help.chm" : "QSOSS_Help.chm"));
+        }
+
         /// <summary>The edition's connection manager, which the bar's Connection button opens.</summary>
         public Func<Form> CreateConnectionManager;
 
