@@ -14,8 +14,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 {
     public class ucAIMAdviseIdxDetailsMidUI : AIMAdviseDetailMidLvl
     {
+        // Its rows are the grid's own (unbound): Mono's DataGridView, bound to a table, commits the new row when it is
+        // entered (the typed text then lands in the row below) and throws when a row is deleted with the Delete key.
         private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true };
-        private readonly DataTable FTable = new DataTable("Indexes");
         private readonly ZenmeMex.Oracle.Common.ucChooseConnection FConnection = new ZenmeMex.Oracle.Common.ucChooseConnection { Dock = DockStyle.Top, Name = "ucChooseConnection" };
         private readonly cConnectionObjectEditor FSchema = new cConnectionObjectEditor { Dock = DockStyle.Top, Name = "cConnectionObjSchema" };
         private bool FLoading;
@@ -23,12 +24,12 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         public ucAIMAdviseIdxDetailsMidUI()
         {
             InitParsingUserEXEDropDownList_Default(FSchema);
-            FTable.Columns.Add("Action", typeof(string)).DefaultValue = "Add";
-            foreach (string column in new[] { "Schema", "Table", "Index", "Columns" })
-                FTable.Columns.Add(column, typeof(string));
-            FGrid.DataSource = FTable;
-            FTable.RowChanged += (s, e) => { if (!FLoading) SendIndexes(); };
-            FTable.RowDeleted += (s, e) => { if (!FLoading) SendIndexes(); };
+            foreach (string column in new[] { "Action", "Schema", "Table", "Index", "Columns" })
+                FGrid.Columns.Add(column, column);
+            FGrid.DefaultValuesNeeded += (s, e) => e.Row.Cells["Action"].Value = "Add";
+            FGrid.CellValueChanged += (s, e) => { if (!FLoading) SendIndexes(); };
+            FGrid.RowsAdded += (s, e) => { if (!FLoading) SendIndexes(); };
+            FGrid.RowsRemoved += (s, e) => { if (!FLoading) SendIndexes(); };
             FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
             FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendIndexes(); };
             // As the script page's schema list: the chosen connection's schemas, else the default entry alone.
@@ -70,24 +71,24 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             base.LoadPageContent();
             FLoading = true;
-            FTable.Rows.Clear();
+            FGrid.Rows.Clear();
             FConnection.lkpConnection.EditValue = CurrentSet == null ? null : FConnection.EnsureMatch(CurrentSet.ValidateSQLConnProfile);
             FSchema.EditValue = CurrentSet?.ValidateSQLParsingSchema;
             if (CurrentSet != null && CurrentSet.AvailableIndex != null)
                 foreach (TIndexObject index in CurrentSet.AvailableIndex)
-                    FTable.Rows.Add(index.IndexStatus == TIndexStatus.Dropped ? "Drop" : "Add", index.TableObject.Schema, index.TableObject.Name, index.Name,
+                    FGrid.Rows.Add(index.IndexStatus == TIndexStatus.Dropped ? "Drop" : "Add", index.TableObject.Schema, index.TableObject.Name, index.Name,
                         string.Join(",", index.TableObject.Columns.Select(c => c.Name)));
             FLoading = false;
         }
 
         /// <summary>A row as an index of the set: Action "Drop" marks an existing index to drop, anything else one to add.</summary>
-        private static TIndexObject ToIndex(DataRow aRow)
+        private static TIndexObject ToIndex(DataGridViewRow aRow)
         {
-            TIndexObject index = new TIndexObject(((string)aRow["Index"]).Trim(), null, aRow["Schema"] as string);
-            index.TableObject.Name = aRow["Table"] as string;
-            foreach (string column in ((aRow["Columns"] as string) ?? "").Split(',').Select(c => c.Trim()).Where(c => c.Length > 0))
+            TIndexObject index = new TIndexObject(((string)aRow.Cells["Index"].Value).Trim(), null, aRow.Cells["Schema"].Value as string);
+            index.TableObject.Name = aRow.Cells["Table"].Value as string;
+            foreach (string column in ((aRow.Cells["Columns"].Value as string) ?? "").Split(',').Select(c => c.Trim()).Where(c => c.Length > 0))
                 index.TableObject.Columns.Add(new TIndexColumn(column, TColumnOrder.Asc));
-            index.IndexStatus = string.Equals(aRow["Action"] as string, "Drop", System.StringComparison.OrdinalIgnoreCase) ? TIndexStatus.Dropped : TIndexStatus.Added;
+            index.IndexStatus = string.Equals(aRow.Cells["Action"].Value as string, "Drop", System.StringComparison.OrdinalIgnoreCase) ? TIndexStatus.Dropped : TIndexStatus.Added;
             return index;
         }
 
@@ -98,7 +99,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             Set set = CurrentSet.IDCopy();
             set.ValidateSQLConnProfile = GetConnProfile(FConnection);
             set.ValidateSQLParsingSchema = FSchema.EditValue as string ?? "";
-            set.AvailableIndex = FTable.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && !string.IsNullOrEmpty(r["Index"] as string))
+            set.AvailableIndex = FGrid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow && !string.IsNullOrEmpty(r.Cells["Index"].Value as string))
                 .Select(ToIndex).ToList();
             SendModifyAdviseCriteriaToEngine(set);
         }

@@ -168,8 +168,7 @@ public class AnalyzeImpactJobTests
         {
             var vChooser = Field<ZenmeMex.Oracle.Common.ucChooseConnection>(vIndexPage, "FConnection");
             vChooser.lkpConnection.EditValue = vChooser.EnsureMatch(Validation);
-            DataTable vIndexes = (DataTable)Field<DataGridView>(vIndexPage, "FGrid").DataSource;
-            vIndexes.Rows.Add("Add", "SCOTT", "EMP", "EMP_DEPT_IX", "DEPTNO, ENAME");
+            Field<DataGridView>(vIndexPage, "FGrid").Rows.Add("Add", "SCOTT", "EMP", "EMP_DEPT_IX", "DEPTNO, ENAME");
         });
         Until(() => Current.AvailableIndex != null && Current.AvailableIndex.Count == 1 && Field<Control>(vAdvise, "btnSQL").Enabled);
         Assert.Equal("SCOTT", Current.ValidateSQLParsingSchema);

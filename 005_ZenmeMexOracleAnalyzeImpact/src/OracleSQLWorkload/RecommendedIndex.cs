@@ -47,6 +47,16 @@ namespace ZenmeMex.Oracle.SQLWorkload
             set { FileGroup = value; }
         }
 
+        /// <summary>The index's kind in Analyze Impact's words (bitmap, unique, non-unique), not the twin's SQL Server ones.</summary>
+        public new string IndexTypeString
+        {
+            get
+            {
+                return ZenmeMex.Oracle.AnalyzeImpact.AIMString.ToDisplayText(Type == TIndexType.DB_BITMAP ? ZenmeMex.Oracle.Common.TIndexType.Bitmap
+                    : Type == TIndexType.UniqueNonclustered || Type == TIndexType.UniqueClustered || Type == TIndexType.DB_UNIQUE ? ZenmeMex.Oracle.Common.TIndexType.Unique : ZenmeMex.Oracle.Common.TIndexType.NonUnique);
+            }
+        }
+
         /// <summary>
         /// Oracle's script of the index: DROP INDEX for one the analysis drops, else CREATE [UNIQUE|BITMAP] INDEX on the
         /// table's columns (descending ones marked DESC), in its tablespace when one is set.
