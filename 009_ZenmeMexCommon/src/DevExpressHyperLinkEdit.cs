@@ -1,5 +1,5 @@
 // Written for the build: no copy came with the source. The program's hyperlink editor: a DevExpress HyperLinkEdit
-// whose text is shown by an inner label (InnerLable) placed after the link image. FontLineStyle decides the
+// whose text is shown by an inner label (InnerLable) placed after the link image (the editor draws the image alone). FontLineStyle decides the
 // underline (AutoUnderline: while the mouse is over it; UserFont: as the font says; Underline: always); a click on the
 // label opens the link like a click on the editor.
 using System;
@@ -79,6 +79,16 @@ namespace ZenmeMex.Common
             if (InnerLable == null) return;
             int lLeft = ImageWidth > 0 ? ImageWidth + FImageSpace : 0;
             InnerLable.SetBounds(lLeft, 0, Math.Max(0, Width - lLeft), Height);
+        }
+
+        /// <summary>The text is the inner label's: the editor itself draws only its link image before it.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Control lOpaque = this;
+            while (lOpaque.Parent != null && lOpaque.BackColor.A < 255) lOpaque = lOpaque.Parent;
+            using (SolidBrush lBack = new SolidBrush(lOpaque.BackColor)) e.Graphics.FillRectangle(lBack, ClientRectangle);
+            Image lImage = Properties.Image;
+            if (lImage != null) e.Graphics.DrawImage(lImage, 0, (Height - lImage.Height) / 2, lImage.Width, lImage.Height);
         }
 
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); SyncLabel(); }
