@@ -1,7 +1,7 @@
 // Written for the build: no copy came with the source. The program's hyperlink editor: a DevExpress HyperLinkEdit
 // whose text is shown by an inner label (InnerLable) placed after the link image (the editor draws the image alone). FontLineStyle decides the
 // underline (AutoUnderline: while the mouse is over it; UserFont: as the font says; Underline: always); a click on the
-// label opens the link like a click on the editor.
+// label opens the link like a click on the editor (its mouse-down is the editor's).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -22,6 +22,7 @@ namespace ZenmeMex.Common
         {
             InnerLable = new LabelControl { AutoSizeMode = LabelAutoSizeMode.None, BackColor = Color.Transparent };
             InnerLable.Click += (s, e) => OnLinkClicked(new LinkLabelLinkClickedEventArgs(Links.Count > 0 ? Links[0] : null));
+            InnerLable.MouseDown += (s, e) => OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + InnerLable.Left, e.Y + InnerLable.Top, e.Delta));
             InnerLable.MouseEnter += (s, e) => SetHover(true);
             InnerLable.MouseLeave += (s, e) => SetHover(false);
             Controls.Add(InnerLable);
