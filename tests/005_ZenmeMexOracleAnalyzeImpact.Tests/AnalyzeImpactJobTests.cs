@@ -292,7 +292,7 @@ public class AnalyzeImpactJobTests
         {
             var vChooser = Field<ZenmeMex.Oracle.Common.ucChooseConnection>(vIndexPage, "FConnection");
             vChooser.lkpConnection.EditValue = vChooser.EnsureMatch(Validation);
-            ((DataTable)Field<DataGridView>(vIndexPage, "FGrid").DataSource).Rows.Add("Add", "SCOTT", "EMP", "EMP_JOB_IX", "JOB");
+            Field<DataGridView>(vIndexPage, "FGrid").Rows.Add("Add", "SCOTT", "EMP", "EMP_JOB_IX", "JOB");
         });
         Until(() => Field<Control>(vAdvise, "btnSQL").Enabled);
         Click(vAdvise, "btnSQL_Click");
