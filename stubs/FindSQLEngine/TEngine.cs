@@ -1,6 +1,6 @@
 // Stand-in for the maker's Find SQL engine FindSQLLib.dll: its two exports, reached through the native shim
-// FindSQLLib.c. InitializeEngine makes the engine's message window on the calling (host UI) thread and hands its
-// handle to the host's copy-data window (the handshake); FreeEngine closes it.
+// FindSQLLib.c. InitializeEngine makes the engine's message window on the calling (host UI) thread (it answers on the
+// sender's thread) and hands its handle to the host's copy-data window (the handshake); FreeEngine closes it.
 using System;
 using System.Collections.Generic;
 

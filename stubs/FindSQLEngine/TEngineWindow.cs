@@ -25,6 +25,9 @@ namespace FindSQLEngine
         {
             FHost = aHost;
             CreateHandle();
+            // Its answers touch no control: the host's copy-data thread, which sends the next queued request while
+            // holding the send lock that the host's UI thread may be waiting for, gets them on its own thread.
+            TWin32API.AnswerOnSendersThread(Handle);
         }
 
         public void Handshake() => Send(TMsgType.mtCopyDataHandle, "<Handshake/>", Handle);

@@ -246,4 +246,52 @@ public partial class FindSQLTests
         Assert.Equal(new[] { "INSERT", "SELECT", "UPDATE" }, OnUI(() => lPage.RuleSummaryList.Select(r => r.RuleID).OrderBy(r => r).ToArray()));
         Assert.Empty(UIErrors);
     }
+
+    [Fact]
+    public void A_search_is_renamed_and_deleted_from_its_list_and_its_server_from_the_home()
+    {
+        // A server of its own (the stand-in under another name), apart from the other tests' search.
+        GroupDataModel lServer = AddServer("localhost");
+        SetDataModel lSearch = NewSearch(lServer, out SearchPageBaseViewModel lPage);
+        // Rename: the name's editor shown, a name typed, Return (the view's handler hides the editor through the search's command).
+        OnUI(() => { lSearch.ShowRenameCommand.Execute(lSearch); lSearch.SetName = "Renamed"; lSearch.HideRenameCommand.Execute(lSearch); return 0; });
+        Assert.Equal("Renamed", OnUI(() => Container.GetExportedValue<ISearchService>().Searches.Single(s => s.Equals(lSearch.Set)).SetName));
+        // Delete, confirmed.
+        Answer<ZenmeMex.MessageBox.frmMessageDialog>(d => ((IButtonControl)d.AcceptButton).PerformClick());
+        OnUI(() => { lPage.SelectSetDataModel = lSearch; lPage.DeleteSetCommand.Execute(null); return 0; });
+        Until(() => !lPage.SetList.Contains(lSearch), "the search leaves the list");
+        // The server deleted from the home, confirmed: it leaves the home's list and stays out of it.
+        var lHome = (HomeViewModel)OnUI(Home);
+        Answer<ZenmeMex.MessageBox.frmMessageDialog>(d => ((IButtonControl)d.AcceptButton).PerformClick());
+        OnUI(() => { lHome.DeleteGroupCommand.Execute(lServer); return 0; });
+        Until(() => !lHome.Groups.Contains(lServer), "the server leaves the home");
+        Assert.DoesNotContain(OnUI(() => ((HomeViewModel)Home()).Groups.ToList()), g => g.Group.ConnecitonProfile == lServer.Group.ConnecitonProfile);
+        Assert.Empty(UIErrors);
+    }
+
+    [Fact]
+    public void A_SQL_Profiler_search_collects_the_statements_of_a_trace_table()
+    {
+        GroupDataModel lServer = AddServer();
+        var lHome = (HomeViewModel)OnUI(Home);
+        OnUI(() => { lHome.OpenGroupCommand.Execute(lServer); return 0; });
+        var lPage = OnUI(() => Shown<SearchHomeViewModel>(Content()).SearchPages.Select(Shown<SearchPageBaseViewModel>).Single(p => p.SourceType == SourceType.SQLProfiler));
+        // The program's trace-table browser: the server's profile, database "master", its trace table picked, OK.
+        string lProfile = lServer.Group.ConnecitonProfile;
+        Answer<ZenmeMex.SQLSvr.Common.frmTraceTableBrowser>(d =>
+        {
+            Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(d, "ucChooseConnectionSource").ConnectionEditor.EditValue = lProfile;
+            Field<DevExpress.XtraEditors.LookUpEdit>(d, "lkpDatabase").EditValue = "master";
+            var lTables = Field<DevExpress.XtraTreeList.TreeList>(d, "lstTraceTable");
+            lTables.Selection.Add(lTables.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(0).ToString() == "trace"));
+            Field<DevExpress.XtraEditors.SimpleButton>(d, "btnOK").PerformClick();
+        });
+        OnUI(() => { lPage.NewSetCommand.Execute(null); return 0; });
+        Until(() => lPage.SetList.Any() && new[] { SetState.Completed, SetState.Failed }.Contains(lPage.SetList.Last().Set.State), "the trace search is collected");
+        Set lSearch = OnUI(() => lPage.SetList.Last().Set);
+        Assert.True(SetState.Completed == lSearch.State, lSearch.Error?.ErrorMessage);
+        // The two runs of one statement are one statement; the call is the other.
+        Assert.Equal(2, lSearch.SQLCounters.ALL);
+        Assert.Empty(UIErrors);
+    }
 }

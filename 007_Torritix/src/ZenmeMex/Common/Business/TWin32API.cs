@@ -136,6 +136,17 @@ namespace ZenmeMex.Common.Business
 
         private static readonly MethodInfo FWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
 
+        /// <summary>Windows that answer a sent message on the sender's thread (an in-process engine's message window, which
+        /// touches no control). On Windows a UI thread waiting for a lock still handles the messages sent to its windows; off
+        /// Windows it handles none, so a sender holding that lock would wait for it for ever.</summary>
+        private static readonly HashSet<IntPtr> FAnswerOnSendersThread = new HashSet<IntPtr>();
+
+        public static void AnswerOnSendersThread(IntPtr hWnd)
+        {
+            lock (FAnswerOnSendersThread)
+                FAnswerOnSendersThread.Add(hWnd);
+        }
+
         /// <summary>Hands the message to the window's WndProc on its own thread; null when the handle is no window of this program.</summary>
         private static IntPtr? Deliver(IntPtr hWnd, int aMsg, IntPtr wParam, IntPtr lParam, bool aPost)
         {
@@ -155,7 +166,10 @@ namespace ZenmeMex.Common.Business
                 vCtrl.BeginInvoke(vSend);
                 return IntPtr.Zero;
             }
-            return vCtrl.InvokeRequired ? (IntPtr)vCtrl.Invoke(vSend) : vSend();
+            bool lAnyThread;
+            lock (FAnswerOnSendersThread)
+                lAnyThread = FAnswerOnSendersThread.Contains(hWnd);
+            return vCtrl.InvokeRequired && !lAnyThread ? (IntPtr)vCtrl.Invoke(vSend) : vSend();
         }
 
         /// <summary>

@@ -219,9 +219,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
         }
         private void UpdateResourceConsumptionGroupOption()
         {
-            // Single throws when no search or more than one search has this ID, so the null check
-            // after it never sees a missing set.
-            Set aSet = FSearchService.Searches.Single(set => set.ID == FCurrentSet.Set.ID);
+            // A search deleted while its dashboard loaded is no longer listed: nothing to apply.
+            Set aSet = FSearchService.Searches.SingleOrDefault(set => set.ID == FCurrentSet.Set.ID);
             if (aSet != null && aSet.DashboardSearchSummary != null
                 && CollectionUtils.HasElement(FResourceConsumptionGroup.RowSources))
             {
@@ -269,7 +268,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
         }
         private void MergeResourceConsumptionDataModel()
         {
-            Set aSet = FSearchService.Searches.Single(set => set.ID == FCurrentSet.Set.ID);
+            Set aSet = FSearchService.Searches.SingleOrDefault(set => set.ID == FCurrentSet.Set.ID);
             if (aSet  != null && aSet.DashboardSearchSummary != null
                 && CollectionUtils.HasElement(FResourceConsumptionGroup.RowSources))
             {

@@ -310,8 +310,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
         #region IFindSQLMainService
         /// <summary>
         /// Returns true at once when aKeys is null or empty, so an unkeyed request is never
-        /// checked. Only the six listed actions may be checked; any other value throws
-        /// NotSupportedException. The action is refused only when the check reports a running
+        /// checked. Only the listed actions (the home's and search page's among them) may be checked;
+        /// any other value throws NotSupportedException. The action is refused only when the check reports a running
         /// strong action or the same action already running, so a weak conflict alone still returns
         /// true.
         /// </summary>
@@ -338,6 +338,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
                 case Processing.DashboardLoaded:
                 case Processing.DashboardClassificationLoaded:
                 case Processing.ViewDashboard:
+                case Processing.OpenSearch:
+                case Processing.DeleteSearch:
+                case Processing.DeleteServerGroup:
+                case Processing.Delete:
                     tRtn = Concurrent(isCheckProfileKeys: aKeys, aActionWantToPerform: aActionWantToPerform);
                     break;
                 default:
