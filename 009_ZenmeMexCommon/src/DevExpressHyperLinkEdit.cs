@@ -101,6 +101,7 @@ namespace ZenmeMex.Common
         protected override void OnCreateControl() { base.OnCreateControl(); SyncLabel(); LayoutLabel(); }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); SyncLabel(); }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); SyncLabel(); }
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); SyncLabel(); }
         protected override void OnParentBackColorChanged(EventArgs e) { base.OnParentBackColorChanged(e); SyncLabel(); }
         protected override void OnResize(EventArgs e) { base.OnResize(e); LayoutLabel(); }
     }
