@@ -112,10 +112,11 @@ namespace ActiproSoftware.SyntaxEditor
 
         public void LoadFile(string path) { Text = File.ReadAllText(path); }
 
-        /// <summary>Adds text at the end; with CheckReadOnly a read-only document is left alone and false returned.</summary>
+        /// <summary>Adds text at the end. ReadOnly keeps the user from typing; the program still fills the document (the
+        /// SQL Selector appends the scanned statements to its read-only editor). CheckReadOnly is about read-only
+        /// ranges of text, which this stand-in has none of.</summary>
         public bool AppendText(string text, DocumentModificationOptions options)
         {
-            if (FReadOnly && (options & DocumentModificationOptions.CheckReadOnly) != 0) return false;
             SetText(FText + text, true);
             return true;
         }
