@@ -153,8 +153,12 @@ namespace DevExpress.XtraCharts
             Rectangle legendBox = Rectangle.Empty;
             if (Legend.Visible && legend.Count > 0) r = PlaceLegend(g, r, font, legend, out legendBox);
             if (r.Width < 10 || r.Height < 10) return;
-            if (!shown.Any(s => s.Points.Count > 0) && !string.IsNullOrEmpty(EmptyChartText.Text))
-                TextRenderer.DrawText(g, EmptyChartText.Text, font, r, Color.Gray, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+            // A chart with no points shows its empty text (if any) and no diagram: nothing to hit or point at.
+            if (!shown.Any(s => s.Points.Count > 0))
+            {
+                if (!string.IsNullOrEmpty(EmptyChartText.Text))
+                    TextRenderer.DrawText(g, EmptyChartText.Text, font, r, Color.Gray, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+            }
             else if (pie != null) DrawPie(g, r, font, pie);
             else
             {
