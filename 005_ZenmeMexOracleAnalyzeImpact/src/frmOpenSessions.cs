@@ -1,5 +1,5 @@
 // Written for the build: no copy came with the source (written from its caller, the home page). The dialog that lists
-// the saved analyses (ucAIMSetList) to open or delete one.
+// the saved analyses (ucAIMSetList) to open or delete one, or to close with Cancel.
 using System.Windows.Forms;
 using ZenmeMex.Common;
 
@@ -15,6 +15,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             Size = new System.Drawing.Size(760, 480);
             StartPosition = FormStartPosition.CenterParent;
             Controls.Add(AIMSetList);
+            // Closes the dialog without opening an analysis (Esc too).
+            Button btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+            Controls.Add(btnCancel);
+            CancelButton = btnCancel;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace ZenmeMex.Oracle.Common
     /// <summary>
     /// The Oracle edition's list of indexes (written from Analyze Impact's callers; the SQL Server edition has its own
     /// index editor): the indexes of a set or an impact with their table and columns, the focused one, clicks on a name,
-    /// and highlighting the indexes a chosen SQL uses.
+    /// highlighting the indexes a chosen SQL uses, and a link to the index scripts.
     /// </summary>
     public class ucVirtualIndex : BaseXtraUserControl
     {
@@ -38,6 +38,12 @@ namespace ZenmeMex.Oracle.Common
             FGrid.MainView = CurrentGridView;
             foreach (string field in new[] { "Name", "Schema", "DisplayedType" })
                 CurrentGridView.Columns.Add(new GridColumn { FieldName = field, Caption = field, Visible = true });
+            // The kind in Oracle's words (the index object's DisplayedType is SQL Server's keyword).
+            CurrentGridView.CustomColumnDisplayText += (s, e) =>
+            {
+                if (e.Column.FieldName == "DisplayedType" && e.ListSourceRowIndex >= 0 && e.ListSourceRowIndex < FIndexes.Count)
+                    e.DisplayText = ToOracleType(FIndexes[e.ListSourceRowIndex].Type).ToString().ToUpperInvariant();
+            };
             CurrentGridView.FocusedRowChanged += (s, e) => OnCrossHighlight?.Invoke();
             CurrentGridView.DoubleClick += (s, e) => { TIndexObject index = GetFocusedIndexOjbect(); if (index != null) OnClickIndexName?.Invoke(index); };
             CurrentGridView.RowCellStyle += (s, e) =>
@@ -48,6 +54,9 @@ namespace ZenmeMex.Oracle.Common
             };
             FGrid.DataSource = FIndexes;
             Controls.Add(FGrid);
+            DevExpressHyperLinkEdit hypGoIndexScript = new DevExpressHyperLinkEdit { Name = "hypGoIndexScript", Text = "Go Index Script", Dock = DockStyle.Bottom };
+            hypGoIndexScript.OpenLink += (s, e) => { GoIndexScript(); e.Handled = true; };
+            Controls.Add(hypGoIndexScript);
         }
 
         public TIndexControlDisplayMode DisplayMode { get; set; }
@@ -94,6 +103,21 @@ namespace ZenmeMex.Oracle.Common
         {
             FHighlighted = aIndexIDs ?? new List<string>();
             FGrid.Invalidate();
+        }
+
+        private static TIndexType ToOracleType(ZenmeMex.SQLSvr.Business.Common.TIndexType aType)
+        {
+            switch (aType)
+            {
+                case ZenmeMex.SQLSvr.Business.Common.TIndexType.DB_BITMAP:
+                    return TIndexType.Bitmap;
+                case ZenmeMex.SQLSvr.Business.Common.TIndexType.DB_UNIQUE:
+                case ZenmeMex.SQLSvr.Business.Common.TIndexType.UniqueNonclustered:
+                case ZenmeMex.SQLSvr.Business.Common.TIndexType.UniqueClustered:
+                    return TIndexType.Unique;
+                default:
+                    return TIndexType.NonUnique;
+            }
         }
 
         /// <summary>Asks the page to show the index scripts.</summary>

@@ -420,6 +420,7 @@ namespace AIMEngine
                 }
                 impactSQLs.Add(new XElement("SQL", new XAttribute("id", (string)sql.Attribute("id")), new XAttribute("CollectedSQLID", (string)sql.Attribute("id")),
                     new XAttribute("type", (string)sql.Attribute("type") ?? "Unknown"), new XAttribute("AffectedSQLStatus", status),
+                    new XAttribute("PlanStatStatus", "HasCost"), new XAttribute("CollectedSQLPlanStatStatus", "HasCost"),
                     new XElement("SQLText", text), Stat("PlanStat", before), ChartStat("ImprovedPlanStat", before, after),
                     Plan("Plan", text, before, dropped), Plan("ImprovedPlan", text, after, used),
                     new XElement("Indexes", used.Select(i => new XElement("Index", new XAttribute("id", i.Name))))));

@@ -1,5 +1,5 @@
 // Written for the build: no copy came with the source (ZenmeMex.Oracle.SQLWorkload is missing). The grid of a set's or
-// an impact's workload SQL on the result pages: name and estimated statistics of each WorkloadSQL, extra columns for the
+// an impact's workload SQL on the result pages: name and estimated improvement (the share of cost, CPU, I/O the change saves) of each WorkloadSQL, extra columns for the
 // statistics each SQL carries (ActualStatList, SQLInfoList, SQLKeyList), and the view's events passed on.
 using System;
 using System.Collections;
@@ -33,11 +33,12 @@ namespace ZenmeMex.Oracle.SQLWorkload
         public ucImpactedSQLGrid()
         {
             GridControl.MainView = GridView;
+            GridView.Appearance.Row.BackColor = System.Drawing.Color.White;
             GrdColSQLName = AddColumn("CollectedSQLName", "SQL Name");
-            GrdColEstimatedCost = AddColumn("PlanCost", "Estimated Cost");
-            GrdColEstimatedCPU = AddColumn("PlanCPU", "Estimated CPU");
+            GrdColEstimatedCost = AddColumn("ImprovedCost", "Estimated Cost");
+            GrdColEstimatedCPU = AddColumn("ImprovedCPU", "Estimated CPU");
             GrdColEstimatedElapsedTime = AddColumn("EstimatedElapsedTime", "Estimated Elapsed Time");
-            GrdColEstimatedIO = AddColumn("PlanIO", "Estimated I/O");
+            GrdColEstimatedIO = AddColumn("ImprovedIO", "Estimated I/O");
             GridView.CustomDrawCell += (s, e) => OnGridViewCustomDrawCell?.Invoke(s, e);
             GridView.MouseUp += (s, e) => OnGridViewMouseUp?.Invoke(s, e);
             GridView.KeyUp += (s, e) => OnGridViewKeyUp?.Invoke(s, e);
@@ -82,7 +83,7 @@ namespace ZenmeMex.Oracle.SQLWorkload
                 return;
             GridColumn column = AddColumn(field, aCaption);
             column.UnboundType = aType;
-            column.Tag = new[] { aSourceList, aFieldName };
+            column.Tag = aSourceList;
             FExtraColumns.Add(column);
         }
 
@@ -123,8 +124,9 @@ namespace ZenmeMex.Oracle.SQLWorkload
                 return;
             if (e.Column == FIndexInvolvedColumn)
                 e.Value = sql.IndexIDs != null && sql.IndexIDs.Contains(InvolvedIndexID);
-            else if (e.Column.Tag is string[] path)
+            else if (e.Column.Tag is string sourceList)
             {
+                string[] path = { sourceList, e.Column.FieldName.Substring(sourceList.Length + 1) };
                 object source = typeof(WorkloadSQL).GetField(path[0])?.GetValue(sql);
                 IDictionary values = source as IDictionary;
                 e.Value = values != null && values.Contains(path[1]) ? values[path[1]] : null;
