@@ -60,7 +60,7 @@ namespace ZenmeMex.Oracle.Common
         }
 
         public TIndexControlDisplayMode DisplayMode { get; set; }
-        public bool EditorReadOnly { get; set; }
+        public bool EditorReadOnly { get { return CurrentGridView.OptionsBehavior.ReadOnly; } set { CurrentGridView.OptionsBehavior.ReadOnly = value; } }
         public bool EnableCrossHighlight { get; set; }
         public bool ShowPlanUsage { get; set; }
         public bool SingleSourceMode { get; set; }

@@ -220,7 +220,7 @@ namespace AIMEngine
         private static XElement ScannedSQLs(List<Tuple<string, int, int>> aStatements, string aSource)
         {
             return new XElement("ScannedSQLs", aStatements.Select((s, i) => new XElement("ScannedSQL",
-                new XAttribute("id", (i + 1).ToString()), new XAttribute("ref", (i + 1).ToString()), new XAttribute("line", s.Item2), new XAttribute("column", s.Item3),
+                new XAttribute("id", i.ToString()), new XAttribute("ref", (i + 1).ToString()), new XAttribute("line", s.Item2), new XAttribute("column", s.Item3),
                 new XAttribute("type", StatementType(s.Item1)), new XElement("Source", aSource), new XElement("SQLText", s.Item1),
                 new XElement("SourceType", ""), new XElement("PathOrOwner", ""), new XElement("FileOrObject", ""))));
         }
