@@ -243,6 +243,10 @@ public class AnalyzeImpactJobTests
         ucAIMImpactDetailsSummary vSummaryPage = OnUI(() => Field<ucAIMImpactDetailsSummary>(vDetail, "ucAIMImpactDetailsSummary1"));
         var vList = OnUI(() => Field<ucAIMImpactDetailListOfSQLMidUI>(vSummaryPage, "ucAIMImpactDetailListOfSQLMidUI1"));
         Until(() => Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(vList, "ucImpactedSQLGrid1").GridView.RowCount == 3);
+        // Each row's cost cell is the share the index saves (drawn as a bar only for a statement whose plans have costs).
+        var vSummaryGrid = Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(vList, "ucImpactedSQLGrid1");
+        Assert.All(OnUI(() => Enumerable.Range(0, 3).Select(r => Tuple.Create((WorkloadSQL)vSummaryGrid.GetRow(r), vSummaryGrid.GridView.GetRowCellValue(r, vSummaryGrid.GrdColEstimatedCost))).ToList()),
+            t => { Assert.Equal(0.6, (double)t.Item2, 2); Assert.NotEqual(ZenmeMex.SQLWorkload.PlanStatStatus.None, t.Item1.PlanStatStatus); });
         ZenmeMex.Oracle.SQLWorkload.RecommendedIndex vIndex = Current.Impacts[0].Indexes.Single();
         Assert.Equal("EMP_DEPT_IX", vIndex.Name);
         OnUI(() => Call(vSummaryPage, "ucVirtualIndex1_OnClickIndexName", vIndex.IndexObject));
