@@ -220,7 +220,7 @@ namespace AIMEngine
         private static XElement ScannedSQLs(List<Tuple<string, int, int>> aStatements, string aSource)
         {
             return new XElement("ScannedSQLs", aStatements.Select((s, i) => new XElement("ScannedSQL",
-                new XAttribute("id", (i + 1).ToString()), new XAttribute("ref", (i + 1).ToString()), new XAttribute("line", s.Item2), new XAttribute("column", s.Item3),
+                new XAttribute("id", i.ToString()), new XAttribute("ref", (i + 1).ToString()), new XAttribute("line", s.Item2), new XAttribute("column", s.Item3),
                 new XAttribute("type", StatementType(s.Item1)), new XElement("Source", aSource), new XElement("SQLText", s.Item1),
                 new XElement("SourceType", ""), new XElement("PathOrOwner", ""), new XElement("FileOrObject", ""))));
         }
@@ -420,6 +420,7 @@ namespace AIMEngine
                 }
                 impactSQLs.Add(new XElement("SQL", new XAttribute("id", (string)sql.Attribute("id")), new XAttribute("CollectedSQLID", (string)sql.Attribute("id")),
                     new XAttribute("type", (string)sql.Attribute("type") ?? "Unknown"), new XAttribute("AffectedSQLStatus", status),
+                    new XAttribute("PlanStatStatus", "HasCost"), new XAttribute("CollectedSQLPlanStatStatus", "HasCost"),
                     new XElement("SQLText", text), Stat("PlanStat", before), ChartStat("ImprovedPlanStat", before, after),
                     Plan("Plan", text, before, dropped), Plan("ImprovedPlan", text, after, used),
                     new XElement("Indexes", used.Select(i => new XElement("Index", new XAttribute("id", i.Name))))));
