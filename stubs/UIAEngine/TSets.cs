@@ -80,6 +80,8 @@ namespace UIAEngine
                             .Select(v => new object[] { new XElement("Key", new XCData(v)), new XElement("Value", new XCData(v)) })))) };
                     case "UIAGetFileGroupList":
                         return new List<XElement> { Reply(new XElement("Set", new XElement("FileGroups", TSourceReader.FileGroups(lFirst).Select(g => new XElement("FileGroup", new XCData(g)))))) };
+                    case "UIAGetDDL":
+                        return new List<XElement> { Reply(new XElement("Set", new XElement("DDL", new XCData(TSourceReader.Definition(lFirst, lFirst.Descendants("ScanCriteria").Single()))))) };
                     case "UIAGetPlanCacheDBStatistic":
                         return new List<XElement> { Reply(new XElement("Set", new XElement("DBStatistic"))) };
                 }
@@ -96,7 +98,7 @@ namespace UIAEngine
                         if (lFirst.Element("CollectCriteria") != null) SetChild(lSet, lFirst.Element("CollectCriteria"));
                         return new List<XElement> { Reply(Head(lSet)) };
                     case "UIAScan":
-                        return new List<XElement> { Reply(With(Head(lSet), new XElement("ScannedSQLs", TScanner.Scan(ScanText(lFirst.Descendants("ScanCriteria").Single()))))) };
+                        return new List<XElement> { Reply(With(Head(lSet), new XElement("ScannedSQLs", TScanner.Scan(ScanText(lFirst))))) };
                     case "UIAStartCollect":
                         return Collect(lSet, lFirst);
                     case "UIAGetSGAGraph":
@@ -108,8 +110,29 @@ namespace UIAEngine
                         return Search(lSet);
                     case "UIALoadIndexingResultSQLDetail":
                         return new List<XElement> { Reply(With(Head(lSet), new XElement("Gens", lFirst.Descendants("Gen").Select(g => SQLDetail(lSet, g))))) };
-                    case "UIAIndexingResultSummary":
                     case "UIALoadSQLDetail":
+                        {
+                            // The statements asked for only (the collect page shows the first one answered).
+                            XElement lDetail = new XElement(lSet);
+                            HashSet<string> lAsked = new HashSet<string>(lFirst.Elements("SQLs").Elements("SQL").Select(q => (string)q.Attribute("id")));
+                            if (lAsked.Count > 0)
+                                lDetail.Elements("SQLs").Elements("SQL").Where(q => !lAsked.Contains((string)q.Attribute("id"))).Remove();
+                            return new List<XElement> { Reply(lDetail) };
+                        }
+                    case "UIAOpenSQLProfilerObj":
+                        {
+                            // A trace table is opened: its connection, database and name are kept for the lists of its
+                            // databases, logins and applications and for the collect; its rows are read once to check it.
+                            XElement lTrace = lFirst.Descendants("AWRSQLSummary").Single();
+                            XElement lOpened = new XElement("OpenedTrace", lFirst.Element("ConnectionProfile"), lFirst.Element("Password"), lFirst.Element("Database"), new XElement(lTrace));
+                            TSourceReader.TraceTable(lOpened, lTrace);
+                            SetChild(lSet, lOpened);
+                            return new List<XElement> { Reply(Head(lSet)) };
+                        }
+                    case "UIAGetCriteriaValueList":
+                        return new List<XElement> { Reply(new XElement("Set", new XElement("Values", TSourceReader.TraceValues(lSet.Element("OpenedTrace"), lFirst)
+                            .Select(v => new XElement("Value", new XCData(v)))))) };
+                    case "UIAIndexingResultSummary":
                     case "UIALoadSet":
                         return new List<XElement> { Reply(new XElement(lSet)) };
                     case "UIASaveIndexingResultUserData":
@@ -138,12 +161,15 @@ namespace UIAEngine
                 new XElement("Method", aCommand), new XElement("Message", aMessage));
         }
 
-        /// <summary>The text a scan reads: the file it names, or the clipboard.</summary>
-        private static string ScanText(XElement aCriteria)
+        /// <summary>The text a scan reads: the file it names, the clipboard, or the definition of the database object it names.</summary>
+        private static string ScanText(XElement aSet)
         {
-            if ((string)aCriteria.Attribute("type") == "Clipboard")
+            XElement lCriteria = aSet.Descendants("ScanCriteria").Single();
+            if ((string)lCriteria.Attribute("type") == "Clipboard")
                 return ReadClipboard();
-            string lFile = ((string)aCriteria.Element("FileName") ?? "").Replace('\\', Path.DirectorySeparatorChar);
+            if ((string)lCriteria.Attribute("type") == "DBObject")
+                return TSourceReader.Definition(aSet, lCriteria);
+            string lFile = ((string)lCriteria.Element("FileName") ?? "").Replace('\\', Path.DirectorySeparatorChar);
             return File.ReadAllText(lFile);
         }
 
@@ -167,7 +193,7 @@ namespace UIAEngine
             IEnumerable<KeyValuePair<string, long>> lTexts = lFrom == "SSPlanCache"
                 ? TSourceReader.PlanCache(lSource, PlanCacheDatabase(lCriteria), lCriteria.Descendants("SQLAreaStats").Descendants("Snap").Select(x => System.Net.WebUtility.HtmlDecode((string)x.Attribute("id") ?? "")).ToList())
                 : lFrom == "SSSQLProfiler" && (string)lTrace?.Element("TraceType") == "Table"
-                ? TSourceReader.TraceTable(lSource, lTrace)
+                ? TSourceReader.TraceTable(aSet.Element("OpenedTrace") ?? lSource, lTrace)
                 : (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
                     .Select(s => new KeyValuePair<string, long>(System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""), 1));
             XElement lSQLs = new XElement("SQLs", lTexts.Where(t => t.Key.Trim().Length > 0)

@@ -2,7 +2,8 @@
 // source's SQL Server through SqlClient. The set names its source as <SourceConnectionProfile> with the profile string
 // ("ConnectionProfile_user[,database]@server(SQLNative|WindowsAuth)"), its password and database. The plan cache gives
 // the statements cached for user databases (the source database's only, when one is named), most elapsed time first;
-// a trace table gives the distinct TextData of its rows.
+// a trace table gives the distinct TextData of its rows, and its databases, logins and applications; a code object its
+// definition (sys.sql_modules).
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -39,14 +40,15 @@ namespace UIAEngine
             return lBuilder.ConnectionString;
         }
 
-        private static List<string> Read(string aConnectionString, string aSql, string aDatabase, bool aAll = false)
+        /// <summary>The first column of each row (blank ones left out), given names and values of the statement's parameters in pairs.</summary>
+        private static List<string> Read(string aConnectionString, string aSql, bool aAll, params string[] aParameters)
         {
             var lTexts = new List<string>();
             using (var lConnection = new SqlConnection(aConnectionString))
             using (var lQuery = new SqlCommand(aSql, lConnection))
             {
-                if (aDatabase != null)
-                    lQuery.Parameters.AddWithValue("@Database", aDatabase);
+                for (int i = 0; i + 1 < aParameters.Length; i += 2)
+                    lQuery.Parameters.AddWithValue(aParameters[i], aParameters[i + 1]);
                 lConnection.Open();
                 using (SqlDataReader lRow = lQuery.ExecuteReader())
                     while (lRow.Read())
@@ -111,26 +113,82 @@ namespace UIAEngine
             string lDatabase = Text(aSource, "Database");
             if (aList == "PlanCacheDB")
                 return Read(ConnectionString(aSource, ""), "SELECT DB_NAME(st.dbid) FROM sys.dm_exec_query_stats qs CROSS APPLY sys.dm_exec_sql_text(qs.sql_handle) st " +
-                    "WHERE DB_NAME(st.dbid) NOT IN ('master', 'model', 'msdb', 'tempdb') ORDER BY 1", null);
+                    "WHERE DB_NAME(st.dbid) NOT IN ('master', 'model', 'msdb', 'tempdb') ORDER BY 1", false);
             if (aList == "PlanCacheDBUser" && lDatabase != "")
-                return Read(ConnectionString(aSource, lDatabase), "SELECT name FROM sys.database_principals WHERE type = 'S' OR type = 'U' ORDER BY name", null);
+                return Read(ConnectionString(aSource, lDatabase), "SELECT name FROM sys.database_principals WHERE type = 'S' OR type = 'U' ORDER BY name", false);
             return new List<string>();
         }
 
         /// <summary>The filegroups of the set's database (ConnectionProfile, Password, Database), for the index script's choice.</summary>
         public static List<string> FileGroups(XElement aSource)
         {
-            return Read(ConnectionString(aSource, Text(aSource, "Database")), "SELECT name FROM sys.filegroups ORDER BY data_space_id", null);
+            return Read(ConnectionString(aSource, Text(aSource, "Database")), "SELECT name FROM sys.filegroups ORDER BY data_space_id", false);
         }
 
-        /// <summary>The statements of a trace table: its rows' TextData, each with the number of rows that hold it.</summary>
-        public static List<KeyValuePair<string, long>> TraceTable(XElement aSource, XElement aTrace)
+        /// <summary>
+        /// The definition (the CREATE statement) of the code object a DBObject scan names (DBObjDBName, else the set's
+        /// Database; DBObjSchema, DBObjName), read through the set's connection (ConnectionProfile, Password).
+        /// </summary>
+        public static string Definition(XElement aSet, XElement aScan)
         {
-            string lDatabase = Text(aTrace, "Database"), lOwner = Text(aTrace, "TraceObjOwner"), lTable = Text(aTrace, "TraceObjName");
+            string lDatabase = Text(aScan, "DBObjDBName");
+            return string.Join("\r\n", Read(ConnectionString(aSet, lDatabase != "" ? lDatabase : Text(aSet, "Database")),
+                "SELECT m.definition FROM sys.sql_modules m JOIN sys.objects o ON o.object_id = m.object_id JOIN sys.schemas s ON s.schema_id = o.schema_id " +
+                "WHERE s.name = @Schema AND o.name = @Name", false, "@Schema", Text(aScan, "DBObjSchema"), "@Name", Text(aScan, "DBObjName")));
+        }
+
+        /// <summary>The trace table aTrace names (TraceObjOwner, TraceObjName), quoted.</summary>
+        private static string TraceSource(XElement aTrace)
+        {
             Func<string, string> lQuote = s => "[" + s.Replace("]", "]]") + "]";
-            return Read(ConnectionString(aSource, lDatabase),
-                "SELECT TextData FROM " + (lOwner != "" ? lQuote(lOwner) + "." : "") + lQuote(lTable) + " WHERE TextData IS NOT NULL", null, true)
+            string lOwner = Text(aTrace, "TraceObjOwner");
+            return (lOwner != "" ? lQuote(lOwner) + "." : "") + lQuote(Text(aTrace, "TraceObjName"));
+        }
+
+        /// <summary>
+        /// The statements of the trace table opened (aOpened: its connection, Database and AWRSQLSummary, else the
+        /// source connection with the table's database in aTrace): its rows' TextData, only those of the database,
+        /// login and application the criteria aTrace choose (Database, User, ApplicationName) when a table was opened,
+        /// each with the number of rows that hold it.
+        /// </summary>
+        public static List<KeyValuePair<string, long>> TraceTable(XElement aOpened, XElement aTrace)
+        {
+            bool lOpened = aOpened.Element("AWRSQLSummary") != null;
+            var lParameters = new List<string>();
+            string lFilter = lOpened ? TraceFilter(lParameters, "DatabaseName", Text(aTrace, "Database"), "LoginName", Text(aTrace, "User"), "ApplicationName", Text(aTrace, "ApplicationName")) : "";
+            return Read(ConnectionString(aOpened, Text(lOpened ? aOpened : aTrace, "Database")),
+                "SELECT TextData FROM " + TraceSource(lOpened ? aOpened.Element("AWRSQLSummary") : aTrace) + " WHERE TextData IS NOT NULL" + lFilter, true, lParameters.ToArray())
                 .GroupBy(t => t).Select(g => new KeyValuePair<string, long>(g.Key, g.Count())).ToList();
+        }
+
+        /// <summary>The conditions "AND column = @pN" for each column given with a value chosen (not blank, not &lt;All&gt;); their parameters go to aParameters.</summary>
+        private static string TraceFilter(List<string> aParameters, params string[] aColumnsAndValues)
+        {
+            string lFilter = "";
+            for (int i = 0; i + 1 < aColumnsAndValues.Length; i += 2)
+                if (aColumnsAndValues[i + 1] != "" && aColumnsAndValues[i + 1] != "<All>")
+                {
+                    aParameters.AddRange(new[] { "@p" + i, aColumnsAndValues[i + 1] });
+                    lFilter += " AND " + aColumnsAndValues[i] + " = @p" + i;
+                }
+            return lFilter;
+        }
+
+        /// <summary>
+        /// A list of the opened trace table for its criteria (aRequest: Values names the list, SQLProDB and SQLProUser
+        /// the choices made): "SQLProDB" its databases, "SQLProUser" the logins of the database chosen, "SQLApplication"
+        /// the applications of the database and login chosen; nothing when no trace table is open or for another list.
+        /// </summary>
+        public static List<string> TraceValues(XElement aOpened, XElement aRequest)
+        {
+            string lList = Text(aRequest, "Values");
+            string lColumn = lList == "SQLProDB" ? "DatabaseName" : lList == "SQLProUser" ? "LoginName" : lList == "SQLApplication" ? "ApplicationName" : null;
+            if (aOpened == null || lColumn == null)
+                return new List<string>();
+            var lParameters = new List<string>();
+            string lFilter = lList == "SQLProDB" ? "" : TraceFilter(lParameters, "DatabaseName", Text(aRequest, "SQLProDB"), "LoginName", lList == "SQLApplication" ? Text(aRequest, "SQLProUser") : "");
+            return Read(ConnectionString(aOpened, Text(aOpened, "Database")), "SELECT DISTINCT " + lColumn + " FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) +
+                " WHERE " + lColumn + " IS NOT NULL" + lFilter + " ORDER BY 1", false, lParameters.ToArray());
         }
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for DevExpress.XtraEditors.SpinEdit (DevExpress, not served): a number editor with up and down buttons
-// (Increment steps, kept within MinValue..MaxValue when they differ).
+// (Increment steps, kept within MinValue..MaxValue when they differ). A designer's plain EditorButton is the spin edit's
+// default button, its up/down pair: it shows no button of its own.
 using System;
 using System.Globalization;
+using System.Linq;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -13,8 +15,20 @@ namespace DevExpress.XtraEditors
 
         internal SpinEdit(RepositoryItem properties) : base(properties)
         {
-            if (Properties.Buttons.Count == 0) Properties.Buttons.AddRange(new[] { new EditorButton(ButtonPredefines.SpinUp), new EditorButton(ButtonPredefines.SpinDown) });
+            Properties.Buttons.Changed += (s, e) => SpinButtons();
+            SpinButtons();
             fEditValue = 0m;
+        }
+
+        /// <summary>Takes out a plain button (the parameterless EditorButton's kind, no caption or image) and shows the up/down pair once.</summary>
+        private void SpinButtons()
+        {
+            EditorButtonCollection lButtons = Properties.Buttons;
+            EditorButton lPlain = lButtons.FirstOrDefault(b => b.Kind == ButtonPredefines.Ellipsis && string.IsNullOrEmpty(b.Caption) && b.Image == null);
+            if (lPlain != null)
+                lButtons.Remove(lPlain);
+            else if (!lButtons.Any(b => b.Kind == ButtonPredefines.SpinUp))
+                lButtons.AddRange(new[] { new EditorButton(ButtonPredefines.SpinUp), new EditorButton(ButtonPredefines.SpinDown) });
         }
 
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)PropertiesCore; } }

@@ -468,6 +468,11 @@ namespace ZenmeMex.SQLSvr.UIA
                     case UIACommand.GetSOSSEGraph:
                         ExecuteInDispatcher(new string[] { c.ConnectionProfile }, new object[] { aCommand }, new object[] { aMessage }, false);
                         break;
+                    // Every other dispatched command (opening a trace, the profiler graph and summary, resume, ...)
+                    // goes to the engine as it is.
+                    default:
+                        ExecuteInDispatcher(new string[] { "" }, new object[] { aCommand }, new object[] { aMessage }, false);
+                        break;
                 }
             }
 

@@ -622,7 +622,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             ucCriteriaTimeChart1.SetStatChartMainTitle("Opening trace file or table on " + DateTime.Today.ToLongDateString() + "...");
                             Endisable();
                             break;
-                        case ReturnType.End:
+                        case ReturnType.Complete:
                             pnlAbort.Visible = false;
                             HandleChartTitileMessage = false;
                             ucCriteriaSQLProfiler.GetProfileDatabaseInfoFromEngine();
@@ -632,11 +632,11 @@ namespace ZenmeMex.SQLSvr.UIA
                             ucCriteriaTimeChart1.SetStatChartMainTitle("Select database,login name,datetime to display SQL Profiler information");
                             Endisable();
                             break;
-                          case ReturnType.Error:
+                          case ReturnType.Exception:
                         case ReturnType.Abort:
                             Endisable();
                             break ;
-                          case ReturnType.Complete:
+                          case ReturnType.Content:
                             if(aObject is Set)
                             {
                                 Endisable();
