@@ -40,6 +40,7 @@ CREATE TEMP VIEW sys_filegroups AS SELECT 'PRIMARY' AS name, 1 AS data_space_id,
 CREATE TEMP VIEW sys_objects AS SELECT * FROM sys_all_objects;
 CREATE TEMP VIEW sys_tables AS SELECT * FROM sys_all_objects WHERE type = 'U';
 CREATE TEMP VIEW sys_views AS SELECT * FROM sys_all_objects WHERE type = 'V';
+CREATE TEMP VIEW sys_sql_modules AS SELECT rowid AS object_id, sql AS definition FROM main.sqlite_master WHERE type IN ('view', 'trigger');
 CREATE TEMP VIEW sys_columns AS SELECT o.object_id, c.name, c.cid + 1 AS column_id, c.type AS type_name, 1 - c.""notnull"" AS is_nullable
   FROM sys_all_objects o JOIN pragma_table_info(o.name) c;
 CREATE TEMP VIEW sys_syscolumns AS SELECT object_id AS id, name, column_id AS colid FROM sys_columns;
