@@ -58,6 +58,23 @@ namespace UIAEngine
             return aAll ? lTexts : lTexts.Distinct().ToList();
         }
 
+        /// <summary>The days of the first column's times, each once in order, as engine times (OLE dates).</summary>
+        private static List<string> ReadDays(string aConnectionString, string aSql, params string[] aParameters)
+        {
+            var lDays = new SortedSet<DateTime>();
+            using (var lConnection = new SqlConnection(aConnectionString))
+            using (var lQuery = new SqlCommand(aSql, lConnection))
+            {
+                for (int i = 0; i + 1 < aParameters.Length; i += 2)
+                    lQuery.Parameters.AddWithValue(aParameters[i], aParameters[i + 1]);
+                lConnection.Open();
+                using (SqlDataReader lRow = lQuery.ExecuteReader())
+                    while (lRow.Read())
+                        lDays.Add(Convert.ToDateTime(lRow.GetValue(0), System.Globalization.CultureInfo.InvariantCulture).Date);
+            }
+            return lDays.Select(d => d.ToOADate().ToString("R", System.Globalization.CultureInfo.InvariantCulture)).ToList();
+        }
+
         private const string C_PlanCache = " FROM sys.dm_exec_query_stats qs CROSS APPLY sys.dm_exec_sql_text(qs.sql_handle) st " +
             "WHERE DB_NAME(st.dbid) NOT IN ('master', 'model', 'msdb', 'tempdb') AND (@Database = '' OR DB_NAME(st.dbid) = @Database) ORDER BY qs.total_elapsed_time DESC";
 
@@ -177,16 +194,22 @@ namespace UIAEngine
         /// <summary>
         /// A list of the opened trace table for its criteria (aRequest: Values names the list, SQLProDB and SQLProUser
         /// the choices made): "SQLProDB" its databases, "SQLProUser" the logins of the database chosen, "SQLApplication"
-        /// the applications of the database and login chosen; nothing when no trace table is open or for another list.
+        /// the applications of the database and login chosen, "SQLProDateTimeList" the days (engine times) the statements
+        /// of the database, login and application chosen (SQLProAppName) started on; nothing when no trace table is open
+        /// or for another list.
         /// </summary>
         public static List<string> TraceValues(XElement aOpened, XElement aRequest)
         {
             string lList = Text(aRequest, "Values");
-            string lColumn = lList == "SQLProDB" ? "DatabaseName" : lList == "SQLProUser" ? "LoginName" : lList == "SQLApplication" ? "ApplicationName" : null;
+            string lColumn = lList == "SQLProDB" ? "DatabaseName" : lList == "SQLProUser" ? "LoginName" : lList == "SQLApplication" ? "ApplicationName" : lList == "SQLProDateTimeList" ? "StartTime" : null;
             if (aOpened == null || lColumn == null)
                 return new List<string>();
             var lParameters = new List<string>();
-            string lFilter = lList == "SQLProDB" ? "" : TraceFilter(lParameters, "DatabaseName", Text(aRequest, "SQLProDB"), "LoginName", lList == "SQLApplication" ? Text(aRequest, "SQLProUser") : "");
+            string lFilter = lList == "SQLProDB" ? "" : TraceFilter(lParameters, "DatabaseName", Text(aRequest, "SQLProDB"), "LoginName", lList != "SQLProUser" ? Text(aRequest, "SQLProUser") : "",
+                "ApplicationName", lList == "SQLProDateTimeList" ? Text(aRequest, "SQLProAppName") : "");
+            if (lList == "SQLProDateTimeList")
+                return ReadDays(ConnectionString(aOpened, Text(aOpened, "Database")), "SELECT StartTime FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) +
+                    " WHERE StartTime IS NOT NULL" + lFilter, lParameters.ToArray());
             return Read(ConnectionString(aOpened, Text(aOpened, "Database")), "SELECT DISTINCT " + lColumn + " FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) +
                 " WHERE " + lColumn + " IS NOT NULL" + lFilter + " ORDER BY 1", false, lParameters.ToArray());
         }
