@@ -188,7 +188,8 @@ namespace UIAEngine
             string lFrom = (string)lCriteria?.Attribute("from");
             XElement lSource = aIn.Element("SourceConnectionProfile") ?? aSet.Element("SourceConnectionProfile");
             if (aIn.Element("SourceConnectionProfile") != null)
-                SetChild(aSet, new XElement(lSource));
+                SetChild(aSet, new XElement("SourceConnectionProfile", lSource.Element("ConnectionProfile"), lSource.Element("Password"),
+                    new XElement("Database", (string)lSource.Element("Database") ?? ""), new XElement("Schema", (string)lSource.Element("Schema") ?? "")));
             XElement lTrace = lCriteria?.Descendants("AWRSQLSummary").FirstOrDefault();
             IEnumerable<KeyValuePair<string, long>> lTexts = lFrom == "SSPlanCache"
                 ? TSourceReader.PlanCache(lSource, PlanCacheDatabase(lCriteria), lCriteria.Descendants("SQLAreaStats").Descendants("Snap").Select(x => System.Net.WebUtility.HtmlDecode((string)x.Attribute("id") ?? "")).ToList())
