@@ -53,8 +53,10 @@ namespace ZenmeMex.SQLWorkload
         Total,
         Scope,
         // Used by Optimize Indexes (017).
-        Dimension, PlanCacheCPUTime, Sql, Stat,
+        Dimension, PlanCacheCPUTime,
         DISPLAY,
+        // 017 names the day chart's two series again: the statistics chart (the total) and the SQL chart (the scope chosen).
+        Stat = Total, Sql = Scope,
     }//ChartDataType
 
     public enum ChartDataMatchType
@@ -64,7 +66,10 @@ namespace ZenmeMex.SQLWorkload
         Criteria,
         Both,
         // Used by Optimize Indexes (017).
-        AfterCollect, AfterCriteria, AllMatch, ClearAll, CriteriaNotMatch, DataInitalized, Empty, ExactValueMatch, FilterMatchOnly, Filtered, Match, NotMatch, StartEndDateChange, TotalMatchOnly, UnSelect,
+        AllMatch, ClearAll, CriteriaNotMatch, ExactValueMatch, FilterMatchOnly, Match, NotMatch, StartEndDateChange, TotalMatchOnly, UnSelect,
+        // 017 names the same matches again where it asks for and fills the day chart: both criteria (the whole day's
+        // data), the filtered criteria only (the SQL chart), the total only (the statistics chart).
+        DataInitalized = AllMatch, Empty = AllMatch, Filtered = FilterMatchOnly, AfterCriteria = FilterMatchOnly, AfterCollect = TotalMatchOnly,
     }
 
 

@@ -105,6 +105,11 @@ namespace UIAEngine
                         return new List<XElement> { Reply(With(Head(lSet), new XElement("Snaps", TSourceReader.PlanCacheStats(lFirst.Element("SourceConnectionProfile"), PlanCacheDatabase(lFirst.Element("CollectCriteria")))
                             .Select(r => new XElement("Snap", new XAttribute("id", r[0]), new XAttribute("NumSQL", r[1]), new XAttribute("Total_Worker_Time", r[2]), new XAttribute("Total_Elapsed_Time", r[3]),
                                 new XAttribute("Total_Logical_Reads", r[4]), new XAttribute("Total_Physical_Reads", r[5]), new XAttribute("Total_Logical_Writes", r[6])))))) };
+                    case "UIAGetSQLPrilferGraph":
+                    case "UIAGetAWRSummary":
+                        XElement lScope = lFirst.Element("CollectCriteria")?.Element("Scope");
+                        return new List<XElement> { Reply(With(Head(lSet), new XElement("Snaps", lSet.Element("OpenedTrace") == null || lScope?.Element("Date") == null ? new List<XElement>()
+                            : TSourceReader.TraceHours(lSet.Element("OpenedTrace"), lScope.Descendants("AWRSQLSummary").FirstOrDefault() ?? lScope, (string)lScope.Element("Date"))))) };
                     case "UIAStartIndex":
                     case "UIASchedulerStartIndex":
                         return Search(lSet);

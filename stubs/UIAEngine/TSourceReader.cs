@@ -213,5 +213,35 @@ namespace UIAEngine
             return Read(ConnectionString(aOpened, Text(aOpened, "Database")), "SELECT DISTINCT " + lColumn + " FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) +
                 " WHERE " + lColumn + " IS NOT NULL" + lFilter + " ORDER BY 1", false, lParameters.ToArray());
         }
+
+        /// <summary>
+        /// The hours of the day aDate (an engine time) that statements of the opened trace table started in, of the database,
+        /// login and application the criteria aTrace choose (Database, User, ApplicationName): each hour a snap (id, from and
+        /// to as engine times) with its number of statements (NumSQL).
+        /// </summary>
+        public static List<XElement> TraceHours(XElement aOpened, XElement aTrace, string aDate)
+        {
+            var lParameters = new List<string>();
+            string lFilter = TraceFilter(lParameters, "DatabaseName", Text(aTrace, "Database"), "LoginName", Text(aTrace, "User"), "ApplicationName", Text(aTrace, "ApplicationName"));
+            DateTime lDay = DateTime.FromOADate(double.Parse(aDate, System.Globalization.CultureInfo.InvariantCulture)).Date;
+            var lHours = new SortedDictionary<int, int>();
+            using (var lConnection = new SqlConnection(ConnectionString(aOpened, Text(aOpened, "Database"))))
+            using (var lQuery = new SqlCommand("SELECT StartTime FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) + " WHERE StartTime IS NOT NULL AND TextData IS NOT NULL" + lFilter, lConnection))
+            {
+                for (int i = 0; i + 1 < lParameters.Count; i += 2)
+                    lQuery.Parameters.AddWithValue(lParameters[i], lParameters[i + 1]);
+                lConnection.Open();
+                using (SqlDataReader lRow = lQuery.ExecuteReader())
+                    while (lRow.Read())
+                    {
+                        DateTime lStart = Convert.ToDateTime(lRow.GetValue(0), System.Globalization.CultureInfo.InvariantCulture);
+                        if (lStart.Date == lDay)
+                            lHours[lStart.Hour] = (lHours.TryGetValue(lStart.Hour, out int c) ? c : 0) + 1;
+                    }
+            }
+            Func<DateTime, string> lEngine = d => d.ToOADate().ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+            return lHours.Select(h => new XElement("Snap", new XAttribute("id", h.Key.ToString()), new XAttribute("from", lEngine(lDay.AddHours(h.Key))),
+                new XAttribute("to", lEngine(lDay.AddHours(h.Key + 1))), new XAttribute("NumSQL", h.Value.ToString()))).ToList();
+        }
     }
 }

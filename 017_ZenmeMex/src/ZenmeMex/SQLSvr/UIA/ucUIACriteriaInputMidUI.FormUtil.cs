@@ -488,7 +488,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             ucCriteriaTimeChart1.SetSQLCountChartMainTitle("Loading workload on " + date.ToLongDateString() + "...");
                             Endisable();
                             break;
-                        case ReturnType.End:
+                        case ReturnType.Complete:
                             HandleChartTitileMessage = false;
                             ChartDataMatchType CriteriaMatchStatus = IsCriteriaMatchCurrent(test1);
                             ucCriteriaTimeChart1.SetStatChartTitleLoaded(date, CriteriaMatchStatus);
@@ -498,7 +498,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         case ReturnType.Abort:
                             Endisable();
                             break;
-                        case ReturnType.Complete:
+                        case ReturnType.Content:
                             // Saved selections for the chosen day are merged first so earlier
                             // choices show as selected. The new list is stored only after criteria
                             // are applied (AfterCriteria), and the store key includes the criteria
@@ -663,7 +663,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             ucCriteriaTimeChart1.SetSQLCountChartMainTitle("Loading summary on " + test1.CollectCriteria.Date.ToLongDateString()+ "...");
                             Endisable();
                             break;
-                        case ReturnType.End:
+                        case ReturnType.Complete:
                             HandleChartTitileMessage = false;
                             ucCriteriaTimeChart1.SetSQLCountChartTitleLoaded(test1.CollectCriteria.Date);
                             Endisable();
@@ -672,7 +672,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         case ReturnType.Abort:
                             Endisable();
                             break;
-                        case ReturnType.Complete:
+                        case ReturnType.Content:
                             List<SnapshotStat> QueryStat = aObject as List<SnapshotStat>;
                             if ( QueryStat != null && GetCurrentDate() == test1.CollectCriteria.Date)
                             {
