@@ -208,7 +208,7 @@ namespace UIAEngine
             string lFilter = lList == "SQLProDB" ? "" : TraceFilter(lParameters, "DatabaseName", Text(aRequest, "SQLProDB"), "LoginName", lList != "SQLProUser" ? Text(aRequest, "SQLProUser") : "",
                 "ApplicationName", lList == "SQLProDateTimeList" ? Text(aRequest, "SQLProAppName") : "");
             if (lList == "SQLProDateTimeList")
-                return ReadDays(ConnectionString(aOpened, Text(aOpened, "Database")), "SELECT StartTime FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) +
+                return ReadDays(ConnectionString(aOpened, Text(aOpened, "Database")), "SELECT StartTime, Duration, CPU, Reads FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) +
                     " WHERE StartTime IS NOT NULL" + lFilter, lParameters.ToArray());
             return Read(ConnectionString(aOpened, Text(aOpened, "Database")), "SELECT DISTINCT " + lColumn + " FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) +
                 " WHERE " + lColumn + " IS NOT NULL" + lFilter + " ORDER BY 1", false, lParameters.ToArray());
@@ -217,16 +217,16 @@ namespace UIAEngine
         /// <summary>
         /// The hours of the day aDate (an engine time) that statements of the opened trace table started in, of the database,
         /// login and application the criteria aTrace choose (Database, User, ApplicationName): each hour a snap (id, from and
-        /// to as engine times) with its number of statements (NumSQL).
+        /// to as engine times) with its number of statements (NumSQL) and their summed Duration (Time), CPU and Reads.
         /// </summary>
         public static List<XElement> TraceHours(XElement aOpened, XElement aTrace, string aDate)
         {
             var lParameters = new List<string>();
             string lFilter = TraceFilter(lParameters, "DatabaseName", Text(aTrace, "Database"), "LoginName", Text(aTrace, "User"), "ApplicationName", Text(aTrace, "ApplicationName"));
             DateTime lDay = DateTime.FromOADate(double.Parse(aDate, System.Globalization.CultureInfo.InvariantCulture)).Date;
-            var lHours = new SortedDictionary<int, int>();
+            var lHours = new SortedDictionary<int, double[]>();
             using (var lConnection = new SqlConnection(ConnectionString(aOpened, Text(aOpened, "Database"))))
-            using (var lQuery = new SqlCommand("SELECT StartTime FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) + " WHERE StartTime IS NOT NULL AND TextData IS NOT NULL" + lFilter, lConnection))
+            using (var lQuery = new SqlCommand("SELECT StartTime, Duration, CPU, Reads FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) + " WHERE StartTime IS NOT NULL AND TextData IS NOT NULL" + lFilter, lConnection))
             {
                 for (int i = 0; i + 1 < lParameters.Count; i += 2)
                     lQuery.Parameters.AddWithValue(lParameters[i], lParameters[i + 1]);
@@ -236,12 +236,19 @@ namespace UIAEngine
                     {
                         DateTime lStart = Convert.ToDateTime(lRow.GetValue(0), System.Globalization.CultureInfo.InvariantCulture);
                         if (lStart.Date == lDay)
-                            lHours[lStart.Hour] = (lHours.TryGetValue(lStart.Hour, out int c) ? c : 0) + 1;
+                        {
+                            double[] lSums = lHours.TryGetValue(lStart.Hour, out double[] h) ? h : lHours[lStart.Hour] = new double[4];
+                            lSums[0]++;
+                            for (int i = 1; i < 4; i++)
+                                lSums[i] += lRow.IsDBNull(i) ? 0 : Convert.ToDouble(lRow.GetValue(i), System.Globalization.CultureInfo.InvariantCulture);
+                        }
                     }
             }
             Func<DateTime, string> lEngine = d => d.ToOADate().ToString("R", System.Globalization.CultureInfo.InvariantCulture);
             return lHours.Select(h => new XElement("Snap", new XAttribute("id", h.Key.ToString()), new XAttribute("from", lEngine(lDay.AddHours(h.Key))),
-                new XAttribute("to", lEngine(lDay.AddHours(h.Key + 1))), new XAttribute("NumSQL", h.Value.ToString()))).ToList();
+                new XAttribute("to", lEngine(lDay.AddHours(h.Key + 1))), new XAttribute("NumSQL", h.Value[0].ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                new XAttribute("Time", h.Value[1].ToString(System.Globalization.CultureInfo.InvariantCulture)), new XAttribute("CPU", h.Value[2].ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                new XAttribute("Reads", h.Value[3].ToString(System.Globalization.CultureInfo.InvariantCulture)))).ToList();
         }
     }
 }
