@@ -25,8 +25,11 @@ namespace ZenmeMex.Main
         /// <summary>The fields' values of a saved profile.</summary>
         public abstract string[] Read(string aProfile);
 
-        /// <summary>Saves the profile that the fields' values make (its password with it); its profile string.</summary>
-        public abstract string Save(string[] aValues);
+        /// <summary>
+        /// Saves the profile that the fields' values make (its password with it); its profile string, or null with the
+        /// layer's reason when the layer refuses it.
+        /// </summary>
+        public abstract string Save(string[] aValues, out string aError);
 
         public abstract void Remove(string aProfile);
 
@@ -72,7 +75,7 @@ namespace ZenmeMex.Main
                 Controls.Add(vEditor);
             }
             string[] vButtons = { "Add", "Change", "Remove", "Connect", "Close" };
-            EventHandler[] vClicks = { (s, e) => Fill(FLayer.Save(Values)), (s, e) => Change(), (s, e) => { if (Selected != null) FLayer.Remove(Selected); Fill(null); }, (s, e) => Connect(), (s, e) => Close() };
+            EventHandler[] vClicks = { (s, e) => { string vProfile = Save(); if (vProfile != null) Fill(vProfile); }, (s, e) => Change(), (s, e) => Remove(), (s, e) => Connect(), (s, e) => Close() };
             for (int i = 0; i < vButtons.Length; i++)
             {
                 Button vButton = new Button { Name = "btn" + vButtons[i], Text = vButtons[i], Location = new Point(12 + 102 * i, 232), Size = new Size(92, 23) };
@@ -114,13 +117,25 @@ namespace ZenmeMex.Main
             }
         }
 
+        /// <summary>Saves the profile the fields give; null, with the layer's reason in the status line, when it refuses it.</summary>
+        private string Save()
+        {
+            string vError;
+            string vProfile = FLayer.Save(Values, out vError);
+            if (vProfile == null)
+                ShowResult(vError);
+            return vProfile;
+        }
+
         /// <summary>Saves the chosen profile as the fields now give it; a changed profile string replaces the old one.</summary>
         private void Change()
         {
             string vOld = Selected;
             if (vOld == null)
                 return;
-            string vProfile = FLayer.Save(Values);
+            string vProfile = Save();
+            if (vProfile == null)
+                return;
             if (!string.Equals(vOld, vProfile, StringComparison.OrdinalIgnoreCase))
                 FLayer.Remove(vOld);
             Fill(vProfile);
@@ -133,8 +148,28 @@ namespace ZenmeMex.Main
             Cursor = Cursors.WaitCursor;
             string vError = FLayer.Connect(Selected);
             Cursor = Cursors.Default;
-            lblResult.ForeColor = vError == "" ? Color.DarkGreen : Color.Red;
-            lblResult.Text = vError == "" ? "Connected to " + FLayer.Display(Selected) + "." : vError;
+            ShowResult(vError, "Connected to " + FLayer.Display(Selected) + ".");
+        }
+
+        /// <summary>The status line: an error in red, else what went well in green.</summary>
+        private void ShowResult(string aError, string aDone = "")
+        {
+            lblResult.ForeColor = aError == "" ? Color.DarkGreen : Color.Red;
+            lblResult.Text = aError == "" ? aDone : aError;
+        }
+
+        /// <summary>Removes the chosen profile; the fields and the status line are cleared.</summary>
+        private void Remove()
+        {
+            if (Selected != null)
+                FLayer.Remove(Selected);
+            Fill(null);
+            lblResult.Text = "";
+            foreach (Control vEditor in FEditors)
+                if (vEditor is ComboBox)
+                    ((ComboBox)vEditor).SelectedIndex = 0;
+                else
+                    vEditor.Text = "";
         }
 
         /// <summary>Opens the manager over the program's window; the profile chosen when it closes, null for none.</summary>

@@ -29,11 +29,20 @@ namespace ZenmeMex.Oracle.Main
             return new[] { vSource, vUser, TConnectionManager.GetPassword(aProfile) };
         }
 
-        public override string Save(string[] aValues)
+        public override string Save(string[] aValues, out string aError)
         {
             ConnectionProfile vProfile = new ConnectionProfile { DataSource = aValues[0], UserName = aValues[1], Pin = aValues[2], SavePin = true };
             vProfile.ProfileString = TConnectionManager.BuildConnectProfileString(vProfile);
-            TConnectionManager.ModifyConnection(vProfile);
+            try
+            {
+                TConnectionManager.ModifyConnection(vProfile);
+            }
+            catch (ConnException e)
+            {
+                aError = e.Message;
+                return null;
+            }
+            aError = "";
             return vProfile.ProfileString;
         }
 

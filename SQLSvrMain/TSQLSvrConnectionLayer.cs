@@ -47,13 +47,22 @@ namespace ZenmeMex.SQLSvr.Main
                 (string)vRow["User"], TConnectionManager.GetPassword(aProfile), (string)vRow["ConnectToDatabase"] };
         }
 
-        public override string Save(string[] aValues)
+        public override string Save(string[] aValues, out string aError)
         {
             ConnectionProfile vProfile = new ConnectionProfile { ServerName = aValues[0], AuthMode = (SQLSvrAuthMode)Array.IndexOf(C_AuthModes, aValues[1]),
                 LoginName = aValues[2], Pin = aValues[3], ConnectToDatabase = aValues[4], SavePin = true };
             vProfile.ProfileString = TConnectionManager.BuildConnectProfileString(vProfile);
             DataTable vTable = null;
-            TConnectionManager.ModifyConnection(ref vProfile, ref vTable);
+            try
+            {
+                TConnectionManager.ModifyConnection(ref vProfile, ref vTable);
+            }
+            catch (ConnException e)
+            {
+                aError = e.Message;
+                return null;
+            }
+            aError = "";
             return vProfile.ProfileString;
         }
 

@@ -106,7 +106,9 @@ namespace ZenmeMex.Oracle.ConnectionPoolWrapper
         private static void SaveProfiles()
         {
             StringBuilder ini = new StringBuilder();
-            foreach (KeyValuePair<string, Stored> entry in Profiles.Where(p => p.Value.Saved))
+            string user, source;
+            // What is no profile string can't be listed or connected, so it is not written.
+            foreach (KeyValuePair<string, Stored> entry in Profiles.Where(p => p.Value.Saved && TryParse(p.Key, out user, out source)))
                 ini.AppendLine("[" + entry.Key + "]")
                    .AppendLine("Password=" + (entry.Value.SavePin ? Protect(entry.Value.Pin) : ""))
                    .AppendLine("Save Password=" + (entry.Value.SavePin ? "TRUE" : "FALSE"))
@@ -149,9 +151,15 @@ namespace ZenmeMex.Oracle.ConnectionPoolWrapper
                 return Profiles.Where(p => p.Value.Saved).Select(p => p.Key).ToList();
         }
 
-        /// <summary>Saves the profile with its password (written to the file only when SavePin).</summary>
+        /// <summary>
+        /// Saves the profile with its password (written to the file only when SavePin); a profile string without a user
+        /// or a data source is refused with a ConnException.
+        /// </summary>
         public static void ModifyConnection(ConnectionProfile aProfile)
         {
+            string user, source;
+            if (!TryParse(aProfile.ProfileString, out user, out source))
+                throw new ConnException("The profile needs a user and a data source, so it is not saved.");
             lock (FLock)
             {
                 Stored stored = Entry(aProfile.ProfileString);

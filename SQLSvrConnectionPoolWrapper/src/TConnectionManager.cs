@@ -185,7 +185,9 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
             {
                 string user, database, server;
                 SQLSvrAuthMode auth;
-                TryParse(entry.Key, out user, out database, out server, out auth);
+                // What is no profile string can't be listed or removed, so it is not written.
+                if (!TryParse(entry.Key, out user, out database, out server, out auth))
+                    continue;
                 ini.AppendLine("[" + entry.Key + "]")
                    .AppendLine("Password=" + (entry.Value.SavePin ? Protect(entry.Value.Pin) : ""))
                    .AppendLine("Save Password=" + (entry.Value.SavePin ? "TRUE" : "FALSE"))
@@ -254,9 +256,16 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
             aTable = ProfileTable();
         }
 
-        /// <summary>Saves the profile with its password (written to CONNPOOL.INI only when SavePin) and returns the saved profiles.</summary>
+        /// <summary>
+        /// Saves the profile with its password (written to CONNPOOL.INI only when SavePin) and returns the saved profiles;
+        /// a profile string that names no server is refused with a ConnException.
+        /// </summary>
         public static void ModifyConnection(ref ConnectionProfile aProfile, ref DataTable aTable)
         {
+            string user, database, server;
+            SQLSvrAuthMode auth;
+            if (!TryParse(aProfile.ProfileString, out user, out database, out server, out auth))
+                throw new ConnException("The profile names no server, so it is not saved.");
             lock (FLock)
             {
                 Stored stored = Entry(aProfile.ProfileString);
@@ -317,14 +326,15 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
             catch (Exception ex)
             {
                 connection.Dispose();
+                string reason = Reason(ex);
                 lock (FLock)
                 {
                     Stored failed = Entry(aProfile);
                     failed.Connected = false;
-                    failed.Message = ex.Message;
+                    failed.Message = reason;
                 }
                 TBaseLogMessage.SendException(LogCategory.ConnectionManager, ex);
-                throw new ConnException(ex.Message, ex);
+                throw new ConnException(reason, ex);
             }
             lock (FLock)
             {
@@ -346,6 +356,13 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
                 OnConnected(profile);
             }
             return connection;
+        }
+
+        /// <summary>The server's messages of a failure, each once: Mono's SqlException.Message repeats them after its own text.</summary>
+        private static string Reason(Exception aError)
+        {
+            SqlException sql = aError as SqlException;
+            return sql == null || sql.Errors.Count == 0 ? aError.Message : string.Join(Environment.NewLine, sql.Errors.Cast<SqlError>().Select(e => e.Message));
         }
 
         /// <summary>An open session for the profile; throws ConnException when it cannot be opened.</summary>
@@ -602,11 +619,15 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
         /// <summary>
         /// The values a first run starts from, for the parameters the program cannot start without (the fonts of the
         /// SQL text and the grids, which it builds from their name and size; the data directories, below; the workload
-        /// charts' bar colours, 004's own starting ones: a colour never stored would read as 0, clear, hiding the bars).
+        /// charts' bar colours, 004's own starting ones: a colour never stored would read as 0, clear, hiding the bars;
+        /// the database settings, as the Database Settings page's Reset To Default chooses them among its items).
         /// </summary>
         private static readonly Dictionary<string, string> FDefaults = new Dictionary<string, string>
         {
             { "SSCommonSQLTextFontName", "Courier New" }, { "SSCommonSQLTextFontSize", "10" },
+            { "SSCommonAnsiNullOption", "SET ANSI_NULLS ON" }, { "SSCommonQuotedIdOption", "SET QUOTED_IDENTIFIER ON" },
+            { "SSCommonAnsiPaddingOption", "SET ANSI_PADDING ON" }, { "SSCommonAnsiWarningsOption", "SET ANSI_WARNINGS ON" },
+            { "SSCommonAnsiNullDfltOnOption", "SET ANSI_NULL_DFLT_ON ON" }, { "SSCommonCursorCloseOnCommitOption", "Use database default" },
             { "SSCommonDataGridFontName", "Tahoma" }, { "SSCommonDataGridFontSize", "8.25" },
             { "SSCommonChartSeriesColorStatisticsScope", System.Drawing.Color.FromArgb(128, 160, 216).ToArgb().ToString() },
             { "SSCommonChartSeriesColorStatisticsTotal", System.Drawing.Color.Silver.ToArgb().ToString() },
@@ -633,9 +654,14 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
                     if (aKey.ToString() == "SSCommonApplicationDataDirectory")
                         lDefault = TBaseCommon.GetApplicationData();
                     // Each module's data directory starts as its folder in the application data folder, the folders
-                    // that the preferences' data directory page gives them (TCommon's c_*_dir) and checks on OK.
+                    // that the preferences' data directory page gives them (TCommon's c_*_dir) and checks on OK; the
+                    // first run makes them.
                     else if (FDataFolders.TryGetValue(aKey.ToString(), out lDefault))
+                    {
                         lDefault = TBaseCommon.GetApplicationData() + lDefault + System.IO.Path.DirectorySeparatorChar;
+                        if (ParameterKey().GetValue(aKey.ToString()) == null)
+                            Directory.CreateDirectory(lDefault);
+                    }
                     else if (!FDefaults.TryGetValue(aKey.ToString(), out lDefault))
                         lDefault = "";
                     value = Convert.ToString(ParameterKey().GetValue(aKey.ToString(), lDefault));

@@ -83,7 +83,7 @@ public class StandInServerTests
         ConnectionProfile checkedProfile;
 
         Assert.Equal(-1, CheckConnectionProfile(profile, "wrong", out checkedProfile));
-        Assert.StartsWith("Login failed for user 'reader'.", checkedProfile.ErrorMessage);
+        Assert.Equal("Login failed for user 'reader'.", checkedProfile.ErrorMessage);
         Assert.False(TConnectionManager.IsConnected(profile));
 
         Assert.Equal(0, CheckConnectionProfile(profile, "Read#Pass1", out checkedProfile));

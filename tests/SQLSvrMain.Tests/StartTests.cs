@@ -110,6 +110,22 @@ public class StartTests
         OnUI(() => { vDialog.Close(); return 0; });
         Assert.True(SpinWait.SpinUntil(() => OnUI(() => vDialog.IsDisposed), 30000));
     }
+#else
+
+    [Fact]
+    public void A_first_run_shows_the_database_settings_that_Reset_To_Default_chooses()
+    {
+        string[] vBoxes = { "cmbAnsiNullOption", "cmbQuotedIdOption", "cbbSetAnsiPadding", "cbbSetAnsiWarnings", "cbbSetAnsiNullDeftOn", "cbbSetCursorCloseOnCommit" };
+        ZenmeMex.SQLSvr.Common.ucPrefDBSetting vPage = OnUI(() => new ZenmeMex.SQLSvr.Common.ucPrefDBSetting());
+        Func<string[]> vShown = () => OnUI(() => vBoxes.Select(b => ((Control)typeof(ZenmeMex.SQLSvr.Common.ucPrefDBSetting).GetField(b, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vPage)).Text).ToArray());
+        string vError = null;
+        Assert.True(OnUI(() => vPage.LoadSetting(out vError)), vError);
+        string[] vLoaded = vShown();
+        OnUI(() => { ((Button)typeof(ZenmeMex.SQLSvr.Common.ucPrefDBSetting).GetField("btnResetToDefault", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vPage)).PerformClick(); return 0; });
+        string[] vReset = vShown();
+        Assert.DoesNotContain("", vReset);
+        Assert.Equal(vReset, vLoaded);
+    }
 #endif
 
     [Fact]
@@ -141,6 +157,44 @@ public class StartTests
         Assert.True(SpinWait.SpinUntil(() => OnUI(() => vManager.IsDisposed), 30000));
         Assert.Equal(vProfile, OnUI(() => vChooser.lkpConnection.EditValue));
         Assert.Contains(vProfile, OnUI(() => ((DataTable)vChooser.lkpConnection.Properties.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["ProfileString"]).ToList()));
+    }
+
+    [Fact]
+    public void The_manager_refuses_a_profile_its_layer_cannot_list_and_says_why()
+    {
+#if ORACLE
+        string[] vEmpty = { "", "", "" };
+        string[] vLogin = { "removed", "SCOTT", "tiger" };
+        const string vIni = "CONNPOOL_ORA.INI";
+#else
+        string[] vEmpty = { "", "Windows Authentication", "emptysrv", "", "Warehouse" };
+        string[] vLogin = { "removedserver", "SQL Server Authentication", "sa", "secret", "" };
+        const string vIni = "CONNPOOL.INI";
+#endif
+        Form vManager = OnUI(() => { Form vForm = Form.Tabs.CreateConnectionManager(); vForm.Show(Form); return vForm; });
+        Control[] vFields = OnUI(() => vManager.Controls.Cast<Control>().Where(c => c.Name.StartsWith("edt")).ToArray());
+        Func<string[], string> vAdd = aValues => OnUI(() =>
+        {
+            for (int i = 0; i < vFields.Length; i++)
+                vFields[i].Text = aValues[i];
+            ((Button)vManager.Controls["btnAdd"]).PerformClick();
+            return vManager.Controls["lblResult"].Text;
+        });
+        ListBox vList = OnUI(() => (ListBox)vManager.Controls["lstProfiles"]);
+        int vListed = OnUI(() => vList.Items.Count);
+
+        string vWhy = vAdd(vEmpty);
+        Assert.Contains("not saved", vWhy);
+        Assert.Equal(vListed, OnUI(() => vList.Items.Count));
+        string vPath = TBaseCommon.GetApplicationData() + vIni;
+        Assert.DoesNotContain(File.Exists(vPath) ? File.ReadAllLines(vPath) : new string[0], l => l.Contains("@(") || l.Contains("@]") || l.StartsWith("[@"));
+
+        // A saved profile removed: its fields and the refusal's text go with it.
+        vAdd(vLogin);
+        OnUI(() => { ((Button)vManager.Controls["btnRemove"]).PerformClick(); return 0; });
+        Assert.Equal(vListed, OnUI(() => vList.Items.Count));
+        Assert.Equal("", OnUI(() => vManager.Controls["lblResult"].Text + string.Concat(vFields.OfType<TextBox>().Select(t => t.Text))));
+        OnUI(() => { vManager.Close(); return 0; });
     }
 
     [Fact]
