@@ -220,15 +220,15 @@ namespace SQLServerStandIn
                 m => (m.Groups[1].Value.ToUpperInvariant() == "CROSS" ? "JOIN" : "LEFT JOIN") + " sys_" + m.Groups[2].Value + " AS " +
                      m.Groups[5].Value + " ON " + m.Groups[5].Value + "." + m.Groups[4].Value + " = " + m.Groups[3].Value + "." + m.Groups[4].Value, I);
             string database = null;
-            sql = Regex.Replace(sql, @"\[?(\w+)\]?\s*\.\s*(?:(\[?sys\]?\s*\.)|\[?dbo\]?\s*\.|\.)", m =>
+            sql = Unquoted(sql, @"\[?(\w+)\]?\s*\.\s*(?:(\[?sys\]?\s*\.)|\[?dbo\]?\s*\.|\.)", m =>
             {
                 database = database ?? m.Groups[1].Value;
                 return m.Groups[2].Success ? "sys." : "";
-            }, I);
+            });
             if (database != null)
                 aDatabase = TCatalog.DatabaseName(database) ?? throw new TSqlError(911, "Database '" + database + "' does not exist. Make sure that the name is entered correctly.");
             sql = Regex.Replace(sql, @"\[?\bsys\]?\s*\.\s*\[?(\w+)\]?", "sys_$1", I);
-            sql = Regex.Replace(sql, @"\[?\bdbo\]?\s*\.", "", I);
+            sql = Unquoted(sql, @"\[?\bdbo\]?\s*\.", m => "");
             sql = Regex.Replace(sql, @"\[([^\]]*)\]", "\"$1\"");
             sql = Regex.Replace(sql, @"\bN'", "'");
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "ifnull(", I);
@@ -244,6 +244,10 @@ namespace SQLServerStandIn
                 sql = "SELECT " + top.Groups[1].Value + sql.Substring(top.Length) + " LIMIT " + (top.Groups[2].Success ? top.Groups[2].Value : top.Groups[3].Value);
             return sql;
         }
+
+        /// <summary>aSql with aPattern's matches outside its string literals replaced.</summary>
+        private static string Unquoted(string aSql, string aPattern, MatchEvaluator aReplace) =>
+            Regex.Replace(aSql, @"(?<literal>'(?:[^']|'')*')|" + aPattern, m => m.Groups["literal"].Success ? m.Value : aReplace(m), I);
 
         /// <summary>A query or change run on SQLite; a result goes to the reply.</summary>
         private long Query(string aStatement, Dictionary<string, object> aParameters, TTdsWriter aReply)
