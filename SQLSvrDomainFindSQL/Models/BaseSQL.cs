@@ -11,7 +11,8 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL.Models
         public string SQLName { get; set; }
         public string SQLText { get; set; }
         public string SQLTextShort { get; set; }
-        public string DisplayID => Index > 0 ? Index.ToString() : ID;
+        /// <summary>The row number: the list numbers its rows from 0 (Index).</summary>
+        public string DisplayID => (Index + 1).ToString();
         public int Index { get; set; }
         public int TopN { get; set; }
         public Dictionary<string, string> SQLKeyList { get; set; } = new Dictionary<string, string>();

@@ -48,6 +48,7 @@ namespace ZenmeMex.SQLSvr.Domain.FindSQL.Models
             if (aSet.SetName != null) SetName = aSet.SetName;
             if (aSet.GroupName != null) GroupName = aSet.GroupName;
             State = aSet.State;
+            if (aSet.LastStartTime != default(DateTime)) LastStartTime = aSet.LastStartTime;
             if (aSet.OutDated != null) OutDated = aSet.OutDated;
             if (aSet.Progress != null) Progress = aSet.Progress;
             if (aSet.Error != null) Error = aSet.Error;

@@ -14,6 +14,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Xml.Linq;
 using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.SQLSvr.Domain.FindSQL;
 using ZenmeMex.SQLSvr.Domain.FindSQL.Models;
 
@@ -130,6 +131,18 @@ namespace FindSQLEngine
                     foreach (Group g in lServers)
                     {
                         if (string.IsNullOrEmpty(g.ID)) g.ID = g.ConnecitonProfile;
+                        // A server added by its connection profile: its name, login and display as the connection layer reads them.
+                        var lProfile = new ConnectionProfile { ProfileString = g.ConnecitonProfile };
+                        if (string.IsNullOrEmpty(g.ServerName))
+                            TConnectionManager.RequestLoginInfo(ref lProfile);
+                        if (lProfile.LookupDisplay != "")
+                        {
+                            g.DisplayConnecitonProfile = lProfile.LookupDisplay;
+                            g.ServerName = lProfile.ServerName;
+                            g.LoginName = lProfile.LoginName;
+                            g.LoginDatabase = lProfile.ConnectToDatabase;
+                            g.AuthMode = lProfile.AuthMode.ToString();
+                        }
                         FServers.RemoveAll(o => o.ConnecitonProfile == g.ConnecitonProfile);
                         FServers.Add(g);
                     }
@@ -200,7 +213,8 @@ namespace FindSQLEngine
                         lReport.SQLs = new WorkloadSQLs();
                         lReport.TotalCountInServerDictionary = new Dictionary<SummaryPage, int> { { SummaryPage.TopSQL, lKept.SQLs.Count },
                             { SummaryPage.TopBatch, lKept.Batchs.Count }, { SummaryPage.TopDBObject, lKept.DBObjs.Count } };
-                        lReport.DashBoardClassificationSummary = new DashBoardClassificationSummary { NumOfTotalSQL = lKept.SQLs.Count, DictSQLCountByClassification =
+                        string lCount = lKept.Criteria is SQLProfilerCriteria ? "Execution" : "execution_count";
+                        lReport.DashBoardClassificationSummary = new DashBoardClassificationSummary { NumOfTotalSQL = (int)lKept.SQLs.Sum(q => q.SQLActaulStatList[lCount].Value), DictSQLCountByClassification =
                             Enum.GetValues(typeof(TClassificationType)).Cast<TClassificationType>().ToDictionary(t => t, t => (double)lKept.SQLs.Count(q => q.Classification == t.ToString())) };
                         aProgress(Xml(new ObservableCollection<Set> { lReport }));
                     }
@@ -302,12 +316,12 @@ namespace FindSQLEngine
                 {
                     foreach (TraceSource t in lTraces.TraceSources)
                         ReadTraceTable(aSearch, t, Server(t.ConnectionProfile) ?? lServer, aPassword);
-                    TWorkload.Derive(aSearch, "Execution", FTraceStats.Select(t => Tuple.Create(t, "Avg " + t)).ToList(), FTraceStats[0]);
+                    TWorkload.Derive(aSearch, "Execution", FTraceStats.Select(t => Tuple.Create(t, "Avg " + t)).ToList(), FTraceStats[0], "DatabaseName", "ObjectName");
                 }
                 else
                 {
                     string lGoal = ReadPlanCache(aSearch, lServer, aPassword);
-                    TWorkload.Derive(aSearch, "execution_count", FStats.Select(t => Tuple.Create("total_" + t, "avg_" + t)).ToList(), lGoal);
+                    TWorkload.Derive(aSearch, "execution_count", FStats.Select(t => Tuple.Create("total_" + t, "avg_" + t)).ToList(), lGoal, "dbname", "objname");
                 }
                 aSearch.State = Stopped(aSearch) ? SetState.Cancelled : SetState.Completed;
                 aSearch.Error = null;
@@ -332,12 +346,12 @@ namespace FindSQLEngine
                 return FStopped.Contains(aSearch.ID);
         }
 
-        /// <summary>An open session on the server: a server registered by its connection profile alone (the Find SQL home's
-        /// new server) through the program's connection layer, with the profile's saved login.</summary>
+        /// <summary>An open session on the server: a server registered by its connection profile (the Find SQL home's
+        /// new server, shown by its profile) through the program's connection layer, with the profile's saved login.</summary>
         private static SqlConnection Connect(Group aServer, string aPassword, string aDatabase)
         {
-            if (string.IsNullOrEmpty(aServer.ServerName))
-                return ZenmeMex.SQLSvr.ConnectionPoolWrapper.TConnectionManager.RequestSQLSvrSession(aServer.ConnecitonProfile, string.IsNullOrEmpty(aDatabase) ? "master" : aDatabase);
+            if (string.IsNullOrEmpty(aServer.ServerName) || !string.IsNullOrEmpty(aServer.DisplayConnecitonProfile))
+                return TConnectionManager.RequestSQLSvrSession(aServer.ConnecitonProfile, string.IsNullOrEmpty(aDatabase) ? "master" : aDatabase);
             var lBuilder = new SqlConnectionStringBuilder { DataSource = aServer.ServerName, ConnectTimeout = 15,
                 InitialCatalog = !string.IsNullOrEmpty(aDatabase) ? aDatabase : string.IsNullOrEmpty(aServer.LoginDatabase) ? "master" : aServer.LoginDatabase };
             if (string.IsNullOrEmpty(aServer.LoginName) || (aServer.AuthMode ?? "").IndexOf("Windows", StringComparison.OrdinalIgnoreCase) >= 0)
@@ -371,8 +385,8 @@ namespace FindSQLEngine
                         if (lSQL == null)
                         {
                             lSQL = new WorkloadSQL((aSearch.SQLs.Count + 1).ToString()) { Index = aSearch.SQLs.Count + 1, SQLText = lText };
-                            lSQL.SQLInfoList["dbname"] = lRow.IsDBNull(1) ? "" : lRow.GetString(1);
-                            if (!lRow.IsDBNull(2)) lSQL.SQLInfoList["objectname"] = lRow.GetString(2);
+                            lSQL.SQLInfoList["DatabaseName"] = lRow.IsDBNull(1) ? "" : lRow.GetString(1);
+                            if (!lRow.IsDBNull(2)) lSQL.SQLInfoList["ObjectName"] = lRow.GetString(2);
                             lSQL.SQLActaulStatList["Execution"] = new StatInfo { StatName = "Execution" };
                             foreach (string t in FTraceStats)
                                 lSQL.SQLActaulStatList[t] = new StatInfo { StatName = t, StatType = StatisticType.Total };

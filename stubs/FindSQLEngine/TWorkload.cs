@@ -43,8 +43,9 @@ namespace FindSQLEngine
         }
 
         /// <summary>Derives the plans, objects, classifications, recommendation points and page settings of a collected
-        /// search; aCount is the name of its execution count, aTotals its statistics with their averages' names.</summary>
-        public static void Derive(Set aSearch, string aCount, IList<Tuple<string, string>> aTotals, string aDefaultGoal)
+        /// search; aCount is the name of its execution count, aTotals its statistics with their averages' names, aDatabase
+        /// and aObject the names of its database and object columns.</summary>
+        public static void Derive(Set aSearch, string aCount, IList<Tuple<string, string>> aTotals, string aDefaultGoal, string aDatabase, string aObject)
         {
             aSearch.Batchs = new BatchSQLs();
             aSearch.DBObjs = new DBObjects();
@@ -53,7 +54,7 @@ namespace FindSQLEngine
             // Statements of one cached plan form one plan; a statement without a plan is its own.
             foreach (var lPlan in aSearch.SQLs.GroupBy(q => string.IsNullOrEmpty(q.XMLPlan) ? "#" + q.ID : q.XMLPlan))
             {
-                var lBatch = Group(new BatchSQL("B" + (aSearch.Batchs.Count + 1)), lPlan.ToList(), aCount, aTotals);
+                var lBatch = Group(new BatchSQL("B" + (aSearch.Batchs.Count + 1)), lPlan.ToList(), aCount, aTotals, aDatabase);
                 lBatch.SQLName = "Plan " + (aSearch.Batchs.Count + 1);
                 foreach (WorkloadSQL q in lPlan)
                 {
@@ -62,14 +63,15 @@ namespace FindSQLEngine
                 }
                 aSearch.Batchs.Add(lBatch);
             }
-            foreach (var lModule in aSearch.SQLs.Select(q => Tuple.Create(q, q.SQLInfoList.ContainsKey("objectname") ? q.SQLInfoList["objectname"] : ModuleName(q)))
+            foreach (var lModule in aSearch.SQLs.Select(q => Tuple.Create(q, q.SQLInfoList.ContainsKey(aObject) ? q.SQLInfoList[aObject] : ModuleName(q)))
                 .Where(t => !string.IsNullOrEmpty(t.Item2)).GroupBy(t => t.Item2, t => t.Item1))
             {
-                var lObject = (DBObject)Group(new DBObject("O" + (aSearch.DBObjs.Count + 1)), lModule.ToList(), aCount, aTotals);
+                var lObject = (DBObject)Group(new DBObject("O" + (aSearch.DBObjs.Count + 1)), lModule.ToList(), aCount, aTotals, aDatabase);
                 lObject.SQLName = lModule.Key;
                 foreach (WorkloadSQL q in lModule)
                 {
                     q.RefObjectID = lObject.ID;
+                    q.SQLInfoList[aObject] = lModule.Key;
                     q.RefDBObjectSQLText = lObject.SQLText;
                 }
                 aSearch.DBObjs.Add(lObject);
@@ -112,12 +114,12 @@ namespace FindSQLEngine
 
         /// <summary>A plan or object of the statements: their text in order, statistics summed, run as often as its most run
         /// statement.</summary>
-        private static BatchSQL Group(BatchSQL aGroup, List<WorkloadSQL> aSQLs, string aCount, IList<Tuple<string, string>> aTotals)
+        private static BatchSQL Group(BatchSQL aGroup, List<WorkloadSQL> aSQLs, string aCount, IList<Tuple<string, string>> aTotals, string aDatabase)
         {
             aGroup.SQLText = string.Join(Environment.NewLine, aSQLs.Select(q => q.SQLText));
             aGroup.SQLsID = aSQLs.Select(q => q.ID).ToList();
             aGroup.SQLsList = new ObservableCollection<WorkloadSQL>(aSQLs);
-            aGroup.SQLInfoList["dbname"] = aSQLs[0].SQLInfoList.ContainsKey("dbname") ? aSQLs[0].SQLInfoList["dbname"] : "";
+            aGroup.SQLInfoList[aDatabase] = aSQLs[0].SQLInfoList.ContainsKey(aDatabase) ? aSQLs[0].SQLInfoList[aDatabase] : "";
             double lCount = aSQLs.Max(q => q.SQLActaulStatList.ContainsKey(aCount) ? q.SQLActaulStatList[aCount].Value : 0);
             aGroup.SQLActaulStatList[aCount] = new StatInfo { StatName = aCount, Value = lCount };
             foreach (var t in aTotals)
@@ -139,7 +141,7 @@ namespace FindSQLEngine
             {
                 lSum += lValues[i];
                 if (lSum * 100 >= C_RecommendShare * lAll)
-                    lPoints.Add(new RecommendPointItem { SQLID = i, TotalSQL = i + 1, TotalPercent = (float)(lSum * 100 / lAll) });
+                    lPoints.Add(new RecommendPointItem { SQLID = i, TotalSQL = i + 1, TotalPercent = (float)(lSum / lAll) });
             }
             return lPoints;
         }

@@ -151,6 +151,9 @@ public partial class FindSQLTests
         Assert.Null(lSearch.Set.Error?.ErrorMessage);
         // The five statements run in "shop" (the lookup run twice is one statement).
         Assert.Equal(5, lSearch.Set.SQLCounters.ALL);
+        // The home's server button shows its login and server; the search when it was collected.
+        Assert.Equal("sa@" + SQLServer, OnUI(() => lServer.DisplayProfileName));
+        Assert.InRange(lSearch.Set.LastStartTime, DateTime.Now.AddMinutes(-5), DateTime.Now);
     }
 
     /// <summary>The server's plan-cache page "New Search..." with its criteria dialog answered; waits for the collection.</summary>
@@ -198,6 +201,10 @@ public partial class FindSQLTests
         // The recommendation: how many of the top statements make up 80% of the statistic the search was collected by.
         var lPoint = OnUI(() => (DashboardStatChartCellDataModel)lDashboard.ResourceConsumptionDataModel.RowSources[0].CellSources[0]);
         Assert.InRange(lPoint.TotalSQL, 1, 5);
+        Assert.All(lPoint.DisplayChartPercentList, p => Assert.InRange(p.Percentage, 0, 1));
+        Assert.EndsWith(": 5 statements", OnUI(() => lDashboard.ResourceConsumptionDataModel.RowSources[0].Description));
+        // The six runs of the five statements (the lookup ran twice).
+        Assert.EndsWith(": 6", OnUI(() => lDashboard.SQLClassificationDataModel.RowSources[0].Description));
         var lPage = OpenSummary(OnUI(() => lDashboard.ResourceConsumptionDataModel.RowSources[0]), 5);
         var lChart = OnUI(() => Shown<FSSummaryChartAllViewModel>(lPage.ChartView));
         // The top statements' details came back from the engine (GetSQL): their short text.
@@ -270,28 +277,68 @@ public partial class FindSQLTests
     }
 
     [Fact]
-    public void A_SQL_Profiler_search_collects_the_statements_of_a_trace_table()
+    public void A_SQL_Profiler_search_of_a_trace_table_picked_by_a_click_lists_its_statements_on_Top_SQL()
     {
         GroupDataModel lServer = AddServer();
         var lHome = (HomeViewModel)OnUI(Home);
         OnUI(() => { lHome.OpenGroupCommand.Execute(lServer); return 0; });
         var lPage = OnUI(() => Shown<SearchHomeViewModel>(Content()).SearchPages.Select(Shown<SearchPageBaseViewModel>).Single(p => p.SourceType == SourceType.SQLProfiler));
-        // The program's trace-table browser: the server's profile, database "master", its trace table picked, OK.
+        int lBefore = OnUI(() => lPage.SetList.Count());
+        // "New Search...": the criteria dialog's "Add Trace Table" opens the program's trace-table browser.
+        Form.BeginInvoke((Action)(() => lPage.NewSetCommand.Execute(null)));
+        Until(() => Application.OpenForms.OfType<ZenmeMex.SQLSvr.Common.frmTraceTableBrowser>().Any(f => f.Visible), "the trace-table browser");
+        var lBrowser = OnUI(() => Application.OpenForms.OfType<ZenmeMex.SQLSvr.Common.frmTraceTableBrowser>().Single());
+        var lTables = Field<DevExpress.XtraTreeList.TreeList>(lBrowser, "lstTraceTable");
+        // The server's profile, database "master"; its trace table clicked, then OK.
         string lProfile = lServer.Group.ConnecitonProfile;
-        Answer<ZenmeMex.SQLSvr.Common.frmTraceTableBrowser>(d =>
+        var lNode = OnUI(() =>
         {
-            Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(d, "ucChooseConnectionSource").ConnectionEditor.EditValue = lProfile;
-            Field<DevExpress.XtraEditors.LookUpEdit>(d, "lkpDatabase").EditValue = "master";
-            var lTables = Field<DevExpress.XtraTreeList.TreeList>(d, "lstTraceTable");
-            lTables.Selection.Add(lTables.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(0).ToString() == "trace"));
-            Field<DevExpress.XtraEditors.SimpleButton>(d, "btnOK").PerformClick();
+            Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(lBrowser, "ucChooseConnectionSource").ConnectionEditor.EditValue = lProfile;
+            Field<DevExpress.XtraEditors.LookUpEdit>(lBrowser, "lkpDatabase").EditValue = "master";
+            return lTables.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(0).ToString() == "trace");
         });
-        OnUI(() => { lPage.NewSetCommand.Execute(null); return 0; });
-        Until(() => lPage.SetList.Any() && new[] { SetState.Completed, SetState.Failed }.Contains(lPage.SetList.Last().Set.State), "the trace search is collected");
-        Set lSearch = OnUI(() => lPage.SetList.Last().Set);
-        Assert.True(SetState.Completed == lSearch.State, lSearch.Error?.ErrorMessage);
+        XClick(lTables, OnUI(() => new System.Drawing.Point(lNode.Bounds.X + 5, lNode.Bounds.Y + lNode.Bounds.Height / 2)));
+        Until(() => lTables.Selection.Contains(lNode), "the click picks the trace table");
+        OnUI(() => { Field<DevExpress.XtraEditors.SimpleButton>(lBrowser, "btnOK").PerformClick(); return 0; });
+        Until(() => lPage.SetList.Count() > lBefore && new[] { SetState.Completed, SetState.Failed }.Contains(lPage.SetList.Last().Set.State), "the trace search is collected");
+        SetDataModel lSearch = OnUI(() => lPage.SetList.Last());
+        Assert.True(SetState.Completed == lSearch.Set.State, lSearch.Set.Error?.ErrorMessage);
         // The two runs of one statement are one statement; the call is the other.
-        Assert.Equal(2, lSearch.SQLCounters.ALL);
+        Assert.Equal(2, lSearch.Set.SQLCounters.ALL);
+        // Its dashboard's Top SQL: the trace's statements, with their trace columns.
+        OnUI(() => { lSearch.LoadSetDetailCommand.Execute(lSearch); return 0; });
+        var lDashboard = (DashboardViewModel)OnUI(() => ((System.Waf.Applications.IView)Content()).DataContext);
+        Until(() => lDashboard.ResourceConsumptionDataModel.RowSources[0].CellSources.Count > 0, "the trace search's dashboard");
+        var lTop = OpenSummary(OnUI(() => lDashboard.ResourceConsumptionDataModel.RowSources[0]), 2);
+        var lSQLs = OnUI(() => Shown<FSSummaryChartAllViewModel>(lTop.ChartView).CollectedAllSQLList.OfType<WorkloadSQL>().ToList());
+        Assert.Contains(lSQLs, q => q.SQLText == "EXEC dbo.sell 1" && q.SQLInfoList["DatabaseName"] == "master" && q.SQLActaulStatList["Execution"].Value == 1);
+        Assert.Contains(lSQLs, q => q.SQLText == "SELECT name FROM item" && q.SQLActaulStatList["Execution"].Value == 2);
         Assert.Empty(UIErrors);
+    }
+
+    [System.Runtime.InteropServices.DllImport("libX11")] static extern IntPtr XOpenDisplay(string aName);
+    [System.Runtime.InteropServices.DllImport("libX11")] static extern int XCloseDisplay(IntPtr aDisplay);
+    [System.Runtime.InteropServices.DllImport("libX11")] static extern int XSendEvent(IntPtr aDisplay, IntPtr aWindow, bool aPropagate, IntPtr aMask, ref XButtonEvent aEvent);
+
+    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 192)]
+    struct XButtonEvent
+    {
+        public int type; public IntPtr serial; public int send_event; public IntPtr display, window, root, subwindow, time;
+        public int x, y, x_root, y_root, state, button, same_screen;
+    }
+
+    /// <summary>A click of the left button at aPoint of the control, as the X server hands it to the program (a button
+    /// press and release on the control's window).</summary>
+    static void XClick(Control aControl, System.Drawing.Point aPoint)
+    {
+        IntPtr lDisplay = XOpenDisplay(null), lWindow = OnUI(() => aControl.Handle);
+        var lRoot = OnUI(() => aControl.PointToScreen(aPoint));
+        foreach (int lType in new[] { 4, 5 })
+        {
+            var lEvent = new XButtonEvent { type = lType, send_event = 1, display = lDisplay, window = lWindow, x = aPoint.X, y = aPoint.Y,
+                x_root = lRoot.X, y_root = lRoot.Y, state = lType == 5 ? 0x100 : 0, button = 1, same_screen = 1 };
+            XSendEvent(lDisplay, lWindow, false, (IntPtr)(lType == 4 ? 1 << 2 : 1 << 3), ref lEvent);
+        }
+        XCloseDisplay(lDisplay);
     }
 }

@@ -318,21 +318,31 @@ namespace DevExpress.XtraTreeList
             // nodes from the last one picked); without MultiSelect the selection is the focused node.
             var node = e.Node as TreeListNode;
             if (!OptionsSelection.MultiSelect) Selection.Set(node == null ? new TreeListNode[0] : new[] { node });
-            else if (e.Action != TreeViewAction.Unknown && node != null)
-            {
-                Keys k = ModifierKeys;
-                if ((k & Keys.Control) != 0) { if (Selection.Contains(node)) Selection.Remove(node); else Selection.Add(node); }
-                else if ((k & Keys.Shift) != 0 && FPrevFocused != null)
-                {
-                    List<TreeNode> v = VisibleNodes();
-                    int a = v.IndexOf(FPrevFocused), b = v.IndexOf(node);
-                    if (a >= 0 && b >= 0) Selection.Set(v.GetRange(Math.Min(a, b), Math.Abs(a - b) + 1).OfType<TreeListNode>());
-                }
-                else Selection.Set(new[] { node });
-            }
+            else if (e.Action != TreeViewAction.Unknown && node != null) Pick(node);
             TreeListNode old = FPrevFocused;
             FPrevFocused = FocusedNode;
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, FocusedNode));
+        }
+
+        private void Pick(TreeListNode node)
+        {
+            Keys k = ModifierKeys;
+            if ((k & Keys.Control) != 0) { if (Selection.Contains(node)) Selection.Remove(node); else Selection.Add(node); }
+            else if ((k & Keys.Shift) != 0 && FPrevFocused != null)
+            {
+                List<TreeNode> v = VisibleNodes();
+                int a = v.IndexOf(FPrevFocused), b = v.IndexOf(node);
+                if (a >= 0 && b >= 0) Selection.Set(v.GetRange(Math.Min(a, b), Math.Abs(a - b) + 1).OfType<TreeListNode>());
+            }
+            else Selection.Set(new[] { node });
+        }
+
+        // Mono raises no selection for a click on the focused node (also the top node that the click's focusing selects,
+        // with TreeViewAction.Unknown): the click picks it.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (OptionsSelection.MultiSelect && e.Button == MouseButtons.Left && GetNodeAt(e.Location) is TreeListNode n && n == SelectedNode) Pick(n);
         }
 
         public TreeListHitInfo CalcHitInfo(Point point)
