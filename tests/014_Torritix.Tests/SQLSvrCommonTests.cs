@@ -96,11 +96,9 @@ public class SQLSvrCommonTests
     {
         // The named server is a named pipe, which this machine lacks: checking it fails without any network traffic.
         DataTable table = null;
-        foreach (string profile in new[] { "ConnectionProfile_sa@(SQLNative)", "ConnectionProfile_sa@np:\\\\.\\pipe\\none(SQLNative)" })
-        {
-            var saved = new ConnectionProfile { ProfileString = profile };
-            TConnectionManager.ModifyConnection(ref saved, ref table);
-        }
+        // A profile without a server can't be saved; the dialog opened with it refuses it.
+        var saved = new ConnectionProfile { ProfileString = "ConnectionProfile_sa@np:\\\\.\\pipe\\none(SQLNative)" };
+        TConnectionManager.ModifyConnection(ref saved, ref table);
         Func<string, frmSelectConnection> open = aProfile =>
         {
             var dlg = new frmSelectConnection(aProfile, "", "", TBaseCommon.ProductModule.UIA);
