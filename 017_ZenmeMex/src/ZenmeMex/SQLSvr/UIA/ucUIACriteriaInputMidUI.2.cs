@@ -84,7 +84,7 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 switch (FSource) 
                 {
-                    case CollectSource.PA:
+                    case CollectSource.SSPA:
                         if (ucCriteriaPA1.IsPAAllReady && HasSourceDate())
                             RefreshChart(ChartDataMatchType.StartEndDateChange, true);
                         break;
@@ -126,7 +126,7 @@ namespace ZenmeMex.SQLSvr.UIA
                     case CollectSource.SSSQLProfiler:
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
                         break;
-                    case CollectSource.PA:
+                    case CollectSource.SSPA:
                         // The repository check runs once per connect action; the flag is reset
                         // before the check so a re-entrant call does not start it again.
                         if (UseConnectionAction)
@@ -216,7 +216,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         ucCriteriaItemChart1.ClearChart(ChartDataMatchType.StartEndDateChange);
                         ucCriteriaItemChart1.ClearData();
                         break;
-                    case CollectSource.PA:
+                    case CollectSource.SSPA:
                     case CollectSource.SSSQLProfiler:
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
                         // The last argument is true only for SQL Profiler, so PA clears the chart
@@ -399,7 +399,7 @@ namespace ZenmeMex.SQLSvr.UIA
             List<SnapshotStat> listSecected = null;
             switch (this.FSource)
             {
-                case CollectSource.PA:
+                case CollectSource.SSPA:
                     //br 39575 "NA is returned if i am only loading pa"
                     listSecected = this.GetTotalSnapshots();
                     if (listSecected.Count > 0)
@@ -433,7 +433,7 @@ namespace ZenmeMex.SQLSvr.UIA
             //only add, will not remove including unselected
             switch (this.FSource)
             {
-                case CollectSource.PA:
+                case CollectSource.SSPA:
                     CollectCriteria arg = new CollectCriteria();
                     ucCriteriaPA1.GrabInputValues(arg);
                     foreach (SnapshotStat aStat in aDataSource)
@@ -486,7 +486,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 bool flag = true;
                 switch (this.FSource)
                 {
-                    case CollectSource.PA:
+                    case CollectSource.SSPA:
                         flag = ucCriteriaPA1.IsPAAllReady;
                         break;
                     case CollectSource.SSSQLProfiler:
@@ -523,7 +523,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         }
                         CriteriaUtil.RefillCombo(ucCriteriaTimeChart1.ComboBoxDateEdit, toStrings, false);
                         break;
-                    case CollectSource.PA:
+                    case CollectSource.SSPA:
                         List<string> inStrings = new List<string>();
                         List<KeyValueString> keyValues = ucCriteria_OnGetDBKeyValuesArgument("PALaterDateTime");
                         foreach (KeyValueString keyValue in keyValues)
@@ -546,7 +546,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (this.FSource)
             {
-                case CollectSource.PA:
+                case CollectSource.SSPA:
                     if (this.ucCriteriaPA1.IsPAAllReady)
                     {
                         return true;
@@ -573,7 +573,7 @@ namespace ZenmeMex.SQLSvr.UIA
         
             switch (FSource)
             {
-                case CollectSource.PA:
+                case CollectSource.SSPA:
                     List<string> tobuildTooptip = new List<string>();
                     List<SnapshotStat> listsanppot = this.GetSelectSnaphotsPA();
                     foreach (SnapshotStat aStat in listsanppot)
@@ -621,7 +621,7 @@ namespace ZenmeMex.SQLSvr.UIA
             const string aStr = " (View)";
             switch (this.FSource)
             {
-                case CollectSource.PA:
+                case CollectSource.SSPA:
                     int paCount = GetSelectSnaphotsPA().Count;
                     return paCount.ToString() + aStr;
                 case CollectSource.SSSQLProfiler:
@@ -703,7 +703,7 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             switch (this.FSource)
             {
-                case CollectSource.PA:
+                case CollectSource.SSPA:
                     CollectCriteria arghost = new CollectCriteria();
                     ucCriteriaPA1.GrabInputValues(arghost);
 
@@ -761,7 +761,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 case CollectSource.SSSQLProfiler:
                     helpTopic = HelpTopics.SQL_from_SQL_Profiler;
                     break;
-                case CollectSource.PA:
+                case CollectSource.SSPA:
                     helpTopic = HelpTopics.SQL_from_Performance_Analysis;
                     break;
                 case CollectSource.SSSoSSE:

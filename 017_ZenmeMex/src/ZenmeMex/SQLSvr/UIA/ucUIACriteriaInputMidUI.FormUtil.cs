@@ -291,7 +291,7 @@ namespace ZenmeMex.SQLSvr.UIA
 							break;
 						}
 						Set current = GrabInputValues();
-						if ( FSource == CollectSource.PA || FSource == CollectSource.SQLProfile)
+						if ( FSource == CollectSource.SSPA || FSource == CollectSource.SQLProfile)
 						{
 							// Snapshot selection is stored per source: the PA and SQL Profiler
 							// sources keep the total snapshot list, SoSSE keeps the data from the
@@ -328,7 +328,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         // list that must be emptied on reset.
                         switch (FSource)
                         {
-                            case CollectSource.PA:
+                            case CollectSource.SSPA:
                                 PASelectSnaphots.Clear();
                                 FTotalSnapshots.Clear();
                                 ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
@@ -379,7 +379,7 @@ namespace ZenmeMex.SQLSvr.UIA
 						string db = GetSourceDatabaseName() ;
 						switch( FSource )
 						{
-							case CollectSource.PA:
+							case CollectSource.SSPA:
 								using ( TScanDBAccessHelper dbah = new TScanDBAccessHelper( GetSourceConnectionProfile() ) )
 								{
 									if ( dbah.ConnHandle != -1 )
@@ -510,7 +510,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                 // Store  "select snaphost store" 
                                 switch (FSource)
                                 {
-                                    case CollectSource.PA:                                       
+                                    case CollectSource.SSPA:                                       
                                         CollectCriteria test = new CollectCriteria();
                                         ucCriteriaPA1.GrabInputValues(test);
                                         List<SnapshotStat> currnetSelect;
@@ -740,7 +740,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         case ReturnType.Abort:
                             Endisable();
                             break;
-                        case ReturnType.Complete:
+                        case ReturnType.Content:
 
 							List<SnapshotStat> status = aObject as List<SnapshotStat>;
                             if (status != null)
