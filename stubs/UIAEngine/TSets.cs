@@ -10,7 +10,7 @@ using System.Xml.Linq;
 
 namespace UIAEngine
 {
-    public static class TSets
+    public static partial class TSets
     {
         private static readonly Dictionary<string, XElement> FSets = new Dictionary<string, XElement>();
         private static int FLastSetID;
@@ -54,6 +54,8 @@ namespace UIAEngine
             XElement lSet = Stored(lFirst);
             try
             {
+                if (TRepository.Handles(lName, lFirst))
+                    return new List<XElement> { Reply(With(lSet != null ? Head(lSet) : new XElement("Set"), TRepository.Answer(lName, lFirst))) };
                 switch (lName)
                 {
                     case "UIANewSet":
@@ -198,6 +200,7 @@ namespace UIAEngine
             XElement lTrace = lCriteria?.Descendants("AWRSQLSummary").FirstOrDefault();
             IEnumerable<KeyValuePair<string, long>> lTexts = lFrom == "SSPlanCache"
                 ? TSourceReader.PlanCache(lSource, PlanCacheDatabase(lCriteria), lCriteria.Descendants("SQLAreaStats").Descendants("Snap").Select(x => System.Net.WebUtility.HtmlDecode((string)x.Attribute("id") ?? "")).ToList())
+                : lFrom == "SSPA" || lFrom == "SSSoSSE" ? TRepository.Collect(lSource, lCriteria)
                 : lFrom == "SSSQLProfiler" && (string)lTrace?.Element("TraceType") == "Table"
                 ? TSourceReader.TraceTable(aSet.Element("OpenedTrace") ?? lSource, lTrace)
                 : (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
