@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 
 namespace ZenmeMex.SQLSvr.UIA
 {
-    public class ucUIASetTabHeadMidUI : UIAPageMidLvl
+    public class ucUIASetTabHeadMidUI : UIAMidLvl
     {
         public readonly ucUIASetList SetList = new ucUIASetList { Dock = DockStyle.Left, Width = 160 };
         private readonly FlowLayoutPanel FTabs = new FlowLayoutPanel { Dock = DockStyle.Fill };
