@@ -1,8 +1,9 @@
 // Written from its callers (ucUIAMainMidUI, UIAController, the pages' UIToUI requests to UIAControl.Desc); no file held
-// it. The module's home page: the saved sets (LoadSetList), "New" to create a set and open it, and the answers about
-// sets the other pages ask for (default and unique names, another active set).
+// it. The module's home page: the saved sets (LoadSetList), "New" to create a set and open it, "Delete" for the sets
+// selected, and the answers about sets the other pages ask for (default and unique names, another active set).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ZenmeMex.SQLSvr.Common;
@@ -14,13 +15,18 @@ namespace ZenmeMex.SQLSvr.UIA
         private const string C_DefaultName = "Optimize Indexes {0}";
         public readonly ucUIASetList SetList = new ucUIASetList { Dock = DockStyle.Fill };
         public readonly SimpleButton btnNew = new SimpleButton { Text = "New", Dock = DockStyle.Top };
+        public readonly SimpleButton btnDelete = new SimpleButton { Text = "Delete", Dock = DockStyle.Top };
         private ucUIASetList FOpened;
 
         public ucUIAHomeMidUI()
         {
             Controls.Add(SetList);
+            Controls.Add(btnDelete);
             Controls.Add(btnNew);
+            SetList.List.SelectionMode = SelectionMode.MultiExtended;
             btnNew.Click += (s, e) => NewSet();
+            // The main page deletes them (after its concurrency check) and tells this page and the tab header.
+            btnDelete.Click += (s, e) => { if (SetList.List.SelectedItems.Count > 0) BaseExecuteUIToUI(UIToUI.DeleteSet, UIAControl.MainMid, SetList.List.SelectedItems.Cast<Set>().ToList()); };
             SetList.OnOpenSet += OpenSet;
         }
 
