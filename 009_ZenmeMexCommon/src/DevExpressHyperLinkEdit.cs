@@ -23,8 +23,8 @@ namespace ZenmeMex.Common
         {
             InnerLable = new LabelControl { AutoSizeMode = LabelAutoSizeMode.None, BackColor = Color.Transparent };
             InnerLable.Click += (s, e) => OnLinkClicked(new LinkLabelLinkClickedEventArgs(Links.Count > 0 ? Links[0] : null));
-            // A press on the label is a press on the editor (the recent browser's head buttons act on MouseDown).
-            InnerLable.MouseDown += (s, e) => OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + InnerLable.Left, e.Y + InnerLable.Top, e.Delta));
+            // A press on the label is a press on the editor, which takes the focus (the recent browser's head buttons act on MouseDown).
+            InnerLable.MouseDown += (s, e) => { Focus(); OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + InnerLable.Left, e.Y + InnerLable.Top, e.Delta)); };
             InnerLable.MouseEnter += (s, e) => SetHover(true);
             InnerLable.MouseLeave += (s, e) => SetHover(false);
             Controls.Add(InnerLable);
