@@ -246,6 +246,9 @@ namespace DevExpress.XtraCharts
 
         // ---- XY diagram ----
 
+        /// <summary>Each DateTimeMeasureUnit in days (OLE date units).</summary>
+        private static readonly double[] UnitDays = { 1 / 86400000.0, 1 / 86400.0, 1 / 1440.0, 1 / 24.0, 1, 7, 30, 91, 365 };
+
         private static XYDiagramSeriesViewBase XYView(Series s) { return s.View as XYDiagramSeriesViewBase; }
 
         private static AxisYBase AxisYOf(XYDiagram d, Series s)
@@ -323,7 +326,8 @@ namespace DevExpress.XtraCharts
                 FXMax = xr != null && !double.IsNaN(xr.NumericMax) ? xr.NumericMax : xs.DefaultIfEmpty(1).Last();
                 double step = xs.Count > 1 ? xs.Zip(xs.Skip(1), (a, b) => b - a).Min() : 1;
                 if (xr == null) { FXMin -= step / 2; FXMax += step / 2; }
-                slotCount = (FXMax - FXMin) / step;
+                // A bar's width is in the axis's unit: a date-time axis's measure unit, else the step between points.
+                slotCount = (FXMax - FXMin) / (scale == ScaleType.DateTime ? UnitDays[(int)d.AxisX.DateTimeScaleOptions.MeasureUnit] : step);
             }
             if (FXMax <= FXMin) FXMax = FXMin + 1;
 
