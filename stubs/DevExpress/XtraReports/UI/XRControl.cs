@@ -54,16 +54,26 @@ namespace DevExpress.XtraReports.UI
             if (brick is TextBrick t) t.Text = Text;
         }
 
-        /// <summary>Places this control's brick on ps, offset by origin.</summary>
+        /// <summary>The height the control prints at (after its BeforePrint): its own.</summary>
+        internal virtual float PrintHeight() { return BoundsF.Height; }
+
+        /// <summary>The bricks the control prints in r, each with its text: one, the whole of r.</summary>
+        internal virtual IEnumerable<KeyValuePair<RectangleF, string>> Lines(RectangleF r) { yield return new KeyValuePair<RectangleF, string>(r, Text); }
+
+        /// <summary>Places this control's bricks on ps, offset by origin.</summary>
         internal virtual void Render(PrintingSystemBase ps, PointF origin)
         {
             if (!Visible) return;
             BeforePrint?.Invoke(this, new PrintEventArgs());
-            VisualBrick b = CreateBrick(new VisualBrick[0]);
-            var r = new RectangleF(origin.X + BoundsF.X, origin.Y + BoundsF.Y, BoundsF.Width, BoundsF.Height);
-            b.Rect = r;
-            PutStateToBrick(b, ps);
-            ps.Graph.DrawBrick(b, r);
+            var r = new RectangleF(origin.X + BoundsF.X, origin.Y + BoundsF.Y, BoundsF.Width, PrintHeight());
+            foreach (KeyValuePair<RectangleF, string> l in Lines(r))
+            {
+                VisualBrick b = CreateBrick(new VisualBrick[0]);
+                b.Rect = l.Key;
+                PutStateToBrick(b, ps);
+                if (b is TextBrick t) t.Text = l.Value;
+                ps.Graph.DrawBrick(b, l.Key);
+            }
             foreach (XRControl c in Controls) c.Render(ps, r.Location);
         }
     }
