@@ -730,6 +730,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         {
                             RecommendedIndex index;
                             SQLWorkloadOracleCommon.Read(reader, out index);
+                            // An index the analysis drops is scripted as dropped.
+                            index.DropScript = index.IndexObject.IndexStatus == ZenmeMex.SQLSvr.Common.TIndexStatus.Dropped;
                             outImpact.Indexes.Store(index, Found.Replace, NotFound.Add);
                         }
                         else if (reader.IsStartElement("StructureData"))

@@ -338,11 +338,16 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			switch (aResult.Type)
 			{
 				case ReturnType.BeginLoading:
+				case ReturnType.ProgressContent:
 					// The grid is bound to FSetList itself, so clearing and appending change the
 					// same list the grid shows, and RefreshDataSource is enough to show them.
 					EnsureBindSetList();
 					FSetList.Clear();
+					// The dispatched load answers its whole list in one content reply before Complete.
+					if (aResult.Type == ReturnType.ProgressContent)
+						goto case ReturnType.Data;
 					break;
+				case ReturnType.Complete:
 				case ReturnType.EndDelete:
 				case ReturnType.EndLoading:
 				case ReturnType.EndUpdate:

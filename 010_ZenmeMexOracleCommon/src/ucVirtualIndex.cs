@@ -36,7 +36,7 @@ namespace ZenmeMex.Oracle.Common
         public ucVirtualIndex()
         {
             FGrid.MainView = CurrentGridView;
-            foreach (string field in new[] { "Name", "Schema", "DisplayedType" })
+            foreach (string field in new[] { "Name", "Schema", "DisplayedType", "IndexStatus" })
                 CurrentGridView.Columns.Add(new GridColumn { FieldName = field, Caption = field, Visible = true });
             // The kind in Oracle's words (the index object's DisplayedType is SQL Server's keyword).
             CurrentGridView.CustomColumnDisplayText += (s, e) =>

@@ -1,23 +1,32 @@
 // Stand-in for the maker's Analyze Impact engine AIMLib.dll: what it does with a command
-// <Command Name="AIMx" Type="Oracle"><Sets><Set ...>...</Set></Sets></Command>. It keeps the analyses (sets) for as long
-// as the program runs and answers from what it was sent: the set's state and settings as the pages store them; the
+// <Command Name="AIMx" Type="Oracle"><Sets><Set ...>...</Set></Sets></Command>. It keeps each analysis (set) as a file
+// <id>.xml in the module's data folder (the Data Directory preference, without passwords) and answers from what it was
+// sent: the set's state and settings as the pages store them; the
 // statements of a scanned text or file; the SQL of a manual-input source; plan statistics and plan trees estimated from
-// each statement's text; and the impact of the analysis settings (indexes added or dropped, changed numeric session
+// each statement's text and the indexes its tables have in the validation database; and the impact of the analysis
+// settings (indexes added or dropped, changed numeric session
 // parameters, indexes a custom pre-script creates) on each statement's estimated cost. A command that needs an Oracle
 // database (AWR, SGA, PA sources, DDL, tablespaces) is answered with an error, as no database is reachable here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Oracle.Common;
+using ZenmeMex.Oracle.ConnectionPoolWrapper;
+using ZenmeMex.Preferences;
 
 namespace AIMEngine
 {
-    public static class TAnalysis
+    public static partial class TAnalysis
     {
         private static readonly Dictionary<string, XElement> FSets = new Dictionary<string, XElement>();
         private static int FLastID;
+        private static string FFolder;
 
         public static XElement Run(string aRequest, Action<XElement> aProgress)
         {
@@ -32,7 +41,11 @@ namespace AIMEngine
                 List<XElement> progress = new List<XElement>();
                 XElement answer;
                 lock (FSets)
+                {
+                    Open();
                     answer = Answer(name, sets, progress.Add);
+                    Keep(name == "AIMNewSet" ? answer.Elements("Set") : sets);
+                }
                 if (aProgress != null)
                     progress.ForEach(aProgress);
                 return answer;
@@ -40,6 +53,39 @@ namespace AIMEngine
             catch (Exception e)
             {
                 return Error(name + ": " + e.Message);
+            }
+        }
+
+        /// <summary>Reads the sets kept in the data folder (the Data Directory preference, else the module's folder in the
+        /// application data folder) when the folder is not the one read before.</summary>
+        private static void Open()
+        {
+            string folder = TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.CommonAnalyzerDataDirectory);
+            if (string.IsNullOrEmpty(folder))
+                folder = TBaseCommon.GetApplicationData() + TCommon.c_Analyzer_dir.TrimEnd('\\');
+            if (folder == FFolder)
+                return;
+            Directory.CreateDirectory(FFolder = folder);
+            FSets.Clear();
+            foreach (XElement set in Directory.GetFiles(folder, "*.xml").Select(XElement.Load).OrderBy(s => (int)s.Attribute("id")))
+                FSets[(string)set.Attribute("id")] = set;
+            FLastID = FSets.Keys.Select(int.Parse).DefaultIfEmpty(0).Max();
+        }
+
+        /// <summary>Writes the named sets to their files (without passwords); a set no longer held loses its file.</summary>
+        private static void Keep(IEnumerable<XElement> aSets)
+        {
+            foreach (string id in aSets.Select(s => (string)s.Attribute("id")).Where(i => int.TryParse(i, out int n)).Distinct())
+            {
+                string file = Path.Combine(FFolder, id + ".xml");
+                if (FSets.TryGetValue(id, out XElement set))
+                {
+                    XElement kept = new XElement(set);
+                    kept.Descendants("Password").Remove();
+                    kept.Save(file);
+                }
+                else
+                    File.Delete(file);
             }
         }
 
@@ -95,7 +141,7 @@ namespace AIMEngine
                         return Sets(set);
                     }
                 case "AIMLoadSetList":
-                    return new XElement("Sets", FSets.Values.Select(s => new XElement("Set", s.Attributes(), s.Elements("Name"), s.Elements("CreateTime"), s.Elements("LastModified"))));
+                    return Sets(FSets.Values.ToArray());
                 case "AIMDeleteSet":
                     foreach (XElement set in aSets)
                         FSets.Remove((string)set.Attribute("id") ?? "");
@@ -324,12 +370,13 @@ namespace AIMEngine
         private static XElement Validate(XElement aSet, Action<XElement> aProgress)
         {
             SetState(aSet, "SCFillingPlan", aProgress);
+            List<TIndex> existing = TableIndexes(aSet);
             foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL"))
             {
                 sql.Elements("PlanStat").Remove();
                 sql.Elements("Plan").Remove();
                 string text = (string)sql.Element("SQLText") ?? "";
-                sql.Add(Stat("PlanStat", EstimatedCost(text)), Plan("Plan", text, EstimatedCost(text), new TIndex[0]));
+                sql.Add(Stat("PlanStat", EstimatedCost(text)), Plan("Plan", text, EstimatedCost(text), Usable(text, existing)));
                 sql.SetAttributeValue("PlanStatStatus", "HasCost");
             }
             aSet.SetAttributeValue("ValidatePlanStatus", "Validate");
@@ -367,6 +414,36 @@ namespace AIMEngine
             return result;
         }
 
+        /// <summary>
+        /// The indexes the set's statements' tables have in the validation database (the set's connection profile, its
+        /// schema), read through the program's dictionary reads; none without a connection.
+        /// </summary>
+        private static List<TIndex> TableIndexes(XElement aSet)
+        {
+            List<TIndex> result = new List<TIndex>();
+            string profile = Value(aSet.Descendants("OriginalConnectionProfile").Elements("ConnectionProfile").FirstOrDefault());
+            if (string.IsNullOrEmpty(profile))
+                return result;
+            using (TScanDBAccessHelper db = new TScanDBAccessHelper(profile))
+            {
+                if (!db.CheckConnection())
+                    return result;
+                string schema = Value(aSet.Descendants("OriginalSchema").FirstOrDefault()) ?? db.CurrentSchema;
+                foreach (string table in aSet.Elements("SQLs").Elements("SQL").SelectMany(q => Tables((string)q.Element("SQLText") ?? "")).Distinct())
+                    result.AddRange(db.GetTableColumnsOfIndex(table, schema, null).Rows.Cast<System.Data.DataRow>().GroupBy(r => (string)r["INDEX_NAME"])
+                        .Select(g => new TIndex { Name = g.Key, Schema = (string)g.First()["INDEX_OWNER"], Table = table, Columns = g.Select(r => ((string)r["COLUMN_NAME"]).ToUpperInvariant()).ToList() }));
+            }
+            return result;
+        }
+
+        /// <summary>The indexes on a statement's tables with a column that its predicates (after WHERE or ON) name.</summary>
+        private static List<TIndex> Usable(string aSQL, IEnumerable<TIndex> aIndexes)
+        {
+            string predicates = Regex.Match(aSQL, @"\b(?:WHERE|ON)\b(.*)", RegexOptions.IgnoreCase | RegexOptions.Singleline).Groups[1].Value.ToUpperInvariant();
+            List<string> tables = Tables(aSQL);
+            return aIndexes.Where(i => tables.Contains(i.Table) && i.Columns.Any(c => Regex.IsMatch(predicates, @"\b" + Regex.Escape(c) + @"\b"))).ToList();
+        }
+
         /// <summary>The product of new/original of each changed session parameter whose two values are numbers.</summary>
         private static double ParameterFactor(XElement aSet)
         {
@@ -385,13 +462,14 @@ namespace AIMEngine
         /// Each statement's cost with the analysis settings applied: an added index on a table the statement reads, with a
         /// column in its predicates, cuts the cost to 40% and is used; a dropped one raises it 2.5 times; numeric session
         /// parameter changes scale it. A statement whose plan uses another index changes in structure, one whose cost
-        /// only moves changes in cost, the others stay.
+        /// only moves changes in cost, the others stay. Its plans use the table's own indexes (but a dropped one after);
+        /// the whole workload's costs before and after are the impact's statistics.
         /// </summary>
         private static XElement Analyze(XElement aSet, Action<XElement> aProgress)
         {
             SetState(aSet, "AIAnalyzing", aProgress);
-            List<TIndex> indexes = Indexes(aSet);
-            double factor = ParameterFactor(aSet);
+            List<TIndex> indexes = Indexes(aSet), existing = TableIndexes(aSet);
+            double factor = ParameterFactor(aSet), allBefore = 0, allAfter = 0;
             XElement impactSQLs = new XElement("SQLs");
             int structure = 0, costOnly = 0, analyzed = 0;
             HashSet<string> usedIndexes = new HashSet<string>();
@@ -399,11 +477,10 @@ namespace AIMEngine
             foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL"))
             {
                 string text = (string)sql.Element("SQLText") ?? "";
-                string predicates = Regex.Match(text, @"\b(?:WHERE|ON)\b(.*)", RegexOptions.IgnoreCase | RegexOptions.Singleline).Groups[1].Value.ToUpperInvariant();
                 List<string> tables = Tables(text);
                 double before = EstimatedCost(text), after = before * factor;
-                List<TIndex> used = new List<TIndex>(), dropped = new List<TIndex>();
-                foreach (TIndex index in indexes.Where(i => tables.Contains(i.Table) && i.Columns.Any(c => Regex.IsMatch(predicates, @"\b" + Regex.Escape(c) + @"\b"))))
+                List<TIndex> used = new List<TIndex>(), dropped = new List<TIndex>(), had = Usable(text, existing);
+                foreach (TIndex index in Usable(text, indexes))
                 {
                     after *= index.Added ? 0.4 : 2.5;
                     (index.Added ? used : dropped).Add(index);
@@ -413,7 +490,9 @@ namespace AIMEngine
                     : Math.Abs(after - before) > 0.005 ? "CostChangeOnly" : "NoIndex";
                 if (status == "OK") structure++;
                 else if (status == "CostChangeOnly") costOnly++;
-                foreach (TIndex index in used)
+                allBefore += before;
+                allAfter += after;
+                foreach (TIndex index in used.Concat(dropped))
                 {
                     usedIndexes.Add(index.Name);
                     sqlsOfIndex[index].Add((string)sql.Attribute("id"));
@@ -422,22 +501,23 @@ namespace AIMEngine
                     new XAttribute("type", (string)sql.Attribute("type") ?? "Unknown"), new XAttribute("AffectedSQLStatus", status),
                     new XAttribute("PlanStatStatus", "HasCost"), new XAttribute("CollectedSQLPlanStatStatus", "HasCost"),
                     new XElement("SQLText", text), Stat("PlanStat", before), ChartStat("ImprovedPlanStat", before, after),
-                    Plan("Plan", text, before, dropped), Plan("ImprovedPlan", text, after, used),
-                    new XElement("Indexes", used.Select(i => new XElement("Index", new XAttribute("id", i.Name))))));
+                    Plan("Plan", text, before, dropped.Concat(had)), Plan("ImprovedPlan", text, after, used.Concat(had.Where(h => !dropped.Any(d => string.Equals(d.Name, h.Name, StringComparison.OrdinalIgnoreCase))))),
+                    new XElement("Indexes", used.Concat(dropped).Select(i => new XElement("Index", new XAttribute("id", i.Name))))));
             }
             int affected = structure + costOnly;
             XElement summary = new XElement("ImpactSummary", new XElement("PlanChange", new XAttribute("Structure", structure), new XAttribute("CostOnly", costOnly)),
                 new XElement("SQL", new XAttribute("AffectedAll", affected), new XAttribute("AnalyzedAll", analyzed), new XAttribute("NoChange", analyzed - affected), new XAttribute("Invalid", 0)),
-                new XElement("Index", new XAttribute("AffectedAll", usedIndexes.Count), new XAttribute("All", indexes.Count(i => i.Added))));
+                new XElement("Index", new XAttribute("AffectedAll", usedIndexes.Count), new XAttribute("All", indexes.Count(i => i.Source != null))));
             aSet.Elements("Impacts").Remove();
             // The statements by timeslot: manual input has no time, so all fall in the total.
             XElement timeslots = new XElement("TimeslotRefSQL", new XElement("Timeslot", new XAttribute("id", "Total"),
                 string.Join(",", impactSQLs.Elements("SQL").Select(s => (string)s.Attribute("id")))));
-            // The added indexes the set names, each with the statements that use it.
-            XElement impactIndexes = new XElement("Indexes", indexes.Where(i => i.Added && i.Source != null).Select(i => new XElement("Index",
+            // The indexes the set adds or drops, each with the statements it changes.
+            XElement impactIndexes = new XElement("Indexes", indexes.Where(i => i.Source != null).Select(i => new XElement("Index",
                 new XAttribute("id", i.Name), new XAttribute("NumSQL", sqlsOfIndex[i].Count), new XAttribute("AffectedIndexStatus", "OK"), new XElement(i.Source),
                 new XElement("SQLs", sqlsOfIndex[i].Select(q => new XElement("SQL", new XAttribute("id", q)))))));
-            aSet.Add(new XElement("Impacts", new XElement("Impact", new XAttribute("id", "1"), summary, impactSQLs, impactIndexes, timeslots)));
+            XElement stat = new XElement("StructureData", new XElement("TimeBasedCharts", new XElement("Timeslot", new XAttribute("id", "Total"), ChartStat("Total", allBefore, allAfter).Elements())));
+            aSet.Add(new XElement("Impacts", new XElement("Impact", new XAttribute("id", "1"), summary, impactSQLs, impactIndexes, stat, timeslots)));
             SetState(aSet, "AIAnalyzed", aProgress);
             return Sets(aSet);
         }
