@@ -20,5 +20,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             Controls.Add(btnCancel);
             CancelButton = btnCancel;
         }
+
+        /// <summary>Hidden while shown modally (a set opened) ends the dialog as closing does; Mono leaves the owner
+        /// disabled after a modal dialog that is only hidden.</summary>
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            if (!Visible && Modal)
+                DialogResult = DialogResult.OK;
+            base.OnVisibleChanged(e);
+        }
     }
 }

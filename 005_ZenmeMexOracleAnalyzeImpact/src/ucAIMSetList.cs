@@ -474,7 +474,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
 		/// <summary>
 		/// The focused row is opened, not the whole selection. The handler gets a copy that carries
-		/// the ID, state, name and analyze type.
+		/// the ID, state, name, analyze type and collect criteria (which the result pages read).
 		/// </summary>
 		private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) // PRQA S 3447
 		{
@@ -488,6 +488,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 					openInfo.State = info.State;
 					openInfo.Name = info.Name;
 					openInfo.AnalyzeType = info.AnalyzeType;
+					openInfo.CollectCriteria = info.CollectCriteria;
 
 					OpenSet(openInfo);
 				}

@@ -108,10 +108,14 @@ namespace AIMEngine
             return stored;
         }
 
+        /// <summary>The time as the host reads the engine's times (an OLE automation date).</summary>
+        private static string Now() => DateTime.Now.ToOADate().ToString(CultureInfo.InvariantCulture);
+
         private static void SetState(XElement aSet, string aState, Action<XElement> aProgress)
         {
             aSet.SetAttributeValue("status", aState);
-            aSet.SetElementValue("LastModified", DateTime.Now.ToString("s"));
+            aSet.SetElementValue("LastModified", Now());
+            aSet.SetElementValue("RecentSorting", Now());
             aProgress?.Invoke(Sets(aSet));
         }
 
@@ -130,13 +134,16 @@ namespace AIMEngine
         private static XElement Answer(string aCommand, List<XElement> aSets, Action<XElement> aProgress)
         {
             XElement request = aSets.FirstOrDefault() ?? new XElement("Set");
+            // A load that makes the set the most recent one.
+            if (request.Descendants("Datatype").Any(d => (string)d.Attribute("node") == "RecentSorting"))
+                Stored(request).SetElementValue("RecentSorting", Now());
             switch (aCommand)
             {
                 case "AIMNewSet":
                     {
                         XElement set = new XElement("Set", new XAttribute("id", (++FLastID).ToString()), new XAttribute("status", "SetupAnalyzeSetting"),
                             new XAttribute("AnalyzeType", (string)request.Attribute("AnalyzeType") ?? "None"), new XElement("Name", (string)request.Element("Name") ?? ""),
-                            new XElement("CreateTime", DateTime.Now.ToString("s")));
+                            new XElement("CreateTime", Now()), new XElement("LastModified", Now()), new XElement("RecentSorting", Now()));
                         FSets[(string)set.Attribute("id")] = set;
                         return Sets(set);
                     }
