@@ -473,8 +473,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		}
 
 		/// <summary>
-		/// The focused row is opened, not the whole selection. The handler gets a copy that carries
-		/// the ID, state, name, analyze type and collect criteria (which the result pages read).
+		/// The focused row is opened, not the whole selection. The handler gets the listed set, whole as the
+		/// engine answers it (the pages read its criteria and connections), as a double-click gives it.
 		/// </summary>
 		private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) // PRQA S 3447
 		{
@@ -483,15 +483,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 				Set info = gridView1.GetRow(gridView1.FocusedRowHandle) as Set;
 
 				if (null != info && null != OpenSet)
-				{
-					Set openInfo = info.IDCopy();
-					openInfo.State = info.State;
-					openInfo.Name = info.Name;
-					openInfo.AnalyzeType = info.AnalyzeType;
-					openInfo.CollectCriteria = info.CollectCriteria;
-
-					OpenSet(openInfo);
-				}
+					OpenSet(info);
 			}
 		}
 		private void gridView1_ShowGridMenu(object sender, GridMenuEventArgs e)
