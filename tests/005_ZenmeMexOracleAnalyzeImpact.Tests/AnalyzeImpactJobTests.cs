@@ -24,7 +24,7 @@ using Edition = ZenmeMex.Oracle.Main.Program;
 /// analysed, browsed and reported; each test goes on from the one before.
 /// </summary>
 [TestCaseOrderer("AIMJobOrder", "005_ZenmeMexOracleAnalyzeImpact.Tests")]
-public class AnalyzeImpactJobTests
+public partial class AnalyzeImpactJobTests
 {
     static readonly frmMain Form;
     static readonly ucAIMBaseUI Module;

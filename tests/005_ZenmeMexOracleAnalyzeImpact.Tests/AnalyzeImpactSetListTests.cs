@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Oracle.AnalyzeImpact;
+using ZenmeMex.SQLSvr.Common;
+
+/// <summary>
+/// Analyze Impact's jobs that go on from the ones before: an analysis that drops a table's index and adds another, and
+/// the Open Analysis list of the analyses the engine holds.
+/// </summary>
+public partial class AnalyzeImpactJobTests
+{
+    static string DroppingSetID;
+
+    [Fact]
+    public void J9a_An_index_dropped_and_one_added_are_both_in_the_result_the_dropped_one_with_its_statement_and_DROP_INDEX()
+    {
+        Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
+        Click(Page<ucAIMHomeMidUI>("ucAIMDesc"), "btnIdxImpact_Click");
+        ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
+        var vIndexPage = OnUI(() => Field<ucAIMAdviseIdxDetailsMidUI>(vAdvise, "ucAIMAdviseIdxDetailsMidUI1"));
+        OnUI(() =>
+        {
+            var vChooser = Field<ZenmeMex.Oracle.Common.ucChooseConnection>(vIndexPage, "FConnection");
+            vChooser.lkpConnection.EditValue = vChooser.EnsureMatch(Validation);
+            Field<DataGridView>(vIndexPage, "FGrid").Rows.Add("Drop", "SCOTT", "EMP", "EMP_SAL_IX", "SAL");
+            Field<DataGridView>(vIndexPage, "FGrid").Rows.Add("Add", "SCOTT", "EMP", "EMP_JOB_IX", "JOB");
+        });
+        Until(() => Current.AvailableIndex != null && Current.AvailableIndex.Count == 2 && Field<Control>(vAdvise, "btnSQL").Enabled);
+        DroppingSetID = Current.ID;
+        Click(vAdvise, "btnSQL_Click");
+        Until(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Visible);
+        OnUI(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Controls.Find("btnManual", true).OfType<Button>().Single().PerformClick());
+        ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
+        ucManualInputMidUI vManual = OnUI(() => Field<ucManualInputMidUI>(vCriteria, "ucManualInput1"));
+        Until(() => vCriteria.Visible && vManual.Visible);
+        OnUI(() => Clipboard.SetText("SELECT ename FROM emp WHERE sal > 1000;\nSELECT ename FROM emp WHERE job = 'CLERK';"));
+        ScanThrough(() => Call(vManual, "ucManualInputUI1_OnClickPasteFromClipboard", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+        Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
+        Click(vCriteria, "btnCollect_Click");
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Field<Control>(vCollect, "btnAnalyze").Enabled);
+        Click(vCollect, "btnAnalyze_Click");
+        ucAIMImpactDetailMidUI vDetail = Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI");
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        Until(() => Current.State == SetState.AIAnalyzed && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
+        if (!OnUI(() => vDetail.Visible))
+            Click(vCollect, "btnAnalyze_Click");
+        Until(() => vDetail.Visible && Current.Impacts != null && Current.Impacts.Count > 0 && Current.Impacts[0].Indexes != null);
+        // Both indexes are listed on the summary; the dropped one with the statement that filters on its column, scripted
+        // as Oracle drops it; the workload's statistics are answered for the summary's chart.
+        Impact vImpact = Current.Impacts[0];
+        var vIndexes = ((IEnumerable<ZenmeMex.Oracle.SQLWorkload.RecommendedIndex>)vImpact.Indexes).ToDictionary(i => i.Name);
+        Assert.Equal(new[] { "EMP_JOB_IX", "EMP_SAL_IX" }, vIndexes.Keys.OrderBy(k => k).ToArray());
+        Assert.Equal(TIndexStatus.Dropped, vIndexes["EMP_SAL_IX"].IndexObject.IndexStatus);
+        Assert.Equal("DROP INDEX SCOTT.EMP_SAL_IX;", vIndexes["EMP_SAL_IX"].IndexScript);
+        Assert.StartsWith("CREATE INDEX SCOTT.EMP_JOB_IX", vIndexes["EMP_JOB_IX"].IndexScript);
+        Assert.Equal(new[] { Current.SQLs.Single(q => q.SQLText.Contains("sal >")).ID }, vIndexes["EMP_SAL_IX"].SQLIDs.ToArray());
+        ucAIMImpactDetailsSummary vSummary = OnUI(() => Field<ucAIMImpactDetailsSummary>(vDetail, "ucAIMImpactDetailsSummary1"));
+        Until(() => Field<ZenmeMex.Oracle.Common.ucVirtualIndex>(vSummary, "ucVirtualIndex1").CurrentGridView.RowCount == 2);
+        Assert.NotNull(vImpact.Stat);
+    }
+
+    [Fact]
+    public void J9b_Open_Analysis_lists_the_analyses_and_Open_opens_the_chosen_one_whole()
+    {
+        object vTab = Page<object>("ucAIMSessionTab");
+        List<string> vOpened = OnUI(() => ((BindingList<Set>)((ucAIMSetTabHeadMidUI)vTab).SetList).Select(s => s.ID).ToList());
+        Click(vTab, "ucTabControl_HomeButtonClick");
+        ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
+        HeadButton vOpen = OnUI(() => Field<ucRecentBrowser>(vHome, "ucRecentSession").HeadButtons.Cast<HeadButton>().Single(b => b.Index == 1));
+        frmOpenSessions vDialog = Modal<frmOpenSessions>(() => Call(vHome, "ucRecentSession_ButtonClick", null, new ButtonClickedEventArgs(vOpen)));
+        // The engine's analyses reach the list: every one opened in this run is there.
+        List<Set> vListed = OnUI(() => Field<List<Set>>(vDialog.AIMSetList, "FSetList"));
+        Until(() => vOpened.All(id => vListed.Any(s => s.ID == id)));
+        OnUI(() =>
+        {
+            var vGrid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(vDialog.AIMSetList, "gridView1");
+            vGrid.FocusedRowHandle = Enumerable.Range(0, vGrid.RowCount).Single(r => ((Set)vGrid.GetRow(r)).ID == DroppingSetID);
+            Call(vDialog.AIMSetList, "btnOpen_ItemClick", null, null);
+        });
+        // The result opens on the whole set (its criteria, its validation connection) and the window is usable again.
+        Until(() => !vDialog.Visible && Current != null && Current.ID == DroppingSetID && Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI").Visible);
+        Assert.NotNull(Current.CollectCriteria);
+        Assert.Equal(Validation, Current.ValidateSQLConnProfile);
+        Assert.True(OnUI(() => Form.Enabled));
+    }
+}
