@@ -338,11 +338,16 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			switch (aResult.Type)
 			{
 				case ReturnType.BeginLoading:
+				case ReturnType.ProgressContent:
 					// The grid is bound to FSetList itself, so clearing and appending change the
 					// same list the grid shows, and RefreshDataSource is enough to show them.
 					EnsureBindSetList();
 					FSetList.Clear();
+					// The dispatched load answers its whole list in one content reply before Complete.
+					if (aResult.Type == ReturnType.ProgressContent)
+						goto case ReturnType.Data;
 					break;
+				case ReturnType.Complete:
 				case ReturnType.EndDelete:
 				case ReturnType.EndLoading:
 				case ReturnType.EndUpdate:
@@ -468,8 +473,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		}
 
 		/// <summary>
-		/// The focused row is opened, not the whole selection. The handler gets a copy that carries
-		/// the ID, state, name and analyze type.
+		/// The focused row is opened, not the whole selection. The handler gets the listed set, whole as the
+		/// engine answers it (the pages read its criteria and connections), as a double-click gives it.
 		/// </summary>
 		private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) // PRQA S 3447
 		{
@@ -478,14 +483,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 				Set info = gridView1.GetRow(gridView1.FocusedRowHandle) as Set;
 
 				if (null != info && null != OpenSet)
-				{
-					Set openInfo = info.IDCopy();
-					openInfo.State = info.State;
-					openInfo.Name = info.Name;
-					openInfo.AnalyzeType = info.AnalyzeType;
-
-					OpenSet(openInfo);
-				}
+					OpenSet(info);
 			}
 		}
 		private void gridView1_ShowGridMenu(object sender, GridMenuEventArgs e)
