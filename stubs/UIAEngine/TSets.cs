@@ -10,7 +10,7 @@ using System.Xml.Linq;
 
 namespace UIAEngine
 {
-    public static class TSets
+    public static partial class TSets
     {
         private static readonly Dictionary<string, XElement> FSets = new Dictionary<string, XElement>();
         private static int FLastSetID;
