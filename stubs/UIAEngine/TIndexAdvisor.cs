@@ -1,7 +1,8 @@
 // Stand-in for the maker's Optimize Indexes engine UIALib.dll: its index search, reduced to one rule. For each SQL the
 // tables it reads (FROM/JOIN, with their aliases) and the columns its WHERE and ON conditions compare (col = .., col <
-// .., col LIKE .., col IN (..), col BETWEEN ..) are found; each table gets one nonclustered index on its compared
-// columns, equality columns first, at most four. Equal indexes of several SQL are one index, used by all of them. The
+// .., col LIKE .., col IN (..), col BETWEEN ..; both sides of a.x = b.y) are found; each table gets one nonclustered
+// index on its compared columns, equality columns first, at most four, leaving out a column that already leads an index
+// of the table. Equal indexes of several SQL are one index, used by all of them. The
 // generation carries each SQL's executions and cost before and with its indexes (Cost), and the workload's.
 using System.Collections.Generic;
 using System.Linq;
@@ -14,11 +15,11 @@ namespace UIAEngine
     {
         private const int C_MaxColumns = 4;
         private static readonly Regex FTable = new Regex(@"\b(?:FROM|JOIN|UPDATE|INTO)\s+((?:\[?\w+\]?\.)*\[?\w+\]?)(?:\s+(?:AS\s+)?(?!WHERE|JOIN|INNER|LEFT|RIGHT|FULL|CROSS|ON|SET|GROUP|ORDER|VALUES|SELECT)(\w+))?", RegexOptions.IgnoreCase);
-        private static readonly Regex FCondition = new Regex(@"\b(?:(\w+)\.)?\[?(\w+)\]?\s*(=|<=|>=|<>|<|>|\bLIKE\b|\bIN\b|\bBETWEEN\b)", RegexOptions.IgnoreCase);
+        private static readonly Regex FCondition = new Regex(@"\b(?:(\w+)\.)?\[?(\w+)\]?\s*(=|<=|>=|<>|<|>|\bLIKE\b|\bIN\b|\bBETWEEN\b)(?:\s*(\w+)\.\[?(\w+)\]?)?", RegexOptions.IgnoreCase);
         private static readonly Regex FPredicates = new Regex(@"\b(?:WHERE|ON)\b(.*?)(?=\bGROUP\s+BY\b|\bORDER\s+BY\b|\bHAVING\b|\bUNION\b|\b(?:INNER|LEFT|RIGHT|FULL|CROSS)?\s*JOIN\b|$)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
-        /// <summary>The index (schema, table and columns) each table of aSQL should have.</summary>
-        public static List<KeyValuePair<string, string[]>> IndexesFor(string aSQL)
+        /// <summary>The index (schema, table and columns) each table of aSQL should have; aIndexed: "TABLE.COLUMN" of the columns leading an index.</summary>
+        public static List<KeyValuePair<string, string[]>> IndexesFor(string aSQL, ISet<string> aIndexed)
         {
             string lSQL = Regex.Replace(aSQL, @"'(?:[^']|'')*'", "''");
             Dictionary<string, string> lAlias = new Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
@@ -33,29 +34,30 @@ namespace UIAEngine
             Dictionary<string, List<KeyValuePair<string, bool>>> lColumns = new Dictionary<string, List<KeyValuePair<string, bool>>>();
             foreach (Match p in FPredicates.Matches(lSQL))
                 foreach (Match c in FCondition.Matches(p.Groups[1].Value))
-                {
-                    string lTable = null;
-                    if (c.Groups[1].Success ? !lAlias.TryGetValue(c.Groups[1].Value, out lTable) : lTables.Count != 1)
-                        continue;
-                    lTable = lTable ?? lTables[0];
-                    string lColumn = c.Groups[2].Value;
-                    if (Regex.IsMatch(lColumn, @"^(\d+|AND|OR|NOT|NULL)$", RegexOptions.IgnoreCase)) continue;
-                    List<KeyValuePair<string, bool>> l;
-                    if (!lColumns.TryGetValue(lTable, out l)) lColumns[lTable] = l = new List<KeyValuePair<string, bool>>();
-                    if (!l.Any(x => string.Equals(x.Key, lColumn, System.StringComparison.OrdinalIgnoreCase)))
-                        l.Add(new KeyValuePair<string, bool>(lColumn, c.Groups[3].Value == "="));
-                }
+                    for (int g = 1; g < 5 && c.Groups[g + 1].Success; g += 3)
+                    {
+                        string lTable = null;
+                        if (c.Groups[g].Success ? !lAlias.TryGetValue(c.Groups[g].Value, out lTable) : lTables.Count != 1)
+                            continue;
+                        lTable = lTable ?? lTables[0];
+                        string lColumn = c.Groups[g + 1].Value;
+                        if (Regex.IsMatch(lColumn, @"^(\d+|AND|OR|NOT|NULL)$", RegexOptions.IgnoreCase) || aIndexed.Contains((lTable.Split('.').Last() + "." + lColumn).ToUpperInvariant())) continue;
+                        List<KeyValuePair<string, bool>> l;
+                        if (!lColumns.TryGetValue(lTable, out l)) lColumns[lTable] = l = new List<KeyValuePair<string, bool>>();
+                        if (!l.Any(x => string.Equals(x.Key, lColumn, System.StringComparison.OrdinalIgnoreCase)))
+                            l.Add(new KeyValuePair<string, bool>(lColumn, c.Groups[3].Value == "="));
+                    }
             return lColumns.Select(t => new KeyValuePair<string, string[]>(t.Key,
                 t.Value.OrderBy(c => c.Value ? 0 : 1).Take(C_MaxColumns).Select(c => c.Key).ToArray())).ToList();
         }
 
         /// <summary>The generation aGenID for aSQLs (&lt;SQL id&gt;&lt;SQLText/&gt;): its indexes, the SQL each serves and its counters.</summary>
-        public static XElement Advise(List<XElement> aSQLs, string aGenID)
+        public static XElement Advise(List<XElement> aSQLs, string aGenID, ISet<string> aIndexed)
         {
             Dictionary<string, List<string>> lUsers = new Dictionary<string, List<string>>();
             Dictionary<string, KeyValuePair<string, string[]>> lIndexes = new Dictionary<string, KeyValuePair<string, string[]>>();
             foreach (XElement s in aSQLs)
-                foreach (KeyValuePair<string, string[]> i in IndexesFor((string)s.Element("SQLText") ?? ""))
+                foreach (KeyValuePair<string, string[]> i in IndexesFor((string)s.Element("SQLText") ?? "", aIndexed))
                 {
                     string lKey = (i.Key + "(" + string.Join(",", i.Value) + ")").ToUpperInvariant();
                     lIndexes[lKey] = i;
@@ -85,7 +87,7 @@ namespace UIAEngine
             {
                 string lText = (string)s.Element("SQLText") ?? "";
                 int lRuns = aSQLs.Count(x => ((string)x.Element("SQLText") ?? "") == lText);
-                double[] lCost = Cost(lText);
+                double[] lCost = Cost(lText, aIndexed);
                 lOriginal += lCost[0]; lFigure += lCost[1];
                 return With(new XElement(s), new XAttribute("NumIndex", lUsers.Count(u => u.Value.Contains((string)s.Attribute("id")))),
                     new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), lRuns)), new XElement("ImprovedPlanStat", Charts(lCost[0], lCost[1])));
@@ -109,9 +111,9 @@ namespace UIAEngine
         /// A plain cost of aSQL before and with its indexes: each table it reads costs a scan (100) without an index; with
         /// one on its compared columns a seek, cheaper the more columns the index holds (100 / (1 + columns)).
         /// </summary>
-        public static double[] Cost(string aSQL)
+        public static double[] Cost(string aSQL, ISet<string> aIndexed)
         {
-            List<KeyValuePair<string, string[]>> lIndexes = IndexesFor(aSQL);
+            List<KeyValuePair<string, string[]>> lIndexes = IndexesFor(aSQL, aIndexed);
             int lTables = System.Math.Max(FTable.Matches(Regex.Replace(aSQL, @"'(?:[^']|'')*'", "''")).Cast<Match>().Select(m => m.Groups[1].Value).Distinct().Count(), 1);
             return new[] { 100.0 * lTables, 100.0 * (lTables - lIndexes.Count) + lIndexes.Sum(i => 100.0 / (1 + i.Value.Length)) };
         }

@@ -1,12 +1,15 @@
 // Stand-in for the maker's Optimize Indexes engine UIALib.dll: what it does with a command
 // <Command Name="UIAx" Type="SQLServer"><Sets><Set id="..">..</Set></Sets></Command>. It keeps the sets (name, state,
-// collect criteria, collected SQL, the index search's generation and the user's script data) for as long as the
-// program runs, and answers each command with the sets it touched, as <Sets><Set ...>..</Set></Sets>.
+// collect criteria, collected SQL, the index search's generation and the user's script data), each in its file Set<id>.xml
+// (without passwords) in the Optimize Indexes data directory of the preferences, read again when the engine is next
+// started, and answers each command with the sets it touched, as <Sets><Set ...>..</Set></Sets>.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using ZenmeMex.Preferences;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
 namespace UIAEngine
 {
@@ -14,6 +17,7 @@ namespace UIAEngine
     {
         private static readonly Dictionary<string, XElement> FSets = new Dictionary<string, XElement>();
         private static int FLastSetID;
+        private static bool FRestored;
 
         /// <summary>Reads the clipboard for a clipboard scan (the host's UI thread owns it).</summary>
         public static Func<string> ReadClipboard = () => System.Windows.Forms.Clipboard.GetText();
@@ -45,8 +49,45 @@ namespace UIAEngine
             aSet.Add(aChild);
         }
 
+        /// <summary>The module's data directory (the preferences' Data Directory page, Optimize Indexes).</summary>
+        private static string Folder
+        {
+            get { return TConnectionManager.GetStrParameterValue(TParaBase.SSParameterKey.SSCommonUIADataDirectory).Replace('\\', Path.DirectorySeparatorChar); }
+        }
+
+        private static string FileOf(string aID) { return Path.Combine(Folder, "Set" + aID + ".xml"); }
+
+        /// <summary>The sets kept in the data directory, read once.</summary>
+        private static void Restore()
+        {
+            lock (FSets)
+            {
+                if (FRestored) return;
+                FRestored = true;
+                if (Directory.Exists(Folder))
+                    foreach (string f in Directory.GetFiles(Folder, "Set*.xml"))
+                    {
+                        XElement lSet = XElement.Load(f);
+                        FSets[(string)lSet.Attribute("id")] = lSet;
+                        FLastSetID = Math.Max(FLastSetID, int.Parse((string)lSet.Attribute("id")));
+                    }
+            }
+        }
+
+        private static void Keep(XElement aSet)
+        {
+            lock (FSets)
+            {
+                XElement lCopy = new XElement(aSet);
+                lCopy.Descendants("Password").Remove();
+                Directory.CreateDirectory(Folder);
+                lCopy.Save(FileOf((string)aSet.Attribute("id")));
+            }
+        }
+
         public static List<XElement> Run(string aCommand)
         {
+            Restore();
             XElement lCommand = XElement.Parse(aCommand);
             string lName = (string)lCommand.Attribute("Name");
             List<XElement> lIn = lCommand.Descendants("Set").ToList();
@@ -70,7 +111,8 @@ namespace UIAEngine
                     case "UIADeleteSet":
                         lock (FSets)
                             foreach (XElement s in lIn)
-                                FSets.Remove((string)s.Attribute("id") ?? "");
+                                if (FSets.Remove((string)s.Attribute("id") ?? ""))
+                                    File.Delete(FileOf((string)s.Attribute("id")));
                         return new List<XElement> { Reply(lIn.Select(s => new XElement("Set", s.Attribute("id"))).ToArray()) };
                     case "UIReady":
                         lock (FSets)
@@ -112,7 +154,7 @@ namespace UIAEngine
                             : TSourceReader.TraceHours(lSet.Element("OpenedTrace"), lScope.Descendants("AWRSQLSummary").FirstOrDefault() ?? lScope, (string)lScope.Element("Date"))))) };
                     case "UIAStartIndex":
                     case "UIASchedulerStartIndex":
-                        return Search(lSet);
+                        return Search(lSet, lFirst);
                     case "UIALoadIndexingResultSQLDetail":
                         return new List<XElement> { Reply(With(Head(lSet), new XElement("Gens", lFirst.Descendants("Gen").Select(g => SQLDetail(lSet, g))))) };
                     case "UIALoadSQLDetail":
@@ -130,7 +172,7 @@ namespace UIAEngine
                             // databases, logins and applications and for the collect; its rows are read once to check it.
                             XElement lTrace = lFirst.Descendants("AWRSQLSummary").Single();
                             XElement lOpened = new XElement("OpenedTrace", lFirst.Element("ConnectionProfile"), lFirst.Element("Password"), lFirst.Element("Database"), new XElement(lTrace));
-                            TSourceReader.TraceTable(lOpened, lTrace);
+                            TSourceReader.TraceTable(lOpened, lTrace, null);
                             SetChild(lSet, lOpened);
                             return new List<XElement> { Reply(Head(lSet)) };
                         }
@@ -158,6 +200,11 @@ namespace UIAEngine
             {
                 return new List<XElement> { Error(lName, e.Message) };
             }
+            finally
+            {
+                if (lSet != null && Stored(lSet) == lSet)
+                    Keep(lSet);
+            }
         }
 
         private static XElement Error(string aCommand, string aMessage)
@@ -179,17 +226,18 @@ namespace UIAEngine
         }
 
         /// <summary>
-        /// Collects the SQL of the set's criteria: the statements of its source (the plan cache or a trace table of the
-        /// source connection, read by TSourceReader; manual input: the criteria's scanned SQL) become the set's SQL, numbered from 1, with their executions (the plan cache's count, the trace table's rows, else 1), sent as included (UIaction IncludeIgnoredSQL, with which the
-        /// collect page stores a SQL it does not hold yet); the set is then ready for the index search. The program sends
-        /// each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
+        /// Collects the SQL of the set's criteria: the statements of its source (the plan cache of the database chosen,
+        /// only the bars picked; a trace table's, only the day and hours picked; read by TSourceReader; manual input: the
+        /// criteria's scanned SQL) become the set's SQL, numbered from 0 (the client shows ID + 1), with their executions
+        /// (the plan cache's count, the trace table's rows, else 1) and the plan the server cached for them, sent as
+        /// included (UIaction IncludeIgnoredSQL, with which the collect page stores a SQL it does not hold yet); the set is
+        /// then ready for the index search. The program sends each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
         /// </summary>
         private static List<XElement> Collect(XElement aSet, XElement aIn)
         {
             XElement lCriteria = aIn.Element("CollectCriteria") ?? aSet.Element("CollectCriteria");
             if (lCriteria != null)
                 SetChild(aSet, new XElement(lCriteria));
-            int n = 0;
             string lFrom = (string)lCriteria?.Attribute("from");
             XElement lSource = aIn.Element("SourceConnectionProfile") ?? aSet.Element("SourceConnectionProfile");
             if (aIn.Element("SourceConnectionProfile") != null)
@@ -197,36 +245,66 @@ namespace UIAEngine
                     new XElement("Database", (string)lSource.Element("Database") ?? ""), new XElement("Schema", (string)lSource.Element("Schema") ?? "")));
             XElement lTrace = lCriteria?.Descendants("AWRSQLSummary").FirstOrDefault();
             IEnumerable<KeyValuePair<string, long>> lTexts = lFrom == "SSPlanCache"
-                ? TSourceReader.PlanCache(lSource, PlanCacheDatabase(lCriteria), lCriteria.Descendants("SQLAreaStats").Descendants("Snap").Select(x => System.Net.WebUtility.HtmlDecode((string)x.Attribute("id") ?? "")).ToList())
+                ? TSourceReader.PlanCache(lSource, PlanCacheDatabase(lCriteria), Picked(lCriteria.Descendants("SQLAreaStats").FirstOrDefault()).Select(x => System.Net.WebUtility.HtmlDecode((string)x.Attribute("id") ?? "")).ToList())
                 : lFrom == "SSSQLProfiler" && (string)lTrace?.Element("TraceType") == "Table"
-                ? TSourceReader.TraceTable(aSet.Element("OpenedTrace") ?? lSource, lTrace)
+                ? TSourceReader.TraceTable(lSource = aSet.Element("OpenedTrace") ?? lSource, lTrace, PickedHours(lCriteria.Element("Scope")))
                 : (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
                     .Select(s => new KeyValuePair<string, long>(System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""), 1));
-            XElement lSQLs = new XElement("SQLs", lTexts.Where(t => t.Key.Trim().Length > 0)
-                .Select(t => new XElement("SQL", new XAttribute("id", (++n).ToString()), new XAttribute("CollectedSQLID", n.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
+            Dictionary<string, XElement> lPlans = string.IsNullOrWhiteSpace((string)lSource?.Element("ConnectionProfile")) ? new Dictionary<string, XElement>() : TSourceReader.Plans(lSource);
+            List<KeyValuePair<string, long>> lCollected = lTexts.Where(t => t.Key.Trim().Length > 0).ToList();
+            XElement lSQLs = new XElement("SQLs", lCollected
+                .Select((t, i) => new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
                     new XAttribute("type", TScanner.TypeOf(t.Key)), new XElement("SQLTextShort", t.Key.Length > 80 ? t.Key.Substring(0, 80) : t.Key), new XElement("SQLText", t.Key),
-                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Value)))));
+                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Value)), lPlans.TryGetValue(t.Key.Trim(), out XElement p) ? p : null)));
             SetChild(aSet, lSQLs);
-            aSet.SetAttributeValue("status", n > 0 ? "SCAllFilled" : "SCErrorFillingSQL");
+            aSet.SetAttributeValue("status", lCollected.Count > 0 ? "SCAllFilled" : "SCErrorFillingSQL");
             return new List<XElement> { Reply(With(Head(aSet), new XElement(lSQLs))) };
         }
 
-        /// <summary>The database the plan-cache criteria name (their scope's Database), "" for every user database.</summary>
+        /// <summary>The database the plan-cache criteria name (their scope's SQLAreaStats/Database), "" for every user database.</summary>
         private static string PlanCacheDatabase(XElement aCriteria)
         {
-            return System.Net.WebUtility.HtmlDecode((string)aCriteria?.Element("Scope")?.Element("Database") ?? "").Trim();
+            return System.Net.WebUtility.HtmlDecode((string)aCriteria?.Descendants("SQLAreaStats").FirstOrDefault()?.Element("Database") ?? "").Trim();
+        }
+
+        /// <summary>The database the set's statements were collected from (the plan cache's or the trace's chosen), else the one of the set's connection (aIn).</summary>
+        private static string StatementsDatabase(XElement aSet, XElement aIn)
+        {
+            XElement lCriteria = aSet.Element("CollectCriteria");
+            string lDatabase = PlanCacheDatabase(lCriteria);
+            if (lDatabase == "")
+                lDatabase = System.Net.WebUtility.HtmlDecode((string)lCriteria?.Descendants("AWRSQLSummary").FirstOrDefault()?.Element("Database") ?? "").Trim();
+            return lDatabase == "" || lDatabase == "<All>" ? System.Net.WebUtility.HtmlDecode((string)aIn.Element("Database") ?? "").Trim() : lDatabase;
+        }
+
+        /// <summary>The bars the user picked of the chart the criteria carry (&lt;SnapIds&gt;&lt;Id enable="True"&gt;).</summary>
+        private static IEnumerable<XElement> Picked(XElement aChart)
+        {
+            return aChart == null ? Enumerable.Empty<XElement>() : aChart.Elements("SnapIds").Elements("Id").Where(x => (string)x.Attribute("enable") == "True");
+        }
+
+        /// <summary>The times a day chart's criteria pick: the hours of its picked bars (from, to), else the whole day chosen; null when no day is.</summary>
+        private static List<DateTime[]> PickedHours(XElement aScope)
+        {
+            Func<string, DateTime> lTime = t => DateTime.FromOADate(double.Parse(t, System.Globalization.CultureInfo.InvariantCulture));
+            if (aScope?.Element("Date") == null)
+                return null;
+            List<DateTime[]> lHours = Picked(aScope).Select(x => new[] { lTime((string)x.Attribute("from")), lTime((string)x.Attribute("to")) }).ToList();
+            DateTime lDay = lTime((string)aScope.Element("Date")).Date;
+            return lHours.Count > 0 ? lHours : new List<DateTime[]> { new[] { lDay, lDay.AddDays(1) } };
         }
 
         /// <summary>
-        /// The index search: one generation whose indexes are those TIndexAdvisor finds for the set's SQL; it is the
+        /// The index search: one generation whose indexes are those TIndexAdvisor finds for the set's SQL (the columns
+        /// already leading an index in the statements' database, read through the set's connection as the command names it, left out); it is the
         /// best generation, and the search ends with the set stopped on its result.
         /// </summary>
-        private static List<XElement> Search(XElement aSet)
+        private static List<XElement> Search(XElement aSet, XElement aIn)
         {
             XElement lSQLs = aSet.Element("SQLs") ?? new XElement("SQLs");
             aSet.SetAttributeValue("status", "GAFillingIndexes");
             System.Diagnostics.Stopwatch lTime = System.Diagnostics.Stopwatch.StartNew();
-            XElement lGen = TIndexAdvisor.Advise(lSQLs.Elements("SQL").ToList(), "1");
+            XElement lGen = TIndexAdvisor.Advise(lSQLs.Elements("SQL").ToList(), "1", TSourceReader.IndexedColumns(aIn, StatementsDatabase(aSet, aIn)));
             // The search's time (engine time: days as a number); its one generation is the last improvement.
             string lDays = lTime.Elapsed.TotalDays.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
             SetChild(aSet, new XElement("SearchTimeCounters", new XElement("SearchTotal", lDays), new XElement("SinceLastImprove", "0")));

@@ -1,9 +1,10 @@
 // Stand-in for the maker's Optimize Indexes engine UIALib.dll: reading the statements of a collect source from the
 // source's SQL Server through SqlClient. The set names its source as <SourceConnectionProfile> with the profile string
 // ("ConnectionProfile_user[,database]@server(SQLNative|WindowsAuth)"), its password and database. The plan cache gives
-// the statements cached for user databases (the source database's only, when one is named), most elapsed time first;
-// a trace table gives the distinct TextData of its rows, and its databases, logins and applications; a code object its
-// definition (sys.sql_modules).
+// the statements cached for user databases (the source database's only, when one is named), most elapsed time first,
+// and their plans (sys.dm_exec_query_plan); a trace table gives the distinct TextData of its rows (of the hours picked),
+// and its databases, logins and applications; a code object its definition (sys.sql_modules); the index catalog the
+// columns leading an index (sys.indexes, sys.index_columns).
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -123,11 +124,11 @@ namespace UIAEngine
 
         /// <summary>
         /// A criteria list of the source (the set's ConnectionProfile, Password, Database): "PlanCacheDB" the user databases
-        /// with statements in the plan cache, "PlanCacheDBUser" the users of the database; nothing for any other list.
+        /// with statements in the plan cache, "PlanCacheDBUser" the users of the database chosen (PADB, else Database); nothing for any other list.
         /// </summary>
         public static List<string> KeyValues(XElement aSource, string aList)
         {
-            string lDatabase = Text(aSource, "Database");
+            string lDatabase = Text(aSource, "PADB") != "" ? Text(aSource, "PADB") : Text(aSource, "Database");
             if (aList == "PlanCacheDB")
                 return Read(ConnectionString(aSource, ""), "SELECT DB_NAME(st.dbid) FROM sys.dm_exec_query_stats qs CROSS APPLY sys.dm_exec_sql_text(qs.sql_handle) st " +
                     "WHERE DB_NAME(st.dbid) NOT IN ('master', 'model', 'msdb', 'tempdb') ORDER BY 1", false);
@@ -165,17 +166,28 @@ namespace UIAEngine
         /// <summary>
         /// The statements of the trace table opened (aOpened: its connection, Database and AWRSQLSummary, else the
         /// source connection with the table's database in aTrace): its rows' TextData, only those of the database,
-        /// login and application the criteria aTrace choose (Database, User, ApplicationName) when a table was opened,
-        /// each with the number of rows that hold it.
+        /// login and application the criteria aTrace choose (Database, User, ApplicationName) when a table was opened
+        /// and, when aHours are given, only those that started in one of them (from, to); each with the number of rows that hold it.
         /// </summary>
-        public static List<KeyValuePair<string, long>> TraceTable(XElement aOpened, XElement aTrace)
+        public static List<KeyValuePair<string, long>> TraceTable(XElement aOpened, XElement aTrace, List<DateTime[]> aHours)
         {
             bool lOpened = aOpened.Element("AWRSQLSummary") != null;
             var lParameters = new List<string>();
             string lFilter = lOpened ? TraceFilter(lParameters, "DatabaseName", Text(aTrace, "Database"), "LoginName", Text(aTrace, "User"), "ApplicationName", Text(aTrace, "ApplicationName")) : "";
-            return Read(ConnectionString(aOpened, Text(lOpened ? aOpened : aTrace, "Database")),
-                "SELECT TextData FROM " + TraceSource(lOpened ? aOpened.Element("AWRSQLSummary") : aTrace) + " WHERE TextData IS NOT NULL" + lFilter, true, lParameters.ToArray())
-                .GroupBy(t => t).Select(g => new KeyValuePair<string, long>(g.Key, g.Count())).ToList();
+            var lTexts = new List<string>();
+            using (var lConnection = new SqlConnection(ConnectionString(aOpened, Text(lOpened ? aOpened : aTrace, "Database"))))
+            using (var lQuery = new SqlCommand("SELECT TextData, StartTime FROM " + TraceSource(lOpened ? aOpened.Element("AWRSQLSummary") : aTrace) + " WHERE TextData IS NOT NULL" + lFilter, lConnection))
+            {
+                for (int i = 0; i + 1 < lParameters.Count; i += 2)
+                    lQuery.Parameters.AddWithValue(lParameters[i], lParameters[i + 1]);
+                lConnection.Open();
+                using (SqlDataReader lRow = lQuery.ExecuteReader())
+                    while (lRow.Read())
+                        if (lRow.GetString(0).Trim() != "" && (aHours == null || !lRow.IsDBNull(1) && aHours.Any(h =>
+                            Convert.ToDateTime(lRow.GetValue(1), System.Globalization.CultureInfo.InvariantCulture) is DateTime t && t >= h[0] && t < h[1])))
+                            lTexts.Add(lRow.GetString(0).Trim());
+            }
+            return lTexts.GroupBy(t => t).Select(g => new KeyValuePair<string, long>(g.Key, g.Count())).ToList();
         }
 
         /// <summary>The conditions "AND column = @pN" for each column given with a value chosen (not blank, not &lt;All&gt;); their parameters go to aParameters.</summary>
@@ -212,6 +224,61 @@ namespace UIAEngine
                     " WHERE StartTime IS NOT NULL" + lFilter, lParameters.ToArray());
             return Read(ConnectionString(aOpened, Text(aOpened, "Database")), "SELECT DISTINCT " + lColumn + " FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) +
                 " WHERE " + lColumn + " IS NOT NULL" + lFilter + " ORDER BY 1", false, lParameters.ToArray());
+        }
+
+        /// <summary>
+        /// The plans the server of aSource (ConnectionProfile, Password) has cached, by statement text, each as the engine
+        /// gives a statement's plan (Plan/ExplainPlan): a PlanElement per showplan statement and operator, nested as they are.
+        /// </summary>
+        public static Dictionary<string, XElement> Plans(XElement aSource)
+        {
+            var lPlans = new Dictionary<string, XElement>();
+            using (var lConnection = new SqlConnection(ConnectionString(aSource, "")))
+            using (var lQuery = new SqlCommand("SELECT st.text, CAST(qp.query_plan AS nvarchar(max)) FROM sys.dm_exec_query_stats qs CROSS APPLY sys.dm_exec_sql_text(qs.sql_handle) st " +
+                "CROSS APPLY sys.dm_exec_query_plan(qs.plan_handle) qp WHERE qp.query_plan IS NOT NULL", lConnection))
+            {
+                lConnection.Open();
+                using (SqlDataReader lRow = lQuery.ExecuteReader())
+                    while (lRow.Read())
+                        if (!lRow.IsDBNull(0))
+                            lPlans[lRow.GetString(0).Trim()] = new XElement("Plan", new XElement("ExplainPlan", Steps(XElement.Parse(lRow.GetString(1)))));
+            }
+            return lPlans;
+        }
+
+        /// <summary>The statements and operators (StmtSimple, RelOp) under aNode: their operation, object and estimated cost, with those under them.</summary>
+        private static IEnumerable<XElement> Steps(XElement aNode)
+        {
+            return aNode.Elements().SelectMany(e => e.Name.LocalName != "RelOp" && e.Name.LocalName != "StmtSimple" ? Steps(e) : new[] {
+                new XElement("PlanElement", new XAttribute("Operation", (string)e.Attribute("PhysicalOp") ?? (string)e.Attribute("StatementType") ?? ""),
+                    e.Elements().Concat(e.Elements().Elements()).Where(o => o.Name.LocalName == "Object").Take(1)
+                        .Select(o => new XAttribute("Object", string.Join(".", new[] { "Schema", "Table", "Index" }.Select(a => (string)o.Attribute(a)).Where(a => a != null)))),
+                    e.Attribute("EstimatedTotalSubtreeCost") == null ? null : new XAttribute("Cost", (string)e.Attribute("EstimatedTotalSubtreeCost")), Steps(e)) });
+        }
+
+        /// <summary>
+        /// "TABLE.COLUMN" (upper case) of each column leading an index in aDatabase, read through the connection of aSet
+        /// (ConnectionProfile, Password); none without a connection or where the server can't answer its index catalog.
+        /// </summary>
+        public static ISet<string> IndexedColumns(XElement aSet, string aDatabase)
+        {
+            var lColumns = new HashSet<string>();
+            if (Text(aSet, "ConnectionProfile") == "")
+                return lColumns;
+            try
+            {
+                using (var lConnection = new SqlConnection(ConnectionString(aSet, aDatabase)))
+                using (var lQuery = new SqlCommand("SELECT t.name, c.name FROM sys.indexes i JOIN sys.index_columns ic ON ic.object_id = i.object_id AND ic.index_id = i.index_id " +
+                    "JOIN sys.columns c ON c.object_id = ic.object_id AND c.column_id = ic.column_id JOIN sys.tables t ON t.object_id = i.object_id WHERE ic.key_ordinal = 1", lConnection))
+                {
+                    lConnection.Open();
+                    using (SqlDataReader lRow = lQuery.ExecuteReader())
+                        while (lRow.Read())
+                            lColumns.Add((lRow.GetString(0) + "." + lRow.GetString(1)).ToUpperInvariant());
+                }
+            }
+            catch (SqlException) { }
+            return lColumns;
         }
 
         /// <summary>
