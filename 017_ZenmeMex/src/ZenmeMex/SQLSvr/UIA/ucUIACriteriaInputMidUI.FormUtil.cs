@@ -291,7 +291,7 @@ namespace ZenmeMex.SQLSvr.UIA
 							break;
 						}
 						Set current = GrabInputValues();
-						if ( FSource == CollectSource.PA || FSource == CollectSource.SQLProfile)
+						if ( FSource == CollectSource.PA || FSource == CollectSource.SSSQLProfiler)
 						{
 							// Snapshot selection is stored per source: the PA and SQL Profiler
 							// sources keep the total snapshot list, SoSSE keeps the data from the
@@ -334,7 +334,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                 ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
                                 ucCriteriaTimeChart1.PopulateDateCombox(true, null, string.Empty);                               
                                 break;
-                            case CollectSource.SQLProfile:
+                            case CollectSource.SSSQLProfiler:
                                 FTotalSnapshots.Clear();
                                 SQLProfileSelectSnaphots.Clear();
                                 ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
@@ -344,7 +344,7 @@ namespace ZenmeMex.SQLSvr.UIA
                         // SQL Profiler reads from a trace file or table instead of a live
                         // connection, so it only needs an empty chart; other sources reconnect,
                         // silently if already connected and otherwise only when the user confirms.
-                        if (FSource != CollectSource.SQLProfile)
+                        if (FSource != CollectSource.SSSQLProfiler)
                         {
                             //reconnect
                             if (IsConnectedAlready(GetSourceConnectionProfile()))
@@ -531,7 +531,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                                 ucCriteriaTimeChart1.ComboDateTime.ToShortDateString(), QueryStat);
                                         }
                                         break;
-                                    case CollectSource.SQLProfile:
+                                    case CollectSource.SSSQLProfiler:
                                         CollectCriteria testProf = new CollectCriteria();
                                         ucCriteriaSQLProfiler.GrabInputValues(testProf);
                                         List<SnapshotStat> currnetSelectForProf;
