@@ -114,7 +114,7 @@ public class UIAJobTests
         OnUI(() => { vAdvise.btnStart.PerformClick(); return 0; });
         // The search reports its generation while it runs, then stops on its result.
         Until(() => Current.Best != null && Current.State == SetState.GAPausedIndexes && vAdvise.btnResult.Enabled);
-        Assert.Equal(3, Current.Best.Counters.Index);
+        Assert.Equal(4, Current.Best.Counters.Index);
         Assert.Equal(3, Current.Best.Counters.UsedSQL);
     }
 
@@ -126,10 +126,10 @@ public class UIAJobTests
         ucUIAGenDetailMidUI vResult = Page<ucUIAGenDetailMidUI>("ucUIAGenDetailMidUI1");
         Until(() => vResult.Visible && Current.Best != null);
         ucUIAGenIndexScriptMidUI vScript = vResult.IndexScript;
-        Until(() => Field<DevExpress.XtraGrid.GridControl>(vScript, "gridIndex").DataSource is System.Collections.ICollection c && c.Count == 3);
+        Until(() => Field<DevExpress.XtraGrid.GridControl>(vScript, "gridIndex").DataSource is System.Collections.ICollection c && c.Count == 4);
         Gen vGen = OnUI(() => (Gen)typeof(UIAGenDetailMidLvl).GetProperty("CurrentGen", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
         string vText = OnUI(() => (string)UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.GetIndexScriptText, UIAControl.GenDetailIndexScript), vGen));
-        Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(vText, "CREATE", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count);
+        Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(vText, "CREATE", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count);
         Assert.Contains("Customers", vText);
         Assert.Contains("region", vText);
         Assert.Contains("status", vText);
@@ -150,12 +150,12 @@ public class UIAJobTests
         OnUI(() => { vPrint.Report.PrintingSystem.ExportToText(vFile); return 0; });
         string vText = File.ReadAllText(vFile);
         Assert.Contains("Optimize Indexes 1", vText);
-        Assert.Contains("3 Recommended Indexes", vText);
-        Assert.Contains("Recommended Index 3 of 3", vText);
+        Assert.Contains("4 Recommended Indexes", vText);
+        Assert.Contains("Recommended Index 4 of 4", vText);
         Assert.Contains("3 Imapcted SQL Indexes", vText);
         Assert.Contains("UPDATE dbo.Customers SET name = 'x' WHERE region = 'EU'", vText);
         Assert.Contains("SELECT o.id", vText);
-        Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(vText, "CREATE", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count);
+        Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(vText, "CREATE", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count);
     }
 
     [Fact]
@@ -164,14 +164,11 @@ public class UIAJobTests
         // The SQL Server stand-in on loopback, a sysadmin login and statements run in its database; a profile saved for it.
         Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_HOME", Path.Combine(Path.GetTempPath(), "uia-standin-" + Guid.NewGuid().ToString("N")));
         string vServer = "127.0.0.1," + ((System.Net.IPEndPoint)SQLServerStandIn.Program.Start(0, "Sa#Pass1").LocalEndpoint).Port;
-        using (var vSa = new System.Data.SqlClient.SqlConnection("Data Source=" + vServer + ";User ID=sa;Password=Sa#Pass1;Pooling=false"))
-        {
-            vSa.Open();
-            foreach (string vSQL in new[] { "CREATE DATABASE Sales", "CREATE LOGIN tuner WITH PASSWORD = 'Tune#Pass1'", "ALTER SERVER ROLE sysadmin ADD MEMBER tuner", "USE Sales",
-                "CREATE TABLE Orders(OrderId INTEGER PRIMARY KEY, CustomerId INT, Amount INT)", "SELECT OrderId FROM Orders WHERE CustomerId = 7", "UPDATE Orders SET Amount = 1 WHERE OrderId = 3" })
-                new System.Data.SqlClient.SqlCommand(vSQL, vSa).ExecuteNonQuery();
-        }
+        FServer = vServer;
+        RunSQL("CREATE DATABASE Sales", "CREATE LOGIN tuner WITH PASSWORD = 'Tune#Pass1'", "ALTER SERVER ROLE sysadmin ADD MEMBER tuner", "USE Sales",
+            "CREATE TABLE Orders(OrderId INTEGER PRIMARY KEY, CustomerId INT, Amount INT)", "SELECT OrderId FROM Orders WHERE CustomerId = 7", "UPDATE Orders SET Amount = 1 WHERE OrderId = 3");
         ConnectionProfile[] vProfiles = { new ConnectionProfile { ProfileString = "ConnectionProfile_tuner,Sales@" + vServer + "(SQLNative)" } };
+        FProfile = vProfiles[0].ProfileString;
         System.Data.DataTable vTable = new System.Data.DataTable();
         TConnectionManager.RequestLoginInfo(ref vProfiles[0]);
         vProfiles[0].Pin = "Tune#Pass1";
@@ -180,23 +177,127 @@ public class UIAJobTests
         TConnectionManager.ModifyConnection(ref vProfiles[0], ref vTable);
 
         // A new set, its Plan Cache source, and the stand-in chosen as the source's connection.
-        OnUI(() => Page<ucUIAHomeMidUI>("ucUIADesc").NewSet());
-        ucUIAChooseSource vChoose = Page<ucUIAChooseSource>("ucUIAChooseSource1");
-        MainChildForm.Form.BeginInvoke((Action)(() => vChoose.Controls[0].Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => (CollectSource)b.Tag == CollectSource.SSPlanCache).PerformClick()));
-        ucUIACriteriaInputMidUI vCriteria = null;
-        Until(() => (vCriteria = Field<ucUIACriteriaInputMidUI>(MainMid, "ucUIACollectCriteria1")) != null && vCriteria.Visible && Current.State == SetState.SetupCriteria);
-        OnUI(() => Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(vCriteria, "ucChooseConnectionSource").lkpConnection.EditValue = vProfiles[0].ProfileString);
+        ucUIACriteriaInputMidUI vCriteria = NewSet(CollectSource.SSPlanCache);
+        OnUI(() => Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(vCriteria, "ucChooseConnectionSource").lkpConnection.EditValue = FProfile);
         // The chart of the plan cache gets a bar for each statement run in the database.
         ucWorkloadChartItem vChart = Field<ucWorkloadChartItem>(vCriteria, "ucCriteriaItemChart1");
         Until(() => vChart.HasData());
         Assert.Equal(2, OnUI(() => vChart.GetData().Count));
 
         // What Collect sends once its connection dialog is accepted: the page's criteria; the set gets those statements.
-        Set vModel = OnUI(() => (Set)typeof(ucUIACriteriaInputMidUI).GetMethod("GrabInputValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vCriteria, null));
-        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectMidUIExists, UIAControl.MainMid), null));
-        OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartCollect, UIAControl.Collect), vModel));
-        Until(() => Current.SQLs != null && Current.SQLs.Count == 2);
+        Collect(Grab(vCriteria), 2);
         Assert.Equal(new[] { "SELECT OrderId FROM Orders WHERE CustomerId = 7", "UPDATE Orders SET Amount = 1 WHERE OrderId = 3" }, Current.SQLs.Select(q => q.SQLText).OrderBy(t => t).ToArray());
+    }
+
+    static string FServer, FProfile;
+
+    static void RunSQL(params string[] aSQL)
+    {
+        using (var vSa = new System.Data.SqlClient.SqlConnection("Data Source=" + FServer + ";User ID=sa;Password=Sa#Pass1;Pooling=false"))
+        {
+            vSa.Open();
+            foreach (string vSQL in aSQL)
+                new System.Data.SqlClient.SqlCommand(vSQL, vSa).ExecuteNonQuery();
+        }
+    }
+
+    /// <summary>A new set from Home, its source chosen by its button: the criteria page.</summary>
+    static ucUIACriteriaInputMidUI NewSet(CollectSource aSource)
+    {
+        OnUI(() => Page<ucUIAHomeMidUI>("ucUIADesc").NewSet());
+        ucUIAChooseSource vChoose = Page<ucUIAChooseSource>("ucUIAChooseSource1");
+        MainChildForm.Form.BeginInvoke((Action)(() => vChoose.Controls[0].Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => (CollectSource)b.Tag == aSource).PerformClick()));
+        ucUIACriteriaInputMidUI vCriteria = null;
+        Until(() => (vCriteria = Field<ucUIACriteriaInputMidUI>(MainMid, "ucUIACollectCriteria1")) != null && vCriteria.Visible && Current.State == SetState.SetupCriteria);
+        return vCriteria;
+    }
+
+    static Set Grab(ucUIACriteriaInputMidUI aCriteria)
+    {
+        return OnUI(() => (Set)typeof(ucUIACriteriaInputMidUI).GetMethod("GrabInputValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aCriteria, null));
+    }
+
+    /// <summary>What Collect sends once its connection dialog is accepted; the set gets aCount statements.</summary>
+    static void Collect(Set aModel, int aCount)
+    {
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectMidUIExists, UIAControl.MainMid), null));
+        OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartCollect, UIAControl.Collect), aModel));
+        Until(() => Current.SQLs != null && Current.SQLs.Count == aCount && Current.State == SetState.SCAllFilled);
+    }
+
+    [Fact]
+    public void K1_The_plan_cache_charts_the_database_chosen_and_collects_the_bar_picked_with_its_plan_as_SQL_1()
+    {
+        const string cJoin = "SELECT o.OrderId, c.Name FROM Orders o JOIN Customers c ON c.CustomerId = o.CustomerId WHERE o.Status = 'open'";
+        RunSQL("CREATE DATABASE Shop", "USE Shop", "CREATE TABLE Customers(CustomerId INTEGER PRIMARY KEY, Name NVARCHAR(50))",
+            "CREATE TABLE Orders(OrderId INTEGER PRIMARY KEY, CustomerId INT, Status NVARCHAR(10))", "SELECT Name FROM Customers WHERE Name = 'Bo'", cJoin, cJoin, cJoin);
+        ucUIACriteriaInputMidUI vCriteria = NewSet(CollectSource.SSPlanCache);
+        OnUI(() => Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(vCriteria, "ucChooseConnectionSource").lkpConnection.EditValue = FProfile);
+        ucWorkloadChartItem vChart = Field<ucWorkloadChartItem>(vCriteria, "ucCriteriaItemChart1");
+        Until(() => vChart.HasData());
+        // The database chosen in its list: its two statements only, not Sales'.
+        OnUI(() => Field<DevExpress.XtraEditors.ComboBoxEdit>(Field<ucCriteriaPlanCache>(vCriteria, "ucCriteriaPlanCache"), "comboSQLProfDatabase").EditValue = "Shop");
+        Until(() => vChart.GetData().Count == 2 && vChart.GetData().Any(s => s.NumSQL == 3));
+        // The join's bar (3 executions) picked: the collect takes that statement only, named SQL 1, with its plan.
+        OnUI(() => vChart.GetData().Single(s => s.NumSQL == 3).Selected = true);
+        Collect(Grab(vCriteria), 1);
+        Assert.Equal(cJoin, Current.SQLs[0].SQLText);
+        Assert.Equal("SQL 1", Current.SQLs[0].Name);
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Collect));
+        ucUIACollect vCollect = Page<ucUIACollect>("ucUIACollect1");
+        Until(() => (Field<ucExplainPlan>(vCollect, "ucExplainPlan1_ParsedPlan").Xml ?? "").Contains("Nested Loops"));
+    }
+
+    [Fact]
+    public void K2_The_SQL_Profiler_collects_the_statements_of_the_day_and_hours_picked()
+    {
+        RunSQL("USE Shop", "CREATE TABLE TraceLog(RowNumber INTEGER PRIMARY KEY, EventClass INT, TextData NVARCHAR(4000), DatabaseName NVARCHAR(128), LoginName NVARCHAR(128), StartTime DATETIME)",
+            "INSERT INTO TraceLog VALUES (1, 12, 'SELECT Name FROM Customers WHERE Name = ''Ann''', 'Shop', 'tuner', '2026-12-10 09:15:00')",
+            "INSERT INTO TraceLog VALUES (2, 12, 'SELECT Status FROM Orders WHERE OrderId = 1', 'Shop', 'tuner', '2026-12-10 14:20:00')",
+            "INSERT INTO TraceLog VALUES (3, 12, 'SELECT OrderId FROM Orders WHERE Status = ''new''', 'Shop', 'tuner', '2026-12-11 09:40:00')");
+        NewSet(CollectSource.SSSQLProfiler);
+        // What the page sends: the trace table, the day chosen and its chart's hours, the 09:00 one picked.
+        DateTime vDay = new DateTime(2026, 12, 10);
+        Set vModel = Current.IDCopy();
+        vModel.SourceConnectionProfile = FProfile;
+        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.SSSQLProfiler, Date = vDay,
+            SnapIDs = new[] { 9, 14 }.Select(h => new SnapshotStat { ID = h.ToString(), Start = vDay.AddHours(h), End = vDay.AddHours(h + 1), Selected = h == 9 }).ToList(),
+            ProfilerSummary = new SQLProfilerSummary { TraceType = ZenmeMex.SQLSvr.TraceReader.TraceType.Table, TraceObjName = "TraceLog", TraceObjOwner = "dbo", Database = "Shop", User = "tuner" } };
+        Collect(vModel, 1);
+        Assert.Equal("SELECT Name FROM Customers WHERE Name = 'Ann'", Current.SQLs[0].SQLText);
+    }
+
+    [Fact]
+    public void K3_A_join_recommends_an_index_on_the_column_of_each_side()
+    {
+        NewSet(CollectSource.Manual);
+        Set vModel = Current.IDCopy();
+        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.Manual, ScannedSQLs = new ScannedSQLs() };
+        vModel.CollectCriteria.ScannedSQLs.Add(new ScannedSQL { ID = "0", SQLText = "SELECT b.Title FROM Loans l JOIN Books b ON b.BookId = l.BookId WHERE l.MemberId = 4" });
+        Collect(vModel, 1);
+        OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartIndex, UIAControl.Process), Current));
+        Until(() => Current.Best != null && Current.State == SetState.GAPausedIndexes);
+        Assert.Contains(Current.Best.Indexes, i => i.IndexScript.Contains("[Loans]") && i.IndexScript.Contains("(BookId, MemberId)"));
+        Assert.Contains(Current.Best.Indexes, i => i.IndexScript.Contains("[Books]") && i.IndexScript.Contains("(BookId)"));
+    }
+
+    [Fact]
+    public void K4_After_a_restart_of_the_engine_Home_lists_the_sets_and_one_opens_at_its_state()
+    {
+        Set vBefore = Current;
+        // The engine starts again: it has only what it kept in the module's data directory (without passwords).
+        Type vSets = Type.GetType("UIAEngine.TSets, UIAEngine");
+        ((System.Collections.IDictionary)vSets.GetField("FSets", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+        vSets.GetField("FRestored", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        string vFolder = TConnectionManager.GetStrParameterValue(ZenmeMex.Preferences.TParaBase.SSParameterKey.SSCommonUIADataDirectory);
+        Assert.DoesNotContain("Tune#Pass1", string.Concat(Directory.GetFiles(vFolder, "Set*.xml").Select(File.ReadAllText)));
+        ucUIAHomeMidUI vHome = Page<ucUIAHomeMidUI>("ucUIADesc");
+        OnUI(() => { vHome.SetList.List.Items.Clear(); vHome.LoadPageContent(); return 0; });
+        Assert.Equal(5, OnUI(() => vHome.SetList.Sets.Count));
+        Set vListed = OnUI(() => vHome.SetList.Find(vBefore.ID));
+        Assert.Equal(vBefore.Name, vListed.Name);
+        OnUI(() => { vHome.OpenSet(vListed); return 0; });
+        Until(() => Current.ID == vBefore.ID && Current.State == SetState.GAPausedIndexes);
     }
 }
 
