@@ -65,9 +65,8 @@ namespace UIAEngine
                 if (FRestored) return;
                 FRestored = true;
                 if (Directory.Exists(Folder))
-                    foreach (string f in Directory.GetFiles(Folder, "Set*.xml"))
+                    foreach (XElement lSet in Directory.GetFiles(Folder, "Set*.xml").Select(XElement.Load).OrderBy(s => int.Parse((string)s.Attribute("id"))))
                     {
-                        XElement lSet = XElement.Load(f);
                         FSets[(string)lSet.Attribute("id")] = lSet;
                         FLastSetID = Math.Max(FLastSetID, int.Parse((string)lSet.Attribute("id")));
                     }

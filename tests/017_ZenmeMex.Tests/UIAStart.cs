@@ -30,8 +30,10 @@ public static class UIAStart
         TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.SSCommonSQLTextFontSize, "10");
         TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.SSCommonDataGridFontName, "Tahoma");
         TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.SSCommonDataGridFontSize, "8.25");
-        // The module's data directory (where the engine keeps its sets), empty for this run.
+        // The module's data directory (where the engine keeps its sets), empty for this run; the user's is put back after it.
+        string vDataDirectory = TConnectionManager.GetStrParameterValue(TParaBase.SSParameterKey.SSCommonUIADataDirectory);
         TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.SSCommonUIADataDirectory, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "uia-data-" + Guid.NewGuid().ToString("N")) + System.IO.Path.DirectorySeparatorChar);
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => TConnectionManager.SetParameterValue(TParaBase.SSParameterKey.SSCommonUIADataDirectory, vDataDirectory);
         TParaBase.regHKCUParameter.CreateSubKey("General").CreateSubKey("SQL Classification").CreateSubKey("Rules").SetValue("R006_1",
             "<Rule RuleID=\"R006_1\" Type=\"R006\" Enabled=\"True\" Classification=\"complex\"><Name>Big sorts</Name><Operation>Sort</Operation><Size>5000</Size></Rule>");
         typeof(TCommon).GetField("FProductIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.Drawing.SystemIcons.Application);
