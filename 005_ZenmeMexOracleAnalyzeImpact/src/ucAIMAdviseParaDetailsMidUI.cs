@@ -15,8 +15,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 {
     public class ucAIMAdviseParaDetailsMidUI : AIMAdviseDetailMidLvl
     {
+        // Its rows are the grid's own (unbound), as the index page's: Mono's DataGridView, bound to a table, commits the new
+        // row when it is entered and loses its rows' places when sorted.
         private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
-        private readonly DataTable FTable = new DataTable("Parameters");
         private readonly ucChooseConnection FConnection = new ucChooseConnection { Dock = DockStyle.Top, Name = "ucChooseConnection" };
         private readonly cConnectionObjectEditor FSchema = new cConnectionObjectEditor { Dock = DockStyle.Top, Name = "cConnectionObjSchema" };
         private bool FLoading;
@@ -24,11 +25,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         public ucAIMAdviseParaDetailsMidUI()
         {
             InitParsingUserEXEDropDownList_Default(FSchema);
-            FTable.Columns.Add("Name", typeof(string));
-            FTable.Columns.Add("Value", typeof(string));
-            FGrid.DataSource = FTable;
-            // Each typed value counts at once, before its row is left (the grid's rows, not yet the table's, are read).
+            foreach (string column in new[] { "Name", "Value" })
+                FGrid.Columns.Add(column, column);
             FGrid.CellValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
+            FGrid.RowsAdded += (s, e) => { if (!FLoading) SendParameters(); };
             FGrid.RowsRemoved += (s, e) => { if (!FLoading) SendParameters(); };
             FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
             FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
@@ -68,12 +68,12 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             base.LoadPageContent();
             FLoading = true;
-            FTable.Rows.Clear();
+            FGrid.Rows.Clear();
             FConnection.lkpConnection.EditValue = CurrentSet == null ? null : FConnection.EnsureMatch(CurrentSet.ValidateSQLConnProfile);
             FSchema.EditValue = CurrentSet?.ValidateSQLParsingSchema;
             if (CurrentSet != null && CurrentSet.SessionParametersNew != null)
                 foreach (TSessionParameter p in CurrentSet.SessionParametersNew)
-                    FTable.Rows.Add(p.Name, p.Value);
+                    FGrid.Rows.Add(p.Name, p.Value);
             FLoading = false;
         }
 
@@ -83,7 +83,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             if (CurrentSet == null || CurrentSet.ID == aSetID)
             {
                 FLoading = true;
-                FTable.Rows.Clear();
+                FGrid.Rows.Clear();
                 FLoading = false;
             }
         }
