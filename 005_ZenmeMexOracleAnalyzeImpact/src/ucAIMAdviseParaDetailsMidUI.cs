@@ -16,8 +16,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
     public class ucAIMAdviseParaDetailsMidUI : AIMAdviseDetailMidLvl
     {
         // Its rows are the grid's own (unbound), as the index page's: Mono's DataGridView, bound to a table, commits the new
-        // row when it is entered and loses its rows' places when sorted.
-        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+        // row when it is entered and loses its rows' places when sorted. Its own binding context: Mono rebinds a grid whose
+        // page's binding context changes (each page shown) and then removes a typed row as if it were the new row.
+        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BindingContext = new BindingContext() };
         private readonly ucChooseConnection FConnection = new ucChooseConnection { Dock = DockStyle.Top, Name = "ucChooseConnection" };
         private readonly cConnectionObjectEditor FSchema = new cConnectionObjectEditor { Dock = DockStyle.Top, Name = "cConnectionObjSchema" };
         private bool FLoading;
@@ -28,8 +29,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             foreach (string column in new[] { "Name", "Value" })
                 FGrid.Columns.Add(column, column);
             FGrid.CellValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
-            FGrid.RowsAdded += (s, e) => { if (!FLoading) SendParameters(); };
-            FGrid.RowsRemoved += (s, e) => { if (!FLoading) SendParameters(); };
+            FGrid.UserDeletedRow += (s, e) => { if (!FLoading) SendParameters(); };
             FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
             FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendParameters(); };
             // As the script page's schema list: the chosen connection's schemas, else the default entry alone.
