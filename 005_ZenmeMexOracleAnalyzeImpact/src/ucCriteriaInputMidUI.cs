@@ -700,6 +700,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         break;
                     case UIToUI.CollectCriteriaStartingSource:
                         SwitchSource((CollectSource)aObject);
+                        SourceSpecificDefaultName();
                         this.Endisable();
                         break;
                     case UIToUI.CollectCriteriaDefaultConnection:
