@@ -131,7 +131,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                         break;
                     case AIMCommand.StartCollect:
                     // An Analyze reply shares the collect handling, but only StartCollect releases
-                    // the Analyze marker and moves on to results.
+                    // the Analyze marker; both move on to results.
                     case AIMCommand.Analyze:
                         ReturnCollect(commandReturn, set);
                         break;
@@ -474,6 +474,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                         } else {
                             BaseExecuteUIToUI(UIToUI.FinishAnalyze, AIMControl.Tab, aSet);
                         }
+                    } else if (aResult.Command == AIMCommand.Analyze && IsCurrent(aSet) && IsCurrentPage() && CurrentSet.State == SetState.AIAnalyzed) {
+                        // An analysis started here by Analyze (its progress not shown) moves on to its result when it ends.
+                        Navigate(AIMControl.ImpactDetail);
                     }
 
                     // The chain step runs after every marker for this set is released.
