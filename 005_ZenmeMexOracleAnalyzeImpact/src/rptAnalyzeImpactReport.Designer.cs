@@ -49,6 +49,18 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             return row;
         }
 
+        /// <summary>A statement's outcome in the words of the summary page's counts.</summary>
+        private static string StatusText(string aStatus)
+        {
+            switch (aStatus)
+            {
+                case "OK": case "OKContaminated": return "Structure Change";
+                case "CostChangeOnly": return "No Structure Change";
+                case "Invalid": return "Invalid";
+                default: return "No Change";
+            }
+        }
+
         /// <summary>The title, the summary, the impacted SQL and the index scripts of the current impact.</summary>
         private void FillContent()
         {
@@ -64,7 +76,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             FSQLTable.Rows.Add(Row("SQL", "Status", "Cost before", "Cost reduction"));
             if (sqls != null)
                 foreach (DataRow sql in sqls.Rows)
-                    FSQLTable.Rows.Add(Row(sql["Name"], sql["Status"], sql["PlanCost"], sql["ImprovedCost"]));
+                    FSQLTable.Rows.Add(Row(sql["Name"], StatusText((string)sql["Status"]), sql["PlanCost"], ZenmeMex.SQLWorkload.SQLWorkloadString.PercentString(Convert.ToDouble(sql["ImprovedCost"]))));
             FSQLTable.HeightF = dtlImpactSQLDetail.HeightF = 20 * FSQLTable.Rows.Count;
             string script = string.Empty;
             if (OnGetAllIndexScript != null)

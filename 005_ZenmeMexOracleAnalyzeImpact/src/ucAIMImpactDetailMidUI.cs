@@ -543,11 +543,12 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                 case AIMControl.ProgressLog:
                     BreadcrumbNavigateToChangeTabPage(this.tabProcessLog);
                     break;
-                // The report is built after its tab is shown, each time this item is navigated.
+                // The report is built after its tab is shown, each time this item is navigated; closing its preview goes
+                // back to the page it was opened from.
                 case AIMControl.ImpactDetailReport: // now there's no other path to generate report.
                     this.ucAIMReport1.Set(CurrentImpact);
                     BreadcrumbNavigateToChangeTabPage(this.tabReport);
-                    this.ucAIMReport1.ShowReport();
+                    this.ucAIMReport1.ShowReport(ClickBack);
                     break;
                 case AIMControl.ImpactDetailSummary: 
                     // Clearing the filter makes the SQL list show every row the next time it is

@@ -26,12 +26,14 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             return new rptAnalyzeImpactReport(CurrentSet, FImpact, this);
         }
 
-        public void ShowReport()
+        /// <summary>Shows the report's preview; aClosed runs when the preview is closed.</summary>
+        public void ShowReport(Action aClosed)
         {
             if (CurrentSet == null || FImpact == null)
                 return;
-            rptAnalyzeImpactReport report = CreateReport();
-            new ReportPrintTool(report).ShowPreview();
+            ReportPrintTool tool = new ReportPrintTool(CreateReport());
+            tool.PreviewForm.FormClosed += (s, e) => aClosed();
+            tool.ShowPreview();
         }
 
         /// <summary>One row per SQL of the impact: its name, text, outcome and plan costs.</summary>
