@@ -15,8 +15,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
     public class ucAIMAdviseIdxDetailsMidUI : AIMAdviseDetailMidLvl
     {
         // Its rows are the grid's own (unbound): Mono's DataGridView, bound to a table, commits the new row when it is
-        // entered (the typed text then lands in the row below) and throws when a row is deleted with the Delete key.
-        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true };
+        // entered (the typed text then lands in the row below) and throws when a row is deleted with the Delete key. Its own
+        // binding context: Mono rebinds a grid whose page's binding context changes and then removes a typed row.
+        private readonly DataGridView FGrid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true, BindingContext = new BindingContext() };
         private readonly ZenmeMex.Oracle.Common.ucChooseConnection FConnection = new ZenmeMex.Oracle.Common.ucChooseConnection { Dock = DockStyle.Top, Name = "ucChooseConnection" };
         private readonly cConnectionObjectEditor FSchema = new cConnectionObjectEditor { Dock = DockStyle.Top, Name = "cConnectionObjSchema" };
         private bool FLoading;
