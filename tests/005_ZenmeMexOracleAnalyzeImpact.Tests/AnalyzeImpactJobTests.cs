@@ -24,7 +24,7 @@ using Edition = ZenmeMex.Oracle.Main.Program;
 /// analysed, browsed and reported; each test goes on from the one before.
 /// </summary>
 [TestCaseOrderer("AIMJobOrder", "005_ZenmeMexOracleAnalyzeImpact.Tests")]
-public class AnalyzeImpactJobTests
+public partial class AnalyzeImpactJobTests
 {
     static readonly frmMain Form;
     static readonly ucAIMBaseUI Module;
@@ -280,8 +280,10 @@ public class AnalyzeImpactJobTests
         // The summary and one row per statement: each uses the index, its plan cost cut by 60%.
         string[] vLines = File.ReadAllLines(vText);
         Assert.Contains(vLines, l => l.Contains("Analyzed SQL: 3   Affected SQL: 3"));
-        Assert.Equal(3, vLines.Count(l => l.Contains("\tOK\t") && l.EndsWith("\t0.6")));
+        Assert.Equal(3, vLines.Count(l => l.Contains("\tStructure Change\t") && l.EndsWith("\t" + SQLWorkloadString.PercentString(0.6))));
+        // Closing the preview goes back to the page the report was opened from (J6's statement page).
         OnUI(() => vPreview.Close());
+        Until(() => Field<ucAIMImpactDetailSQLMidUI>(Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI"), "ucAIMImpactDetailSQLMidUI1").Visible);
     }
 
     [Fact]
