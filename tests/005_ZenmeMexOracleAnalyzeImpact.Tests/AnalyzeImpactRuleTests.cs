@@ -17,6 +17,9 @@ using AIMEngine;
 /// </summary>
 public class AnalyzeImpactRuleTests
 {
+    // The edition, as the Oracle start sets it: the engine reads its data folder among the edition's preferences.
+    static AnalyzeImpactRuleTests() { TBaseCommon.DatabaseType = TDatabaseType.Oracle; }
+
     static Set Send(string aCommand, Set aSet)
     {
         string request = string.Format("<Command Name=\"{0}\" Type=\"Oracle\"><Sets>{1}</Sets></Command>", aCommand, AIMXML.Write(aSet));
