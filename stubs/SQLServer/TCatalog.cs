@@ -4,7 +4,8 @@
 // databases (sys.databases), each database's users with their database roles, and the plan cache: every statement a
 // client ran in a user database, with its execution count, times, reads and writes and its plan (sys.dm_exec_query_stats,
 // dm_exec_sql_text, dm_exec_query_plan, dm_exec_plan_attributes). Each database is the SQLite file <name>.db beside it
-// (master.db too); its tables, views and triggers are the database's objects, all in schema dbo.
+// (master.db too); its tables, views, triggers and indexes are the database's objects, all in schema dbo (an INTEGER
+// PRIMARY KEY is its table's clustered index 1).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,6 +44,14 @@ CREATE TEMP VIEW sys_views AS SELECT * FROM sys_all_objects WHERE type = 'V';
 CREATE TEMP VIEW sys_sql_modules AS SELECT rowid AS object_id, sql AS definition FROM main.sqlite_master WHERE type IN ('view', 'trigger');
 CREATE TEMP VIEW sys_columns AS SELECT o.object_id, c.name, c.cid + 1 AS column_id, c.type AS type_name, 1 - c.""notnull"" AS is_nullable
   FROM sys_all_objects o JOIN pragma_table_info(o.name) c;
+CREATE TEMP VIEW sys_indexes AS SELECT o.object_id, 'PK_' || o.name AS name, 1 AS index_id, 1 AS type, 'CLUSTERED' AS type_desc, 1 AS is_unique,
+  1 AS is_primary_key, 0 AS is_hypothetical FROM sys_all_objects o JOIN pragma_table_info(o.name) c WHERE o.type = 'U' AND c.pk = 1 AND upper(c.type) = 'INTEGER'
+  AND (SELECT count(*) FROM pragma_table_info(o.name) WHERE pk > 0) = 1 UNION ALL SELECT o.object_id, l.name, l.seq + 2, 2, 'NONCLUSTERED', l.""unique"",
+  l.origin = 'pk', 0 FROM sys_all_objects o JOIN pragma_index_list(o.name) l WHERE o.type = 'U';
+CREATE TEMP VIEW sys_index_columns AS SELECT o.object_id, 1 AS index_id, 1 AS index_column_id, c.cid + 1 AS column_id, 1 AS key_ordinal, 0 AS is_included_column
+  FROM sys_all_objects o JOIN pragma_table_info(o.name) c WHERE o.type = 'U' AND c.pk = 1 AND upper(c.type) = 'INTEGER'
+  AND (SELECT count(*) FROM pragma_table_info(o.name) WHERE pk > 0) = 1 UNION ALL SELECT o.object_id, l.seq + 2, i.seqno + 1, i.cid + 1, i.seqno + 1, 0
+  FROM sys_all_objects o JOIN pragma_index_list(o.name) l JOIN pragma_index_info(l.name) i WHERE o.type = 'U';
 CREATE TEMP VIEW sys_syscolumns AS SELECT object_id AS id, name, column_id AS colid FROM sys_columns;
 CREATE TEMP VIEW sys_database_principals AS SELECT name, principal_id, type, type_desc, default_schema_name FROM (
   SELECT 'dbo' AS name, 1 AS principal_id, 'S' AS type, 'SQL_USER' AS type_desc, 'dbo' AS default_schema_name

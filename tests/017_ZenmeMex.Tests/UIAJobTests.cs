@@ -268,17 +268,21 @@ public class UIAJobTests
     }
 
     [Fact]
-    public void K3_A_join_recommends_an_index_on_the_column_of_each_side()
+    public void K3_A_join_recommends_an_index_on_the_foreign_key_side_and_none_on_the_primary_key()
     {
         NewSet(CollectSource.Manual);
         Set vModel = Current.IDCopy();
         vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.Manual, ScannedSQLs = new ScannedSQLs() };
-        vModel.CollectCriteria.ScannedSQLs.Add(new ScannedSQL { ID = "0", SQLText = "SELECT b.Title FROM Loans l JOIN Books b ON b.BookId = l.BookId WHERE l.MemberId = 4" });
+        vModel.CollectCriteria.ScannedSQLs.Add(new ScannedSQL { ID = "0", SQLText = "SELECT c.Name FROM Orders o JOIN Customers c ON c.CustomerId = o.CustomerId WHERE o.Status = 'open'" });
         Collect(vModel, 1);
-        OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartIndex, UIAControl.Process), Current));
+        // Optimized on Shop (K1), where Customers.CustomerId is the primary key: the engine reads it from the server's index catalog.
+        Set vRun = Current.IDCopy();
+        vRun.ConnectionProfile = FProfile;
+        vRun.Database = "Shop";
+        OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartIndex, UIAControl.Process), vRun));
         Until(() => Current.Best != null && Current.State == SetState.GAPausedIndexes);
-        Assert.Contains(Current.Best.Indexes, i => i.IndexScript.Contains("[Loans]") && i.IndexScript.Contains("(BookId, MemberId)"));
-        Assert.Contains(Current.Best.Indexes, i => i.IndexScript.Contains("[Books]") && i.IndexScript.Contains("(BookId)"));
+        Assert.Contains(Current.Best.Indexes, i => i.IndexScript.Contains("[Orders]") && i.IndexScript.Contains("(CustomerId, Status)"));
+        Assert.DoesNotContain(Current.Best.Indexes, i => i.IndexScript.Contains("[Customers]"));
     }
 
     [Fact]
