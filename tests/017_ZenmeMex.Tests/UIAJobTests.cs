@@ -282,7 +282,7 @@ public class UIAJobTests
     }
 
     [Fact]
-    public void K4_After_a_restart_of_the_engine_Home_lists_the_sets_and_one_opens_at_its_state()
+    public void K4_After_a_restart_of_the_engine_Home_lists_the_sets_and_one_opens_at_its_result()
     {
         Set vBefore = Current;
         // The engine starts again: it has only what it kept in the module's data directory (without passwords).
@@ -298,6 +298,12 @@ public class UIAJobTests
         Assert.Equal(vBefore.Name, vListed.Name);
         OnUI(() => { vHome.OpenSet(vListed); return 0; });
         Until(() => Current.ID == vBefore.ID && Current.State == SetState.GAPausedIndexes);
+        // Its Process page loads its statements and result; View result shows the indexes it kept.
+        ucUIAAdvise vAdvise = Page<ucUIAAdvise>("ucUIAAdvise1");
+        Until(() => vAdvise.Visible && vAdvise.btnStart.Enabled && vAdvise.btnResult.Enabled);
+        OnUI(() => { vAdvise.btnResult.PerformClick(); return 0; });
+        ucUIAGenDetailMidUI vResult = Page<ucUIAGenDetailMidUI>("ucUIAGenDetailMidUI1");
+        Until(() => vResult.Visible && Field<DevExpress.XtraGrid.GridControl>(vResult.IndexScript, "gridIndex").DataSource is System.Collections.ICollection c && c.Count == 2);
     }
 }
 

@@ -1,8 +1,10 @@
 // Written from its callers (ucUIAMainMidUI: the Process tab; UIAController: StartIndex replies and set updates to
 // UIAControl.Process); no file held it. Starts the index search of the set's collected SQL and shows its progress:
 // the state, the generations found and the goals' improvement chart.
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using ZenmeMex.Common.Foundation.Utils;
 using ZenmeMex.SQLSvr.Common;
 
 namespace ZenmeMex.SQLSvr.UIA
@@ -35,6 +37,19 @@ namespace ZenmeMex.SQLSvr.UIA
 
         public override void LoadPageContent()
         {
+            // A set opened from Home holds its criteria and state only: its statements and result are loaded, as the collect page loads its SQLs.
+            if (NeedLoad && CurrentSet != null && !CurrentSet.SQLs.HasElement())
+            {
+                Set vAsk = CurrentSet.IDCopy();
+                vAsk.Datatypes = new List<Datatype> { Datatype.SQLs, Datatype.Gens, Datatype.BestGen };
+                List<Set> vLoaded = ExecuteInController(UIACommand.LoadSet, vAsk) as List<Set>;
+                if (vLoaded != null && vLoaded.Count > 0 && IsCurrent(vLoaded[0]))
+                {
+                    CurrentSet.SQLs = vLoaded[0].SQLs;
+                    CurrentSet.Gens = vLoaded[0].Gens;
+                    CurrentSet.Best = vLoaded[0].Best;
+                }
+            }
             base.LoadPageContent();
             Refresh(CurrentSet);
         }
