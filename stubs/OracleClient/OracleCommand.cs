@@ -1,7 +1,10 @@
 // Stand-in for the Oracle database server and its client, which can't be had here: System.Data.OracleClient's
 // OracleCommand. The SQL runs on the connection's SQLite file as it is (":name" bind variables are SQLite's too);
-// "CREATE USER name IDENTIFIED BY password" adds a user. Numbers come back as decimal, as Oracle NUMBERs do.
+// "CREATE USER name IDENTIFIED BY password" adds a user; "WHERE ROWNUM < n" at the end becomes SQLite's LIMIT; the
+// statements run are kept in V$SQLAREA and AWR snapshots taken (see Workload). Numbers come back as decimal, as Oracle
+// NUMBERs do.
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -25,14 +28,14 @@ namespace System.Data.OracleClient
 
         public object ExecuteScalar()
         {
-            return Run(command => ToOracle(command.ExecuteScalar()));
+            return Run(command => ToOracle(command.ExecuteScalar()), v => 1);
         }
 
         public int ExecuteNonQuery()
         {
             Match user = CreateUser.Match(CommandText ?? "");
             if (!user.Success)
-                return Run(command => command.ExecuteNonQuery());
+                return Run(command => command.ExecuteNonQuery(), n => n);
             OracleConnection.AddUser(Connection.Sqlite, user.Groups[1].Value, user.Groups[2].Value);
             return 0;
         }
@@ -48,9 +51,10 @@ namespace System.Data.OracleClient
         }
 
         /// <summary>Runs the SQL with the parameters bound and SYS_CONTEXT answering for this session.</summary>
-        internal T Run<T>(Func<SqliteCommand, T> aWork)
+        internal T Run<T>(Func<SqliteCommand, T> aWork, Func<T, int> aRows)
         {
-            using (SqliteCommand command = new SqliteCommand(CommandText, Connection.Sqlite))
+            string sql = Regex.Replace(CommandText ?? "", @"\bWHERE\s+ROWNUM\s*<\s*(\d+)\s*$", m => "LIMIT " + (int.Parse(m.Groups[1].Value) - 1), RegexOptions.IgnoreCase);
+            using (SqliteCommand command = new SqliteCommand(Workload.Rewrite(Connection.Sqlite, sql), Connection.Sqlite))
             {
                 foreach (OracleParameter parameter in Parameters)
                     command.Parameters.Add(new SqliteParameter(parameter.ParameterName.StartsWith(":") ? parameter.ParameterName : ":" + parameter.ParameterName, parameter.Value ?? DBNull.Value));
@@ -58,7 +62,10 @@ namespace System.Data.OracleClient
                 SysContextFunction.SessionUser = FConnection.User;
                 try
                 {
-                    return aWork(command);
+                    Stopwatch watch = Stopwatch.StartNew();
+                    T result = aWork(command);
+                    Workload.Record(FConnection.Sqlite, sql, FConnection.User, aRows(result), watch);
+                    return result;
                 }
                 catch (SqliteException e)
                 {

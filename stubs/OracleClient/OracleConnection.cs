@@ -8,8 +8,9 @@
 // Open refuses a data source without a file (ORA-12154) and a user name or password not in STANDIN_USERS (ORA-01017).
 // The dictionary: STANDIN_USERS (user names upper case, passwords as given, creation time), ALL_USERS, DUAL, PRODUCT_COMPONENT_VERSION
 // (one row, version 19.0.0.0.0), V$PARAMETER (NAME, VALUE; a new database's values of four optimizer parameters), ALL_INDEXES and ALL_IND_COLUMNS (the
-// file's own indexes; SQLite has one schema, so its tables count as the session user's). Everything else Oracle holds
-// (V$SQLAREA, AWR, ...) is absent: a query on it fails with an OracleException carrying SQLite's message.
+// file's own indexes; SQLite has one schema, so its tables count as the session user's), and what Workload keeps
+// (V$SQLAREA, AWR, DBA_TABLESPACES). Anything else Oracle holds is absent: a query on it fails with an OracleException
+// carrying SQLite's message.
 using System.IO;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
@@ -29,7 +30,7 @@ INSERT INTO ""V$PARAMETER"" VALUES('optimizer_mode', 'ALL_ROWS'), ('optimizer_in
 CREATE VIEW ALL_INDEXES AS SELECT SYS_CONTEXT('USERENV', 'SESSION_USER') AS OWNER, i.name AS INDEX_NAME, 'NORMAL' AS INDEX_TYPE,
   CASE i.""unique"" WHEN 1 THEN 'UNIQUE' ELSE 'NONUNIQUE' END AS UNIQUENESS, t.name AS TABLE_NAME, SYS_CONTEXT('USERENV', 'SESSION_USER') AS TABLE_OWNER
   FROM sqlite_master t JOIN pragma_index_list(t.name) i
-  WHERE t.type = 'table' AND t.name NOT IN ('STANDIN_USERS', 'PRODUCT_COMPONENT_VERSION', 'V$PARAMETER');
+  WHERE t.type = 'table' AND t.name NOT IN ('STANDIN_USERS', 'PRODUCT_COMPONENT_VERSION') AND t.name NOT LIKE 'V$%' AND t.name NOT LIKE 'DBA%';
 CREATE VIEW ALL_IND_COLUMNS AS SELECT a.OWNER AS INDEX_OWNER, a.INDEX_NAME, a.TABLE_OWNER, a.TABLE_NAME, c.name AS COLUMN_NAME,
   c.seqno + 1 AS COLUMN_POSITION, CASE c.""desc"" WHEN 1 THEN 'DESC' ELSE 'ASC' END AS DESCEND
   FROM ALL_INDEXES a JOIN pragma_index_xinfo(a.INDEX_NAME) c WHERE c.key = 1 AND c.name IS NOT NULL;";
@@ -114,6 +115,10 @@ CREATE VIEW ALL_IND_COLUMNS AS SELECT a.OWNER AS INDEX_OWNER, a.INDEX_NAME, a.TA
                     if (!Equals(command.ExecuteScalar(), builder.Password))
                         throw new OracleException("ORA-01017: invalid username/password; logon denied");
                 }
+                using (SqliteCommand command = new SqliteCommand("SELECT COUNT(*) FROM sqlite_master WHERE name = 'DBA_TABLESPACES'", sqlite))
+                    if (Convert.ToInt64(command.ExecuteScalar()) == 0)
+                        using (SqliteCommand objects = new SqliteCommand(Workload.C_Objects, sqlite))
+                            objects.ExecuteNonQuery();
             }
             catch (Exception e)
             {

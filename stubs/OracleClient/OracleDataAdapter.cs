@@ -45,7 +45,7 @@ namespace System.Data.OracleClient
                     aTable.EndLoadData();
                     return rows.Count;
                 }
-            });
+            }, n => n);
         }
 
         public void Dispose()
