@@ -3,8 +3,8 @@
 // as the program runs and answers from what it was sent: the set's state and settings as the pages store them; the
 // statements of a scanned text or file; the SQL of a manual-input source; plan statistics and plan trees estimated from
 // each statement's text; and the impact of the analysis settings (indexes added or dropped, changed numeric session
-// parameters, indexes a custom pre-script creates) on each statement's estimated cost. A command that needs an Oracle
-// database (AWR, SGA, PA sources, DDL, tablespaces) is answered with an error, as no database is reachable here.
+// parameters, indexes a custom pre-script creates) on each statement's estimated cost. The commands that read the
+// database (AWR, SGA, PA sources, DDL, tablespaces) are TAnalysis.Oracle.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,7 +14,7 @@ using System.Xml.Linq;
 
 namespace AIMEngine
 {
-    public static class TAnalysis
+    public static partial class TAnalysis
     {
         private static readonly Dictionary<string, XElement> FSets = new Dictionary<string, XElement>();
         private static int FLastID;
@@ -161,6 +161,9 @@ namespace AIMEngine
                 case "AIMLoadImpactSQLIndex":
                 case "AIMLoadImpactDBDifference":
                     return Sets(Stored(request));
+                case "AIMGetSGAGraph": case "AIMGetAWRSummary": case "AIMGetDayWorkload": case "AIMGetCriteriaValueList": case "AIMGetCriteriaKeyValueList": case "AIMGetDDL":
+                case "AIMGetTablespaceList": case "AIMGetOutlineCategory": case "AIMNewIndex": case "AIMRemoveSQL": case "AIMResume": case "AIMRollback": case "AIMStopValidateSQL":
+                    return FromDatabase(aCommand, request, aProgress);
                 default:
                     return Error(aCommand + " needs an Oracle database, and none is reachable.");
             }
@@ -231,11 +234,13 @@ namespace AIMEngine
 
         /// <summary>A manual-input source gives its scanned statements as the set's SQL (sent as included, UIaction
         /// IncludeIgnoredSQL, with which the host stores them; no source information or keys from typed SQL), then their
-        /// plans; the other sources need a database.</summary>
+        /// plans; the database sources are collected by CollectFromDatabase.</summary>
         private static XElement Collect(XElement aSet, Action<XElement> aProgress)
         {
             XElement criteria = aSet.Element("CollectCriteria");
             string source = criteria == null ? "" : (string)criteria.Attribute("from");
+            if (source == "SGA" || source == "AWR" || source == "PA")
+                return CollectFromDatabase(aSet, aProgress);
             if (source != "Manual")
             {
                 aSet.SetElementValue("ErrorMessage", "Collecting from " + source + " needs an Oracle database, and none is reachable.");

@@ -1,10 +1,11 @@
 // Stand-in for the Oracle database server and its client, which can't be had here: System.Data.OracleClient's
 // OracleCommand. The SQL runs on the connection's SQLite file as it is (":name" bind variables are SQLite's too);
 // "CREATE USER name IDENTIFIED BY password" adds a user; "WHERE ROWNUM < n" at the end becomes SQLite's LIMIT; the
-// statements run are kept in V$SQLAREA and AWR snapshots taken (see Workload). Numbers come back as decimal, as Oracle
+// statements run are kept in V$SQLAREA and AWR snapshots taken (see Workload); DBMS_METADATA.GET_DDL (see Metadata). Numbers come back as decimal, as Oracle
 // NUMBERs do.
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -54,9 +55,10 @@ namespace System.Data.OracleClient
         internal T Run<T>(Func<SqliteCommand, T> aWork, Func<T, int> aRows)
         {
             string sql = Regex.Replace(CommandText ?? "", @"\bWHERE\s+ROWNUM\s*<\s*(\d+)\s*$", m => "LIMIT " + (int.Parse(m.Groups[1].Value) - 1), RegexOptions.IgnoreCase);
-            using (SqliteCommand command = new SqliteCommand(Workload.Rewrite(Connection.Sqlite, sql), Connection.Sqlite))
+            string run = Workload.Rewrite(Connection.Sqlite, Metadata.Rewrite(Connection.Sqlite, sql, Parameters));
+            using (SqliteCommand command = new SqliteCommand(run, Connection.Sqlite))
             {
-                foreach (OracleParameter parameter in Parameters)
+                foreach (OracleParameter parameter in Parameters.Where(p => Regex.IsMatch(run, ":" + p.ParameterName.TrimStart(':') + @"\b")))
                     command.Parameters.Add(new SqliteParameter(parameter.ParameterName.StartsWith(":") ? parameter.ParameterName : ":" + parameter.ParameterName, parameter.Value ?? DBNull.Value));
                 string before = SysContextFunction.SessionUser;
                 SysContextFunction.SessionUser = FConnection.User;

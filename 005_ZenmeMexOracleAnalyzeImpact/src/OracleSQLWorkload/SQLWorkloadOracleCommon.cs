@@ -1,6 +1,6 @@
 // Written for the build: the Oracle workload's XML of the collect criteria, which has no copy in the SQL Server
 // workload's SQLWorkloadSQLServerCommon (016; Analyze Impact uses that class for everything else). The scalar criteria
-// are elements named after their fields; the scan options and scanned SQL use 016's forms.
+// are elements named after their fields; the scan options, scanned SQL and picked snapshots use 016's and 004's forms.
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -48,6 +48,7 @@ namespace ZenmeMex.Oracle.SQLWorkload
                 SQLWorkloadSQLServerCommon.Write(aWriter, aCriteria.ScanOptions);
             if (aCriteria.ScannedSQLs != null)
                 SQLWorkloadSQLServerCommon.Write(aWriter, aCriteria.ScannedSQLs);
+            SQLWorkloadXML.WriteSnap(aWriter, aCriteria.SnapIDs, "SnapIds");
             aWriter.WriteEndElement();
         }
 

@@ -35,8 +35,8 @@ namespace ZenmeMex.Oracle.SQLWorkload
             FDate.EditValueChanged += (s, e) => { if (!FPopulating) OnDateChanged?.Invoke(this, EventArgs.Empty); };
             FSchema.QueryPopUp += (s, e) => { List<string> values = OnGetSchema == null ? null : OnGetSchema("SCHEMA"); if (values != null) { FSchema.Properties.Items.Clear(); FSchema.Properties.Items.AddRange(values.ToArray()); } };
             FSchema.EditValueChanged += (s, e) => { if (!FPopulating) OnDropDownEditValueChanged?.Invoke(ChartDataMatchType.Criteria); };
-            FModule.DropDown += (s, e) => Fill(FModule, OnGetDBValuesArgument, "MODULE");
-            FAction.DropDown += (s, e) => Fill(FAction, OnGetDBValuesArgument, "ACTION");
+            FModule.DropDown += (s, e) => Fill(FModule, OnGetDBValuesArgument, "AWRModule");
+            FAction.DropDown += (s, e) => Fill(FAction, OnGetDBValuesArgument, "AWRAction");
             foreach (ComboBox combo in new[] { FModule, FAction })
                 combo.TextChanged += (s, e) => { if (!FPopulating) OnDropDownEditValueChanged?.Invoke(ChartDataMatchType.Criteria); };
         }

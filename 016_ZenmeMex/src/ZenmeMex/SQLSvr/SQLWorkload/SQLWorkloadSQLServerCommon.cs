@@ -447,6 +447,10 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             {
                 optionS += String.Format(Z_Database, TXMLOperator.HtmlEncode(aMessage.Database));
             }
+            if (!string.IsNullOrEmpty(aMessage.Schema))
+            {
+                optionS += String.Format("<Schema><![CDATA[{0}]]></Schema>", TXMLOperator.HtmlEncode(aMessage.Schema));
+            }
             return String.Format(optionDBDef,
                 TXMLOperator.HtmlEncode(aMessage.ConnectionProfile),
                 TXMLOperator.HtmlEncode(TConnectionManager.GetPassword(aMessage.ConnectionProfile)),
