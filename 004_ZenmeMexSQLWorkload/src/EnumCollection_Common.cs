@@ -54,9 +54,9 @@ namespace ZenmeMex.SQLWorkload
         Scope,
         // Used by Optimize Indexes (017).
         Dimension, PlanCacheCPUTime,
-        DISPLAY,
-        // 017 names the day chart's two series again: the statistics chart (the total) and the SQL chart (the scope chosen).
-        Stat = Total, Sql = Scope,
+        // 017 names the day chart's two series again: the statistics chart (the total) and the SQL chart (the scope chosen);
+        // 005's criteria page names the scope chosen DISPLAY.
+        Stat = Total, Sql = Scope, DISPLAY = Scope,
     }//ChartDataType
 
     public enum ChartDataMatchType

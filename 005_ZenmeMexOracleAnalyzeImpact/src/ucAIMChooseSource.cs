@@ -16,7 +16,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         public ucAIMChooseSource()
         {
             FDesc.Text = rcAIM.CollectSource;
-            AddSource("SGA", CollectSource.SQLArea);
+            AddSource("SGA", CollectSource.SGA);
             AddSource("AWR", CollectSource.AWR);
             AddSource("Foglight Performance Analysis", CollectSource.PA);
             AddSource("Manual input", CollectSource.Manual);
@@ -36,6 +36,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         {
             if (CurrentSet == null)
                 return;
+            // The set goes on to its criteria stage with the source (the criteria page loads its charts at that stage).
+            Set set = CurrentSet.IDCopy();
+            set.CollectCriteria = new CollectCriteria { Source = aSource };
+            SaveCollectCriteria(set, SetState.SetupCriteria);
             Navigate(AIMControl.CollectCriteria);
             BaseExecuteUIToUI(UIToUI.CollectCriteriaStartingSource, AIMControl.CollectCriteria, aSource);
             BaseExecuteUIToUI(UIToUI.CollectCriteriaDefaultConnection, AIMControl.CollectCriteria, null);

@@ -41,7 +41,7 @@ namespace ZenmeMex.Oracle.SQLWorkload
 
         private static string Value(ComboBox aCombo)
         {
-            return string.IsNullOrEmpty(aCombo.Text) ? null : aCombo.Text;
+            return string.IsNullOrEmpty(aCombo.Text) || aCombo.Text == "<All>" || aCombo.Text == "<None>" ? null : aCombo.Text;
         }
 
         public bool Allow
