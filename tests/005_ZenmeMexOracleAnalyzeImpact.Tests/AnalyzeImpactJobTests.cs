@@ -283,43 +283,6 @@ public class AnalyzeImpactJobTests
         Assert.Equal(3, vLines.Count(l => l.Contains("\tOK\t") && l.EndsWith("\t0.6")));
         OnUI(() => vPreview.Close());
     }
-
-    [Fact]
-    public void J8_A_collect_from_the_SGA_that_the_engine_refuses_shows_the_refusal_on_the_collect_page()
-    {
-        // A new indexing analysis, set up as in J3, whose SQL is to come from the SGA (the stand-in has none).
-        Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
-        Click(Page<ucAIMHomeMidUI>("ucAIMDesc"), "btnIdxImpact_Click");
-        ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
-        var vIndexPage = OnUI(() => Field<ucAIMAdviseIdxDetailsMidUI>(vAdvise, "ucAIMAdviseIdxDetailsMidUI1"));
-        OnUI(() =>
-        {
-            var vChooser = Field<ZenmeMex.Oracle.Common.ucChooseConnection>(vIndexPage, "FConnection");
-            vChooser.lkpConnection.EditValue = vChooser.EnsureMatch(Validation);
-            Field<DataGridView>(vIndexPage, "FGrid").Rows.Add("Add", "SCOTT", "EMP", "EMP_JOB_IX", "JOB");
-        });
-        Until(() => Field<Control>(vAdvise, "btnSQL").Enabled);
-        Click(vAdvise, "btnSQL_Click");
-        Until(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Visible);
-        OnUI(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Controls.Find("btnSQLArea", true).OfType<Button>().Single().PerformClick());
-        ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
-        Until(() => vCriteria.Visible && Field<Control>(vCriteria, "btnCollect").Enabled);
-        Click(vCriteria, "btnCollect_Click");
-        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
-        ucAIMSQLSummaryMidUI vSummary = OnUI(() => Field<ucAIMSQLSummaryMidUI>(vCollect, "ucAIMSQLSummaryMidUI1"));
-        Control vPanel = OnUI(() => Field<Control>(vSummary, "pnlErrorMsg"));
-        Until(() => vCollect.Visible && vPanel.Visible && !string.IsNullOrEmpty(Current.ErrorMessage));
-        // The error panel lies on the page with room for its link, which opens the engine's message.
-        OnUI(() =>
-        {
-            Control vLink = Field<Control>(vSummary, "lblProcessError");
-            System.Drawing.Rectangle vOnPage = vCollect.RectangleToClient(vPanel.RectangleToScreen(vPanel.ClientRectangle));
-            Assert.True(vCollect.ClientRectangle.Contains(vOnPage) && vOnPage.Width >= vLink.Width && vOnPage.Height >= vLink.Height, vOnPage.ToString());
-            Call(vSummary, "lblProcessError_Click", vLink, EventArgs.Empty);
-        });
-        Assert.Contains("needs an Oracle database", OnUI(() => Field<RichTextBox>(vSummary, "rtfError").Text));
-    }
-
 }
 
 /// <summary>Runs the job tests in the order of their names.</summary>

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OracleClient;
+using System.IO;
+using System.Linq;
+using Xunit;
+using ZenmeMex.Oracle.AnalyzeImpact;
+using ZenmeMex.Oracle.SQLWorkload;
+using ZenmeMex.SQLSvr.SQLWorkload;
+using ZenmeMex.SQLWorkload;
+using AIMEngine;
+using Profiles = ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager;
+
+/// <summary>
+/// Analyze Impact's database sources through the engine's stand-in, over a database of the Oracle stand-in reached by
+/// the program's connection layer: the requests written as the controller and the criteria page write them, the
+/// replies read as they read them.
+/// </summary>
+public class OracleSourceTests
+{
+    static OracleSourceTests()
+    {
+        ZenmeMex.Common.Business.TBaseCommon.DatabaseType = ZenmeMex.Oracle.Main.Program.Edition.DatabaseType;
+    }
+
+    /// <summary>A new database of the Oracle stand-in with the user SCOTT and its table EMP; its profile saved with the password.</summary>
+    static string Database(out OracleConnection aScott)
+    {
+        if (Environment.GetEnvironmentVariable("ORACLE_STANDIN_HOME") == null)
+            Environment.SetEnvironmentVariable("ORACLE_STANDIN_HOME", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N"))).FullName);
+        string source = "src" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        OracleConnection.CreateDatabase(source, "SCOTT", "tiger");
+        Profiles.ModifyConnection(new ZenmeMex.Oracle.ConnectionPoolWrapper.ConnectionProfile { ProfileString = "SCOTT@" + source, UserName = "SCOTT", DataSource = source, Pin = "tiger", SavePin = true });
+        aScott = Session(source, "SCOTT", "tiger");
+        Run(aScott, "CREATE TABLE EMP(EMPNO INTEGER PRIMARY KEY, ENAME TEXT, JOB TEXT, SAL NUMBER, DEPTNO INTEGER)");
+        Run(aScott, "CREATE USER HR IDENTIFIED BY hr");
+        return "SCOTT@" + source;
+    }
+
+    static OracleConnection Session(string aSource, string aUser, string aPassword)
+    {
+        OracleConnection connection = new OracleConnection("Data Source=" + aSource + ";User ID=" + aUser + ";Password=" + aPassword);
+        connection.Open();
+        return connection;
+    }
+
+    static void Run(OracleConnection aConnection, string aSQL, int aTimes = 1)
+    {
+        for (int i = 0; i < aTimes; i++)
+            new OracleCommand(aSQL, aConnection).ExecuteNonQuery();
+    }
+
+    static string Reply(string aCommand, string aSets)
+    {
+        return TAnalysis.Run(string.Format("<Command Name=\"{0}\" Type=\"Oracle\"><Sets>{1}</Sets></Command>", aCommand, aSets), null).ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
+    }
+
+    static Set Send(string aCommand, Set aSet)
+    {
+        Set reply;
+        AIMXML.Read(Reply(aCommand, AIMXML.Write(aSet)), out reply);
+        return reply;
+    }
+
+    /// <summary>A new indexing analysis whose criteria (source connection aProfile) are saved, then collected.</summary>
+    static Set Collect(string aProfile, CollectCriteria aCriteria)
+    {
+        Set set = Send("AIMNewSet", new Set { Name = "From " + aCriteria.Source, AnalyzeType = AnalyzeType.Indexing });
+        Set criteria = set.IDCopy();
+        criteria.State = SetState.SetupCriteria;
+        criteria.SourceConnectionProfile = criteria.ConnectionProfile = aProfile;
+        criteria.CollectCriteria = aCriteria;
+        Send("AIMModifyCollectCrit", criteria);
+        return Send("AIMStartCollect", set.IDCopy());
+    }
+
+    /// <summary>The statements of a collected set with their executions.</summary>
+    static Dictionary<string, string> Executions(Set aSet)
+    {
+        return aSet.SQLs.ToDictionary(q => q.SQLText, q => q.SQLInfoList["Executions"]);
+    }
+
+    static List<SnapshotStat> Snaps(string aReply)
+    {
+        List<SnapshotStat> snaps;
+        SQLWorkloadXML.ReadSnapshots(aReply, out snaps);
+        return snaps;
+    }
+
+    const string Clerks = "SELECT ENAME FROM EMP WHERE JOB = 'CLERK'", Rich = "SELECT ENAME FROM EMP WHERE SAL > 3000";
+
+    [Fact]
+    public void The_SGA_charts_each_schemas_statements_and_collects_those_of_the_schema_picked()
+    {
+        string profile = Database(out OracleConnection scott);
+        Run(scott, Clerks, 3);
+        Run(Session(profile.Split('@')[1], "HR", "hr"), Rich);
+        // The chart of the schemas, as the criteria page asks it.
+        List<SnapshotStat> schemas = Snaps(Reply("AIMGetSGAGraph", "<Set>" + SQLWorkloadSQLServerCommon.Write(new SGAGraphArgument { ConnectionProfile = profile, Argument = "SQLAreaSchema" }) + "</Set>"));
+        Assert.Equal(new[] { "HR", "SCOTT" }, schemas.Select(s => s.ID).ToArray());
+        Assert.Equal(1, schemas[0].Stat[CriteriaGraphData.NumSQL]);
+        Assert.True(schemas.All(s => s.Time > 0 && s.IO > 0));
+        Set collected = Collect(profile, new CollectCriteria { Source = CollectSource.SGA, SQLSchema = "SCOTT" });
+        Assert.Equal(SetState.SCPlanFilled, collected.State);
+        Assert.Equal(new Dictionary<string, string> { { Clerks, "3" } }, Executions(collected));
+    }
+
+    [Fact]
+    public void A_snapshot_keeps_each_statements_statistics_since_the_last_snapshot()
+    {
+        string profile = Database(out OracleConnection scott);
+        Run(scott, Clerks, 2);
+        Run(scott, "BEGIN DBMS_WORKLOAD_REPOSITORY.CREATE_SNAPSHOT; END;");
+        Run(scott, Clerks, 3);
+        Assert.Equal(2m, new OracleCommand("SELECT DBMS_WORKLOAD_REPOSITORY.CREATE_SNAPSHOT FROM DUAL", scott).ExecuteScalar());
+        OracleCommand query = new OracleCommand("SELECT s.SNAP_ID, s.EXECUTIONS_DELTA, s.EXECUTIONS_TOTAL FROM DBA_HIST_SQLSTAT s JOIN DBA_HIST_SQLTEXT t ON t.SQL_ID = s.SQL_ID WHERE t.SQL_TEXT = :t ORDER BY s.SNAP_ID", scott);
+        query.Parameters.Add(new OracleParameter("t", Clerks));
+        System.Data.DataTable stats = new System.Data.DataTable();
+        new OracleDataAdapter(query).Fill(stats);
+        Assert.Equal(new[] { "1 2 2", "2 3 5" }, stats.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray());
+    }
+
+    [Fact]
+    public void AWR_charts_the_days_snapshots_and_collects_the_statements_of_the_snapshots_picked()
+    {
+        string profile = Database(out OracleConnection scott);
+        Run(scott, Clerks, 2);
+        Run(scott, "BEGIN DBMS_WORKLOAD_REPOSITORY.CREATE_SNAPSHOT; END;");
+        Run(scott, Clerks, 3);
+        Run(Session(profile.Split('@')[1], "HR", "hr"), Rich);
+        Run(scott, "BEGIN DBMS_WORKLOAD_REPOSITORY.CREATE_SNAPSHOT; END;");
+        // The day's snapshots of SCOTT's statements, as the criteria page asks them.
+        Set day = new Set { ID = "0", SourceConnectionProfile = profile, CollectCriteria = new CollectCriteria { Source = CollectSource.AWR, Date = DateTime.Today, SQLSchema = "SCOTT" } };
+        List<SnapshotStat> snaps = Snaps(Reply("AIMGetDayWorkload", AIMXML.Write(day)));
+        Assert.Equal(new[] { "1", "2" }, snaps.Select(s => s.ID).ToArray());
+        Assert.True(snaps[0].Start <= snaps[0].End && snaps[0].End == snaps[1].Start);
+        List<SnapshotStat> summary = Snaps(Reply("AIMGetAWRSummary", "<Set>" + SQLWorkloadSQLServerCommon.Write(new CriteriaValueList { ConnectionProfile = profile, Date = DateTime.Today }) + "</Set>"));
+        Assert.Equal(new[] { 1.0, 2.0 }, summary.Select(s => s.Stat[CriteriaGraphData.TotalSQL]).ToArray());
+        // The second snapshot picked on the chart: its statements, with their executions in it.
+        snaps[1].Selected = true;
+        Set collected = Collect(profile, new CollectCriteria { Source = CollectSource.AWR, Date = DateTime.Today, SnapIDs = snaps });
+        Assert.Equal(new Dictionary<string, string> { { Clerks, "3" }, { Rich, "1" } }, Executions(collected));
+    }
+
+    [Fact]
+    public void Performance_Analysis_lists_the_repositorys_instances_and_users_and_collects_the_periods_picked()
+    {
+        string profile = Database(out OracleConnection repository);
+        QuestPARepository.Create(repository);
+        string day = DateTime.Today.ToString("yyyy-MM-dd ");
+        Run(repository, "INSERT INTO QUEST_PA_INSTANCE VALUES(1, 'ORCL', 'dbhost1', 'ORCL'); INSERT INTO QUEST_PA_PERIOD VALUES(1, 1, '" + day + "01:00:00', '" + day + "02:00:00'), " +
+            "(2, 1, '" + day + "02:00:00', '" + day + "03:00:00'); INSERT INTO QUEST_PA_SQL VALUES(1, 'a1', '" + Clerks.Replace("'", "''") + "', 'SCOTT', 'sqlplus.exe', NULL, NULL, NULL, 4, 10, 20, 30, 1), " +
+            "(2, 'a1', '" + Clerks.Replace("'", "''") + "', 'SCOTT', 'sqlplus.exe', NULL, NULL, NULL, 6, 10, 20, 30, 1), (2, 'b2', '" + Rich + "', 'HR', 'java.exe', NULL, NULL, NULL, 1, 5, 5, 5, 0)");
+        CriteriaValueList instances;
+        SQLWorkloadSQLServerCommon.ReadKeyValues(Reply("AIMGetCriteriaKeyValueList", "<Set>" + SQLWorkloadSQLServerCommon.Write(new CriteriaValueList { ConnectionProfile = profile, Argument = "PAInstance" }) + "</Set>"), out instances);
+        Assert.Equal("1 ORCL\r\ndbhost1", string.Join(";", instances.KeyValues.Select(k => k.Key + " " + k.Value)));
+        CriteriaValueList users;
+        SQLWorkloadSQLServerCommon.ReadKeyValues(Reply("AIMGetCriteriaKeyValueList", "<Set>" + SQLWorkloadSQLServerCommon.Write(new CriteriaValueList { ConnectionProfile = profile, Argument = "PADBUser", Instance = "1", Date = DateTime.Today }) + "</Set>"), out users);
+        Assert.Equal(new[] { "HR", "SCOTT" }, users.KeyValues.Select(k => k.Value).ToArray());
+        CollectCriteria criteria = new CollectCriteria { Source = CollectSource.PA, Date = DateTime.Today, InstanceKey = "1", DBUserKey = "SCOTT" };
+        List<SnapshotStat> periods = Snaps(Reply("AIMGetDayWorkload", AIMXML.Write(new Set { ID = "0", SourceConnectionProfile = profile, CollectCriteria = criteria })));
+        Assert.Equal(new[] { "1", "2" }, periods.Select(p => p.ID).ToArray());
+        Assert.Equal(new[] { 20.0, 20.0 }, periods.Select(p => p.Time).ToArray());
+        periods[1].Selected = true;
+        criteria.SnapIDs = periods;
+        Assert.Equal(new Dictionary<string, string> { { Clerks, "6" } }, Executions(Collect(profile, criteria)));
+    }
+}
