@@ -283,5 +283,100 @@ namespace AIMEngine
             SetState(aSet, "SCSQLFilled", aProgress);
             return Validate(aSet, aProgress);
         }
+
+        /// <summary>What a database has that the plans depend on: its indexes (TIndex, by name), V$PARAMETER and version.</summary>
+        private class TDatabase
+        {
+            public Dictionary<string, TIndex> Indexes;
+            public Dictionary<string, string> Parameters;
+            public string Version;
+        }
+
+        private static TDatabase ReadDatabase(string aProfile)
+        {
+            return new TDatabase
+            {
+                Indexes = Query(aProfile, "SELECT INDEX_OWNER, INDEX_NAME, TABLE_NAME, COLUMN_NAME FROM ALL_IND_COLUMNS ORDER BY INDEX_NAME, COLUMN_POSITION").Rows.Cast<DataRow>()
+                    .GroupBy(r => Text(r, "INDEX_NAME").ToUpperInvariant()).ToDictionary(g => g.Key, g => new TIndex { Name = g.Key, Schema = Text(g.First(), "INDEX_OWNER"),
+                        Table = Text(g.First(), "TABLE_NAME").ToUpperInvariant(), Columns = g.Select(r => Text(r, "COLUMN_NAME").ToUpperInvariant()).ToList(), Added = true }),
+                Parameters = Query(aProfile, "SELECT NAME, VALUE FROM V$PARAMETER").Rows.Cast<DataRow>().ToDictionary(r => Text(r, "NAME"), r => Text(r, "VALUE")),
+                Version = Text(Query(aProfile, "SELECT VERSION FROM PRODUCT_COMPONENT_VERSION").Rows[0], 0)
+            };
+        }
+
+        /// <summary>
+        /// A statement's cost on a database: each table it reads through an index of the database whose leading column
+        /// it compares costs 40% times optimizer_index_cost_adj/100, each other table is read in full at
+        /// 128/db_file_multiblock_read_count; aUsed gets the indexes used.
+        /// </summary>
+        private static double Cost(string aSQL, TDatabase aDatabase, List<TIndex> aUsed)
+        {
+            Func<string, double, double> parameter = (n, d) => aDatabase.Parameters.TryGetValue(n, out string v) && double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out double x) && x > 0 ? x : d;
+            string predicates = System.Text.RegularExpressions.Regex.Match(aSQL, @"\b(?:WHERE|ON)\b(.*)", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value.ToUpperInvariant();
+            double cost = EstimatedCost(aSQL);
+            foreach (string table in Tables(aSQL))
+            {
+                TIndex index = aDatabase.Indexes.Values.FirstOrDefault(i => i.Table == table && System.Text.RegularExpressions.Regex.IsMatch(predicates, @"\b" + System.Text.RegularExpressions.Regex.Escape(i.Columns[0]) + @"\b"));
+                if (index != null)
+                    aUsed.Add(index);
+                cost *= index != null ? 0.4 * parameter("optimizer_index_cost_adj", 100) / 100 : 128 / parameter("db_file_multiblock_read_count", 128);
+            }
+            return cost;
+        }
+
+        /// <summary>A DB Diff category: each item with its value on the baseline (Old) and the target (New).</summary>
+        private static XElement DBInfo(int aID, string aCategory, Dictionary<string, string> aOld, Dictionary<string, string> aNew)
+        {
+            return new XElement("DBInfo", new XAttribute("id", aID), new XElement("Category", aCategory), new XElement("FieldNameOld", "VALUE"), new XElement("FieldNameNew", "VALUE"),
+                new XElement("Items", aOld.Keys.Union(aNew.Keys).OrderBy(k => k).Select((k, i) =>
+                {
+                    string before = aOld.TryGetValue(k, out string o) ? o : "", after = aNew.TryGetValue(k, out string n) ? n : "";
+                    return new XElement("Item", new XAttribute("id", i), new XAttribute("diff", before != after), new XElement("ItemName", k),
+                        new XElement("ItemValues", new XAttribute("type", "Old"), new XElement("ItemValue", before)), new XElement("ItemValues", new XAttribute("type", "New"), new XElement("ItemValue", after)));
+                })));
+        }
+
+        /// <summary>
+        /// Compare DB (an analysis of the database version with a compared connection): each statement's plan and cost on the
+        /// baseline (the validation connection) and on the target, from each database's own indexes and V$PARAMETER, and the
+        /// differences of the two (parameters, indexes as Database, version) for the DB Diff tab.
+        /// </summary>
+        private static XElement CompareDatabases(XElement aAnswer, XElement aSet)
+        {
+            string baseline = Value(aSet.Elements("OriginalConnectionProfile").Elements("ConnectionProfile").FirstOrDefault()),
+                target = Value(aSet.Descendants("SnapshotConnectionProfile").Elements("ConnectionProfile").FirstOrDefault());
+            XElement impact = aSet.Descendants("Impact").FirstOrDefault();
+            if ((string)aSet.Attribute("AnalyzeType") != "DatabaseVersion" || baseline == null || target == null || impact == null)
+                return aAnswer;
+            TDatabase before = ReadDatabase(baseline), after = ReadDatabase(target);
+            int structure = 0, costOnly = 0;
+            foreach (XElement sql in impact.Elements("SQLs").Elements("SQL"))
+            {
+                string text = (string)sql.Element("SQLText") ?? "";
+                List<TIndex> usedBefore = new List<TIndex>(), usedAfter = new List<TIndex>();
+                double old = Cost(text, before, usedBefore), now = Cost(text, after, usedAfter);
+                string status = !usedBefore.Select(i => i.Name).SequenceEqual(usedAfter.Select(i => i.Name)) ? "OK" : Math.Abs(now - old) > 0.005 ? "CostChangeOnly" : "NoIndex";
+                structure += status == "OK" ? 1 : 0;
+                costOnly += status == "CostChangeOnly" ? 1 : 0;
+                sql.SetAttributeValue("AffectedSQLStatus", status);
+                sql.Elements().Where(e => new[] { "PlanStat", "ImprovedPlanStat", "Plan", "ImprovedPlan", "Indexes" }.Contains(e.Name.LocalName)).Remove();
+                sql.Add(Stat("PlanStat", old), ChartStat("ImprovedPlanStat", old, now), Plan("Plan", text, old, usedBefore), Plan("ImprovedPlan", text, now, usedAfter),
+                    new XElement("Indexes", usedAfter.Select(i => new XElement("Index", new XAttribute("id", i.Name)))));
+            }
+            XElement summary = impact.Element("ImpactSummary");
+            int analyzed = (int)summary.Element("SQL").Attribute("AnalyzedAll");
+            summary.Element("PlanChange").SetAttributeValue("Structure", structure);
+            summary.Element("PlanChange").SetAttributeValue("CostOnly", costOnly);
+            summary.Element("SQL").SetAttributeValue("AffectedAll", structure + costOnly);
+            summary.Element("SQL").SetAttributeValue("NoChange", analyzed - structure - costOnly);
+            Func<TDatabase, Dictionary<string, string>> indexes = d => d.Indexes.Values.ToDictionary(i => i.Name, i => i.Table + "(" + string.Join(", ", i.Columns) + ")");
+            List<XElement> infos = new List<XElement> { DBInfo(0, "Parameters", before.Parameters, after.Parameters), DBInfo(1, "Database", indexes(before), indexes(after)),
+                DBInfo(2, "Version", new Dictionary<string, string> { { "VERSION", before.Version } }, new Dictionary<string, string> { { "VERSION", after.Version } }) };
+            impact.Elements("DifferenceSummary").Remove();
+            impact.Elements("DBInfos").Remove();
+            impact.Add(new XElement("DifferenceSummary", infos.Select(i => new XElement("Category", new XAttribute("type", (string)i.Element("Category")),
+                new XAttribute("count", i.Descendants("Item").Count(x => (string)x.Attribute("diff") == "true"))))), new XElement("DBInfos", infos));
+            return Sets(aSet);
+        }
     }
 }

@@ -138,7 +138,7 @@ namespace AIMEngine
                 case "AIMValidateSQL":
                     return Validate(Stored(request), aProgress);
                 case "AIMStartAnalysis":
-                    return Analyze(Stored(request), aProgress);
+                    return CompareDatabases(Analyze(Stored(request), aProgress), Stored(request));
                 case "AIMLoadImpactSQLDetail":
                     {
                         // The statements asked for, of the impact asked for.
