@@ -62,10 +62,10 @@ public class OracleSourceTests
         return reply;
     }
 
-    /// <summary>A new indexing analysis whose criteria (source connection aProfile) are saved, then collected.</summary>
-    static Set Collect(string aProfile, CollectCriteria aCriteria)
+    /// <summary>A new indexing analysis (or aSet) whose criteria (source connection aProfile) are saved, then collected.</summary>
+    static Set Collect(string aProfile, CollectCriteria aCriteria, Set aSet = null)
     {
-        Set set = Send("AIMNewSet", new Set { Name = "From " + aCriteria.Source, AnalyzeType = AnalyzeType.Indexing });
+        Set set = aSet ?? Send("AIMNewSet", new Set { Name = "From " + aCriteria.Source, AnalyzeType = AnalyzeType.Indexing });
         Set criteria = set.IDCopy();
         criteria.State = SetState.SetupCriteria;
         criteria.SourceConnectionProfile = criteria.ConnectionProfile = aProfile;
@@ -164,5 +164,27 @@ public class OracleSourceTests
         periods[1].Selected = true;
         criteria.SnapIDs = periods;
         Assert.Equal(new Dictionary<string, string> { { Clerks, "6" } }, Executions(Collect(profile, criteria)));
+    }
+
+    [Fact]
+    public void Compare_DB_costs_each_statement_on_both_databases_and_lists_their_differences()
+    {
+        string baseline = Database(out OracleConnection scott), target = Database(out OracleConnection other);
+        Run(other, "CREATE INDEX EMP_JOB_IX ON EMP(JOB); UPDATE \"V$PARAMETER\" SET VALUE = '50' WHERE NAME = 'optimizer_index_cost_adj'");
+        Run(scott, Clerks);
+        Run(scott, "SELECT ENAME FROM EMP WHERE EMPNO > 10");
+        Set set = Send("AIMNewSet", new Set { Name = "Compare", AnalyzeType = AnalyzeType.DatabaseVersion });
+        Set settings = set.IDCopy();
+        settings.ValidateSQLConnProfile = baseline;
+        settings.ComparedConnProfile = target;
+        Send("AIMAnalyzeSettings", settings);
+        Collect(baseline, new CollectCriteria { Source = CollectSource.SGA, SQLSchema = "SCOTT" }, set);
+        Impact impact = Send("AIMStartAnalysis", set.IDCopy()).Impacts[0];
+        // The statement on JOB reads the target's index (at its optimizer_index_cost_adj); the other is read in full on both.
+        WorkloadSQL clerks = impact.SQLs.Single(q => q.SQLText == Clerks);
+        Assert.Equal(AffectedSQLStatus.OK, clerks.AffectedSQLStatus);
+        Assert.Equal(0.4 * 0.5 * clerks.PlanCost, clerks.ImprovedPlanStat.GetFigure(Goal.Cost), 2);
+        Assert.Equal(AffectedSQLStatus.NoIndex, impact.SQLs.Single(q => q.SQLText != Clerks).AffectedSQLStatus);
+        Assert.Equal("Parameters 1 Database 1 Version 0", string.Join(" ", impact.DBDifferenceSummary.Select(c => c.Category + " " + c.Counter)));
     }
 }
