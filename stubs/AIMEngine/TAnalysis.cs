@@ -4,9 +4,9 @@
 // sent: the set's state and settings as the pages store them; the
 // statements of a scanned text or file; the SQL of a manual-input source; plan statistics and plan trees estimated from
 // each statement's text and the indexes its tables have in the validation database; and the impact of the analysis
-// settings (indexes added or dropped, changed numeric session
-// parameters, indexes a custom pre-script creates) on each statement's estimated cost. A command that needs an Oracle
-// database (AWR, SGA, PA sources, DDL, tablespaces) is answered with an error, as no database is reachable here.
+// settings (indexes added or dropped, changed numeric session parameters, indexes a custom pre-script creates) on each
+// statement's estimated cost. The commands that read the database (AWR, SGA, PA sources, DDL, tablespaces) are
+// TAnalysis.Oracle.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -191,7 +191,7 @@ namespace AIMEngine
                 case "AIMValidateSQL":
                     return Validate(Stored(request), aProgress);
                 case "AIMStartAnalysis":
-                    return Analyze(Stored(request), aProgress);
+                    return CompareDatabases(Analyze(Stored(request), aProgress), Stored(request));
                 case "AIMLoadImpactSQLDetail":
                     {
                         // The statements asked for, of the impact asked for.
@@ -214,6 +214,9 @@ namespace AIMEngine
                 case "AIMLoadImpactSQLIndex":
                 case "AIMLoadImpactDBDifference":
                     return Sets(Stored(request));
+                case "AIMGetSGAGraph": case "AIMGetAWRSummary": case "AIMGetDayWorkload": case "AIMGetCriteriaValueList": case "AIMGetCriteriaKeyValueList": case "AIMGetDDL":
+                case "AIMGetTablespaceList": case "AIMGetOutlineCategory": case "AIMNewIndex": case "AIMRemoveSQL": case "AIMResume": case "AIMRollback": case "AIMStopValidateSQL":
+                    return FromDatabase(aCommand, request, aProgress);
                 default:
                     return Error(aCommand + " needs an Oracle database, and none is reachable.");
             }
@@ -284,11 +287,13 @@ namespace AIMEngine
 
         /// <summary>A manual-input source gives its scanned statements as the set's SQL (sent as included, UIaction
         /// IncludeIgnoredSQL, with which the host stores them; no source information or keys from typed SQL), then their
-        /// plans; the other sources need a database.</summary>
+        /// plans; the database sources are collected by CollectFromDatabase.</summary>
         private static XElement Collect(XElement aSet, Action<XElement> aProgress)
         {
             XElement criteria = aSet.Element("CollectCriteria");
             string source = criteria == null ? "" : (string)criteria.Attribute("from");
+            if (source == "SGA" || source == "AWR" || source == "PA")
+                return CollectFromDatabase(aSet, aProgress);
             if (source != "Manual")
             {
                 aSet.SetElementValue("ErrorMessage", "Collecting from " + source + " needs an Oracle database, and none is reachable.");
