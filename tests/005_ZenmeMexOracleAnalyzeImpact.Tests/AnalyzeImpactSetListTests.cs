@@ -21,7 +21,11 @@ public partial class AnalyzeImpactJobTests
     public void J9a_An_index_dropped_and_one_added_are_both_in_the_result_the_dropped_one_with_its_statement_and_DROP_INDEX()
     {
         Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
-        Click(Page<ucAIMHomeMidUI>("ucAIMDesc"), "btnIdxImpact_Click");
+        // A user's click first takes the focus to the button (the criteria page's name box, focused in the test before, is
+        // validated for its own set), then runs its handler.
+        ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
+        OnUI(() => Field<Control>(vHome, "btnIdxImpact").Focus());
+        Click(vHome, "btnIdxImpact_Click");
         ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
         var vIndexPage = OnUI(() => Field<ucAIMAdviseIdxDetailsMidUI>(vAdvise, "ucAIMAdviseIdxDetailsMidUI1"));
         OnUI(() =>
