@@ -302,12 +302,12 @@ public class UIAJobTests
         Assert.Equal(vBefore.Name, vListed.Name);
         OnUI(() => { vHome.OpenSet(vListed); return 0; });
         Until(() => Current.ID == vBefore.ID && Current.State == SetState.GAPausedIndexes);
-        // Its Process page loads its statements and result; View result shows the indexes it kept.
+        // Its Process page loads its statements and result; View result shows the indexes it kept (K3: one).
         ucUIAAdvise vAdvise = Page<ucUIAAdvise>("ucUIAAdvise1");
         Until(() => vAdvise.Visible && vAdvise.btnStart.Enabled && vAdvise.btnResult.Enabled);
         OnUI(() => { vAdvise.btnResult.PerformClick(); return 0; });
         ucUIAGenDetailMidUI vResult = Page<ucUIAGenDetailMidUI>("ucUIAGenDetailMidUI1");
-        Until(() => vResult.Visible && Field<DevExpress.XtraGrid.GridControl>(vResult.IndexScript, "gridIndex").DataSource is System.Collections.ICollection c && c.Count == 2);
+        Until(() => vResult.Visible && Field<DevExpress.XtraGrid.GridControl>(vResult.IndexScript, "gridIndex").DataSource is System.Collections.ICollection c && c.Count == vBefore.Best.Indexes.Count);
     }
 }
 
