@@ -451,6 +451,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         break;
                     case CollectSource.PA:
                         CheckForPARep();
+                        if (IsPAValidated())
+                        {
+                            ucCriteriaPA1.GetInstanceFromEngine();
+                        }
                         defaultschema = TConnectionManager.GetCurrentSchema(GetSourceConnectionProfile());
                         this.cbbEdtSourceSchema.EditValue = defaultschema;
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
