@@ -1588,6 +1588,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 switch (aType)
                 {
                     case ChartDataMatchType.FilterMatchOnly:
+                    case ChartDataMatchType.Criteria:
                         this.ExecuteInController_Dispatcher(AIMCommand.GetDayWorkload, filteredChart);
                         return;
                     case ChartDataMatchType.TotalMatchOnly:
@@ -1597,6 +1598,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         }
                         return;
                     case ChartDataMatchType.AllMatch:
+                    case ChartDataMatchType.Both:
                         // The total query is skipped when its criteria equal the filtered ones. In
                         // that case the single filtered result is applied to both series by
                         // ReturnGetDayWorkload.
