@@ -1002,6 +1002,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.groupControlInput.Enabled = this.groupControlInput.Visible = FSource != CollectSource.Manual;
             this.ucManualInput1.Enabled = this.ucManualInput1.Visible = FSource == CollectSource.Manual;
             this.pnlCriteria.Visible = FSource != CollectSource.Manual;
+            // Mono's table lays hidden controls out too: the one shown takes the shared row, the other the row after the footer.
+            this.tlpCriteriaInput.SetRow(this.ucManualInput1, FSource == CollectSource.Manual ? 3 : 5);
+            this.tlpCriteriaInput.SetRow(this.pnlCriteria, FSource == CollectSource.Manual ? 5 : 3);
             switch (source)
             {
                 case CollectSource.AWR:
