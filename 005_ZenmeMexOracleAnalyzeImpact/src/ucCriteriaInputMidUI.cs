@@ -949,6 +949,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     break;
                 case CollectSource.PA:
                     ucCriteriaPA1.GrabInputValues(crit);
+                    crit.Date = GetCurrentDateEdit().DateTime;
                     crit.SnapIDs = this.ucCriteriaTimeChart1.GetData();
                     crit.SnapIDsTotal = this.ucCriteriaTimeChart1.GetTotalData();
                     break;
