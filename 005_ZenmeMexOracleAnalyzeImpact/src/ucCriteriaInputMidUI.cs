@@ -451,6 +451,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         break;
                     case CollectSource.PA:
                         CheckForPARep();
+                        if (IsPAValidated())
+                        {
+                            ucCriteriaPA1.GetInstanceFromEngine();
+                        }
                         defaultschema = TConnectionManager.GetCurrentSchema(GetSourceConnectionProfile());
                         this.cbbEdtSourceSchema.EditValue = defaultschema;
                         ucCriteriaTimeChart1.SetHasConnection(HasSourceConnection());
@@ -945,6 +949,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     break;
                 case CollectSource.PA:
                     ucCriteriaPA1.GrabInputValues(crit);
+                    crit.Date = GetCurrentDateEdit().DateTime;
                     crit.SnapIDs = this.ucCriteriaTimeChart1.GetData();
                     crit.SnapIDsTotal = this.ucCriteriaTimeChart1.GetTotalData();
                     break;
@@ -998,6 +1003,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.groupControlInput.Enabled = this.groupControlInput.Visible = FSource != CollectSource.Manual;
             this.ucManualInput1.Enabled = this.ucManualInput1.Visible = FSource == CollectSource.Manual;
             this.pnlCriteria.Visible = FSource != CollectSource.Manual;
+            // Mono's table lays hidden controls out too: the one shown takes the shared row, the other the row after the footer.
+            this.tlpCriteriaInput.SetRow(this.ucManualInput1, FSource == CollectSource.Manual ? 3 : 5);
+            this.tlpCriteriaInput.SetRow(this.pnlCriteria, FSource == CollectSource.Manual ? 5 : 3);
             switch (source)
             {
                 case CollectSource.AWR:
@@ -1584,6 +1592,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 switch (aType)
                 {
                     case ChartDataMatchType.FilterMatchOnly:
+                    case ChartDataMatchType.Criteria:
                         this.ExecuteInController_Dispatcher(AIMCommand.GetDayWorkload, filteredChart);
                         return;
                     case ChartDataMatchType.TotalMatchOnly:
@@ -1593,6 +1602,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         }
                         return;
                     case ChartDataMatchType.AllMatch:
+                    case ChartDataMatchType.Both:
                         // The total query is skipped when its criteria equal the filtered ones. In
                         // that case the single filtered result is applied to both series by
                         // ReturnGetDayWorkload.
