@@ -44,6 +44,10 @@ public partial class AnalyzeImpactJobTests
         }
         TParaBase.InitReg();
         TParaBase.ShowUserExperienceFeedbackOnNextStartup = "F";
+        // The module's data directory (where the engine keeps its analyses), empty for this run; the user's is put back after it.
+        string vDataDirectory = ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.CommonAnalyzerDataDirectory);
+        ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager.SetParameterValue(TParaBase.ParameterKey.CommonAnalyzerDataDirectory, Path.Combine(Path.GetTempPath(), "aim-data-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar);
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager.SetParameterValue(TParaBase.ParameterKey.CommonAnalyzerDataDirectory, vDataDirectory);
         typeof(TCommon).GetField("FProductIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.Drawing.SystemIcons.Application);
         Exception vError = null;
         Thread vUI = new Thread(() =>
