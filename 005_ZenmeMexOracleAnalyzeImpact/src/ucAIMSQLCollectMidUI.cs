@@ -165,6 +165,12 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                             Endisable();
                         }
                         break;
+                    case ControllerAction.UpdateSQLCounters:
+                        if (IsCurrent(set)) {
+                            CurrentSet.SQLCounters = set.SQLCounters;
+                            ConciseInvoke.Call(this.ucAIMSQLSummaryMidUI1.DisplaySQLWorkload);
+                        }
+                        break;
                 }
             } else if (aAction is UIToUI) {
                 switch ((UIToUI)aAction) {
@@ -697,7 +703,15 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                         foreach (string ID in YieldSQLIDsByScope(TActionScope.Selected)) {
                             aSet.SQLs.Add(new WorkloadSQL(ID));
                         }
-                        ExecuteInController(AIMCommand.RemoveSQL, aSet);
+                        // The rows whose statements the engine's answer no longer holds leave the grid.
+                        List<Set> removed = ExecuteInController(AIMCommand.RemoveSQL, aSet) as List<Set>;
+                        if (TCommon.HasElement(removed) && IsCurrent(removed[0]) && removed[0].SQLs != null) {
+                            foreach (WorkloadSQL sql in aSet.SQLs) {
+                                if (!removed[0].SQLs.ContainsKey(sql.ID)) CurrentSet.SQLs.Remove(sql);
+                            }
+                            RefreshForSQLsChange();
+                            LoadCurrentSQLDetail();
+                        }
                     }
                     break;
 
@@ -920,6 +934,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         }
 
         private void btnRefresh_Click(object sender, EventArgs e) {
+            // The page is loaded again from the engine's set, as when the analysis is opened.
+            CurrentSet.SQLs = null;
+            InvalidateContent();
+            LoadPageContent();
         }
 
         #region Special Operation - Method
