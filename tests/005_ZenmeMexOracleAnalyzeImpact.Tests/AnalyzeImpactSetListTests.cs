@@ -94,4 +94,19 @@ public partial class AnalyzeImpactJobTests
         Assert.Equal(Validation, Current.ValidateSQLConnProfile);
         Assert.True(OnUI(() => Form.Enabled));
     }
+
+    [Fact]
+    public void J9c_A_statement_removed_on_the_collect_page_leaves_its_grid_and_counts_at_once()
+    {
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        OnUI(() => Call(vCollect, "Navigate", AIMControl.Collect));
+        var vGrid = OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL"));
+        Until(() => vCollect.Visible && vGrid.RowCount == 2);
+        // The user picks J9a's statement on JOB, clicks Remove SQL and answers Yes.
+        OnUI(() => vGrid.FocusedRowHandle = Enumerable.Range(0, 2).Single(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLText.Contains("job")));
+        var vBox = Modal<ZenmeMex.MessageBox.frmMessageDialog>(() => Call(vCollect, "lnkRemoveSQL_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+        OnUI(() => ((IButtonControl)vBox.AcceptButton).PerformClick());
+        Until(() => vGrid.RowCount == 1 && Current.SQLCounters.UsedSQL == 1);
+        Assert.Contains("sal >", OnUI(() => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(0)).SQLText));
+    }
 }
