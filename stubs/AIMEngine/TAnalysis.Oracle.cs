@@ -273,10 +273,14 @@ namespace AIMEngine
                 return new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
                     new XAttribute("type", StatementType(s.Text)), new XElement("SQLText", s.Text), new XElement("SQLTextShort", s.Text.Length > 60 ? s.Text.Substring(0, 60) : s.Text),
                     new XElement("Schema", s.Schema),
-                    new XElement("SQLInfo", new[] { Tuple.Create("SQL ID", s.SqlID), Tuple.Create("Parsing Schema", s.Schema), Tuple.Create("Module", s.Module),
-                        Tuple.Create("Executions", f(g.Sum(q => q.Executions))), Tuple.Create("Buffer Gets", f(g.Sum(q => q.Gets))), Tuple.Create("Disk Reads", f(g.Sum(q => q.Reads))),
-                        Tuple.Create("CPU Time", f(g.Sum(q => q.Cpu))), Tuple.Create("Elapsed Time", f(g.Sum(q => q.Elapsed))) }
+                    new XElement("SQLInfo", new[] { Tuple.Create("SQL ID", s.SqlID), Tuple.Create("Parsing Schema", s.Schema), Tuple.Create("Module", s.Module) }
                         .Select(t => new XElement("Stat", new XAttribute("Name", t.Item1), t.Item2 ?? ""))),
+                    // The statistics as the collect page's statistics pane and columns read them: the whole collect's (Total).
+                    new XElement("TimeBasedActualStat", new XElement("Timeslot", new XAttribute("id", "Total"),
+                        new[] { Tuple.Create("Executions", g.Sum(q => q.Executions)), Tuple.Create("Buffer Gets", g.Sum(q => q.Gets)), Tuple.Create("Disk Reads", g.Sum(q => q.Reads)),
+                            Tuple.Create("CPU Time", g.Sum(q => q.Cpu)), Tuple.Create("Elapsed Time", g.Sum(q => q.Elapsed)) }
+                        .Select(t => new XElement("Stat", new XAttribute("Name", t.Item1), f(t.Item2))))),
+                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), f(g.Sum(q => q.Executions)))),
                     new XElement("SQLKey", new XElement("Stat", new XAttribute("Name", "SQL_ID"), s.SqlID)));
             })));
             Counters(aSet);

@@ -77,7 +77,7 @@ public class OracleSourceTests
     /// <summary>The statements of a collected set with their executions.</summary>
     static Dictionary<string, string> Executions(Set aSet)
     {
-        return aSet.SQLs.ToDictionary(q => q.SQLText, q => q.SQLInfoList["Executions"]);
+        return aSet.SQLs.ToDictionary(q => q.SQLText, q => q.ActualStatList.Total["Executions"].ToString());
     }
 
     static List<SnapshotStat> Snaps(string aReply)
