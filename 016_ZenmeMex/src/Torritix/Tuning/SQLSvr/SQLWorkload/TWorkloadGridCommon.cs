@@ -461,7 +461,8 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             /// <summary>
             /// Returns the caption for an attribute of the given source. The source values handled
             /// here are Profiler, PerformanceAnalysis, PlanCache, SQLScan and
-            /// SQLServer2005ExecutionStatistics; any other source returns an empty string.
+            /// SQLServer2005ExecutionStatistics, and the Oracle sources, whose names are their captions;
+            /// any other source returns an empty string.
             /// </summary>
             public string GetDisplayColName(CollectSource aSQLSource, string aAttrName)
             {
@@ -485,6 +486,13 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                         break;
                     case CollectSource.SSSoSSE:
                         displayColName = this.FSOSSESQLAndStatArr[aAttrName].DisplayName;
+                        break;
+                    case CollectSource.SGA:
+                    case CollectSource.SQLArea:
+                    case CollectSource.AWR:
+                    case CollectSource.PA:
+                        // The Oracle sources' statistics come named by their captions (ClassConsts).
+                        displayColName = aAttrName;
                         break;
                     default:
                         break;
