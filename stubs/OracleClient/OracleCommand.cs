@@ -1,6 +1,7 @@
 // Stand-in for the Oracle database server and its client, which can't be had here: System.Data.OracleClient's
 // OracleCommand. The SQL runs on the connection's SQLite file as it is (":name" bind variables are SQLite's too);
-// "CREATE USER name IDENTIFIED BY password" adds a user; "WHERE ROWNUM < n" at the end becomes SQLite's LIMIT; the
+// "CREATE USER name IDENTIFIED BY password" adds a user; DBMS_APPLICATION_INFO.SET_MODULE/SET_ACTION set the session's
+// module and action (the module starts as the client program); "WHERE ROWNUM < n" at the end becomes SQLite's LIMIT; the
 // statements run are kept in V$SQLAREA and AWR snapshots taken (see Workload); DBMS_METADATA.GET_DDL (see Metadata). Numbers come back as decimal, as Oracle
 // NUMBERs do.
 using System.Collections.Generic;
@@ -14,6 +15,7 @@ namespace System.Data.OracleClient
     public sealed class OracleCommand : IDisposable
     {
         private static readonly Regex CreateUser = new Regex(@"^\s*CREATE\s+USER\s+""?([A-Za-z][\w$#]*)""?\s+IDENTIFIED\s+BY\s+""?([^""\s;]+)""?\s*;?\s*$", RegexOptions.IgnoreCase);
+        private static readonly Regex AppInfo = new Regex(@"^\s*BEGIN\s+DBMS_APPLICATION_INFO\.SET_(MODULE|ACTION)\s*\(\s*(?:'([^']*)'|NULL)\s*(?:,\s*(?:'([^']*)'|NULL)\s*)?\)\s*;\s*END\s*;?\s*$", RegexOptions.IgnoreCase);
 
         private readonly OracleConnection FConnection;
 
@@ -34,6 +36,16 @@ namespace System.Data.OracleClient
 
         public int ExecuteNonQuery()
         {
+            Match info = AppInfo.Match(CommandText ?? "");
+            if (info.Success)
+            {
+                bool module = info.Groups[1].Value.ToUpperInvariant() == "MODULE";
+                if (module)
+                    Connection.Module = info.Groups[2].Success ? info.Groups[2].Value : null;
+                Group action = info.Groups[module ? 3 : 2];
+                Connection.Action = action.Success ? action.Value : null;
+                return 0;
+            }
             Match user = CreateUser.Match(CommandText ?? "");
             if (!user.Success)
                 return Run(command => command.ExecuteNonQuery(), n => n);
@@ -66,7 +78,7 @@ namespace System.Data.OracleClient
                 {
                     Stopwatch watch = Stopwatch.StartNew();
                     T result = aWork(command);
-                    Workload.Record(FConnection.Sqlite, sql, FConnection.User, aRows(result), watch);
+                    Workload.Record(FConnection, sql, aRows(result), watch);
                     return result;
                 }
                 catch (SqliteException e)

@@ -52,6 +52,9 @@ CREATE VIEW ALL_IND_COLUMNS AS SELECT a.OWNER AS INDEX_OWNER, a.INDEX_NAME, a.TA
         /// <summary>The session's user (upper case) while open.</summary>
         internal string User { get; private set; }
 
+        /// <summary>The session's module and action (DBMS_APPLICATION_INFO), kept in V$SQLAREA with the statements it parses.</summary>
+        internal string Module, Action;
+
         public ConnectionState State
         {
             get { return Sqlite == null ? ConnectionState.Closed : ConnectionState.Open; }
@@ -127,6 +130,7 @@ CREATE VIEW ALL_IND_COLUMNS AS SELECT a.OWNER AS INDEX_OWNER, a.INDEX_NAME, a.TA
             }
             Sqlite = sqlite;
             User = builder.UserID.ToUpperInvariant();
+            Module = AppDomain.CurrentDomain.FriendlyName;
         }
 
         public void Close()

@@ -1,7 +1,7 @@
 // Stand-in for the Oracle database server, which can't be had here: what it keeps of the SQL its clients run.
 // V$SQLAREA: one row per statement text (SQL_ID from its text) of each SELECT, INSERT, UPDATE, DELETE or MERGE that
-// names none of the stand-in's dictionary objects, with PARSING_SCHEMA_NAME the session user, MODULE the client
-// program, EXECUTIONS, BUFFER_GETS (per run, one per 100 rows of each table it names, at least one), DISK_READS (the
+// names none of the stand-in's dictionary objects, with PARSING_SCHEMA_NAME the session user, MODULE and ACTION the
+// session's (see OracleCommand), EXECUTIONS, BUFFER_GETS (per run, one per 100 rows of each table it names, at least one), DISK_READS (the
 // first run's gets), ROWS_PROCESSED, CPU_TIME and ELAPSED_TIME (microseconds measured), FIRST_LOAD_TIME and
 // LAST_ACTIVE_TIME. AWR: "BEGIN DBMS_WORKLOAD_REPOSITORY.CREATE_SNAPSHOT; END;" or
 // "SELECT DBMS_WORKLOAD_REPOSITORY.CREATE_SNAPSHOT FROM DUAL" (which answers the snapshot's id) adds a DBA_HIST_SNAPSHOT
@@ -72,7 +72,7 @@ INSERT OR IGNORE INTO DBA_TABLESPACES VALUES('SYSTEM', 8192, 'ONLINE', 'PERMANEN
         }
 
         /// <summary>Adds a run of the statement to V$SQLAREA (statements of the dictionary and other kinds are not kept).</summary>
-        internal static void Record(SqliteConnection aSqlite, string aSQL, string aUser, int aRows, Stopwatch aWatch)
+        internal static void Record(OracleConnection aConnection, string aSQL, int aRows, Stopwatch aWatch)
         {
             string verb = Regex.Match(aSQL ?? "", @"^\s*(\w+)").Groups[1].Value.ToUpperInvariant();
             int type = verb == "WITH" ? 3 : verb == "MERGE" ? 189 : Array.IndexOf(Commands, verb);
@@ -83,15 +83,15 @@ INSERT OR IGNORE INTO DBA_TABLESPACES VALUES('SYSTEM', 8192, 'ONLINE', 'PERMANEN
             foreach (string table in Regex.Matches(text, @"\b(?:FROM|JOIN|INTO|UPDATE)\s+""?(\w+)""?", RegexOptions.IgnoreCase).Cast<Match>().Select(m => m.Groups[1].Value.ToUpperInvariant()).Distinct())
                 try
                 {
-                    gets += 1 + Convert.ToInt64(Scalar(aSqlite, "SELECT COUNT(*) FROM \"" + table + "\"")) / 100;
+                    gets += 1 + Convert.ToInt64(Scalar(aConnection.Sqlite, "SELECT COUNT(*) FROM \"" + table + "\"")) / 100;
                 }
                 catch (SqliteException)
                 {
                 }
             long micro = aWatch.ElapsedTicks * 1000000 / Stopwatch.Frequency;
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            Execute(aSqlite, @"INSERT OR IGNORE INTO ""V$SQLAREA"" VALUES(:id, SUBSTR(:text, 1, 1000), :text, :user, :module, NULL, :type, 0, 0, :gets, 0, 0, 0, :now, :now)", id, text, aUser, AppDomain.CurrentDomain.FriendlyName, type, gets, now);
-            Execute(aSqlite, @"UPDATE ""V$SQLAREA"" SET EXECUTIONS = EXECUTIONS + 1, BUFFER_GETS = BUFFER_GETS + :gets, ROWS_PROCESSED = ROWS_PROCESSED + :rows,
+            Execute(aConnection.Sqlite, @"INSERT OR IGNORE INTO ""V$SQLAREA"" VALUES(:id, SUBSTR(:text, 1, 1000), :text, :user, :module, :action, :type, 0, 0, :gets, 0, 0, 0, :now, :now)", id, text, aConnection.User, aConnection.Module, aConnection.Action, type, gets, now);
+            Execute(aConnection.Sqlite, @"UPDATE ""V$SQLAREA"" SET EXECUTIONS = EXECUTIONS + 1, BUFFER_GETS = BUFFER_GETS + :gets, ROWS_PROCESSED = ROWS_PROCESSED + :rows,
   CPU_TIME = CPU_TIME + :micro, ELAPSED_TIME = ELAPSED_TIME + :micro, LAST_ACTIVE_TIME = :now WHERE SQL_ID = :id", gets, Math.Max(aRows, 0), micro, now, id);
         }
 
