@@ -13,8 +13,7 @@ namespace ZenmeMex.Oracle.SQLWorkload
     public class ucCriteriaAWR : BaseXtraUserControl
     {
         private readonly DateEdit FDate = new DateEdit { Dock = DockStyle.Fill, EditValue = DateTime.Today };
-        private readonly ComboBoxEdit FSchema = new ComboBoxEdit { Dock = DockStyle.Fill };
-        private readonly ComboBox FModule = new ComboBox { Dock = DockStyle.Fill }, FAction = new ComboBox { Dock = DockStyle.Fill };
+        private readonly ComboBoxEdit FSchema = new ComboBoxEdit { Dock = DockStyle.Fill }, FModule = new ComboBoxEdit { Dock = DockStyle.Fill }, FAction = new ComboBoxEdit { Dock = DockStyle.Fill };
         private bool FPopulating;
 
         public event EventHandler OnDateChanged;
@@ -35,19 +34,19 @@ namespace ZenmeMex.Oracle.SQLWorkload
             FDate.EditValueChanged += (s, e) => { if (!FPopulating) OnDateChanged?.Invoke(this, EventArgs.Empty); };
             FSchema.QueryPopUp += (s, e) => { List<string> values = OnGetSchema == null ? null : OnGetSchema("SCHEMA"); if (values != null) { FSchema.Properties.Items.Clear(); FSchema.Properties.Items.AddRange(values.ToArray()); } };
             FSchema.EditValueChanged += (s, e) => { if (!FPopulating) OnDropDownEditValueChanged?.Invoke(ChartDataMatchType.Criteria); };
-            FModule.DropDown += (s, e) => Fill(FModule, OnGetDBValuesArgument, "AWRModule");
-            FAction.DropDown += (s, e) => Fill(FAction, OnGetDBValuesArgument, "AWRAction");
-            foreach (ComboBox combo in new[] { FModule, FAction })
-                combo.TextChanged += (s, e) => { if (!FPopulating) OnDropDownEditValueChanged?.Invoke(ChartDataMatchType.Criteria); };
+            FModule.QueryPopUp += (s, e) => Fill(FModule, OnGetDBValuesArgument, "AWRModule");
+            FAction.QueryPopUp += (s, e) => Fill(FAction, OnGetDBValuesArgument, "AWRAction");
+            foreach (ComboBoxEdit combo in new[] { FModule, FAction })
+                combo.EditValueChanged += (s, e) => { if (!FPopulating) OnDropDownEditValueChanged?.Invoke(ChartDataMatchType.Criteria); };
         }
 
-        private static void Fill(ComboBox aCombo, CriteriaUtil.GetDBValuesArgumentHandler aSource, string aArg)
+        private static void Fill(ComboBoxEdit aCombo, CriteriaUtil.GetDBValuesArgumentHandler aSource, string aArg)
         {
             List<string> values = aSource == null ? null : aSource(aArg);
             if (values == null)
                 return;
-            aCombo.Items.Clear();
-            aCombo.Items.AddRange(values.ToArray());
+            aCombo.Properties.Items.Clear();
+            aCombo.Properties.Items.AddRange(values.ToArray());
         }
 
         public DateEdit Date { get { return FDate; } }
@@ -64,8 +63,8 @@ namespace ZenmeMex.Oracle.SQLWorkload
             FPopulating = true;
             FDate.EditValue = aDate == default(DateTime) ? DateTime.Today : aDate;
             FSchema.EditValue = aSchema;
-            FAction.Text = aAction ?? "";
-            FModule.Text = aModule ?? "";
+            FAction.EditValue = aAction;
+            FModule.EditValue = aModule;
             FPopulating = false;
         }
 
