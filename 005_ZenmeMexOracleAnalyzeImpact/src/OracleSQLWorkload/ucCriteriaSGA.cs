@@ -32,7 +32,9 @@ namespace ZenmeMex.Oracle.SQLWorkload
         {
             aTable.Controls.Add(new Label { Text = aLabel, AutoSize = true });
             aTable.Controls.Add(aCombo);
-            aCombo.Enter += (s, e) => OnSGAValueQuery?.Invoke(aLevel, aCombo.Text);
+            // Charted once the click that entered the box is done (Mono captures the mouse for the box after Enter; a chart
+            // loaded inside Enter let the release pass first, and the box kept the mouse and took the next click on the chart).
+            aCombo.Enter += (s, e) => BeginInvoke(new MethodInvoker(() => OnSGAValueQuery?.Invoke(aLevel, aCombo.Text)));
         }
 
         public string Schema { get { return Value(FSchema); } set { FSchema.Text = value ?? ""; } }
