@@ -354,11 +354,14 @@ namespace AIMEngine
                 return aAnswer;
             TDatabase before = ReadDatabase(baseline), after = ReadDatabase(target);
             int structure = 0, costOnly = 0;
+            double allBefore = 0, allAfter = 0;
             foreach (XElement sql in impact.Elements("SQLs").Elements("SQL"))
             {
                 string text = (string)sql.Element("SQLText") ?? "";
                 List<TIndex> usedBefore = new List<TIndex>(), usedAfter = new List<TIndex>();
                 double old = Cost(text, before, usedBefore), now = Cost(text, after, usedAfter);
+                allBefore += old;
+                allAfter += now;
                 string status = !usedBefore.Select(i => i.Name).SequenceEqual(usedAfter.Select(i => i.Name)) ? "OK" : Math.Abs(now - old) > 0.005 ? "CostChangeOnly" : "NoIndex";
                 structure += status == "OK" ? 1 : 0;
                 costOnly += status == "CostChangeOnly" ? 1 : 0;
@@ -367,6 +370,7 @@ namespace AIMEngine
                 sql.Add(Stat("PlanStat", old), ChartStat("ImprovedPlanStat", old, now), Plan("Plan", text, old, usedBefore), Plan("ImprovedPlan", text, now, usedAfter),
                     new XElement("Indexes", usedAfter.Select(i => new XElement("Index", new XAttribute("id", i.Name)))));
             }
+            impact.Element("StructureData").ReplaceWith(new XElement("StructureData", new XElement("TimeBasedCharts", new XElement("Timeslot", new XAttribute("id", "Total"), ChartStat("Total", allBefore, allAfter).Elements()))));
             XElement summary = impact.Element("ImpactSummary");
             int analyzed = (int)summary.Element("SQL").Attribute("AnalyzedAll");
             summary.Element("PlanChange").SetAttributeValue("Structure", structure);

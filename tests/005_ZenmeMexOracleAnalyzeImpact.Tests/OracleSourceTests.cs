@@ -185,6 +185,8 @@ public class OracleSourceTests
         Assert.Equal(AffectedSQLStatus.OK, clerks.AffectedSQLStatus);
         Assert.Equal(0.4 * 0.5 * clerks.PlanCost, clerks.ImprovedPlanStat.GetFigure(Goal.Cost), 2);
         Assert.Equal(AffectedSQLStatus.NoIndex, impact.SQLs.Single(q => q.SQLText != Clerks).AffectedSQLStatus);
+        // The summary's chart totals the statements' costs on the target.
+        Assert.Equal(impact.SQLs.Sum(q => q.ImprovedPlanStat.GetFigure(Goal.Cost)), impact.Stat.Total.GetFigure(Goal.Cost), 2);
         Assert.Equal("Parameters 1 Database 1 Version 0", string.Join(" ", impact.DBDifferenceSummary.Select(c => c.Category + " " + c.Counter)));
     }
 }
