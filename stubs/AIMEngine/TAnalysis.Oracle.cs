@@ -218,8 +218,13 @@ namespace AIMEngine
                 case "AIMResume":
                     return Validate(Stored(aRequest), aProgress);
                 case "AIMStopValidateSQL":
-                    // Validation runs to its end within its command: there is nothing left to stop.
-                    return Sets(Stored(aRequest));
+                    {
+                        // Validation runs to its end within its command; a set left filling plans is paused, as the collect page reads a stop.
+                        XElement stored = Stored(aRequest);
+                        if ((string)stored.Attribute("status") == "SCFillingPlan" || (string)stored.Attribute("status") == "SCPausingPlan")
+                            stored.SetAttributeValue("status", "SCPausedPlan");
+                        return Sets(stored);
+                    }
                 case "AIMRollback":
                     {
                         // The analysis changes no database, so nothing is left to undo.
