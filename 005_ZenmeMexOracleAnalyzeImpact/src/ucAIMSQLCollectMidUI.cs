@@ -177,6 +177,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                     case UIToUI.Collect:
                         Action(Actions.Collect, aObject);
                         break;
+                    case UIToUI.CollectMoreSQL:
+                        Action(Actions.CollectMoreSQL, aObject);
+                        break;
                     case UIToUI.ResetCollect:
                         Action(Actions.ResetCollect, aObject);
                         break;
