@@ -109,4 +109,47 @@ public partial class AnalyzeImpactJobTests
         Until(() => vGrid.RowCount == 1 && Current.SQLCounters.UsedSQL == 1);
         Assert.Contains("sal >", OnUI(() => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(0)).SQLText));
     }
+
+    [Fact]
+    public void J9d_SQL_added_on_the_collect_page_joins_its_grid_with_its_plan_and_the_counts_follow()
+    {
+        Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
+        ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
+        OnUI(() => Field<Control>(vHome, "btnIdxImpact").Focus());
+        Click(vHome, "btnIdxImpact_Click");
+        ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
+        var vIndexPage = OnUI(() => Field<ucAIMAdviseIdxDetailsMidUI>(vAdvise, "ucAIMAdviseIdxDetailsMidUI1"));
+        OnUI(() =>
+        {
+            var vChooser = Field<ZenmeMex.Oracle.Common.ucChooseConnection>(vIndexPage, "FConnection");
+            vChooser.lkpConnection.EditValue = vChooser.EnsureMatch(Validation);
+            Field<DataGridView>(vIndexPage, "FGrid").Rows.Add("Add", "SCOTT", "EMP", "EMP_JOB_IX", "JOB");
+        });
+        Until(() => Current.AvailableIndex != null && Current.AvailableIndex.Count == 1 && Field<Control>(vAdvise, "btnSQL").Enabled);
+        Click(vAdvise, "btnSQL_Click");
+        Until(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Visible);
+        OnUI(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Controls.Find("btnManual", true).OfType<Button>().Single().PerformClick());
+        ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
+        ucManualInputMidUI vManual = OnUI(() => Field<ucManualInputMidUI>(vCriteria, "ucManualInput1"));
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        var vGrid = OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL"));
+        // A first collection of one statement, then the collect page's Add SQL with another.
+        foreach (string vSQL in new[] { "SELECT ename FROM emp WHERE job = 'CLERK'", "UPDATE emp SET sal = 900 WHERE empno = 7369" })
+        {
+            if (vSQL.StartsWith("UPDATE"))
+                OnUI(() => Call(vCollect, "lnkAddSQL_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+            Until(() => vCriteria.Visible && vManual.Visible);
+            OnUI(() => Clipboard.SetText(vSQL));
+            ScanThrough(() => Call(vManual, "ucManualInputUI1_OnClickPasteFromClipboard", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+            Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
+            Click(vCriteria, "btnCollect_Click");
+            Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Enumerable.Range(0, vGrid.RowCount).Any(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLTextShort == vSQL));
+        }
+        // The added statement is in the grid and shows its text and plan, the counts are the grid's, and each used statement's box under Include is ticked.
+        Until(() => Current.SQLCounters.UsedSQL == vGrid.RowCount);
+        OnUI(() => vGrid.FocusedRowHandle = Enumerable.Range(0, vGrid.RowCount).Single(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLTextShort.StartsWith("UPDATE")));
+        Until(() => Field<SQLTextEditorCtrl>(vCollect, "sqlTextEditorCtrl1").syeSQLText.Text.StartsWith("UPDATE") && Field<ucExplainPlan>(vCollect, "ucExplainPlan1_ParsedPlan").Xml.Contains("UPDATE STATEMENT"));
+        var vInclude = OnUI(() => vGrid.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single(c => c.Caption == "Include"));
+        Assert.All(OnUI(() => Enumerable.Range(0, vGrid.RowCount).Select(r => vGrid.GetRowCellValue(r, vInclude)).ToList()), v => Assert.Equal(true, v));
+    }
 }
