@@ -236,13 +236,25 @@ namespace AIMEngine
             return Error(aCommand + " is not a command of this engine.");
         }
 
+        /// <summary>The set's statements a collection keeps (all when it collects more, else none), taken out of the set.</summary>
+        private static List<XElement> Kept(XElement aSet, bool aMore)
+        {
+            List<XElement> kept = aMore ? aSet.Elements("SQLs").Elements("SQL").ToList() : new List<XElement>();
+            aSet.Elements("SQLs").Remove();
+            return kept;
+        }
+
+        /// <summary>The id after the highest of the kept statements.</summary>
+        private static int Next(List<XElement> aKept) => aKept.Count == 0 ? 0 : aKept.Max(s => (int)s.Attribute("id")) + 1;
+
         /// <summary>The set's counters from its statements.</summary>
         private static void Counters(XElement aSet)
         {
-            List<XElement> sqls = aSet.Elements("SQLs").Elements("SQL").ToList();
+            List<XElement> all = aSet.Elements("SQLs").Elements("SQL").ToList();
+            List<XElement> sqls = all.Where(s => !string.Equals((string)s.Attribute("userignored"), "True", StringComparison.OrdinalIgnoreCase)).ToList();
             Func<string, int> count = t => sqls.Count(s => (string)s.Attribute("type") == t);
             aSet.Elements("SQLCounters").Remove();
-            aSet.Add(new XElement("SQLCounters", new XElement("All", sqls.Count), new XElement("UsedAll", sqls.Count), new XElement("Ignored", 0),
+            aSet.Add(new XElement("SQLCounters", new XElement("All", all.Count), new XElement("UsedAll", sqls.Count), new XElement("Ignored", all.Count - sqls.Count),
                 new XElement("UsedSelect", count("Select")), new XElement("UsedInsert", count("Insert")), new XElement("UsedUpdate", count("Update")),
                 new XElement("UsedDelete", count("Delete")), new XElement("UsedMerge", count("Merge"))));
         }
@@ -251,7 +263,7 @@ namespace AIMEngine
         /// Collects the statements the criteria pick from the SGA, from the AWR snapshots or PA periods picked (enabled
         /// in SnapIds), each once with its statistics summed, then goes on to their plans as the manual collect does.
         /// </summary>
-        private static XElement CollectFromDatabase(XElement aSet, Action<XElement> aProgress)
+        private static XElement CollectFromDatabase(XElement aSet, Action<XElement> aProgress, bool aMore)
         {
             XElement criteria = aSet.Element("CollectCriteria");
             string source = (string)criteria.Attribute("from") == "PA" ? "PA" : (string)criteria.Attribute("from") == "AWR" ? "AWR" : "SGA";
@@ -271,9 +283,10 @@ namespace AIMEngine
                 return Sets(aSet);
             }
             Func<double, string> f = d => d.ToString("0.##", CultureInfo.InvariantCulture);
-            aSet.Elements("SQLs").Remove();
-            aSet.Add(new XElement("SQLs", sqls.GroupBy(s => s.SqlID).Select((g, i) =>
+            List<XElement> kept = Kept(aSet, aMore);
+            aSet.Add(new XElement("SQLs", kept, sqls.GroupBy(s => s.SqlID).Select((g, n) =>
             {
+                int i = Next(kept) + n;
                 TWorkloadSQL s = g.First();
                 return new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
                     new XAttribute("type", StatementType(s.Text)), new XElement("SQLText", s.Text), new XElement("SQLTextShort", s.Text.Length > 60 ? s.Text.Substring(0, 60) : s.Text),

@@ -156,10 +156,19 @@ namespace AIMEngine
                 case "AIMModifySetName":
                 case "AIMModifyCollectCrit":
                 case "AIMAnalyzeSettings":
-                case "AIMSetSQLIgnore":
                     {
                         XElement stored = Stored(request);
                         Merge(stored, request);
+                        return Sets(stored);
+                    }
+                case "AIMSetSQLIgnore":
+                    {
+                        // The statements sent are marked (or unmarked) ignored by the user; the others stay as they are.
+                        XElement stored = Stored(request);
+                        HashSet<string> ids = new HashSet<string>(request.Elements("SQLs").Elements("SQL").Select(q => (string)q.Attribute("id")));
+                        foreach (XElement sql in stored.Elements("SQLs").Elements("SQL").Where(q => ids.Contains((string)q.Attribute("id"))))
+                            sql.SetAttributeValue("userignored", (string)request.Element("UserIgnored"));
+                        Counters(stored);
                         return Sets(stored);
                     }
                 case "AIMResetAnalyze":
@@ -187,7 +196,7 @@ namespace AIMEngine
                     }
                 case "AIMStartCollect":
                 case "AIMCollectMoreSQL":
-                    return Collect(Stored(request), aProgress);
+                    return Collect(Stored(request), aProgress, aCommand == "AIMCollectMoreSQL");
                 case "AIMValidateSQL":
                     return Validate(Stored(request), aProgress);
                 case "AIMStartAnalysis":
@@ -288,12 +297,12 @@ namespace AIMEngine
         /// <summary>A manual-input source gives its scanned statements as the set's SQL (sent as included, UIaction
         /// IncludeIgnoredSQL, with which the host stores them; no source information or keys from typed SQL), then their
         /// plans; the database sources are collected by CollectFromDatabase.</summary>
-        private static XElement Collect(XElement aSet, Action<XElement> aProgress)
+        private static XElement Collect(XElement aSet, Action<XElement> aProgress, bool aMore)
         {
             XElement criteria = aSet.Element("CollectCriteria");
             string source = criteria == null ? "" : (string)criteria.Attribute("from");
             if (source == "SGA" || source == "AWR" || source == "PA")
-                return CollectFromDatabase(aSet, aProgress);
+                return CollectFromDatabase(aSet, aProgress, aMore);
             if (source != "Manual")
             {
                 aSet.SetElementValue("ErrorMessage", "Collecting from " + source + " needs an Oracle database, and none is reachable.");
@@ -306,9 +315,10 @@ namespace AIMEngine
             aSet.Elements("ErrorMessage").Remove();
             SetState(aSet, "SCFillingSQL", aProgress);
             List<XElement> scanned = criteria.Descendants("ScannedSQL").ToList();
-            aSet.Elements("SQLs").Remove();
-            aSet.Add(new XElement("SQLs", scanned.Select((s, i) =>
+            List<XElement> kept = Kept(aSet, aMore);
+            aSet.Add(new XElement("SQLs", kept, scanned.Select((s, n) =>
             {
+                int i = Next(kept) + n;
                 string text = Value(s.Element("SQLText")) ?? "";
                 return new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()),
                     new XAttribute("UIaction", "IncludeIgnoredSQL"), new XAttribute("type", StatementType(text)), new XElement("SQLText", text), new XElement("SQLTextShort", text.Length > 60 ? text.Substring(0, 60) : text),
@@ -317,7 +327,7 @@ namespace AIMEngine
             Dictionary<string, int> counts = aSet.Element("SQLs").Elements().GroupBy(s => (string)s.Attribute("type")).ToDictionary(g => g.Key, g => g.Count());
             Func<string, string> count = t => (counts.ContainsKey(t) ? counts[t] : 0).ToString();
             aSet.Elements("SQLCounters").Remove();
-            aSet.Add(new XElement("SQLCounters", new XElement("All", scanned.Count), new XElement("UsedAll", scanned.Count), new XElement("Ignored", 0),
+            aSet.Add(new XElement("SQLCounters", new XElement("All", counts.Values.Sum()), new XElement("UsedAll", counts.Values.Sum()), new XElement("Ignored", 0),
                 new XElement("UsedSelect", count("Select")), new XElement("UsedInsert", count("Insert")), new XElement("UsedUpdate", count("Update")),
                 new XElement("UsedDelete", count("Delete")), new XElement("UsedMerge", count("Merge"))));
             SetState(aSet, "SCSQLFilled", aProgress);
@@ -486,7 +496,8 @@ namespace AIMEngine
             int structure = 0, costOnly = 0, analyzed = 0;
             HashSet<string> usedIndexes = new HashSet<string>();
             Dictionary<TIndex, List<string>> sqlsOfIndex = indexes.ToDictionary(i => i, i => new List<string>());
-            foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL"))
+            // The statements the user ignored are left out.
+            foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL").Where(q => !string.Equals((string)q.Attribute("userignored"), "True", StringComparison.OrdinalIgnoreCase)))
             {
                 string text = (string)sql.Element("SQLText") ?? "";
                 List<string> tables = Tables(text);

@@ -145,8 +145,8 @@ public partial class AnalyzeImpactJobTests
             Click(vCriteria, "btnCollect_Click");
             Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Enumerable.Range(0, vGrid.RowCount).Any(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLTextShort == vSQL));
         }
-        // The added statement is in the grid and shows its text and plan, the counts are the grid's, and each used statement's box under Include is ticked.
-        Until(() => Current.SQLCounters.UsedSQL == vGrid.RowCount);
+        // The added statement joins the first in the grid and shows its text and plan, the counts are the grid's, and each used statement's box under Include is ticked.
+        Until(() => vGrid.RowCount == 2 && Current.SQLCounters.UsedSQL == 2);
         OnUI(() => vGrid.FocusedRowHandle = Enumerable.Range(0, vGrid.RowCount).Single(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLTextShort.StartsWith("UPDATE")));
         Until(() => Field<SQLTextEditorCtrl>(vCollect, "sqlTextEditorCtrl1").syeSQLText.Text.StartsWith("UPDATE") && Field<ucExplainPlan>(vCollect, "ucExplainPlan1_ParsedPlan").Xml.Contains("UPDATE STATEMENT"));
         var vInclude = OnUI(() => vGrid.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single(c => c.Caption == "Include"));
