@@ -28,7 +28,7 @@ namespace DevExpress.XtraTab
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event EventHandler CloseButtonClick;
 
-        public XtraTabControl() { TabPages = new XtraTabPageCollection(this); Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+        public XtraTabControl() { TabPages = new XtraTabPageCollection(this); Appearance.Changed += (s, e) => Appearance.ApplyTo(this); FitHeaderHeight(); }
 
         public new XtraTabPageCollection TabPages { get; private set; }
         public PageAppearance AppearancePage { get; } = new PageAppearance();
@@ -72,9 +72,14 @@ namespace DevExpress.XtraTab
             {
                 FShowTabHeader = value;
                 if (value == DefaultBoolean.False) { base.Appearance = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; }
-                else { base.Appearance = TabAppearance.Normal; SizeMode = TabSizeMode.Normal; ItemSize = Size.Empty; }
+                else { base.Appearance = TabAppearance.Normal; SizeMode = TabSizeMode.Normal; FitHeaderHeight(); }
             }
         }
+
+        // Mono sizes the headers by the first page's caption, so a blank one collapses them: they take the font's height.
+        private void FitHeaderHeight() { if (FShowTabHeader != DefaultBoolean.False) ItemSize = new Size(0, TextRenderer.MeasureText("a", Font).Height + Padding.Y * 2); }
+
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitHeaderHeight(); }
 
         public ClosePageButtonShowMode ClosePageButtonShowMode
         {
