@@ -2,6 +2,7 @@
 // editor drops down; picking a day closes it with that date (keeping the time of day).
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Popup
@@ -13,6 +14,10 @@ namespace DevExpress.XtraEditors.Popup
         public PopupDateEditForm(DateEdit ownerEdit) : base(ownerEdit)
         {
             Controls.Add(FCalendar);
+            // Mono draws day names and days in cells of the font's height with LineLimit, and lays a line out a pixel
+            // taller, so it drew none of them.
+            var lFormat = typeof(MonthCalendar).GetField("centered_format", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(FCalendar) as StringFormat;
+            if (lFormat != null) lFormat.FormatFlags &= ~StringFormatFlags.LineLimit;
             FCalendar.DateSelected += (s, e) => OwnerEdit.ClosePopupCore(PopupCloseMode.Normal);
         }
 
