@@ -81,6 +81,11 @@ namespace DevExpress.XtraTab
 
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitHeaderHeight(); }
 
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, Math.Max(width, MinimumSize.Width), Math.Max(height, MinimumSize.Height), specified);
+        }
+
         public ClosePageButtonShowMode ClosePageButtonShowMode
         {
             get { return FCloseMode; }
