@@ -112,6 +112,9 @@ namespace DevExpress.XtraEditors
             try { base.Text = text; } finally { FShowing = false; }
         }
 
+        // DevExpress asks CustomDisplayText again at each draw (e.g. a shortened name after a resize); a refresh does here.
+        public override void Refresh() { if (!Focused) ShowValue(); base.Refresh(); }
+
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
             EditValueChanging?.Invoke(this, e);
