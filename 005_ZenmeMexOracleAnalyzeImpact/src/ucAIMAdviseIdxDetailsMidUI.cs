@@ -30,7 +30,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             FGrid.DefaultValuesNeeded += (s, e) => e.Row.Cells["Action"].Value = "Add";
             FGrid.CellValueChanged += (s, e) => { if (!FLoading) SendIndexes(); };
             FGrid.RowsAdded += (s, e) => { if (!FLoading) SendIndexes(); };
-            FGrid.RowsRemoved += (s, e) => { if (!FLoading) SendIndexes(); };
+            // Not the removal of the new row (the last): Mono removes and re-adds it when the grid's handle is made, the last
+            // index row then reading as the new row.
+            FGrid.RowsRemoved += (s, e) => { if (!FLoading && e.RowIndex < FGrid.Rows.Count) SendIndexes(); };
             FConnection.OnSelectedGroupChanged += () => { if (!FLoading) UseConnection(); };
             FSchema.EditValueChanged += (s, e) => { if (!FLoading) SendIndexes(); };
             // As the script page's schema list: the chosen connection's schemas, else the default entry alone.
