@@ -152,4 +152,16 @@ public partial class AnalyzeImpactJobTests
         var vInclude = OnUI(() => vGrid.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single(c => c.Caption == "Include"));
         Assert.All(OnUI(() => Enumerable.Range(0, vGrid.RowCount).Select(r => vGrid.GetRowCellValue(r, vInclude)).ToList()), v => Assert.Equal(true, v));
     }
+
+    [Fact]
+    public void J9e_The_index_page_keeps_every_index_of_its_analysis_when_its_grid_is_made_after_it_was_filled()
+    {
+        // J9d's analysis (one index added) on its index page, as the set strip's first tab shows it.
+        DataGridView vGrid = OnUI(() => Field<DataGridView>(Field<ucAIMAdviseIdxDetailsMidUI>(Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI"), "ucAIMAdviseIdxDetailsMidUI1"), "FGrid"));
+        OnUI(() => Call(Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI"), "Navigate", AIMControl.Process));
+        Until(() => vGrid.Visible && vGrid.Rows.Count == 2);
+        // Its handle made again, as when the page is first shown after being filled: Mono removes and re-adds the new row.
+        OnUI(() => Call(vGrid, "RecreateHandle"));
+        Assert.Equal(new[] { "EMP_JOB_IX" }, Current.AvailableIndex.Select(i => i.Name).ToArray());
+    }
 }
