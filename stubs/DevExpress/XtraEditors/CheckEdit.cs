@@ -58,8 +58,16 @@ namespace DevExpress.XtraEditors
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); base.Text = FProperties.Caption; }
 
+        /// <summary>Takes a grid cell's value as an in-place editor does: no changed event.</summary>
+        internal void LoadValue(object value) { FLoading = true; try { EditValue = value; } finally { FLoading = false; } }
+        private bool FLoading;
+
+        /// <summary>A click on the in-place editor's cell.</summary>
+        internal void Toggle() { OnClick(EventArgs.Empty); }
+
         protected override void OnCheckedChanged(EventArgs e)
         {
+            if (FLoading) return;
             base.OnCheckedChanged(e);
             // Check edits sharing a RadioGroupIndex under one parent are exclusive.
             if (Checked && FProperties.RadioGroupIndex >= 0 && Parent != null)

@@ -560,7 +560,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private static void SetEditorValue(Control editor, object value)
         {
-            if (editor is IEditValue ev) ev.EditValue = value;
+            if (editor is CheckEdit ce) ce.LoadValue(value);
+            else if (editor is IEditValue ev) ev.EditValue = value;
             else editor.Text = value == null ? string.Empty : value.ToString();
         }
 

@@ -1,12 +1,13 @@
 // Stand-in for DevExpress.XtraGrid.Views.Grid.Handler.GridHandler (DevExpress, not served): a grid view's input: a
 // header click sorts, a row click focuses (Ctrl toggles and Shift extends a multi-selection), a click on the focused
-// cell opens its editor (a check box cell toggles), a cell's repository item hears the mouse from an editor of the cell,
+// cell opens its editor (a check box cell, focused or not, toggles in its editor), a cell's repository item hears the mouse from an editor of the cell,
 // a right click opens the context menu, keys move the focus.
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base.Handler;
@@ -72,11 +73,16 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
             {
                 v.RaiseCellMouseEvent(hi.RowHandle, hi.Column, e, false);
                 v.RaiseRowCellClick(new RowCellClickEventArgs(e, hi.RowHandle, hi.Column, v.GetRowCellValue(hi.RowHandle, hi.Column)));
-                if (hi.RowHandle == FDownRow && hi.Column == FDownColumn && v.Editable && hi.Column.OptionsColumn.AllowEdit && !hi.Column.OptionsColumn.ReadOnly)
+                bool check = v.GetRowCellRepositoryItem(hi.RowHandle, hi.Column) is RepositoryItemCheckEdit;
+                if (check ? hi.RowHandle == v.FocusedRowHandle && hi.Column == v.FocusedColumn : hi.RowHandle == FDownRow && hi.Column == FDownColumn)
                 {
-                    if (v.GetRowCellRepositoryItem(hi.RowHandle, hi.Column) is RepositoryItemCheckEdit check)
-                        v.SetRowCellValue(hi.RowHandle, hi.Column, check.Toggle(v.GetRowCellValue(hi.RowHandle, hi.Column)));
-                    else v.ShowEditor();
+                    v.ShowEditor();
+                    if (check && v.ActiveEditor is CheckEdit ce)
+                    {
+                        ce.Toggle();
+                        v.CloseEditor();
+                        if (v.GridControl.FindForm()?.ContainsFocus == false) v.GridControl.Focus();
+                    }
                 }
             }
             v.RaiseRowClick(new RowClickEventArgs(e, hi.RowHandle));
