@@ -288,7 +288,7 @@ namespace AIMEngine
             {
                 int i = Next(kept) + n;
                 TWorkloadSQL s = g.First();
-                return new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
+                return new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("userignored", "False"), new XAttribute("UIaction", "IncludeIgnoredSQL"),
                     new XAttribute("type", StatementType(s.Text)), new XElement("SQLText", s.Text), new XElement("SQLTextShort", s.Text.Length > 60 ? s.Text.Substring(0, 60) : s.Text),
                     new XElement("Schema", s.Schema),
                     new XElement("SQLInfo", new[] { Tuple.Create("SQL ID", s.SqlID), Tuple.Create("Parsing Schema", s.Schema), Tuple.Create("Module", s.Module) }

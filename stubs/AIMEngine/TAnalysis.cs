@@ -321,7 +321,7 @@ namespace AIMEngine
                 int i = Next(kept) + n;
                 string text = Value(s.Element("SQLText")) ?? "";
                 return new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()),
-                    new XAttribute("UIaction", "IncludeIgnoredSQL"), new XAttribute("type", StatementType(text)), new XElement("SQLText", text), new XElement("SQLTextShort", text.Length > 60 ? text.Substring(0, 60) : text),
+                    new XAttribute("userignored", "False"), new XAttribute("UIaction", "IncludeIgnoredSQL"), new XAttribute("type", StatementType(text)), new XElement("SQLText", text), new XElement("SQLTextShort", text.Length > 60 ? text.Substring(0, 60) : text),
                     new XElement("SQLInfo"), new XElement("SQLKey"));
             })));
             Dictionary<string, int> counts = aSet.Element("SQLs").Elements().GroupBy(s => (string)s.Attribute("type")).ToDictionary(g => g.Key, g => g.Count());
