@@ -296,7 +296,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                                 else if (reader.Name == "userignored")
                                 {
                                     bool b;
-                                    outSQL.UserIgnore = TOracleCommon.VagueParseBool(reader.Value, out b) ? UserIgnore.IgnoreByUser : UserIgnore.None;
+                                    outSQL.UserIgnore = TOracleCommon.VagueParseBool(reader.Value, out b) ? UserIgnore.IgnoreByUser : UserIgnore.InUse;
                                 }
                                 else if (reader.Name == "systemignoredtype") { outSQL.SystemIgnore = AIMString.ToSystemIgnore(reader.Value); }
                                 else if (reader.Name == "PlanStatStatus") { outSQL.PlanStatStatus = AIMString.ToPlanStatStatus(reader.Value); }

@@ -73,7 +73,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                     // when the impact has not collected that SQL and the row passes both ignore
                     // checks.
                     WorkloadSQL lxWorkloadSQL2_ = CurrentSet.SQLs[e.ListSourceRow];
-                    e.Visible = ((lxWorkloadSQL2_.SystemIgnore == SystemIgnore.SystemObject) && (lxWorkloadSQL2_.UserIgnore == UserIgnore.None) && !CurrentImpact.SQLs.HasCollectedSQL(lxWorkloadSQL2_.ID));
+                    e.Visible = ((lxWorkloadSQL2_.SystemIgnore == SystemIgnore.SystemObject) && (lxWorkloadSQL2_.UserIgnore == UserIgnore.InUse) && !CurrentImpact.SQLs.HasCollectedSQL(lxWorkloadSQL2_.ID));
                 }
             }
         }
