@@ -152,4 +152,22 @@ public partial class AnalyzeImpactJobTests
         var vInclude = OnUI(() => vGrid.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single(c => c.Caption == "Include"));
         Assert.All(OnUI(() => Enumerable.Range(0, vGrid.RowCount).Select(r => vGrid.GetRowCellValue(r, vInclude)).ToList()), v => Assert.Equal(true, v));
     }
+
+    [Fact]
+    public void J9e_A_collected_statement_not_ignored_by_the_user_opens_its_Include_box_for_a_click()
+    {
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        var vGrid = OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL"));
+        Until(() => vCollect.Visible && vGrid.RowCount == 2);
+        // The engine reports each statement not ignored by the user: it reads as in use, and its box under Include opens.
+        Assert.All(Current.SQLs.Cast<ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL>(), q => Assert.Equal(ZenmeMex.SQLWorkload.UserIgnore.InUse, q.UserIgnore));
+        Assert.IsType<DevExpress.XtraEditors.CheckEdit>(OnUI(() =>
+        {
+            vGrid.FocusedColumn = vGrid.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single(c => c.Caption == "Include");
+            vGrid.ShowEditor();
+            Control vEditor = vGrid.ActiveEditor;
+            vGrid.HideEditor();
+            return vEditor;
+        }));
+    }
 }
