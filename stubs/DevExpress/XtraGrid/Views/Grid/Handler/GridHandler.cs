@@ -19,6 +19,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
     {
         private int FDownRow = GridControl.InvalidRowHandle;
         private GridColumn FDownColumn;
+        private object FDownValue;
 
         public GridHandler(GridView gridView) : base(gridView) { }
 
@@ -51,6 +52,8 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
             }
             else if (e.Button == MouseButtons.Left || !v.IsRowSelected(hi.RowHandle)) v.FocusedRowHandle = hi.RowHandle;
             if (hi.Column != null && hi.Column.OptionsColumn.AllowFocus) v.FocusedColumn = hi.Column;
+            // The cell's editor holds its value from the press on, whatever the mouse-down handlers change.
+            FDownValue = hi.InRowCell ? v.GetRowCellValue(hi.RowHandle, hi.Column) : null;
             if (hi.InRowCell) v.RaiseCellMouseEvent(hi.RowHandle, hi.Column, e, true);
         }
 
@@ -79,6 +82,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
                     v.ShowEditor();
                     if (check && v.ActiveEditor is CheckEdit ce)
                     {
+                        ce.LoadValue(FDownValue);
                         ce.Toggle();
                         v.CloseEditor();
                         if (v.GridControl.FindForm()?.ContainsFocus == false) v.GridControl.Focus();
