@@ -154,7 +154,25 @@ public partial class AnalyzeImpactJobTests
     }
 
     [Fact]
-    public void J9e_The_index_page_keeps_every_index_of_its_analysis_when_its_grid_is_made_after_it_was_filled()
+    public void J9e_A_collected_statement_not_ignored_by_the_user_opens_its_Include_box_for_a_click()
+    {
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        var vGrid = OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL"));
+        Until(() => vCollect.Visible && vGrid.RowCount == 2);
+        // The engine reports each statement not ignored by the user: it reads as in use, and its box under Include opens.
+        Assert.All(Current.SQLs.Cast<ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL>(), q => Assert.Equal(ZenmeMex.SQLWorkload.UserIgnore.InUse, q.UserIgnore));
+        Assert.IsType<DevExpress.XtraEditors.CheckEdit>(OnUI(() =>
+        {
+            vGrid.FocusedColumn = vGrid.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single(c => c.Caption == "Include");
+            vGrid.ShowEditor();
+            Control vEditor = vGrid.ActiveEditor;
+            vGrid.HideEditor();
+            return vEditor;
+        }));
+    }
+
+    [Fact]
+    public void J9f_The_index_page_keeps_every_index_of_its_analysis_when_its_grid_is_made_after_it_was_filled()
     {
         // J9d's analysis (one index added) on its index page, as the set strip's first tab shows it.
         DataGridView vGrid = OnUI(() => Field<DataGridView>(Field<ucAIMAdviseIdxDetailsMidUI>(Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI"), "ucAIMAdviseIdxDetailsMidUI1"), "FGrid"));
