@@ -348,7 +348,7 @@ namespace ZenmeMex.SQLSvr.UIA
 			if (UIAGenDetailMidLvl.CurrentGen != null) 
 			{
 				this.grpIndexList.Text = SQLWorkloadUtil.GetElementCount(UIAGenDetailMidLvl.CurrentGen.Indexes).ToString() + " " +
-                SQLWorkloadString.SimplePlural(Z_RecommendedIndex, Z_Plural_es, SQLWorkloadUtil.GetElementCount(UIAGenDetailMidLvl.CurrentGen.Indexes));
+                SQLWorkloadString.SimplePluralToEnd(Z_RecommendedIndex, Z_Plural_es, SQLWorkloadUtil.GetElementCount(UIAGenDetailMidLvl.CurrentGen.Indexes));
 			}
 		}
 
