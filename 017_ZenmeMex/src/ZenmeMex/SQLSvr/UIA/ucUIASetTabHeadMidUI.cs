@@ -7,7 +7,7 @@ namespace ZenmeMex.SQLSvr.UIA
 {
     public class ucUIASetTabHeadMidUI : UIAMidLvl
     {
-        public readonly ucUIASetList SetList = new ucUIASetList { Dock = DockStyle.Left, Width = 160 };
+        public readonly ucUIASetList SetList = new ucUIASetList { Dock = DockStyle.Left, Width = 160, List = { IntegralHeight = true } };
         private readonly FlowLayoutPanel FTabs = new FlowLayoutPanel { Dock = DockStyle.Fill };
 
         public ucUIASetTabHeadMidUI()
@@ -37,6 +37,9 @@ namespace ZenmeMex.SQLSvr.UIA
                         CurrentTab = (UIATab)aObject;
                         foreach (Control b in FTabs.Controls)
                             b.Enabled = !Equals(b.Tag, CurrentTab);
+                        // The strip is one row high: the set on screen is the row it shows.
+                        SetList.List.SelectedItem = CurrentSet == null ? null : SetList.Find(CurrentSet.ID);
+                        SetList.List.TopIndex = System.Math.Max(0, SetList.List.SelectedIndex);
                         break;
                     case UIToUI.NotifySetDeleted:
                         foreach (Set s in (System.Collections.Generic.List<Set>)aObject)
