@@ -127,6 +127,7 @@ public class UIAJobTests
         Until(() => vResult.Visible && Current.Best != null);
         ucUIAGenIndexScriptMidUI vScript = vResult.IndexScript;
         Until(() => Field<DevExpress.XtraGrid.GridControl>(vScript, "gridIndex").DataSource is System.Collections.ICollection c && c.Count == 4);
+        Assert.Equal("4 Recommended Indexes", OnUI(() => Field<System.Windows.Forms.Control>(vScript, "grpIndexList").Text));
         Gen vGen = OnUI(() => (Gen)typeof(UIAGenDetailMidLvl).GetProperty("CurrentGen", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
         string vText = OnUI(() => (string)UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.GetIndexScriptText, UIAControl.GenDetailIndexScript), vGen));
         Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(vText, "CREATE", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count);
