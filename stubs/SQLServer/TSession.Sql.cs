@@ -2,7 +2,8 @@
 // REVERT and the few statements that make databases, logins, users and role members are done here; every other statement
 // is translated from T-SQL into SQLite's dialect (catalog views sys.x as the views sys_x, APPLY as joins, TOP as LIMIT,
 // [names], N'', ISNULL, SUBSTRING, (max)) and run on the database's file. A SELECT, INSERT, UPDATE or DELETE run in a
-// user database goes into the plan cache with its time, rows and SQLite's query plan as a showplan.
+// user database goes into the plan cache with its time, rows and SQLite's query plan as a showplan. After SET SHOWPLAN_XML ON
+// a statement is not run: its estimated plan is the one row of its result, until SET SHOWPLAN_XML OFF.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -20,6 +21,8 @@ namespace SQLServerStandIn
         private const string C_Name = @"\[?(\w+)\]?";
         /// <summary>The user the session runs as after EXECUTE AS USER (null: its own) and that user's database roles.</summary>
         private string FAsUser, FAsRoles;
+        /// <summary>SET SHOWPLAN_XML ON: statements answer their estimated plan instead of running.</summary>
+        private bool FShowPlan;
 
         public string CurrentUser { get { return FAsUser ?? User; } }
         public string CurrentRoles { get { return FAsUser != null ? FAsRoles : Roles; } }
@@ -88,6 +91,8 @@ namespace SQLServerStandIn
         private long Execute(string aStatement, Dictionary<string, object> aParameters, TTdsWriter aReply)
         {
             Match m;
+            if ((m = Regex.Match(aStatement, @"^set\s+showplan_xml\s+(on|off)$", I)).Success)
+                FShowPlan = m.Groups[1].Value.Equals("on", StringComparison.OrdinalIgnoreCase);
             if (Regex.IsMatch(aStatement, @"^set\s", I))
                 return -1;
             if ((m = Regex.Match(aStatement, @"^use\s+" + C_Name + "$", I)).Success)
@@ -97,6 +102,8 @@ namespace SQLServerStandIn
                 aReply.EnvChange(1, Database, old);
                 return -1;
             }
+            if (FShowPlan)
+                return Query(aStatement, aParameters, aReply);
             if ((m = Regex.Match(aStatement, @"^exec(?:ute)?\s+as\s+user\s*=\s*(?:(@\w+)|N?'([^']*)')$", I)).Success)
             {
                 string user = m.Groups[1].Success ? Convert.ToString(Value(aParameters, m.Groups[1].Value)) : m.Groups[2].Value;
@@ -265,6 +272,15 @@ namespace SQLServerStandIn
             if (Regex.IsMatch(aStatement, @"^\s*(CREATE|ALTER|DROP)\b", I) && !(Login.IsSysAdmin || CurrentRoles.Contains("db_owner") || CurrentRoles.Contains("db_ddladmin")))
                 throw new TSqlError(262, "CREATE/ALTER/DROP permission denied in database '" + database + "'.");
             TResult result = new TResult();
+            if (FShowPlan)
+            {
+                result.Names.Add("Microsoft SQL Server 2005 XML Showplan");
+                result.Types.Add(TColumnType.NVarChar);
+                using (SqliteConnection connection = TCatalog.OpenDatabase(database))
+                    result.Rows.Add(new object[] { Plan(connection, sql, aStatement, aParameters) });
+                aReply.Result(result);
+                return 1;
+            }
             long changed;
             Stopwatch watch = Stopwatch.StartNew();
             using (SqliteConnection connection = TCatalog.OpenDatabase(database))
@@ -337,16 +353,27 @@ namespace SQLServerStandIn
                     links.Add(new[] { reader.GetInt64(0), reader.GetInt64(1) });
                     details.Add(reader.GetString(3));
                 }
+            // The step names the alias where the statement gives one: the table is the one written before it.
+            List<string> tables = new List<string>();
+            using (SqliteCommand command = new SqliteCommand("SELECT name FROM sqlite_master WHERE type IN ('table', 'view')", aConnection))
+            using (SqliteDataReader reader = command.ExecuteReader())
+                while (reader.Read())
+                    tables.Add(reader.GetString(0));
+            Func<string, string> tableOf = alias => tables.FirstOrDefault(t => t.Equals(alias, StringComparison.OrdinalIgnoreCase)) ??
+                Regex.Matches(aSql, @"\b(\w+)""?\s+(?:AS\s+)?""?" + alias + @"\b", I).Cast<Match>()
+                    .Select(a => tables.FirstOrDefault(t => t.Equals(a.Groups[1].Value, StringComparison.OrdinalIgnoreCase))).FirstOrDefault(t => t != null) ?? alias;
             int node = 0;
             Func<long, string> children = null;
             children = parent => string.Concat(Enumerable.Range(0, links.Count).Where(i => links[i][1] == parent).Select(i =>
             {
                 string detail = details[i];
                 Match table = Regex.Match(detail, @"^(?:SCAN|SEARCH)\s+(?!\d+ CONSTANT)(\w+)");
+                string name = table.Success ? tableOf(table.Groups[1].Value) : null;
                 string op = detail.StartsWith("SEARCH") ? (detail.Contains("PRIMARY KEY") ? "Clustered Index Seek" : "Index Seek")
                     : detail.StartsWith("SCAN") ? (detail.Contains("INDEX") ? "Index Scan" : "Table Scan") : detail.StartsWith("USE TEMP B-TREE") ? "Sort" : "Compute Scalar";
                 return "<RelOp NodeId=\"" + node++ + "\" PhysicalOp=\"" + op + "\" LogicalOp=\"" + op + "\" Description=\"" + SecurityElement.Escape(detail) + "\">" +
-                    (table.Success ? "<Object Database=\"[" + Database + "]\" Schema=\"[dbo]\" Table=\"[" + table.Groups[1].Value + "]\" />" : "") +
+                    (table.Success ? "<Object Database=\"[" + Database + "]\" Schema=\"[dbo]\" Table=\"[" + name + "]\"" +
+                        (name != table.Groups[1].Value ? " Alias=\"[" + table.Groups[1].Value + "]\"" : "") + " />" : "") +
                     children(links[i][0]) + "</RelOp>";
             }));
             string steps = children(0);

@@ -230,12 +230,13 @@ namespace SQLServerStandIn
             return true;
         }
 
-        /// <summary>RESETCONNECTION: the login database again, the login's own user.</summary>
+        /// <summary>RESETCONNECTION: the login database again, the login's own user, statements run again (no SHOWPLAN_XML).</summary>
         private void Reset()
         {
             if (Login == null)
                 return;
             Database = LoginDatabase;
+            FShowPlan = false;
             User = TCatalog.UserOf(Login, Database, out Roles) ?? "guest";
         }
 
