@@ -2,7 +2,8 @@
 // <FindSQL><Command>X</Command><Data>...</Data></FindSQL>. It keeps the registered servers and their searches (for as
 // long as the program runs) and collects a search from the search's server: a plan-cache search the top statements of
 // sys.dm_exec_query_stats by the statistic the criteria name, with their plans; a SQL Profiler search the statements
-// of its trace tables (trace files need SQL Server's trace reader, which this machine lacks). From the statements it
+// of its trace tables (trace files need SQL Server's trace reader, which this machine lacks), each with its estimated
+// plan (SET SHOWPLAN_XML ON in the statement's database). From the statements it
 // derives the plans (statements sharing one plan, the Top Batches page), the objects (statements of a procedure,
 // function or trigger its text or plan names), each statement's classification by its kind and the recommendation
 // points (how many of the top items make up 80% of a statistic); it then hands a search's lists (LoadSetting), their
@@ -401,6 +402,19 @@ namespace FindSQLEngine
                         }
                     }
             }
+            // A trace's statement has no cached plan: its estimated plan, as the server compiles it in its database (SET
+            // SHOWPLAN_XML ON: not run); none where the server can't open its database or compile it.
+            foreach (WorkloadSQL q in aSearch.SQLs.Where(q => q.XMLPlan == null))
+                try
+                {
+                    using (var lConnection = Connect(aServer, aPassword, q.SQLInfoList["DatabaseName"]))
+                    {
+                        new SqlCommand("SET SHOWPLAN_XML ON", lConnection).ExecuteNonQuery();
+                        try { q.XMLPlan = new SqlCommand(q.SQLText, lConnection).ExecuteScalar() as string; }
+                        finally { new SqlCommand("SET SHOWPLAN_XML OFF", lConnection).ExecuteNonQuery(); }
+                    }
+                }
+                catch (Exception e) when (e is SqlException || e is ConnException) { }
             // The server's totals are the trace's own: every statement of it was collected.
             aSearch.TotalCountInServerDictionary[SummaryPage.SQL] = aSearch.SQLs.Count;
             aSearch.ServerStatsDictionary["Execution"] = new StatInfo { StatName = "Execution", Value = aSearch.SQLs.Sum(q => q.SQLActaulStatList["Execution"].Value) };

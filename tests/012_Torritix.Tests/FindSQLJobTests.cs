@@ -68,11 +68,12 @@ public partial class FindSQLTests
                 "SELECT name FROM item WHERE id = 1", "SELECT name FROM item WHERE id = 1",
                 "SELECT i.name, s.qty FROM item i JOIN sale s ON s.item_id = i.id", "UPDATE item SET price = 4 WHERE id = 1",
                 // A trace saved to a table (in master, whose statements the plan cache leaves out): two runs of one
-                // statement and a call of a procedure.
+                // statement of "shop", a call of a procedure and an insert into the trace table itself.
                 "USE master", "CREATE TABLE trace(EventClass int, TextData nvarchar(4000), DatabaseName nvarchar(128), ObjectName nvarchar(128), Duration bigint, Reads bigint, Writes bigint, CPU int)",
-                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'master', NULL, 100, 4, 0, 1)",
-                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'master', NULL, 300, 6, 0, 3)",
-                "INSERT INTO trace VALUES (10, 'EXEC dbo.sell 1', 'master', 'sell', 900, 20, 2, 8)" })
+                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'shop', NULL, 100, 4, 0, 1)",
+                "INSERT INTO trace VALUES (12, 'SELECT name FROM item', 'shop', NULL, 300, 6, 0, 3)",
+                "INSERT INTO trace VALUES (10, 'EXEC dbo.sell 1', 'master', 'sell', 900, 20, 2, 8)",
+                "INSERT INTO trace VALUES (12, 'INSERT INTO trace(EventClass) VALUES (0)', 'master', NULL, 50, 1, 1, 1)" })
                 using (var lCommand = new SqlCommand(lSQL, lConnection))
                     lCommand.ExecuteNonQuery();
         }
@@ -221,6 +222,8 @@ public partial class FindSQLTests
         Until(() => ((WorkloadSQL)lDetail.SQLDetail.CurrentSQL)?.XMLPlan != null, "the statement's plan");
         Until(() => (Shown<SQLDetailsSQLTextEditorViewModel>(lDetail.SQLTextView).SQLText ?? "").Contains("JOIN"), "the statement's text");
         Assert.Contains("Nested Loops", OnUI(() => ((WorkloadSQL)lDetail.SQLDetail.CurrentSQL).XMLPlan));
+        // Its steps name the tables, each with the statement's alias.
+        Assert.Contains("Table=\"[sale]\" Alias=\"[s]\"", OnUI(() => ((WorkloadSQL)lDetail.SQLDetail.CurrentSQL).XMLPlan));
         Assert.Empty(UIErrors);
     }
 
@@ -303,16 +306,25 @@ public partial class FindSQLTests
         Until(() => lPage.SetList.Count() > lBefore && new[] { SetState.Completed, SetState.Failed }.Contains(lPage.SetList.Last().Set.State), "the trace search is collected");
         SetDataModel lSearch = OnUI(() => lPage.SetList.Last());
         Assert.True(SetState.Completed == lSearch.Set.State, lSearch.Set.Error?.ErrorMessage);
-        // The two runs of one statement are one statement; the call is the other.
-        Assert.Equal(2, lSearch.Set.SQLCounters.ALL);
+        // The two runs of one statement are one statement; the call and the insert are the others.
+        Assert.Equal(3, lSearch.Set.SQLCounters.ALL);
         // Its dashboard's Top SQL: the trace's statements, with their trace columns.
         OnUI(() => { lSearch.LoadSetDetailCommand.Execute(lSearch); return 0; });
         var lDashboard = (DashboardViewModel)OnUI(() => ((System.Waf.Applications.IView)Content()).DataContext);
         Until(() => lDashboard.ResourceConsumptionDataModel.RowSources[0].CellSources.Count > 0, "the trace search's dashboard");
-        var lTop = OpenSummary(OnUI(() => lDashboard.ResourceConsumptionDataModel.RowSources[0]), 2);
+        var lTop = OpenSummary(OnUI(() => lDashboard.ResourceConsumptionDataModel.RowSources[0]), 3);
         var lSQLs = OnUI(() => Shown<FSSummaryChartAllViewModel>(lTop.ChartView).CollectedAllSQLList.OfType<WorkloadSQL>().ToList());
         Assert.Contains(lSQLs, q => q.SQLText == "EXEC dbo.sell 1" && q.SQLInfoList["DatabaseName"] == "master" && q.SQLActaulStatList["Execution"].Value == 1);
         Assert.Contains(lSQLs, q => q.SQLText == "SELECT name FROM item" && q.SQLActaulStatList["Execution"].Value == 2);
+        // Each statement the server compiles has its estimated plan (in its database, not run): the full scan is problematic,
+        // and the insert left the trace table as it was.
+        Assert.Contains(lSQLs, q => q.SQLText == "SELECT name FROM item" && q.XMLPlan.Contains("Table Scan") && q.XMLPlan.Contains("Table=\"[item]\"") && q.Classification == "Problematic");
+        Assert.Contains("StatementType=\"INSERT\"", lSQLs.Single(q => q.SQLText.StartsWith("INSERT")).XMLPlan);
+        using (var lConnection = new SqlConnection("Data Source=" + SQLServer + ";User ID=sa;Password=" + SaPassword))
+        {
+            lConnection.Open();
+            Assert.Equal(4L, Convert.ToInt64(new SqlCommand("SELECT COUNT(*) FROM trace", lConnection).ExecuteScalar()));
+        }
         Assert.Empty(UIErrors);
     }
 
