@@ -263,9 +263,9 @@ namespace AIMEngine
         /// Collects the statements the criteria pick from the SGA, from the AWR snapshots or PA periods picked (enabled
         /// in SnapIds), each once with its statistics summed, then goes on to their plans as the manual collect does.
         /// </summary>
-        private static XElement CollectFromDatabase(XElement aSet, Action<XElement> aProgress, bool aMore)
+        private static XElement CollectFromDatabase(XElement aSet, XElement aCriteria, Action<XElement> aProgress, bool aMore)
         {
-            XElement criteria = aSet.Element("CollectCriteria");
+            XElement criteria = aCriteria;
             string source = (string)criteria.Attribute("from") == "PA" ? "PA" : (string)criteria.Attribute("from") == "AWR" ? "AWR" : "SGA";
             aSet.Elements("ErrorMessage").Remove();
             SetState(aSet, "SCFillingSQL", aProgress);
@@ -326,21 +326,23 @@ namespace AIMEngine
             };
         }
 
+        private static double Cost(string aSQL, TDatabase aDatabase, List<TIndex> aUsed) => Cost(aSQL, aDatabase.Indexes.Values, aDatabase.Parameters, aUsed);
+
         /// <summary>
-        /// A statement's cost on a database: each table it reads through an index of the database whose leading column
-        /// it compares costs 40% times optimizer_index_cost_adj/100, each other table is read in full at
-        /// 128/db_file_multiblock_read_count; aUsed gets the indexes used.
+        /// A statement's cost with the indexes and parameters (of a database, or of a session): each table it reads through
+        /// one of the indexes whose leading column it compares costs 40% times optimizer_index_cost_adj/100, each other table
+        /// is read in full at 128/db_file_multiblock_read_count; aUsed (when given) gets the indexes used.
         /// </summary>
-        private static double Cost(string aSQL, TDatabase aDatabase, List<TIndex> aUsed)
+        private static double Cost(string aSQL, IEnumerable<TIndex> aIndexes, Dictionary<string, string> aParameters, List<TIndex> aUsed)
         {
-            Func<string, double, double> parameter = (n, d) => aDatabase.Parameters.TryGetValue(n, out string v) && double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out double x) && x > 0 ? x : d;
+            Func<string, double, double> parameter = (n, d) => aParameters.TryGetValue(n, out string v) && double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out double x) && x > 0 ? x : d;
             string predicates = System.Text.RegularExpressions.Regex.Match(aSQL, @"\b(?:WHERE|ON)\b(.*)", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value.ToUpperInvariant();
             double cost = EstimatedCost(aSQL);
             foreach (string table in Tables(aSQL))
             {
-                TIndex index = aDatabase.Indexes.Values.FirstOrDefault(i => i.Table == table && System.Text.RegularExpressions.Regex.IsMatch(predicates, @"\b" + System.Text.RegularExpressions.Regex.Escape(i.Columns[0]) + @"\b"));
+                TIndex index = aIndexes.FirstOrDefault(i => i.Table == table && System.Text.RegularExpressions.Regex.IsMatch(predicates, @"\b" + System.Text.RegularExpressions.Regex.Escape(i.Columns[0]) + @"\b"));
                 if (index != null)
-                    aUsed.Add(index);
+                    aUsed?.Add(index);
                 cost *= index != null ? 0.4 * parameter("optimizer_index_cost_adj", 100) / 100 : 128 / parameter("db_file_multiblock_read_count", 128);
             }
             return cost;

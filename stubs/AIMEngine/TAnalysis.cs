@@ -19,6 +19,7 @@ using ZenmeMex.Common.Business;
 using ZenmeMex.Oracle.Common;
 using ZenmeMex.Oracle.ConnectionPoolWrapper;
 using ZenmeMex.Preferences;
+using SQLSvrCommon = ZenmeMex.SQLSvr.Common;
 
 namespace AIMEngine
 {
@@ -158,6 +159,9 @@ namespace AIMEngine
                 case "AIMAnalyzeSettings":
                     {
                         XElement stored = Stored(request);
+                        // A set with statements keeps its own criteria: Add SQL's pick only the statements it adds (AIMCollectMoreSQL).
+                        if (aCommand == "AIMModifyCollectCrit" && stored.Elements("SQLs").Elements("SQL").Any())
+                            request.Elements("CollectCriteria").Remove();
                         Merge(stored, request);
                         return Sets(stored);
                     }
@@ -195,8 +199,24 @@ namespace AIMEngine
                         return Sets(set);
                     }
                 case "AIMStartCollect":
+                    return Collect(Stored(request), Stored(request).Element("CollectCriteria"), aProgress, false);
                 case "AIMCollectMoreSQL":
-                    return Collect(Stored(request), aProgress, aCommand == "AIMCollectMoreSQL");
+                    {
+                        // Add SQL collects by the criteria it sends; their scanned statements join the set's own criteria.
+                        XElement stored = Stored(request), added = request.Element("CollectCriteria") ?? stored.Element("CollectCriteria");
+                        XElement own = stored.Elements("CollectCriteria").Elements("ScannedSQLs").FirstOrDefault();
+                        if (own != null && added != stored.Element("CollectCriteria"))
+                        {
+                            own.Add(added.Descendants("ScannedSQL").Select(q => new XElement(q)).ToList());
+                            int n = 0;
+                            foreach (XElement sql in own.Elements("ScannedSQL"))
+                            {
+                                sql.SetAttributeValue("id", n++);
+                                sql.SetAttributeValue("ref", n);
+                            }
+                        }
+                        return Collect(stored, added, aProgress, true);
+                    }
                 case "AIMValidateSQL":
                     return Validate(Stored(request), aProgress);
                 case "AIMStartAnalysis":
@@ -294,15 +314,15 @@ namespace AIMEngine
 
         #region Collect, validate, analyse
 
-        /// <summary>A manual-input source gives its scanned statements as the set's SQL (sent as included, UIaction
-        /// IncludeIgnoredSQL, with which the host stores them; no source information or keys from typed SQL), then their
-        /// plans; the database sources are collected by CollectFromDatabase.</summary>
-        private static XElement Collect(XElement aSet, Action<XElement> aProgress, bool aMore)
+        /// <summary>Collects by aCriteria (the set's, or Add SQL's): a manual-input source gives its scanned statements as
+        /// the set's SQL (sent as included, UIaction IncludeIgnoredSQL, with which the host stores them; no source
+        /// information or keys from typed SQL), then their plans; the database sources are collected by CollectFromDatabase.</summary>
+        private static XElement Collect(XElement aSet, XElement aCriteria, Action<XElement> aProgress, bool aMore)
         {
-            XElement criteria = aSet.Element("CollectCriteria");
+            XElement criteria = aCriteria;
             string source = criteria == null ? "" : (string)criteria.Attribute("from");
             if (source == "SGA" || source == "AWR" || source == "PA")
-                return CollectFromDatabase(aSet, aProgress, aMore);
+                return CollectFromDatabase(aSet, criteria, aProgress, aMore);
             if (source != "Manual")
             {
                 aSet.SetElementValue("ErrorMessage", "Collecting from " + source + " needs an Oracle database, and none is reachable.");
@@ -324,12 +344,7 @@ namespace AIMEngine
                     new XAttribute("userignored", "False"), new XAttribute("UIaction", "IncludeIgnoredSQL"), new XAttribute("type", StatementType(text)), new XElement("SQLText", text), new XElement("SQLTextShort", text.Length > 60 ? text.Substring(0, 60) : text),
                     new XElement("SQLInfo"), new XElement("SQLKey"));
             })));
-            Dictionary<string, int> counts = aSet.Element("SQLs").Elements().GroupBy(s => (string)s.Attribute("type")).ToDictionary(g => g.Key, g => g.Count());
-            Func<string, string> count = t => (counts.ContainsKey(t) ? counts[t] : 0).ToString();
-            aSet.Elements("SQLCounters").Remove();
-            aSet.Add(new XElement("SQLCounters", new XElement("All", counts.Values.Sum()), new XElement("UsedAll", counts.Values.Sum()), new XElement("Ignored", 0),
-                new XElement("UsedSelect", count("Select")), new XElement("UsedInsert", count("Insert")), new XElement("UsedUpdate", count("Update")),
-                new XElement("UsedDelete", count("Delete")), new XElement("UsedMerge", count("Merge"))));
+            Counters(aSet);
             SetState(aSet, "SCSQLFilled", aProgress);
             // The collect goes on with the plans of the collected SQL, as the host expects (it marks the set validating).
             return Validate(aSet, aProgress);
@@ -412,12 +427,15 @@ namespace AIMEngine
             public string Name, Table, Schema;
             public List<string> Columns;
             public bool Added;
-            /// <summary>The set's IndexObj element (none for an index of a pre-script).</summary>
+            /// <summary>The set's IndexObj element (for an index of a pre-script one of its own).</summary>
             public XElement Source;
         }
 
-        /// <summary>The set's available indexes (IndexObj elements; the error attribute's bit 0x100 marks one to drop).</summary>
-        private static List<TIndex> Indexes(XElement aSet)
+        /// <summary>
+        /// The set's available indexes (IndexObj elements; the error attribute's bit 0x100 marks one to drop) and those a
+        /// custom analysis's pre-script creates or drops (one of aExisting, the tables' own indexes), each with its own ID.
+        /// </summary>
+        private static List<TIndex> Indexes(XElement aSet, List<TIndex> aExisting)
         {
             List<TIndex> result = aSet.Descendants("IndexObj").Select(i => new TIndex
             {
@@ -428,11 +446,26 @@ namespace AIMEngine
                 Added = ((uint.TryParse((string)i.Attribute("error") ?? "0", out uint status) ? status : 0) & 0x100) == 0,
                 Source = i
             }).ToList();
-            // A custom analysis's pre-script may create indexes: CREATE [UNIQUE|BITMAP] INDEX name ON table (columns).
-            foreach (Match m in Regex.Matches(Value(aSet.Descendants("PreScript").Elements("Script").FirstOrDefault()) ?? "",
-                @"CREATE\s+(?:UNIQUE\s+|BITMAP\s+)?INDEX\s+([\w$#.""]+)\s+ON\s+([\w$#.""]+)\s*\(([^)]*)\)", RegexOptions.IgnoreCase))
+            // A custom analysis's pre-script may create indexes: CREATE [UNIQUE|BITMAP] INDEX name ON table (columns), and drop them: DROP INDEX name.
+            string script = Value(aSet.Descendants("PreScript").Elements("Script").FirstOrDefault()) ?? "";
+            foreach (Match m in Regex.Matches(script, @"CREATE\s+(?:UNIQUE\s+|BITMAP\s+)?INDEX\s+([\w$#.""]+)\s+ON\s+([\w$#.""]+)\s*\(([^)]*)\)", RegexOptions.IgnoreCase))
                 result.Add(new TIndex { Name = m.Groups[1].Value, Table = m.Groups[2].Value.Trim('"').Split('.').Last().ToUpperInvariant(), Added = true,
                     Columns = m.Groups[3].Value.Split(',').Select(c => c.Trim().Split(' ')[0].ToUpperInvariant()).ToList() });
+            foreach (Match m in Regex.Matches(script, @"DROP\s+INDEX\s+([\w$#.""]+)", RegexOptions.IgnoreCase))
+                result.AddRange(aExisting.Where(i => string.Equals(i.Name, m.Groups[1].Value.Replace("\"", "").Split('.').Last(), StringComparison.OrdinalIgnoreCase)).Take(1)
+                    .Select(i => new TIndex { Name = i.Name, Schema = i.Schema, Table = i.Table, Columns = i.Columns }));
+            // Each index gets its own ID (from 1); a script's its IndexObj.
+            for (int n = 0; n < result.Count; n++)
+            {
+                if (result[n].Source == null)
+                {
+                    SQLSvrCommon.TIndexObject index = new SQLSvrCommon.TIndexObject(result[n].Name, null, result[n].Schema) { IndexStatus = result[n].Added ? SQLSvrCommon.TIndexStatus.Added : SQLSvrCommon.TIndexStatus.Dropped };
+                    index.TableObject.Name = result[n].Table;
+                    result[n].Columns.ForEach(c => index.TableObject.Columns.Add(new SQLSvrCommon.TIndexColumn(c, SQLSvrCommon.TColumnOrder.Asc)));
+                    result[n].Source = XElement.Parse(index.ToXML());
+                }
+                result[n].Source.SetAttributeValue("id", n + 1);
+            }
             return result;
         }
 
@@ -466,32 +499,28 @@ namespace AIMEngine
             return aIndexes.Where(i => tables.Contains(i.Table) && i.Columns.Any(c => Regex.IsMatch(predicates, @"\b" + Regex.Escape(c) + @"\b"))).ToList();
         }
 
-        /// <summary>The product of new/original of each changed session parameter whose two values are numbers.</summary>
-        private static double ParameterFactor(XElement aSet)
+        /// <summary>The set's session parameters (by name in lower case) before the change, or after it (the new values over the original ones).</summary>
+        private static Dictionary<string, string> Parameters(XElement aSet, bool aChanged)
         {
-            Func<string, Dictionary<string, string>> read = n => aSet.Descendants(n).Elements("Parameter")
-                .GroupBy(p => (Value(p.Element("Name")) ?? "").ToLowerInvariant()).ToDictionary(g => g.Key, g => Value(g.First().Element("Value")));
-            Dictionary<string, string> before = read("SessionParametersOriginal"), after = read("SessionParametersNew");
-            double factor = 1;
-            foreach (KeyValuePair<string, string> p in after)
-                if (before.TryGetValue(p.Key, out string old) && double.TryParse(old, NumberStyles.Float, CultureInfo.InvariantCulture, out double o)
-                    && double.TryParse(p.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out double n) && o > 0)
-                    factor *= n / o;
-            return factor;
+            Dictionary<string, string> result = new Dictionary<string, string>();
+            foreach (XElement p in aSet.Descendants("SessionParametersOriginal").Concat(aChanged ? aSet.Descendants("SessionParametersNew") : Enumerable.Empty<XElement>()).Elements("Parameter"))
+                result[(Value(p.Element("Name")) ?? "").ToLowerInvariant()] = Value(p.Element("Value"));
+            return result;
         }
 
         /// <summary>
         /// Each statement's cost with the analysis settings applied: an added index on a table the statement reads, with a
-        /// column in its predicates, cuts the cost to 40% and is used; a dropped one raises it 2.5 times; numeric session
-        /// parameter changes scale it. A statement whose plan uses another index changes in structure, one whose cost
-        /// only moves changes in cost, the others stay. Its plans use the table's own indexes (but a dropped one after);
+        /// column in its predicates, cuts the cost to 40% and is used; a dropped one raises it 2.5 times; changed session
+        /// parameters cost its table reads as Compare DB costs them (Cost). A statement whose plan uses another index
+        /// changes in structure, one whose cost only moves changes in cost, the others stay. Its plans use the table's own indexes (but a dropped one after);
         /// the whole workload's costs before and after are the impact's statistics.
         /// </summary>
         private static XElement Analyze(XElement aSet, Action<XElement> aProgress)
         {
             SetState(aSet, "AIAnalyzing", aProgress);
-            List<TIndex> indexes = Indexes(aSet), existing = TableIndexes(aSet);
-            double factor = ParameterFactor(aSet), allBefore = 0, allAfter = 0;
+            List<TIndex> existing = TableIndexes(aSet), indexes = Indexes(aSet, existing);
+            Dictionary<string, string> original = Parameters(aSet, false), changed = Parameters(aSet, true);
+            double allBefore = 0, allAfter = 0;
             XElement impactSQLs = new XElement("SQLs");
             int structure = 0, costOnly = 0, analyzed = 0;
             HashSet<string> usedIndexes = new HashSet<string>();
@@ -501,13 +530,14 @@ namespace AIMEngine
             {
                 string text = (string)sql.Element("SQLText") ?? "";
                 List<string> tables = Tables(text);
-                double before = EstimatedCost(text), after = before * factor;
                 List<TIndex> used = new List<TIndex>(), dropped = new List<TIndex>(), had = Usable(text, existing);
                 foreach (TIndex index in Usable(text, indexes))
-                {
-                    after *= index.Added ? 0.4 : 2.5;
                     (index.Added ? used : dropped).Add(index);
-                }
+                // The indexes its plan reads after; the changed session parameters cost its table reads as Compare DB does.
+                List<TIndex> reads = used.Concat(had.Where(h => !dropped.Any(d => string.Equals(d.Name, h.Name, StringComparison.OrdinalIgnoreCase)))).ToList();
+                double before = EstimatedCost(text), factor = Cost(text, reads, changed, null) / Cost(text, reads, original, null), after = before * factor;
+                foreach (TIndex index in used.Concat(dropped))
+                    after *= index.Added ? 0.4 : 2.5;
                 analyzed++;
                 string status = used.Count > 0 || indexes.Any(i => !i.Added && tables.Contains(i.Table) && after != before * factor) ? "OK"
                     : Math.Abs(after - before) > 0.005 ? "CostChangeOnly" : "NoIndex";
@@ -524,19 +554,19 @@ namespace AIMEngine
                     new XAttribute("type", (string)sql.Attribute("type") ?? "Unknown"), new XAttribute("AffectedSQLStatus", status),
                     new XAttribute("PlanStatStatus", "HasCost"), new XAttribute("CollectedSQLPlanStatStatus", "HasCost"),
                     new XElement("SQLText", text), Stat("PlanStat", before), ChartStat("ImprovedPlanStat", before, after),
-                    Plan("Plan", text, before, dropped.Concat(had)), Plan("ImprovedPlan", text, after, used.Concat(had.Where(h => !dropped.Any(d => string.Equals(d.Name, h.Name, StringComparison.OrdinalIgnoreCase))))),
+                    Plan("Plan", text, before, dropped.Concat(had)), Plan("ImprovedPlan", text, after, reads),
                     new XElement("Indexes", used.Concat(dropped).Select(i => new XElement("Index", new XAttribute("id", i.Name))))));
             }
             int affected = structure + costOnly;
             XElement summary = new XElement("ImpactSummary", new XElement("PlanChange", new XAttribute("Structure", structure), new XAttribute("CostOnly", costOnly)),
                 new XElement("SQL", new XAttribute("AffectedAll", affected), new XAttribute("AnalyzedAll", analyzed), new XAttribute("NoChange", analyzed - affected), new XAttribute("Invalid", 0)),
-                new XElement("Index", new XAttribute("AffectedAll", usedIndexes.Count), new XAttribute("All", indexes.Count(i => i.Source != null))));
+                new XElement("Index", new XAttribute("AffectedAll", usedIndexes.Count), new XAttribute("All", indexes.Count)));
             aSet.Elements("Impacts").Remove();
             // The statements by timeslot: manual input has no time, so all fall in the total.
             XElement timeslots = new XElement("TimeslotRefSQL", new XElement("Timeslot", new XAttribute("id", "Total"),
                 string.Join(",", impactSQLs.Elements("SQL").Select(s => (string)s.Attribute("id")))));
             // The indexes the set adds or drops, each with the statements it changes.
-            XElement impactIndexes = new XElement("Indexes", indexes.Where(i => i.Source != null).Select(i => new XElement("Index",
+            XElement impactIndexes = new XElement("Indexes", indexes.Select(i => new XElement("Index",
                 new XAttribute("id", i.Name), new XAttribute("NumSQL", sqlsOfIndex[i].Count), new XAttribute("AffectedIndexStatus", "OK"), new XElement(i.Source),
                 new XElement("SQLs", sqlsOfIndex[i].Select(q => new XElement("SQL", new XAttribute("id", q)))))));
             XElement stat = new XElement("StructureData", new XElement("TimeBasedCharts", new XElement("Timeslot", new XAttribute("id", "Total"), ChartStat("Total", allBefore, allAfter).Elements())));

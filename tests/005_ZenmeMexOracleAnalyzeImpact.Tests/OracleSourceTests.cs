@@ -9,6 +9,7 @@ using ZenmeMex.Oracle.SQLWorkload;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 using AIMEngine;
+using ZenmeMex.SQLSvr.Common;
 using Profiles = ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager;
 
 /// <summary>
@@ -188,5 +189,85 @@ public class OracleSourceTests
         // The summary's chart totals the statements' costs on the target.
         Assert.Equal(impact.SQLs.Sum(q => q.ImprovedPlanStat.GetFigure(Goal.Cost)), impact.Stat.Total.GetFigure(Goal.Cost), 2);
         Assert.Equal("Parameters 1 Database 1 Version 0", string.Join(" ", impact.DBDifferenceSummary.Select(c => c.Category + " " + c.Counter)));
+    }
+
+    /// <summary>A manual-input source with the statements, as the scan gives them.</summary>
+    static CollectCriteria Manual(params string[] aSQLs)
+    {
+        ScannedSQLs scanned = new ScannedSQLs();
+        scanned.AddRange(aSQLs.Select((q, i) => new ScannedSQL { ID = i.ToString(), SQLText = q }));
+        return new CollectCriteria { Source = CollectSource.Manual, ScannedSQLs = scanned };
+    }
+
+    /// <summary>A new analysis of the type given the settings, its statements typed in, analysed: its impact.</summary>
+    static Impact Analyzed(AnalyzeType aType, Action<Set> aSettings, params string[] aSQLs)
+    {
+        Set set = Send("AIMNewSet", new Set { Name = aType.ToString(), AnalyzeType = aType }), settings = set.IDCopy();
+        aSettings(settings);
+        Send("AIMAnalyzeSettings", settings);
+        Collect(null, Manual(aSQLs), set);
+        return Send("AIMStartAnalysis", set.IDCopy()).Impacts[0];
+    }
+
+    static double Ratio(Impact aImpact, string aSQL) => aImpact.SQLs.Single(q => q.SQLText == aSQL).ImprovedPlanStat.GetFigure(Goal.Cost) / aImpact.SQLs.Single(q => q.SQLText == aSQL).PlanCost;
+
+    [Fact]
+    public void Add_SQL_counts_without_the_ignored_statement_and_the_set_keeps_its_criteria_which_the_added_statements_join()
+    {
+        Set set = Collect(null, Manual(Clerks, Rich)), ignored = set.IDCopy();
+        ignored.SQLs = new WorkloadSQLs();
+        ignored.SQLs.Add(set.SQLs[1]);
+        Reply("AIMSetSQLIgnore", AIMXML.Write(new IgnoreSQLs { Ignore = UserIgnore.IgnoreByUser, Set = ignored }));
+        // Add SQL saves its criteria (in the set's state), then collects by them.
+        Set more = set.IDCopy();
+        more.State = SetState.SCPlanFilled;
+        more.CollectCriteria = Manual("SELECT JOB FROM EMP");
+        Send("AIMModifyCollectCrit", more);
+        ZenmeMex.SQLWorkload.SQLCounters counters = Send("AIMCollectMoreSQL", more).SQLCounters;
+        Assert.Equal("3 2 1", counters.All + " " + counters.UsedSQL + " " + counters.IgnoredSQL);
+        Assert.Equal(new[] { Clerks, Rich, "SELECT JOB FROM EMP" }, Send("AIMLoadSet", set.IDCopy()).CollectCriteria.ScannedSQLs.Select(q => q.SQLText));
+    }
+
+    [Fact]
+    public void Each_index_of_an_analysis_has_its_own_ID()
+    {
+        Impact impact = Analyzed(AnalyzeType.Indexing, s => s.AvailableIndex = new[] { "DEPTNO", "SAL" }.Select(c =>
+        {
+            TIndexObject index = new TIndexObject("EMP_" + c + "_IX", null, "SCOTT") { IndexStatus = c == "SAL" ? TIndexStatus.Dropped : TIndexStatus.Added };
+            index.TableObject.Name = "EMP";
+            index.TableObject.Columns.Add(new TIndexColumn(c, TColumnOrder.Asc));
+            return index;
+        }).ToList(), "SELECT ENAME FROM EMP WHERE DEPTNO = 10 AND SAL > 5");
+        Assert.Equal(2, impact.Indexes.Select(i => i.IndexObject.ID).Distinct().Count());
+    }
+
+    [Fact]
+    public void A_parameter_change_costs_index_access_and_full_scans_as_Compare_DB_does()
+    {
+        string baseline = Database(out OracleConnection scott), target = Database(out OracleConnection other);
+        Run(scott, "CREATE INDEX EMP_JOB_IX ON EMP(JOB)");
+        Run(other, "CREATE INDEX EMP_JOB_IX ON EMP(JOB); UPDATE \"V$PARAMETER\" SET VALUE = '6' WHERE NAME = 'optimizer_index_cost_adj'");
+        Impact changed = Analyzed(AnalyzeType.ParametersChanges, s =>
+        {
+            s.ValidateSQLConnProfile = baseline;
+            s.SessionParametersOriginal = new List<ZenmeMex.Oracle.Common.TSessionParameter> { new ZenmeMex.Oracle.Common.TSessionParameter { Name = "optimizer_index_cost_adj", Value = "100" } };
+            s.SessionParametersNew = new List<ZenmeMex.Oracle.Common.TSessionParameter> { new ZenmeMex.Oracle.Common.TSessionParameter { Name = "optimizer_index_cost_adj", Value = "6" } };
+        }, Clerks, Rich);
+        Impact compared = Analyzed(AnalyzeType.DatabaseVersion, s => { s.ValidateSQLConnProfile = baseline; s.ComparedConnProfile = target; }, Clerks, Rich);
+        Assert.Equal(0.06, Ratio(changed, Clerks), 4);
+        Assert.Equal(1, Ratio(changed, Rich), 4);
+        Assert.Equal(Ratio(compared, Clerks), Ratio(changed, Clerks), 4);
+        Assert.Equal(Ratio(compared, Rich), Ratio(changed, Rich), 4);
+    }
+
+    [Fact]
+    public void A_scripts_DROP_INDEX_makes_the_statement_that_used_the_index_dearer_and_lists_it_as_dropped()
+    {
+        string profile = Database(out OracleConnection scott);
+        Run(scott, "CREATE INDEX EMP_JOB_IX ON EMP(JOB)");
+        Impact impact = Analyzed(AnalyzeType.Custom, s => { s.ValidateSQLConnProfile = profile; s.PreScript = new ScriptData { Content = "DROP INDEX EMP_JOB_IX;" }; }, Clerks, Rich);
+        Assert.Equal(2.5, Ratio(impact, Clerks), 4);
+        Assert.Equal(1, Ratio(impact, Rich), 4);
+        Assert.Equal("EMP_JOB_IX Dropped", string.Join(";", impact.Indexes.Select(i => i.Name + " " + i.IndexObject.IndexStatus)));
     }
 }
