@@ -108,12 +108,12 @@ public class AnalyzeImpactRuleTests
     }
 
     [Fact]
-    public void Doubled_numeric_session_parameters_only_change_costs()
+    public void A_halved_multiblock_read_count_only_changes_the_cost_of_a_full_scan()
     {
         Set set = Collected(AnalyzeType.ParametersChanges, "SELECT * FROM T WHERE A = 1;");
         Set settings = set.IDCopy();
-        settings.SessionParametersOriginal = new List<TSessionParameter> { new TSessionParameter { Name = "optimizer_index_cost_adj", Value = "100" } };
-        settings.SessionParametersNew = new List<TSessionParameter> { new TSessionParameter { Name = "optimizer_index_cost_adj", Value = "200" } };
+        settings.SessionParametersOriginal = new List<TSessionParameter> { new TSessionParameter { Name = "db_file_multiblock_read_count", Value = "128" } };
+        settings.SessionParametersNew = new List<TSessionParameter> { new TSessionParameter { Name = "db_file_multiblock_read_count", Value = "64" } };
         Send("AIMAnalyzeSettings", settings);
         Set result = Send("AIMStartAnalysis", set.IDCopy());
         WorkloadSQL sql = result.Impacts[0].SQLs.Single();
