@@ -10,7 +10,7 @@
 //     and summed statistics. Spotlight's snapshot that recorded a statement is the one taken at its StartTime.
 // It answers the PA lists (instances, databases, logins, programs, clients, days) and day chart (the hours of the day
 // chosen), the SOSSE lists (instances, days, snapshot times, databases) and chart (the snapshot's statements), and
-// collects the statements of the hours or statements picked, each with its executions.
+// collects the statements of the hours or statements picked, each with its executions and statistics.
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -176,10 +176,10 @@ namespace UIAEngine
         }
 
         /// <summary>
-        /// The statements a PA or SOSSE collect takes, with their executions: PA those of the criteria's day in the hours picked,
-        /// SOSSE those of the snapshot picked (numbered as its chart numbers them).
+        /// The statements a PA or SOSSE collect takes, with their executions, CPU, duration, reads and writes: PA those of the
+        /// criteria's day in the hours picked, SOSSE those of the snapshot picked (numbered as its chart numbers them).
         /// </summary>
-        public static IEnumerable<KeyValuePair<string, long>> Collect(XElement aSource, XElement aCriteria)
+        public static IEnumerable<KeyValuePair<string, double[]>> Collect(XElement aSource, XElement aCriteria)
         {
             XElement lScope = aCriteria.Element("Scope");
             HashSet<string> lPicked = Picked(lScope);
@@ -188,7 +188,7 @@ namespace UIAEngine
             List<KeyValuePair<string, double[]>> lStatements = (string)aCriteria.Attribute("from") == "SSPA"
                 ? Statements(PARows(lRows, lScope, 1).Where(r => lDay != null && ((DateTime)r[6]).Date == lDay.Value.Date && lPicked.Contains(((DateTime)r[6]).Hour.ToString(FInvariant))))
                 : Statements(SOSSERows(lRows, lScope)).Where((s, i) => lPicked.Contains((i + 1).ToString(FInvariant))).ToList();
-            return lStatements.Select(s => new KeyValuePair<string, long>(s.Key, (long)s.Value[0]));
+            return lStatements;
         }
     }
 }

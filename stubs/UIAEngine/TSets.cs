@@ -1,5 +1,5 @@
 // Stand-in for the maker's Optimize Indexes engine UIALib.dll: what it does with a command
-// <Command Name="UIAx" Type="SQLServer"><Sets><Set id="..">..</Set></Sets></Command>. It keeps the sets (name, state,
+// <Command Name="UIAx" Type="SQLServer"><Sets><Set id="..">..</Set></Sets></Command>. It keeps the sets (name, state, run mode,
 // collect criteria, collected SQL, the index search's generation and the user's script data), each in its file Set<id>.xml
 // (without passwords) in the Optimize Indexes data directory of the preferences, read again when the engine is next
 // started, and answers each command with the sets it touched, as <Sets><Set ...>..</Set></Sets>.
@@ -31,10 +31,10 @@ namespace UIAEngine
                 return FSets.TryGetValue((string)aSet.Attribute("id") ?? "", out s) ? s : null;
         }
 
-        /// <summary>The set's id, status and name: what every reply about it carries.</summary>
+        /// <summary>The set's id, status, run mode and name: what every reply about it carries.</summary>
         private static XElement Head(XElement aSet)
         {
-            return new XElement("Set", aSet.Attribute("id"), aSet.Attribute("status"), aSet.Element("Name"));
+            return new XElement("Set", aSet.Attribute("id"), aSet.Attribute("status"), aSet.Attribute("RunMode"), aSet.Element("Name"));
         }
 
         private static XElement With(XElement aSet, params object[] aMore)
@@ -67,6 +67,8 @@ namespace UIAEngine
                 if (Directory.Exists(Folder))
                     foreach (XElement lSet in Directory.GetFiles(Folder, "Set*.xml").Select(XElement.Load).OrderBy(s => int.Parse((string)s.Attribute("id"))))
                     {
+                        // Nothing runs when the engine starts: every set is stopped.
+                        lSet.SetAttributeValue("RunMode", "Stopped");
                         FSets[(string)lSet.Attribute("id")] = lSet;
                         FLastSetID = Math.Max(FLastSetID, int.Parse((string)lSet.Attribute("id")));
                     }
@@ -102,7 +104,7 @@ namespace UIAEngine
                         lock (FSets)
                         {
                             lSet = new XElement("Set", new XAttribute("id", (++FLastSetID).ToString()),
-                                new XAttribute("status", (string)lFirst.Attribute("status") ?? "SetupSource"), new XElement("Name", (string)lFirst.Element("Name") ?? ""));
+                                new XAttribute("status", (string)lFirst.Attribute("status") ?? "SetupSource"), new XAttribute("RunMode", "Stopped"), new XElement("Name", (string)lFirst.Element("Name") ?? ""));
                             FSets[(string)lSet.Attribute("id")] = lSet;
                         }
                         return new List<XElement> { Reply(Head(lSet)) };
@@ -156,6 +158,14 @@ namespace UIAEngine
                     case "UIAStartIndex":
                     case "UIASchedulerStartIndex":
                         return Search(lSet, lFirst);
+                    case "UIASetSQLIgnore":
+                        {
+                            // The statements the user leaves out of (or takes back into) the index search.
+                            HashSet<string> lIDs = new HashSet<string>(lFirst.Elements("SQLs").Elements("SQL").Select(q => (string)q.Attribute("id")));
+                            foreach (XElement q in (lSet.Element("SQLs") ?? new XElement("SQLs")).Elements("SQL").Where(q => lIDs.Contains((string)q.Attribute("id"))))
+                                q.SetAttributeValue("userignored", (string)lFirst.Element("UserIgnored") == "True" ? "True" : "False");
+                            return new List<XElement> { Reply(Head(lSet)) };
+                        }
                     case "UIALoadIndexingResultSQLDetail":
                         return new List<XElement> { Reply(With(Head(lSet), new XElement("Gens", lFirst.Descendants("Gen").Select(g => SQLDetail(lSet, g))))) };
                     case "UIALoadSQLDetail":
@@ -230,7 +240,7 @@ namespace UIAEngine
         /// Collects the SQL of the set's criteria: the statements of its source (the plan cache of the database chosen,
         /// only the bars picked; a trace table's, only the day and hours picked; read by TSourceReader; manual input: the
         /// criteria's scanned SQL) become the set's SQL, numbered from 0 (the client shows ID + 1), with their executions
-        /// (the plan cache's count, the trace table's rows, else 1) and the plan the server cached for them, sent as
+        /// (the plan cache's count, the trace table's rows, else 1), their statistics (Statistics) and the plan the server cached for them, sent as
         /// included (UIaction IncludeIgnoredSQL, with which the collect page stores a SQL it does not hold yet); the set is
         /// then ready for the index search. The program sends each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
         /// </summary>
@@ -245,22 +255,41 @@ namespace UIAEngine
                 SetChild(aSet, new XElement("SourceConnectionProfile", lSource.Element("ConnectionProfile"), lSource.Element("Password"),
                     new XElement("Database", (string)lSource.Element("Database") ?? ""), new XElement("Schema", (string)lSource.Element("Schema") ?? "")));
             XElement lTrace = lCriteria?.Descendants("AWRSQLSummary").FirstOrDefault();
-            IEnumerable<KeyValuePair<string, long>> lTexts = lFrom == "SSPlanCache"
+            IEnumerable<KeyValuePair<string, double[]>> lTexts = lFrom == "SSPlanCache"
                 ? TSourceReader.PlanCache(lSource, PlanCacheDatabase(lCriteria), Picked(lCriteria.Descendants("SQLAreaStats").FirstOrDefault()).Select(x => System.Net.WebUtility.HtmlDecode((string)x.Attribute("id") ?? "")).ToList())
                 : lFrom == "SSPA" || lFrom == "SSSoSSE" ? TRepository.Collect(lSource, lCriteria)
                 : lFrom == "SSSQLProfiler" && (string)lTrace?.Element("TraceType") == "Table"
                 ? TSourceReader.TraceTable(lSource = aSet.Element("OpenedTrace") ?? lSource, lTrace, PickedHours(lCriteria.Element("Scope")))
                 : (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
-                    .Select(s => new KeyValuePair<string, long>(System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""), 1));
+                    .Select(s => new KeyValuePair<string, double[]>(System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""), new[] { 1.0 }));
             Dictionary<string, XElement> lPlans = string.IsNullOrWhiteSpace((string)lSource?.Element("ConnectionProfile")) ? new Dictionary<string, XElement>() : TSourceReader.Plans(lSource);
-            List<KeyValuePair<string, long>> lCollected = lTexts.Where(t => t.Key.Trim().Length > 0).ToList();
+            List<KeyValuePair<string, double[]>> lCollected = lTexts.Where(t => t.Key.Trim().Length > 0).ToList();
             XElement lSQLs = new XElement("SQLs", lCollected
                 .Select((t, i) => new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
                     new XAttribute("type", TScanner.TypeOf(t.Key)), new XElement("SQLTextShort", t.Key.Length > 80 ? t.Key.Substring(0, 80) : t.Key), new XElement("SQLText", t.Key),
-                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Value)), lPlans.TryGetValue(t.Key.Trim(), out XElement p) ? p : null)));
+                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Value[0])), Statistics(lFrom, t.Value), lPlans.TryGetValue(t.Key.Trim(), out XElement p) ? p : null)));
             SetChild(aSet, lSQLs);
             aSet.SetAttributeValue("status", lCollected.Count > 0 ? "SCAllFilled" : "SCErrorFillingSQL");
             return new List<XElement> { Reply(With(Head(aSet), new XElement(lSQLs))) };
+        }
+
+        /// <summary>The statistics each source gives a statement, by the names the collect page shows them under; [0] its executions.</summary>
+        private static readonly Dictionary<string, string[]> FStatNames = new Dictionary<string, string[]> {
+            { "SSPlanCache", new[] { "execution_count", "total_worker_time", "total_elapsed_time", "total_logical_reads", "total_physical_reads", "total_logical_writes" } },
+            { "SSSQLProfiler", new[] { null, "Duration", "CPU", "Reads", "Writes" } },
+            { "SSPA", new[] { "NUM_EXECUTIONS", "CPU_USED", "ELAPSED_TIME", "LOGICAL_READS", "PHYSICAL_IO_WRITES" } },
+            { "SSSoSSE", new[] { "Execution count", "Total worker time", "Total elapsed time", "Total logical reads", "Total logical writes" } } };
+
+        /// <summary>
+        /// A collected statement's statistics as the collect page reads them (TimeBasedActualStat, the whole collect's as
+        /// Total, with its SQLInfo and SQLKey lists); a typed or scanned statement, which has its executions only, has none.
+        /// </summary>
+        private static XElement[] Statistics(string aFrom, double[] aValues)
+        {
+            if (aValues.Length == 1)
+                return null;
+            return new[] { new XElement("TimeBasedActualStat", new XElement("Timeslot", new XAttribute("id", "Total"), FStatNames[aFrom].Select((n, i) => n == null ? null
+                : new XElement("Stat", new XAttribute("Name", n), aValues[i].ToString("R", System.Globalization.CultureInfo.InvariantCulture))))), new XElement("SQLInfo"), new XElement("SQLKey") };
         }
 
         /// <summary>The database the plan-cache criteria name (their scope's SQLAreaStats/Database), "" for every user database.</summary>
@@ -298,15 +327,17 @@ namespace UIAEngine
 
         /// <summary>
         /// The index search: one generation whose indexes are those TIndexAdvisor finds for the set's SQL (the columns
-        /// already leading an index in the statements' database, read through the set's connection as the command names it, left out); it is the
-        /// best generation, and the search ends with the set stopped on its result.
+        /// already leading an index in the statements' database, read through the set's connection as the command names it, left out;
+        /// the statements the user ignored left out); it is the best generation. The set runs (Started) while it searches, and the
+        /// search ends with the set stopped on its result.
         /// </summary>
         private static List<XElement> Search(XElement aSet, XElement aIn)
         {
             XElement lSQLs = aSet.Element("SQLs") ?? new XElement("SQLs");
             aSet.SetAttributeValue("status", "GAFillingIndexes");
+            aSet.SetAttributeValue("RunMode", "Started");
             System.Diagnostics.Stopwatch lTime = System.Diagnostics.Stopwatch.StartNew();
-            XElement lGen = TIndexAdvisor.Advise(lSQLs.Elements("SQL").ToList(), "1", TSourceReader.IndexedColumns(aIn, StatementsDatabase(aSet, aIn)));
+            XElement lGen = TIndexAdvisor.Advise(lSQLs.Elements("SQL").Where(q => (string)q.Attribute("userignored") != "True").ToList(), "1", TSourceReader.IndexedColumns(aIn, StatementsDatabase(aSet, aIn)));
             // The search's time (engine time: days as a number); its one generation is the last improvement.
             string lDays = lTime.Elapsed.TotalDays.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
             SetChild(aSet, new XElement("SearchTimeCounters", new XElement("SearchTotal", lDays), new XElement("SinceLastImprove", "0")));
@@ -314,6 +345,7 @@ namespace UIAEngine
             SetChild(aSet, new XElement("BestGen", new XElement(lGen)));
             XElement lProgress = With(Head(aSet), new XElement("Gens", new XElement(lGen)), new XElement(aSet.Element("BestGen")), new XElement(aSet.Element("SearchTimeCounters")));
             aSet.SetAttributeValue("status", "GAPausedIndexes");
+            aSet.SetAttributeValue("RunMode", "Stopped");
             return new List<XElement> { Reply(lProgress), Reply(With(Head(aSet), new XElement("Gens", new XElement(lGen)), new XElement(aSet.Element("BestGen")), new XElement(aSet.Element("SearchTimeCounters")))) };
         }
 

@@ -87,20 +87,22 @@ namespace UIAEngine
 
         /// <summary>
         /// The plan cache's statements in the user databases (master, model, msdb and tempdb left out), of the database
-        /// given ("" for all), only those of the plan handles picked when any are.
+        /// given ("" for all), only those of the plan handles picked when any are; each with its execution count and totals
+        /// (worker, elapsed time, logical and physical reads, logical writes).
         /// </summary>
-        public static List<KeyValuePair<string, long>> PlanCache(XElement aSource, string aDatabase, List<string> aHandles)
+        public static List<KeyValuePair<string, double[]>> PlanCache(XElement aSource, string aDatabase, List<string> aHandles)
         {
-            var lTexts = new List<KeyValuePair<string, long>>();
+            var lTexts = new List<KeyValuePair<string, double[]>>();
             using (var lConnection = new SqlConnection(ConnectionString(aSource, "")))
-            using (var lQuery = new SqlCommand("SELECT qs.plan_handle, st.text, qs.execution_count" + C_PlanCache, lConnection))
+            using (var lQuery = new SqlCommand("SELECT qs.plan_handle, st.text, qs.execution_count, qs.total_worker_time, qs.total_elapsed_time, qs.total_logical_reads, " +
+                "qs.total_physical_reads, qs.total_logical_writes" + C_PlanCache, lConnection))
             {
                 lQuery.Parameters.AddWithValue("@Database", aDatabase);
                 lConnection.Open();
                 using (SqlDataReader lRow = lQuery.ExecuteReader())
                     while (lRow.Read())
                         if (!lRow.IsDBNull(1) && (aHandles.Count == 0 || aHandles.Contains(Handle(lRow[0]))))
-                            lTexts.Add(new KeyValuePair<string, long>(lRow.GetString(1).Trim(), Convert.ToInt64(lRow[2])));
+                            lTexts.Add(new KeyValuePair<string, double[]>(lRow.GetString(1).Trim(), Enumerable.Range(2, 6).Select(i => Convert.ToDouble(lRow[i])).ToArray()));
             }
             return lTexts;
         }
@@ -167,16 +169,17 @@ namespace UIAEngine
         /// The statements of the trace table opened (aOpened: its connection, Database and AWRSQLSummary, else the
         /// source connection with the table's database in aTrace): its rows' TextData, only those of the database,
         /// login and application the criteria aTrace choose (Database, User, ApplicationName) when a table was opened
-        /// and, when aHours are given, only those that started in one of them (from, to); each with the number of rows that hold it.
+        /// and, when aHours are given, only those that started in one of them (from, to); each with the number of rows that hold it
+        /// and their summed Duration, CPU, Reads and Writes.
         /// </summary>
-        public static List<KeyValuePair<string, long>> TraceTable(XElement aOpened, XElement aTrace, List<DateTime[]> aHours)
+        public static List<KeyValuePair<string, double[]>> TraceTable(XElement aOpened, XElement aTrace, List<DateTime[]> aHours)
         {
             bool lOpened = aOpened.Element("AWRSQLSummary") != null;
             var lParameters = new List<string>();
             string lFilter = lOpened ? TraceFilter(lParameters, "DatabaseName", Text(aTrace, "Database"), "LoginName", Text(aTrace, "User"), "ApplicationName", Text(aTrace, "ApplicationName")) : "";
-            var lTexts = new List<string>();
+            var lTexts = new List<KeyValuePair<string, double[]>>();
             using (var lConnection = new SqlConnection(ConnectionString(aOpened, Text(lOpened ? aOpened : aTrace, "Database"))))
-            using (var lQuery = new SqlCommand("SELECT TextData, StartTime FROM " + TraceSource(lOpened ? aOpened.Element("AWRSQLSummary") : aTrace) + " WHERE TextData IS NOT NULL" + lFilter, lConnection))
+            using (var lQuery = new SqlCommand("SELECT TextData, StartTime, Duration, CPU, Reads, Writes FROM " + TraceSource(lOpened ? aOpened.Element("AWRSQLSummary") : aTrace) + " WHERE TextData IS NOT NULL" + lFilter, lConnection))
             {
                 for (int i = 0; i + 1 < lParameters.Count; i += 2)
                     lQuery.Parameters.AddWithValue(lParameters[i], lParameters[i + 1]);
@@ -185,9 +188,10 @@ namespace UIAEngine
                     while (lRow.Read())
                         if (lRow.GetString(0).Trim() != "" && (aHours == null || !lRow.IsDBNull(1) && aHours.Any(h =>
                             Convert.ToDateTime(lRow.GetValue(1), System.Globalization.CultureInfo.InvariantCulture) is DateTime t && t >= h[0] && t < h[1])))
-                            lTexts.Add(lRow.GetString(0).Trim());
+                            lTexts.Add(new KeyValuePair<string, double[]>(lRow.GetString(0).Trim(), new[] { 1.0 }.Concat(Enumerable.Range(2, 4)
+                                .Select(i => lRow.IsDBNull(i) ? 0 : Convert.ToDouble(lRow.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))).ToArray()));
             }
-            return lTexts.GroupBy(t => t).Select(g => new KeyValuePair<string, long>(g.Key, g.Count())).ToList();
+            return lTexts.GroupBy(t => t.Key).Select(g => new KeyValuePair<string, double[]>(g.Key, Enumerable.Range(0, 5).Select(i => g.Sum(t => t.Value[i])).ToArray())).ToList();
         }
 
         /// <summary>The conditions "AND column = @pN" for each column given with a value chosen (not blank, not &lt;All&gt;); their parameters go to aParameters.</summary>

@@ -251,10 +251,10 @@ public class UIAJobTests
     [Fact]
     public void K2_The_SQL_Profiler_collects_the_statements_of_the_day_and_hours_picked()
     {
-        RunSQL("USE Shop", "CREATE TABLE TraceLog(RowNumber INTEGER PRIMARY KEY, EventClass INT, TextData NVARCHAR(4000), DatabaseName NVARCHAR(128), LoginName NVARCHAR(128), StartTime DATETIME)",
-            "INSERT INTO TraceLog VALUES (1, 12, 'SELECT Name FROM Customers WHERE Name = ''Ann''', 'Shop', 'tuner', '2026-12-10 09:15:00')",
-            "INSERT INTO TraceLog VALUES (2, 12, 'SELECT Status FROM Orders WHERE OrderId = 1', 'Shop', 'tuner', '2026-12-10 14:20:00')",
-            "INSERT INTO TraceLog VALUES (3, 12, 'SELECT OrderId FROM Orders WHERE Status = ''new''', 'Shop', 'tuner', '2026-12-11 09:40:00')");
+        RunSQL("USE Shop", "CREATE TABLE TraceLog(RowNumber INTEGER PRIMARY KEY, EventClass INT, TextData NVARCHAR(4000), DatabaseName NVARCHAR(128), LoginName NVARCHAR(128), StartTime DATETIME, Duration BIGINT, CPU INT, Reads BIGINT, Writes BIGINT)",
+            "INSERT INTO TraceLog VALUES (1, 12, 'SELECT Name FROM Customers WHERE Name = ''Ann''', 'Shop', 'tuner', '2026-12-10 09:15:00', 900, 1, 4, 0)",
+            "INSERT INTO TraceLog VALUES (2, 12, 'SELECT Status FROM Orders WHERE OrderId = 1', 'Shop', 'tuner', '2026-12-10 14:20:00', 300, 0, 2, 0)",
+            "INSERT INTO TraceLog VALUES (3, 12, 'SELECT OrderId FROM Orders WHERE Status = ''new''', 'Shop', 'tuner', '2026-12-11 09:40:00', 500, 1, 3, 0)");
         NewSet(CollectSource.SSSQLProfiler);
         // What the page sends: the trace table, the day chosen and its chart's hours, the 09:00 one picked.
         DateTime vDay = new DateTime(2026, 12, 10);
