@@ -242,7 +242,7 @@ namespace UIAEngine
         /// criteria's scanned SQL) become the set's SQL, numbered from 0 (the client shows ID + 1), with their executions
         /// (the plan cache's count, the trace table's rows, else 1), their statistics (Statistics) and the plan the server cached for them, sent as
         /// included (UIaction IncludeIgnoredSQL, with which the collect page stores a SQL it does not hold yet); the set is
-        /// then ready for the index search. The program sends each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
+        /// then ready for the index search. Each is in use (userignored False) until the user leaves it out. The program sends each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
         /// </summary>
         private static List<XElement> Collect(XElement aSet, XElement aIn)
         {
@@ -266,7 +266,7 @@ namespace UIAEngine
             List<KeyValuePair<string, double[]>> lCollected = lTexts.Where(t => t.Key.Trim().Length > 0).ToList();
             XElement lSQLs = new XElement("SQLs", lCollected
                 .Select((t, i) => new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
-                    new XAttribute("type", TScanner.TypeOf(t.Key)), new XElement("SQLTextShort", t.Key.Length > 80 ? t.Key.Substring(0, 80) : t.Key), new XElement("SQLText", t.Key),
+                    new XAttribute("userignored", "False"), new XAttribute("type", TScanner.TypeOf(t.Key)), new XElement("SQLTextShort", t.Key.Length > 80 ? t.Key.Substring(0, 80) : t.Key), new XElement("SQLText", t.Key),
                     new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Value[0])), Statistics(lFrom, t.Value), lPlans.TryGetValue(t.Key.Trim(), out XElement p) ? p : null)));
             SetChild(aSet, lSQLs);
             aSet.SetAttributeValue("status", lCollected.Count > 0 ? "SCAllFilled" : "SCErrorFillingSQL");

@@ -47,11 +47,12 @@ public class UIAEngineAnswerTests
         OnUI(() => vHome.NewSet());
         Set vModel = Current.IDCopy();
         vModel.SourceConnectionProfile = vProfiles[0].ProfileString;
-        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.SSPlanCache };
+        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.SSPlanCache, SQLAreaStats = new SQLAreaStats { Database = "Depot" } };
         OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectMidUIExists, UIAControl.MainMid), null));
         OnUI(() => UIA.ControllerRequest_Dispatcher(new TCommandWithCallerID(UIACommand.StartCollect, UIAControl.Collect), vModel));
         Until(() => Current.SQLs != null && Current.SQLs.Count == 1 && Current.State == SetState.SCAllFilled);
         Assert.Equal(2, Current.SQLs[0].ActualStatList.Total["execution_count"]);
+        Assert.Equal(UserIgnore.InUse, Current.SQLs[0].UserIgnore);
         Assert.True(Current.SQLs[0].ActualStatList.Total.ContainsKey("total_elapsed_time"));
         OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Collect));
         ucUIACollect vCollect = OnUI(() => Field<ucUIACollect>(MainMid, "ucUIACollect1"));
