@@ -176,10 +176,10 @@ namespace UIAEngine
         }
 
         /// <summary>
-        /// The statements a PA or SOSSE collect takes, with their executions, CPU, duration, reads and writes: PA those of the
-        /// criteria's day in the hours picked, SOSSE those of the snapshot picked (numbered as its chart numbers them).
+        /// The statements a PA or SOSSE collect takes, with their database, executions, CPU, duration, reads and writes: PA those
+        /// of the criteria's day in the hours picked, SOSSE those of the snapshot picked (numbered as its chart numbers them).
         /// </summary>
-        public static IEnumerable<KeyValuePair<string, double[]>> Collect(XElement aSource, XElement aCriteria)
+        public static IEnumerable<(string Text, string Database, double[] Values)> Collect(XElement aSource, XElement aCriteria)
         {
             XElement lScope = aCriteria.Element("Scope");
             HashSet<string> lPicked = Picked(lScope);
@@ -188,7 +188,7 @@ namespace UIAEngine
             List<KeyValuePair<string, double[]>> lStatements = (string)aCriteria.Attribute("from") == "SSPA"
                 ? Statements(PARows(lRows, lScope, 1).Where(r => lDay != null && ((DateTime)r[6]).Date == lDay.Value.Date && lPicked.Contains(((DateTime)r[6]).Hour.ToString(FInvariant))))
                 : Statements(SOSSERows(lRows, lScope)).Where((s, i) => lPicked.Contains((i + 1).ToString(FInvariant))).ToList();
-            return lStatements;
+            return lStatements.Select(s => (s.Key, (string)lRows.First(r => (string)r[8] == s.Key)[2], s.Value));
         }
     }
 }

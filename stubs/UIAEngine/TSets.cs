@@ -240,7 +240,8 @@ namespace UIAEngine
         /// Collects the SQL of the set's criteria: the statements of its source (the plan cache of the database chosen,
         /// only the bars picked; a trace table's, only the day and hours picked; read by TSourceReader; manual input: the
         /// criteria's scanned SQL) become the set's SQL, numbered from 0 (the client shows ID + 1), with their executions
-        /// (the plan cache's count, the trace table's rows, else 1), their statistics (Statistics) and the plan the server cached for them, sent as
+        /// (the plan cache's count, the trace table's rows, else 1), their statistics (Statistics) and the plan the server cached for them
+        /// (else their estimated plan in their database: the trace's or repository's, else the source's), sent as
         /// included (UIaction IncludeIgnoredSQL, with which the collect page stores a SQL it does not hold yet); the set is
         /// then ready for the index search. Each is in use (userignored False) until the user leaves it out. The program sends each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
         /// </summary>
@@ -255,19 +256,22 @@ namespace UIAEngine
                 SetChild(aSet, new XElement("SourceConnectionProfile", lSource.Element("ConnectionProfile"), lSource.Element("Password"),
                     new XElement("Database", (string)lSource.Element("Database") ?? ""), new XElement("Schema", (string)lSource.Element("Schema") ?? "")));
             XElement lTrace = lCriteria?.Descendants("AWRSQLSummary").FirstOrDefault();
-            IEnumerable<KeyValuePair<string, double[]>> lTexts = lFrom == "SSPlanCache"
+            IEnumerable<(string Text, string Database, double[] Values)> lTexts = lFrom == "SSPlanCache"
                 ? TSourceReader.PlanCache(lSource, PlanCacheDatabase(lCriteria), Picked(lCriteria.Descendants("SQLAreaStats").FirstOrDefault()).Select(x => System.Net.WebUtility.HtmlDecode((string)x.Attribute("id") ?? "")).ToList())
+                    .Select(t => (t.Key, "", t.Value))
                 : lFrom == "SSPA" || lFrom == "SSSoSSE" ? TRepository.Collect(lSource, lCriteria)
                 : lFrom == "SSSQLProfiler" && (string)lTrace?.Element("TraceType") == "Table"
                 ? TSourceReader.TraceTable(lSource = aSet.Element("OpenedTrace") ?? lSource, lTrace, PickedHours(lCriteria.Element("Scope")))
                 : (lCriteria == null ? Enumerable.Empty<XElement>() : lCriteria.Descendants("ScannedSQL"))
-                    .Select(s => new KeyValuePair<string, double[]>(System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""), new[] { 1.0 }));
-            Dictionary<string, XElement> lPlans = string.IsNullOrWhiteSpace((string)lSource?.Element("ConnectionProfile")) ? new Dictionary<string, XElement>() : TSourceReader.Plans(lSource);
-            List<KeyValuePair<string, double[]>> lCollected = lTexts.Where(t => t.Key.Trim().Length > 0).ToList();
+                    .Select(s => (System.Net.WebUtility.HtmlDecode((string)s.Element("SQLText") ?? ""), "", new[] { 1.0 }));
+            bool lConnected = !string.IsNullOrWhiteSpace((string)lSource?.Element("ConnectionProfile"));
+            Dictionary<string, XElement> lPlans = lConnected ? TSourceReader.Plans(lSource) : new Dictionary<string, XElement>();
+            List<(string Text, string Database, double[] Values)> lCollected = lTexts.Where(t => t.Text.Trim().Length > 0).ToList();
             XElement lSQLs = new XElement("SQLs", lCollected
                 .Select((t, i) => new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
-                    new XAttribute("userignored", "False"), new XAttribute("type", TScanner.TypeOf(t.Key)), new XElement("SQLTextShort", t.Key.Length > 80 ? t.Key.Substring(0, 80) : t.Key), new XElement("SQLText", t.Key),
-                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Value[0])), Statistics(lFrom, t.Value), lPlans.TryGetValue(t.Key.Trim(), out XElement p) ? p : null)));
+                    new XAttribute("userignored", "False"), new XAttribute("type", TScanner.TypeOf(t.Text)), new XElement("SQLTextShort", t.Text.Length > 80 ? t.Text.Substring(0, 80) : t.Text), new XElement("SQLText", t.Text),
+                    new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Values[0])), Statistics(lFrom, t.Values),
+                    lPlans.TryGetValue(t.Text.Trim(), out XElement p) ? p : lConnected ? TSourceReader.EstimatedPlan(lSource, t.Database, t.Text) : null)));
             SetChild(aSet, lSQLs);
             aSet.SetAttributeValue("status", lCollected.Count > 0 ? "SCAllFilled" : "SCErrorFillingSQL");
             return new List<XElement> { Reply(With(Head(aSet), new XElement(lSQLs))) };

@@ -2,7 +2,7 @@
 // source's SQL Server through SqlClient. The set names its source as <SourceConnectionProfile> with the profile string
 // ("ConnectionProfile_user[,database]@server(SQLNative|WindowsAuth)"), its password and database. The plan cache gives
 // the statements cached for user databases (the source database's only, when one is named), most elapsed time first,
-// and their plans (sys.dm_exec_query_plan); a trace table gives the distinct TextData of its rows (of the hours picked),
+// and their plans (sys.dm_exec_query_plan), a statement not cached its estimated plan (SET SHOWPLAN_XML ON); a trace table gives the distinct TextData of its rows (of the hours picked),
 // and its databases, logins and applications; a code object its definition (sys.sql_modules); the index catalog the
 // columns leading an index (sys.indexes, sys.index_columns).
 using System;
@@ -169,17 +169,17 @@ namespace UIAEngine
         /// The statements of the trace table opened (aOpened: its connection, Database and AWRSQLSummary, else the
         /// source connection with the table's database in aTrace): its rows' TextData, only those of the database,
         /// login and application the criteria aTrace choose (Database, User, ApplicationName) when a table was opened
-        /// and, when aHours are given, only those that started in one of them (from, to); each with the number of rows that hold it
-        /// and their summed Duration, CPU, Reads and Writes.
+        /// and, when aHours are given, only those that started in one of them (from, to); each with its database (DatabaseName),
+        /// the number of rows that hold it and their summed Duration, CPU, Reads and Writes.
         /// </summary>
-        public static List<KeyValuePair<string, double[]>> TraceTable(XElement aOpened, XElement aTrace, List<DateTime[]> aHours)
+        public static List<(string Text, string Database, double[] Values)> TraceTable(XElement aOpened, XElement aTrace, List<DateTime[]> aHours)
         {
             bool lOpened = aOpened.Element("AWRSQLSummary") != null;
             var lParameters = new List<string>();
             string lFilter = lOpened ? TraceFilter(lParameters, "DatabaseName", Text(aTrace, "Database"), "LoginName", Text(aTrace, "User"), "ApplicationName", Text(aTrace, "ApplicationName")) : "";
-            var lTexts = new List<KeyValuePair<string, double[]>>();
+            var lTexts = new List<(string Text, string Database, double[] Values)>();
             using (var lConnection = new SqlConnection(ConnectionString(aOpened, Text(lOpened ? aOpened : aTrace, "Database"))))
-            using (var lQuery = new SqlCommand("SELECT TextData, StartTime, Duration, CPU, Reads, Writes FROM " + TraceSource(lOpened ? aOpened.Element("AWRSQLSummary") : aTrace) + " WHERE TextData IS NOT NULL" + lFilter, lConnection))
+            using (var lQuery = new SqlCommand("SELECT TextData, StartTime, Duration, CPU, Reads, Writes, DatabaseName FROM " + TraceSource(lOpened ? aOpened.Element("AWRSQLSummary") : aTrace) + " WHERE TextData IS NOT NULL" + lFilter, lConnection))
             {
                 for (int i = 0; i + 1 < lParameters.Count; i += 2)
                     lQuery.Parameters.AddWithValue(lParameters[i], lParameters[i + 1]);
@@ -188,10 +188,10 @@ namespace UIAEngine
                     while (lRow.Read())
                         if (lRow.GetString(0).Trim() != "" && (aHours == null || !lRow.IsDBNull(1) && aHours.Any(h =>
                             Convert.ToDateTime(lRow.GetValue(1), System.Globalization.CultureInfo.InvariantCulture) is DateTime t && t >= h[0] && t < h[1])))
-                            lTexts.Add(new KeyValuePair<string, double[]>(lRow.GetString(0).Trim(), new[] { 1.0 }.Concat(Enumerable.Range(2, 4)
+                            lTexts.Add((lRow.GetString(0).Trim(), lRow.IsDBNull(6) ? "" : lRow.GetString(6), new[] { 1.0 }.Concat(Enumerable.Range(2, 4)
                                 .Select(i => lRow.IsDBNull(i) ? 0 : Convert.ToDouble(lRow.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))).ToArray()));
             }
-            return lTexts.GroupBy(t => t.Key).Select(g => new KeyValuePair<string, double[]>(g.Key, Enumerable.Range(0, 5).Select(i => g.Sum(t => t.Value[i])).ToArray())).ToList();
+            return lTexts.GroupBy(t => t.Text).Select(g => (g.Key, g.First().Database, Enumerable.Range(0, 5).Select(i => g.Sum(t => t.Values[i])).ToArray())).ToList();
         }
 
         /// <summary>The conditions "AND column = @pN" for each column given with a value chosen (not blank, not &lt;All&gt;); their parameters go to aParameters.</summary>
@@ -248,6 +248,26 @@ namespace UIAEngine
                             lPlans[lRow.GetString(0).Trim()] = new XElement("Plan", new XElement("ExplainPlan", Steps(XElement.Parse(lRow.GetString(1)))));
             }
             return lPlans;
+        }
+
+        /// <summary>
+        /// The estimated plan of a statement that has no cached plan, as the server of aSource (ConnectionProfile, Password)
+        /// compiles it in aDatabase (else the source's) without running it (SET SHOWPLAN_XML ON), as the engine gives a plan
+        /// (Plan/ExplainPlan); none where the server can't compile it there.
+        /// </summary>
+        public static XElement EstimatedPlan(XElement aSource, string aDatabase, string aSQL)
+        {
+            try
+            {
+                using (var lConnection = new SqlConnection(ConnectionString(aSource, aDatabase != "" ? aDatabase : Text(aSource, "Database"))))
+                {
+                    lConnection.Open();
+                    new SqlCommand("SET SHOWPLAN_XML ON", lConnection).ExecuteNonQuery();
+                    try { return new XElement("Plan", new XElement("ExplainPlan", Steps(XElement.Parse((string)new SqlCommand(aSQL, lConnection).ExecuteScalar())))); }
+                    finally { new SqlCommand("SET SHOWPLAN_XML OFF", lConnection).ExecuteNonQuery(); }
+                }
+            }
+            catch (SqlException) { return null; }
         }
 
         /// <summary>The statements and operators (StmtSimple, RelOp) under aNode: their operation, object and estimated cost, with those under them.</summary>
