@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraCharts.AxisBase (DevExpress, not served): an axis of an XY diagram: its ranges, labels,
 // title, custom labels and constant lines.
 using System.Drawing;
+using System.Linq;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
@@ -39,7 +40,7 @@ namespace DevExpress.XtraCharts
         public ConstantLineCollection ConstantLines { get; } = new ConstantLineCollection();
         public CustomAxisLabelCollection CustomLabels { get; } = new CustomAxisLabelCollection();
 
-        /// <summary>The fixed range (visual, whole or older Range), or null while all follow the data.</summary>
-        internal RangeBase FixedRange { get { return !VisualRange.Auto ? VisualRange : !WholeRange.Auto ? WholeRange : !Range.Auto ? (RangeBase)Range : null; } }
+        /// <summary>The range fixed last (visual, whole or older Range, as a designer or the code sets it), or null while all follow the data.</summary>
+        internal RangeBase FixedRange { get { return new RangeBase[] { VisualRange, WholeRange, Range }.Where(r => !r.Auto).OrderByDescending(r => r.FixedAt).FirstOrDefault(); } }
     }
 }

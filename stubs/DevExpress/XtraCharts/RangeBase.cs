@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraCharts range classes (DevExpress, not served): the shown range of an axis. While Auto, the
-// range follows the data (MinValue/MaxValue read the data's ends until set); SetMinMaxValues fixes it. Values are numbers, date-times or (qualitative) argument texts.
+// range follows the data (MinValue/MaxValue read the data's ends until set); SetMinMaxValues (or Auto false) fixes it. Values are numbers, date-times or (qualitative) argument texts.
 using System;
 using System.Globalization;
 
@@ -7,7 +7,11 @@ namespace DevExpress.XtraCharts
 {
     public abstract class RangeBase
     {
-        public bool Auto { get; set; } = true;
+        private static long FFixCount;
+        private bool FAuto = true;
+        public bool Auto { get { return FAuto; } set { FAuto = value; if (!value) FixedAt = ++FFixCount; } }
+        /// <summary>When the range was last fixed (a running count): of an axis' fixed ranges, the one fixed last is shown.</summary>
+        internal long FixedAt { get; private set; }
         public bool AutoSideMargins { get; set; } = true;
         public bool SideMarginsEnabled { get; set; } = true;
         public double SideMarginsValue { get; set; }
