@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraGrid.Views.Grid.Drawing.GridPainter (DevExpress, not served): draws a grid view: the
 // column headers (with a sort arrow), then each shown row in the row appearances (even/odd, selected, focused) with
-// its indicator, cells (after RowCellStyle and CustomDrawCell) and grid lines.
+// its indicator (after RowStyle), cells (after RowCellStyle and CustomDrawCell) and grid lines.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -65,6 +65,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
                 Overlay(row, v.IsFocusedView ? Merge(SystemColors.Highlight, SystemColors.HighlightText, v.Appearance.SelectedRow) : Merge(SystemColors.Control, SystemColors.ControlText, v.Appearance.HideSelectionRow));
             if (focused && v.OptionsSelection.EnableAppearanceFocusedRow)
                 Overlay(row, v.IsFocusedView ? Merge(SystemColors.Highlight, SystemColors.HighlightText, v.Appearance.FocusedRow) : Merge(SystemColors.Control, SystemColors.ControlText, v.Appearance.HideSelectionRow));
+            v.RaiseRowStyle(new RowStyleEventArgs(r.RowHandle, row));
             row.FillRectangle(e.Cache, r.Bounds);
             if (r.IndicatorRect.Width > 0)
             {
@@ -99,7 +100,6 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
             GridView v = View;
             var a = new AppearanceObject();
             a.Assign(row);
-            v.RaiseRowStyle(new RowStyleEventArgs(r.RowHandle, a));
             Overlay(a, c.Column.AppearanceCell);
             if (v.HasFormatConditions)
                 foreach (StyleFormatCondition f in v.FormatConditions)
