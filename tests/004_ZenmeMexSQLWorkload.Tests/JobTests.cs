@@ -205,6 +205,22 @@ namespace ZenmeMex.SQLWorkload.Tests
         }
 
         [Fact]
+        public void AStatementThatGetsDearerShowsItsBarBelowZero()
+        {
+            ucStatChart chart = new ucStatChart();
+            using (Host(chart))
+            {
+                // Cost 2.5 times the original: -150 %, the range the chart sets from the values is the one shown.
+                chart.UpdateSummary(new GoalStat { Cost = 2.5, CPU = 2.5, IO = 2.5, ElapsedTime = 2.5 });
+                ChartControl cc = Field<ChartControl>(chart, "chartControl1");
+                cc.Refresh();
+                var shown = Enumerable.Range(0, cc.Height).Select(y => ((XYDiagram)cc.Diagram).PointToDiagram(new Point(cc.Width / 2, y)))
+                    .Where(d => !d.IsEmpty).Select(d => d.NumericalValue).ToList();
+                Assert.True(shown.Min() <= -150 && shown.Max() >= 0, shown.Min() + ".." + shown.Max());
+            }
+        }
+
+        [Fact]
         public void SnapshotDialogListsTheSnapshotsAndAClickInTheSelectColumnSelectsOne()
         {
             List<SnapshotStat> snaps = Workload.Snaps();
