@@ -85,7 +85,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             }
 
             Brush brushFont = aIsFocusedRow ? SQLWorkloadDraw.BrushWhite : SQLWorkloadDraw.BrushBlack;
-            aGrid.DrawImprovedBar(e, GridBarDisplayStyle.Graphic, SQLWorkloadDraw.BrushTransparent, barColor, brushFont, borderColor, SQLWorkloadString.PercentString(percent), width, aPercent);
+            aGrid.DrawImprovedBar(e, GridBarDisplayStyle.TextBeforeGraphic, SQLWorkloadDraw.BrushTransparent, barColor, brushFont, borderColor, SQLWorkloadString.PercentString(percent), width, aPercent);
         }
 
         public static ImpactSQLOutcome ToImpactSQLOutcome(this AffectedSQLStatus sqlstatus)
