@@ -350,8 +350,8 @@ namespace ZenmeMex.SQLSvr.UIA
                 lblSourceConnection.ToolTip = "";
 
             }
-            //Do alignment
-            int lDis = ucChooseConnectionSource.Location.X - textEditWorkloadName.Location.X;
+            //Do alignment (SQL Profiler hides the connection box: the name box keeps its place)
+            int lDis = FSource == CollectSource.SSSQLProfiler ? 0 : ucChooseConnectionSource.Location.X - textEditWorkloadName.Location.X;
             textEditWorkloadName.Margin = new Padding(textEditWorkloadName.Margin.Left + lDis, 3, 3, 3);
 
             ResumeLayout();
