@@ -46,6 +46,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             pictureBoxSourceConn.Visible = false;
             ucCriteriaTimeChart1.ClearData();
             ucCriteriaItemChart1.ClearData();
+            ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.Both, true);
+            ucCriteriaItemChart1.ClearChart(ChartDataMatchType.Both);
             ucCriteriaAWR1.Populate(DateTime.Today, null, null, null);
             this.ucAWRSettingDisplay1.Clear();
             ucCriteriaPA1.Populate(DateTime.Today, null, null, null, null, null, null, null, null, null, null, null,
@@ -67,6 +69,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             UserChanging = false;
             if (aSet != null)
             {
+                this.textEditWorkloadName.Text = aSet.Name;
                 CollectCriteria crit = aSet.CollectCriteria;
                 if (crit != null)
                 {
@@ -2198,6 +2201,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // used.
             if (!String.Equals(prevConn, currentConnection))
             {
+                if (FSource == CollectSource.PA)
+                    ucCriteriaPA1.ClearAllData();
                 UseConnection();
                 prevConn = currentConnection;
             }

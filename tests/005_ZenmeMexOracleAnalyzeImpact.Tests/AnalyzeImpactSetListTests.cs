@@ -182,4 +182,20 @@ public partial class AnalyzeImpactJobTests
         OnUI(() => Call(vGrid, "RecreateHandle"));
         Assert.Equal(new[] { "EMP_JOB_IX" }, Current.AvailableIndex.Select(i => i.Name).ToArray());
     }
+
+    [Fact]
+    public void J9g_An_analysis_opened_from_Recent_after_another_shows_its_own_criteria()
+    {
+        // J9d's analysis is open; the user goes Home, opens J9a's from Recent and views its criteria.
+        Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
+        ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
+        OnUI(() => Call(vHome, "ucRecentSession_RecentItemClicked", null, new RecentItemClickedEventArgs(Field<List<Set>>(vHome, "FRecentSetList").Single(s => s.ID == DroppingSetID))));
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        OnUI(() => Call(vCollect, "Navigate", AIMControl.Collect));
+        Click(vCollect, "btnCriteria_Click");
+        ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
+        Until(() => vCriteria.Visible);
+        Assert.Equal(Current.Name, OnUI(() => Field<Control>(vCriteria, "textEditWorkloadName").Text));
+        Assert.Contains(OnUI(() => Field<ucManualInputMidUI>(vCriteria, "ucManualInput1").ScannedSQLs.ToList()), q => q.SQLText.Contains("sal > 1000"));
+    }
 }
