@@ -194,4 +194,17 @@ public class AnalyzeImpactRuleTests
         Assert.True(AIMState.IsImpactStage(SetState.AIAnalyzed));
         Assert.False(AIMState.IsImpactStage(SetState.SCPlanFilled));
     }
+
+    [Fact]
+    public void A_sets_criteria_read_back_keep_their_picked_snapshots_and_SGA_chart()
+    {
+        CollectCriteria vCriteria = new CollectCriteria { Source = CollectSource.AWR, SnapIDs = new List<SnapshotStat> { new SnapshotStat { ID = "2", Selected = true } },
+            SQLAreaStats = new SQLAreaStats { SGAValue = SGAValue.Module } };
+        vCriteria.SQLAreaStats.Add(new SnapshotStat { ID = "SCOTT" });
+        Set vRead;
+        AIMXML.Read(AIMXML.Write(new Set { Name = "AWR", CollectCriteria = vCriteria }), out vRead);
+        Assert.Equal("2", vRead.CollectCriteria.SnapIDs.Single(s => s.Selected).ID);
+        Assert.Equal(SGAValue.Module, vRead.CollectCriteria.SQLAreaStats.SGAValue);
+        Assert.Equal("SCOTT", vRead.CollectCriteria.SQLAreaStats.Single().ID);
+    }
 }

@@ -2,6 +2,7 @@
 // workload's SQLWorkloadSQLServerCommon (016; Analyze Impact uses that class for everything else). The scalar criteria
 // are elements named after their fields; the scan options, scanned SQL and picked snapshots use 016's and 004's forms.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Xml;
@@ -49,6 +50,9 @@ namespace ZenmeMex.Oracle.SQLWorkload
             if (aCriteria.ScannedSQLs != null)
                 SQLWorkloadSQLServerCommon.Write(aWriter, aCriteria.ScannedSQLs);
             SQLWorkloadXML.WriteSnap(aWriter, aCriteria.SnapIDs, "SnapIds");
+            if (aCriteria.SQLAreaStats != null)
+                TXMLOperator.WriteNode(aWriter, "SGAValue", aCriteria.SQLAreaStats.SGAValue.ToString(), false);
+            SQLWorkloadXML.WriteSnap(aWriter, aCriteria.SQLAreaStats, "SQLAreaStats");
             aWriter.WriteEndElement();
         }
 
@@ -86,6 +90,19 @@ namespace ZenmeMex.Oracle.SQLWorkload
                                         criteria.ScannedSQLs.Add(sql);
                                 }
                         }
+                    }
+                    else if (inner.Name == "SnapIds")
+                        SQLWorkloadXML.Read(inner, out criteria.SnapIDs, "SnapIds");
+                    else if (inner.Name == "SGAValue")
+                    {
+                        criteria.SQLAreaStats = new SQLAreaStats();
+                        Enum.TryParse(TXMLOperator.readNodeValue(inner), out criteria.SQLAreaStats.SGAValue);
+                    }
+                    else if (inner.Name == "SQLAreaStats")
+                    {
+                        List<SnapshotStat> stats;
+                        SQLWorkloadXML.Read(inner, out stats, "SQLAreaStats");
+                        criteria.SQLAreaStats.AddRange(stats);
                     }
                     else if (Array.IndexOf(FTexts, inner.Name) >= 0)
                         Field(inner.Name).SetValue(criteria, TXMLOperator.readNodeValue(inner));
