@@ -79,8 +79,8 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
                 return false;
             string login = aProfile.Substring(C_Prefix.Length, at - C_Prefix.Length);
             int comma = login.IndexOf(',');
-            aUser = comma > 0 ? login.Substring(0, comma) : login;
-            aDatabase = comma > 0 ? login.Substring(comma + 1) : "";
+            aUser = comma >= 0 ? login.Substring(0, comma) : login;
+            aDatabase = comma >= 0 ? login.Substring(comma + 1) : "";
             aServer = aProfile.Substring(at + 1, open - at - 1);
             return true;
         }

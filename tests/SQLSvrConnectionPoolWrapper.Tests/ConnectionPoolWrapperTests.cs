@@ -179,6 +179,22 @@ public class ConnectionPoolWrapperTests
     }
 
     [Fact]
+    public void A_profile_without_a_login_is_read_back_as_typed()
+    {
+        ConnectionProfile profile = new ConnectionProfile { ServerName = "srv3", ConnectToDatabase = "Depot", AuthMode = SQLSvrAuthMode.SQLAuth };
+        profile.ProfileString = TConnectionManager.BuildConnectProfileString(profile);
+        DataTable table = null;
+        TConnectionManager.ModifyConnection(ref profile, ref table);
+        TConnectionManager.ReloadConnectionProfile();
+
+        TConnectionManager.RetrieveConnectionProfile(ref table);
+        DataRow row = table.Select("ProfileString = '" + profile.ProfileString + "'")[0];
+        Assert.Equal("", row["User"]);
+        Assert.Equal("Depot", row["ConnectToDatabase"]);
+        Assert.Equal("@srv3", row["LookupDisplay"]);
+    }
+
+    [Fact]
     public void Parameters_are_kept_in_the_registry_and_read_again_after_reinit()
     {
         TConnectionManager.SetParameterValue(TestKey.PoolWrapperTestFlag, "T");
