@@ -51,7 +51,7 @@ namespace ZenmeMex.Oracle.SQLWorkload
 
         private GridColumn AddColumn(string aField, string aCaption)
         {
-            GridColumn column = new GridColumn { FieldName = aField, Caption = aCaption, Visible = true };
+            GridColumn column = new GridColumn { Name = "col" + aField, FieldName = aField, Caption = aCaption, Visible = true };
             GridView.Columns.Add(column);
             return column;
         }
