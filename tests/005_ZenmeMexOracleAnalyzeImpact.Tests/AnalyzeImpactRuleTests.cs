@@ -194,4 +194,18 @@ public class AnalyzeImpactRuleTests
         Assert.True(AIMState.IsImpactStage(SetState.AIAnalyzed));
         Assert.False(AIMState.IsImpactStage(SetState.SCPlanFilled));
     }
+
+    [Fact]
+    public void The_result_grid_keeps_its_column_order_through_a_saved_layout()
+    {
+        ucImpactedSQLGrid grid = new ucImpactedSQLGrid();
+        grid.GrdColEstimatedIO.VisibleIndex = 1;
+        string[] order = grid.GridView.Columns.OrderBy(c => c.VisibleIndex).Select(c => c.Caption).ToArray();
+        ZenmeMex.Common.SaveLoadLayout.SaveGridViewAndMultiversionLayout(grid.GridView, "TestSQLGrid.xml", "TestSQLGrid_Multiversion.xml");
+
+        ucImpactedSQLGrid restored = new ucImpactedSQLGrid();
+        ZenmeMex.Common.SaveLoadLayout.LoadGridViewAndMultiversionLayout(TOracleCommon.rsLayoutsRM, restored.GridView, "TestSQLGrid.xml", "TestSQLGrid_Multiversion.xml");
+        Assert.Equal(order, restored.GridView.Columns.OrderBy(c => c.VisibleIndex).Select(c => c.Caption).ToArray());
+        Assert.Equal(0, restored.GrdColSQLName.VisibleIndex);
+    }
 }
