@@ -701,8 +701,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			resources.ApplyResources(this.baseTableLayoutPanel_Summary, "baseTableLayoutPanel_Summary");
 			this.baseTableLayoutPanel_Summary.Controls.Add(this.pnlAnalyzer, 0, 4);
 			this.baseTableLayoutPanel_Summary.Controls.Add(this.lblLastModified, 0, 3);
-			this.baseTableLayoutPanel_Summary.Controls.Add(this.lblLastModifiedContent, 0, 3);
-			this.baseTableLayoutPanel_Summary.Controls.Add(this.lblConnectionContent, 0, 2);
+			this.baseTableLayoutPanel_Summary.Controls.Add(this.lblLastModifiedContent, 1, 3);
+			this.baseTableLayoutPanel_Summary.Controls.Add(this.lblConnectionContent, 1, 2);
 			this.baseTableLayoutPanel_Summary.Controls.Add(this.lblConnection, 0, 2);
 			this.baseTableLayoutPanel_Summary.Controls.Add(this.lblGeneralInformation, 0, 0);
 			this.baseTableLayoutPanel_Summary.Controls.Add(this.lblSessionNameContent, 1, 1);
