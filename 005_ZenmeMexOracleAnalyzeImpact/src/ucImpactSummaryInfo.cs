@@ -385,7 +385,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
       this.lblNumOfImpactedSQLValue.Anchor = System.Windows.Forms.AnchorStyles.Left;
       this.lblNumOfImpactedSQLValue.Appearance.ForeColor = System.Drawing.SystemColors.WindowText;
       this.lblNumOfImpactedSQLValue.Appearance.Options.UseForeColor = true;
-      this.lblNumOfImpactedSQLValue.Location = new System.Drawing.Point(178, 29);
+      this.lblNumOfImpactedSQLValue.Location = new System.Drawing.Point(0, 0);
       this.lblNumOfImpactedSQLValue.Name = "lblNumOfImpactedSQLValue";
       this.lblNumOfImpactedSQLValue.Size = new System.Drawing.Size(190, 14);
       this.lblNumOfImpactedSQLValue.TabIndex = 17;
