@@ -1685,9 +1685,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
         private void RefreshChart(ChartDataMatchType aType, bool aRefreshAWRSQLCountChart)
         {
-            // Charts are reloaded only while the set is in the SetupCriteria state. In other
-            // states the stored criteria data stays as loaded.
-            if (CurrentSet != null && CurrentSet.State == SetState.SetupCriteria)
+            // Charts are reloaded only while the set is in the SetupCriteria state or in add-SQL
+            // mode. In other states the stored criteria data stays as loaded.
+            if (CurrentSet != null && (CurrentSet.State == SetState.SetupCriteria || this.FIsAddSQLMode))
             {
                 String cp = GetSourceConnectionProfile();
                 ucCriteriaTimeChart1.ClearChart(aType, aRefreshAWRSQLCountChart);
