@@ -451,6 +451,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                         ConciseInvoke.Call(this.ucAIMSQLSummaryMidUI1.DisplaySQLWorkload);
                     }
 
+                    // The engine keeps the set's own criteria, Add SQL's statements joined to them.
+                    if (aSet.CollectCriteria != null) CurrentSet.CollectCriteria = aSet.CollectCriteria;
+
                     if (needEndisable) Endisable();
 
                     break;
