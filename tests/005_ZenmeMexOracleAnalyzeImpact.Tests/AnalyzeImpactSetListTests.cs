@@ -198,4 +198,52 @@ public partial class AnalyzeImpactJobTests
         Assert.Equal(Current.Name, OnUI(() => Field<Control>(vCriteria, "textEditWorkloadName").Text));
         Assert.Contains(OnUI(() => Field<ucManualInputMidUI>(vCriteria, "ucManualInput1").ScannedSQLs.ToList()), q => q.SQLText.Contains("sal > 1000"));
     }
+
+    [Fact]
+    public void J9h_Add_SQL_of_an_SGA_set_collects_another_schemas_statements_and_the_set_keeps_its_own_criteria()
+    {
+        // The SGA holds a statement of SCOTT's and one of HR's.
+        foreach (var vRun in new[] { new[] { "SCOTT", "tiger", "CREATE USER HR IDENTIFIED BY hr", "SELECT ENAME FROM EMP WHERE DEPTNO = 10" }, new[] { "HR", "hr", "CREATE TABLE JOBS(JOB_ID INTEGER PRIMARY KEY, MIN_SAL INTEGER)", "SELECT JOB_ID FROM JOBS WHERE MIN_SAL > 10" } })
+            using (var vDB = new System.Data.OracleClient.OracleConnection("Data Source=standin;User ID=" + vRun[0] + ";Password=" + vRun[1]))
+            {
+                vDB.Open();
+                foreach (string vSQL in vRun.Skip(2)) new System.Data.OracleClient.OracleCommand(vSQL, vDB).ExecuteNonQuery();
+            }
+        Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
+        ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
+        OnUI(() => Field<Control>(vHome, "btnIdxImpact").Focus());
+        Click(vHome, "btnIdxImpact_Click");
+        ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
+        OnUI(() =>
+        {
+            var vIndexPage = Field<ucAIMAdviseIdxDetailsMidUI>(vAdvise, "ucAIMAdviseIdxDetailsMidUI1");
+            var vChooser = Field<ZenmeMex.Oracle.Common.ucChooseConnection>(vIndexPage, "FConnection");
+            vChooser.lkpConnection.EditValue = vChooser.EnsureMatch(Validation);
+            Field<DataGridView>(vIndexPage, "FGrid").Rows.Add("Add", "SCOTT", "EMP", "EMP_JOB_IX", "JOB");
+        });
+        Until(() => Current.AvailableIndex != null && Current.AvailableIndex.Count == 1 && Field<Control>(vAdvise, "btnSQL").Enabled);
+        Click(vAdvise, "btnSQL_Click");
+        Until(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Visible);
+        OnUI(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Controls.Find("btnSGA", true).OfType<Button>().Single().PerformClick());
+        ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
+        ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
+        var vChart = OnUI(() => Field<ZenmeMex.SQLWorkload.ucWorkloadChartItem>(vCriteria, "ucCriteriaItemChart1"));
+        var vGrid = OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL"));
+        // SCOTT's bar picked and collected; then Add SQL from the collect page, HR's bar picked and collected.
+        int vOwn = 0;
+        foreach (string vSchema in new[] { "SCOTT", "HR" })
+        {
+            if (vSchema == "HR")
+                OnUI(() => Call(vCollect, "lnkAddSQL_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+            Until(() => vCriteria.Visible && vChart.HasData());
+            OnUI(() => { vChart.SetSelectedData(vSchema); Call(vCriteria, "ucCriteriaItemChart1_OnSelectionChanged", null, System.EventArgs.Empty); });
+            Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
+            Click(vCriteria, "btnCollect_Click");
+            Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Current.SQLs != null && Current.SQLs.Any(q => q.SQLText.Contains(vSchema == "HR" ? "JOBS" : "EMP")));
+            vOwn = vOwn == 0 ? Current.SQLs.Count : vOwn;
+        }
+        // HR's statement joins the grid and the counts; the set's criteria stay its own (SCOTT's).
+        Until(() => vGrid.RowCount == vOwn + 1 && Current.SQLCounters.UsedSQL == vOwn + 1);
+        Assert.Equal("SCOTT", Current.CollectCriteria.SQLSchema);
+    }
 }
