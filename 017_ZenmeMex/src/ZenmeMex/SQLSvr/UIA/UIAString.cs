@@ -620,6 +620,7 @@ namespace ZenmeMex.SQLSvr.UIA
       {
          switch (ignore)
          {
+            case ZenmeMex.SQLWorkload.UserIgnore.InUse:
             case ZenmeMex.SQLWorkload.UserIgnore.None: return Z_InUse;
             case ZenmeMex.SQLWorkload.UserIgnore.IgnoreByUser: return Z_MarkedAsIgnoreByUser;
             default: return "";
