@@ -97,6 +97,10 @@ namespace ZenmeMex.Main
             if (vForm == null)
                 return TSingleton.Instance.NotifyTarget() ? 0 : 1;
             Application.Run(vForm);
+            // The engine hosts that the modules used unload their engines and close their copy-data windows, whose
+            // dispatch threads would otherwise keep the process running.
+            PRIVILIA.Host.Cleanup();
+            PRIVILIA.UIAHost.Cleanup();
             TSingleton.Instance.UnInitSingleton();
             return 0;
         }

@@ -24,18 +24,22 @@ using Edition = ZenmeMex.SQLSvr.Main.Program;
 /// <summary>
 /// The edition's own start, run once in this process as the program runs it. Shared by
 /// tests/SQLSvrMain.Tests and tests/OracleMain.Tests (ORACLE), one process per edition since the start sets
-/// process-wide state.
+/// process-wide state. Closing the window, which ends the start, comes last (StartOrder).
 /// </summary>
+[TestCaseOrderer("StartOrder", StartTests.TestAssembly)]
 public class StartTests
 {
 #if ORACLE
     const TMessageLocation ModuleLocation = TMessageLocation.Analyzer;
     const string ModuleName = "Analyzer";
+    public const string TestAssembly = "OracleMain.Tests";
 #else
     const TMessageLocation ModuleLocation = TMessageLocation.SQLsvr_UIA;
     const string ModuleName = "UIAMS";
+    public const string TestAssembly = "SQLSvrMain.Tests";
 #endif
     static readonly frmMain Form;
+    static readonly Thread FUI;
     static string FModuleReceived, FHandedOver;
     static readonly ManualResetEventSlim FHandedOverEvent = new ManualResetEventSlim();
 
@@ -60,7 +64,7 @@ public class StartTests
 
         // The edition's own Main, on a UI thread of its own; ExecuteAssembly also makes it the entry assembly.
         Exception vError = null;
-        Thread vUI = new Thread(() =>
+        Thread vUI = FUI = new Thread(() =>
         {
             try { AppDomain.CurrentDomain.ExecuteAssembly(typeof(Edition).Assembly.Location); }
             catch (Exception e) { vError = e; }
@@ -70,7 +74,7 @@ public class StartTests
         vUI.Start();
         // The test domain is unloaded after the run: the UI thread's message loop ends first, as a thread waiting in the
         // X server's poll may miss the unload's abort and hang it.
-        AppDomain.CurrentDomain.DomainUnload += (s, e) => { MainChildForm.Form?.BeginInvoke((Action)Application.ExitThread); vUI.Join(10000); };
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => { if (vUI.IsAlive) { MainChildForm.Form?.BeginInvoke((Action)Application.ExitThread); vUI.Join(10000); } };
         Assert.True(SpinWait.SpinUntil(() => vError != null || MainChildForm.Form != null && MainChildForm.Form.Visible, 60000));
         if (vError != null)
             ExceptionDispatchInfo.Capture(vError).Throw();
@@ -247,5 +251,46 @@ public class StartTests
         Assert.True(FHandedOverEvent.Wait(30000));
         Assert.Equal("<Command Name=\"Test\"/>", FHandedOver);
         Assert.False(File.Exists(vFile));
+    }
+
+    /// <summary>The names of this process's threads (Linux keeps the first 15 characters).</summary>
+    static string[] ThreadNames() { return Directory.GetDirectories("/proc/self/task").Select(d => File.ReadAllText(d + "/comm").Trim()).ToArray(); }
+
+    [Fact]
+    public void Closing_the_window_after_an_engine_ran_ends_its_copy_data_thread()
+    {
+        // The edition's engine host, as its module inits it, runs its engine; the answers pass through the queue's
+        // foreground thread.
+#if ORACLE
+        TBasePRIVILIA vHost = PRIVILIA.Host;
+        string vEngine = "AIMLib.dll", vCommand = "<Command Name=\"AIMLoadSetList\"/>";
+#else
+        TBasePRIVILIA vHost = PRIVILIA.UIAHost;
+        string vEngine = "UIALib.dll", vCommand = "<Command Name=\"UIALoadSetList\"/>";
+#endif
+        ManualResetEventSlim vComplete = new ManualResetEventSlim();
+        OnUI(() =>
+        {
+            if (vHost.Parent == null)
+                vHost.InitDirect(0, string.Empty, string.Empty, 0, 0, Form);
+            IntPtr vHandle = vHost.LoadEngine(TBaseCommon.ProductModule.Default, Path.Combine(Path.GetDirectoryName(typeof(Edition).Assembly.Location), vEngine), x => { }, x => vComplete.Set(), x => { });
+            return vHost.Execute(vHandle, vCommand);
+        });
+        Assert.True(vComplete.Wait(30000));
+        Assert.Contains("CopyData.Thread", ThreadNames());
+
+        // The close box: the start's Run returns and the program's Main ends, leaving no copy-data thread.
+        Form.BeginInvoke((Action)Form.Close);
+        Assert.True(FUI.Join(60000));
+        Assert.True(SpinWait.SpinUntil(() => !ThreadNames().Contains("CopyData.Thread"), 10000));
+    }
+}
+
+/// <summary>Runs the test that closes the main window after the others, which use it.</summary>
+public class StartOrder : Xunit.Sdk.ITestCaseOrderer
+{
+    public System.Collections.Generic.IEnumerable<T> OrderTestCases<T>(System.Collections.Generic.IEnumerable<T> aCases) where T : Xunit.Abstractions.ITestCase
+    {
+        return aCases.OrderBy(c => c.TestMethod.Method.Name == nameof(StartTests.Closing_the_window_after_an_engine_ran_ends_its_copy_data_thread));
     }
 }
