@@ -51,13 +51,13 @@ namespace UIAEngine
                 t.Value.OrderBy(c => c.Value ? 0 : 1).Take(C_MaxColumns).Select(c => c.Key).ToArray())).ToList();
         }
 
-        /// <summary>The generation aGenID for aSQLs (&lt;SQL id&gt;&lt;SQLText/&gt;): its indexes, the SQL each serves and its counters.</summary>
-        public static XElement Advise(List<XElement> aSQLs, string aGenID, ISet<string> aIndexed)
+        /// <summary>The generation aGenID for aSQLs (&lt;SQL id&gt;&lt;SQLText/&gt;): its indexes, the SQL each serves and its counters; aIndexed: a SQL's columns leading an index in its database.</summary>
+        public static XElement Advise(List<XElement> aSQLs, string aGenID, System.Func<XElement, ISet<string>> aIndexed)
         {
             Dictionary<string, List<string>> lUsers = new Dictionary<string, List<string>>();
             Dictionary<string, KeyValuePair<string, string[]>> lIndexes = new Dictionary<string, KeyValuePair<string, string[]>>();
             foreach (XElement s in aSQLs)
-                foreach (KeyValuePair<string, string[]> i in IndexesFor((string)s.Element("SQLText") ?? "", aIndexed))
+                foreach (KeyValuePair<string, string[]> i in IndexesFor((string)s.Element("SQLText") ?? "", aIndexed(s)))
                 {
                     string lKey = (i.Key + "(" + string.Join(",", i.Value) + ")").ToUpperInvariant();
                     lIndexes[lKey] = i;
@@ -87,7 +87,7 @@ namespace UIAEngine
             {
                 string lText = (string)s.Element("SQLText") ?? "";
                 int lRuns = aSQLs.Count(x => ((string)x.Element("SQLText") ?? "") == lText);
-                double[] lCost = Cost(lText, aIndexed);
+                double[] lCost = Cost(lText, aIndexed(s));
                 lOriginal += lCost[0]; lFigure += lCost[1];
                 return With(new XElement(s), new XAttribute("NumIndex", lUsers.Count(u => u.Value.Contains((string)s.Attribute("id")))),
                     new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), lRuns)), new XElement("ImprovedPlanStat", Charts(lCost[0], lCost[1])));

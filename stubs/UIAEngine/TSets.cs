@@ -240,7 +240,7 @@ namespace UIAEngine
         /// Collects the SQL of the set's criteria: the statements of its source (the plan cache of the database chosen,
         /// only the bars picked; a trace table's, only the day and hours picked; read by TSourceReader; manual input: the
         /// criteria's scanned SQL) become the set's SQL, numbered from 0 (the client shows ID + 1), with their executions
-        /// (the plan cache's count, the trace table's rows, else 1), their statistics (Statistics) and the plan the server cached for them
+        /// (the plan cache's count, the trace table's rows, else 1), the database the trace or repository records them run in (Database), their statistics (Statistics) and the plan the server cached for them
         /// (else their estimated plan in their database: the trace's or repository's, else the source's), sent as
         /// included (UIaction IncludeIgnoredSQL, with which the collect page stores a SQL it does not hold yet); the set is
         /// then ready for the index search. Each is in use (userignored False) until the user leaves it out. The program sends each text HTML-encoded in CDATA (TXMLOperator.WriteNode): it is decoded.
@@ -269,7 +269,7 @@ namespace UIAEngine
             List<(string Text, string Database, double[] Values)> lCollected = lTexts.Where(t => t.Text.Trim().Length > 0).ToList();
             XElement lSQLs = new XElement("SQLs", lCollected
                 .Select((t, i) => new XElement("SQL", new XAttribute("id", i.ToString()), new XAttribute("CollectedSQLID", i.ToString()), new XAttribute("UIaction", "IncludeIgnoredSQL"),
-                    new XAttribute("userignored", "False"), new XAttribute("type", TScanner.TypeOf(t.Text)), new XElement("SQLTextShort", t.Text.Length > 80 ? t.Text.Substring(0, 80) : t.Text), new XElement("SQLText", t.Text),
+                    new XAttribute("userignored", "False"), new XAttribute("type", TScanner.TypeOf(t.Text)), t.Database != "" ? new XAttribute("Database", t.Database) : null, new XElement("SQLTextShort", t.Text.Length > 80 ? t.Text.Substring(0, 80) : t.Text), new XElement("SQLText", t.Text),
                     new XElement("ExecutionNo", new XElement("Timeslot", new XAttribute("id", "Total"), t.Values[0])), Statistics(lFrom, t.Values),
                     lPlans.TryGetValue(t.Text.Trim(), out XElement p) ? p : lConnected ? TSourceReader.EstimatedPlan(lSource, t.Database, t.Text) : null)));
             SetChild(aSet, lSQLs);
@@ -302,7 +302,7 @@ namespace UIAEngine
             return System.Net.WebUtility.HtmlDecode((string)aCriteria?.Descendants("SQLAreaStats").FirstOrDefault()?.Element("Database") ?? "").Trim();
         }
 
-        /// <summary>The database the set's statements were collected from (the plan cache's or the trace's chosen), else the one of the set's connection (aIn).</summary>
+        /// <summary>The database the set's statements were collected from (the plan cache's or the trace's chosen), else the one of the set's connection (aIn); for a statement whose source records none.</summary>
         private static string StatementsDatabase(XElement aSet, XElement aIn)
         {
             XElement lCriteria = aSet.Element("CollectCriteria");
@@ -331,7 +331,7 @@ namespace UIAEngine
 
         /// <summary>
         /// The index search: one generation whose indexes are those TIndexAdvisor finds for the set's SQL (the columns
-        /// already leading an index in the statements' database, read through the set's connection as the command names it, left out;
+        /// already leading an index in each statement's database, as its source recorded it, else StatementsDatabase's, read through the set's connection as the command names it, left out;
         /// the statements the user ignored left out); it is the best generation. The set runs (Started) while it searches, and the
         /// search ends with the set stopped on its result.
         /// </summary>
@@ -341,7 +341,9 @@ namespace UIAEngine
             aSet.SetAttributeValue("status", "GAFillingIndexes");
             aSet.SetAttributeValue("RunMode", "Started");
             System.Diagnostics.Stopwatch lTime = System.Diagnostics.Stopwatch.StartNew();
-            XElement lGen = TIndexAdvisor.Advise(lSQLs.Elements("SQL").Where(q => (string)q.Attribute("userignored") != "True").ToList(), "1", TSourceReader.IndexedColumns(aIn, StatementsDatabase(aSet, aIn)));
+            Dictionary<string, ISet<string>> lIndexed = new Dictionary<string, ISet<string>>(StringComparer.OrdinalIgnoreCase);
+            Func<string, ISet<string>> lRead = d => lIndexed.TryGetValue(d, out ISet<string> c) ? c : lIndexed[d] = TSourceReader.IndexedColumns(aIn, d);
+            XElement lGen = TIndexAdvisor.Advise(lSQLs.Elements("SQL").Where(q => (string)q.Attribute("userignored") != "True").ToList(), "1", q => lRead((string)q.Attribute("Database") ?? StatementsDatabase(aSet, aIn)));
             // The search's time (engine time: days as a number); its one generation is the last improvement.
             string lDays = lTime.Elapsed.TotalDays.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
             SetChild(aSet, new XElement("SearchTimeCounters", new XElement("SearchTotal", lDays), new XElement("SinceLastImprove", "0")));

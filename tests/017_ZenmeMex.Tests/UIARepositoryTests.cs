@@ -18,16 +18,16 @@ using ZenmeMex.SQLWorkload;
 /// <summary>The Performance Analysis source from a repository on the SQL Server stand-in, through the engine's stand-in.</summary>
 public class UIARepositoryTests
 {
-    /// <summary>The engine's answer to what the controller writes for aCommand (its body a set, or as given).</summary>
+    /// <summary>The engine's (last) answer to what the controller writes for aCommand (its body a set, or as given).</summary>
     static string Engine(UIACommand aCommand, object aMessage)
     {
         string vCommand = aMessage is Set ? UIAController.GetInstance(null).ProcessGetXML(new TCommandWithCallerID(aCommand, UIAControl.Collect), aMessage, TGetXMLType.Normal)
             : "<Command Name=\"" + UIAString.From(aCommand) + "\" Type=\"SQLServer\"><Sets><Set>" + (string)aMessage + "</Set></Sets></Command>";
-        return UIAEngine.TSets.Run(vCommand).Single().ToString();
+        return UIAEngine.TSets.Run(vCommand).Last().ToString();
     }
 
     [Fact]
-    public void A_PA_repository_is_found_and_the_statements_of_the_hour_picked_are_collected()
+    public void A_PA_repository_is_found_and_the_statements_of_the_hour_picked_are_collected_and_searched_in_their_database()
     {
         Assert.NotNull(UIAStart.Main);
         Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_HOME", Path.Combine(Path.GetTempPath(), "uia-standin-" + Guid.NewGuid().ToString("N")));
@@ -35,13 +35,14 @@ public class UIARepositoryTests
         using (var vSa = new System.Data.SqlClient.SqlConnection("Data Source=" + vServer + ";User ID=sa;Password=Sa#Pass1;Pooling=false"))
         {
             vSa.Open();
-            foreach (string vSQL in new[] { "CREATE DATABASE PARepo", "CREATE LOGIN repo WITH PASSWORD = 'Repo#Pass1'", "ALTER SERVER ROLE sysadmin ADD MEMBER repo", "USE PARepo",
+            foreach (string vSQL in new[] { "CREATE DATABASE Outlet", "USE Outlet", "CREATE TABLE Orders (OrderId INTEGER PRIMARY KEY, CustomerId INT, Amount DECIMAL(10,2), Status INT)",
+                "CREATE INDEX IX_Orders_Cust ON Orders (CustomerId)", "CREATE DATABASE PARepo", "CREATE LOGIN repo WITH PASSWORD = 'Repo#Pass1'", "ALTER SERVER ROLE sysadmin ADD MEMBER repo", "USE PARepo",
                 "CREATE TABLE RepositoryVersion (Product NVARCHAR(16), Version INT)", "INSERT INTO RepositoryVersion VALUES ('PA', 1)",
                 "CREATE TABLE RepositorySQL (InstanceName NVARCHAR(128), ServerName NVARCHAR(128), DatabaseName NVARCHAR(128), LoginName NVARCHAR(128), OSUserName NVARCHAR(128), " +
                 "ProgramName NVARCHAR(128), StartTime DATETIME, EndTime DATETIME, SQLText NVARCHAR(4000), Executions INT, CPU FLOAT, Duration FLOAT, Reads FLOAT, Writes FLOAT)",
-                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Shop', 'sales', 'ann', 'OrderApp', '2026-12-10 09:05:00', '2026-12-10 09:06:00', 'SELECT Amount FROM Orders WHERE CustomerId = 4', 12, 30, 90, 12, 0)",
-                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Shop', 'sales', 'ann', 'OrderApp', '2026-12-10 14:10:00', '2026-12-10 14:11:00', 'UPDATE Orders SET Status = 1 WHERE OrderId = 7', 3, 5, 7, 1, 1)",
-                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Shop', 'report', 'bob', 'Reports', '2026-12-10 09:30:00', '2026-12-10 09:31:00', 'SELECT COUNT(*) FROM Orders', 2, 9, 25, 8, 0)" })
+                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Outlet', 'sales', 'ann', 'OrderApp', '2026-12-10 09:05:00', '2026-12-10 09:06:00', 'SELECT Amount FROM Orders WHERE CustomerId = 4 AND Amount > 10', 12, 30, 90, 12, 0)",
+                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Outlet', 'sales', 'ann', 'OrderApp', '2026-12-10 14:10:00', '2026-12-10 14:11:00', 'UPDATE Orders SET Status = 1 WHERE OrderId = 7', 3, 5, 7, 1, 1)",
+                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Outlet', 'report', 'bob', 'Reports', '2026-12-10 09:30:00', '2026-12-10 09:31:00', 'SELECT COUNT(*) FROM Orders', 2, 9, 25, 8, 0)" })
                 new System.Data.SqlClient.SqlCommand(vSQL, vSa).ExecuteNonQuery();
         }
         ConnectionProfile[] vProfiles = { new ConnectionProfile { ProfileString = "ConnectionProfile_repo,PARepo@" + vServer + "(SQLNative)" } };
@@ -70,7 +71,7 @@ public class UIARepositoryTests
         Set vNew;
         UIAXML.Read(Engine(UIACommand.NewSet, new Set { Name = "PA" }), out vNew);
         Set vSet = new Set { ID = vNew.ID, SourceConnectionProfile = vProfile, CollectCriteria = new CollectCriteria { Source = CollectSource.SSPA, Date = new DateTime(2026, 12, 10),
-            InstanceKey = vInstances.KeyValues[0].Key, PADBKey = "Shop", DBUserKey = "sales" } };
+            InstanceKey = vInstances.KeyValues[0].Key, PADBKey = "Outlet", DBUserKey = "sales" } };
         List<SnapshotStat> vHours;
         SQLWorkloadXML.ReadSnapshots(Engine(UIACommand.GetDayWorkload, vSet), out vHours);
         Assert.Equal(new[] { "9", "14" }, vHours.Select(h => h.ID).ToArray());
@@ -78,6 +79,10 @@ public class UIARepositoryTests
         vSet.CollectCriteria.SnapIDs = vHours;
         Set vCollected;
         UIAXML.Read(Engine(UIACommand.StartCollect, vSet), out vCollected);
-        Assert.Equal("SELECT Amount FROM Orders WHERE CustomerId = 4", vCollected.SQLs.Single().SQLText);
+        Assert.Equal("SELECT Amount FROM Orders WHERE CustomerId = 4 AND Amount > 10", vCollected.SQLs.Single().SQLText);
+
+        // The search through the repository's connection leaves out CustomerId, which leads an index in Outlet, where the statement ran.
+        XElement vBest = XElement.Parse(Engine(UIACommand.StartIndex, new Set { ID = vNew.ID, ConnectionProfile = vProfile, Database = "PARepo" })).Descendants("BestGen").Single();
+        Assert.Equal(new[] { "Orders(Amount)" }, vBest.Descendants("TableObj").Select(t => (string)t.Element("Name") + "(" + string.Join(",", t.Elements("Column").Select(c => (string)c)) + ")").ToArray());
     }
 }
