@@ -142,6 +142,41 @@ namespace ZenmeMex.SQLWorkload.Tests
         }
 
         [Fact]
+        public void AZoomedTimeslotChartScrollsToALaterSnapshot()
+        {
+            // Snapshots a minute apart, then hours later: the chart zooms in on the first ones and enables scrolling.
+            List<SnapshotStat> snaps = Workload.Snaps();
+            DateTime day = snaps[0].Start.Date;
+            for (int i = 0; i < snaps.Count; i++)
+            {
+                snaps[i].Start = day.AddHours(i < 2 ? 9 : 9 + 3 * i).AddMinutes(i < 2 ? i : 0);
+                snaps[i].End = snaps[i].Start.AddMinutes(1);
+            }
+            ucWorkloadChartTimeslot chart = new ucWorkloadChartTimeslot();
+            Wire(chart);
+            using (Host(chart))
+            {
+                chart.SetMaxNumOfSeries(12);
+                chart.ShowSeries(CriteriaGraphData.CPU, true);
+                chart.SetHasConnection(true);
+                chart.CanClickChart = true;
+                chart.SetDate(day);
+                chart.SetDataFromCriteria(snaps, snaps);
+                chart.PopulateWorkloadChart(ChartDataType.Scope, snaps, "Workload");
+                ChartControl cc = Field<ChartControl>(chart, "chartStat");
+                Assert.DoesNotContain(Draw(cc), d => d.tag == snaps[3]);
+
+                HScrollBar bar = cc.Controls.OfType<HScrollBar>().Single();
+                Assert.True(bar.Visible);
+                int end = bar.Maximum - bar.LargeChange + 1;
+                while (!Draw(cc).Any(d => d.tag == snaps[3]) && bar.Value < end)
+                    bar.Value = Math.Min(end, bar.Value + bar.LargeChange);   // a page to the right, as a click beside the thumb
+                ClickBar(cc, "Crit1", snaps[3]);
+                Assert.Equal(new[] { "4" }, chart.GetSelectedData().Select(s => s.ID));
+            }
+        }
+
+        [Fact]
         public void ItemChartDrawsEachSnapshotAsAnItemAndSelectsOneAtATime()
         {
             List<SnapshotStat> snaps = Workload.Snaps();

@@ -26,6 +26,14 @@ namespace DevExpress.XtraCharts
         private List<string> FArgs = new List<string>();
         private double FXMin, FXMax;
 
+        /// <summary>Whether the X axis as last drawn may be scrolled (its diagram or a shown pane enables it), and the
+        /// range it may be scrolled over and the range shown, in axis units (a qualitative axis counts arguments 0, 1, ...).</summary>
+        internal bool XScrollable { get; private set; }
+        internal double XScrollMin { get; private set; }
+        internal double XScrollMax { get; private set; }
+        internal double XShownMin { get { return FXMin; } }
+        internal double XShownMax { get { return FXMax; } }
+
         public ChartCore(object sender) { Sender = sender; Series = new SeriesCollection { DiagramOf = () => Diagram }; }
 
         public object Sender { get; private set; }
@@ -121,7 +129,7 @@ namespace DevExpress.XtraCharts
 
         public void Draw(Graphics g, Rectangle bounds, Font font)
         {
-            FPointRects.Clear(); FTitleRects.Clear(); FAxisLabels.Clear(); FPanes.Clear(); FLegendRect = Rectangle.Empty;
+            FPointRects.Clear(); FTitleRects.Clear(); FAxisLabels.Clear(); FPanes.Clear(); FLegendRect = Rectangle.Empty; XScrollable = false;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             if (BorderOptions.Visible)
                 using (var pen = new Pen(BorderOptions.Color, BorderOptions.Thickness)) g.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
@@ -300,6 +308,25 @@ namespace DevExpress.XtraCharts
             g.Restore(st);
         }
 
+        /// <summary>Whether the X axis scrolls: a shown pane enables it, or leaves it to the diagram, which does.</summary>
+        private static bool ScrollsX(XYDiagram d)
+        {
+            return new XYDiagramPaneBase[] { d.DefaultPane }.Concat(d.Panes).Where(p => p.Visible)
+                .Any(p => p.EnableAxisXScrolling == DefaultBoolean.True || (p.EnableAxisXScrolling == DefaultBoolean.Default && d.EnableAxisXScrolling));
+        }
+
+        /// <summary>Scrolls the X axis: the shown range, as wide as before, starts at min (kept inside the scrolling range).</summary>
+        internal void ScrollXTo(double min)
+        {
+            var d = FDiagram as XYDiagram;
+            if (d == null || !XScrollable) return;
+            double w = FXMax - FXMin;
+            min = Math.Max(XScrollMin, Math.Min(min, XScrollMax - w));
+            if (FXScale == ScaleType.Qualitative) d.AxisX.Range.SetInternalMinMaxValues(min, min + w);
+            else if (FXScale == ScaleType.DateTime) (d.AxisX.FixedRange ?? d.AxisX.Range).SetMinMaxValues(DateTime.FromOADate(min), DateTime.FromOADate(min + w));
+            else (d.AxisX.FixedRange ?? d.AxisX.Range).SetMinMaxValues(min, min + w);
+        }
+
         private void DrawXY(Graphics g, Rectangle r, Font font, List<Series> shown, XYDiagram d, Dictionary<Series, CustomDrawSeriesEventArgs> looks)
         {
             // arguments
@@ -312,24 +339,32 @@ namespace DevExpress.XtraCharts
             FArgs = all.Select(p => p.Argument).Distinct().ToList();
             RangeBase xr = d.AxisX.FixedRange;
             List<double> xs = all.Select(p => ToNumber(p.ArgumentValue)).Where(x => !double.IsNaN(x)).Distinct().OrderBy(x => x).ToList();
-            double slotCount;
+            double dataMin, dataMax, unit = 1;
             if (scale == ScaleType.Qualitative)
             {
                 bool fixedRange = !double.IsNaN(d.AxisX.Range.InternalMin) && !d.AxisX.Range.Auto;
-                FXMin = fixedRange ? d.AxisX.Range.InternalMin : -0.5;
-                FXMax = fixedRange ? d.AxisX.Range.InternalMax : FArgs.Count - 0.5;
-                slotCount = FXMax - FXMin;
+                dataMin = -0.5;
+                dataMax = FArgs.Count - 0.5;
+                FXMin = fixedRange ? d.AxisX.Range.InternalMin : dataMin;
+                FXMax = fixedRange ? d.AxisX.Range.InternalMax : dataMax;
             }
             else
             {
-                FXMin = xr != null && !double.IsNaN(xr.NumericMin) ? xr.NumericMin : xs.DefaultIfEmpty(0).First();
-                FXMax = xr != null && !double.IsNaN(xr.NumericMax) ? xr.NumericMax : xs.DefaultIfEmpty(1).Last();
                 double step = xs.Count > 1 ? xs.Zip(xs.Skip(1), (a, b) => b - a).Min() : 1;
-                if (xr == null) { FXMin -= step / 2; FXMax += step / 2; }
+                dataMin = xs.DefaultIfEmpty(0).First() - step / 2;
+                dataMax = xs.DefaultIfEmpty(1).Last() + step / 2;
+                FXMin = xr != null && !double.IsNaN(xr.NumericMin) ? xr.NumericMin : dataMin;
+                FXMax = xr != null && !double.IsNaN(xr.NumericMax) ? xr.NumericMax : dataMax;
                 // A bar's width is in the axis's unit: a date-time axis's measure unit, else the step between points.
-                slotCount = (FXMax - FXMin) / (scale == ScaleType.DateTime ? UnitDays[(int)d.AxisX.DateTimeScaleOptions.MeasureUnit] : step);
+                unit = scale == ScaleType.DateTime ? UnitDays[(int)d.AxisX.DateTimeScaleOptions.MeasureUnit] : step;
             }
             if (FXMax <= FXMin) FXMax = FXMin + 1;
+            double slotCount = (FXMax - FXMin) / unit;
+            // Scrolling: the shown range moves over the axis's scrolling range (while that is not set, the data's).
+            ScrollingRange sr = d.AxisX.Range.ScrollingRange;
+            XScrollable = ScrollsX(d);
+            XScrollMin = Math.Min(FXMin, scale != ScaleType.Qualitative && !double.IsNaN(sr.NumericMin) ? sr.NumericMin : dataMin);
+            XScrollMax = Math.Max(FXMax, scale != ScaleType.Qualitative && !double.IsNaN(sr.NumericMax) ? sr.NumericMax : dataMax);
 
             // panes and their value ranges
             var panes = new List<XYDiagramPaneBase> { d.DefaultPane };
@@ -426,7 +461,8 @@ namespace DevExpress.XtraCharts
                 TextRenderer.DrawText(g, xt.Text, tf, new Rectangle(last.Left, r.Bottom - tf.Height, last.Width, tf.Height), xt.TextColor, a);
             }
 
-            // series
+            // series; their value labels are drawn after all bars, so that no bar covers one
+            var labels = new List<Action>();
             foreach (PaneLayout l in layouts)
             {
                 List<Series> ps = shown.Where(s => (XYView(s)?.Pane ?? d.DefaultPane) == l.Pane).ToList();
@@ -441,6 +477,8 @@ namespace DevExpress.XtraCharts
                         double ax = X(p.ArgumentValue ?? p.Argument);
                         if (double.IsNaN(ax)) continue;
                         float cx = PixelX(ax, l.Bounds), y0 = l.Y(l.Log ? l.Min : Math.Max(l.Min, 0)), yv = l.Y(p.Value);
+                        float reach = slot * (float)Math.Max(1, (s.View as BarSeriesView)?.BarWidth ?? 1);
+                        if (cx + reach < l.Bounds.Left || cx - reach > l.Bounds.Right) continue;   // scrolled out of view
                         RectangleF hit;
                         string text = FormatPattern(s.Label.TextPattern, p.Argument, p.Value, s.Name) ?? s.PointOptions.Format(s, p);
                         if (s.View is BarSeriesView bv)
@@ -477,16 +515,23 @@ namespace DevExpress.XtraCharts
                         {
                             Font lf = s.Label.Font ?? font;
                             Size ts = TextRenderer.MeasureText(g, text, lf);
-                            var lr = new Rectangle((int)(hit.X + hit.Width / 2 - ts.Width / 2f), (int)hit.Y - ts.Height - 1, ts.Width, ts.Height);
-                            if (lr.Top < l.Bounds.Top) lr.Y = (int)hit.Y + 1;
-                            if (!s.Label.BackColor.IsEmpty) using (var b = new SolidBrush(s.Label.BackColor)) g.FillRectangle(b, lr);
-                            TextRenderer.DrawText(g, text, lf, lr, s.Label.TextColor);
+                            // Above a positive value's end, below a negative one's; beside the end where the pane has no room.
+                            var lr = new Rectangle((int)(hit.X + hit.Width / 2 - ts.Width / 2f), p.Value < 0 ? (int)hit.Bottom + 1 : (int)hit.Y - ts.Height - 1, ts.Width, ts.Height);
+                            if (lr.Top < l.Bounds.Top || lr.Bottom > l.Bounds.Bottom)
+                                lr = new Rectangle((int)hit.Right + 2, p.Value < 0 ? Math.Min((int)hit.Bottom, l.Bounds.Bottom) - ts.Height : Math.Max((int)hit.Y, l.Bounds.Top), ts.Width, ts.Height);
+                            Color back = s.Label.BackColor, fore = s.Label.TextColor;
+                            labels.Add(() =>
+                            {
+                                if (!back.IsEmpty) using (var b = new SolidBrush(back)) g.FillRectangle(b, lr);
+                                TextRenderer.DrawText(g, text, lf, lr, fore);
+                            });
                         }
                     }
                     if (line.Count > 1) using (var pen = new Pen(c, 2)) g.DrawLines(pen, line.OrderBy(pt => pt.X).ToArray());
                 }
             }
             DrawConstantLines(g, font, d, layouts, false);
+            labels.ForEach(a => a());
         }
 
         private void DrawConstantLines(Graphics g, Font font, XYDiagram d, List<PaneLayout> layouts, bool behind)
