@@ -203,6 +203,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     {
                         ConcurrentRemove(aSet.ID, Processing.Analyze);
                     }
+                    // The end of an analysis (started by Analyze, Reanalyze or Analyze Again): its new impact is the one shown.
+                    bool restarted = aResult.Command == AIMCommand.Analyze && aSet.State == SetState.AIAnalyzed && ConcurrentHit(aSet.ID, Processing.RestartAnalyze);
+                    if (aResult.Command == AIMCommand.Analyze && (aSet.State == SetState.AIAnalyzed || aSet.State == SetState.AIErrorAnalyze || aSet.State == SetState.AIStoppedAnalyze))
+                        ConcurrentRemove(aSet.ID, Processing.RestartAnalyze);
                     if (IsCurrent(aSet))
                     {
                         // The finished run's samples are dropped and the per-second refresh is
@@ -226,12 +230,20 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         {
                             Collect_UsageStatistics_Custom_AnalyzeImpact_Percentage_of_Created_Index_Used();
                         }
-                        // Jump to the detail page only when the result has a structure impact;
-                        // otherwise the user stays on the log.
-                        if (CurrentSet.HasStructureImpact())
+                        // Jump to the detail page when the result has a structure impact or ends an
+                        // analysis started on this page (Reanalyze, Analyze Again), as the first
+                        // Analyze does; otherwise the user stays on the log. An ended analysis's
+                        // impact is loaded anew when the detail page shows.
+                        if (restarted)
+                            BaseExecuteUIToUI(UIToUI.SetImpact, AIMControl.ImpactDetail, null);
+                        if (CurrentSet.HasStructureImpact() || restarted && IsCurrentPage())
                         {
-                            BaseExecuteUIToUI(UIToUI.SetImpact, AIMControl.ImpactDetail, CurrentImpact);
+                            if (!restarted)
+                                BaseExecuteUIToUI(UIToUI.SetImpact, AIMControl.ImpactDetail, CurrentImpact);
                             Navigate(AIMControl.ImpactDetail);
+                            // A result without impact is shown on this page: its impact is read again.
+                            if (restarted && IsCurrentPage())
+                                LoadContent();
                         }
                         CurrentPageEndisable();
                     }

@@ -437,7 +437,8 @@ namespace AIMEngine
         /// </summary>
         private static List<TIndex> Indexes(XElement aSet, List<TIndex> aExisting)
         {
-            List<TIndex> result = aSet.Descendants("IndexObj").Select(i => new TIndex
+            // The set's own indexes: a previous impact's copies of them (kept until the analysis replaces it) are not read again.
+            List<TIndex> result = aSet.Descendants("IndexObj").Where(i => !i.Ancestors("Impacts").Any()).Select(i => new TIndex
             {
                 Name = Value(i.Element("Name")) ?? "",
                 Table = (Value(i.Descendants("TableObj").Elements("Name").FirstOrDefault()) ?? "").ToUpperInvariant(),
@@ -448,9 +449,15 @@ namespace AIMEngine
             }).ToList();
             // A custom analysis's pre-script may create indexes: CREATE [UNIQUE|BITMAP] INDEX name ON table (columns), and drop them: DROP INDEX name.
             string script = Value(aSet.Descendants("PreScript").Elements("Script").FirstOrDefault()) ?? "";
+            // The schema written (the table's, else the index's), else the connection's (the set's parsing schema, else the session's).
             foreach (Match m in Regex.Matches(script, @"CREATE\s+(?:UNIQUE\s+|BITMAP\s+)?INDEX\s+([\w$#.""]+)\s+ON\s+([\w$#.""]+)\s*\(([^)]*)\)", RegexOptions.IgnoreCase))
-                result.Add(new TIndex { Name = m.Groups[1].Value, Table = m.Groups[2].Value.Trim('"').Split('.').Last().ToUpperInvariant(), Added = true,
+            {
+                string[] table = m.Groups[2].Value.Replace("\"", "").Split('.'), name = m.Groups[1].Value.Replace("\"", "").Split('.');
+                result.Add(new TIndex { Name = name.Last(), Table = table.Last().ToUpperInvariant(), Added = true,
+                    Schema = table.Length > 1 ? table[0].ToUpperInvariant() : name.Length > 1 ? name[0].ToUpperInvariant() : Value(aSet.Descendants("OriginalSchema").FirstOrDefault())
+                        ?? TConnectionManager.GetCurrentSchema(Value(aSet.Descendants("OriginalConnectionProfile").Elements("ConnectionProfile").FirstOrDefault()) ?? ""),
                     Columns = m.Groups[3].Value.Split(',').Select(c => c.Trim().Split(' ')[0].ToUpperInvariant()).ToList() });
+            }
             foreach (Match m in Regex.Matches(script, @"DROP\s+INDEX\s+([\w$#.""]+)", RegexOptions.IgnoreCase))
                 result.AddRange(aExisting.Where(i => string.Equals(i.Name, m.Groups[1].Value.Replace("\"", "").Split('.').Last(), StringComparison.OrdinalIgnoreCase)).Take(1)
                     .Select(i => new TIndex { Name = i.Name, Schema = i.Schema, Table = i.Table, Columns = i.Columns }));

@@ -228,6 +228,42 @@ public class OracleSourceTests
         Assert.Equal(new[] { Clerks, Rich, "SELECT JOB FROM EMP" }, Send("AIMLoadSet", set.IDCopy()).CollectCriteria.ScannedSQLs.Select(q => q.SQLText));
     }
 
+    static void AddIndex(Set aSettings, string aColumn)
+    {
+        TIndexObject index = new TIndexObject("EMP_" + aColumn + "_IX", null, "SCOTT") { IndexStatus = TIndexStatus.Added };
+        index.TableObject.Name = "EMP";
+        index.TableObject.Columns.Add(new TIndexColumn(aColumn, TColumnOrder.Asc));
+        aSettings.AvailableIndex = new List<TIndexObject> { index };
+    }
+
+    [Fact]
+    public void An_analysis_after_Add_SQL_gives_each_statement_what_a_first_analysis_of_the_same_statements_gives()
+    {
+        Set set = Send("AIMNewSet", new Set { Name = "Add SQL", AnalyzeType = AnalyzeType.Indexing }), settings = set.IDCopy();
+        AddIndex(settings, "JOB");
+        Send("AIMAnalyzeSettings", settings);
+        Collect(null, Manual(Clerks), set);
+        Send("AIMStartAnalysis", set.IDCopy());
+        // Add SQL of the analysed set (criteria saved, then collected), then Analyze again.
+        Set more = set.IDCopy();
+        more.State = SetState.SCPlanFilled;
+        more.CollectCriteria = Manual(Rich, "SELECT SAL FROM EMP WHERE JOB = 'MANAGER'");
+        Send("AIMModifyCollectCrit", more);
+        Send("AIMCollectMoreSQL", more);
+        Impact after = Send("AIMStartAnalysis", set.IDCopy()).Impacts[0];
+        Impact first = Analyzed(AnalyzeType.Indexing, s => AddIndex(s, "JOB"), Clerks, Rich, "SELECT SAL FROM EMP WHERE JOB = 'MANAGER'");
+        Assert.Equal(first.SQLs.Select(q => q.SQLText + " " + Ratio(first, q.SQLText)), after.SQLs.Select(q => q.SQLText + " " + Ratio(after, q.SQLText)));
+        Assert.Equal("EMP_JOB_IX", after.Indexes.Single().Name);
+    }
+
+    [Fact]
+    public void A_scripts_CREATE_INDEX_without_a_schema_is_on_the_connections_schema()
+    {
+        string profile = Database(out OracleConnection scott);
+        Impact impact = Analyzed(AnalyzeType.Custom, s => { s.ValidateSQLConnProfile = profile; s.PreScript = new ScriptData { Content = "CREATE INDEX EMP_JOB_IX ON EMP(JOB);" }; }, Clerks);
+        Assert.Equal("SCOTT.EMP_JOB_IX", string.Join(";", impact.Indexes.Select(i => i.IndexObject.TableObject.Schema + "." + i.Name)));
+    }
+
     [Fact]
     public void Each_index_of_an_analysis_has_its_own_ID()
     {
