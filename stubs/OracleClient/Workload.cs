@@ -55,7 +55,7 @@ INSERT OR IGNORE INTO DBA_TABLESPACES VALUES('SYSTEM', 8192, 'ONLINE', 'PERMANEN
                 long id = Convert.ToInt64(Scalar(aSqlite, "SELECT COALESCE(MAX(SNAP_ID), 0) + 1 FROM DBA_HIST_SNAPSHOT"));
                 string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 Execute(aSqlite, @"INSERT INTO DBA_HIST_SNAPSHOT VALUES(:id, 1, 1, COALESCE((SELECT MAX(END_INTERVAL_TIME) FROM DBA_HIST_SNAPSHOT),
-  (SELECT MIN(FIRST_LOAD_TIME) FROM ""V$SQLAREA""), (SELECT datetime(MIN(CREATED), 'localtime') FROM STANDIN_USERS), :now), :now)", id, now);
+  (SELECT MIN(FIRST_LOAD_TIME) FROM ""V$SQLAREA""), :now), :now)", id, now);
                 // Each statement's totals now, less its totals at its last snapshot.
                 Execute(aSqlite, @"INSERT INTO DBA_HIST_SQLSTAT SELECT :id, 1, 1, a.SQL_ID, a.PARSING_SCHEMA_NAME, a.MODULE, a.ACTION,
   a.EXECUTIONS, a.EXECUTIONS - COALESCE(p.EXECUTIONS_TOTAL, 0), a.BUFFER_GETS, a.BUFFER_GETS - COALESCE(p.BUFFER_GETS_TOTAL, 0),
