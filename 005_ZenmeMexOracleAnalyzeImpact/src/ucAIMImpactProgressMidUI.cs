@@ -235,7 +235,15 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         // Analyze does; otherwise the user stays on the log. An ended analysis's
                         // impact is loaded anew when the detail page shows.
                         if (restarted)
+                        {
                             BaseExecuteUIToUI(UIToUI.SetImpact, AIMControl.ImpactDetail, null);
+                            // The page is chosen by the ended analysis's own impact, not the previous run's still stored.
+                            CurrentSet.ClearImpact();
+                            CurrentImpact = null;
+                            LoadImpactSummary(CurrentSet);
+                            if (TCommon.HasElement(CurrentSet.Impacts))
+                                CurrentImpact = CurrentSet.Impacts[0];
+                        }
                         if (CurrentSet.HasStructureImpact() || restarted && IsCurrentPage())
                         {
                             if (!restarted)
