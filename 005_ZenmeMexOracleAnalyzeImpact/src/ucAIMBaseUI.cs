@@ -1,6 +1,6 @@
 // Written for the build: no copy came with the source. The root control of Analyze Impact (on the model of Optimize
 // Indexes' ucUIABaseUI): it holds the main page, joins it to AIMController and routes the controller's and the pages'
-// commands to the page they name, on the UI thread.
+// commands to the page they name, on the UI thread; the module's concurrency rules (AIMConcurrent) go into its processor.
 using System;
 using System.Windows.Forms;
 using ZenmeMex.Common;
@@ -28,6 +28,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             ControllerRequest = controller.ProcessUIRequest;
             ControllerRequest_Dispatcher = controller.ProcessUIRequest_Dispatcher;
             ControllerRequest_DispatcherLinkup = controller.ProcessUIRequest_DispatcherLinkup;
+            AIMConcurrent.AddRule(FConcurrentProcessor.AddConcurrentRule);
             ucAIMMainMidUI1.LinkBaseUserControl(this);
         }
 

@@ -154,7 +154,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		List<Set> FSetList;
 
 		/// <summary>
-		/// Dispatches controller callbacks. CommandReturn handles only LoadSetList.
+		/// Dispatches controller callbacks. CommandReturn handles LoadSetList and the end of LoadSet.
 		/// ControllerAction updates the local copy of a set's state, or clears its SQLs.
 		/// </summary>
 		public override object ExecuteInUIFromUserControl(object aAction, object aObject)
@@ -171,6 +171,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 				{
 					case AIMCommand.LoadSetList:
 						LoadSetListReturn(commonReturn, aObject as List<Set>);
+						break;
+					case AIMCommand.LoadSet:
+						// The focused set's load (UpdateActiveSetSumamry) has ended: its process is over.
+						if (commonReturn.Type == ReturnType.Handled && set != null)
+							ConcurrentRemove(set.ID, Processing.LoadSet);
 						break;
 					default:
 						break;

@@ -49,9 +49,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             if (lSet != null)
             {
                 Boolean lbEnableFirstStep = AIMState.IsSetAnalyzeSettingCompletedStage(lSet.State);
-                // The impact tab also opens while the analysis is being restarted (its results reset,
-                // before the impact stage): the restart is the process running, as the base control keeps them.
-                Boolean lbEnableThirdStep = AIMState.IsImpactStage(lSet.State) || base.ConcurrentHit(CurrentSet.ID, Processing.RestartAnalyze);
+                // The impact tab also opens while the concurrency check reports a restart of the
+                // analysis, even before the impact stage.
+                Boolean lbEnableThirdStep = AIMState.IsImpactStage(lSet.State) || base.ConcurrentHit(CurrentSet.ID, Processing.CheckRestartAnalyze);
 
                 if (ucTabControl.SelectedTabPage == ucTabControl.PageSecond)
                 {

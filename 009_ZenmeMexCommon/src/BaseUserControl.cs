@@ -1,6 +1,7 @@
 // Written for the build: no copy came with the source. The plain (non-DevExpress) base user
 // control that mid-level controls register with; it takes custom fonts like BaseXtraUserControl,
-// routes commands to the registered mid-level controls and keeps the running-process sets they check.
+// routes commands to the registered mid-level controls and keeps the running processes they check in 007's
+// ConcurrentProcessor, under the rules the module adds to FConcurrentProcessor.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,7 +13,9 @@ namespace ZenmeMex.Common
     public class BaseUserControl : UserControl, IUseCustomFont
     {
         private readonly Dictionary<object, BaseUserControlMidLvl> FUserControls = new Dictionary<object, BaseUserControlMidLvl>();
-        private readonly Dictionary<string, List<object>> FConcurrentSets = new Dictionary<string, List<object>>();
+        /// <summary>The processes running per set and the module's rules (AddConcurrentRule): which running processes an action hits.</summary>
+        public readonly ConcurrentProcessor FConcurrentProcessor = new ConcurrentProcessor(aStatus => true);
+        private readonly HashSet<object> FSelfRules = new HashSet<object>();
 
         /// <summary>
         /// The module controller's request entries (its ProcessUIRequest, ProcessUIRequest_Dispatcher and
@@ -51,21 +54,19 @@ namespace ZenmeMex.Common
         }
 
         /// <summary>
-        /// The processes running per set: AddUpdateObjIfRuleNotHit adds one not yet running, RemoveAction drops it,
-        /// IsRuleNotHit only looks. NoHit means the process was not running before the call.
+        /// One request on the running processes of a set: AddUpdateObjIfRuleNotHit adds the process unless a rule hits,
+        /// RemoveAction drops it, IsRuleNotHit only looks. NoHit means no rule hit, nor was the process itself running.
         /// </summary>
         public ConcurrentSearchingRtn Concurrent(string aSetID, object aProcess, ConcurrentAction aAction)
         {
-            lock (FConcurrentSets)
+            lock (FSelfRules)
             {
-                if (!FConcurrentSets.TryGetValue(aSetID, out List<object> running))
-                    FConcurrentSets[aSetID] = running = new List<object>();
-                bool hit = running.Contains(aProcess);
-                if (aAction == ConcurrentAction.RemoveAction)
-                    return running.Remove(aProcess) ? ConcurrentSearchingRtn.ActionRemoved : ConcurrentSearchingRtn.NoHit;
-                if (!hit && aAction == ConcurrentAction.AddUpdateObjIfRuleNotHit)
-                    running.Add(aProcess);
-                return hit ? ConcurrentSearchingRtn.HitWithAnyAct : ConcurrentSearchingRtn.NoHit;
+                // A process running on the set hits itself, besides what the module's rules list.
+                if (FSelfRules.Add(aProcess))
+                    FConcurrentProcessor.AddConcurrentRule(aProcess, null, new List<object> { aProcess }, new List<object>());
+                var search = new List<TConcurrentSearchingObj> { new TConcurrentSearchingObj(new TConcurrentObj(new List<string> { aSetID }, new List<object> { aProcess }, null), aAction) };
+                FConcurrentProcessor.ConcurrentManipulation(ref search);
+                return search[0].HitConcurrentRuleRtn;
             }
         }
     }

@@ -289,6 +289,18 @@ public partial class AnalyzeImpactJobTests
         OnUI(() => vPreview.Close());
         Until(() => Field<ucAIMImpactDetailSQLMidUI>(Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI"), "ucAIMImpactDetailSQLMidUI1").Visible);
     }
+
+    [Fact]
+    public void J8_A_check_hits_while_the_process_its_rule_lists_runs_on_the_set()
+    {
+        // The module's rule: CheckRestartAnalyze hits while RestartAnalyze runs on the set (here a set of its own).
+        Func<bool> vRestarting = () => (bool)Call(MainMid, "ConcurrentHit", "J8", Processing.CheckRestartAnalyze);
+        Assert.False(OnUI(vRestarting));
+        Assert.True(OnUI(() => (bool)Call(MainMid, "ConcurrentAdd", "J8", Processing.RestartAnalyze)));
+        Assert.True(OnUI(vRestarting));
+        OnUI(() => Call(MainMid, "ConcurrentRemove", "J8", Processing.RestartAnalyze));
+        Assert.False(OnUI(vRestarting));
+    }
 }
 
 /// <summary>Runs the job tests in the order of their names.</summary>

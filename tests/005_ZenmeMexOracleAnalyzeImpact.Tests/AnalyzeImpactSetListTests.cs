@@ -115,6 +115,8 @@ public partial class AnalyzeImpactJobTests
     {
         Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
         ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
+        // A new analysis starts once no other is busy (e.g. loading in the Open Analysis list).
+        Until(() => Call(vHome, "CheckOtherActiveSet", "-1") == null);
         OnUI(() => Field<Control>(vHome, "btnIdxImpact").Focus());
         Click(vHome, "btnIdxImpact_Click");
         ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
@@ -143,7 +145,8 @@ public partial class AnalyzeImpactJobTests
             ScanThrough(() => Call(vManual, "ucManualInputUI1_OnClickPasteFromClipboard", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
             Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
             Click(vCriteria, "btnCollect_Click");
-            Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Enumerable.Range(0, vGrid.RowCount).Any(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLTextShort == vSQL));
+            Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Enumerable.Range(0, vGrid.RowCount).Any(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLTextShort == vSQL)
+                && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect));  // the collection has ended
         }
         // The added statement joins the first in the grid and shows its text and plan, the counts are the grid's, and each used statement's box under Include is ticked.
         Until(() => vGrid.RowCount == 2 && Current.SQLCounters.UsedSQL == 2);
@@ -211,6 +214,8 @@ public partial class AnalyzeImpactJobTests
             }
         Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
         ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
+        // A new analysis starts once no other is busy (e.g. loading in the Open Analysis list).
+        Until(() => Call(vHome, "CheckOtherActiveSet", "-1") == null);
         OnUI(() => Field<Control>(vHome, "btnIdxImpact").Focus());
         Click(vHome, "btnIdxImpact_Click");
         ucAIMAdviseMidUI vAdvise = Page<ucAIMAdviseMidUI>("FAIMAdviseMidUI");
@@ -239,7 +244,8 @@ public partial class AnalyzeImpactJobTests
             OnUI(() => { vChart.SetSelectedData(vSchema); Call(vCriteria, "ucCriteriaItemChart1_OnSelectionChanged", null, System.EventArgs.Empty); });
             Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
             Click(vCriteria, "btnCollect_Click");
-            Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Current.SQLs != null && Current.SQLs.Any(q => q.SQLText.Contains(vSchema == "HR" ? "JOBS" : "EMP")));
+            Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Current.SQLs != null && Current.SQLs.Any(q => q.SQLText.Contains(vSchema == "HR" ? "JOBS" : "EMP"))
+                && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect));  // the collection has ended
             vOwn = vOwn == 0 ? Current.SQLs.Count : vOwn;
         }
         // HR's statement joins the grid and the counts; the set's criteria stay its own (SCOTT's).

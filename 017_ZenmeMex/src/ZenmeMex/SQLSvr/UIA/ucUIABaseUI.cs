@@ -478,9 +478,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
         private void AddConcurrentRules()
         {
-            // This reads FUIAStatusBar1 directly, not through UIAStatusBar, so it throws
-            // NullReferenceException if the status bar has not been created yet.
-            UIAConcurrent.AddRule(new UIAConcurrent.AddConcurrentRule(FUIAStatusBar1.FConcurrentProcessor.AddConcurrentRule));
+            UIAConcurrent.AddRule(new UIAConcurrent.AddConcurrentRule(FConcurrentProcessor.AddConcurrentRule));
         }
 
         public void SetDisplayText(TStatusBarID Label, string value)

@@ -1,16 +1,12 @@
-// Written from its callers (ucUIABaseUI: StartStatusBar, SetDisplayText, SetProgressbarVisible, AddConcurrentRules); no
-// file held it. The module's status bar: three texts and a progress bar in the panel the host gives, and the module's
-// table of processes that may not run together.
+// Written from its callers (ucUIABaseUI: StartStatusBar, SetDisplayText, SetProgressbarVisible); no
+// file held it. The module's status bar: three texts and a progress bar in the panel the host gives.
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using ZenmeMex.Common.Business.Concurrent;
 
 namespace ZenmeMex.SQLSvr.UIA
 {
     public class ucUIAStatusBar : XtraUserControl
     {
-        // A process recorded with a set state is over once the set no longer works.
-        public readonly ConcurrentProcessor FConcurrentProcessor = new ConcurrentProcessor(s => !(s is SetState) || !UIAState.IsProcessWorking((SetState)s));
         private readonly Label[] FTexts = { new Label { AutoSize = true }, new Label { AutoSize = true }, new Label { AutoSize = true } };
         private readonly ProgressBar FProgress = new ProgressBar { Style = ProgressBarStyle.Marquee, Width = 120, Visible = false };
 
