@@ -233,7 +233,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         // Jump to the detail page when the result has a structure impact or ends an
                         // analysis started on this page (Reanalyze, Analyze Again), as the first
                         // Analyze does; otherwise the user stays on the log. An ended analysis's
-                        // impact is loaded anew when the detail page shows.
+                        // impact is loaded anew first.
                         if (restarted)
                         {
                             BaseExecuteUIToUI(UIToUI.SetImpact, AIMControl.ImpactDetail, null);
