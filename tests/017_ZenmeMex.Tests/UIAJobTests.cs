@@ -269,6 +269,37 @@ public class UIAJobTests
     }
 
     [Fact]
+    public void K2a_After_a_PA_page_the_SQL_Profiler_page_lists_the_days_of_the_trace_table_opened()
+    {
+        // The PA page first (its day box is off until its lists are filled), then a SQL Profiler set on the same page.
+        NewSet(CollectSource.SSPA);
+        ucUIACriteriaInputMidUI vCriteria = NewSet(CollectSource.SSSQLProfiler);
+        // "Open a trace table": the browser, K2's TraceLog in Shop, OK.
+        MainChildForm.Form.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Control>(vCriteria, "hyperLinkOpenTable"), new object[] { EventArgs.Empty })));
+        Until(() => Application.OpenForms.OfType<ZenmeMex.SQLSvr.Common.frmTraceTableBrowser>().Any(f => f.Visible));
+        OnUI(() =>
+        {
+            var vBrowser = Application.OpenForms.OfType<ZenmeMex.SQLSvr.Common.frmTraceTableBrowser>().Single();
+            Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(vBrowser, "ucChooseConnectionSource").ConnectionEditor.EditValue = FProfile;
+            Field<DevExpress.XtraEditors.LookUpEdit>(vBrowser, "lkpDatabase").EditValue = "Shop";
+            var vTables = Field<DevExpress.XtraTreeList.TreeList>(vBrowser, "lstTraceTable");
+            vTables.FocusedNode = vTables.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(0).ToString() == "TraceLog");
+            Field<DevExpress.XtraEditors.SimpleButton>(vBrowser, "btnOK").PerformClick();
+            return 0;
+        });
+        // Once the table is open its database and login are chosen: the day box is on and lists the trace's two days.
+        ucCriteriaSQLProfiler vProfiler = Field<ucCriteriaSQLProfiler>(vCriteria, "ucCriteriaSQLProfiler");
+        DevExpress.XtraEditors.ComboBoxEdit vDatabases = Field<DevExpress.XtraEditors.ComboBoxEdit>(vProfiler, "comboSQLProfDatabase");
+        Until(() => vDatabases.Properties.Items.Contains("Shop"));
+        OnUI(() => vDatabases.EditValue = "Shop");
+        OnUI(() => Field<DevExpress.XtraEditors.ComboBoxEdit>(vProfiler, "comboBoxEditUser").EditValue = "tuner");
+        DevExpress.XtraEditors.ComboBoxEdit vDays = Field<ucWorkloadChartTimeslotSS>(vCriteria, "ucCriteriaTimeChart1").ComboBoxDateEdit;
+        Assert.True(OnUI(() => vDays.Enabled));
+        OnUI(() => { vDays.ShowPopup(); vDays.CancelPopup(); return 0; });
+        Assert.Equal(new[] { "Thursday, 10 December 2026", "Friday, 11 December 2026" }, OnUI(() => vDays.Properties.Items.Cast<object>().Select(o => o.ToString()).ToArray()));
+    }
+
+    [Fact]
     public void K3_A_join_recommends_an_index_on_the_foreign_key_side_and_none_on_the_primary_key()
     {
         NewSet(CollectSource.Manual);

@@ -78,6 +78,7 @@ namespace ZenmeMex.SQLSvr.UIA
 						// placeholder before the trace criteria can be edited.
 						canSourceAllow = (isSetUp && isNoQueryProcessing && GetProfileLocation() != C_ProfileSource && !String.IsNullOrEmpty(GetProfileLocation()) && canProfileLocationChk);
 						this.ucCriteriaSQLProfiler.Allow = canSourceAllow;
+						this.ucCriteriaTimeChart1.ComboBoxDateEdit.Enabled = canSourceAllow && this.ucCriteriaSQLProfiler.IsAllFieldReady;
 						this.ucCriteriaTimeChart1.CanClickChart = (canSourceAllow && hasValidSourceDate);
 
 						// In View mode the button stays enabled whatever the criteria, so a
