@@ -509,19 +509,36 @@ namespace DevExpress.XtraCharts
                             line.Add(new PointF(cx, yv));
                             hit = new RectangleF(cx - 4, yv - 4, 8, 8);
                         }
-                        FPointRects.Add(Tuple.Create(hit, s, p));
+                        var own = Tuple.Create(hit, s, p);
+                        FPointRects.Add(own);
                         bool zero = p.Value == 0 && !(s.Label is BarSeriesLabel bl && bl.ShowForZeroValues);
                         if (s.LabelsVisibility == DefaultBoolean.True && s.Label.Visible && !zero && !string.IsNullOrEmpty(text))
                         {
                             Font lf = s.Label.Font ?? font;
                             Size ts = TextRenderer.MeasureText(g, text, lf);
-                            // Above a positive value's end, below a negative one's; beside the end where the pane has no room.
-                            var lr = new Rectangle((int)(hit.X + hit.Width / 2 - ts.Width / 2f), p.Value < 0 ? (int)hit.Bottom + 1 : (int)hit.Y - ts.Height - 1, ts.Width, ts.Height);
-                            if (lr.Top < l.Bounds.Top || lr.Bottom > l.Bounds.Bottom)
-                                lr = new Rectangle((int)hit.Right + 2, p.Value < 0 ? Math.Min((int)hit.Bottom, l.Bounds.Bottom) - ts.Height : Math.Max((int)hit.Y, l.Bounds.Top), ts.Width, ts.Height);
                             Color back = s.Label.BackColor, fore = s.Label.TextColor;
                             labels.Add(() =>
                             {
+                                // Above a positive value's end, below a negative one's; where the pane has no room there or
+                                // another bar is in the way, beside the end: rightwards past the bars in the way, else
+                                // leftwards, else on its own bar.
+                                Rectangle pb = l.Bounds;
+                                Func<Rectangle, List<RectangleF>> inWay = k => FPointRects.Where(t => t != own && t.Item2.View is BarSeriesView && t.Item1.IntersectsWith(k)).Select(t => t.Item1).ToList();
+                                int mid = (int)(hit.X + hit.Width / 2 - ts.Width / 2f);
+                                var lr = new Rectangle(mid, p.Value < 0 ? (int)hit.Bottom + 1 : (int)hit.Y - ts.Height - 1, ts.Width, ts.Height);
+                                if (lr.Top < pb.Top || lr.Bottom > pb.Bottom || inWay(lr).Count > 0)
+                                {
+                                    int y = Math.Max(pb.Top, Math.Min(p.Value < 0 ? Math.Min((int)hit.Bottom, pb.Bottom) - ts.Height : Math.Max((int)hit.Y, pb.Top), pb.Bottom - ts.Height));
+                                    lr = new Rectangle(mid, y, ts.Width, ts.Height);
+                                    bool found = false;
+                                    for (int dir = 1; dir >= -1 && !found; dir -= 2)
+                                        for (var k = new Rectangle(dir > 0 ? (int)hit.Right + 2 : (int)hit.X - 2 - ts.Width, y, ts.Width, ts.Height); !found && k.Left >= pb.Left && k.Right <= pb.Right; )
+                                        {
+                                            List<RectangleF> ob = inWay(k);
+                                            if (ob.Count == 0) { lr = k; found = true; }
+                                            else k.X = dir > 0 ? (int)Math.Ceiling(ob.Max(q => q.Right)) + 2 : (int)ob.Min(q => q.Left) - 2 - k.Width;
+                                        }
+                                }
                                 if (!back.IsEmpty) using (var b = new SolidBrush(back)) g.FillRectangle(b, lr);
                                 TextRenderer.DrawText(g, text, lf, lr, fore);
                             });
