@@ -52,6 +52,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.ucAWRSettingDisplay1.Clear();
             ucCriteriaPA1.Populate(DateTime.Today, null, null, null, null, null, null, null, null, null, null, null,
                 null);
+            ucCriteriaTimeChart1.Date.DateTime = DateTime.Today;
             this.FSGAValue = SGAValue.Schema;
             ucCriteriaSGA1.Schema = null;
             ucCriteriaSGA1.Module = null;
@@ -92,8 +93,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                             break;
                         case CollectSource.PA:
                             ucCriteriaPA1.Populate(crit.Date, crit.InstanceKey, crit.InstanceValue, crit.DBUserKey, crit.DBUserValue,
-                                crit.ProgramKey, crit.ProgramValue, crit.PAModuleKey, crit.PAModuleValue, crit.PAActionKey, crit.PAActionValue,
+                                crit.ProgramKey, crit.ProgramValue, crit.PADBKey, crit.PADBValue, crit.PAHostNameKey, crit.PAHostNameValue,
                                 crit.PAClientInfoKey, crit.PAClientInfoValue);
+                            ucCriteriaTimeChart1.Date.DateTime = crit.Date == TOracleCommon.DEFAULT_DATETIME ? DateTime.Today : crit.Date;
                             PopulateTimeChart(crit.SnapIDs, crit.SnapIDsTotal, null, crit.Date);
                             break;
                         case CollectSource.SGA:
@@ -253,7 +255,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 this.ucCriteriaAWR1.OnDropDownEditValueChanged += this.dropdown_EditValueChanged;
                 this.ucCriteriaAWR1.OnGetDBValuesArgument += this.ucCriteria_OnGetDBValuesArgument;
                 this.ucCriteriaAWR1.OnGetSchema += this.ucCriteria_OnGetSchema;
-                this.ucCriteriaPA1.OnDateChanged += this.ucCriteria_OnDateChanged;
+                this.ucCriteriaTimeChart1.OnDateChanged += this.ucCriteria_OnDateChanged;
                 this.ucCriteriaPA1.OnDropDownEditValueChanged += this.dropdown_EditValueChanged;
                 this.ucCriteriaPA1.OnGetDBKeyValuesArgument += this.ucCriteria_OnGetDBKeyValuesArgument;
                 this.ucCriteriaSGA1.OnSGAValueQuery += new CriteriaUtil.SGAValueChangedHandler(this.ucCriteriaSGA1_OnSGAValueQuery);
@@ -1000,6 +1002,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.pnlAWRSettingDisplay.Visible = FSource == CollectSource.AWR;
             this.ucCriteriaAWR1.Enabled = this.ucCriteriaAWR1.Visible = FSource == CollectSource.AWR;
             this.ucCriteriaPA1.Enabled = this.ucCriteriaPA1.Visible = FSource == CollectSource.PA;
+            // PA's day is the chart's date field; AWR keeps its own, and the chart's review-date list is not used here.
+            this.ucCriteriaTimeChart1.ComboBoxDateEdit.Visible = false;
+            this.ucCriteriaTimeChart1.Date.Visible = FSource == CollectSource.PA;
             this.ucCriteriaSGA1.Enabled = this.ucCriteriaSGA1.Visible = FSource == CollectSource.SGA;
             // The manual input replaces the criteria group and panel; only one of the two is ever
             // shown.
@@ -1517,7 +1522,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 case CollectSource.AWR:
                     return ucCriteriaAWR1.Date;
                 case CollectSource.PA:
-                    return ucCriteriaPA1.Date;
+                    return ucCriteriaTimeChart1.Date;
             }
             return null;
         }

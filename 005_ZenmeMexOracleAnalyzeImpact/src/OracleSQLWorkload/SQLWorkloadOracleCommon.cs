@@ -17,7 +17,7 @@ namespace ZenmeMex.Oracle.SQLWorkload
         private const string Z_CollectCriteria = "CollectCriteria", Z_From = "from", Z_ScannedSQLs = "ScannedSQLs", Z_ScanOption = "ScanOption";
 
         private static readonly string[] FTexts = { "SQLSchema", "SQLDatabase", "Action", "Module", "Host", "InstanceKey", "InstanceValue",
-            "ProgramKey", "ProgramValue", "DBUserKey", "DBUserValue", "PAClientInfoKey", "PAClientInfoValue", "PAModuleKey", "PAModuleValue",
+            "ProgramKey", "ProgramValue", "PADBKey", "PADBValue", "DBUserKey", "DBUserValue", "PAClientInfoKey", "PAClientInfoValue", "PAModuleKey", "PAModuleValue",
             "PAActionKey", "PAActionValue", "AWRTopNSQL", "AWRRetention" };
 
         private static FieldInfo Field(string aName)

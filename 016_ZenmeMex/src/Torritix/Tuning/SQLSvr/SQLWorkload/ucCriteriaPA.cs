@@ -531,22 +531,6 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         /// Copies the selected instance, database, login, program and client info into the criteria.
         /// </summary>
         /// <param name="aCriteria">BaseCollectCriteria</param>
-        /// <summary>The day whose snapshots the criteria chart (Analyze Impact keeps it beside the PA criteria).</summary>
-        public DevExpress.XtraEditors.DateEdit Date
-        {
-            get
-            {
-                if (FDate == null)
-                {
-                    FDate = new DevExpress.XtraEditors.DateEdit { EditValue = DateTime.Today };
-                    FDate.EditValueChanged += (s, e) => OnDateChanged?.Invoke(this, EventArgs.Empty);
-                }
-                return FDate;
-            }
-        }
-        private DevExpress.XtraEditors.DateEdit FDate;
-        public event EventHandler OnDateChanged;
-
         /// <summary>Only the instance of the criteria.</summary>
         public void GrabInstance(BaseCollectCriteria aCriteria)
         {
