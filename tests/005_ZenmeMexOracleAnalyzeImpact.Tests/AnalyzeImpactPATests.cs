@@ -61,23 +61,22 @@ public partial class AnalyzeImpactJobTests
         OnUI(() => { vChart.SetSelectedData(new List<SnapshotStat> { new SnapshotStat { ID = "12" } }); Call(vCriteria, "ucCriteriaTimeChart1_OnSelectionChanged", null, EventArgs.Empty); });
         Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
         Click(vCriteria, "btnCollect_Click");
-        Until(() => Current.State == SetState.SCPlanFilled && Current.SQLs != null && Current.SQLs.Count > 0);
+        Until(() => Current.State == SetState.SCPlanFilled && Current.SQLs != null && Current.SQLs.Count > 0
+            && !(bool)Call(Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI"), "ConcurrentHit", Current.ID, Processing.CheckCollect));  // the collection has ended
         Assert.Equal(new[] { "SELECT ENAME FROM EMP WHERE SAL > 2500" }, Current.SQLs.Select(q => q.SQLText).ToArray());
     }
 
     [Fact]
-    public void J9j_A_reopened_PA_set_shows_its_day_and_database_on_its_criteria()
+    public void J9j_A_PA_sets_criteria_shown_again_keep_its_day_and_database()
     {
-        Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
-        ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
-        Until(() => Call(vHome, "CheckOtherActiveSet", "-1") == null);
-        OnUI(() => Call(vHome, "ucRecentSession_RecentItemClicked", null, new ZenmeMex.Common.RecentItemClickedEventArgs(Field<List<Set>>(vHome, "FRecentSetList").Single(s => s.ID == PASetID))));
+        // J9i's set after its collection; the user views its criteria again.
         ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
         OnUI(() => Call(vCollect, "Navigate", AIMControl.Collect));
         Click(vCollect, "btnCriteria_Click");
         ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
-        Until(() => vCriteria.Visible);
-        Assert.Equal("BAKEDB", OnUI(() => Field<ucCriteriaPA>(vCriteria, "ucCriteriaPA1").GetPADBValue));
-        Assert.Equal(DateTime.Today.AddDays(-1), OnUI(() => Field<ucWorkloadChartTimeslot>(vCriteria, "ucCriteriaTimeChart1").Date.DateTime));
+        Until(() => vCriteria.Visible && Field<ucCriteriaPA>(vCriteria, "ucCriteriaPA1").GetPADBValue == "BAKEDB"
+            && Field<ucWorkloadChartTimeslot>(vCriteria, "ucCriteriaTimeChart1").Date.DateTime == DateTime.Today.AddDays(-1));
+        // Home again: no set is open while the engine is driven from outside the module (OracleSourceTests, same process).
+        Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
     }
 }

@@ -158,13 +158,16 @@ public class OracleSourceTests
         CriteriaValueList users;
         SQLWorkloadSQLServerCommon.ReadKeyValues(Reply("AIMGetCriteriaKeyValueList", "<Set>" + SQLWorkloadSQLServerCommon.Write(new CriteriaValueList { ConnectionProfile = profile, Argument = "PADBUser", Instance = "1", Date = DateTime.Today }) + "</Set>"), out users);
         Assert.Equal(new[] { "HR", "SCOTT" }, users.KeyValues.Select(k => k.Value).ToArray());
-        CollectCriteria criteria = new CollectCriteria { Source = CollectSource.PA, Date = DateTime.Today, InstanceKey = "1", DBUserKey = "SCOTT" };
+        CollectCriteria criteria = new CollectCriteria { Source = CollectSource.PA, Date = DateTime.Today, InstanceKey = "1", DBUserKey = "SCOTT", PADBKey = "ORCL", PADBValue = "ORCL" };
         List<SnapshotStat> periods = Snaps(Reply("AIMGetDayWorkload", AIMXML.Write(new Set { ID = "0", SourceConnectionProfile = profile, CollectCriteria = criteria })));
         Assert.Equal(new[] { "1", "2" }, periods.Select(p => p.ID).ToArray());
         Assert.Equal(new[] { 20.0, 20.0 }, periods.Select(p => p.Time).ToArray());
         periods[1].Selected = true;
         criteria.SnapIDs = periods;
-        Assert.Equal(new Dictionary<string, string> { { Clerks, "6" } }, Executions(Collect(profile, criteria)));
+        Set collected = Collect(profile, criteria);
+        Assert.Equal(new Dictionary<string, string> { { Clerks, "6" } }, Executions(collected));
+        // The set reopened keeps the database picked with its criteria.
+        Assert.Equal("ORCL", Send("AIMLoadSet", collected.IDCopy()).CollectCriteria.PADBValue);
     }
 
     [Fact]
