@@ -10,8 +10,6 @@ using ZenmeMex.SQLWorkload;
 /// <summary>Analyze Impact from a PA repository (in the validation database) with periods on two days.</summary>
 public partial class AnalyzeImpactJobTests
 {
-    static string PASetID;
-
     [Fact]
     public void J9i_A_PA_criteria_page_with_another_day_picked_in_the_charts_date_field_collects_that_days_statements()
     {
@@ -38,7 +36,6 @@ public partial class AnalyzeImpactJobTests
             Field<DataGridView>(vIndexPage, "FGrid").Rows.Add("Add", "SCOTT", "EMP", "EMP_JOB_IX", "JOB");
         });
         Until(() => Current.AvailableIndex != null && Current.AvailableIndex.Count == 1 && Field<Control>(vAdvise, "btnSQL").Enabled);
-        PASetID = Current.ID;
         Click(vAdvise, "btnSQL_Click");
         Until(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Visible);
         OnUI(() => Page<ucAIMChooseSource>("ucAIMChooseSourcePage").Controls.Find("btnPA", true).OfType<Button>().Single().PerformClick());
