@@ -180,6 +180,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // Unlike the other pages, the progress page is not added to pnlMainMid when created;
             // setting Parent here does it. This runs on every ensure and from ShowPage, so the
             // page is always put back into pnlMainMid, filled and in front before being shown.
+            // Back from the Result page's Log tab (Go Log) it comes hidden: only ShowPage shows it.
+            if (this.FImpactProgressMidUI.Parent != this.pnlMainMid)
+                this.FImpactProgressMidUI.Visible = false;
             this.FImpactProgressMidUI.Parent = this.pnlMainMid;
             this.FImpactProgressMidUI.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FImpactProgressMidUI.BringToFront();
