@@ -154,7 +154,7 @@ namespace UIAEngine
                     case "UIAGetAWRSummary":
                         XElement lScope = lFirst.Element("CollectCriteria")?.Element("Scope");
                         return new List<XElement> { Reply(With(Head(lSet), new XElement("Snaps", lSet.Element("OpenedTrace") == null || lScope?.Element("Date") == null ? new List<XElement>()
-                            : TSourceReader.TraceHours(lSet.Element("OpenedTrace"), lScope.Descendants("AWRSQLSummary").FirstOrDefault() ?? lScope, (string)lScope.Element("Date"))))) };
+                            : TSourceReader.TraceHours(lSet.Element("OpenedTrace"), lScope.Descendants("AWRSQLSummary").FirstOrDefault() ?? lScope, (string)lScope.Element("Date"), lName == "UIAGetAWRSummary")))) };
                     case "UIAStartIndex":
                     case "UIASchedulerStartIndex":
                         return Search(lSet, lFirst);
