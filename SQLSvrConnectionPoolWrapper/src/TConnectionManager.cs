@@ -631,6 +631,8 @@ namespace ZenmeMex.SQLSvr.ConnectionPoolWrapper
             { "SSCommonDataGridFontName", "Tahoma" }, { "SSCommonDataGridFontSize", "8.25" },
             { "SSCommonChartSeriesColorStatisticsScope", System.Drawing.Color.FromArgb(128, 160, 216).ToArgb().ToString() },
             { "SSCommonChartSeriesColorStatisticsTotal", System.Drawing.Color.Silver.ToArgb().ToString() },
+            { "SSCommonChartSeriesColorSQLSummaryScope", System.Drawing.Color.FromArgb(139, 216, 129).ToArgb().ToString() },
+            { "SSCommonChartSeriesColorSQLSummaryTotal", System.Drawing.Color.Silver.ToArgb().ToString() },
         };
 
         private static readonly Dictionary<string, string> FDataFolders = new Dictionary<string, string>
