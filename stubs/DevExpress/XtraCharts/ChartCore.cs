@@ -1,8 +1,9 @@
 // Part of the DevExpress stand-ins (DevExpress, not served): the chart model and drawing that ChartControl and the
-// report chart share. Titles go on top, the legend at its alignment; a pie series draws as slices, other visible series
-// as side-by-side (or stacked) bars or lines in the panes of an XY diagram, over qualitative, numerical or date-time
-// arguments, with axis labels, custom labels and constant lines. The last layout is kept for hit tests and for
-// converting between control points and diagram coordinates.
+// report chart share. Titles go on top, the legend at its alignment (one not Outside inside the panes); a pie series
+// draws as slices, other visible series as side-by-side (or stacked) bars or lines in the panes of an XY diagram, over
+// qualitative, numerical or date-time arguments, with axis labels (a value label inside its pane), custom labels and
+// constant lines. The last layout is kept for hit tests and for converting between control points and diagram
+// coordinates.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -174,6 +175,12 @@ namespace DevExpress.XtraCharts
                 diagram.Core = this;
                 DrawXY(g, diagram.Margins.Shrink(r), font, shown, diagram, looks);
             }
+            // A legend at the diagram's side (no Outside alignment) stands inside the panes, clear of the axes and their labels.
+            LegendAlignmentHorizontal lh = Legend.AlignmentHorizontal;
+            LegendAlignmentVertical lv = Legend.AlignmentVertical;
+            if (!legendBox.IsEmpty && FPanes.Count > 0 && lh != LegendAlignmentHorizontal.LeftOutside && lh != LegendAlignmentHorizontal.RightOutside
+                && lv != LegendAlignmentVertical.TopOutside && lv != LegendAlignmentVertical.BottomOutside)
+                PlaceLegend(g, Rectangle.Inflate(Rectangle.Union(FPanes[0].Bounds, FPanes[FPanes.Count - 1].Bounds), -2, -2), font, legend, out legendBox);
             if (!legendBox.IsEmpty) DrawLegend(g, legendBox, font, legend);
             CustomPaint?.Invoke(Sender, new CustomPaintEventArgs(g, bounds));
         }
@@ -406,15 +413,22 @@ namespace DevExpress.XtraCharts
             float slot = (float)(xPlot.Width / Math.Max(1, slotCount));
 
             // panes, grid, value axes
+            var drawnY = new List<Rectangle>();
             foreach (PaneLayout l in layouts)
             {
                 Rectangle p = l.Bounds;
                 if (!l.Pane.BackColor.IsEmpty) using (var b = new SolidBrush(l.Pane.BackColor)) g.FillRectangle(b, p);
-                foreach (Tuple<double, AxisLabelItem> t in yLabels[l])
+                foreach (Tuple<double, AxisLabelItem> t in Enumerable.Reverse(yLabels[l]))
                 {
                     float y = l.Y(t.Item1);
                     if (l.AxisY.GridLines.Visible) using (var pen = new Pen(l.AxisY.GridLines.Color)) g.DrawLine(pen, p.Left + 1, y, p.Right, y);
-                    if (t.Item2 != null) DrawText(g, t.Item2, new Rectangle(r.Left, (int)y - t.Item2.Font.Height / 2, left - 6, t.Item2.Font.Height), TextFormatFlags.Right, 0);
+                    // A value label stays inside its pane (where two panes meet, their labels are not printed on each other);
+                    // from the pane's top down, one that would overlap a label drawn is left out.
+                    if (t.Item2 == null) continue;
+                    var lr = new Rectangle(r.Left, Math.Max(p.Top, Math.Min((int)y - t.Item2.Font.Height / 2, p.Bottom - t.Item2.Font.Height)), left - 6, t.Item2.Font.Height);
+                    if (drawnY.Any(k => k.IntersectsWith(lr))) continue;
+                    DrawText(g, t.Item2, lr, TextFormatFlags.Right, 0);
+                    drawnY.Add(lr);
                 }
                 AxisTitle yt = l.AxisY.Title;
                 if (yt.Visible && !string.IsNullOrEmpty(yt.Text))
