@@ -1249,6 +1249,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                                 bool hasconnvalid = hasconnection && IsPAValidated();
                                 bool allow = (setupcriteria & idle & hasconnvalid);
                                 ucCriteriaPA1.Allow = allow;
+                                ucCriteriaTimeChart1.Date.Enabled = allow;
                                 ucCriteriaTimeChart1.CanClickChart = allow & ucCriteriaPA1.HasInstance & hasDate;
 
                                 // endisable Collect button
