@@ -220,7 +220,16 @@ namespace AIMEngine
                 case "AIMValidateSQL":
                     return Validate(Stored(request), aProgress);
                 case "AIMStartAnalysis":
-                    return CompareDatabases(Analyze(Stored(request), aProgress), Stored(request));
+                    try
+                    {
+                        return CompareDatabases(Analyze(Stored(request), aProgress), Stored(request));
+                    }
+                    catch (Exception e)
+                    {
+                        // The failed step's error is the log's last entry.
+                        Log(Stored(request), "Analyze", "Error", "Fail", e.Message, e.ToString());
+                        throw;
+                    }
                 case "AIMLoadImpactSQLDetail":
                     {
                         // The statements asked for, of the impact asked for.
@@ -478,9 +487,9 @@ namespace AIMEngine
 
         /// <summary>
         /// The indexes the set's statements' tables have in the validation database (the set's connection profile, its
-        /// schema), read through the program's dictionary reads; none without a connection.
+        /// schema), read through the program's dictionary reads; none without a connection. An analysis logs the connection.
         /// </summary>
-        private static List<TIndex> TableIndexes(XElement aSet)
+        private static List<TIndex> TableIndexes(XElement aSet, bool aLog = false)
         {
             List<TIndex> result = new List<TIndex>();
             string profile = Value(aSet.Descendants("OriginalConnectionProfile").Elements("ConnectionProfile").FirstOrDefault());
@@ -488,7 +497,10 @@ namespace AIMEngine
                 return result;
             using (TScanDBAccessHelper db = new TScanDBAccessHelper(profile))
             {
-                if (!db.CheckConnection())
+                bool connected = db.CheckConnection();
+                if (aLog)
+                    Log(aSet, "Pre", "Connect", connected ? "Done" : "Fail", profile);
+                if (!connected)
                     return result;
                 string schema = Value(aSet.Descendants("OriginalSchema").FirstOrDefault()) ?? db.CurrentSchema;
                 foreach (string table in aSet.Elements("SQLs").Elements("SQL").SelectMany(q => Tables((string)q.Element("SQLText") ?? "")).Distinct())
@@ -524,8 +536,9 @@ namespace AIMEngine
         /// </summary>
         private static XElement Analyze(XElement aSet, Action<XElement> aProgress)
         {
+            Logs(aSet, true);
             SetState(aSet, "AIAnalyzing", aProgress);
-            List<TIndex> existing = TableIndexes(aSet), indexes = Indexes(aSet, existing);
+            List<TIndex> existing = TableIndexes(aSet, true), indexes = Indexes(aSet, existing);
             Dictionary<string, string> original = Parameters(aSet, false), changed = Parameters(aSet, true);
             double allBefore = 0, allAfter = 0;
             XElement impactSQLs = new XElement("SQLs");
@@ -565,6 +578,7 @@ namespace AIMEngine
                     new XElement("Indexes", used.Concat(dropped).Select(i => new XElement("Index", new XAttribute("id", i.Name))))));
             }
             int affected = structure + costOnly;
+            Log(aSet, "Analyze", "Message", "Done", string.Format("{0} SQL analyzed: {1} with a changed plan, {2} with a changed cost only, {3} unchanged", analyzed, structure, costOnly, analyzed - affected));
             XElement summary = new XElement("ImpactSummary", new XElement("PlanChange", new XAttribute("Structure", structure), new XAttribute("CostOnly", costOnly)),
                 new XElement("SQL", new XAttribute("AffectedAll", affected), new XAttribute("AnalyzedAll", analyzed), new XAttribute("NoChange", analyzed - affected), new XAttribute("Invalid", 0)),
                 new XElement("Index", new XAttribute("AffectedAll", usedIndexes.Count), new XAttribute("All", indexes.Count)));
@@ -578,6 +592,8 @@ namespace AIMEngine
                 new XElement("SQLs", sqlsOfIndex[i].Select(q => new XElement("SQL", new XAttribute("id", q)))))));
             XElement stat = new XElement("StructureData", new XElement("TimeBasedCharts", new XElement("Timeslot", new XAttribute("id", "Total"), ChartStat("Total", allBefore, allAfter).Elements())));
             aSet.Add(new XElement("Impacts", new XElement("Impact", new XAttribute("id", "1"), summary, impactSQLs, impactIndexes, stat, timeslots)));
+            Log(aSet, "Post", "Message", "Done", string.Format(CultureInfo.InvariantCulture, "{0} of {1} SQL affected, {2} of {3} indexes used; workload cost {4:0.##} to {5:0.##}",
+                affected, analyzed, usedIndexes.Count, indexes.Count, allBefore, allAfter));
             SetState(aSet, "AIAnalyzed", aProgress);
             return Sets(aSet);
         }

@@ -1,0 +1,31 @@
+using System.Linq;
+using System.Reflection;
+using Xunit;
+using ZenmeMex.Common.Business;
+using ZenmeMex.Oracle.AnalyzeImpact;
+using ZenmeMex.SQLWorkload;
+
+/// <summary>Analyze Impact: an analysed set's Go Log lists its analysis's log.</summary>
+public partial class AnalyzeImpactJobTests
+{
+    [Fact]
+    public void J9x_Go_Log_of_an_analysed_set_lists_its_connection_analysis_and_end()
+    {
+        ucAIMSQLCollectMidUI vCollect = CollectNewSet("SELECT ename FROM emp WHERE job = 'ANALYST'");
+        Until(() => Field<System.Windows.Forms.Control>(vCollect, "btnAnalyze").Enabled);
+        Click(vCollect, "btnAnalyze_Click");
+        ucAIMImpactDetailMidUI vDetail = Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI");
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        Until(() => vDetail.Visible && Current.State == SetState.AIAnalyzed && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
+        OnUI(() => Call(Field<ucAIMImpactDetailsSummary>(vDetail, "ucAIMImpactDetailsSummary1"), "hypViewLog_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+        ucAIMImpactProgressMidUI vLog = Page<ucAIMImpactProgressMidUI>("FImpactProgressMidUI");
+        Until(() => vLog.Visible);
+        // Its grid lists the connection to the validation database, the statement analysed and the end, each done.
+        var vGrid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(vLog, "gridViewLog");
+        Until(() => OnUI(() => vGrid.DataRowCount) == 3);
+        AnalyzeLog[] vRows = OnUI(() => Enumerable.Range(0, vGrid.DataRowCount).Select(r => (AnalyzeLog)vGrid.GetRow(r)).ToArray());
+        Assert.Equal(new[] { AnalyzeLogType.Connect, AnalyzeLogType.Message, AnalyzeLogType.Message }, vRows.Select(l => l.Type).ToArray());
+        Assert.All(vRows, l => Assert.Equal(AnalyzeLogStatus.Done, l.Status));
+        Assert.StartsWith("1 SQL analyzed", vRows[1].MessageHeader);
+    }
+}
