@@ -361,7 +361,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     // If there is no snapshot yet, the incoming one is adopted as is, so its log
                     // list becomes the grid source.
                     CurrentSet.Snapshot = CurrentSet.Snapshot ?? aSet.Snapshot;
-                    if (CurrentSet.Snapshot.Logs != null)
+                    if (CurrentSet.Snapshot.Logs != null && CurrentSet.Snapshot.Logs != aSet.Snapshot.Logs)
                     {
                         CurrentSet.Snapshot.Logs.Store(aSet.Snapshot.Logs);
                     }
