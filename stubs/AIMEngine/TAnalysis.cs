@@ -28,8 +28,6 @@ namespace AIMEngine
         private static readonly Dictionary<string, XElement> FSets = new Dictionary<string, XElement>();
         private static int FLastID;
         private static string FFolder;
-        private static readonly string[] FDatabaseOnly = { "AIMGetSGAGraph", "AIMGetAWRSummary", "AIMGetDayWorkload", "AIMGetCriteriaValueList", "AIMGetCriteriaKeyValueList",
-            "AIMGetDDL", "AIMGetTablespaceList", "AIMGetOutlineCategory", "AIMNewIndex" };
 
         public static XElement Run(string aRequest, Action<XElement> aProgress)
         {
@@ -43,17 +41,12 @@ namespace AIMEngine
                 // engine for a set meanwhile.
                 List<XElement> progress = new List<XElement>();
                 XElement answer;
-                // The commands that read only the database touch no set, so they need not wait for the sets: a collect
-                // holds them while it opens a connection, whose first opening has the host ask for such lists meanwhile.
-                if (FDatabaseOnly.Contains(name))
+                lock (FSets)
+                {
+                    Open();
                     answer = Answer(name, sets, progress.Add);
-                else
-                    lock (FSets)
-                    {
-                        Open();
-                        answer = Answer(name, sets, progress.Add);
-                        Keep(name == "AIMNewSet" ? answer.Elements("Set") : sets);
-                    }
+                    Keep(name == "AIMNewSet" ? answer.Elements("Set") : sets);
+                }
                 if (aProgress != null)
                     progress.ForEach(aProgress);
                 return answer;
