@@ -128,6 +128,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override void MakeRowVisible(int rowHandle)
         {
             if (!IsValidRowHandle(rowHandle) || GridControl == null) return;
+            // The rows that fit are counted on the current rows (the last paint may have had other rows or none).
+            using (Graphics g = GridControl.CreateGraphics()) ViewInfo.Calc(g, GridControl.ClientRectangle);
             int visible = Math.Max(1, ViewInfo.VisibleRowCount);
             if (rowHandle < FTopRowIndex) TopRowIndex = rowHandle;
             else if (rowHandle >= FTopRowIndex + visible) TopRowIndex = rowHandle - visible + 1;

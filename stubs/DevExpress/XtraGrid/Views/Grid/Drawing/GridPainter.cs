@@ -119,6 +119,13 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
                     int s = System.Math.Min(13, c.Bounds.Height - 2);
                     ControlPaint.DrawCheckBox(e.Graphics, c.Bounds.X + (c.Bounds.Width - s) / 2, c.Bounds.Y + (c.Bounds.Height - s) / 2, s, s, on ? ButtonState.Checked | ButtonState.Flat : ButtonState.Normal | ButtonState.Flat);
                 }
+                else if (c.Column.ColumnEdit is RepositoryItemPictureEdit)
+                {
+                    // A picture edit's cell draws the image its value holds (an Image, or the bytes of one), centred.
+                    Image img = value as Image ?? (value is byte[] bytes && bytes.Length > 0 ? Image.FromStream(new System.IO.MemoryStream(bytes)) : null);
+                    if (img != null) e.Graphics.DrawImage(img, c.Bounds.X + (c.Bounds.Width - img.Width) / 2, c.Bounds.Y + (c.Bounds.Height - img.Height) / 2, img.Width, img.Height);
+                    if (img != value) img?.Dispose();
+                }
                 else a.DrawString(e.Cache, d.DisplayText, Rectangle.Inflate(c.Bounds, -2, 0));
             }
             bool vert = v.OptionsView.ShowVerticalLines != DefaultBoolean.False, horz = v.OptionsView.ShowHorizontalLines != DefaultBoolean.False;
