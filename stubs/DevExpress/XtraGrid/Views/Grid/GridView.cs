@@ -128,9 +128,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override void MakeRowVisible(int rowHandle)
         {
             if (!IsValidRowHandle(rowHandle) || GridControl == null) return;
-            // The rows that fit are counted on the current rows (the last paint may have had other rows or none).
-            using (Graphics g = GridControl.CreateGraphics()) ViewInfo.Calc(g, GridControl.ClientRectangle);
-            int visible = Math.Max(1, ViewInfo.VisibleRowCount);
+            // The rows that fit: rows of one height fill the grid below its header (the last paint may have had fewer rows
+            // or none); rows with previews differ in height, so the last paint's count stands for them.
+            int visible = Math.Max(1, OptionsView.ShowPreview ? ViewInfo.VisibleRowCount : GridControl.ClientSize.Height / ViewInfo.MinRowHeight - 2);
             if (rowHandle < FTopRowIndex) TopRowIndex = rowHandle;
             else if (rowHandle >= FTopRowIndex + visible) TopRowIndex = rowHandle - visible + 1;
         }
