@@ -41,6 +41,26 @@ namespace AIMEngine
                 // engine for a set meanwhile.
                 List<XElement> progress = new List<XElement>();
                 XElement answer;
+                // A connection's first session in the run calls the host back (OnConnected), which may ask the engine
+                // for lists meanwhile: a dispatched command (answered on its own thread) opens the connections the sets
+                // name before it holds the sets.
+                List<string> profiles = new List<string>();
+                if (aProgress != null)
+                    lock (FSets)
+                    {
+                        Open();
+                        profiles = sets.Concat(sets.Select(s => FSets.TryGetValue((string)s.Attribute("id") ?? "", out XElement stored) ? stored : s))
+                            .SelectMany(s => s.Descendants("ConnectionProfile")).Select(Value).Where(p => !string.IsNullOrEmpty(p)).Distinct().ToList();
+                    }
+                foreach (string profile in profiles.Where(p => !TConnectionManager.IsConnected(p)))
+                    try
+                    {
+                        TConnectionManager.RequestOracleSession(profile).Dispose();
+                    }
+                    catch (ConnException)
+                    {
+                        // The command itself meets the refusal and answers with it.
+                    }
                 lock (FSets)
                 {
                     Open();

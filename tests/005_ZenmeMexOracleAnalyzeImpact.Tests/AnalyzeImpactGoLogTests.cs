@@ -36,7 +36,8 @@ public partial class AnalyzeImpactJobTests
         Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
         Click(vCriteria, "btnCollect_Click");
         ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
-        Until(() => Current.State == SetState.SCPlanFilled && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect));
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        Until(() => Current.State == SetState.SCPlanFilled && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect) && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
         return vCollect;
     }
 

@@ -135,6 +135,7 @@ public partial class AnalyzeImpactJobTests
         ucManualInputMidUI vManual = OnUI(() => Field<ucManualInputMidUI>(vCriteria, "ucManualInput1"));
         ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
         var vGrid = OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL"));
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
         // A first collection of one statement, then the collect page's Add SQL with another.
         foreach (string vSQL in new[] { "SELECT ename FROM emp WHERE job = 'CLERK'", "UPDATE emp SET sal = 900 WHERE empno = 7369" })
         {
@@ -146,7 +147,7 @@ public partial class AnalyzeImpactJobTests
             Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
             Click(vCriteria, "btnCollect_Click");
             Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Enumerable.Range(0, vGrid.RowCount).Any(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLTextShort == vSQL)
-                && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect));  // the collection has ended
+                && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect) && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));  // the collection has ended, its last replies in
         }
         // The added statement joins the first in the grid and shows its text and plan, the counts are the grid's, and each used statement's box under Include is ticked.
         Until(() => vGrid.RowCount == 2 && Current.SQLCounters.UsedSQL == 2);
@@ -234,6 +235,7 @@ public partial class AnalyzeImpactJobTests
         ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
         var vChart = OnUI(() => Field<ZenmeMex.SQLWorkload.ucWorkloadChartItem>(vCriteria, "ucCriteriaItemChart1"));
         var vGrid = OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL"));
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
         // SCOTT's bar picked and collected; then Add SQL from the collect page, HR's bar picked and collected.
         int vOwn = 0;
         foreach (string vSchema in new[] { "SCOTT", "HR" })
@@ -245,7 +247,7 @@ public partial class AnalyzeImpactJobTests
             Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
             Click(vCriteria, "btnCollect_Click");
             Until(() => vCollect.Visible && Current.State == SetState.SCPlanFilled && Current.SQLs != null && Current.SQLs.Any(q => q.SQLText.Contains(vSchema == "HR" ? "JOBS" : "EMP"))
-                && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect));  // the collection has ended
+                && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect) && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));  // the collection has ended, its last replies in
             vOwn = vOwn == 0 ? Current.SQLs.Count : vOwn;
         }
         // HR's statement joins the grid and the counts; the set's criteria stay its own (SCOTT's).
