@@ -25,6 +25,8 @@ namespace UIAEngine
         {
             FHost = aHost;
             CreateHandle();
+            // A dispatched scan runs on a pool thread: reading the X clipboard there races the UI thread's events.
+            TSets.ReadClipboard = () => (string)Invoke((Func<string>)Clipboard.GetText);
         }
 
         public void Handshake() { Send(TMsgType.mtCopyDataHandle, "<Handshake/>", Handle); }

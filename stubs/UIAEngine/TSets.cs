@@ -19,7 +19,7 @@ namespace UIAEngine
         private static int FLastSetID;
         private static bool FRestored;
 
-        /// <summary>Reads the clipboard for a clipboard scan (the host's UI thread owns it).</summary>
+        /// <summary>Reads the clipboard for a clipboard scan (the host's UI thread owns it: the engine window reads it there).</summary>
         public static Func<string> ReadClipboard = () => System.Windows.Forms.Clipboard.GetText();
 
         private static XElement Reply(params XElement[] aSets) { return new XElement("Sets", aSets); }
