@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data.OracleClient;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
 using ZenmeMex.Oracle.AnalyzeImpact;
 using ZenmeMex.Oracle.SQLWorkload;
 using ZenmeMex.SQLSvr.SQLWorkload;
@@ -63,8 +65,10 @@ public partial class AnalyzeImpactJobTests
         try
         {
             Click(vCriteria, "btnCollect_Click");
+            // (The collect page's load of the set, sent as it opened, is answered before the user goes on.)
+            PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
             Until(() => Current.State == SetState.SCPlanFilled && Current.SQLs != null && Current.SQLs.Count > 0
-                && !(bool)Call(Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI"), "ConcurrentHit", Current.ID, Processing.CheckCollect));
+                && !(bool)Call(Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI"), "ConcurrentHit", Current.ID, Processing.CheckCollect) && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
         }
         catch (Exception e)
         {
