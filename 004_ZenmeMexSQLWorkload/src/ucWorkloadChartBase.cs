@@ -660,6 +660,7 @@ namespace ZenmeMex.SQLWorkload
                     case CriteriaGraphData.DiskReads:
                         return FChart.GetSeriesByName(prefix + "9");
                     case CriteriaGraphData.DirectWrites:
+                    case CriteriaGraphData.Writes:
                         return FChart.GetSeriesByName(prefix + "10");
                     case CriteriaGraphData.NumMerge:
                         return FChart.GetSeriesByName(prefix + (WorkloadChartType == TWorkloadChartType.ItemChart ? "9" : "11"));

@@ -1,6 +1,6 @@
 // Stand-in for the maker's Optimize Indexes engine UIALib.dll: what it does with a command
 // <Command Name="UIAx" Type="SQLServer"><Sets><Set id="..">..</Set></Sets></Command>. It keeps the sets (name, state, run mode,
-// collect criteria, collected SQL, the index search's generation and the user's script data), each in its file Set<id>.xml
+// connection, collect criteria, collected SQL, the index search's generation and the user's script data), each in its file Set<id>.xml
 // (without passwords) in the Optimize Indexes data directory of the preferences, read again when the engine is next
 // started, and answers each command with the sets it touched, as <Sets><Set ...>..</Set></Sets>.
 using System;
@@ -141,6 +141,10 @@ namespace UIAEngine
                         if (lFirst.Attribute("status") != null) lSet.SetAttributeValue("status", (string)lFirst.Attribute("status"));
                         if (lFirst.Element("Name") != null) SetChild(lSet, lFirst.Element("Name"));
                         if (lFirst.Element("CollectCriteria") != null) SetChild(lSet, lFirst.Element("CollectCriteria"));
+                        // The set's own connection (Select Connection's), kept as the source's is, so the set answers it after a restart.
+                        if (lFirst.Element("ConnectionProfile") != null)
+                            foreach (string n in new[] { "ConnectionProfile", "Database", "Schema" })
+                                SetChild(lSet, new XElement(n, (string)lFirst.Element(n) ?? ""));
                         return new List<XElement> { Reply(Head(lSet)) };
                     case "UIAScan":
                         return new List<XElement> { Reply(With(Head(lSet), new XElement("ScannedSQLs", TScanner.Scan(ScanText(lFirst))))) };

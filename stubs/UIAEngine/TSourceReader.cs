@@ -308,7 +308,7 @@ namespace UIAEngine
         /// <summary>
         /// The hours of the day aDate (an engine time) that statements of the opened trace table started in, of the database,
         /// login and application the criteria aTrace choose (Database, User, ApplicationName): each hour a snap (id, from and
-        /// to as engine times) with its number of statements (NumSQL) and their summed Duration (Time), CPU and Reads; for the
+        /// to as engine times) with its number of statements (NumSQL) and their summed Duration (Time), CPU, Reads and Writes; for the
         /// summary (aSummary) instead the number of its distinct statements (TotalSQL) and of those that ran once in it (SingleUseSQL).
         /// </summary>
         public static List<XElement> TraceHours(XElement aOpened, XElement aTrace, string aDate, bool aSummary)
@@ -319,7 +319,7 @@ namespace UIAEngine
             var lHours = new SortedDictionary<int, double[]>();
             var lTexts = new Dictionary<int, List<string>>();
             using (var lConnection = new SqlConnection(ConnectionString(aOpened, Text(aOpened, "Database"))))
-            using (var lQuery = new SqlCommand("SELECT StartTime, Duration, CPU, Reads, TextData FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) + " WHERE StartTime IS NOT NULL AND TextData IS NOT NULL" + lFilter, lConnection))
+            using (var lQuery = new SqlCommand("SELECT StartTime, Duration, CPU, Reads, Writes, TextData FROM " + TraceSource(aOpened.Element("AWRSQLSummary")) + " WHERE StartTime IS NOT NULL AND TextData IS NOT NULL" + lFilter, lConnection))
             {
                 for (int i = 0; i + 1 < lParameters.Count; i += 2)
                     lQuery.Parameters.AddWithValue(lParameters[i], lParameters[i + 1]);
@@ -330,10 +330,10 @@ namespace UIAEngine
                         DateTime lStart = Convert.ToDateTime(lRow.GetValue(0), System.Globalization.CultureInfo.InvariantCulture);
                         if (lStart.Date == lDay)
                         {
-                            double[] lSums = lHours.TryGetValue(lStart.Hour, out double[] h) ? h : lHours[lStart.Hour] = new double[4];
+                            double[] lSums = lHours.TryGetValue(lStart.Hour, out double[] h) ? h : lHours[lStart.Hour] = new double[5];
                             lSums[0]++;
-                            (lTexts.TryGetValue(lStart.Hour, out List<string> t) ? t : lTexts[lStart.Hour] = new List<string>()).Add(lRow.GetString(4).Trim());
-                            for (int i = 1; i < 4; i++)
+                            (lTexts.TryGetValue(lStart.Hour, out List<string> t) ? t : lTexts[lStart.Hour] = new List<string>()).Add(lRow.GetString(5).Trim());
+                            for (int i = 1; i < 5; i++)
                                 lSums[i] += lRow.IsDBNull(i) ? 0 : Convert.ToDouble(lRow.GetValue(i), System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
@@ -343,7 +343,7 @@ namespace UIAEngine
                 new XAttribute("to", lEngine(lDay.AddHours(h.Key + 1))), aSummary ? new[] { new XAttribute("TotalSQL", lTexts[h.Key].Distinct().Count()),
                 new XAttribute("SingleUseSQL", lTexts[h.Key].GroupBy(t => t).Count(g => g.Count() == 1)) } : new[] { new XAttribute("NumSQL", h.Value[0].ToString(System.Globalization.CultureInfo.InvariantCulture)),
                 new XAttribute("Time", h.Value[1].ToString(System.Globalization.CultureInfo.InvariantCulture)), new XAttribute("CPU", h.Value[2].ToString(System.Globalization.CultureInfo.InvariantCulture)),
-                new XAttribute("Reads", h.Value[3].ToString(System.Globalization.CultureInfo.InvariantCulture)) })).ToList();
+                new XAttribute("Reads", h.Value[3].ToString(System.Globalization.CultureInfo.InvariantCulture)), new XAttribute("Writes", h.Value[4].ToString(System.Globalization.CultureInfo.InvariantCulture)) })).ToList();
         }
     }
 }

@@ -321,14 +321,8 @@ public class UIAJobTests
     public void K4_After_a_restart_of_the_engine_Home_lists_the_sets_and_one_opens_at_its_result()
     {
         Set vBefore = Current;
-        // The engine starts again: it has only what it kept in the module's data directory (without passwords).
-        Type vSets = Type.GetType("UIAEngine.TSets, UIAEngine");
-        ((System.Collections.IDictionary)vSets.GetField("FSets", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-        vSets.GetField("FRestored", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        ucUIAHomeMidUI vHome = Restart();
         string vFolder = TConnectionManager.GetStrParameterValue(ZenmeMex.Preferences.TParaBase.SSParameterKey.SSCommonUIADataDirectory);
-        Assert.DoesNotContain("Tune#Pass1", string.Concat(Directory.GetFiles(vFolder, "Set*.xml").Select(File.ReadAllText)));
-        ucUIAHomeMidUI vHome = Page<ucUIAHomeMidUI>("ucUIADesc");
-        OnUI(() => { vHome.SetList.List.Items.Clear(); vHome.LoadPageContent(); return 0; });
         Assert.Equal(Directory.GetFiles(vFolder, "Set*.xml").Length, OnUI(() => vHome.SetList.Sets.Count));
         Set vListed = OnUI(() => vHome.SetList.Find(vBefore.ID));
         Assert.Equal(vBefore.Name, vListed.Name);
@@ -340,6 +334,44 @@ public class UIAJobTests
         OnUI(() => { vAdvise.btnResult.PerformClick(); return 0; });
         ucUIAGenDetailMidUI vResult = Page<ucUIAGenDetailMidUI>("ucUIAGenDetailMidUI1");
         Until(() => vResult.Visible && Field<DevExpress.XtraGrid.GridControl>(vResult.IndexScript, "gridIndex").DataSource is System.Collections.ICollection c && c.Count == vBefore.Best.Indexes.Count);
+    }
+
+    /// <summary>The engine starts again: it has only what it kept in the module's data directory (without passwords); Home lists its sets.</summary>
+    static ucUIAHomeMidUI Restart()
+    {
+        Type vSets = Type.GetType("UIAEngine.TSets, UIAEngine");
+        ((System.Collections.IDictionary)vSets.GetField("FSets", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+        vSets.GetField("FRestored", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        string vFolder = TConnectionManager.GetStrParameterValue(ZenmeMex.Preferences.TParaBase.SSParameterKey.SSCommonUIADataDirectory);
+        Assert.DoesNotContain("Tune#Pass1", string.Concat(Directory.GetFiles(vFolder, "Set*.xml").Select(File.ReadAllText)));
+        ucUIAHomeMidUI vHome = Page<ucUIAHomeMidUI>("ucUIADesc");
+        OnUI(() => { vHome.SetList.List.Items.Clear(); vHome.LoadPageContent(); return 0; });
+        return vHome;
+    }
+
+    [Fact]
+    public void K5_A_set_keeps_the_connection_Select_Connection_gave_it_after_a_restart_and_leaves_out_its_indexed_columns()
+    {
+        // A manual-input set given K3's join and Select Connection's profile and database (Shop), then collected.
+        ucUIACriteriaInputMidUI vCriteria = NewSet(CollectSource.Manual);
+        Set vModel = Current.IDCopy();
+        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.Manual, ScannedSQLs = new ScannedSQLs() };
+        vModel.CollectCriteria.ScannedSQLs.Add(new ScannedSQL { ID = "0", SQLText = "SELECT c.Name FROM Orders o JOIN Customers c ON c.CustomerId = o.CustomerId WHERE o.Status = 'open'" });
+        vModel.ConnectionProfile = FProfile;
+        vModel.Database = "Shop";
+        OnUI(() => typeof(UIAPageMidLvl).GetMethod("SaveCollectCriteria", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vCriteria, new object[] { vModel, SetState.SetupCriteria }));
+        Collect(vModel, 1);
+        // After a restart the set opened from Home has its connection, and Optimize leaves out Customers' primary key.
+        ucUIAHomeMidUI vHome = Restart();
+        OnUI(() => { vHome.OpenSet(vHome.SetList.Find(vModel.ID)); return 0; });
+        Until(() => Current.ID == vModel.ID && Current.ConnectionProfile == FProfile && Current.Database == "Shop");
+        ucUIAAdvise vAdvise = Page<ucUIAAdvise>("ucUIAAdvise1");
+        OnUI(() => { UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Process); return 0; });
+        Until(() => vAdvise.Visible && vAdvise.btnStart.Enabled);
+        OnUI(() => { vAdvise.btnStart.PerformClick(); return 0; });
+        Until(() => Current.Best != null && Current.State == SetState.GAPausedIndexes);
+        Assert.Contains(Current.Best.Indexes, i => i.IndexScript.Contains("[Orders]"));
+        Assert.DoesNotContain(Current.Best.Indexes, i => i.IndexScript.Contains("[Customers]"));
     }
 }
 

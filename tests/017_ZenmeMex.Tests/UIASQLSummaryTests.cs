@@ -13,7 +13,7 @@ using ZenmeMex.SQLWorkload;
 using static UIAStart;
 
 /// <summary>
-/// The SQL Profiler page's upper chart (the SQL summary) from a trace table on the SQL Server stand-in, through the
+/// The SQL Profiler page's upper chart (the SQL summary) and lower chart's Writes from a trace table on the SQL Server stand-in, through the
 /// engine's stand-in. In the job tests' collection (one module); it leaves the module on Home.
 /// </summary>
 [Collection("Test collection for UIAJobTests")]
@@ -23,7 +23,7 @@ public class UIASQLSummaryTests
     static void Until(Func<bool> aCondition) { Assert.True(SpinWait.SpinUntil(() => OnUI(aCondition), 60000)); }
 
     [Fact]
-    public void The_upper_chart_gets_each_trace_hour_s_statements_and_those_run_once()
+    public void The_upper_chart_gets_each_trace_hour_s_statements_and_those_run_once_the_lower_their_writes()
     {
         Assert.NotNull(Main);
         Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_HOME", Path.Combine(Path.GetTempPath(), "uia-standin-" + Guid.NewGuid().ToString("N")));
@@ -31,14 +31,14 @@ public class UIASQLSummaryTests
         using (var vSa = new System.Data.SqlClient.SqlConnection("Data Source=" + vServer + ";User ID=sa;Password=Sa#Pass1;Pooling=false"))
         {
             vSa.Open();
-            // On the 10th at 09:00 the login ran one statement twice and two once; another hour and day have others.
+            // On the 10th at 09:00 the login ran one statement twice and two once (3 writes); another hour and day have others.
             foreach (string vSQL in new[] { "CREATE DATABASE Mill", "CREATE LOGIN miller WITH PASSWORD = 'Mill#Pass1'", "ALTER SERVER ROLE sysadmin ADD MEMBER miller", "USE Mill",
                 "CREATE TABLE TraceLog(RowNumber INTEGER PRIMARY KEY, EventClass INT, TextData NVARCHAR(4000), DatabaseName NVARCHAR(128), LoginName NVARCHAR(128), StartTime DATETIME, Duration BIGINT, CPU INT, Reads BIGINT, Writes BIGINT)",
                 "INSERT INTO TraceLog VALUES (1, 12, 'SELECT 1', 'Mill', 'miller', '2026-12-10 09:05:00', 10, 1, 1, 0)",
                 "INSERT INTO TraceLog VALUES (2, 12, 'SELECT 1', 'Mill', 'miller', '2026-12-10 09:25:00', 10, 1, 1, 0)",
-                "INSERT INTO TraceLog VALUES (3, 12, 'SELECT 2', 'Mill', 'miller', '2026-12-10 09:35:00', 10, 1, 1, 0)",
+                "INSERT INTO TraceLog VALUES (3, 12, 'SELECT 2', 'Mill', 'miller', '2026-12-10 09:35:00', 10, 1, 1, 3)",
                 "INSERT INTO TraceLog VALUES (4, 12, 'SELECT 3', 'Mill', 'miller', '2026-12-10 09:45:00', 10, 1, 1, 0)",
-                "INSERT INTO TraceLog VALUES (5, 12, 'SELECT 2', 'Mill', 'miller', '2026-12-10 14:10:00', 10, 1, 1, 0)",
+                "INSERT INTO TraceLog VALUES (5, 12, 'SELECT 2', 'Mill', 'miller', '2026-12-10 14:10:00', 10, 1, 1, 2)",
                 "INSERT INTO TraceLog VALUES (6, 12, 'SELECT 4', 'Mill', 'miller', '2026-12-11 09:15:00', 10, 1, 1, 0)" })
                 new System.Data.SqlClient.SqlCommand(vSQL, vSa).ExecuteNonQuery();
         }
@@ -80,12 +80,16 @@ public class UIASQLSummaryTests
         DevExpress.XtraEditors.ComboBoxEdit vDays = vCharts.ComboBoxDateEdit;
         OnUI(() => { vDays.ShowPopup(); vDays.CancelPopup(); return vDays.EditValue = vDays.Properties.Items[0]; });
         DevExpress.XtraCharts.ChartControl vSummary = Field<DevExpress.XtraCharts.ChartControl>(vCharts, "chartSQLCount");
-        Func<string, double[]> vBars = s => vSummary.GetSeriesByName(s).Points.Cast<DevExpress.XtraCharts.SeriesPoint>().OrderBy(p => p.DateTimeArgument).Select(p => p.Values[0]).ToArray();
-        Until(() => vBars("All0").Length == 2);
+        DevExpress.XtraCharts.ChartControl vStat = Field<DevExpress.XtraCharts.ChartControl>(vCharts, "chartStat");
+        Func<DevExpress.XtraCharts.ChartControl, string, double[]> vBars = (c, s) => c.GetSeriesByName(s).Points.Cast<DevExpress.XtraCharts.SeriesPoint>().OrderBy(p => p.DateTimeArgument).Select(p => p.Values[0]).ToArray();
+        Until(() => vBars(vSummary, "All0").Length == 2);
         Assert.Equal(new[] { new DateTime(2026, 12, 10, 9, 0, 0), new DateTime(2026, 12, 10, 14, 0, 0) },
             OnUI(() => vSummary.GetSeriesByName("All0").Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Select(p => p.DateTimeArgument).OrderBy(d => d).ToArray()));
-        Assert.Equal(new[] { 3.0, 1.0 }, OnUI(() => vBars("All0")));
-        Assert.Equal(new[] { 2.0, 1.0 }, OnUI(() => vBars("Crit0")));
+        Assert.Equal(new[] { 3.0, 1.0 }, OnUI(() => vBars(vSummary, "All0")));
+        Assert.Equal(new[] { 2.0, 1.0 }, OnUI(() => vBars(vSummary, "Crit0")));
+        // The lower chart's Writes pane: each hour's writes summed.
+        Until(() => vBars(vStat, "Crit10").Length == 2);
+        Assert.Equal(new[] { 3.0, 2.0 }, OnUI(() => vBars(vStat, "Crit10")));
 
         OnUI(() => { UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Desc); vHome.SetList.List.ClearSelected();
             vHome.SetList.List.SelectedItem = vHome.SetList.Find(vSet.ID); vHome.btnDelete.PerformClick(); return 0; });
