@@ -439,7 +439,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             {
                 // UserChanging is cleared while the schema editors and charts are set in code.
                 // Their change handlers then do not start chart refreshes of their own, and one
-                // MATCH_ALL refresh follows at the end.
+                // MATCH_ALL refresh follows at the end. It is set back as it was found, so a
+                // connection opened while Populate loads the page keeps its editors muted.
+                bool userChanging = UserChanging;
                 UserChanging = false;
                 // The result is recorded for each source and each connection string.
                 // HasSourceConnection and the Connect link both read this table.
@@ -472,7 +474,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         ucCriteriaItemChart1.SetHasConnection(HasSourceConnection());
                         break;
                 }
-                UserChanging = true;
+                UserChanging = userChanging;
                 this.RefreshChart(ChartDataMatchType.AllMatch, true);
             }
             else

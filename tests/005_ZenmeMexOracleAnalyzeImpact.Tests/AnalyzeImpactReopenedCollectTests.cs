@@ -13,22 +13,23 @@ using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 using Profiles = ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager;
 
-/// <summary>A PA set saved at its criteria stage in an earlier run, opened again and collected.</summary>
+/// <summary>A PA set saved at its criteria stage in an earlier run, with a period of an earlier day picked, opened again and collected.</summary>
 public partial class AnalyzeImpactJobTests
 {
     [Fact]
-    public void J9k_A_collect_on_a_set_whose_connection_was_not_opened_in_the_run_ends_with_its_statements()
+    public void J9k_A_set_whose_connections_were_not_opened_in_the_run_keeps_its_picked_period_and_its_collect_ends_with_its_statements()
     {
-        // The set's database and a PA repository with a period of today, their profiles saved; neither is connected in this run.
+        // The set's database and a PA repository with a period of an earlier day, their profiles saved; neither is connected in this run.
         string vSource = "rs" + Guid.NewGuid().ToString("N").Substring(0, 8), vRepository = vSource + "pa";
+        DateTime vDate = DateTime.Today.AddDays(-2);
         OracleConnection.CreateDatabase(vSource, "SCOTT", "tiger");
         OracleConnection.CreateDatabase(vRepository, "PAREP", "pa");
         using (var vDB = new OracleConnection("Data Source=" + vRepository + ";User ID=PAREP;Password=pa"))
         {
             vDB.Open();
             QuestPARepository.Create(vDB);
-            string vToday = DateTime.Today.ToString("yyyy-MM-dd ");
-            new OracleCommand("INSERT INTO QUEST_PA_INSTANCE VALUES(1, 'ORCL', 'dbhost1', 'ORCL'); INSERT INTO QUEST_PA_PERIOD VALUES(1, 1, '" + vToday + "01:00:00', '" + vToday + "02:00:00'); " +
+            string vDay = vDate.ToString("yyyy-MM-dd ");
+            new OracleCommand("INSERT INTO QUEST_PA_INSTANCE VALUES(1, 'ORCL', 'dbhost1', 'ORCL'); INSERT INTO QUEST_PA_PERIOD VALUES(1, 1, '" + vDay + "01:00:00', '" + vDay + "02:00:00'); " +
                 "INSERT INTO QUEST_PA_SQL VALUES(1, 'a1', 'SELECT ENAME FROM EMP WHERE DEPTNO = 30', 'SCOTT', 'sqlplus.exe', NULL, NULL, NULL, 40, 120000, 150000, 900, 120)", vDB).ExecuteNonQuery();
         }
         Profiles.ModifyConnection(new ZenmeMex.Oracle.ConnectionPoolWrapper.ConnectionProfile { ProfileString = "SCOTT@" + vSource, UserName = "SCOTT", DataSource = vSource, Pin = "tiger", SavePin = true });
@@ -49,24 +50,24 @@ public partial class AnalyzeImpactJobTests
         vSettings.AvailableIndex = new List<ZenmeMex.SQLSvr.Common.TIndexObject> { vIndex };
         vSaved.State = SetState.SetupCriteria;
         vSaved.SourceConnectionProfile = vSaved.ConnectionProfile = "PAREP@" + vRepository;
-        vSaved.CollectCriteria = new CollectCriteria { Source = CollectSource.PA, Date = DateTime.Today, InstanceKey = "1", InstanceValue = "ORCL\r\ndbhost1", PADBKey = "ORCL", PADBValue = "ORCL",
-            SnapIDs = new List<SnapshotStat> { new SnapshotStat { ID = "1", Start = DateTime.Today.AddHours(1), End = DateTime.Today.AddHours(2), Selected = true } } };
+        vSaved.CollectCriteria = new CollectCriteria { Source = CollectSource.PA, Date = vDate, InstanceKey = "1", InstanceValue = "ORCL\r\ndbhost1", PADBKey = "ORCL", PADBValue = "ORCL",
+            SnapIDs = new List<SnapshotStat> { new SnapshotStat { ID = "1", Start = vDate.AddHours(1), End = vDate.AddHours(2), Selected = true } } };
         vEngine("AIMModifyCollectCrit", vSaved);
         vEngine("AIMAnalyzeSettings", vSettings);
-        // The user opens it from Recent (an item is the set as the engine holds it), picks the period and collects.
+        // The user opens it from Recent (an item is the set as the engine holds it): once the page's requests are answered, its period is still picked; he collects.
         Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
         Set vRecent = vEngine("AIMLoadSet", vSaved.IDCopy());
         OnUI(() => Call(Page<ucAIMHomeMidUI>("ucAIMDesc"), "ucRecentSession_RecentItemClicked", null, new RecentItemClickedEventArgs(vRecent)));
         ucCriteriaInputMidUI vCriteria = Page<ucCriteriaInputMidUI>("FCriteriaInputMidUI");
         var vChart = OnUI(() => Field<ucWorkloadChartTimeslot>(vCriteria, "ucCriteriaTimeChart1"));
-        Until(() => vCriteria.Visible && vChart.HasData());
-        OnUI(() => { vChart.SetSelectedData(new List<SnapshotStat> { new SnapshotStat { ID = "1" } }); Call(vCriteria, "ucCriteriaTimeChart1_OnSelectionChanged", null, EventArgs.Empty); });
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        Until(() => vCriteria.Visible && vChart.HasData() && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
+        Assert.Equal(new[] { "1" }, OnUI(() => vChart.GetSelectedData().Select(s => s.ID).ToArray()));
         Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
         try
         {
             Click(vCriteria, "btnCollect_Click");
             // (The collect page's load of the set, sent as it opened, is answered before the user goes on.)
-            PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
             Until(() => Current.State == SetState.SCPlanFilled && Current.SQLs != null && Current.SQLs.Count > 0
                 && !(bool)Call(Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI"), "ConcurrentHit", Current.ID, Processing.CheckCollect) && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
         }
