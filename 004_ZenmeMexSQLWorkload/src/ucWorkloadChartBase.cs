@@ -623,7 +623,7 @@ namespace ZenmeMex.SQLWorkload
         /// Maps a goal to its series index. The mapping differs by database type and, for some
         /// goals, by chart type. It must stay consistent with FromSeries. Several goals share an
         /// index: Time and Balance share 0, and Writes, Cost and Total_Physical_Reads share 3. On
-        /// SQL Server an ItemChart maps NumMerge to 9, the same index as DiskReads.
+        /// SQL Server Writes shares 10 with DirectWrites, and an ItemChart maps NumMerge to 9, the same index as DiskReads.
         /// </summary>
         protected virtual Series GetSeries(ChartDataType type, CriteriaGraphData goal)
         {
