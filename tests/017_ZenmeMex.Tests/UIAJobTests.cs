@@ -373,6 +373,34 @@ public class UIAJobTests
         Assert.Contains(Current.Best.Indexes, i => i.IndexScript.Contains("[Orders]"));
         Assert.DoesNotContain(Current.Best.Indexes, i => i.IndexScript.Contains("[Customers]"));
     }
+
+    [Fact]
+    public void K6_A_set_collected_and_optimized_in_the_run_is_deleted_from_Home()
+    {
+        // The collect page's own Collect (what the criteria page hands it once Select Connection is accepted), then Optimize.
+        NewSet(CollectSource.Manual);
+        Set vModel = Current.IDCopy();
+        vModel.CollectCriteria = new CollectCriteria { Source = CollectSource.Manual, ScannedSQLs = new ScannedSQLs() };
+        vModel.CollectCriteria.ScannedSQLs.Add(new ScannedSQL { ID = "0", SQLText = "SELECT o.OrderId FROM Orders o WHERE o.Status = 'open'" });
+        vModel.ConnectionProfile = FProfile;
+        vModel.Database = "Shop";
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectMidUIExists, UIAControl.MainMid), null));
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.Collect, UIAControl.Collect), vModel));
+        Until(() => Current.SQLs != null && Current.SQLs.Count == 1 && Current.State == SetState.SCAllFilled);
+        ucUIAAdvise vAdvise = Page<ucUIAAdvise>("ucUIAAdvise1");
+        OnUI(() => { UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Process); return 0; });
+        Until(() => vAdvise.Visible && vAdvise.btnStart.Enabled);
+        OnUI(() => { vAdvise.btnStart.PerformClick(); return 0; });
+        Until(() => Current.Best != null && Current.State == SetState.GAPausedIndexes);
+        // Home, the set selected, Delete: it goes (a refusal's message box is closed so the run goes on).
+        ucUIAHomeMidUI vHome = Page<ucUIAHomeMidUI>("ucUIADesc");
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Desc));
+        MainChildForm.Form.BeginInvoke((Action)(() => { vHome.SetList.List.ClearSelected(); vHome.SetList.List.SelectedItem = vHome.SetList.Find(vModel.ID); vHome.btnDelete.PerformClick(); }));
+        Func<Form> vRefusal = () => Application.OpenForms.OfType<ZenmeMex.MessageBox.frmMessageDialog>().FirstOrDefault(f => f.Visible);
+        Until(() => vHome.SetList.Find(vModel.ID) == null || vRefusal() != null);
+        Assert.True(OnUI(() => { Form f = vRefusal(); f?.Close(); return f == null; }));
+        Assert.Null(OnUI(() => vHome.SetList.Find(vModel.ID)));
+    }
 }
 
 /// <summary>Runs the job tests in the order of their names.</summary>

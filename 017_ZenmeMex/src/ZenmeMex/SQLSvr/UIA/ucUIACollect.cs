@@ -262,8 +262,9 @@ namespace ZenmeMex.SQLSvr.UIA
             switch (aResult.Type)
             {
                 case ReturnType.Error:
-                    // On error the pause and collect markers are removed so the buttons enable
-                    // again. The advise marker is removed only for StartCollect, because only
+                case ReturnType.Complete:
+                    // When the command ends (Complete) or fails, the pause and collect markers are removed so the
+                    // buttons enable again. The advise marker is removed only for StartCollect, because only
                     // StartCollect adds it on success.
                     ConcurrentRemove(aSet.ID, Processing.Pause);
                     ConcurrentRemove(aSet.ID, Processing.Collect);
