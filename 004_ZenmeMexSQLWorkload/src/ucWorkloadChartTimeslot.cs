@@ -528,14 +528,16 @@ namespace ZenmeMex.SQLWorkload
             {
                 LoadStatisticsColorsFromReg();
 
+                // The selection is captured before points are cleared and restored after the
+                // rebuild, so refreshing data keeps the user's picks, with those the new data
+                // carry (a day's picks that the page kept and marked on it).
+                var l = GetSelectedData();
+
                 if (type == ChartDataType.Scope)
                     r = aSnaps;
                 else
                     FTotalData = aSnaps;
-
-                // The selection is captured before points are cleared and restored after the
-                // rebuild, so refreshing data keeps the user's picks.
-                var l = GetSelectedData();
+                l.AddRange(GetSelectedData());
 
                 ClearXLabel(Diagram(FChart).AxisX);
                 foreach (var series in YieldSeries(FChart, type))

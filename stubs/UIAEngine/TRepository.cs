@@ -9,8 +9,9 @@
 //     LoginName, from ProgramName under the client's OSUserName, between StartTime and EndTime, with its executions
 //     and summed statistics. Spotlight's snapshot that recorded a statement is the one taken at its StartTime.
 // It answers the PA lists (instances, databases, logins, programs, clients, days) and day chart (the hours of the day
-// chosen), the SOSSE lists (instances, days, snapshot times, databases) and chart (the snapshot's statements), and
-// collects the statements of the hours or statements picked, each with its executions and statistics.
+// chosen, each with an id unique to its day), the SOSSE lists (instances, days, snapshot times, databases) and chart
+// (the snapshot's statements), and collects the statements of the hours or statements picked, each with its
+// executions and statistics.
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -124,6 +125,12 @@ namespace UIAEngine
             return new XElement(aName, new XCData(WebUtility.HtmlEncode(aValue)));
         }
 
+        /// <summary>A day chart's hour as its bar's id, unique to its day (as the engine's snapshot ids are): yyyyMMddHH.</summary>
+        public static string HourID(DateTime aTime)
+        {
+            return aTime.ToString("yyyyMMddHH", FInvariant);
+        }
+
         /// <summary>Whether a picked snapshot (&lt;SnapIds&gt;&lt;Id id enable&gt;) is enabled.</summary>
         private static HashSet<string> Picked(XElement aScope)
         {
@@ -161,7 +168,7 @@ namespace UIAEngine
                     {
                         DateTime? lDay = Time(Text(lScope, "Date"));
                         return new XElement("Snaps", lDay == null ? null : PARows(Rows(aSet.Element("SourceConnectionProfile")), lScope, 1).Where(r => ((DateTime)r[6]).Date == lDay.Value.Date)
-                            .GroupBy(r => ((DateTime)r[6]).Hour).OrderBy(g => g.Key).Select(g => new XElement("Snap", new XAttribute("id", g.Key), new XAttribute("from", EngineTime(lDay.Value.Date.AddHours(g.Key))),
+                            .GroupBy(r => ((DateTime)r[6]).Hour).OrderBy(g => g.Key).Select(g => new XElement("Snap", new XAttribute("id", HourID(lDay.Value.Date.AddHours(g.Key))), new XAttribute("from", EngineTime(lDay.Value.Date.AddHours(g.Key))),
                                 new XAttribute("to", EngineTime(lDay.Value.Date.AddHours(g.Key + 1))), new XAttribute("NumSQL", g.Count()), new XAttribute("Time", g.Sum(r => (double)r[11])),
                                 new XAttribute("CPU", g.Sum(r => (double)r[10])), new XAttribute("Reads", g.Sum(r => (double)r[12])))));
                     }
@@ -186,7 +193,7 @@ namespace UIAEngine
             List<object[]> lRows = Rows(aSource);
             DateTime? lDay = Time(Text(lScope, "Date"));
             List<KeyValuePair<string, double[]>> lStatements = (string)aCriteria.Attribute("from") == "SSPA"
-                ? Statements(PARows(lRows, lScope, 1).Where(r => lDay != null && ((DateTime)r[6]).Date == lDay.Value.Date && lPicked.Contains(((DateTime)r[6]).Hour.ToString(FInvariant))))
+                ? Statements(PARows(lRows, lScope, 1).Where(r => lDay != null && ((DateTime)r[6]).Date == lDay.Value.Date && lPicked.Contains(HourID((DateTime)r[6]))))
                 : Statements(SOSSERows(lRows, lScope)).Where((s, i) => lPicked.Contains((i + 1).ToString(FInvariant))).ToList();
             return lStatements.Select(s => (s.Key, (string)lRows.First(r => (string)r[8] == s.Key)[2], s.Value));
         }

@@ -308,7 +308,7 @@ namespace UIAEngine
         /// <summary>
         /// The hours of the day aDate (an engine time) that statements of the opened trace table started in, of the database,
         /// login and application the criteria aTrace choose (Database, User, ApplicationName): each hour a snap (id, from and
-        /// to as engine times) with its number of statements (NumSQL) and their summed Duration (Time), CPU, Reads and Writes; for the
+        /// to as engine times; its id unique to its day) with its number of statements (NumSQL) and their summed Duration (Time), CPU, Reads and Writes; for the
         /// summary (aSummary) instead the number of its distinct statements (TotalSQL) and of those that ran once in it (SingleUseSQL).
         /// </summary>
         public static List<XElement> TraceHours(XElement aOpened, XElement aTrace, string aDate, bool aSummary)
@@ -339,7 +339,7 @@ namespace UIAEngine
                     }
             }
             Func<DateTime, string> lEngine = d => d.ToOADate().ToString("R", System.Globalization.CultureInfo.InvariantCulture);
-            return lHours.Select(h => new XElement("Snap", new XAttribute("id", h.Key.ToString()), new XAttribute("from", lEngine(lDay.AddHours(h.Key))),
+            return lHours.Select(h => new XElement("Snap", new XAttribute("id", TRepository.HourID(lDay.AddHours(h.Key))), new XAttribute("from", lEngine(lDay.AddHours(h.Key))),
                 new XAttribute("to", lEngine(lDay.AddHours(h.Key + 1))), aSummary ? new[] { new XAttribute("TotalSQL", lTexts[h.Key].Distinct().Count()),
                 new XAttribute("SingleUseSQL", lTexts[h.Key].GroupBy(t => t).Count(g => g.Count() == 1)) } : new[] { new XAttribute("NumSQL", h.Value[0].ToString(System.Globalization.CultureInfo.InvariantCulture)),
                 new XAttribute("Time", h.Value[1].ToString(System.Globalization.CultureInfo.InvariantCulture)), new XAttribute("CPU", h.Value[2].ToString(System.Globalization.CultureInfo.InvariantCulture)),

@@ -13,7 +13,7 @@ using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 using Profiles = ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager;
 
-/// <summary>A PA set saved at its criteria stage in an earlier run, with a period of an earlier day picked, opened again and collected.</summary>
+/// <summary>A PA set saved at its criteria stage in an earlier run, with a period of an earlier day picked, opened again, connected and collected.</summary>
 public partial class AnalyzeImpactJobTests
 {
     [Fact]
@@ -62,6 +62,11 @@ public partial class AnalyzeImpactJobTests
         var vChart = OnUI(() => Field<ucWorkloadChartTimeslot>(vCriteria, "ucCriteriaTimeChart1"));
         PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
         Until(() => vCriteria.Visible && vChart.HasData() && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
+        Assert.Equal(new[] { "1" }, OnUI(() => vChart.GetSelectedData().Select(s => s.ID).ToArray()));
+        // He clicks Connect: the page's chart is refreshed from the repository (new bars), the period still picked.
+        SnapshotStat vShown = OnUI(() => vChart.GetData().Single());
+        OnUI(() => Call(vCriteria, "hypConnect_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+        Until(() => vChart.GetData().Count == 1 && vChart.GetData()[0] != vShown && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
         Assert.Equal(new[] { "1" }, OnUI(() => vChart.GetSelectedData().Select(s => s.ID).ToArray()));
         Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
         try

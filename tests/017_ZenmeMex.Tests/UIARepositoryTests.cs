@@ -74,7 +74,7 @@ public class UIARepositoryTests
             InstanceKey = vInstances.KeyValues[0].Key, PADBKey = "Outlet", DBUserKey = "sales" } };
         List<SnapshotStat> vHours;
         SQLWorkloadXML.ReadSnapshots(Engine(UIACommand.GetDayWorkload, vSet), out vHours);
-        Assert.Equal(new[] { "9", "14" }, vHours.Select(h => h.ID).ToArray());
+        Assert.Equal(new[] { "2026121009", "2026121014" }, vHours.Select(h => h.ID).ToArray());
         vHours[0].Selected = true;
         vSet.CollectCriteria.SnapIDs = vHours;
         Set vCollected;
