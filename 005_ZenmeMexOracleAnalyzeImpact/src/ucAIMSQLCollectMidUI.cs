@@ -390,6 +390,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         }
 
         private void ReturnLoadSet(CommandReturn aResult, Set aSet) {
+            // The load's end frees the set even when another set or Home is shown by then, as
+            // the collect's end does.
+            if (aResult.Type == ReturnType.Handled && aSet != null)
+                ConcurrentRemove(aSet.ID, Processing.LoadSet);
             if (IsCurrent(aSet)) {
                 switch (aResult.Type) {
                     case ReturnType.Success:
@@ -402,8 +406,6 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
                         }
                         break;
                     case ReturnType.Handled:
-                        ConcurrentRemove(aSet.ID, Processing.LoadSet);
-
                         // Loading finished without details on screen, so the focused SQL is
                         // fetched now.
                         if (!HasDetail()) {

@@ -8,8 +8,9 @@ using ZenmeMex.Oracle.AnalyzeImpact;
 /// <summary>Analyze Impact: a new analysis collected after Go Log on another.</summary>
 public partial class AnalyzeImpactJobTests
 {
-    /// <summary>Home, Idx Impact with an index, Manual input of one statement, Collect; returns once the collection has ended.</summary>
-    static ucAIMSQLCollectMidUI CollectNewSet(string aSQL)
+    /// <summary>Home, Idx Impact with an index, Manual input of one statement, Collect; returns once the collection has ended
+    /// (or, when asked, goes Home in the same step as Collect and returns at once).</summary>
+    static ucAIMSQLCollectMidUI CollectNewSet(string aSQL, bool aHomeAtOnce = false)
     {
         Click(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick");
         ucAIMHomeMidUI vHome = Page<ucAIMHomeMidUI>("ucAIMDesc");
@@ -34,11 +35,26 @@ public partial class AnalyzeImpactJobTests
         OnUI(() => Clipboard.SetText(aSQL));
         ScanThrough(() => Call(vManual, "ucManualInputUI1_OnClickPasteFromClipboard", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
         Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
+        if (aHomeAtOnce)
+        {
+            OnUI(() => { Call(vCriteria, "btnCollect_Click", null, System.EventArgs.Empty); Call(Page<object>("ucAIMSessionTab"), "ucTabControl_HomeButtonClick", null, System.EventArgs.Empty); });
+            return null;
+        }
         Click(vCriteria, "btnCollect_Click");
         ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
         PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
         Until(() => Current.State == SetState.SCPlanFilled && !(bool)Call(vCollect, "ConcurrentHit", Current.ID, Processing.CheckCollect) && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
         return vCollect;
+    }
+
+    [Fact]
+    public void J9l_A_set_left_for_Home_as_its_Collect_is_clicked_is_not_busy_once_its_collect_and_load_have_ended()
+    {
+        // Its collect page, shown and left at once, had asked for its statements; that load ends with another page shown.
+        CollectNewSet("SELECT ename FROM emp WHERE job = 'ANALYST'", true);
+        // Then no set is busy, so New on Home and another set's Collect are not refused.
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        Until(() => !(bool)vBusy.GetValue(AIMController.GetInstance(null)) && Call(Page<ucAIMHomeMidUI>("ucAIMDesc"), "CheckOtherActiveSet", "-1") == null);
     }
 
     [Fact]

@@ -68,7 +68,8 @@ public partial class AnalyzeImpactJobTests
         OnUI(() => Call(vCriteria, "hypConnect_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
         Until(() => vChart.GetData().Count == 1 && vChart.GetData()[0] != vShown && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
         Assert.Equal(new[] { "1" }, OnUI(() => vChart.GetSelectedData().Select(s => s.ID).ToArray()));
-        Until(() => Field<Control>(vCriteria, "btnCollect").Enabled);
+        // (Collect starts once no other set is busy, as on Home; J9i's set may still be ending its collect.)
+        Until(() => Field<Control>(vCriteria, "btnCollect").Enabled && Call(vCriteria, "CheckOtherActiveSet", vSaved.ID) == null);
         try
         {
             Click(vCriteria, "btnCollect_Click");

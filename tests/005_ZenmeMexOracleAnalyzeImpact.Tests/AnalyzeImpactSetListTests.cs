@@ -81,7 +81,9 @@ public partial class AnalyzeImpactJobTests
         frmOpenSessions vDialog = Modal<frmOpenSessions>(() => Call(vHome, "ucRecentSession_ButtonClick", null, new ButtonClickedEventArgs(vOpen)));
         // The engine's analyses reach the list: every one opened in this run is there.
         List<Set> vListed = OnUI(() => Field<List<Set>>(vDialog.AIMSetList, "FSetList"));
-        Until(() => vOpened.All(id => vListed.Any(s => s.ID == id)));
+        // (The list's end, which focuses its first row, is in before the user picks a row.)
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        Until(() => vOpened.All(id => vListed.Any(s => s.ID == id)) && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
         OnUI(() =>
         {
             var vGrid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(vDialog.AIMSetList, "gridView1");
