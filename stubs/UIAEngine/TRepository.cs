@@ -184,16 +184,15 @@ namespace UIAEngine
 
         /// <summary>
         /// The statements a PA or SOSSE collect takes, with their database, executions, CPU, duration, reads and writes: PA those
-        /// of the criteria's day in the hours picked, SOSSE those of the snapshot picked (numbered as its chart numbers them).
+        /// in the hours picked, SOSSE those of the snapshot picked (numbered as its chart numbers them).
         /// </summary>
         public static IEnumerable<(string Text, string Database, double[] Values)> Collect(XElement aSource, XElement aCriteria)
         {
             XElement lScope = aCriteria.Element("Scope");
             HashSet<string> lPicked = Picked(lScope);
             List<object[]> lRows = Rows(aSource);
-            DateTime? lDay = Time(Text(lScope, "Date"));
             List<KeyValuePair<string, double[]>> lStatements = (string)aCriteria.Attribute("from") == "SSPA"
-                ? Statements(PARows(lRows, lScope, 1).Where(r => lDay != null && ((DateTime)r[6]).Date == lDay.Value.Date && lPicked.Contains(HourID((DateTime)r[6]))))
+                ? Statements(PARows(lRows, lScope, 1).Where(r => lPicked.Contains(HourID((DateTime)r[6]))))
                 : Statements(SOSSERows(lRows, lScope)).Where((s, i) => lPicked.Contains((i + 1).ToString(FInvariant))).ToList();
             return lStatements.Select(s => (s.Key, (string)lRows.First(r => (string)r[8] == s.Key)[2], s.Value));
         }

@@ -18,12 +18,12 @@ using ZenmeMex.SQLWorkload;
 /// <summary>The Performance Analysis source from a repository on the SQL Server stand-in, through the engine's stand-in.</summary>
 public class UIARepositoryTests
 {
-    /// <summary>The engine's (last) answer to what the controller writes for aCommand (its body a set, or as given).</summary>
+    /// <summary>The engine's (last) answer, unindented as the engine window sends it, to what the controller writes for aCommand (its body a set, or as given).</summary>
     static string Engine(UIACommand aCommand, object aMessage)
     {
         string vCommand = aMessage is Set ? UIAController.GetInstance(null).ProcessGetXML(new TCommandWithCallerID(aCommand, UIAControl.Collect), aMessage, TGetXMLType.Normal)
             : "<Command Name=\"" + UIAString.From(aCommand) + "\" Type=\"SQLServer\"><Sets><Set>" + (string)aMessage + "</Set></Sets></Command>";
-        return UIAEngine.TSets.Run(vCommand).Last().ToString();
+        return UIAEngine.TSets.Run(vCommand).Last().ToString(SaveOptions.DisableFormatting);
     }
 
     [Fact]
@@ -42,7 +42,8 @@ public class UIARepositoryTests
                 "ProgramName NVARCHAR(128), StartTime DATETIME, EndTime DATETIME, SQLText NVARCHAR(4000), Executions INT, CPU FLOAT, Duration FLOAT, Reads FLOAT, Writes FLOAT)",
                 "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Outlet', 'sales', 'ann', 'OrderApp', '2026-12-10 09:05:00', '2026-12-10 09:06:00', 'SELECT Amount FROM Orders WHERE CustomerId = 4 AND Amount > 10', 12, 30, 90, 12, 0)",
                 "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Outlet', 'sales', 'ann', 'OrderApp', '2026-12-10 14:10:00', '2026-12-10 14:11:00', 'UPDATE Orders SET Status = 1 WHERE OrderId = 7', 3, 5, 7, 1, 1)",
-                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Outlet', 'report', 'bob', 'Reports', '2026-12-10 09:30:00', '2026-12-10 09:31:00', 'SELECT COUNT(*) FROM Orders', 2, 9, 25, 8, 0)" })
+                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Outlet', 'report', 'bob', 'Reports', '2026-12-10 09:30:00', '2026-12-10 09:31:00', 'SELECT COUNT(*) FROM Orders', 2, 9, 25, 8, 0)",
+                "INSERT INTO RepositorySQL VALUES ('SQLPROD', 'HOST1', 'Outlet', 'sales', 'ann', 'OrderApp', '2026-12-09 14:20:00', '2026-12-09 14:21:00', 'SELECT OrderId FROM Orders WHERE Status = 2', 4, 6, 11, 3, 0)" })
                 new System.Data.SqlClient.SqlCommand(vSQL, vSa).ExecuteNonQuery();
         }
         ConnectionProfile[] vProfiles = { new ConnectionProfile { ProfileString = "ConnectionProfile_repo,PARepo@" + vServer + "(SQLNative)" } };
@@ -67,7 +68,7 @@ public class UIARepositoryTests
             SQLWorkloadSQLServerCommon.Write(new CriteriaValueList { ConnectionProfile = vProfile, DataBase = "PARepo", Argument = "PAInstance" })), out vInstances);
         Assert.Equal("SQLPROD\r\nHOST1", vInstances.KeyValues.Single().Value);
 
-        // The day chart of the instance, database and login chosen has the hours 9 and 14; 9 is picked and collected.
+        // The day chart of the instance, database and login chosen has the hours 9 and 14; 9 is picked, as is 14 of the day before, and both are collected.
         Set vNew;
         UIAXML.Read(Engine(UIACommand.NewSet, new Set { Name = "PA" }), out vNew);
         Set vSet = new Set { ID = vNew.ID, SourceConnectionProfile = vProfile, CollectCriteria = new CollectCriteria { Source = CollectSource.SSPA, Date = new DateTime(2026, 12, 10),
@@ -76,13 +77,17 @@ public class UIARepositoryTests
         SQLWorkloadXML.ReadSnapshots(Engine(UIACommand.GetDayWorkload, vSet), out vHours);
         Assert.Equal(new[] { "2026121009", "2026121014" }, vHours.Select(h => h.ID).ToArray());
         vHours[0].Selected = true;
-        vSet.CollectCriteria.SnapIDs = vHours;
+        List<SnapshotStat> vDayBefore;
+        vSet.CollectCriteria.Date = new DateTime(2026, 12, 9);
+        SQLWorkloadXML.ReadSnapshots(Engine(UIACommand.GetDayWorkload, vSet), out vDayBefore);
+        vDayBefore.Single().Selected = true;
+        vSet.CollectCriteria.SnapIDs = vHours.Concat(vDayBefore).ToList();
         Set vCollected;
         UIAXML.Read(Engine(UIACommand.StartCollect, vSet), out vCollected);
-        Assert.Equal("SELECT Amount FROM Orders WHERE CustomerId = 4 AND Amount > 10", vCollected.SQLs.Single().SQLText);
+        Assert.Equal(new[] { "SELECT Amount FROM Orders WHERE CustomerId = 4 AND Amount > 10", "SELECT OrderId FROM Orders WHERE Status = 2" }, vCollected.SQLs.Select(q => q.SQLText).OrderBy(t => t).ToArray());
 
-        // The search through the repository's connection leaves out CustomerId, which leads an index in Outlet, where the statement ran.
+        // The search through the repository's connection leaves out CustomerId, which leads an index in Outlet, where the statements ran.
         XElement vBest = XElement.Parse(Engine(UIACommand.StartIndex, new Set { ID = vNew.ID, ConnectionProfile = vProfile, Database = "PARepo" })).Descendants("BestGen").Single();
-        Assert.Equal(new[] { "Orders(Amount)" }, vBest.Descendants("TableObj").Select(t => (string)t.Element("Name") + "(" + string.Join(",", t.Elements("Column").Select(c => (string)c)) + ")").ToArray());
+        Assert.Equal(new[] { "Orders(Amount)", "Orders(Status)" }, vBest.Descendants("TableObj").Select(t => (string)t.Element("Name") + "(" + string.Join(",", t.Elements("Column").Select(c => (string)c)) + ")").ToArray());
     }
 }
