@@ -59,7 +59,7 @@ namespace ZenmeMex.Preferences
 		private static RegistryKey FRegHKLMQuest_32BitView = null;
 		private static RegistryKey FRegHKLMQuest_64BitView = null;
 		private static RegistryKey FRegHKLMVISTAQuest = null;
-		private static bool FAskMigrate = true;
+		private static bool FAskMigrate = false;
 
 		[DllImport("advapi32.dll", CharSet = CharSet.Auto)]
 		static public extern int RegOpenKeyEx(IntPtr hKey, String subKey, int ulOptions, int samDesired, out int phkResult);
@@ -262,9 +262,9 @@ namespace ZenmeMex.Preferences
 		{
 			get
 			{
-				// FRegHKCU being null is used as the sign that InitReg has not run yet. The first
+				// FRegHKCUParameter being null is used as the sign that InitReg has not run yet. The first
 				// access to this property sets up the whole registry tree.
-				if (FRegHKCU == null)
+				if (FRegHKCUParameter == null)
 				{
 					TBaseLogMessage.SendLog(LogCategory.Common, "InitReg: regHKCUParameter");
 					InitReg();
