@@ -388,9 +388,8 @@ namespace ZenmeMex.Preferences
 				set.SelectedLevelName = aReader.GetAttribute(cDefaultLevelName);
 				
 				set.Desc = string.Empty;
-				// Searches forward for the next Desc, which may belong to a later set if this one
-				// has none.
-				if (Common.TXMLOperator.gotoNode(aReader, cDesc))
+				// Searches only within this set for its Desc, leaving it empty if the set has none.
+				if (aReader.ReadToDescendant(cDesc))
 					set.Desc = Common.TXMLOperator.readNodeValue(aReader);
 				
 				list.Add(set);
