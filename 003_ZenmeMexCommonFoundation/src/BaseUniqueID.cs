@@ -49,7 +49,7 @@ namespace ZenmeMex.Common.Foundation
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ID == null ? 0 : ID.GetHashCode();
         }
     }
 }
