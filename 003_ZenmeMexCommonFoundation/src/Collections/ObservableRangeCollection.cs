@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.ComponentModel;
 
 namespace ZenmeMex.Common.Foundation.Collections
 {
@@ -34,6 +35,8 @@ namespace ZenmeMex.Common.Foundation.Collections
 
             // A Reset is sent because many UI collection views reject Add events that carry
             // several items.
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
@@ -54,6 +57,8 @@ namespace ZenmeMex.Common.Foundation.Collections
                 i++;
             }
 
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
@@ -69,6 +74,8 @@ namespace ZenmeMex.Common.Foundation.Collections
             foreach (var i in collection)
                 Items.Remove(i);
 
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
@@ -93,6 +100,8 @@ namespace ZenmeMex.Common.Foundation.Collections
             foreach (var i in collection)
                 Items.Add(i);
 
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
     }
