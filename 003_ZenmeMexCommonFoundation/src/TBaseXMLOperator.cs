@@ -134,6 +134,16 @@ namespace ZenmeMex.Common.Foundation
                     tResultSb.Append(aReader.ReadOuterXml());
                     IsSkipRead = true;
                 }
+                else if (aReader.NodeType == XmlNodeType.Text && IsStartTagFound)
+                {
+                    tResultSb.Append(System.Security.SecurityElement.Escape(aReader.Value));
+                }
+                else if (aReader.NodeType == XmlNodeType.CDATA && IsStartTagFound)
+                {
+                    tResultSb.Append("<![CDATA[");
+                    tResultSb.Append(aReader.Value);
+                    tResultSb.Append("]]>");
+                }
                 else if (aReader.NodeType == XmlNodeType.EndElement)
                 {
                     // Only the end tag that matches the outer element ends the loop.
