@@ -352,15 +352,15 @@ namespace ZenmeMex.Common.Foundation.Utils
         }
 
         /// <summary>
-        /// The compare reads through the throwing GetKeyBoolValue, so a missing value makes this
-        /// return false without writing anything.
+        /// The compare reads through the throwing GetKeyBoolValue only when a value exists, so a
+        /// missing value is always written.
         /// </summary>
         public static bool SetKeyValue(RegistryKey aKey, string aName, bool aValue)
         {
 
             try
             {
-                bool tempBool = GetKeyBoolValue(aKey, aName);
+                bool tempBool = aKey.GetValue(aName) == null ? !aValue : GetKeyBoolValue(aKey, aName);
                 if (tempBool != aValue)
                 {
                     if (aValue == true)
@@ -376,7 +376,7 @@ namespace ZenmeMex.Common.Foundation.Utils
             }
         }
         /// <summary>
-        /// As with the bool overload, a missing or unparsable existing value makes this return
+        /// A missing value is always written; an unparsable existing value makes this return
         /// false without writing the new number.
         /// </summary>
         public static bool SetKeyValue(RegistryKey aKey, string aName, int aValue)
@@ -384,8 +384,7 @@ namespace ZenmeMex.Common.Foundation.Utils
 
             try
             {
-                int _temp = GetKeyIntValue(aKey, aName);
-                if (_temp != aValue)
+                if (aKey.GetValue(aName) == null || GetKeyIntValue(aKey, aName) != aValue)
                     aKey.SetValue(aName, aValue.ToString(NumberFormatInfo.InvariantInfo));
                 return true;
             }
@@ -398,8 +397,7 @@ namespace ZenmeMex.Common.Foundation.Utils
         {
             try
             {
-                double _temp = GetKeyDoubleValue(aKey, aName);
-                if (_temp != aValue)
+                if (aKey.GetValue(aName) == null || GetKeyDoubleValue(aKey, aName) != aValue)
                     aKey.SetValue(aName, aValue.ToString(NumberFormatInfo.InvariantInfo));
                 return true;
             }
@@ -413,8 +411,7 @@ namespace ZenmeMex.Common.Foundation.Utils
         {
             try
             {
-                decimal _temp = GetKeyDecimalValue(aKey, aName);
-                if (_temp != aValue)
+                if (aKey.GetValue(aName) == null || GetKeyDecimalValue(aKey, aName) != aValue)
                     aKey.SetValue(aName, aValue.ToString(NumberFormatInfo.InvariantInfo));
                 return true;
             }
