@@ -173,6 +173,11 @@ namespace ZenmeMex.SQLWorkload
                     {
                         label.MinimumSize = new Size(arg.Width, label.Height);
                     }
+                    else
+                    {
+                        label.MinimumSize = Size.Empty;
+                    }
+                    label.Size = new Size(Math.Max(arg.Width, label.PreferredSize.Width), label.Height);
                     label.Margin = new Padding(0);
 
                     // Next entry starts 6 px right of this one.
