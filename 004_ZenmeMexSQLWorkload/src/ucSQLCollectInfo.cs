@@ -234,14 +234,15 @@ namespace ZenmeMex.SQLWorkload
     public void Clear()
     {
       rchEdtSQLCount.RtfFormatWithLink(FRTFFormat, new RichEditLink(rcSQLWorkload._0SQL, ""), 0);
+      FPrevUsedSQL = string.Empty;
       string percent = String.Format("({0})", SQLWorkloadString.PercentString(0));
       foreach (var obj in FOrder)
       {
-        DisplaySQLTypeBar(obj, "0", percent, WIDTH_SQLTypeBar);
-        DisplaySQLTypeBar(obj, "0", percent, WIDTH_SQLTypeBar);
-        DisplaySQLTypeBar(obj, "0", percent, WIDTH_SQLTypeBar);
-        DisplaySQLTypeBar(obj, "0", percent, WIDTH_SQLTypeBar);
-        DisplaySQLTypeBar(obj, "0", percent, WIDTH_SQLTypeBar);
+        DisplaySQLTypeBar(obj, "0", percent, 0);
+        DisplaySQLTypeBar(obj, "0", percent, 0);
+        DisplaySQLTypeBar(obj, "0", percent, 0);
+        DisplaySQLTypeBar(obj, "0", percent, 0);
+        DisplaySQLTypeBar(obj, "0", percent, 0);
       }
     }
 

@@ -381,5 +381,45 @@ namespace ZenmeMex.SQLWorkload.Tests
             }
             File.Delete(file);
         }
+
+        [Fact]
+        public void CollectInfoShowsTheSameCountsAgainAfterAClear()
+        {
+            ucSQLCollectInfo info = new ucSQLCollectInfo();
+            info.Init(new List<object> { "S", "U" }, new List<string> { "SELECT", "UPDATE" },
+                @"{\rtf1\ansi \{0\} in workload \{1\} collected\par}", @"{\rtf1\ansi \{0\} of \{1\}, \{2\} ignored\par}");
+            SQLCounters counters = new SQLCounters { All = 5, UsedSQL = 4 };
+            counters.SetUsedSQL("S", 4);
+            using (Host(info))
+            {
+                Control text = Field<Control>(info, "rchEdtSQLCount");
+                TableLayoutPanel bars = Field<TableLayoutPanel>(info, "tableLayoutStatementType");
+                info.DisplaySQLWorkload(counters);
+                Assert.Contains("5", text.Text);
+                // A project load clears the display: each type shows 0 with a bar of no share.
+                info.Clear();
+                Assert.DoesNotContain("5", text.Text);
+                Assert.Equal(new[] { 1, 1 }, new[] { 0, 1 }.Select(r => bars.GetControlFromPosition(3, r).Width));
+                info.DisplaySQLWorkload(counters);
+                Assert.Contains("5", text.Text);
+            }
+        }
+
+        [Fact]
+        public void PopupLabelsFitEachTextWhenTheyAreFilledAgain()
+        {
+            ucPopupLabels popup = new ucPopupLabels();
+            Func<string, PopupLabelsEntry> label = t => new PopupLabelsEntry(PopupLabelsEntryType.Label, t);
+            Func<string, PopupLabelsEntry> value = t => new PopupLabelsEntry(PopupLabelsEntryType.Value, t);
+            using (Host(popup))
+            {
+                popup.Populate(new List<PopupLabelsEntry> { label("Hi"), value("1") });
+                popup.Populate(new List<PopupLabelsEntry> { label("Statements collected in this slot"), value("12345") });
+                LabelControl[] shown = popup.Controls.OfType<LabelControl>().Where(l => l.Visible).ToArray();
+                Assert.Equal(new[] { "Statements collected in this slot", "12345" }, shown.Select(l => l.Text));
+                Assert.All(shown, l => Assert.True(l.Width >= l.GetPreferredSize(Size.Empty).Width, l.Text + " is cut"));
+                Assert.True(shown[1].Left > shown[0].Right);
+            }
+        }
     }
 }
