@@ -199,7 +199,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         }
                         else if (reader.IsStartElement("UIaction"))
                         {
-                            outSet.UIAction = TOracleCommonString.ToUIAction(reader.Value);
+                            outSet.UIAction = TOracleCommonString.ToUIAction(TXMLOperator.readNodeValue(reader));
                         }
                         else if (reader.IsStartElement("ScannedSQLs"))
                         {
