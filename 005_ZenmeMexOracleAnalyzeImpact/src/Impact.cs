@@ -468,6 +468,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 			{
 				ProjectionStats = aImpact.ProjectionStats;
 			}
+			if (aImpact.PlanStatAsProjection != null)
+			{
+				PlanStatAsProjection = aImpact.PlanStatAsProjection;
+			}
 			if (aImpact.ScriptUserData != null)
 			{
 				ScriptUserData = aImpact.ScriptUserData;
