@@ -257,10 +257,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// </summary>
         private bool IsSetCanAnalyze()
         {
-            if (CurrentSet.ValidateSQLConnProfile == null
-                || CurrentSet.ComparedConnProfile == null
-                || CurrentSet.ValidateSQLParsingSchema == null
-                || CurrentSet.ComparedParsingSchema == null
+            if (string.IsNullOrEmpty(CurrentSet.ValidateSQLConnProfile)
+                || string.IsNullOrEmpty(CurrentSet.ComparedConnProfile)
+                || string.IsNullOrEmpty(CurrentSet.ValidateSQLParsingSchema)
+                || string.IsNullOrEmpty(CurrentSet.ComparedParsingSchema)
                 || (CurrentSet.ValidateSQLConnProfile.Equals(CurrentSet.ComparedConnProfile)&&CurrentSet.ValidateSQLParsingSchema.Equals(CurrentSet.ComparedParsingSchema)))
                 return false;
             else
@@ -299,6 +299,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         EndInnerChanging();
                     }
                     bl = false;
+                    prevConnBaseline = null;
                 }
             }
             if (bl)
@@ -331,6 +332,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         EndInnerChanging();
                     }
                     bl = false;
+                    prevConnCompared = null;
                 }
             }
             if (bl)
@@ -739,8 +741,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
                 if (!String.Equals(prevConnBaseline, conn))
                 {
-                    CheckProcessBeforeUpdateValidateConn();
                     prevConnBaseline = conn;
+                    CheckProcessBeforeUpdateValidateConn();
                 }
             }
         }
@@ -756,8 +758,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
                 if (!String.Equals(prevConnCompared, conn))
                 {
-                    CheckProcessBeforeUpdateValidateConn_ComparedConnection();
                     prevConnCompared = conn;
+                    CheckProcessBeforeUpdateValidateConn_ComparedConnection();
                 }
             }
         }
