@@ -505,7 +505,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     {
                         CheckProcessBeforeUpdateValidateConn();
                     }
-                    prevConn = connprof;
+                    prevConn = GetConnProfile(ucChooseConnectionBaseline);
                 }
             }
         }
