@@ -227,6 +227,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                             this.splitContainerControl1.PanelVisibility = SplitPanelVisibility.Panel1;
                             pnlNoChart.BringToFront();
                             lblNoChartText.Text = rcAIM.StatisticsImprovementIsNotAvailableForSQLWithoutPlanChanges;
+                            this.EndLoadingMainList();
                         }
                         break;
                 }
