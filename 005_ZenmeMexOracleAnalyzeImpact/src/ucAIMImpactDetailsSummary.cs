@@ -216,14 +216,20 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 				ChosenIndex = null;
 				ChosenbSQL = ucAIMImpactDetailListOfSQLMidUI1.ChosenSQL;
 				List<string> indexIDs = ucAIMImpactDetailListOfSQLMidUI1.ChosenSQL.IndexIDs;
-				if (CurrentImpact != null && CurrentImpact.Indexes != null && TCommon.HasElement((ICollection)CurrentImpact.Indexes))
+				if (indexIDs != null && CurrentImpact != null && CurrentImpact.Indexes != null && TCommon.HasElement((ICollection)CurrentImpact.Indexes))
 				{
 					List<string> list = new List<string>();
 					foreach (string item in indexIDs)
 					{
 						// The search key is a RecommendedIndex built from the ID alone, so the
 						// match depends on how RecommendedIndex compares.
-						RecommendedIndex recommendedIndex = ((IListDictionary<RecommendedIndex>)(object)CurrentImpact.Indexes)[((IListDictionary<RecommendedIndex>)(object)CurrentImpact.Indexes).IndexOf(new RecommendedIndex(item))];
+						int indexPos = ((IListDictionary<RecommendedIndex>)(object)CurrentImpact.Indexes).IndexOf(new RecommendedIndex(item));
+						// Index IDs that are not in the current impact are skipped.
+						if (indexPos < 0)
+						{
+							continue;
+						}
+						RecommendedIndex recommendedIndex = ((IListDictionary<RecommendedIndex>)(object)CurrentImpact.Indexes)[indexPos];
 						// The index control is keyed by the IndexObject ID, not by the
 						// recommendation ID.
 						list.Add(recommendedIndex.IndexObject.ID.ToString());
