@@ -17,6 +17,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucAIMImpactProgressMidUI));
             this.groupControlProgress = new ZenmeMex.Common.DevExpressCtrls.DevExpressGroupControl();
             this.baseTableLayoutPanel1 = new ZenmeMex.Common.BaseTableLayoutPanel();
@@ -58,8 +59,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             this.gridColumnStatus = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemPictureEditStatus = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
             this.pnlSpace = new DevExpress.XtraEditors.PanelControl();
-            this.timer1 = new System.Windows.Forms.Timer();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
@@ -257,7 +258,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // 
             resources.ApplyResources(this.tlpProgressSummary, "tlpProgressSummary");
             this.tlpProgressSummary.BackColor = System.Drawing.Color.FromArgb(254, 254, 254);
-            this.tlpProgressSummary.Controls.Add(this.rchEdtRollback, 0, 2);
+            this.tlpProgressSummary.Controls.Add(this.rchEdtRollback, 1, 2);
             this.tlpProgressSummary.Controls.Add(this.rchEdtEnd, 1, 1);
             this.tlpProgressSummary.Controls.Add(this.lblEndTitle, 1, 0);
             this.tlpProgressSummary.Controls.Add(this.picEdtEnd, 0, 0);
