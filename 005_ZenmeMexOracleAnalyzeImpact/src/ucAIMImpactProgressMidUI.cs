@@ -192,6 +192,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     {
                         ConcurrentAdd(aSet.ID, Processing.Analyze);
                     }
+                    timer1.Enabled = true;
                     Populate(aSet, true);
                     break;
                 case ReturnType.Success:
@@ -263,10 +264,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     }
                     break;
                 case ReturnType.Fail:
-                    // Clear also resets the estimate state and unbinds the log grid before the
-                    // timer resumes per-second refreshes.
-                    Clear();
-                    timer1.Enabled = true;
+                    // The failed run's samples are dropped and the per-second refresh is stopped;
+                    // the log grid keeps its entries.
+                    pastProgresses.Clear();
+                    timer1.Enabled = false;
                     CurrentPageEndisable();
                     break;
                 default:
@@ -595,7 +596,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                             pastProgresses.RemoveRange(0, subIdxToFormatpastProgress); // too old percent values are discarded
                         }
 
-                        if (pastProgresses.Count > 0)
+                        if (pastProgresses.Count > 0 && CurrentSet.Progress.Percent > pastProgresses[0].Percent)
                         {
                             double pAmount_left = 100 - CurrentSet.Progress.Percent;
                             double pAmount_done = CurrentSet.Progress.Percent - pastProgresses[0].Percent;
