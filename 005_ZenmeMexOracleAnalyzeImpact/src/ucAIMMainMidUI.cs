@@ -492,6 +492,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     // shown instead of the detail page. The swap happens before the tab is
                     // derived, so both the Impact tab and the set's remembered page record the
                     // progress page.
+                    this.EnsureImpactProgressMidUIExists();
                     pageMidLvl = FImpactProgressMidUI;
                 }
             }
