@@ -197,9 +197,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 
 						break;
 					case ControllerAction.DeleteSetSQLs:
-						// There is no null check here. GetSet returns null when the ID is not in
-						// FSetList.
-						GetSet(set.ID).SQLs.Clear();
+						// GetSet returns null when the ID is not in FSetList, and then nothing is
+						// cleared.
+						Set clearSet = GetSet(set.ID);
+						if (null != clearSet)
+							clearSet.SQLs.Clear();
 						break;
 					default:
 						break;
