@@ -293,6 +293,8 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         protected override void Dispose(bool disposing)
         {
             CustomFontUtil.Unsubscribe(this);
+            TConnectionManager.OnConnected -=
+                new TConnectionManager.void_ConnectionProfile(this.TConnectionManager_OnConnected);
 
             if (disposing && (components != null))
             {
