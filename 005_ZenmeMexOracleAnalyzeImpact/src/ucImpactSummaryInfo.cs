@@ -62,6 +62,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         = this.lblNumOfAnalyzedSQLValue.Text = this.lblNumOfImpactedSQLValue.Text
         = this.lblAnalysisCompletedOnValue.Text = this.lblNumOfCostDiffValue.Text = this.lblNumOfInvalidValue.Text = this.lblNumOfNoChangeValue.Text
         = this.lblHasCostToNoCostValue.Text = this.lblNoCostToHasCostValue.Text = rcAIM.NotAvailable;
+      this.FImpact = null;
       this.Endisable();
       TCommon.ResumeLayoutCascade(this);
     }
