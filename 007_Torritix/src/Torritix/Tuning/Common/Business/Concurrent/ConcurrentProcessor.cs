@@ -258,7 +258,7 @@ namespace Torritix.Tuning.Common.Business.Concurrent
                 {
                     if (tcr.ActionAtConcurrentTableHint(aSearchingAction, aObjectMatchStyle))
                     {
-                        if (aConcurrentObject.SearchActioin(tcr.ActionToCheck, aObjectMatchStyle) != null || (aConcurrentStatusAction != null && tcr.ActionToCheck == aConcurrentStatusAction))
+                        if (aConcurrentObject.SearchActioin(tcr.ActionToCheck, aObjectMatchStyle) != null || (aConcurrentStatusAction != null && IsObjectMatchedInSpecifiedWay(tcr.ActionToCheck, aConcurrentStatusAction, aObjectMatchStyle)))
                         {
                             return false;
                         }
@@ -276,7 +276,7 @@ namespace Torritix.Tuning.Common.Business.Concurrent
                 {
                     if (tcr.ActionAtConcurrentTableHint(aSearchingStatusAction, aObjectMatchStyle))
                     {
-                        if (aConcurrentObject.SearchActioin(tcr.ActionToCheck, aObjectMatchStyle) != null || (aConcurrentStatusAction != null && tcr.ActionToCheck == aConcurrentStatusAction))
+                        if (aConcurrentObject.SearchActioin(tcr.ActionToCheck, aObjectMatchStyle) != null || (aConcurrentStatusAction != null && IsObjectMatchedInSpecifiedWay(tcr.ActionToCheck, aConcurrentStatusAction, aObjectMatchStyle)))
                         {
                             return false;
                         }
@@ -786,13 +786,13 @@ namespace Torritix.Tuning.Common.Business.Concurrent
 
                             foreach (KeyValuePair<Object, Object> kvp in tParentActions)
                             {
-                                Object tActionHashKey = kvp;
+                                Object tActionHashKey = kvp.Value;
                                 ConcurrentAnalysis.UpdateActionCount(tActionHashKey, 1, true, aObjectMatchStyle);
                             }
 
                             foreach (KeyValuePair<Object, Object> kvp in tChildrenActions)
                             {
-                                Object tActionHashKey = kvp;
+                                Object tActionHashKey = kvp.Value;
                                 ConcurrentAnalysis.UpdateActionCount(tActionHashKey, 1, false, aObjectMatchStyle);
                             }
                         }
@@ -834,6 +834,7 @@ namespace Torritix.Tuning.Common.Business.Concurrent
                                 t0.Action = t.Action;
                                 t0.Status = t.Status;
                             }
+                            tAction = null;
 
                             if (t.Status != null)
                             {
@@ -870,6 +871,7 @@ namespace Torritix.Tuning.Common.Business.Concurrent
                             }
 
                             //t0 is concurrentObjectToCheck, t is concurrentObject in table
+                            if (t0.Action != null)
                             foreach (Object o in t0.Action)
                             {
                                 if (IsValidConcurrentCountingAction(o, t, tRuleToCountStatus, tAction, aObjectMatchStyle))
