@@ -1219,8 +1219,10 @@ namespace Torritix.Tuning.Common.Business
 
                     // CheckAbortRequest marks the entries that this abort covers. Only entries it
                     // moved out of Executing or LinkUp are touched below.
-                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     int j = 0;
+                    lock (DispatcherQueues)
+                    {
+                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     while (j < DispatcherQueues[i].ADispatcherWaitForReturn.Count)
                     {
                         if (DispatcherQueues[i].ADispatcherWaitForReturn[j].Action != TActionInDispatcher.Executing &&
@@ -1252,6 +1254,7 @@ namespace Torritix.Tuning.Common.Business
                         {
                             j++;
                         }
+                    }
                     }
 
                     #endregion
@@ -1374,8 +1377,10 @@ namespace Torritix.Tuning.Common.Business
                 {
                     #region Abort Flow: WaitForReturn queue processing
 
-                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     int j = 0;
+                    lock (DispatcherQueues)
+                    {
+                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     while (j < DispatcherQueues[i].ADispatcherWaitForReturn.Count)
                     {
                         if (DispatcherQueues[i].ADispatcherWaitForReturn[j].Action != TActionInDispatcher.Executing &&
@@ -1401,6 +1406,7 @@ namespace Torritix.Tuning.Common.Business
                         {
                             j++;
                         }
+                    }
                     }
 
                     #endregion
@@ -1504,8 +1510,10 @@ namespace Torritix.Tuning.Common.Business
             {
                 for (int i = 0; i <= DispatcherQueues.Count - 1; i++)
                 {
-                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     int j = 0;
+                    lock (DispatcherQueues)
+                    {
+                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     while (j < DispatcherQueues[i].ADispatcherWaitForReturn.Count)
                     {
                         if (DispatcherQueues[i].ADispatcherWaitForReturn[j].Action != TActionInDispatcher.Executing &&
@@ -1518,6 +1526,7 @@ namespace Torritix.Tuning.Common.Business
                         {
                             j++;
                         }
+                    }
                     }
 
                     CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherQueue);
@@ -1667,33 +1676,42 @@ namespace Torritix.Tuning.Common.Business
                         }
                     }
 
-                    // The queued part is scanned outside the lock, unlike the running part above.
+                    // The queued part is scanned under the lock, like the running part above;
+                    // the paused jobs are handed to the engine after it is released.
+                    List<ADispatcher> lPausedDispatch = new List<ADispatcher>(0);
+                    lock (DispatcherQueues)
+                    {
                     CheckPauseRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherQueue);
                     j = 0;
                     while (j < DispatcherQueues[i].ADispatcherQueue.Count)
                     {
                         if (DispatcherQueues[i].ADispatcherQueue[j].Action == TActionInDispatcher.Pausing)
                         {
-                            lPauseCommand = DispatcherQueues[i].ADispatcherQueue[j].Command;
-                            lPauseContext = DispatcherQueues[i].ADispatcherQueue[j].Context;
+                            lPausedDispatch.Add(DispatcherQueues[i].ADispatcherQueue[j]);
                             DispatcherQueues[i].ADispatcherQueue.RemoveAt(j);
-
-                            string lPauseXML = ObjectToXML(lPauseCommand, lPauseContext, TGetXMLType.Pause);
-                            if (lPauseXML != "" && lPauseXML != null)
-                            {
-                                TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("Pause command : {0}", lPauseXML));
-                                lresultList = Execute(lPauseCommand, lHelperPosition, lPauseXML);
-
-                                foreach (string lresult in lresultList)
-                                {
-                                    TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("Pause Result : {0}", lresult));
-                                    ReceiveMsgAndWait(lPauseCommand, lPauseContext, lresult);
-                                }
-                            }
                         }
                         else
                         {
                             j++;
+                        }
+                    }
+                    }
+                    foreach (ADispatcher lPausedJob in lPausedDispatch)
+                    {
+                        lPauseCommand = lPausedJob.Command;
+                        lPauseContext = lPausedJob.Context;
+
+                        string lPauseXML = ObjectToXML(lPauseCommand, lPauseContext, TGetXMLType.Pause);
+                        if (lPauseXML != "" && lPauseXML != null)
+                        {
+                            TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("Pause command : {0}", lPauseXML));
+                            lresultList = Execute(lPauseCommand, lHelperPosition, lPauseXML);
+
+                            foreach (string lresult in lresultList)
+                            {
+                                TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("Pause Result : {0}", lresult));
+                                ReceiveMsgAndWait(lPauseCommand, lPauseContext, lresult);
+                            }
                         }
                     }
                 }
@@ -2495,6 +2513,7 @@ namespace Torritix.Tuning.Common.Business
                     } // END - if (lCommandList.Count > 0)
                 }
                 ////Post processing for default.
+                FIsWorking = true;
                 FParentDispatcher.ExecuteJobFromDispatcherQueue();
             }
 
