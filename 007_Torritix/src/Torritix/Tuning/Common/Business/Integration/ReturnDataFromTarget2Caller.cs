@@ -130,8 +130,8 @@ namespace Torritix.Tuning.Common.Business.Integration
 
         /// <summary>
         /// Reads the reply one node at a time and fills fields from RequestAction, ParentHandle,
-        /// SQLText and ProfileString. Reading stops at the end tag of Status or at the end of the
-        /// input, so elements after &lt;/Status&gt; are never read.
+        /// SQLText and ProfileString. Reading stops at the end tag of the root element or at the
+        /// end of the input.
         /// </summary>
         public void LoadFromXML(String aXML)
         {
@@ -188,12 +188,11 @@ namespace Torritix.Tuning.Common.Business.Integration
 
                         }
 
-                        // The end tag of Status acts as the end marker. In the sample layout
-                        // Status comes first, so elements are read only if they come before
-                        // </Status>.
+                        // The end tag of the root element acts as the end marker, so every
+                        // element inside ReturnData is read whatever its order.
                         if (r.Read())
                         {
-                            if (r.Name == C_ReturnDataRequest.Status && r.NodeType == XmlNodeType.EndElement)
+                            if (r.Depth == 0 && r.NodeType == XmlNodeType.EndElement)
                                 EOF = true;
                         }
                         else
