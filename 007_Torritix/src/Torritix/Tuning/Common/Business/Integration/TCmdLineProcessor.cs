@@ -448,6 +448,10 @@ namespace Torritix.Tuning.Common.Business.Integration
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                TBaseLogMessage.SendError(LogCategory.QAIT, string.Format("Exception: {0}", ex.Message));
+            }
             finally
             {
                 TBaseLogMessage.ExitMethod(LogCategory.QAIT, "DoQAITRequest");
