@@ -152,7 +152,9 @@ namespace Torritix.Tuning.Common.Business.StatusBar {
         }
         private void DisposeProgress(IProgressNotification aProgressNotification) {
             aProgressNotification.NotificationReceived -= new Action<IProgressNotification, ProgressNotificationCategory, string>(Progress_NotificationReceived);
-            FProgressNotificationList.Remove(aProgressNotification.Key);
+            lock(lockHelper) {
+                FProgressNotificationList.Remove(aProgressNotification.Key);
+            }
         }
         /// <summary>
         /// Repeated requests for an equal key share one notification, and each request adds a
@@ -160,26 +162,28 @@ namespace Torritix.Tuning.Common.Business.StatusBar {
         /// </summary>
         public IProgressNotification RequestMarqueeProgress(IProgressKey aKey) {
             ProgressNotification result;
-            if(!FProgressNotificationList.ContainsKey(aKey)) {
-                result = new ProgressNotification(aKey);
-                FProgressNotificationList.Add(aKey, result);
-                result.NotificationReceived += new Action<IProgressNotification, ProgressNotificationCategory, string>(Progress_NotificationReceived);
-            } else {
-                result = FProgressNotificationList[aKey];
+            lock(lockHelper) {
+                if(!FProgressNotificationList.ContainsKey(aKey)) {
+                    result = new ProgressNotification(aKey);
+                    FProgressNotificationList.Add(aKey, result);
+                    result.NotificationReceived += new Action<IProgressNotification, ProgressNotificationCategory, string>(Progress_NotificationReceived);
+                } else {
+                    result = FProgressNotificationList[aKey];
+                }
+                result.AddReferenceCount();
             }
-            result.AddReferenceCount();
             return result;
         }
         public void SuspendProgress(IProgressKey aKey) {
 			SuspendProgress(aKey, DefaultKeyComparer);
         }
 		/// <summary>
-		/// The comparer is used only for the key check. The dictionary lookups below use the
-		/// dictionary's own key equality and throw if that finds no match.
+		/// The comparer finds the listed key, which the dictionary lookups below then use.
 		/// </summary>
 		public void SuspendProgress(IProgressKey aKey, IEqualityComparer<IProgressKey> aKeyComparer) {
-			if (FProgressNotificationList.Keys.Contains(aKey, aKeyComparer)) {
-				lock (lockHelper) {
+			lock (lockHelper) {
+				if (FProgressNotificationList.Keys.Contains(aKey, aKeyComparer)) {
+					aKey = FProgressNotificationList.Keys.First(k => aKeyComparer.Equals(k, aKey));
 					// A running progress gives up its share of the indicator while suspended, so
 					// the bar hides once every running progress is suspended.
 					if (!FProgressNotificationList[aKey].IsSuspend) {
@@ -195,8 +199,9 @@ namespace Torritix.Tuning.Common.Business.StatusBar {
 			ResumeProgress(aKey, DefaultKeyComparer);
 		}
         public void ResumeProgress(IProgressKey aKey, IEqualityComparer<IProgressKey> aKeyComparer) {
-            if(FProgressNotificationList.Keys.Contains(aKey,aKeyComparer)) {
-                lock(lockHelper) {
+            lock(lockHelper) {
+                if(FProgressNotificationList.Keys.Contains(aKey,aKeyComparer)) {
+                    aKey = FProgressNotificationList.Keys.First(k => aKeyComparer.Equals(k, aKey));
                     if(FProgressNotificationList[aKey].IsSuspend) {
                         // The share is taken back before the progress resumes, so the replayed
                         // message is no longer filtered as suspended.
