@@ -238,8 +238,8 @@ namespace Torritix.Tuning.Common.Business
                     SetHeartbeatInterval(3000);
                 }
 
-                // If the sync point is still -1 from an earlier stop, the timer runs but its
-                // callbacks never send.
+                // A sync point left at -1 by an earlier stop is reset so the callbacks send again.
+                Interlocked.CompareExchange(ref FSyncPoint, 0, -1);
                 FTimer.Start();
             }
             else
@@ -497,7 +497,7 @@ namespace Torritix.Tuning.Common.Business
                 {
                     // Only execute types return the receiver's reply. The reply's 32 bits are
                     // reinterpreted as a signed value, so an HRESULT keeps its sign.
-                    Int32 Code = (Int32)OutResult.ToUInt32();
+                    Int32 Code = unchecked((Int32)OutResult.ToUInt64());
                     return Code;
                 }
             }
