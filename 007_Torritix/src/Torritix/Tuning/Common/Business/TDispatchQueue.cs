@@ -55,6 +55,7 @@ namespace Torritix.Tuning.Common.Business
                         {
                             Thread.Sleep(1);
                         }
+                        this.bStop = true;
                         if (this.DispatchThread != null && this.bStop)
                         {
                             this.DispatchThread = null;
@@ -86,20 +87,22 @@ namespace Torritix.Tuning.Common.Business
 
         public void DispatchMessage()
         {
+            Queue queue = this.SynEventQueue;
+            TBaseCopyData copyData = this.FCopyData;
             // Polls every millisecond; messages still queued when bStop is set are not delivered.
             while (!this.bStop)
             {
-                if (this.SynEventQueue.Count > 0)
+                if (queue.Count > 0)
                 {
-                    TXmlMessage objTmp = (TXmlMessage)this.SynEventQueue.Dequeue();
+                    TXmlMessage objTmp = (TXmlMessage)queue.Dequeue();
                     // Message types other than progress and complete are dequeued and dropped.
                     if (objTmp.MsgType == TMsgType.mtProgress)
                     {
-                        this.FCopyData.OnProgress(objTmp.Xml);
+                        copyData.OnProgress(objTmp.Xml);
                     }
                     else if (objTmp.MsgType == TMsgType.mtComplete)
                     {
-                        this.FCopyData.OnComplete(objTmp.Xml);
+                        copyData.OnComplete(objTmp.Xml);
                     }
                 }
                 Thread.Sleep(1);
