@@ -17,6 +17,7 @@ namespace Torritix.Tuning.Common.Business
         public object MessageReturn;
         public object[] MessagesReturn;
         private Thread thdFlushMsg;
+        private bool bolFlushing;
         /// <summary>
         /// One queued message. A non-empty strTheMessage selects the string handler, otherwise a
         /// non-null objTheCommand selects the object handler. NextMessage links the message into
@@ -114,8 +115,8 @@ namespace Torritix.Tuning.Common.Business
         }
 
         /// <summary>
-        /// Pending messages. FlushMsg locks on this instance, while InsertMessageToQueue guards it
-        /// with the static mutex.
+        /// Pending messages. FlushMsg locks on this instance, and both FlushMsg and
+        /// InsertMessageToQueue guard the list itself with the mutex.
         /// </summary>
         private AMessages SendMessage = new AMessages();
 
@@ -186,9 +187,22 @@ namespace Torritix.Tuning.Common.Business
 
             lock (this.SendMessage)
             {
-                while (this.SendMessage.FirstMessage != null)
+                while (true)
                 {
-                    AMessage aMsg = this.SendMessage.Pop();
+                    AMessage aMsg;
+                    mut.WaitOne();
+                    try
+                    {
+                        aMsg = this.SendMessage.Pop();
+                        if (aMsg == null)
+                            bolFlushing = false;
+                    }
+                    finally
+                    {
+                        mut.ReleaseMutex();
+                    }
+                    if (aMsg == null)
+                        break;
                     if (aMsg != null)
                     {
                         // For a broadcast, the type of handler depends on which field is set. A
@@ -239,6 +253,24 @@ namespace Torritix.Tuning.Common.Business
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Body of the flush thread. Errors are logged so they do not end the process.
+        /// </summary>
+        private void FlushMsgThread()
+        {
+            try
+            {
+                FlushMsg();
+            }
+            catch (Exception ex)
+            {
+                TBaseLogMessage.SendError(LogCategory.MessageQueue, ex.Message);
+                mut.WaitOne();
+                bolFlushing = false;
+                mut.ReleaseMutex();
             }
         }
 
@@ -368,10 +400,10 @@ namespace Torritix.Tuning.Common.Business
         }
 
         /// <summary>
-        /// Static, so one mutex covers every queue instance. Dispose closes it and sets it to null,
-        /// which affects all the other instances too.
+        /// One mutex per queue instance, guarding its own SendMessage. Dispose closes it and sets
+        /// it to null.
         /// </summary>
-        private static Mutex mut = new Mutex();
+        private Mutex mut = new Mutex();
 
         /// <summary>
         /// Appends a message and starts a flush thread if none is running. When aBolWaitForReturn
@@ -388,11 +420,14 @@ namespace Torritix.Tuning.Common.Business
             aMessage.bolWaitForReturn = aBolWaitForReturn;
 
             TBaseLogMessage.SendLog(LogCategory.MessageQueue, "Lock 2");
+            bool bolStartFlush = false;
             try
             {
                 mut.WaitOne();
 
                 SendMessage.Add(aMessage);
+                bolStartFlush = !bolFlushing;
+                bolFlushing = true;
             }
             finally
             {
@@ -400,12 +435,11 @@ namespace Torritix.Tuning.Common.Business
             }
             TBaseLogMessage.SendLog(LogCategory.MessageQueue, "Unlock 2");
 
-            // A thread that is sleeping or blocked does not report Running, so a second flush
-            // thread can start at the same time. The lock in FlushMsg serialises the two threads.
-            if (thdFlushMsg == null || thdFlushMsg.ThreadState != ThreadState.Running)
+            // A new flush thread starts only when no flush thread is still draining the queue.
+            if (bolStartFlush)
             {
                 TBaseLogMessage.SendLog(LogCategory.MessageQueue, "Start a new thread to flush message queue.");
-                thdFlushMsg = new Thread(this.FlushMsg);
+                thdFlushMsg = new Thread(this.FlushMsgThread);
                 // The UI culture is copied so that resource strings on the flush thread match the
                 // caller's language. STA is set because module handlers may touch UI or COM
                 // objects.
@@ -414,10 +448,11 @@ namespace Torritix.Tuning.Common.Business
                 thdFlushMsg.Start();
             }
 
-            if (aBolWaitForReturn)
+            if (aBolWaitForReturn && Thread.CurrentThread != thdFlushMsg)
             {
                 // This waits for whichever thread is stored in the field. It returns once that
-                // thread ends, including when the thread ends by throwing.
+                // thread ends, including when the thread ends by throwing. The flush thread
+                // itself does not wait for its own end.
                 while (thdFlushMsg.ThreadState != ThreadState.Stopped)
                 {
                     Thread.Sleep(100);
