@@ -153,6 +153,7 @@ namespace Torritix.Tuning.Common.Business
         protected virtual void PRIVILIAUnloadEngine()
         {
             PRIVILIAHost.UnloadEngine(FEngineHandle);
+            FEngineHandle = IntPtr.Zero;
         }
 
         #endregion
