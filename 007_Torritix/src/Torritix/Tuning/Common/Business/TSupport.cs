@@ -162,7 +162,7 @@ namespace ZenmeMex.Common.Business
         public static List<string> GetSupportInfoFileNames()
         {
             TBaseLogMessage.SendLog(LogCategory.LogMessage, "GetSupportInfoFileNames");
-            return new List<string>(FFileName);
+            return FFileName == null ? new List<string>() : new List<string>(FFileName);
         }
 
         /// <summary>
