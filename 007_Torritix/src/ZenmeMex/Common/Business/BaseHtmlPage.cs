@@ -149,13 +149,9 @@ namespace  ZenmeMex.Common.Business
             get { return FSourceFileName; }
             set
             {
+                // The value is stored as given, so assigning "C:\\out\\page.html" stores
+                // "C:\\out\\page.html".
                 FSourceFileName = value;
-                // A trailing backslash is always added, so assigning "C:\\out\\page.html" stores
-                // "C:\\out\\page.html\\".
-                if (!FSourceFileName.EndsWith("\\"))
-                {
-                    FSourceFileName += "\\";
-                }
             }
         }
 
@@ -264,8 +260,7 @@ namespace  ZenmeMex.Common.Business
                     }
 
                     // SourceFileName must already hold a full file path, as SetSourcePath builds
-                    // it; the property setter alone appends a trailing backslash, which leaves no
-                    // file name.
+                    // it or the property setter stores it.
                     using (FileStream fs = new FileStream(this.SourceFileName, FileMode.Create))
                     {
                         aOutputStream.WriteTo(fs);
@@ -455,8 +450,8 @@ namespace  ZenmeMex.Common.Business
         #region Equals & GetHashCode
 
         /// <summary>
-        /// Two pages are equal when their PageId matches, but GetHashCode is reference-based, so
-        /// equal pages can hash differently in hashed collections.
+        /// Two pages are equal when their PageId matches, and GetHashCode is based on PageId, so
+        /// equal pages hash alike in hashed collections.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -475,7 +470,7 @@ namespace  ZenmeMex.Common.Business
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.PageId == null ? 0 : this.PageId.GetHashCode();
         }
 
         #endregion
