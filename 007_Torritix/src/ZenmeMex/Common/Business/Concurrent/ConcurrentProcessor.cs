@@ -250,9 +250,9 @@ namespace ZenmeMex.Common.Business.Concurrent
                 {
                     if (oConcurrentRule.ActionAtConcurrentTableHint(aSearchingAction, aObjectMatchStyle))
                     {
-                        // ActionToCheck is compared with the status-derived action by reference
-                        // here, not through the match style.
-                        if ((aConcurrentObject.SearchActioin(oConcurrentRule.ActionToCheck, aObjectMatchStyle) != null) || ((aConcurrentStatusAction != null) && (oConcurrentRule.ActionToCheck == aConcurrentStatusAction)))
+                        // ActionToCheck is compared with the status-derived action through the
+                        // match style.
+                        if ((aConcurrentObject.SearchActioin(oConcurrentRule.ActionToCheck, aObjectMatchStyle) != null) || ((aConcurrentStatusAction != null) && IsObjectMatchedInSpecifiedWay(oConcurrentRule.ActionToCheck, aConcurrentStatusAction, aObjectMatchStyle)))
                         {
                             return false;
                         }
@@ -266,7 +266,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                 {
                     if (oConcurrentRule.ActionAtConcurrentTableHint(aSearchingStatusAction, aObjectMatchStyle))
                     {
-                        if ((aConcurrentObject.SearchActioin(oConcurrentRule.ActionToCheck, aObjectMatchStyle) != null) || ((aConcurrentStatusAction != null) && (oConcurrentRule.ActionToCheck == aConcurrentStatusAction)))
+                        if ((aConcurrentObject.SearchActioin(oConcurrentRule.ActionToCheck, aObjectMatchStyle) != null) || ((aConcurrentStatusAction != null) && IsObjectMatchedInSpecifiedWay(oConcurrentRule.ActionToCheck, aConcurrentStatusAction, aObjectMatchStyle)))
                         {
                             return false;
                         }
@@ -736,12 +736,12 @@ namespace ZenmeMex.Common.Business.Concurrent
 
                             foreach (KeyValuePair<object, object> oMustCountPair in oMustCountAction)
                             {
-                                object oKey = oMustCountPair;
+                                object oKey = oMustCountPair.Value;
                                 oConcurrentSummary.UpdateActionCount(oKey, 1, true,aObjectMatchStyle);
                             }
                             foreach (KeyValuePair<object, object> oShouldCountPair in oShouldCountAction)
                             {
-                                object oKey = oShouldCountPair;
+                                object oKey = oShouldCountPair.Value;
                                 oConcurrentSummary.UpdateActionCount(oKey, 1, false, aObjectMatchStyle);
                             }
                         }
@@ -781,6 +781,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                                 oConcurrentObj.Action = oConcurrentObjInConcurrentTable.Action;
                                 oConcurrentObj.Status = oConcurrentObjInConcurrentTable.Status;
                             }
+                            oActionHitConcurrent = null;
 
                             // Mapping Status to Action
                             if (oConcurrentObjInConcurrentTable.Status != null)
@@ -819,6 +820,7 @@ namespace ZenmeMex.Common.Business.Concurrent
                             //---------------------------------------------------------------------
                             // Normal Processes
                             // ------------------------------------------------------------------
+                            if (oConcurrentObj.Action != null)
                             foreach (object oAction in oConcurrentObj.Action)
                             {
                                 // Each action of the request is counted once per matching table
