@@ -174,11 +174,11 @@ namespace ZenmeMex.Common.Business.DebugLog
             string vLogFilePath = TLogEngine.CodeSite.Destination.LogFile.FilePath;
             string vLogFileName = TLogEngine.CodeSite.Destination.LogFile.FileName;
             // Builds one path per possible part, numbered from 1, whether or not the file exists.
-            // For the name "app" with MaxParts 3 this gives app1.txt, app2.txt and app3.txt under
+            // For the name "app" with MaxParts 3 this gives app1.csl, app2.csl and app3.csl under
             // FilePath.
             for (int vFileNumber = 0; vFileNumber < TLogEngine.CodeSite.Destination.LogFile.MaxParts; vFileNumber++)
             {
-                vLogFileNames.Add(vLogFilePath + vLogFileName + (vFileNumber + 1).ToString() + ".txt");
+                vLogFileNames.Add(vLogFilePath + vLogFileName + (vFileNumber + 1).ToString() + ".csl");
             }
             return vLogFileNames;
         }
