@@ -752,11 +752,9 @@ namespace ZenmeMex.Common.Business
                     lock (this.DispatcherQueues)
                     {
                         // The job is inserted at the front of the list. The StatusID is then
-                        // written to the last index, which is a different entry whenever the list
-                        // already held jobs. Callers must not assume that index xx refers to
-                        // vDispatcher.
+                        // written to the index of that same entry.
                         this.DispatcherQueues[vDispatcherIndex].ADispatcherWaitForReturn.Insert(0, vDispatcher);
-                        int xx = this.DispatcherQueues[vDispatcherIndex].ADispatcherWaitForReturn.Count - 1;
+                        int xx = this.DispatcherQueues[vDispatcherIndex].ADispatcherWaitForReturn.IndexOf(vDispatcher);
 
                         this.DispatcherQueues[vDispatcherIndex].ADispatcherWaitForReturn[xx].StatusID = vStatusID.ToString();
                     }
@@ -1241,6 +1239,8 @@ namespace ZenmeMex.Common.Business
                     {
 
                         //* handle executing job
+                        lock (this.DispatcherQueues)
+                        {
                         this.CheckAbortRequest(aCommand, aMessage, DispatcherQueues[iQueue].ADispatcherWaitForReturn);
 
                         // Job that waitting for return
@@ -1275,6 +1275,7 @@ namespace ZenmeMex.Common.Business
                             else
                                 vMyDispatcher++;
                         } // for
+                        } // lock
 
                         // handle queued job
                         ADispatcher vMyQueueDispatcher = null;
@@ -1379,6 +1380,8 @@ namespace ZenmeMex.Common.Business
                     {
 
                         //* handle executing job
+                        lock (this.DispatcherQueues)
+                        {
                         this.CheckAbortRequest(aCommand, aMessage, DispatcherQueues[iQueue].ADispatcherWaitForReturn);
 
                         // Job that waitting for return
@@ -1407,6 +1410,7 @@ namespace ZenmeMex.Common.Business
                             else
                                 vMyDispatcher++;
                         }
+                        } // lock
 
                         // handle queued job
                         this.CheckAbortRequest(aCommand, aMessage, DispatcherQueues[iQueue].ADispatcherQueue);
@@ -1495,6 +1499,8 @@ namespace ZenmeMex.Common.Business
                     for (int iQueue = 0; iQueue <= this.DispatcherQueues.Count - 1; iQueue++)
                     {
                         // handle executing job
+                        lock (this.DispatcherQueues)
+                        {
                         this.CheckAbortRequest(aCommand, aMessage, DispatcherQueues[iQueue].ADispatcherWaitForReturn);
 
                         for (vMyDispatcher = 0;
@@ -1520,6 +1526,7 @@ namespace ZenmeMex.Common.Business
                             else
                                 vMyDispatcher++;
                         }
+                        } // lock
 
                         // handle queued job
                         this.CheckAbortRequest(aCommand, aMessage, DispatcherQueues[iQueue].ADispatcherQueue);
@@ -1653,7 +1660,10 @@ namespace ZenmeMex.Common.Business
                         }
                     } // lock
 
-                    // handle queued job
+                    // handle queued job: scanned under the lock, handed to the engine after it
+                    List<ADispatcher> vPausedList = new List<ADispatcher>();
+                    lock (this.DispatcherQueues)
+                    {
                     this.CheckPauseRequest(aCommand, aMessage, DispatcherQueues[iQueue].ADispatcherQueue);
 
                     //Job that not start
@@ -1661,24 +1671,30 @@ namespace ZenmeMex.Common.Business
                     {
                         if (this.DispatcherQueues[iQueue].ADispatcherQueue[vMyDispatcher].Action == TActionInDispatcher.Pausing)
                         {
-                            vMyDispatcherCommand = this.DispatcherQueues[iQueue].ADispatcherQueue[vMyDispatcher].Command;
-                            object vMyDispatcherContext = this.DispatcherQueues[iQueue].ADispatcherQueue[vMyDispatcher].Context;
+                            vPausedList.Add(this.DispatcherQueues[iQueue].ADispatcherQueue[vMyDispatcher]);
                             this.DispatcherQueues[iQueue].ADispatcherQueue.RemoveAt(vMyDispatcher);
-
-                            vCommand = this.ObjectToXML(vMyDispatcherCommand, vMyDispatcherContext, TGetXMLType.Pause);
-
-                            if (vCommand != "" && vCommand != null)
-                            {
-                                TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("Pause command : {0}", vCommand));
-                                foreach (string vResultEntry in this.Execute(vMyDispatcherCommand, null, vCommand))
-                                {
-                                    TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("Pause Result : {0}", vResultEntry));
-                                    this.ReceiveMsgAndWait(vMyDispatcherCommand, vMyDispatcherContext, vResultEntry);
-                                }// for
-                            } // if
                         }
                         else
                             vMyDispatcher++;
+                    }
+                    } // lock
+
+                    foreach (ADispatcher vPaused in vPausedList)
+                    {
+                        vMyDispatcherCommand = vPaused.Command;
+                        object vMyDispatcherContext = vPaused.Context;
+
+                        vCommand = this.ObjectToXML(vMyDispatcherCommand, vMyDispatcherContext, TGetXMLType.Pause);
+
+                        if (vCommand != "" && vCommand != null)
+                        {
+                            TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("Pause command : {0}", vCommand));
+                            foreach (string vResultEntry in this.Execute(vMyDispatcherCommand, null, vCommand))
+                            {
+                                TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("Pause Result : {0}", vResultEntry));
+                                this.ReceiveMsgAndWait(vMyDispatcherCommand, vMyDispatcherContext, vResultEntry);
+                            }// for
+                        } // if
                     }
                 }
 
@@ -2113,9 +2129,10 @@ namespace ZenmeMex.Common.Business
                                     else
                                     {
                                         var holdTheDispatcherObjectInsideDelegate = FParentDispatcher;
+                                        var vInvalidDispatcher = vTempADispatcher;
                                         FParentDispatcher.BeginInvoke((Action)(() =>
                                         {
-                                            holdTheDispatcherObjectInsideDelegate.ReceiveMsgAndWait(vTempADispatcher.Command, vTempADispatcher.Context, Dispatcher.XML_Invalid);
+                                            holdTheDispatcherObjectInsideDelegate.ReceiveMsgAndWait(vInvalidDispatcher.Command, vInvalidDispatcher.Context, Dispatcher.XML_Invalid);
                                         }));
                                         FIsWorking = true;
                                     } // if else
@@ -2158,6 +2175,7 @@ namespace ZenmeMex.Common.Business
                 }// while
 
                 // Once every job has been queued, the worker starts whatever the slots allow.
+                FIsWorking = true;
                 FParentDispatcher.ExecuteJobFromDispatcherQueue();
             } // TAddWorkQueue.DispatchMessage
 
