@@ -115,6 +115,15 @@ public class CmdLineProcessorTests
     }
 
     [Fact]
+    public void A_request_whose_file_is_gone_is_logged_and_the_program_goes_on()
+    {
+        int number = new Random().Next(10000, 99999);
+        File.Delete(Path.GetTempPath() + "QSO7" + number + ".xml");
+
+        Assert.Null(Record.Exception(() => TCmdLineProcessor.DoQAITRequest(number)));
+    }
+
+    [Fact]
     public void Module_ids_get_the_prefix_of_their_kind_and_generated_ids_count_up()
     {
         Assert.Equal("oq_7", TCmdLineProcessor.GetModuleID(TMessageLocation.SQLsvr_TuningLab, "7"));

@@ -414,6 +414,10 @@ namespace ZenmeMex.Common.Business.Integration
 
                 }
             }
+            catch (Exception ex)
+            {
+                TBaseLogMessage.SendError(LogCategory.QAIT, string.Format("Exception: {0}", ex.Message));
+            }
             finally
             {
                 TBaseLogMessage.ExitMethod(LogCategory.QAIT, "DoQAITRequest");
