@@ -37,11 +37,11 @@ namespace ZenmeMex.Common.Business.StatusBar
 
         public static bool operator ==(ProgressKey aKey1, ProgressKey aKey2)
         {
-            return aKey1.Equals(aKey2);
+            return object.Equals(aKey1, aKey2);
         }
         public static bool operator !=(ProgressKey aKey1, ProgressKey aKey2)
         {
-            return !aKey1.Equals(aKey2);
+            return !object.Equals(aKey1, aKey2);
         }
         /// <summary>
         /// Checks the reference first, then compares Key against any IProgressKey. That way a
