@@ -169,7 +169,10 @@ namespace ZenmeMex.Common.Business.StatusBar
         private void DisposeProgress(IProgressNotification aProgressNotification)
         {
             aProgressNotification.NotificationReceived -= Progress_NotificationReceived;
-            FProgressNotificationList.Remove(aProgressNotification.Key);
+            lock (lockHelper)
+            {
+                FProgressNotificationList.Remove(aProgressNotification.Key);
+            }
         }
 
         /// <summary>
@@ -179,16 +182,19 @@ namespace ZenmeMex.Common.Business.StatusBar
         public IProgressNotification RequestMarqueeProgress(IProgressKey aKey)
         {
             ProgressNotification vProgressNotification;
-            if (!FProgressNotificationList.ContainsKey(aKey))
+            lock (lockHelper)
             {
-                vProgressNotification = new ProgressNotification(aKey);
-                FProgressNotificationList.Add(aKey, vProgressNotification);
-                vProgressNotification.NotificationReceived += Progress_NotificationReceived;
-            }
-            else
-                vProgressNotification = FProgressNotificationList[aKey];
+                if (!FProgressNotificationList.ContainsKey(aKey))
+                {
+                    vProgressNotification = new ProgressNotification(aKey);
+                    FProgressNotificationList.Add(aKey, vProgressNotification);
+                    vProgressNotification.NotificationReceived += Progress_NotificationReceived;
+                }
+                else
+                    vProgressNotification = FProgressNotificationList[aKey];
 
-            vProgressNotification.AddReferenceCount();
+                vProgressNotification.AddReferenceCount();
+            }
 
             return vProgressNotification;
         }
@@ -204,10 +210,11 @@ namespace ZenmeMex.Common.Business.StatusBar
 
         public void SuspendProgress(IProgressKey aKey, IEqualityComparer<IProgressKey> aKeyComparer)
         {
-            if (FProgressNotificationList.Keys.Contains(aKey, aKeyComparer))
+            lock (lockHelper)
             {
-                lock (lockHelper)
+                if (FProgressNotificationList.Keys.Contains(aKey, aKeyComparer))
                 {
+                    aKey = FProgressNotificationList.Keys.First(k => aKeyComparer.Equals(k, aKey));
                     // Suspending a running progress takes back its share of the shared counter, so
                     // the bar can hide while this progress is suspended.
                     if (!FProgressNotificationList[aKey].IsSuspend)
@@ -226,10 +233,11 @@ namespace ZenmeMex.Common.Business.StatusBar
 
         public void ResumeProgress(IProgressKey aKey, IEqualityComparer<IProgressKey> aKeyComparer)
         {
-            if (FProgressNotificationList.Keys.Contains(aKey, aKeyComparer))
+            lock (lockHelper)
             {
-                lock (lockHelper)
+                if (FProgressNotificationList.Keys.Contains(aKey, aKeyComparer))
                 {
+                    aKey = FProgressNotificationList.Keys.First(k => aKeyComparer.Equals(k, aKey));
                     if (FProgressNotificationList[aKey].IsSuspend == true)
                     {
                         // The share is restored before ResumeProgress replays the message, so the
