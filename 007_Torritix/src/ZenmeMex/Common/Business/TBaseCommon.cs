@@ -517,7 +517,7 @@ namespace ZenmeMex.Common.Business
             if (regKeyAppRoot != null)
             {
                 // Accepted when the major version is above 4, or the version is 4 with a minor
-                // version above 6. Otherwise build must be at least 1586.
+                // version above 6. Otherwise the minor version must be 6 and build at least 1586.
                 if (regKeyAppRoot.GetValue("Install") != null && regKeyAppRoot.GetValue("Install").ToString() == "1")
                 {
                     Version coreVersion = new Version(regKeyAppRoot.GetValue("Version").ToString());
@@ -535,7 +535,7 @@ namespace ZenmeMex.Common.Business
                         else
                         {
                             //For framworkv4.6.2
-                            if (coreVersion.Build >= 1586)
+                            if (coreVersion.Minor == 6 && coreVersion.Build >= 1586)
                             {
                                 bolIsInstalled = true;
                             }
