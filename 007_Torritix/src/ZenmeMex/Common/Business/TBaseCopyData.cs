@@ -162,6 +162,7 @@ namespace ZenmeMex.Common.Business {
                SetHeartbeatInterval(3000);
             }
 
+            Interlocked.CompareExchange(ref FSyncPoint, 0, -1);
             FTimer.Start();
          } else {
             SetHeartbeatInterval(0);
@@ -309,7 +310,7 @@ namespace ZenmeMex.Common.Business {
             }
             else {
                if (aXml.MsgType == TMsgType.mtExecute || aXml.MsgType == TMsgType.mtExecuteNonDispatch) {
-                  return (int)lRet.ToUInt32();
+                  return unchecked((int)lRet.ToUInt64());
                }
             }
          }
