@@ -48,6 +48,40 @@ public class MessageQueueTests
         Assert.ThrowsAny<Exception>(() => Main.SendMessageImmediately(TMessageLocation.None, null, null, "x"));
         Assert.Equal(1, asked);
     }
+
+    [Fact]
+    public void Closing_one_module_leaves_the_queues_of_the_others_working()
+    {
+        string received = null;
+        var closing = new TMessageQueue(TMessageLocation.Scanner, (c, s, m) => "", (c, o) => null);
+        var staying = new TMessageQueue(TMessageLocation.Inspector, (c, s, m) => { received = m; return "ok"; }, (c, o) => null);
+        closing.Dispose();
+
+        staying.InsertMessageToQueue(TMessageLocation.Inspector, "<Hi/>", null, null, true);
+
+        Assert.Equal("<Hi/>", received);
+        Assert.Equal("ok", staying.MessageReturn);
+    }
+
+    [Fact]
+    public void A_module_answering_a_message_may_send_through_its_own_queue_and_wait()
+    {
+        var received = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        TMessageQueue queue = null;
+        queue = new TMessageQueue(TMessageLocation.Outlines, (c, s, m) =>
+        {
+            received.Enqueue(m);
+            if (m == "<First/>")
+                queue.InsertMessageToQueue(TMessageLocation.Outlines, "<Second/>", null, null, true);
+            return "";
+        }, (c, o) => null);
+
+        queue.InsertMessageToQueue(TMessageLocation.Outlines, "<First/>", null, null, false);
+        for (int i = 0; i < 100 && received.Count < 2; i++)
+            Thread.Sleep(50);
+
+        Assert.Equal(new[] { "<First/>", "<Second/>" }, received.ToArray());
+    }
 }
 
 /// <summary>An external caller (QAIT) hands SQL over in a temp XML file and gets the result back the same way.</summary>

@@ -16,11 +16,13 @@ namespace ZenmeMex.Common.Business
     public class TMessageQueue
     {
         protected bool disposed = false;
-        private static Mutex mut = new Mutex();
+        private Mutex mut = new Mutex();
+
+        private bool bolFlushing = false;
 
         /// <summary>
-        /// A singly linked FIFO. FlushMsg pops from it under lock(SendMessage), and
-        /// InsertMessageToQueue appends to it under the static mutex.
+        /// A singly linked FIFO. FlushMsg pops from it under lock(SendMessage) and the mutex, and
+        /// InsertMessageToQueue appends to it under the mutex.
         /// </summary>
         private AMessages SendMessage = new AMessages();
 
@@ -355,7 +357,7 @@ namespace ZenmeMex.Common.Business
                     this.SendMessage = null;
                     if (mut != null)
                     {
-                        // The mutex is static, so this closes it for every TMessageQueue instance.
+                        // Each instance owns its mutex, so this closes only this instance's mutex.
                         mut.Close();
                         mut = null;
                     }
@@ -382,9 +384,26 @@ namespace ZenmeMex.Common.Business
             TBaseLogMessage.SendLog(LogCategory.MessageQueue, "Start to flusg message out.");
             lock (SendMessage)
             {
-                while (SendMessage.FirstMessage != null)
+                while (true)
                 {
-                    AMessage theMessage = SendMessage.Pop();
+                    AMessage theMessage;
+                    try
+                    {
+                        mut.WaitOne();
+                        theMessage = SendMessage.Pop();
+                        if (theMessage == null)
+                        {
+                            bolFlushing = false;
+                        }
+                    }
+                    finally
+                    {
+                        mut.ReleaseMutex();
+                    }
+                    if (theMessage == null)
+                    {
+                        break;
+                    }
                     if (theMessage != null)
                     {
                         if (theMessage.MessageTo == TMessageLocation.Broadcast)
@@ -418,13 +437,21 @@ namespace ZenmeMex.Common.Business
                             {
                                 TBaseLogMessage.SendLog(LogCategory.MessageQueue, string.Format("Send message to module : {0}", theMessage.MessageTo.ToString()));
                             }
-                            int index = this.GetMessageEventID(theMessage.MessageTo);
+                            int index = -1;
+                            try
+                            {
+                                index = this.GetMessageEventID(theMessage.MessageTo);
+                            }
+                            catch (Exception ex)
+                            {
+                                TBaseLogMessage.SendError(LogCategory.MessageQueue, ex.Message);
+                            }
                             if (index < 0)
                             {
-                                // This is thrown on the flush thread, so the thread that queued
-                                // the message never receives it. Messages still in the queue are
-                                // left undelivered.
-                                throw new Exception(rcCommonBusiness.StartModuleFromMainIsNullOrUnableToOpenModule);
+                                // The message is logged and skipped on the flush thread, and the
+                                // rest of the queue is still delivered.
+                                TBaseLogMessage.SendError(LogCategory.MessageQueue, rcCommonBusiness.StartModuleFromMainIsNullOrUnableToOpenModule);
+                                continue;
                             }
 
                             // The string form takes precedence. A null strTheMessage also passes
@@ -445,8 +472,9 @@ namespace ZenmeMex.Common.Business
         }
 
         /// <summary>
-        /// Appends a message and makes sure a flush thread is running. With aBolWaitForReturn set,
-        /// the call blocks until the queue has drained, and MessageReturn then holds the result of
+        /// Appends a message and makes sure a flush thread is running. With aBolWaitForReturn set
+        /// and the caller not on the flush thread, the call blocks until the queue has drained,
+        /// and MessageReturn then holds the result of
         /// the last message delivered, which is not necessarily this one.
         /// </summary>
         public void InsertMessageToQueue(TMessageLocation aMsgTo, string aStrMsg, object aCommand, object aObjMsg, bool aBolWaitForReturn)
@@ -458,10 +486,13 @@ namespace ZenmeMex.Common.Business
             newMessage.objTheMessage = aObjMsg;
             newMessage.bolWaitForReturn = aBolWaitForReturn;
             TBaseLogMessage.SendLog(LogCategory.MessageQueue, "Lock 2");
+            bool bolStartFlush;
             try
             {
                 mut.WaitOne();
                 SendMessage.Add(newMessage);
+                bolStartFlush = !bolFlushing;
+                bolFlushing = true;
             }
             finally
             {
@@ -471,7 +502,7 @@ namespace ZenmeMex.Common.Business
             // Any state other than Running starts another thread, including a flush thread blocked
             // inside a callback. The lock in FlushMsg keeps two flushers from popping at the same
             // time.
-            if (thdFlushMsg == null || thdFlushMsg.ThreadState != System.Threading.ThreadState.Running)
+            if (bolStartFlush || thdFlushMsg == null || thdFlushMsg.ThreadState != System.Threading.ThreadState.Running)
             {
                 TBaseLogMessage.SendLog(LogCategory.MessageQueue, "Start a new thread to flush message queue.");
                 thdFlushMsg = new Thread(this.FlushMsg);
@@ -482,7 +513,7 @@ namespace ZenmeMex.Common.Business
                 thdFlushMsg.Start();
             }
 
-            if (aBolWaitForReturn)
+            if (aBolWaitForReturn && Thread.CurrentThread != thdFlushMsg)
             {
                 // There is no timeout. The loop polls every 100 ms on whichever thread thdFlushMsg
                 // refers to at that moment.
