@@ -78,6 +78,7 @@ namespace ZenmeMex.Common.Business
         protected virtual void PRIVILIAUnloadEngine()
         {
             PRIVILIAHost.UnloadEngine(FEngineHandle);
+            FEngineHandle = IntPtr.Zero;
         }
         public virtual void DetachEngine()
         {
