@@ -435,6 +435,10 @@ namespace ZenmeMex.Common
           }
         }
       }
+      catch (Exception ex)
+      {
+        TLogMessage.SendError(LogCategory.QAIT, "DoQAITRequest failed: " + ex.Message);
+      }
       finally
       {
         TLogMessage.ExitMethod(LogCategory.QAIT, "DoQAITRequest");
