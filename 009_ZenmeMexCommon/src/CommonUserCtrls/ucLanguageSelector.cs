@@ -90,9 +90,10 @@ namespace ZenmeMex.Common.CommonUserCtrls
         {
             bool IsShow = false;
 
-            // Only these three culture names can pass. zh-CHS is the folder name here, not the
+            // Only these four culture names can pass. zh-CHS is the folder name here, not the
             // zh-CN value stored in the row.
             if ((DisplayLanguages.English && aCultureName == "en-US") ||
+                (DisplayLanguages.Japanese && aCultureName == "ja-JP") ||
                 (DisplayLanguages.Korean && aCultureName == "ko-KR") ||
                 (DisplayLanguages.SimplifiedChinese && aCultureName == "zh-CHS"))
             {
@@ -381,8 +382,9 @@ namespace ZenmeMex.Common.CommonUserCtrls
 
                 Options = value as string;
 
-                // A null, non-string or empty value returns null rather than an options object.
-                if (!string.IsNullOrEmpty(Options))
+                // A null or non-string value returns null rather than an options object. An empty
+                // value gives options with every flag cleared.
+                if (Options != null)
                 {
                     LanguageOptions = new LanguageDropDownOptions();
                     if (Options == C_ALL)
