@@ -310,7 +310,7 @@ namespace ZenmeMex.Common
             {
                 hpHtmlPanel.GoToPage(hpHtmlPanel.SelectedPage.PageId);
             }
-            else
+            else if (hpHtmlPanel.DefaultPage != null)
             {
                 hpHtmlPanel.GoToPage(hpHtmlPanel.DefaultPage.PageId);
             }
