@@ -102,9 +102,11 @@ namespace ZenmeMex.Common
         public DataNode(DataNodes<TType, TData> aNodes, String aName, TType aType, TData aData)
             : this(aName, aType, aData)
         {
-            // Replaces the list built by the default constructor. The given list's Parent is not
-            // set here, so items inserted into it take whatever Parent that list already holds.
+            // Replaces the list built by the default constructor and links the given list back to
+            // this node, so items inserted into it get this node as Parent.
             FNodes = aNodes;
+            if (FNodes != null)
+                FNodes.Parent = this;
         }
 
         /// <summary>
