@@ -844,14 +844,21 @@ namespace ZenmeMex.Common
 			fsi.Sort();
 			fsi.Reverse();
 
+			// Each size is first swapped for a marker, then the markers get the new sizes, so a
+			// new size is never changed again by a later size.
+			foreach (var si in fsi)
+			{
+				var fs1 = @"\fs" + si;
+				rtf = rtf.Replace(fs1, "\u0001" + fsi.IndexOf(si) + "\u0001");
+			}
+
 			foreach (var si in fsi)
 			{
 				// replace fs of different sizes					
-				var fs1 = @"\fs" + si;
 				// RTF \fs is in half-points. GetSizeOffset is already twice the key offset and is
 				// doubled again here. With offset 1, \fs18 becomes \fs22.
 				var fs2 = @"\fs" + ((int.Parse(si) + (GetSizeOffset(kind) * 2)).ToString());
-				rtf = rtf.Replace(fs1, fs2);
+				rtf = rtf.Replace("\u0001" + fsi.IndexOf(si) + "\u0001", fs2);
 			}
 
 			return rtf;
