@@ -25,7 +25,7 @@ namespace ZenmeMex.Common.DebugLog
 
             for (int ii = 0; ii < this.FFields.Length; ii++)
             {
-                strBuilder.AppendFormat(this.FFields[ii].ToString() + "Error={0}\r\n", this.FValues[ii]);
+                strBuilder.AppendFormat("{0}={1}\r\n", this.FFields[ii].ToString(), this.FValues[ii]);
             }
             return strBuilder;
         }
