@@ -231,6 +231,7 @@ namespace ZenmeMex.Common
 		protected override void Dispose(bool disposing)
 		{
 			CustomFontUtil.Unsubscribe(this);
+			base.Dispose(disposing);
 		}
 
 		private void CheckAndSetMustHasRowSelected(int aRowHandle)
