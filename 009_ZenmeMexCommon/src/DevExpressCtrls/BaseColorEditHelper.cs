@@ -126,9 +126,8 @@ namespace ZenmeMex.Common.DevExpressCtrls
         }
 
         /// <summary>
-        /// Static, so entries are shared by every helper instance and every T, and are never
-        /// removed.
+        /// Per helper instance, so entries live only as long as the helper that set them up.
         /// </summary>
-        private static List<Entry> Entries = new List<Entry>();
+        private List<Entry> Entries = new List<Entry>();
     }
 }
