@@ -142,8 +142,8 @@ namespace ZenmeMex.Common.DevExpressCtrls
         {
             if (Created)
             {
-                // Legend visibility and title are captured only on the first call, so repeated
-                // calls do not overwrite the saved values with the "no data" state.
+                // Legend visibility and title are captured only on the first call since the last
+                // restore, so repeated calls do not overwrite the saved values with the "no data" state.
                 if (IsFirstShowEmptyChart)
                 {
                     FLegendVisible = Legend.Visible;
@@ -184,12 +184,13 @@ namespace ZenmeMex.Common.DevExpressCtrls
                 {
                     PaletteName = FOriginalColor;
                 }
-                // The captured title is kept, so a later ShowEmptyChart reuses it rather than
-                // capturing again.
+                // The captured title is put back, and a later ShowEmptyChart captures the state
+                // again.
                 if (!string.IsNullOrEmpty(FOriginalTitle))
                 {
                     Titles[0].Text = FOriginalTitle;
                 }
+                IsFirstShowEmptyChart = true;
                 foreach (Series s in Series)
                 {
                     if (s != GetSeriesByName(C_NODATA_SERIE_NAME))
