@@ -34,6 +34,7 @@ namespace ZenmeMex.Common.DevExpressCtrls
 	    private string FOriginalTitle;
 	    private StringFormat FDrawFormat = new StringFormat();
 	    private bool FLegendVisible;
+	    private bool FEmptyShown;
 	    private PaletteEntry FPaletteNoData;
 
 		#region ChartName
@@ -98,9 +99,12 @@ namespace ZenmeMex.Common.DevExpressCtrls
 		public void ShowEmptyChart(string aChartTitle)
 		{
 			// The legend state is saved before anything is hidden so that RestoreChart can put it
-			// back; calling this twice in a row saves the already hidden legend.
-			this.FLegendVisible = this.Legend.Visible;
-			if (this.Titles.Count > 0)
+			// back; a second call before RestoreChart keeps the state saved by the first.
+			if (!this.FEmptyShown)
+			{
+				this.FLegendVisible = this.Legend.Visible;
+			}
+			if (!this.FEmptyShown && this.Titles.Count > 0)
 			{
 				// The title text is copied before it may be replaced below, so RestoreChart can
 				// bring it back; with no titles nothing is saved or changed.
@@ -120,6 +124,7 @@ namespace ZenmeMex.Common.DevExpressCtrls
 				}
 			}
 			this.Legend.Visible = false;
+			this.FEmptyShown = true;
 		}
 
 		/// <summary>
@@ -185,6 +190,7 @@ namespace ZenmeMex.Common.DevExpressCtrls
 		public void RestoreChart()
 		{
 			this.Legend.Visible = this.FLegendVisible;
+			this.FEmptyShown = false;
 			if (!string.IsNullOrEmpty(this.FOriginalColor))
 			{
 				this.PaletteName = this.FOriginalColor;
@@ -286,6 +292,7 @@ namespace ZenmeMex.Common.DevExpressCtrls
 		public DevExpressReportChart()
 		{
 			InitializeComponent();
+			this.FLabDrawString = new LabelControl();
 		}
 		private void InitializeComponent()
 		{
