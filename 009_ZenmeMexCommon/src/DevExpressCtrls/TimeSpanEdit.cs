@@ -200,7 +200,7 @@ namespace ZenmeMex.Common.DevExpressCtrls
         public override DateTimeElementEditor CreateElementEditor(DateTime editedDateTime)
         {
             // Hours may run up to 24,000,000 instead of the stock 0-23.
-            return new DateTimeNumericRangeElementEditor(GetHours(editedDateTime), 0, 24 * 1000000, 1, 2);
+            return new DateTimeNumericRangeElementEditor(GetHours(editedDateTime), 0, 24 * 1000000, 1, 8);
         }
         public override DateTime ApplyElement(int result, DateTime editedDateTime)
         {
