@@ -64,8 +64,7 @@ namespace ZenmeMex.Common
         public bool EnalbeDrawLine
         {
             get { return FEnalbeDrawLine; }
-            // The setter ignores the value and always stores false.
-            set { FEnalbeDrawLine = false; }
+            set { FEnalbeDrawLine = value; }
         }
 
         [Browsable(false),DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
