@@ -270,8 +270,9 @@ namespace ZenmeMex.Common
 
       protected override void Dispose(bool disposing)
       {
-         // Only the custom font subscription is released here; base.Dispose is not called.
+         // The custom font subscription is released here, then the base view is disposed.
          CustomFontUtil.Unsubscribe(this);
+         base.Dispose(disposing);
       }
 
       private void CheckAndSetMustHasRowSelected(int aRowHandle)
