@@ -120,18 +120,28 @@ namespace ZenmeMex.Common
             if (!aGridRowsLoadInfo.UseMinRowHeight)
               aGridViewInfo.GInfo.ReleaseGraphics();
           }
-          // Scrolled rows get no height limit here; every remaining row at or after num is
-          // appended.
-          foreach (GridRow gridRow in gridRowList)
+          if (!aGridRowsLoadInfo.UseMinRowHeight)
+            aGridViewInfo.GInfo.AddGraphics(aGridRowsLoadInfo.Graphics);
+          try
           {
-            if (gridRow.VisibleIndex >= num)
+            // Scrolled rows get no height limit here; every remaining row at or after num is
+            // appended.
+            foreach (GridRow gridRow in gridRowList)
             {
-              int rowHeight = GetRowHeight(aGridViewInfo, aGridRowsLoadInfo, gridRow);
-              aFinalRowList.Add(gridRow.RowHandle, visibleIndex1, gridRow.Level, rowHeight, gridRow.RowKey, gridRow.ForcedRow);
-              ++aGridRowsLoadInfo.ResultRowCount;
-              aGridRowsLoadInfo.ResultRowsHeight += rowHeight;
-              ++visibleIndex1;
+              if (gridRow.VisibleIndex >= num)
+              {
+                int rowHeight = GetRowHeight(aGridViewInfo, aGridRowsLoadInfo, gridRow);
+                aFinalRowList.Add(gridRow.RowHandle, visibleIndex1, gridRow.Level, rowHeight, gridRow.RowKey, gridRow.ForcedRow);
+                ++aGridRowsLoadInfo.ResultRowCount;
+                aGridRowsLoadInfo.ResultRowsHeight += rowHeight;
+                ++visibleIndex1;
+              }
             }
+          }
+          finally
+          {
+            if (!aGridRowsLoadInfo.UseMinRowHeight)
+              aGridViewInfo.GInfo.ReleaseGraphics();
           }
           return aFinalRowList;
         }
