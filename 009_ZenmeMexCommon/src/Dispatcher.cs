@@ -254,6 +254,9 @@ namespace ZenmeMex.Common
                     }
                 }
 
+                // The list is drained (or was empty), so the caller waiting on IsWorking may continue.
+                FIsWorking = true;
+
                 // Give a final chance to make sure any queue that just added to DispatcherList get a chance to process.
                 FParentDispatcher.ExecuteJobFromDispatcherQueue();
             }
@@ -2241,10 +2244,12 @@ namespace ZenmeMex.Common
             {
                 for (int i = 0; i <= DispatcherQueues.Count - 1; i++)
                 {
-                    // check if any need to abortreturn
-                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     int j = 0;
 
+                    lock (DispatcherQueues)
+                    {
+                    // check if any need to abortreturn
+                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     #region Process abort return  - done with the prebulk part
                     while (j < DispatcherQueues[i].ADispatcherWaitForReturn.Count)
                     {
@@ -2282,6 +2287,8 @@ namespace ZenmeMex.Common
                     } 
                     #endregion
 
+
+                    }
 
                     ADispatcher CommandAbortQueue = null;
                     List<ADispatcher> DispatcherAbortList = new List<ADispatcher>(0);
@@ -2383,9 +2390,11 @@ namespace ZenmeMex.Common
             {
                 for (int i = 0; i <= DispatcherQueues.Count - 1; i++)
                 {
+                    int j = 0;
+                    lock (DispatcherQueues)
+                    {
                     // check abortreturn request
                     CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
-                    int j = 0;
                     while (j < DispatcherQueues[i].ADispatcherWaitForReturn.Count)
                     {
                         // to add to abortreturn
@@ -2415,6 +2424,7 @@ namespace ZenmeMex.Common
                         {
                             j++;
                         }
+                    }
                     }
 
                     CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherQueue);
@@ -2509,8 +2519,10 @@ namespace ZenmeMex.Common
                 #region Process Dispatcher QUEUE (wait that have not been execute for the return and execute).
                 for (int i = 0; i <= DispatcherQueues.Count - 1; i++)
                 {
-                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     int j = 0;
+                    lock (DispatcherQueues)
+                    {
+                    CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherWaitForReturn);
                     while (j < DispatcherQueues[i].ADispatcherWaitForReturn.Count)
                     {
                         if (DispatcherQueues[i].ADispatcherWaitForReturn[j].Action != TActionInDispatcher.Executing && DispatcherQueues[i].ADispatcherWaitForReturn[j].Action != TActionInDispatcher.LinkUp)
@@ -2526,6 +2538,7 @@ namespace ZenmeMex.Common
                         { 
                             j++;
                         }
+                    }
                     }
                     CheckAbortRequest(aCommand, aMessage, DispatcherQueues[i].ADispatcherQueue);
 
