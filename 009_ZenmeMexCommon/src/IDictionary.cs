@@ -52,9 +52,14 @@ namespace ZenmeMex.Common
       set
       {
         // Swaps the item at this slot; Add throws if the new ID already sits at another index.
-        FIDToObj.Remove(FIndexToID[index]);
-        FIDToObj.Add(value.ID, value);
-        FIndexToID[index] = value.ID;
+        string id = value.ID;
+        if (id != FIndexToID[index])
+        {
+          FIDToObj.Add(id, value);
+          FIDToObj.Remove(FIndexToID[index]);
+        }
+        FIDToObj[id] = value;
+        FIndexToID[index] = id;
       }
     }
 		#endregion
