@@ -204,17 +204,9 @@ namespace ZenmeMex.Common
                             string lDestString = aDest.Document.Lines[diffSpan.DestIndex + i].Text;
                             TDiffList lSourceWordList = new TDiffList(lSourceString);
                             TDiffList lDestWordList = new TDiffList(lDestString);
-                            // The longer word list always goes first, so when the destination line
-                            // has more words the spans come back swapped: SourceIndex then indexes
-                            // lDestWordList and DestIndex indexes lSourceWordList.
-                            if (lSourceWordList.Count() < lDestWordList.Count())
-                            {
-                                diffEngine.ProcessDiff(lDestWordList, lSourceWordList, DiffEngineLevel.FastImperfect);
-                            }
-                            else
-                            {
-                                diffEngine.ProcessDiff(lSourceWordList, lDestWordList, DiffEngineLevel.FastImperfect);
-                            }
+                            // The source word list always goes first, so SourceIndex indexes
+                            // lSourceWordList and DestIndex indexes lDestWordList.
+                            diffEngine.ProcessDiff(lSourceWordList, lDestWordList, DiffEngineLevel.FastImperfect);
                            
                             ArrayList lWordDiffReport = diffEngine.DiffReport();
                             DiffResultSpan lNextDiffSpan = null;

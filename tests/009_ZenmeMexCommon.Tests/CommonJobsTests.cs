@@ -190,6 +190,25 @@ namespace ZenmeMex.Common.Tests
             }
         }
 
+        // ---- compared SQL ----
+
+        private static List<string> Highlighted(ActiproSoftware.SyntaxEditor.SyntaxEditor e)
+        {
+            return e.Document.SpanIndicatorLayers.SelectMany(l => l).Select(i => e.Document.Text.Substring(i.StartOffset, i.Length).Trim()).ToList();
+        }
+
+        [Fact]
+        public void ComparedSQLHighlightsTheChangedWordsOnBothSides()
+        {
+            var source = new ActiproSoftware.SyntaxEditor.SyntaxEditor();
+            var dest = new ActiproSoftware.SyntaxEditor.SyntaxEditor();
+            source.Document.Text = "SELECT ename FROM emp WHERE deptno = 10";
+            dest.Document.Text = "SELECT ename FROM emp WHERE sal > 2000 AND deptno = 20"; // the longer line
+            SQLHighlightUtils.HighlightSQLDiff(source, dest);
+            Assert.Contains("10", Highlighted(source));
+            Assert.Contains("20", Highlighted(dest));
+        }
+
         // ---- common popup menu ----
 
         // Mono's save dialog opens in the desktop folder and refuses to save while that folder is missing
