@@ -724,9 +724,13 @@ namespace ZenmeMex.Common
                 }
                 catch (Exception ex)
                 {
-                    // The default is applied to the layout object, not to the view. The view is
-                    // not updated from it here.
+                    // The default is applied to the layout object, and the view is then updated
+                    // from it.
                     bReturn = LoadLayoutFromResource(rm, aView.MultiversionLayout, aMultiversionLayoutFileName);
+                    if (bReturn)
+                    {
+                        aView.MultiversionLayout.UpdateViewFromLayout();
+                    }
                     // The original exception is logged after the default has been applied.
                     TBaseLogMessage.SendException(ZenmeMex.Common.Business.DebugLog.LogCategory.Common, ex);
                 }
@@ -734,6 +738,10 @@ namespace ZenmeMex.Common
             else
             {
                 bReturn = LoadLayoutFromResource(rm, aView.MultiversionLayout, aMultiversionLayoutFileName);
+                if (bReturn)
+                {
+                    aView.MultiversionLayout.UpdateViewFromLayout();
+                }
             }
 
             // Groups are expanded after either path, so a restored grouping is shown fully
@@ -2948,7 +2956,8 @@ namespace ZenmeMex.Common
             GridColumn col;
             // Nothing is changed when no source column has a sort entry.
             col = GetSortColumn(aSourceList, aSortList);
-            if (col != null)
+            int viewIndex = col != null ? GetViewColumnIndex(col, aView) : -1;
+            if (viewIndex >= 0)
             {
                 // Sorting changes are batched between BeginSort and EndSort.
                 aView.BeginSort();
@@ -2958,8 +2967,8 @@ namespace ZenmeMex.Common
                     // and EndSort make this re-sort once, and the finally makes sure EndSort runs
                     // even if Add throws.
                     aView.SortInfo.Clear();
-                    // The sort column comes from the saved list, not the view's own column object.
-                    aView.SortInfo.Add(col, col.SortOrder);
+                    // The view's own column of the same name is sorted, in the saved order.
+                    aView.SortInfo.Add(aView.Columns[viewIndex], col.SortOrder);
                 }
                 finally
                 {
