@@ -939,7 +939,10 @@ namespace ZenmeMex.Common
         {
             foreach (GridColumn item in aGridView.Columns)
             {
-                item.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+                if (item.ColumnType == typeof(DateTime) || item.ColumnType == typeof(DateTime?))
+                {
+                    item.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+                }
             }
         }
 
