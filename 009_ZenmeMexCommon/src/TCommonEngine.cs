@@ -121,6 +121,7 @@ namespace ZenmeMex.Common
         protected virtual void PRIVILIAUnloadEngine()
         {
             PRIVILIAHost.UnloadEngine(this.FEngineHandle);
+            this.FEngineHandle = IntPtr.Zero;
         }
 
         #endregion Private methods
