@@ -200,8 +200,7 @@ namespace ZenmeMex.Common
         {
             gv = null;
             object outValue;
-            // Entries are keyed by item and never removed, so the map holds every registered view
-            // for the life of the process.
+            // Entries are keyed by item and removed when their owner is disposed.
             if (e.Item != null && BIToOwner.TryGetValue(e.Item, out outValue))
             {
                 gv = outValue as T;
@@ -210,6 +209,12 @@ namespace ZenmeMex.Common
             {
                 gv = outValue as T;
             }
+        }
+
+        private static void RegisterOwner(BarItem aItem, System.ComponentModel.Component aOwner)
+        {
+            BIToOwner[aItem] = aOwner;
+            aOwner.Disposed += (s, ev) => BIToOwner.Remove(aItem);
         }
 
         #region Common
@@ -710,9 +715,9 @@ namespace ZenmeMex.Common
                     //can cut
                     if (biCut != null)
                     {
-                        // Cut and Delete follow Copy's state, so they assume the Copy item is also
-                        // in the menu. They are enabled only when text is selected.
-                        biCut.Enabled = biCopy.Enabled;
+                        // Cut and Delete follow the same selection test as Copy. They are enabled
+                        // only when text is selected.
+                        biCut.Enabled = EditorCanCopy(popupControl);
                     }
 
                     //can paste
@@ -726,7 +731,7 @@ namespace ZenmeMex.Common
                     //can delete
                     if (biDelete != null)
                     {
-                        biDelete.Enabled = biCopy.Enabled;
+                        biDelete.Enabled = EditorCanCopy(popupControl);
                     }
 
                     //can open
@@ -835,7 +840,7 @@ namespace ZenmeMex.Common
                 }
                 else if (aObject is ActiproSoftware.SyntaxEditor.SyntaxEditor)
                 {
-                    return (aObject as ActiproSoftware.SyntaxEditor.SyntaxEditor).SelectedView.GetCurrentWordText().Length > 0;
+                    return (aObject as ActiproSoftware.SyntaxEditor.SyntaxEditor).Document.Text.Length > 0;
                 }
                 else
                 {
@@ -1216,7 +1221,7 @@ namespace ZenmeMex.Common
                     {
                         // The owner map lets a menu item find its grid after CurrentView has been
                         // cleared, and TryLookupOwner resolves clicks through it.
-                        TCommonPopupActions.BIToOwner[bsiSaveAs] = aView;
+                        RegisterOwner(bsiSaveAs, aView);
                     }
                     biPrint = new DevExpress.XtraBars.BarButtonItem();
                     biPrint.Name = "biPrint";
@@ -1227,7 +1232,7 @@ namespace ZenmeMex.Common
                     biPrint.Glyph = rsPopupMenu.qso_print;
                     if (aView != null)
                     {
-                        TCommonPopupActions.BIToOwner[biPrint] = aView;
+                        RegisterOwner(biPrint, aView);
                     }
 
                     // aView is dereferenced here without the null checks used above, so this
@@ -1241,7 +1246,7 @@ namespace ZenmeMex.Common
                         aPopupMenu.AddItem(bsiGridFunctions).BeginGroup = true;
                         if (aView != null)
                         {
-                            TCommonPopupActions.BIToOwner[bsiGridFunctions] = aView;
+                            RegisterOwner(bsiGridFunctions, aView);
                         }
                     }
 
@@ -1733,6 +1738,7 @@ namespace ZenmeMex.Common
                 {
                     int temp = 0;
                     complete = true;
+                    left.Clear();
                     foreach (DevExpress.XtraGrid.Columns.GridColumn col in view.VisibleColumns)
                     {
                         if (view.Columns[col.AbsoluteIndex].RowIndex == i)
@@ -1749,8 +1755,8 @@ namespace ZenmeMex.Common
                             }
                         }
                     }
-                    // The list is never cleared between passes, so a column moved in an earlier
-                    // pass is moved down again in each later pass that still finds overflow.
+                    // The list is cleared at the start of each pass, so only columns that
+                    // overflow the current row are moved down.
                     foreach (int index in left)
                     {
                         view.Columns[index].RowIndex = view.Columns[index].RowIndex + 1;
@@ -1835,7 +1841,7 @@ namespace ZenmeMex.Common
                     CreateSaveAsSubItems();
                     if (aView != null)
                     {
-                        TCommonPopupActions.BIToOwner[bsiSaveAs] = aView;
+                        RegisterOwner(bsiSaveAs, aView);
                     }
 
                     biPrint = new DevExpress.XtraBars.BarButtonItem();
@@ -1847,7 +1853,7 @@ namespace ZenmeMex.Common
                     biPrint.Glyph = rsPopupMenu.qso_print;
                     if (aView != null)
                     {
-                        TCommonPopupActions.BIToOwner[biPrint] = aView;
+                        RegisterOwner(biPrint, aView);
                     }
 
                     // This needs a non-null tree list, just like the grid overload.
@@ -1860,7 +1866,7 @@ namespace ZenmeMex.Common
                         aPopupMenu.AddItem(bsiGridFunctions).BeginGroup = true;
                         if (aView != null)
                         {
-                            TCommonPopupActions.BIToOwner[bsiGridFunctions] = aView;
+                            RegisterOwner(bsiGridFunctions, aView);
                         }
                     }
                 }
