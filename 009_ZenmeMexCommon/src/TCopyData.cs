@@ -234,8 +234,9 @@ namespace ZenmeMex.Common
                 // Stop receiving heartbeat!!!
                 if (FEngineNotResponse)
                 {
-                    // FSyncPoint stays 1 and the timer stays stopped, so no more heartbeats are
-                    // sent after the engine is marked unresponsive.
+                    // FSyncPoint is set to -1 and the timer stays stopped, so no more heartbeats
+                    // are sent after the engine is marked unresponsive.
+                    FSyncPoint = -1;
                     return;
                 }
 
@@ -248,6 +249,7 @@ namespace ZenmeMex.Common
                 if ((result < 1) && (OnLostCommunication != null))
                 {
                     FEngineNotResponse = true;
+                    FSyncPoint = -1;
                     OnLostCommunication(ConstructHeartbeatXml(Handle, result));
                 }
                 else
@@ -287,9 +289,9 @@ namespace ZenmeMex.Common
                 if (FTimer != null)
                 {
                     FTimer.Stop();
-                    // This only succeeds from 0. If a tick left FSyncPoint at 1 after losing the
-                    // engine, this loop spins forever.
-                    while (Interlocked.CompareExchange(ref FSyncPoint, -1, 0) != 0)
+                    // This sets -1 from 0 and leaves an existing -1 as it is. It waits only while
+                    // a tick holds 1.
+                    while (Interlocked.CompareExchange(ref FSyncPoint, -1, 0) == 1)
                     {
                         Application.DoEvents();
                         Thread.Sleep(1);
