@@ -129,6 +129,16 @@ namespace ZenmeMex.Common
                     // once.
                     jump = true;
                 }
+                else if (aReader.NodeType == XmlNodeType.Text && first == true)
+                {
+                    NodeStr.Append(System.Security.SecurityElement.Escape(aReader.Value));
+                }
+                else if (aReader.NodeType == XmlNodeType.CDATA && first == true)
+                {
+                    NodeStr.Append("<![CDATA[");
+                    NodeStr.Append(aReader.Value);
+                    NodeStr.Append("]]>");
+                }
                 else if (aReader.NodeType == XmlNodeType.EndElement)
                 {
 
