@@ -176,6 +176,7 @@ namespace ZenmeMex.Common.TabComponent
                 // If loading the embedded font fails, the tab header falls back to the fonts set
                 // in the designer.
                 this.tabHeaderControl.Appearance.Options.UseFont = false;
+                this.tabHeaderControl.TabPages.Clear();
                 DebugLog.TLogMessage.SendLog(Business.DebugLog.LogCategory.Error, String.Format("Load Font Resources fail - {0}", aE.ToString()));
             }
 
@@ -649,8 +650,8 @@ namespace ZenmeMex.Common.TabComponent
             this.pictureBoxSearch.Image = imageCollection1.Images[C_ToadWorldImageIndex];
             this.buttonEditSearch.Properties.NullText = C_Search + rcCommon.ToadWorld;
             // The host may return a stored engine name. Any name not recognised below selects
-            // C_ToadWorld, and a blank result leaves the default placeholder without selecting any
-            // engine.
+            // C_ToadWorld, and a blank result keeps the default placeholder and selects
+            // C_ToadWorld.
             if (OnSearchEngineLoaded != null)
             {
                 SearchEngineChangedEventArgs _event_args = new SearchEngineChangedEventArgs(C_ToadWorld);
@@ -668,6 +669,8 @@ namespace ZenmeMex.Common.TabComponent
                     else
                         this.toolStripMenuItem_ToadWorld.PerformClick();
                 }
+                else
+                    FSelectEngineName = C_ToadWorld;
             }
             else
             {
@@ -744,6 +747,7 @@ namespace ZenmeMex.Common.TabComponent
                 this.buttonEditSearch.Properties.NullText = string.Format(rcCommon.HandleMenuSearch, C_ToadWorld);
                 img = imageCollection1.Images[C_ToadWorldImageIndex];
                 toolTip = sText;
+                FSelectEngineName = sName;
             }
 
             this.pictureBoxSearch.Image = img;
