@@ -528,9 +528,9 @@ namespace ZenmeMex.Common.TabComponent
 				// after a removed one shifts into iIndex and is not re-tested in that pass.
 				for (int iIndex = 0; iIndex < (tabHeaderControl.TabPages.Count - 1); iIndex++)
 				{
-					// Tag.Equals throws when a page has a null Tag, unlike GetTabPage(Object),
-					// which uses Object.Equals.
-					if (tabHeaderControl.TabPages[iIndex].Tag.Equals(targ.TagObject))
+					// Object.Equals tolerates a null Tag on either side, as in
+					// GetTabPage(Object).
+					if (Object.Equals(tabHeaderControl.TabPages[iIndex].Tag, targ.TagObject))
 						RemovePage(tabHeaderControl.TabPages[iIndex]);
 				}
 			}
@@ -608,7 +608,7 @@ namespace ZenmeMex.Common.TabComponent
 			{
 				// The first page whose Tag equals aTagObject is removed; duplicates beyond it
 				// stay.
-				if (tabHeaderControl.TabPages[iIndex].Tag.Equals(aTagObject))
+				if (Object.Equals(tabHeaderControl.TabPages[iIndex].Tag, aTagObject))
 				{
 					Result = RemovePage(tabHeaderControl.TabPages[iIndex]);
 					break;
@@ -730,7 +730,7 @@ namespace ZenmeMex.Common.TabComponent
 			int Result = -1;
 			for (int iIndex = 0; iIndex < (tabHeaderControl.TabPages.Count - 1); iIndex++)
 			{
-				if (tabHeaderControl.TabPages[iIndex].Tag.Equals(aTagObject))
+				if (Object.Equals(tabHeaderControl.TabPages[iIndex].Tag, aTagObject))
 				{
 					Result = iIndex;
 					break;
