@@ -267,7 +267,10 @@ namespace ZenmeMex.Common.TabComponent
       SessionName = String.Empty;
 
       EndEdtitor();
-      ResetNameEditorLocation();
+      if (tcThreePages.TabViewInfo.HeaderInfo.AllPages.Count > 0)
+      {
+        ResetNameEditorLocation();
+      }
     }
 
     private void BeginEditor()
