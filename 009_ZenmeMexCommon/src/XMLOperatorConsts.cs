@@ -13,7 +13,7 @@ namespace ZenmeMex.Common
         /// </summary>
         public const string DMMYyyy = "d/MM/yyyy";
 
-        public const string DMMYyyyHMmSs = "d/MM/yyyy h:mm:ss";
+        public const string DMMYyyyHMmSs = "d/MM/yyyy H:mm:ss";
 
         /// <summary>
         /// The fraction is separated by a colon rather than a dot, and it has three digits for
