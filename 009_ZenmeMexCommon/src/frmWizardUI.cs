@@ -657,7 +657,7 @@ namespace ZenmeMex.Common
             {
                 // AfterClickNextButton runs whether or not the page changed, and its return value
                 // is ignored.
-                if (this.BeforeClickNextButton() && FActivatedItemNumber < MenuItemCount)
+                if (this.BeforeClickNextButton() && FActivatedItemNumber < MenuItemCount - 1)
                     this.OnClickMenuItem(FActivatedItemNumber + 1);
 
                 this.AfterClickNextButton();
