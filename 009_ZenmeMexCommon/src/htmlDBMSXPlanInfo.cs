@@ -337,7 +337,7 @@ namespace ZenmeMex.Common
                     Font fontVar = CustomFontUtil.GetFont(CustomFontUserType.PlanXMLViewer_Normal, this);
                     Font fontFix = CustomFontUtil.GetFont(CustomFontUserType.PlanXMLViewer, this);
 
-                    ShowFormattedPlan(fontVar, fontFix);
+                    ShowFormattedPlan(fontFix, fontVar);
                 }
             }
         }
