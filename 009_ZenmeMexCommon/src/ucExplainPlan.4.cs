@@ -631,6 +631,7 @@ namespace ZenmeMex.Common
             if (!item.Checked)
             {
                 item.Checked = true;
+                EndUpdate();
                 return;
             }
             // Every view check item is cleared here, and only the clicked item is checked again

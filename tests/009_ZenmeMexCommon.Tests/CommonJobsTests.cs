@@ -74,6 +74,34 @@ namespace ZenmeMex.Common.Tests
         }
 
         [Fact]
+        public void ExplainPlanViewerRefreshesAfterItsCurrentViewIsClickedAgain()
+        {
+            var plan = new ucExplainPlan();
+            using (Form f = Host(plan))
+            {
+                plan.Init(TDatabaseType.Oracle);
+                // the host's message for a plan that has no steps
+                plan.OnCustomNoPlanMessage += t => string.IsNullOrEmpty(plan.ActualPlanXml) ? "Run the statement to get its plan." : null;
+                plan.ActualPlanXml = PlanXml;
+                plan.ShowActualPlan();
+                var noPlan = (Control)Field(plan, "panNoPlanMessage");
+                Assert.False(noPlan.Visible);
+
+                // the user clicks the view button that is already down: the view stays as it is
+                var tree = (DevExpress.XtraBars.BarCheckItem)Field(plan, "chkAsTreePlan");
+                Assert.True(tree.Checked);
+                tree.PerformClick();
+                Assert.True(tree.Checked);
+
+                // the next plan shown has no steps: its message replaces the old plan
+                plan.ActualPlanXml = string.Empty;
+                plan.ShowActualPlan();
+                Application.DoEvents();
+                Assert.True(noPlan.Visible);
+            }
+        }
+
+        [Fact]
         public void EmptyPlanXmlRule()
         {
             Assert.True(PlanImageArrayHelper.IsEmptyPlanXml("<Result><ExplainPlan></ExplainPlan></Result>"));
