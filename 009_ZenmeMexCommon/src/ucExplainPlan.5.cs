@@ -386,10 +386,11 @@ namespace ZenmeMex.Common
             // Dynamic sampling counts as used when the value is C_Yes or an integer of 0 or more.
             // A negative number or any other text means it was not used.
             bool lDynamicSamplingLevelUsed = ((DynamicSamplingCount == C_Yes || (int.TryParse(DynamicSamplingCount, out lDynamicSamplingLevel)) && lDynamicSamplingLevel >= 0));
-            // SQLPlanDirectivesCount must hold an integer string, because int.Parse throws
-            // otherwise. A count of 0 already counts as used, and only a negative value hides the
+            // SQL plan directives count as used only when SQLPlanDirectivesCount holds an integer
+            // above 0. A blank, non-numeric, zero or negative value hides the
             // note.
-            bool lSQLPlanDirectivesUsed = int.Parse(SQLPlanDirectivesCount) >= 0;
+            int lSQLPlanDirectivesCount = 0;
+            bool lSQLPlanDirectivesUsed = int.TryParse(SQLPlanDirectivesCount, out lSQLPlanDirectivesCount) && lSQLPlanDirectivesCount > 0;
             bool lCardinalityFeedbackUsed = IsUseCardinalityFeedback;
             bool lAdaptivePlanUsed = IsUseAdaptivePlan;
 
