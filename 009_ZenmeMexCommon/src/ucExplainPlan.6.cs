@@ -412,7 +412,7 @@ namespace ZenmeMex.Common
                         FActExecutionOtherWarning = aOtherWarning;
                         if (CurrentPlanType == planType)
                         {
-                            ToggleHasSecondaryPlanWarning(FActExecutionPlanOutdated, FHasBaselinedPlan || FActExecutionOtherWarning);
+                            ToggleHasSecondaryPlanWarning(FActExecutionPlanOutdated, FActExecutionHasPlanGuidePlan || FHasBaselinedPlan || FActExecutionOtherWarning);
                         }
                     }
                     break;
