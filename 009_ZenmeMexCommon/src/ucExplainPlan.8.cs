@@ -516,7 +516,7 @@ namespace ZenmeMex.Common
                 {
                     if (lPage.SourceFileName == string.Empty)
                     {
-                        lPage.SetSourcePath(value);
+                        lPage.SetSourcePath(FSourceLocation);
                     }
                 }
             }
