@@ -580,15 +580,31 @@ namespace ZenmeMex.Common
         private DevExpress.XtraTreeList.Nodes.TreeListNode FindNodeByObject(object aObject)
         {
             DevExpress.XtraTreeList.Nodes.TreeListNode node;
-            // This assumes node IDs run 0..Nodes.Count-1. Nodes.Count only counts root nodes, so a
-            // record held by a child node whose ID is at or beyond that count is never found, and
-            // null is returned.
+            // Every node is searched, root nodes and their children at any depth; null is
+            // returned when no node holds the record.
             for (int i = 0; i < trlInnerTree.Nodes.Count; i++)
             {
-                node = trlInnerTree.FindNodeByID(i);
-                if (trlInnerTree.GetDataRecordByNode(node) == aObject)
+                node = FindNodeInNodes(trlInnerTree.Nodes[i], aObject);
+                if (node != null)
                 {
                     return node;
+                }
+            }
+            return null;
+        }
+
+        private DevExpress.XtraTreeList.Nodes.TreeListNode FindNodeInNodes(DevExpress.XtraTreeList.Nodes.TreeListNode aNode, object aObject)
+        {
+            if (trlInnerTree.GetDataRecordByNode(aNode) == aObject)
+            {
+                return aNode;
+            }
+            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode child in aNode.Nodes)
+            {
+                DevExpress.XtraTreeList.Nodes.TreeListNode found = FindNodeInNodes(child, aObject);
+                if (found != null)
+                {
+                    return found;
                 }
             }
             return null;
