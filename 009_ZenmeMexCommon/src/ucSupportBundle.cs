@@ -504,7 +504,16 @@ namespace ZenmeMex.Common
                     string fileName = lSaveFileDialog.FileName;
                     // Opening and closing the stream checks that the chosen path can be written
                     // and leaves an empty file there before the slow bundle work starts.
-                    lSaveFileDialog.OpenFile().Close();
+                    try
+                    {
+                        lSaveFileDialog.OpenFile().Close();
+                    }
+                    catch (Exception ex)
+                    {
+                        TBaseLogMessage.SendException(LogCategory.SupportBundle, ex);
+                        ZenmeMex.MessageBox.ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+                        return;
+                    }
 
                     string lErrMsg = "";
                     // The panel closes only on success; on failure it stays open and shows the
