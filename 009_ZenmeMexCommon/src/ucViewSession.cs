@@ -1054,6 +1054,8 @@ namespace ZenmeMex.Common
                     // Reset disposes and regenerates every editor; items that were added earlier
                     // keep their PropertyChanged subscription.
                     TCommon.DisposeChildControls(flpSession);
+                    FVisibleItems.Clear();
+                    FIsVisibleItemsListChanged = true;
                     GenerateAllEditor();
                     break;
             }
@@ -1180,7 +1182,7 @@ namespace ZenmeMex.Common
         private void EditorBarManagerForMenu_QueryShowPopupMenu(object sender, QueryShowPopupMenuEventArgs e)
         {
             // The right-click target may be the inner label, whose parent is the editor, or the
-            // editor itself; any other control here would fail the cast.
+            // editor itself; any other control is ignored.
             if (e.Control.Parent != null)
             {
                 if (e.Control.Parent is InnerEdit)
@@ -1188,7 +1190,7 @@ namespace ZenmeMex.Common
                     InnerEdit LPopupEdit = (InnerEdit)e.Control.Parent;
                     FPopupingManuItem = LPopupEdit.Item;
                 }
-                else
+                else if (e.Control is InnerEdit)
                 {
                     InnerEdit LPopupEdit = (InnerEdit)e.Control;
                     FPopupingManuItem = LPopupEdit.Item;
