@@ -128,7 +128,7 @@ namespace ZenmeMex.Oracle.SQLab
         {
             // Compares the selected item's value with the stored one; a SelectedIndex of -1 throws
             // here, and SaveSetting catches it and returns the message.
-            FSettingChanged = (rdgCustomOptzBatchRun.Properties.Items[rdgCustomOptzBatchRun.SelectedIndex].Value.ToString() != TParaSQLab.Instance.BatchRunSettings.Value.ToString());
+            FSettingChanged = (rdgCustomOptzBatchRun.Properties.Items[rdgCustomOptzBatchRun.SelectedIndex].Value.ToString() != Convert.ToString(TParaSQLab.Instance.BatchRunSettings.Value));
             return FSettingChanged;
         }
         
