@@ -197,6 +197,11 @@ namespace ZenmeMex.Oracle.SQLab
 		/// </summary>
 		public static OptimizationGoalType GetOptGoal(string valueInReg)
 		{
+			if (OptimizationGoalValueList == null)
+			{
+				InitOptimizationGoalList();
+			}
+
 			foreach (KeyValuePair<OptimizationGoalType, string> pair in OptimizationGoalValueList)
 			{
 				if (pair.Value == valueInReg)
