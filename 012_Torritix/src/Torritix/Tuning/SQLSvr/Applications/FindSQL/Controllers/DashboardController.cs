@@ -313,7 +313,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                         // statistic was chosen.
                         if (currSelectedGoalStat != null && aStatUti.IsAverageStat(currSelectedGoalStat))
                         {
-                            ObservableCollection<RecommendPointItem> aPoints = aSet.DashboardSearchSummary.RecommendPointDict[aSummaryPage][currSelectedGoalStat.StatName];
+                            ObservableCollection<RecommendPointItem> aPoints = aSet.DashboardSearchSummary.RecommendPointDict[aSummaryPage].ContainsKey(currSelectedGoalStat.StatName)
+                                ? aSet.DashboardSearchSummary.RecommendPointDict[aSummaryPage][currSelectedGoalStat.StatName]
+                                : null;
                             RecommendPointItem recommendPointItem = null;
                             // Only the first recommendation point of a statistic is shown; an
                             // empty or null list adds no cell.
@@ -609,7 +611,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                 {
                     // The history is reduced to the current filter only when a history already
                     // exists; an empty history is left empty.
-                    if(CollectionUtils.HasElement(FCurrentSet.Set.DashBoardClassificationSummary.HistorySettings))
+                    if(FCurrentSet.Set.DashBoardClassificationSummary != null
+                        && CollectionUtils.HasElement(FCurrentSet.Set.DashBoardClassificationSummary.HistorySettings))
                     {
                         //clear historySetting list and only save the last filter condition
                         FCurrentSet.Set.DashBoardClassificationSummary.HistorySettings.Clear();
@@ -719,11 +722,13 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                                         // Chart options and classification summary replace the
                                         // current ones only when the engine actually returned
                                         // them, so an empty reply keeps the previous values.
-                                        if (CollectionUtils.HasElement(settings[0].SetChartOptionDictionary))
+                                        if (FCurrentSet.Set.ID == settings[0].ID
+                                            && CollectionUtils.HasElement(settings[0].SetChartOptionDictionary))
                                         {
                                             FCurrentSet.Set.SetChartOptionDictionary = settings[0].SetChartOptionDictionary;
                                         }
-                                        if (settings[0].DashBoardClassificationSummary != null)
+                                        if (FCurrentSet.Set.ID == settings[0].ID
+                                            && settings[0].DashBoardClassificationSummary != null)
                                         {
                                             FCurrentSet.Set.DashBoardClassificationSummary = settings[0].DashBoardClassificationSummary;
                                         }
