@@ -147,6 +147,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
         /// </summary>
         private void DoEngineRequestHandle(IWPFCommandData<FindSQLCommand> aCommandData, string[] aReturnMessage, TMessageType aType)
         {
+            if (FFindSQLConverterViewModel == null)
+                return;
             string lErrorString = string.Empty;
             // When HasError reports a failure, no reply text is parsed; the error is shown and the
             // dialog closed.
@@ -269,6 +271,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                 // and notifies the caller.
                 var lShellService = FContainer.GetExportedValue<IShellService>();
                 FShowMessageSerive.Value.ShowError(lShellService, lErrorString);
+                FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.ID, ZenmeMex.SQLSvr.Domain.FindSQL.Processing.FindSQL);
+                FContainer.GetExportedValue<FindSQLMainService>().ConcurrentRemove(FCurrentSet.Set.SourceConnectioonProfile, ZenmeMex.SQLSvr.Domain.FindSQL.Processing.Warehouse);
                 Shutdown();
                 if (OnClosed != null)
                     OnClosed();
