@@ -200,8 +200,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 
             LSets.Add(aLoadSet);
 
-            // The reply (FINDSQL_GET_WORKLOAD_SQL_TEXT Complete) writes the text into the
-            // statement that has focus at that moment, not necessarily the row that was clicked.
+            // The reply (FINDSQL_GET_WORKLOAD_SQL_TEXT Complete) writes the text into the grid
+            // statement with the returned ID.
             FEngineSvr.Value.ExecuteCommnad(Command);
         }
 
@@ -677,10 +677,11 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                                 break;
                             case TMessageType.Complete:
 
-                                var aSQL = FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL as BaseSQL;
-                                // Assumes the reply holds at least one statement and that a
-                                // statement still has focus.
-                                aSQL.SQLText = aSet.SQLs[0].SQLText;
+                                // Assumes the reply holds at least one statement. The text goes
+                                // to the grid statement with the same ID, if it is still there.
+                                var aSQL = FSQLListForGrid.FirstOrDefault(s => s.ID == aSet.SQLs[0].ID);
+                                if (aSQL != null)
+                                    aSQL.SQLText = aSet.SQLs[0].SQLText;
                                 break;
                         }
                         break;
