@@ -70,8 +70,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 
         /// <summary>
         /// Loads full SQL text for one row on demand. Nothing is requested when aData is null or
-        /// text is already present. The reply is applied in DoEngineRequestHandle to the focused
-        /// item.
+        /// text is already present. The reply is applied in DoEngineRequestHandle to the displayed
+        /// item with the returned ID.
         /// </summary>
         private void ViewQueryTextDetailCommandHandle(object aData)
         {
@@ -618,13 +618,13 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                             case TMessageType.Engine_Error:
                                 break;
                             case TMessageType.Content:
-                                // The text is written to whichever item has focus when the reply
-                                // arrives, not to the item that was requested. If focus moves to
-                                // another type meanwhile, the cast yields null.
-                                WorkloadSQL lWorkloadSQL = FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL as WorkloadSQL;
+                                // The text is written to the displayed statement whose ID was
+                                // returned, not to whichever item has focus. It is dropped when
+                                // no such statement is displayed any more.
+                                WorkloadSQL lWorkloadSQL = FCurrentDisplayBatchSQL == null ? null : FCurrentDisplayBatchSQL.SQLsList.FirstOrDefault(s => s.ID == lResultSet.SQLs[0].ID);
                                 // Only the first returned statement is used, because
                                 // ViewQueryTextDetailCommandHandle always requests exactly one ID.
-                                lWorkloadSQL.SQLText = lResultSet.SQLs[0].SQLText;
+                                if (lWorkloadSQL != null) lWorkloadSQL.SQLText = lResultSet.SQLs[0].SQLText;
                                 break;
                             case TMessageType.Complete:
                                 break;
@@ -640,8 +640,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                             case TMessageType.Engine_Error:
                                 break;
                             case TMessageType.Content:
-                                BatchSQL lBatchSQL = FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL as BatchSQL;
-                                lBatchSQL.SQLText = lResultSet.Batchs[0].SQLText;
+                                // The displayed batch is the one requested, whatever has focus.
+                                BatchSQL lBatchSQL = FCurrentDisplayBatchSQL;
+                                if (lBatchSQL != null && lBatchSQL.ID == lResultSet.Batchs[0].ID) lBatchSQL.SQLText = lResultSet.Batchs[0].SQLText;
                                 break;
                             case TMessageType.Complete:
                                 break;
@@ -656,8 +657,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                             case TMessageType.Engine_Error:
                                 break;
                             case TMessageType.Content:
-                                DBObject lObjectSQL = FSQLListViewModel.Value.BaseSQLSelectionService.FocusBaseSQL as DBObject;
-                                lObjectSQL.SQLText = lResultSet.DBObjs[0].SQLText;
+                                DBObject lObjectSQL = FCurrentDisplayBatchSQL as DBObject;
+                                if (lObjectSQL != null && lObjectSQL.ID == lResultSet.DBObjs[0].ID) lObjectSQL.SQLText = lResultSet.DBObjs[0].SQLText;
                                 break;
                             case TMessageType.Complete:
                                 break;
@@ -820,6 +821,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             //Save Old statue
             var lOldSummaryPage = FCurrentSummaryPage;
             var lOldDetailType = FCurrentDetailType;
+            FCurrentDisplayBatchSQL = null;
 
             switch (aType)
             {
