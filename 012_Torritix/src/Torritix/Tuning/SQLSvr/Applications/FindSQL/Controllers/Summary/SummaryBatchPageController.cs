@@ -60,8 +60,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
                 aAppendSet.SQLs.AddRange(aBatchSQL.SQLsList);
                 aAppendSet.Batchs.Add(aBatchSQL);
 
-                // Cleared only when the engine reports Success; Error or Warning messages leave
-                // the flag as it is.
+                // Cleared when the engine reports Success or replies with an error; Error or
+                // Warning messages leave the flag as it is.
                 FSQLListViewModel.Value.IsLoading = true;
                 FindSQLCommandStructure aCommand = new FindSQLCommandStructure()
                 {
@@ -93,9 +93,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
                 {
                     case FindSQLCommand.LoadSQLListDetail:
                         // Statement details are applied only while the detail page is showing;
-                        // otherwise every message, including Success, is skipped and IsLoading
-                        // stays set.
-                        if (this.FSummaryPageService.Value.IsDetailPage)
+                        // otherwise only Complete is handled, so loading still ends.
+                        if (this.FSummaryPageService.Value.IsDetailPage || aType == TMessageType.Complete)
                         {
                             for (int i = 0; i < aReturnMessage.Length; i++)
                             {
@@ -107,8 +106,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
             }
             else
             {
-                // An error reply shows the message text and nothing else; the loading flag and
-                // progress are not reset here.
+                // An error reply shows the message text and ends the loading flag and progress.
+                FSQLListViewModel.Value.IsLoading = false;
+                if (aCommand.CommandProgress != null)
+                    aCommand.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(aCommand.Command));
                 IShowMessageService aShowService = this.FContainer.GetExportedValue<IShowMessageService>();
                 aShowService.ShowError(null, aErrorMsg);
             }
@@ -357,9 +358,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
         protected override void OnCurrentSetChanged()
         {
             base.OnCurrentSetChanged();
-            // The layout file is chosen by the set's source type before CurrentSet is checked for
-            // null below, so this line needs a current set.
-            this.FSQLListViewModel.Value.CustomLayoutName = (string)SQLListViewModel.LayoutFiles[this.CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_Summary_Batch];
+            // The layout file is chosen by the set's source type when there is a current set.
+            if (this.CurrentSet != null)
+                this.FSQLListViewModel.Value.CustomLayoutName = (string)SQLListViewModel.LayoutFiles[this.CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_Summary_Batch];
 
             // SQL Trace workloads have their own help topic; every other source type shares the
             // general one.
