@@ -61,7 +61,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
                 tSet.ID = CurrentSet.Set.ID;
                 tSet.SQLs.AddRange(tFocusDBObj.SQLsList);
                 tSet.DBObjs.Add(tFocusDBObj);
-                // Cleared again when the engine sends FINISHED.
+                // Cleared again when the engine sends FINISHED or an error.
                 FSQLListViewModel.Value.IsLoading = true;
                 // The progress key includes the object ID, so expanding several objects at once
                 // keeps a separate marquee for each.
@@ -97,8 +97,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
                 if (tCommand == FindSQLCommand.LoadDetailDBObjList)
                 {
                     // Detail replies are applied only while the detail page is showing; otherwise
-                    // they are ignored.
-                    if (FSummaryPageService.Value.IsDetailPage == true)
+                    // only Complete is handled, so loading still ends.
+                    if (FSummaryPageService.Value.IsDetailPage == true || aType == TMessageType.Complete)
                     {
                         for (int i = 0; i < aReturnMessage.Length; i++)
                         {
@@ -111,8 +111,12 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
             else
             {
                 //there is an error when doing the work
+                // The loading flag and progress end here too.
+                FSQLListViewModel.Value.IsLoading = false;
+                if (tRealCommandData.CommandProgress != null)
+                    tRealCommandData.CommandProgress.SendCompletedProgress(ProgressConstants.GetOperationMessage_Completed(tRealCommandData.Command));
                 var tShowMessageService = FContainer.GetExportedValue<IShowMessageService>();
-                // Errors reported by the engine are shown to the user and nothing is updated.
+                // Errors reported by the engine are shown to the user and no statement is updated.
                 tShowMessageService.ShowError(null, sShowMsg);
             }
         }
@@ -377,7 +381,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
             base.OnCurrentSetChanged();
             // The layout file depends on the set's source type, so it is chosen again on every set
             // change, after the base update.
-            FSQLListViewModel.Value.CustomLayoutName = SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_Summary_Object];
+            if (CurrentSet != null)
+            {
+                FSQLListViewModel.Value.CustomLayoutName = SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_Summary_Object];
+            }
 
             // SQL Trace sources have their own help topic; every other source type uses the
             // generic one.
