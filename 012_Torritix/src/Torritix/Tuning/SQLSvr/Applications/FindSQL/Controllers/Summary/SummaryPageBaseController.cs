@@ -2007,8 +2007,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
         }
 
         /// <summary>
-        /// Requests detail only for top items that have not been loaded. TopN must not exceed
-        /// CollectedAllSQLList.Count, or the indexer throws. The argument is not used.
+        /// Requests detail only for top items that have not been loaded. A TopN larger than
+        /// CollectedAllSQLList.Count is limited to the collected items. The argument is not used.
         /// </summary>
         private void SendCommandLoadSetObjList(bool aBeforeSendCmdSorted)
         {
@@ -2017,7 +2017,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
                 Set lLoadSet = new Set();
                 lLoadSet.ID = CurrentSet.Set.ID;
                 bool lHasSQLToLoad = false;
-                for (int i = 0; i < FSummaryPageService.Value.PageMetadata.TopN; i++)
+                for (int i = 0; i < FSummaryPageService.Value.PageMetadata.TopN && i < FChartAllViewModel.Value.CollectedAllSQLList.Count; i++)
                 {
                     BaseSQL lSQL = FChartAllViewModel.Value.CollectedAllSQLList[i];
                     if (!IsLoadDetailBefore(lSQL))
@@ -2602,7 +2602,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
         /// </summary>
         private void CalculateAllCollectedStatPercentageInServer()
         {
-            if (CurrentSet == null)
+            if (CurrentSet == null || FSummaryPageService.Value.AggregationMode == null
+                || CurrentSet.Set.ServerStatsDictionary == null
+                || !CurrentSet.Set.ServerStatsDictionary.ContainsKey(FSummaryPageService.Value.AggregationMode.StatName))
             {
                 return;
             }
