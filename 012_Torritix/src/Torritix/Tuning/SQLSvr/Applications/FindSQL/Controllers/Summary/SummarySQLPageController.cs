@@ -295,7 +295,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
             base.OnCurrentSetChanged();
             // The list layout file depends on the set's source type, so it is reassigned on every
             // set change.
-            this.FSQLListViewModel.Value.CustomLayoutName = (string)SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_Summary_SQL];
+            if (this.CurrentSet != null)
+            {
+                this.FSQLListViewModel.Value.CustomLayoutName = (string)SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.ResourcesConsumption_Summary_SQL];
+            }
             // SQL Trace sources get their own help topic on both the page and the list.
             if (this.CurrentSet != null && this.CurrentSet.SSourceType == SourceType.SQLProfiler)
             {
