@@ -11,7 +11,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
     public class GroupDataModel : DataModel, IDeletableBreadcrumbInfo {
         #region Const
         private const string C_Prop_Group = "Group";
-        private const string C_Prop_ServerName = "GroupName";
+        private const string C_Prop_ServerName = "ServerName";
         private const string C_Prop_ProfileName = "ProfileName";
         private const string C_Prop_DisplayProfileName = "DisplayProfileName";
         private const string C_Prop_LoginDatabase = "LoginDatabase";
@@ -80,7 +80,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
 
         /// <summary>
         /// The change notice is raised under the name held in C_Prop_ServerName, which is
-        /// "GroupName", not "ServerName", so a binding to ServerName does not hear it.
+        /// "ServerName", so a binding to ServerName hears it.
         /// </summary>
         public string ServerName {
             get { return FGroup.ServerName; }
@@ -154,11 +154,10 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
         }
 
         /// <summary>
-        /// The hash is per instance, so two models that are Equals will usually hash differently;
-        /// hashed collections will not treat them as the same key.
+        /// The hash comes from the wrapped group, so equal models land in the same hash bucket.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return FGroup != null ? FGroup.GetHashCode() : 0;
         }
 
         #region IBreadcrumbInfo Interface
