@@ -192,7 +192,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
         {
             bool lIsAllow = false;
 
-            if (aSetDM.Set!=null && aSetDM.Set.State == SetState.Cancelled ||((aSetDM.Set!=null && aSetDM.Set.SQLCounters==null)||(aSetDM.Set.SQLCounters.ALL<= 0)))
+            if (aSetDM.Set==null || aSetDM.Set.State == SetState.Cancelled ||((aSetDM.Set.SQLCounters==null)||(aSetDM.Set.SQLCounters.ALL<= 0)))
             {
                var lShellService=aContainer.GetExportedValue<IShellService>();
 
