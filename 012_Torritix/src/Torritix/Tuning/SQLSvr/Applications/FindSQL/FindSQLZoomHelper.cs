@@ -84,12 +84,16 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                 }
             }
             MaxLevel = FCurrentZoomLevelList.Count - 1;
-            // -1 means keep the current level. Any other value not in the list makes IndexOf
-            // return -1 and leaves CurrentLevel out of range.
+            if (CurrentLevel > MaxLevel)
+            {
+                CurrentLevel = MaxLevel;
+            }
+            // -1 means keep the current level, limited to MaxLevel. Any other value not in the
+            // list makes IndexOf return -1, and level 0 is used instead.
             if (aCurrentDisplayNum != -1)
             {
                 //if current display number is fixed. 
-                CurrentLevel = FCurrentZoomLevelList.IndexOf(aCurrentDisplayNum);
+                CurrentLevel = Math.Max(C_MinLevel, FCurrentZoomLevelList.IndexOf(aCurrentDisplayNum));
             }
         }
 
