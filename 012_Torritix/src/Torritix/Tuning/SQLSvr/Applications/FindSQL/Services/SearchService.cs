@@ -451,9 +451,9 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.Services
                                         if (obj.SetAction == FSUIAction.Delete)
                                         {
                                             aCommandData.SendBackData = obj;
-                                            // As in SaveSearch, the server is taken from the first
-                                            // search in the reply.
-                                            var server = FServers.GroupLookupByConnectionProfile(rtnSet[0].SourceConnectioonProfile);
+                                            // The server is taken from each deleted search's own
+                                            // connection profile.
+                                            var server = FServers.GroupLookupByConnectionProfile(obj.SourceConnectioonProfile);
                                             server.LoadedInfo.RemoveSearch(obj);
                                         }
                                     }
