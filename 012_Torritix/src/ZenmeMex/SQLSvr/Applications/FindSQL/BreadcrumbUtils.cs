@@ -38,7 +38,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                 {
                     SimpleBreadcrumbItem sbx = (SimpleBreadcrumbItem)x;
                     SimpleBreadcrumbItem sby = (SimpleBreadcrumbItem)y;
-                    if (!string.IsNullOrEmpty(sbx.ID) || string.IsNullOrEmpty(sby.ID))// if search, beside Instanqce Total, it will not be null
+                    if (!string.IsNullOrEmpty(sbx.ID) || !string.IsNullOrEmpty(sby.ID))// if search, beside Instanqce Total, it will not be null
                     {
                         int sx = -99999;
                         int sy = -99999;
