@@ -815,6 +815,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers {
                         switch (this.FSQLDetailDataModel.SQLType) {
                         case SQLDetailType.SQLInBatch:
                         case SQLDetailType.SQLInObject:
+                        case SQLDetailType.SQL:
                             this.FExplainPlanViewModel.Value.Xml = updateSQL.ParsedExplainPlan;
                             this.FExplainPlanViewModel.Value.ExecutionPlanXML = updateSQL.XMLPlan;
                             this.FSQLTextEditorViewModel.Value.SQLText = updateSQL.SQLText;
