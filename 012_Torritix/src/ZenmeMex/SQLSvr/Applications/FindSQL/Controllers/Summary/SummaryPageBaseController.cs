@@ -958,6 +958,11 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
                     }
                 }
 
+                if (sQLInfoDBsInSelectSQL.Count == 0)
+                {
+                    return;
+                }
+
                 var defaultDBName = CurrentSet.Set.SourceDatabase;
                 // With more than one database the user picks one. The set's source database is
                 // preselected when it is among them; otherwise the first database is preselected.
@@ -1342,9 +1347,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
                 aSet.ID = CurrentSet.Set.ID;
                 var aNeedSaveSet = false;
 
-                // Walks the first TopN rows of CollectedAllSQLList, which must hold at least TopN
-                // entries. Rows already in FWorkLoadObjDetailInfos are skipped.
-                for (var i = 0; i < FSummaryPageService.Value.PageMetadata.TopN; i++)
+                // Walks the first TopN rows of CollectedAllSQLList, or all of them when fewer
+                // were collected. Rows already in FWorkLoadObjDetailInfos are skipped.
+                var rowCount = Math.Min(FSummaryPageService.Value.PageMetadata.TopN, this.FChartAllViewModel.Value.CollectedAllSQLList.Count);
+                for (var i = 0; i < rowCount; i++)
                 {
                     var aRowData = this.FChartAllViewModel.Value.CollectedAllSQLList[i];
                     if (!this.IsLoadDetailBefore(aRowData))
@@ -1924,7 +1930,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
         /// </summary>
         private void CalculateAllCollectedStatPercentageInServer()
         {
-            if (CurrentSet == null)
+            if (CurrentSet == null || FSummaryPageService.Value.AggregationMode == null
+                || CurrentSet.Set.ServerStatsDictionary == null
+                || !CurrentSet.Set.ServerStatsDictionary.ContainsKey(FSummaryPageService.Value.AggregationMode.StatName))
             {
                 return;
             }
