@@ -376,9 +376,12 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
         {
             base.OnCurrentSetChanged();
 
-            // Indexes by CurrentSet before the null check below, so a null CurrentSet throws here
-            // rather than falling through to the default help topic.
-            FSQLListViewModel.Value.CustomLayoutName = (string)SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.SummarySQLPage];
+            // The layout is chosen from CurrentSet only when one is loaded; a null CurrentSet
+            // falls through to the default help topic.
+            if( CurrentSet != null )
+            {
+                FSQLListViewModel.Value.CustomLayoutName = (string)SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.SummarySQLPage];
+            }
             // Trace-file searches get their own help topic; every other source type uses the
             // general one.
             if( CurrentSet != null
