@@ -174,7 +174,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 		/// <returns>The hashcode of the object</returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return FItem != null ? FItem.GetHashCode() : base.GetHashCode();
 		}
 
 		/// <summary>
