@@ -20,10 +20,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
 
         private const string C_Prop_Group = "Group";
         /// <summary>
-        /// The notification name is "GroupName" although the property is ServerName, so bindings on
-        /// ServerName are not told of changes from this key.
+        /// The notification name matches the ServerName property, so bindings on ServerName are
+        /// told of changes from this key.
         /// </summary>
-        private const string C_Prop_ServerName = "GroupName";
+        private const string C_Prop_ServerName = "ServerName";
         private const string C_Prop_ProfileName = "ProfileName";
         private const string C_Prop_DisplayProfileName = "DisplayProfileName";
         private const string C_Prop_LoginDatabase = "LoginDatabase";
@@ -179,11 +179,11 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels
         }
 
         /// <summary>
-        /// The hash stays per instance, so equal models can land in different hash buckets.
+        /// The hash comes from the wrapped group, so equal models land in the same hash bucket.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return FGroup != null ? FGroup.GetHashCode() : 0;
         }
 
 
