@@ -243,9 +243,8 @@ using ZenmeMex.Common.Applications.Interfaces;
                 if (FSet.SQLs != value)
                 {
                     FSet.SQLs = value;
-                    // The notification name is "WorkLoadSQL", not "SQLs", so bindings on the SQLs
-                    // property are not refreshed by this key.
-                    RaisePropertyChanged(C_Prop_SQLWorkLoad);
+                    // Notifies under the SQLs property name so bindings on it are refreshed.
+                    RaisePropertyChanged("SQLs");
 
                 }
             }
