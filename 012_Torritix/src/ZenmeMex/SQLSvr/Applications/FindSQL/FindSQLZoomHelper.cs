@@ -79,9 +79,10 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
             }
 
             MaxLevel = FCurrentZoomLevelList.Count - 1;
-            // If aCurrentDisplayNum is not in the list, IndexOf returns -1 and CurrentLevel is -1;
-            // CanZoomIn is then false while the list is indexed with that level.
-            CurrentLevel = FCurrentZoomLevelList.IndexOf(aCurrentDisplayNum);
+            // If aCurrentDisplayNum is not in the list, IndexOf returns -1 and CurrentLevel falls
+            // back to the min level, so the list is never indexed with -1.
+            Int32 IIndex = FCurrentZoomLevelList.IndexOf(aCurrentDisplayNum);
+            CurrentLevel = IIndex >= 0 ? IIndex : C_MinLevel;
 
             FInitialized = true;
         }
