@@ -125,6 +125,8 @@ public class BindVariables
                         }
                         else if (tmpXMLReader.Name == NODE_VALLUE)
                             FValue = TBaseXMLOperator.readNodeValue(tmpXMLReader);
+                        else if (tmpXMLReader.Name == NODE_OWNER)
+                            Fowner = TBaseXMLOperator.readNodeValue(tmpXMLReader);
                     }
                 } while (tmpXMLReader.Read());
             }
@@ -340,23 +342,23 @@ public class BindVariables
 
     /// <summary>
     /// Throws InvalidCastException for a non-BindVariables argument and NullReferenceException for
-    /// null. Value is compared with object ==, which is reference equality, so two boxed equal
-    /// values compare unequal. Owner is not compared.
+    /// null. Value is compared with object.Equals, so two equal values held in separate objects
+    /// compare equal. Owner is not compared.
     /// </summary>
     public override bool Equals(object obj)
     {
         var bind = (BindVariables)obj;
-        return Id == bind.Id && Name == bind.Name && Value == bind.Value &&
+        return Id == bind.Id && Name == bind.Name && object.Equals(Value, bind.Value) &&
                DataType == bind.DataType && IsNull == bind.IsNull;
     }
 
     /// <summary>
-    /// Falls back to identity hashing, so objects that Equals treats as equal can still hash
-    /// differently.
+    /// Hashes the same fields that Equals compares, so objects that Equals treats as equal hash
+    /// the same.
     /// </summary>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return new { Id, Name, Value, DataType, IsNull }.GetHashCode();
     }
 
     /// <summary>
