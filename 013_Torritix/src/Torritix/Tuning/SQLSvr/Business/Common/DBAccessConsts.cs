@@ -107,8 +107,8 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
 		/// Filter template: {0} is a column that must not be null and {1} is a flag column that
 		/// must equal 1.
 		/// </summary>
-		public const string INDSTAT_FILTER_STR = "{0} <> null and {1} = 1";
-		public const string INDCONFIG_FILTER_STR = "{0} <> null";
+		public const string INDSTAT_FILTER_STR = "{0} is not null and {1} = 1";
+		public const string INDCONFIG_FILTER_STR = "{0} is not null";
 		/// <summary>
 		/// Sort template: {0} is a column and {1} the direction, giving a sort expression such as
 		/// "Rows DESC".
