@@ -39,23 +39,27 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.Integration {
                                     {
                                         using (XmlReader vXmlReaderQP = XmlReader.Create(r))
                                         {
+                                            bool vAdvanced;
                                             do
                                             {
+                                                vAdvanced = false;
                                                 vXmlReaderQP.MoveToContent();
                                                 if (vXmlReaderQP.NodeType == XmlNodeType.Element)
                                                 {
                                                     if (vXmlReaderQP.Name == "Binds") {
                                                         binds = vXmlReaderQP.ReadOuterXml();
+                                                        vAdvanced = true;
                                                     }
 
                                                     if (vXmlReaderQP.Name == "Sqls")
                                                     {
                                                         sqls = vXmlReaderQP.ReadOuterXml();
+                                                        vAdvanced = true;
                                                     }
                                                 }
 
                                             }
-                                            while (vXmlReaderQP.Read());
+                                            while (vAdvanced ? !vXmlReaderQP.EOF : vXmlReaderQP.Read());
                                         }
                                     }
                                 }
