@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 using System.Xml;
 using System.IO;
@@ -119,10 +120,17 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification
                                 string lStr = aXmlReader.Name;
                                 switch (lStr)
                                 {
-                                    // decimal.TryParse uses the current culture, and a failure
+                                    // The size is parsed with the invariant culture, then the
+                                    // current culture, and a failure
                                     // sets FSize to 0, not -1, so the rule then shows 0 and is
                                     // invalid.
-                                    case cSize: decimal.TryParse(TBaseXMLOperator.readNodeValue(aXmlReader), out FSize); break;
+                                    case cSize:
+                                        {
+                                            string lSize = TBaseXMLOperator.readNodeValue(aXmlReader);
+                                            if (!decimal.TryParse(lSize, NumberStyles.Float, CultureInfo.InvariantCulture, out FSize))
+                                                decimal.TryParse(lSize, out FSize);
+                                        }
+                                        break;
                                     case cOperation: this.FOperation = TBaseXMLOperator.readNodeValue(aXmlReader); break;
                                     default: break;
                                 }
@@ -153,9 +161,9 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification
                 aXmlWriter.WriteStartDocument();
 
                 this.WriteRuleNameNode(aXmlWriter);
-                // The size is written with the current culture and tagged with the cMB unit;
-                // LoadFromXml parses it back with the current culture.
-                WriteSizeNode(aXmlWriter, this.FSize.ToString(), cMB);
+                // The size is written with the invariant culture and tagged with the cMB unit;
+                // LoadFromXml parses it back with the invariant culture.
+                WriteSizeNode(aXmlWriter, this.FSize.ToString(CultureInfo.InvariantCulture), cMB);
                 TBaseXMLOperator.WriteNode(aXmlWriter, cOperation, this.FOperation);
 
                 this.WriteExcludingNode(aXmlWriter);
