@@ -4,6 +4,7 @@ using System.Xml;
 using System.Text;
 using Torritix.Tuning.Common.Foundation;
 using System.Resources;
+using System.Globalization;
 
 namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification {
   internal class TSCR004 : TSCRule {
@@ -101,7 +102,9 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification {
           case cSize:
             // On a value that fails to parse, TryParse leaves FSize at zero, not -1, so the rule
             // shows a size of 0 and IsValid is false.
-            decimal.TryParse(TBaseXMLOperator.readNodeValue(aReader), out FSize);
+            var sizeText = TBaseXMLOperator.readNodeValue(aReader);
+            if (!decimal.TryParse(sizeText, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out FSize))
+              decimal.TryParse(sizeText, out FSize);
             break;
           case cOperation:
             FOperation = TBaseXMLOperator.readNodeValue(aReader);
@@ -124,7 +127,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification {
         // Element order is operation, size, then exclusions; LoadFromXml matches by name, so the
         // order only matters for readers of the raw XML.
         TBaseXMLOperator.WriteNode(xmlw, cOperation, FOperation, false);
-        TBaseXMLOperator.WriteNode(xmlw, cSize, FSize.ToString(), false);
+        TBaseXMLOperator.WriteNode(xmlw, cSize, FSize.ToString(CultureInfo.InvariantCulture), false);
         WriteExcludingNode(xmlw);
         xmlw.WriteEndDocument();
         xmlw.Close();
