@@ -97,6 +97,17 @@ public class BusinessCommonTests
     }
 
     [Fact]
+    public void Dropping_a_virtual_index_quotes_its_names_inside_the_dynamic_SQL()
+    {
+        SQLLib sql = HelperOn(DBVersions.SQL2005).SQLText;
+        // DropVirtualIndex brackets each name; a quote is doubled inside the N'...' batch.
+        string drop = sql.DropVirtualIndexSQL(TDBAccessHelper.BracketString("Sales"), TDBAccessHelper.BracketString("dbo"),
+            TDBAccessHelper.BracketString("Orders"), TDBAccessHelper.BracketString("ix_O'Neil"));
+        Assert.StartsWith("EXEC sp_executesql N'use [Sales]", drop);
+        Assert.EndsWith("drop index [dbo].[Orders].[ix_O''Neil]'", drop);
+    }
+
+    [Fact]
     public void The_login_database_is_read_from_the_profile_string()
     {
         string withDb = TConnectionManager.BuildConnectProfileString(new ConnectionProfile { LoginName = "sa", ServerName = "srv", ConnectToDatabase = "Sales", AuthMode = SQLSvrAuthMode.SQLAuth });

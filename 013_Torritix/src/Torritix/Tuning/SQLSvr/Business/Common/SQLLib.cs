@@ -238,7 +238,7 @@ and idx.is_hypothetical = 1";
         {
             string tSQL = @"EXEC sp_executesql N'use {0}
 drop index {1}.{2}.{3}'";
-            return String.Format(tSQL, aDBName, aSchemaName, aTableName, aIndex);
+            return String.Format(tSQL, TDBAccessHelper.QuotationString(aDBName), TDBAccessHelper.QuotationString(aSchemaName), TDBAccessHelper.QuotationString(aTableName), TDBAccessHelper.QuotationString(aIndex));
         }
 
         public virtual string CheckForVirtualIndex(string aDBName, string aSchemaName, string aTableName, string aIndex)
