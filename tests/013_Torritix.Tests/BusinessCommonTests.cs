@@ -108,6 +108,15 @@ public class BusinessCommonTests
     }
 
     [Fact]
+    public void Index_columns_are_read_from_the_named_database_and_schema()
+    {
+        // What GeTalbeColumnsOfIndex sends: the table @a, the schema @b, the database as given.
+        string columns = HelperOn(DBVersions.SQL2005).SQLText.GetIndexColumnsInfoOfAnTable("Sales", "dbo", "Orders");
+        Assert.Contains("FROM [Sales].sys.indexes", columns);
+        Assert.Contains("s.name = @b", columns);
+    }
+
+    [Fact]
     public void The_login_database_is_read_from_the_profile_string()
     {
         string withDb = TConnectionManager.BuildConnectProfileString(new ConnectionProfile { LoginName = "sa", ServerName = "srv", ConnectToDatabase = "Sales", AuthMode = SQLSvrAuthMode.SQLAuth });

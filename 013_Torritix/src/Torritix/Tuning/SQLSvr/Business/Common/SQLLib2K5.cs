@@ -185,14 +185,14 @@ namespace ZenmeMex.SQLSvr.Business.Common
         public override string GetIndexColumnsInfoOfAnTable(string aDBName, string aSchema, string aTableName)
         {
             string sqlstr =
-                "SELECT sys.columns.name AS colname, sys.indexes.name AS indexname, sys.index_columns.index_column_id\n" +
-                "FROM sys.indexes\n" +
-                "INNER JOIN sys.index_columns On(sys.index_columns.index_id = sys.indexes.index_id AND sys.indexes.name IS NOT NULL)\n" +
-                "INNER JOIN sys.columns  on(sys.columns.column_id = sys.index_columns.column_id)\n" +
-                "WHERE sys.columns.object_id IN (select object_id from sys.tables where name = @a)\n" +
-                "AND sys.index_columns.object_id IN (select object_id from sys.tables where name = @a)\n" +
-                "AND sys.indexes.object_id IN (select object_id from sys.tables where name = @a)\n";
-            return string.Format(sqlstr, aTableName);
+                "SELECT c.name AS colname, i.name AS indexname, ic.index_column_id\n" +
+                "FROM {0}.sys.indexes AS i\n" +
+                "INNER JOIN {0}.sys.index_columns AS ic On(ic.object_id = i.object_id AND ic.index_id = i.index_id AND i.name IS NOT NULL)\n" +
+                "INNER JOIN {0}.sys.columns AS c on(c.object_id = ic.object_id AND c.column_id = ic.column_id)\n" +
+                "WHERE i.object_id IN (select t.object_id from {0}.sys.tables AS t\n" +
+                "INNER JOIN {0}.sys.schemas AS s ON s.schema_id = t.schema_id\n" +
+                "where t.name = @a AND s.name = @b)\n";
+            return string.Format(sqlstr, TDBAccessHelper.BracketString(aDBName));
         }
 
         //Get specified Index by given index name.
