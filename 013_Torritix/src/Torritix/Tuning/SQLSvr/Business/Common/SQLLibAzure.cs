@@ -191,7 +191,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         }
         public override string GetQuestPARepositorySQL(string aColumnName, string aDBName)
         {
-            return "SELECT DISTINCT {0} FROM QUEST_INSTANCE_DIM ORDER BY 1";
+            return String.Format("SELECT DISTINCT {0} FROM QUEST_INSTANCE_DIM ORDER BY 1", aColumnName);
         }
         public override string GetQuestPARepositorySQLUserList(String aDBName)
         {
