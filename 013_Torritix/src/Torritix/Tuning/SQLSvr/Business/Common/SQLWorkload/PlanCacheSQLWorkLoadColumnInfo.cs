@@ -181,7 +181,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLWorkload
             aInputColumnInfoAction(new SQLWorkLoadColumnDefinition(C_ColumnName_dbid, false));
 
             // No type is given, so the column defaults to string; only the counters and times
-            // below declare int or DateTime.
+            // below declare int, long or DateTime.
             aInputColumnInfoAction(new SQLWorkLoadColumnDefinition(C_ColumnName_dbname, "Database Name"));
 
             aInputColumnInfoAction(new SQLWorkLoadColumnDefinition(C_ColumnName_schema, "Schema"));
@@ -228,7 +228,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLWorkload
 
 
 
-            // Each measure below follows one pattern: total, max, min, avg, last, all int, all
+            // Each measure below follows one pattern: total, max, min, avg, last, all numeric, all
             // with the same group and a matching second group. Keep a new measure to the same five
             // rows and constants.
             aInputColumnInfoAction(new SQLWorkLoadColumnDefinition(C_ColumnName_total_worker_time, "Total Worker Time (CPU)", typeof(int), C_ColumnGroup_WorkerTime, C_SecondColumnGroup_Total));
@@ -276,7 +276,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLWorkload
             aInputColumnInfoAction(new SQLWorkLoadColumnDefinition(C_ColumnName_last_logical_reads, "Last Logical Reads", typeof(int), C_ColumnGroup_LogicalReads, C_SecondColumnGroup_Last));
 
             // ***************************
-            aInputColumnInfoAction(new SQLWorkLoadColumnDefinition(C_ColumnName_total_elapsed_time, "Total Elapsed Time", typeof(int), C_ColumnGroup_ElapsedTime, C_SecondColumnGroup_Total));
+            aInputColumnInfoAction(new SQLWorkLoadColumnDefinition(C_ColumnName_total_elapsed_time, "Total Elapsed Time", typeof(long), C_ColumnGroup_ElapsedTime, C_SecondColumnGroup_Total));
 
             aInputColumnInfoAction(new SQLWorkLoadColumnDefinition(C_ColumnName_max_elapsed_time, "Max Elapsed Time", typeof(int), C_ColumnGroup_ElapsedTime, C_SecondColumnGroup_Max));
 
