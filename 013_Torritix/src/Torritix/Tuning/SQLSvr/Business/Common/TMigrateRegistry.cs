@@ -161,6 +161,9 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             if (aValue == TRegistryMigationRule.NoMigrationNeeded.ToString())
                 return TRegistryMigationRule.NoMigrationNeeded;
 
+            if (aValue == TRegistryMigationRule.CopyValueIfSameMajorMinorVersion.ToString())
+                return TRegistryMigationRule.CopyValueIfSameMajorMinorVersion;
+
             return TRegistryMigationRule.None;
         }
 
@@ -185,11 +188,11 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
         /// <summary>
         /// Returns true as soon as any segment of aKey1 contains the segment at the same position
         /// in aKey2, so a single shared segment is enough. Empty segments on either side never
-        /// count. aKey2 needs at least as many segments as aKey1, or indexing throws.
+        /// count. Only positions present in both keys are compared.
         /// </summary>
         private bool MatchedRegKeyPrefix(string[] aKey1, string[] aKey2)
         {
-            for (int i = 0; i <= aKey1.Length - 1; i++)
+            for (int i = 0; i <= Math.Min(aKey1.Length, aKey2.Length) - 1; i++)
             {
                 if ((aKey2[i] != string.Empty) && (aKey1[i] != string.Empty) && (aKey1[i].Contains(aKey2[i])))
                     return true;
