@@ -50,11 +50,12 @@ namespace ZenmeMex.SQLSvr.Business.Common.Integration
                                             do
                                             {
                                                 ltmpXMLReader.MoveToContent();
-                                                if (ltmpXMLReader.NodeType == XmlNodeType.Element)
+                                                while (ltmpXMLReader.NodeType == XmlNodeType.Element &&
+                                                    (ltmpXMLReader.Name == "Binds" || ltmpXMLReader.Name == "Sqls"))
                                                 {
                                                     // ReadOuterXml moves the reader past the element, so
-                                                    // a Sqls element right after Binds is skipped on
-                                                    // this pass unless MoveToContent lands on it.
+                                                    // the node it lands on is checked again here before
+                                                    // the loop reads on.
                                                     if (ltmpXMLReader.Name == "Binds")
                                                     {
                                                         lBinds = ltmpXMLReader.ReadOuterXml();
