@@ -152,10 +152,10 @@ namespace ZenmeMex.SQLSvr.Business.Common
             if (!string.IsNullOrEmpty(aSelectDataCondition.WhereClause)) {
                 // WhereClause and OrderByClause are appended as raw SQL, and ColumnName is pasted
                 // unbracketed, so the caller supplies valid expressions.
-                builder.Append(" where " + aSelectDataCondition.WhereClause);
+                builder.Append(" where " + aSelectDataCondition.WhereClause.Replace("{", "{{").Replace("}", "}}"));
             }
             if (!string.IsNullOrEmpty(aSelectDataCondition.OrderByClause)) {
-                builder.Append(" order By " + aSelectDataCondition.OrderByClause);
+                builder.Append(" order By " + aSelectDataCondition.OrderByClause.Replace("{", "{{").Replace("}", "}}"));
             }
             if (string.IsNullOrEmpty(aSelectDataCondition.SchemaName)) {
                 return string.Format(builder.ToString(), aSelectDataCondition.ColumnName,
