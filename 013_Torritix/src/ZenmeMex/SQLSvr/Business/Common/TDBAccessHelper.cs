@@ -193,15 +193,23 @@ namespace ZenmeMex.SQLSvr.Business.Common
             SqlParameter sqlParameter = CreateSqlParameter("@a", QuotationString(aDatabaseName), SqlDbType.NVarChar);
             TBaseLogMessage.SendLog(LogCategory.C_lcTuningServer,
                    "Execute in TDBAccessHelper.IsAnsiNulls, the SQL: " + Environment.NewLine + vSQLText);
-            // This connection is not closed here, unlike the private overload's caller-owned
-            // connection.
+            // Unless shared, this connection is closed here, unlike the private overload's
+            // caller-owned connection.
             SqlConnection aConnection = RequestConnection();
-            using (SqlCommand VSqlComm = new SqlCommand(vSQLText, aConnection))
+            try
             {
-                VSqlComm.CommandTimeout = COMMAND_TIMEOUT;
-                VSqlComm.Parameters.Add(sqlParameter);
-                if (VSqlComm.ExecuteScalar().ToString().ToUpper() == "TRUE")
-                    return true;
+                using (SqlCommand VSqlComm = new SqlCommand(vSQLText, aConnection))
+                {
+                    VSqlComm.CommandTimeout = COMMAND_TIMEOUT;
+                    VSqlComm.Parameters.Add(sqlParameter);
+                    if (VSqlComm.ExecuteScalar().ToString().ToUpper() == "TRUE")
+                        return true;
+                }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    aConnection.Close();
             }
             return false;
         }
@@ -213,12 +221,20 @@ namespace ZenmeMex.SQLSvr.Business.Common
             TBaseLogMessage.SendLog(LogCategory.C_lcTuningServer,
                    "Execute in TDBAccessHelper.IsAnsiPandding, the SQL: " + Environment.NewLine + vSQLText);
             SqlConnection aConnection = RequestConnection();
-            using (SqlCommand VSqlComm = new SqlCommand(vSQLText, aConnection))
+            try
             {
-                VSqlComm.CommandTimeout = COMMAND_TIMEOUT;
-                VSqlComm.Parameters.Add(sqlParameter);
-                if (VSqlComm.ExecuteScalar().ToString().ToUpper() == "TRUE")
-                    return true;
+                using (SqlCommand VSqlComm = new SqlCommand(vSQLText, aConnection))
+                {
+                    VSqlComm.CommandTimeout = COMMAND_TIMEOUT;
+                    VSqlComm.Parameters.Add(sqlParameter);
+                    if (VSqlComm.ExecuteScalar().ToString().ToUpper() == "TRUE")
+                        return true;
+                }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    aConnection.Close();
             }
             return false;
         }
@@ -234,11 +250,19 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 TBaseLogMessage.SendLog(LogCategory.C_lcTuningServer,
                     "Execute in TDBAccessHelper.DropPlanGuide, the SQL: " + Environment.NewLine + vSQLText);
                 SqlConnection vSqlConn = RequestConnection();
-                using (SqlCommand VSqlComm = new SqlCommand(vSQLText, vSqlConn))
+                try
                 {
-                    VSqlComm.CommandTimeout = COMMAND_TIMEOUT;
-                    VSqlComm.Parameters.Add(sqlParameter);
-                    VSqlComm.ExecuteNonQuery();
+                    using (SqlCommand VSqlComm = new SqlCommand(vSQLText, vSqlConn))
+                    {
+                        VSqlComm.CommandTimeout = COMMAND_TIMEOUT;
+                        VSqlComm.Parameters.Add(sqlParameter);
+                        VSqlComm.ExecuteNonQuery();
+                    }
+                }
+                finally
+                {
+                    if (!SharedConnection)
+                        vSqlConn.Close();
                 }
                 VResult = true;
             }
@@ -260,15 +284,23 @@ namespace ZenmeMex.SQLSvr.Business.Common
             SqlConnection vSqlConn = RequestConnection();
             String vPlanGuideName = null;
             Boolean isEnableTmp = false;
-            using (SqlDataReader reader = ExecuteReader(vSqlConn, vSQLText, paraList))
+            try
             {
-                if (reader.Read())
+                using (SqlDataReader reader = ExecuteReader(vSqlConn, vSQLText, paraList))
                 {
-                    vPlanGuideName = reader.GetString(0);
-                    // Column 1 is a disabled flag, so enabled is its negation. With no matching
-                    // row the name is null and enabled is false.
-                    isEnableTmp = !reader.GetBoolean(1);
+                    if (reader.Read())
+                    {
+                        vPlanGuideName = reader.GetString(0);
+                        // Column 1 is a disabled flag, so enabled is its negation. With no matching
+                        // row the name is null and enabled is false.
+                        isEnableTmp = !reader.GetBoolean(1);
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    vSqlConn.Close();
             }
             isEnable = isEnableTmp;
             return vPlanGuideName;
@@ -285,13 +317,21 @@ namespace ZenmeMex.SQLSvr.Business.Common
             SqlConnection vSqlConn = RequestConnection();
             String vPlanGuideName = null;
             Boolean isEnableTmp = false;
-            using (SqlDataReader reader = ExecuteReader(vSqlConn, vSQLText, paraList))
+            try
             {
-                if (reader.Read())
+                using (SqlDataReader reader = ExecuteReader(vSqlConn, vSQLText, paraList))
                 {
-                    vPlanGuideName = reader.GetString(0);
-                    isEnableTmp = !reader.GetBoolean(1);
+                    if (reader.Read())
+                    {
+                        vPlanGuideName = reader.GetString(0);
+                        isEnableTmp = !reader.GetBoolean(1);
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    vSqlConn.Close();
             }
             isEnalbe = isEnableTmp;
             return vPlanGuideName;
@@ -308,13 +348,21 @@ namespace ZenmeMex.SQLSvr.Business.Common
             SqlConnection vSqlConn = RequestConnection();
             String vPlanGuideName = null;
             Boolean isEnableTmp = false;
-            using (SqlDataReader reader = ExecuteReader(vSqlConn, vSQLText, paraList))
+            try
             {
-                if (reader.Read())
+                using (SqlDataReader reader = ExecuteReader(vSqlConn, vSQLText, paraList))
                 {
-                    vPlanGuideName = reader.GetString(0);
-                    isEnableTmp = !reader.GetBoolean(1);
+                    if (reader.Read())
+                    {
+                        vPlanGuideName = reader.GetString(0);
+                        isEnableTmp = !reader.GetBoolean(1);
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    vSqlConn.Close();
             }
             isEnable = isEnableTmp;
             return vPlanGuideName;
@@ -1141,19 +1189,28 @@ namespace ZenmeMex.SQLSvr.Business.Common
             List<TDBObject> VResult = new List<TDBObject>();
             TBaseLogMessage.SendLog(LogCategory.C_lcTuningServer,
                   "Execute in TDBAccessHelper.GetObjectList0, the SQL: " + Environment.NewLine + aSQL);
-            // This connection is never closed here, even when it is not shared.
-            using (SqlDataReader VReader = ExecuteReader(RequestConnection(aDBName), aSQL, aCommandParameters))
+            // This connection is closed here unless it is shared.
+            SqlConnection vSqlConn = RequestConnection(aDBName);
+            try
             {
-                int iSchemaName = VReader.GetOrdinal("schemaname");
-                int iName = VReader.GetOrdinal("name");
-                int iType = VReader.GetOrdinal("type");
-                while (VReader.Read())
+                using (SqlDataReader VReader = ExecuteReader(vSqlConn, aSQL, aCommandParameters))
                 {
-                    VResult.Add(new TDBObject(aDBName, 
-                                            VReader.GetString(iSchemaName), 
-                                            VReader.GetString(iName),
-                                            VReader.GetString(iType)));
+                    int iSchemaName = VReader.GetOrdinal("schemaname");
+                    int iName = VReader.GetOrdinal("name");
+                    int iType = VReader.GetOrdinal("type");
+                    while (VReader.Read())
+                    {
+                        VResult.Add(new TDBObject(aDBName, 
+                                                VReader.GetString(iSchemaName), 
+                                                VReader.GetString(iName),
+                                                VReader.GetString(iType)));
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    vSqlConn.Close();
             }
             return VResult;
         }
