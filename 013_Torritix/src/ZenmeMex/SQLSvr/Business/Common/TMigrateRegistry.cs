@@ -190,6 +190,10 @@ namespace ZenmeMex.SQLSvr.Business.Common
             {
                 return TRegistryMigationRule.NoMigrationNeeded;
             }
+            else if (aValue == TRegistryMigationRule.CopyValueIfSameMajorMinorVersion.ToString())
+            {
+                return TRegistryMigationRule.CopyValueIfSameMajorMinorVersion;
+            }
             else
                 return TRegistryMigationRule.None;
         }
