@@ -293,15 +293,15 @@ namespace ZenmeMex.SQLSvr.Common
                   {
                     stmp = TXMLOperator.readNodeTreeString(aReader);
                     job = new CommonScanJob(stmp);
-					// A job whose ID matches one already in the list is not added again; the new
-					// object is refilled from the XML and dropped.
+					// A job whose ID matches one already in the list is not added again; the
+					// existing job is refilled from the XML and the new object dropped.
 					foreach(CommonScanJob ExistJob in FCommonScanJobs)
 					{
 						Exist = false;
 						if (ExistJob.JobID == job.JobID)
 						{
 							Exist = true;
-							job.FillfromXML(stmp);
+							ExistJob.FillfromXML(stmp);
 							break;
 						}
 					}
