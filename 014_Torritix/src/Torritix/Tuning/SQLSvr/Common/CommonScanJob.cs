@@ -522,6 +522,14 @@ namespace Torritix.Tuning.SQLSvr.Common
                     lvl_Result = CommonScanJob.C_JobSubType_TraceTable;
                     break;
 
+                case TCommonScanJobSubType.Buffer:
+                    lvl_Result = CommonScanJob.C_JobSubType_Buffer;
+                    break;
+
+                case TCommonScanJobSubType.QuestPARepository:
+                    lvl_Result = CommonScanJob.C_JobSubType_QuestPARepository;
+                    break;
+
 
 
             }
@@ -806,6 +814,12 @@ namespace Torritix.Tuning.SQLSvr.Common
                             int.TryParse(lvl_Value, out FEliminSQL);
                         }
 
+                        lvl_Value = lvl_Reader.GetAttribute(CommonScanJob.C_Job_ChkSubDir);
+                        if (lvl_Value != null)
+                        {
+                            int.TryParse(lvl_Value, out FChkSubDir);
+                        }
+
                         // find the Size attribute
                         lvl_Value = lvl_Reader.GetAttribute(CommonScanJob.C_Job_Size);
                         if (lvl_Value != null)
@@ -824,6 +838,11 @@ namespace Torritix.Tuning.SQLSvr.Common
                     else if (lvl_Reader.Name == CommonScanJob.C_Job_Name)
                     {
                         FName = TXMLOperator.readNodeValue(lvl_Reader);
+                    }
+
+                    else if (lvl_Reader.Name == CommonScanJob.C_Job_FromSQLText)
+                    {
+                        FFromSQLText = TXMLOperator.readNodeValue(lvl_Reader);
                     }
 
                     else if (lvl_Reader.Name == CommonScanJob.C_Job_SchemaOrPath)
@@ -900,6 +919,11 @@ namespace Torritix.Tuning.SQLSvr.Common
                     else if (lvl_Reader.Name == CommonScanJob.C_Job_QuestPARepository_Statistic)
                     {
                         FQstPARepo_Statistic = TXMLOperator.readNodeValue(lvl_Reader);
+                    }
+
+                    else if (lvl_Reader.Name == CommonScanJob.C_Job_QuestPARepository_Descending)
+                    {
+                        FQstPARepo_Descending = TXMLOperator.readNodeValue(lvl_Reader);
                     }
 
                     else if (lvl_Reader.Name == CommonScanJob.C_Job_QuestPARepository_RowCount)
