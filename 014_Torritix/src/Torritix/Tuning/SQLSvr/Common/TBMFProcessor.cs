@@ -152,7 +152,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 				BMFParameters = GetBMFParameters();
 				NewXml.Append(SubstringBefore(BMFXml, "<Binds"));
 				NewXml.Append(BMFParameters);
-				NewXml.Append(SubstringAfter(BMFXml, "</Context>"));
+				NewXml.Append(BMFXml.Substring(BMFXml.IndexOf("</Context>", StringComparison.Ordinal)));
 			}
 			else
 			{
