@@ -151,6 +151,9 @@ namespace ZenmeMex.SQLSvr.Common
         case "C":
           resType = TConversionType.COBOL;
           break;
+        case "CVCoC":
+          resType = TConversionType.Cobol_VCoC;
+          break;
         case "CVCo":
           resType = TConversionType.Cobol_VCo;
           break;
