@@ -283,4 +283,14 @@ public class SQLSvrCommonTests
             Assert.Equal(type, TIndexCommon.ParseTIndexType(TIndexCommon.TIndexTypeToText(type)));
         Assert.Equal("NONCLUSTERED", TIndexCommon.TIndexTypeToText(TIndexType.Spatial));
     }
+
+    [Fact]
+    public void An_index_script_creates_the_index_under_its_whole_name()
+    {
+        var index = new TIndexObject("IX_Orders_CustomerId_OrderDate_Amount_Region", "Sales", "dbo", TIndexType.Nonclustered);
+        index.TableObject.Name = "Orders";
+        index.TableObject.Columns.Add(new TIndexColumn("CustomerId", TColumnOrder.Asc));
+        string script = TIndexObject.ConstructIndexCreationScript(index, true, false);
+        Assert.StartsWith("CREATE NONCLUSTERED INDEX [IX_Orders_CustomerId_OrderDate_Amount_Region] ON [dbo].[Orders]", script);
+    }
 }

@@ -415,9 +415,8 @@ namespace ZenmeMex.SQLSvr.Common
             sbTemp.Append("CREATE ");
             sbTemp.Append(aIdxObj.DisplayedType + " ");
             sbTemp.Append("INDEX ");
-            // The name goes through ConstructIdxName, so names over 40 characters come out cut
-            // short with "...".
-            sbTemp.Append(ConstructIdxName(aIdxObj) + " " + lv_NewLine);
+            // The full name goes through ConstructName, so long names are written whole.
+            sbTemp.Append(ConstructName(aIdxObj.Name, aIdxObj.IsNameBracketed) + " " + lv_NewLine);
             sbTemp.Append("ON ");
             if (aIdxObj.TableObject != null && !String.IsNullOrEmpty(aIdxObj.TableObject.Schema))
                 sbTemp.Append(ConstructName(aIdxObj.TableObject.Schema, aIdxObj.IsNameBracketed) + ".");
