@@ -148,12 +148,16 @@ namespace ZenmeMex.SQLSvr.Common
             {
                 xw.WriteStartDocument();
                 xw.WriteStartElement("SQLRelatedDBObj");
-                // Server is never written, so after a round trip through ToXML and FillfromXML the
-                // Server value is lost and left as set by the TSQLRelatedDBObject constructor.
+                // Server is written as its own element, so it is kept after a round trip through
+                // ToXML and FillfromXML.
                 xw.WriteAttributeString("type", FDBObject.Object_Type);
 
                 xw.WriteStartElement("Name");
                 xw.WriteCData(TXMLOperator.HtmlEncode(FDBObject.Name));
+                xw.WriteEndElement();
+
+                xw.WriteStartElement("Server");
+                xw.WriteCData(TXMLOperator.HtmlEncode(FDBObject.Server));
                 xw.WriteEndElement();
 
                 xw.WriteStartElement("Database");
