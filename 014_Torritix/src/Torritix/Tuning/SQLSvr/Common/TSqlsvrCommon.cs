@@ -592,12 +592,13 @@ namespace Torritix.Tuning.SQLSvr.Common
           {
             Dictionary<int, int> unselectedRowHandles = new Dictionary<int, int>();
             List<int> unselectedOnly = new List<int>();
-            // Loop indexes are taken as row handles here, so this walk covers visible handles 0 to
-            // RowCount - 1 only.
+            // Each visible index is mapped to its row handle, and unselected group rows are
+            // expanded below.
             for (int i = 0; i < gv.RowCount; i++)
             {
-              if (!gv.IsRowSelected(i))
-                unselectedOnly.Add(i);
+              int visibleHandle = gv.GetVisibleRowHandle(i);
+              if (!gv.IsRowSelected(visibleHandle))
+                unselectedOnly.Add(visibleHandle);
             }
             for (int i = 0; i < unselectedOnly.Count; i++)
             {
