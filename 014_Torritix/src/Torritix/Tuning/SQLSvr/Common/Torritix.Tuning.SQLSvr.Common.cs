@@ -660,8 +660,7 @@ namespace ZenmeMex.SQLSvr.Common
 	}
 	
 	/// <summary>
-	/// The base class reads and writes nothing: LoadFromXML is empty and ToXML returns "". Derived
-	/// classes supply both.
+	/// The base class reads and writes only JobID and SQLs. Derived classes supply the rest.
 	/// </summary>
 	public class Job
 	{
@@ -679,8 +678,8 @@ namespace ZenmeMex.SQLSvr.Common
 		}
 		
 		/// <summary>
-		/// This constructor does not chain to Job(), so FJobID and FSQLs stay null unless an
-		/// override of LoadFromXML sets them. The override runs before any derived constructor
+		/// This constructor does not chain to Job(), so FJobID and FSQLs are set only by
+		/// LoadFromXML. An override runs before any derived constructor
 		/// body.
 		/// </summary>
 		public Job(string aXML)
@@ -715,12 +714,44 @@ namespace ZenmeMex.SQLSvr.Common
 		
 		public virtual void LoadFromXML(string aXML)
 		{
-			
+			XmlReader lXMLReader = XmlReader.Create(new StringReader(aXML));
+			if (FSQLs == null)
+				FSQLs = new JobSQLs();
+			if (TXMLOperator.gotoNode(lXMLReader, cTagJob)) {
+				do {
+					lXMLReader.MoveToContent();
+					if (lXMLReader.NodeType == XmlNodeType.Element) {
+						switch (lXMLReader.Name) {
+							case cTagJobID:
+								FJobID = TXMLOperator.readNodeValue(lXMLReader);
+								break;
+							case cTagJobSQLs:
+								FSQLs.LoadFromXML(lXMLReader.ReadOuterXml());
+								break;
+							default:
+								break;
+						}
+					}
+				} while (lXMLReader.Read());
+			}
+			lXMLReader = null;
 		}
 
 		public virtual string ToXML()
 		{
-			return "";
+			StringBuilder lStringBuilder = new StringBuilder();
+			XmlWriter lXMLWriter = XmlWriter.Create(lStringBuilder, TXMLOperator.InterWriteSettings);
+			lXMLWriter.WriteStartDocument();
+			lXMLWriter.WriteStartElement(cTagJob);
+			if (FJobID != null) {
+				TXMLOperator.WriteNode(lXMLWriter, cTagJobID, FJobID, true);
+			}
+			if ((FSQLs != null) && (FSQLs.Count > 0)) {
+				lXMLWriter.WriteRaw(FSQLs.ToXML());
+			}
+			lXMLWriter.WriteEndDocument();
+			lXMLWriter.Close();
+			return lStringBuilder.ToString();
 		}
 	}
 	
@@ -860,6 +891,7 @@ namespace ZenmeMex.SQLSvr.Common
 	
 	public class JobSQL
 	{
+		protected const string cTagJobSQL = "SQL";
 		protected const string cTagSQLID = "SQLID";
 
 		protected string FSQLID;
@@ -870,8 +902,7 @@ namespace ZenmeMex.SQLSvr.Common
 		}
 		
 		/// <summary>
-		/// This constructor does not run JobSQL(), so FSQLID is set only if an override of
-		/// LoadFromXML assigns it.
+		/// This constructor does not run JobSQL(), so FSQLID is set only by LoadFromXML.
 		/// </summary>
 		public JobSQL(string aXML)
 		{
@@ -892,15 +923,28 @@ namespace ZenmeMex.SQLSvr.Common
 
 		public virtual void LoadFromXML(string aXML)
 		{
-			
+			XmlReader lXMLReader = XmlReader.Create(new StringReader(aXML));
+			if (TXMLOperator.gotoNode(lXMLReader, cTagSQLID)) {
+				FSQLID = TXMLOperator.readNodeValue(lXMLReader);
+			}
+			lXMLReader = null;
 		}
 
 		/// <summary>
-		/// Returns "" here, so base JobSQL instances add nothing to the SQLs element.
+		/// The base class writes only SQLID. Derived classes supply the rest.
 		/// </summary>
 		public virtual string ToXML()
 		{
-			return "";
+			StringBuilder lStringBuilder = new StringBuilder();
+			XmlWriter lXMLWriter = XmlWriter.Create(lStringBuilder, TXMLOperator.InterWriteSettings);
+			lXMLWriter.WriteStartDocument();
+			lXMLWriter.WriteStartElement(cTagJobSQL);
+			if (FSQLID != null) {
+				TXMLOperator.WriteNode(lXMLWriter, cTagSQLID, FSQLID, true);
+			}
+			lXMLWriter.WriteEndDocument();
+			lXMLWriter.Close();
+			return lStringBuilder.ToString();
 		}
 	}
 }
