@@ -566,10 +566,20 @@ namespace ZenmeMex.SQLSvr.Common
 
             string defaultFileGroup = String.Empty;
             SqlConnection conn = RequestConnection();
-            // Prefixing with "" turns a null scalar into an empty string and any other value into
-            // its ToString() text.
-            defaultFileGroup = "" + ExecuteScalar(conn, SQLText.GetFileGroupSQL(BracketString(aDBName)), null);
-            return defaultFileGroup;
+            try
+            {
+                // Prefixing with "" turns a null scalar into an empty string and any other value into
+                // its ToString() text.
+                defaultFileGroup = "" + ExecuteScalar(conn, SQLText.GetFileGroupSQL(BracketString(aDBName)), null);
+                return defaultFileGroup;
+            }
+            finally
+            {
+                if (!SharedConnection)
+                {
+                    conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -594,6 +604,8 @@ namespace ZenmeMex.SQLSvr.Common
                 conn = RequestConnection(aDBName);
             }
 
+            try
+            {
             string Sql = SQLText.GetTableStatisticSQL(BracketString(aDBName), BracketString(aSchemaName), BracketString(aTableName));
             DataTable tTable = ExecuteSQLStatement_Select(conn, Sql, null);
 
@@ -657,6 +669,14 @@ namespace ZenmeMex.SQLSvr.Common
             dTable.Columns.Add("Type");
 
             return dTable;
+            }
+            finally
+            {
+                if (!SharedConnection)
+                {
+                    conn.Close();
+                }
+            }
         }
 
 
@@ -671,6 +691,8 @@ namespace ZenmeMex.SQLSvr.Common
 
             SqlConnection conn = RequestConnection();
 
+            try
+            {
             string strDBName = CurrentDatabase;
 
             // Runs sp_statistics in the current database with the fixed arguments [1] and [2]. The
@@ -721,6 +743,14 @@ namespace ZenmeMex.SQLSvr.Common
             dTable.Columns.Add("Type");
 
             return dTable;
+            }
+            finally
+            {
+                if (!SharedConnection)
+                {
+                    conn.Close();
+                }
+            }
         }
 
         /// <summary>
