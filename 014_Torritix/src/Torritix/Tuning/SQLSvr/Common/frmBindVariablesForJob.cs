@@ -176,9 +176,9 @@ namespace ZenmeMex.SQLSvr.Common
                                 Bind.Value = R[colVarValue];
                                 Bind.IsNull = Convert.ToBoolean(R[colIsNull]);
                                 Bind.Owner = R[colOwnerName].ToString();
-                                // The owner is matched by substring, so a name contained in a
-                                // longer joined owner string such as "T1|T2" matches it.
-                                if (Bind.Owner.IndexOf(T.Name) >= 0)
+                                // The owner is matched against each name in a joined owner
+                                // string such as "T1|T2", so only an exact table name matches.
+                                if (Array.IndexOf(Bind.Owner.Split('|'), T.Name) >= 0)
                                     T.BindVariablesList.Add(Bind);
                             }
                         }
@@ -517,6 +517,7 @@ namespace ZenmeMex.SQLSvr.Common
         /// <returns></returns>
         private bool CheckBindVarDataTypeAvailable(string aDataTypeName)
         {
+            if (types == null) return true;
             foreach (TDBType aDBType in types)
                 if (String.Compare(aDBType.Name, aDataTypeName, true) == 0) return true;
             return false;
