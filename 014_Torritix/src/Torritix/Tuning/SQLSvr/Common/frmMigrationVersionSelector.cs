@@ -463,7 +463,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                     // stays as it is. This comparison relies on the enum being declared in version
                     // order.
                     int lIndex = dataDirectory.LastIndexOf('.');
-                    if ((int)fromMigrateVersion < (int)TMigrationSupportedVersion.v950)
+                    if ((int)fromMigrateVersion < (int)TMigrationSupportedVersion.v950 && lIndex > dataDirectory.IndexOf('.'))
                     {
                         dataDirectory = dataDirectory.Substring(0, lIndex);
                     }
@@ -1060,23 +1060,28 @@ namespace Torritix.Tuning.SQLSvr.Common
         private void MigrateSQLClassification(ProductInfoRec FromProduct)
         {
             // Replaces the target version's SQL Classification rules with the source version's
-            // rules. Only the first two parts of the source version are used in its path, so
-            // "9.6.0" becomes "9.6". The source version must therefore contain at least one dot.
+            // rules. Sources older than 9.5 use only the first two parts of the version in their
+            // path, so "7.1.0" becomes "7.1", while 9.5 and later use the full version. The source
+            // version must therefore contain at least one dot.
             string FromProductEdition = AppEditionToString(FromProduct.peEdition);
             string ToProductEdition = AppEditionToString(TParaComm.GetProductEditionEnum(TCommon.GetApplicationType()));
             string[] aValue = FromProduct.strVersion.Split(new char[] { '.' });
             string FromMajorMinorVersion = aValue[0] + "." + aValue[1];
+            if ((int)TParaComm.GetProductVersionEnum(FromProduct.strVersion) >= (int)TMigrationSupportedVersion.v950)
+            {
+                FromMajorMinorVersion = FromProduct.strVersion;
+            }
             string ToMajorMinorVersion = TCommon.GetTinyProductVersion();
             string FromPath = String.Format(@"Software\Quest Software\Quest SQL Optimizer for SQL Server{0}\{1}\Preferences\General\SQL Classification\" + "Rules", FromProductEdition, FromMajorMinorVersion);
             string ToPath = String.Format(@"Software\Quest Software\Quest SQL Optimizer for SQL Server{0}\{1}\Preferences\General\SQL Classification\" + "Rules", ToProductEdition, ToMajorMinorVersion);
 
             RegistryKey FromKey = Registry.CurrentUser.OpenSubKey(FromPath);
+            if (FromKey == null)
+            { return; }
+
             // if exist --> delete it
             Registry.CurrentUser.DeleteSubKey(ToPath, false);
             RegistryKey ToKey = Registry.CurrentUser.CreateSubKey(ToPath);
-
-            if (FromKey == null)
-            { return; }
 
             String[] allValueNames = FromKey.GetValueNames();
             if (allValueNames.Length == 0)
