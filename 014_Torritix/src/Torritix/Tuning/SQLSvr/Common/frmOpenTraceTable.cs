@@ -438,7 +438,7 @@ namespace ZenmeMex.SQLSvr.Common
 
 		private void lkpSchema_EditValueChanged(object sender, EventArgs e)
 		{
-			this.Current_Schema = this.lkpSchema.EditValue.ToString();
+			this.Current_Schema = string.Concat(this.lkpSchema.EditValue);
 			// An empty value is the "<Default>" row, which maps to the helper's current schema.
 			if (this.Current_Schema == string.Empty)
 			{
