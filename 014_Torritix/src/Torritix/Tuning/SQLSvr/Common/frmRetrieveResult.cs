@@ -358,8 +358,20 @@ namespace ZenmeMex.SQLSvr.Common
                 catch (Exception Ex)
                 {
                     // On failure, the exception message is returned in place of the formatted
-                    // text.
+                    // text and is also written to the output pane.
                     result = Ex.Message;
+                    if (!(Ex is ThreadAbortException))
+                    {
+                        string vErrorMessage = string.Format(cScriptMessage_Content, DateTime.Now, Ex.Message + C_WRAP);
+                        if (this.InvokeRequired)
+                        {
+                            this.BeginInvoke(new delegate_DisplayMessage(SetExecMessage), new object[] { vErrorMessage });
+                        }
+                        else
+                        {
+                            SetExecMessage(vErrorMessage);
+                        }
+                    }
                 }
             }
 
