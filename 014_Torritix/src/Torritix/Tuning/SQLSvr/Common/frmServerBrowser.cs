@@ -82,7 +82,7 @@ namespace ZenmeMex.SQLSvr.Common
 
 
             // IP is the primary key, so a second server that resolves to the same address, or a
-            // second one with no address (""), makes Rows.Add throw a ConstraintException.
+            // second one with no address (""), is not added; AddServerInfoIntoGrid skips it.
             FDBServer.PrimaryKey = new DataColumn[] { FDBServer.Columns[C_IP_ADDRESS] };
 
             FDBServerView = new DataView(FDBServer);
@@ -236,9 +236,18 @@ namespace ZenmeMex.SQLSvr.Common
         private string GetSQLServerVersion(string hostName)
         {
             string result = "";
-            IPHostEntry ipHost = Dns.GetHostEntry(hostName);
-            // Uses UDP port 1434 and the first address DNS returns for the host.
-            IPEndPoint serverEndPoint = new IPEndPoint(ipHost.AddressList[0], 1434);
+            IPEndPoint serverEndPoint;
+            try
+            {
+                IPHostEntry ipHost = Dns.GetHostEntry(hostName);
+                // Uses UDP port 1434 and the first address DNS returns for the host.
+                serverEndPoint = new IPEndPoint(ipHost.AddressList[0], 1434);
+            }
+            catch (Exception ex)
+            {
+                TBaseLogMessage.SendException(LogCategory.ConnectionManager, ex);
+                return result;
+            }
 
             Socket receiveSocket = new Socket(serverEndPoint.Address.AddressFamily,
                 SocketType.Dgram, ProtocolType.Udp);
@@ -334,7 +343,7 @@ namespace ZenmeMex.SQLSvr.Common
                                 }
 
                                 // The current domain was already searched before the wait.
-                                if (domain != currentDomain)
+                                if (!String.Equals(domain, currentDomain, StringComparison.OrdinalIgnoreCase))
                                 {
                                     GetSQLServerList(domain);
                                 }
@@ -362,8 +371,9 @@ namespace ZenmeMex.SQLSvr.Common
                         Thread.Sleep(1);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 { 
+                    TBaseLogMessage.SendException(LogCategory.ConnectionManager, ex);
                     return;
                 }
 
@@ -488,6 +498,12 @@ namespace ZenmeMex.SQLSvr.Common
         private delegate void AddServerInfoIntoGridHandler(ServerInfo2 aServerInfo);
         private void AddServerInfoIntoGrid(ServerInfo2 aServerInfo)
         {
+            // A row whose IP is already in the table is skipped, as the IP key allows only one.
+            if (FDBServer.Rows.Find(aServerInfo.IPAddress) != null)
+            {
+                return;
+            }
+
             // BeginLoadData and EndLoadData pause index and constraint upkeep while the row is
             // filled.
             FDBServer.BeginLoadData();
@@ -591,6 +607,12 @@ namespace ZenmeMex.SQLSvr.Common
             if ((startIP == "") || (endIP == ""))
             {
                 return true;
+            }
+
+            IPAddress parsedServerIP;
+            if (!IPAddress.TryParse(serverIP, out parsedServerIP) || parsedServerIP.AddressFamily != AddressFamily.InterNetwork)
+            {
+                return false;
             }
 
             string[] ipBeginArray = startIP.Split('.');
