@@ -79,6 +79,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                 // 1169 - 100 - 100 - 25 = 944.
                 aPanel.Width = this.RootReport.MasterReport.PageWidth - this.RootReport.MasterReport.Margins.Left - this.RootReport.MasterReport.Margins.Right - 25;
                 aPanel.Height = 0;
+                aPanel.Visible = true;
                 //
                 foreach (XRControl xc in aPanel.Controls)
                 {
