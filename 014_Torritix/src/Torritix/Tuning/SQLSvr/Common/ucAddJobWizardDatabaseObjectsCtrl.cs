@@ -859,7 +859,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             {
                 for (int i = 0; i < StandardObjectsCategory_DisplayText.Length; i++)
                 {
-                    if (ToNodeText(aNode) == StandardObjectsCategory_DisplayText[i].ToString())
+                    if (ToNodeText(aNode) == StandardObjectsCategory_DisplayText[i].Text)
                     {
                         IsSelectedStandardObjectsCategory_DisplayText[i] = aIsSelected;
                         break;
@@ -1090,7 +1090,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             {
                 for (int i = 0; i < StandardObjectsCategory_DisplayText.Length; i++)
                 {
-                    if (ToNodeText(aSelectedNode.ParentNode) == StandardObjectsCategory_DisplayText[i].ToString() &&
+                    if (ToNodeText(aSelectedNode.ParentNode) == StandardObjectsCategory_DisplayText[i].Text &&
                         IsSelectedStandardObjectsCategory_DisplayText[i] == true)
                     {
                         return true;
@@ -1113,7 +1113,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             {
                 for (int i = 0; i < StandardObjectsCategory_DisplayText.Length; i++)
                 {
-                    if (ToNodeText(aSelectedNode) == StandardObjectsCategory_DisplayText[i].ToString() &&
+                    if (ToNodeText(aSelectedNode) == StandardObjectsCategory_DisplayText[i].Text &&
                     IsSelectedStandardObjectsCategory_DisplayText[i] == true)
                     {
                         return true;
@@ -1262,6 +1262,25 @@ namespace Torritix.Tuning.SQLSvr.Common
                 ShowMessage.Error(E.Message, MessageBoxButtons.OK);
             }
             return Result;
+        }
+
+        //Check if aDatabase.aSchema.aName had be add to aJobSubType or not
+        private System.Boolean IsDBObjectSelected(System.String aDependedDatabase, System.String aDependedSchema, TCommonScanJobSubType aAssignJobSubType, System.String aDependedObjectName)
+        {
+            if (ReturnGroup != null)
+            {
+                for (int i = 0; i < ReturnGroup.CommonScanJobs.Count; i++)
+                {
+                    if (ReturnGroup.CommonScanJobs[i].DatabaseName == aDependedDatabase &&
+                        ReturnGroup.CommonScanJobs[i].PathORSchema == aDependedSchema &&
+                        ReturnGroup.CommonScanJobs[i].JobSubType == aAssignJobSubType &&
+                        ReturnGroup.CommonScanJobs[i].Name == aDependedObjectName)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         private static System.String fileucSelectedObject = "ucSelectedObject.xml";
@@ -1804,7 +1823,7 @@ namespace Torritix.Tuning.SQLSvr.Common
         {
             // The root object is added only if an earlier row has not already produced it; its
             // dependents are still processed.
-            if (!IsDBObjectSelected(aObj.Schema, GetDBObjScanJobSubType(aObj.Type), aObj.Name))
+            if (!IsDBObjectSelected(aObj.Database, aObj.Schema, GetDBObjScanJobSubType(aObj.Type), aObj.Name))
             {
                 AppendDBObjScanJob(aObj);
             }
@@ -1813,7 +1832,7 @@ namespace Torritix.Tuning.SQLSvr.Common
 
             foreach (TDBObject item in Dependents)
             {
-                if (!IsDBObjectSelected(item.Schema, GetDBObjScanJobSubType(item.Type), item.Name))
+                if (!IsDBObjectSelected(item.Database, item.Schema, GetDBObjScanJobSubType(item.Type), item.Name))
                 {
                     AppendDBObjScanJob(item);
                 }
