@@ -505,7 +505,7 @@ namespace ZenmeMex.SQLSvr.Common
 					aJobSetting.QstPARepo_ProgramName = QuestPARepoProgramName;
 					// Any exception while filling the job is shown to the user. The group is then
 					// returned without the job, because the job is added only as the last step.
-					aJobSetting.QstPARepo_PADatabase = lkpParsingDatabaseForPA.EditValue.ToString();
+					aJobSetting.QstPARepo_PADatabase = Convert.ToString(lkpParsingDatabaseForPA.EditValue);
 					aJobSetting.QstPARepo_ConnectionProfileForPA = PADBAccessHelper.ProfileString;
 					 
 					// -1 marks a job that has not yet been saved.
