@@ -798,7 +798,7 @@ namespace ZenmeMex.SQLSvr.Common
             if (!FUpdatingData)
             {
                 LookUpEdit vEdit = sender as LookUpEdit;
-                // In schema mode nothing is checked and SelectedSchemaChanged is not raised.
+                // In schema mode nothing is checked; a new schema only raises SelectedSchemaChanged.
                 if (FHadInitSchameList && !IsSchemaList)
                 {
                     bool vTryResult = true;
@@ -826,6 +826,10 @@ namespace ZenmeMex.SQLSvr.Common
                     {
                         SelectedSchemaChanged(sender, e);
                     }
+                }
+                else if (FHadInitSchameList && SelectedSchemaChanged != null)
+                {
+                    SelectedSchemaChanged(sender, e);
                 }
             }
             SetLookUpEditForeColor(lueUsers);
