@@ -137,8 +137,9 @@ namespace ZenmeMex.SQLSvr.Common
 
             try
             {
-                // Nothing is written when every edit already matches its active value. The
-                // comparison trims the text, so changes made only in whitespace are also ignored.
+                // Nothing is written when every edit already matches its active value and any
+                // pending value. The comparison trims the text, so changes made only in whitespace
+                // are also ignored.
                 if (!SettingChanged())
                 {
                     aErrMsg = "";
@@ -275,7 +276,13 @@ namespace ZenmeMex.SQLSvr.Common
                 || (edtPlanGuidesDir.Text.Trim() != TParaComm.Instance.PlanGuidesDataDirectory)
                 || (edtApplicationDataDirectory.Text.Trim() != TParaComm.Instance.ApplicationDataDirectory)
                 || (edtUIADir.Text.Trim() != TParaComm.Instance.UIADataDirectory)
-                || (edtFindSQLDir.Text.Trim() != TParaComm.Instance.FindSQLDataDirectory));
+                || (edtFindSQLDir.Text.Trim() != TParaComm.Instance.FindSQLDataDirectory)
+                || ((TParaComm.Instance.ScanDataDirectory_New != String.Empty) && (edtScannerDir.Text.Trim() != TParaComm.Instance.ScanDataDirectory_New))
+                || ((TParaComm.Instance.SQLabDataDirectory_New != String.Empty) && (edtSQLabDir.Text.Trim() != TParaComm.Instance.SQLabDataDirectory_New))
+                || ((TParaComm.Instance.PlanGuidesDataDirectory_New != String.Empty) && (edtPlanGuidesDir.Text.Trim() != TParaComm.Instance.PlanGuidesDataDirectory_New))
+                || ((TParaComm.Instance.ApplicationDataDirectory_New != String.Empty) && (edtApplicationDataDirectory.Text.Trim() != TParaComm.Instance.ApplicationDataDirectory_New))
+                || ((TParaComm.Instance.UIADataDirectory_New != String.Empty) && (edtUIADir.Text.Trim() != TParaComm.Instance.UIADataDirectory_New))
+                || ((TParaComm.Instance.FindSQLDataDirectory_New != String.Empty) && (edtFindSQLDir.Text.Trim() != TParaComm.Instance.FindSQLDataDirectory_New)));
         }
 
         private void btnScannerBrowse_Click(object sender, EventArgs e)
