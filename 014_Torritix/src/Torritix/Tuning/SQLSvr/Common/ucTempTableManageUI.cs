@@ -500,14 +500,14 @@ namespace ZenmeMex.SQLSvr.Common
         /// <param name="aList"></param>
         public void RestoreAllPreviousBindVarValue(List<TTempTable> aList)
         {
-            // Entries are matched by name only, and the first match in aList wins. Entries with no
+            // Entries are matched by name and step order, and the first match in aList wins. Entries with no
             // match are kept unchanged. Each match replaces the whole entry with TTempTable.Clone
             // of the stored one.
             for (int i = 0; i < FtemptableData.Count; i++)
             {
                 foreach (TTempTable aItem in aList)
                 {
-                    if (aItem.Name.Equals(FtemptableData[i].Name))
+                    if (aItem.Name.Equals(FtemptableData[i].Name) && (aItem.StepOrder == FtemptableData[i].StepOrder))
                     {
                         FtemptableData[i] = TTempTable.Clone(aItem);
                         break;
