@@ -385,13 +385,19 @@ namespace ZenmeMex.SQLSvr.Common
                     }
                 }
             }
-            // The hypothetical list is scanned as a whole, without filtering by the focused
-            // index's table. The list is still checked when no server table info or no focused
+            // The hypothetical list is filtered by the focused index's table. The list is still
+            // checked when no server table info is available, and scanned whole when no focused
             // index is available.
             if (FAvailableIndexObjectsList != null)
             {
+                TIndexObject focusedIndex = this.GetFocusedIndexOjbect();
                 foreach (TIndexObject indexInfo in FAvailableIndexObjectsList)
                 {
+                    if (focusedIndex != null && (indexInfo.TableObject == null
+                        || !Equals(indexInfo.TableObject.Database, focusedIndex.TableObject.Database)
+                        || !Equals(indexInfo.TableObject.Schema, focusedIndex.TableObject.Schema)
+                        || !Equals(indexInfo.TableObject.Name, focusedIndex.TableObject.Name)))
+                        continue;
                     if (indexInfo.Type == TIndexType.ColumnStore || indexInfo.Type == TIndexType.Clustered)
                         return true;
                 }
