@@ -196,6 +196,22 @@ public class SQLSvrCommonTests
     }
 
     [Fact]
+    public void The_virtual_index_editor_shows_only_the_included_columns_it_is_given()
+    {
+        using (var form = new Form())
+        {
+            var editor = new ucVirtualIndex { Dock = DockStyle.Fill };
+            form.Controls.Add(editor);
+            form.Show();
+            Application.DoEvents();
+            // Moving from an index that includes two columns to one that includes one of them.
+            editor.IncludedColumns = new List<string> { "Amount", "City" };
+            editor.IncludedColumns = new List<string> { "Amount" };
+            Assert.Equal(new[] { "Amount" }, editor.IncludedColumns);
+        }
+    }
+
+    [Fact]
     public void The_database_object_page_turns_the_chosen_objects_into_scan_jobs_once_each()
     {
         using (var form = new Form())

@@ -270,9 +270,8 @@ namespace ZenmeMex.SQLSvr.Common {
       {
         if (value != null)
         {
-          // The list is replaced only when at least one incoming column is new. A shorter list
-          // made up only of existing columns, for example removing one of [A, B], leaves the old
-          // list bound.
+          // The list is replaced when at least one incoming column is new or the number of
+          // columns changes.
           bool IsSometingNew = false;
           BindingList<string> TempList = new BindingList<string>();
           foreach (string Column in value)
@@ -282,7 +281,7 @@ namespace ZenmeMex.SQLSvr.Common {
               IsSometingNew = !FIncludedColumns.Contains(Column);
           }
 
-          if (IsSometingNew)
+          if (IsSometingNew || TempList.Count != FIncludedColumns.Count)
           {
             FIncludedColumns = TempList;
             gridControlIncludeColumn.DataSource = FIncludedColumns;
