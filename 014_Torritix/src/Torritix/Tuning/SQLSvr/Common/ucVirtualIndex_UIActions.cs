@@ -165,14 +165,7 @@ namespace ZenmeMex.SQLSvr.Common
                             // show popup messages
                             if (showStatus ^ showUnlink)
                             {
-                                if (FCurrentViewMode == ViewMode.CardView)
-                                {
-                                    popupContainerControl_IndexStatusDetails.Show(advBandedViewRefIndex, info.RowHandle, info.Column);
-                                }
-                                else
-                                {
-                                    popupContainerControl_IndexStatusDetails.Show(gridViewRefIndexStandard, info.RowHandle, info.Column);
-                                }
+                                popupContainerControl_IndexStatusDetails.Show(view, info.RowHandle, info.Column);
                                 //Scroll issue with scrollbar
                                 if (firstTimePopupStatus)
                                 {
