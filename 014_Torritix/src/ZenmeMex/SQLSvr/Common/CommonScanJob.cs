@@ -637,6 +637,13 @@ namespace ZenmeMex.SQLSvr.Common
 						// The legacy NoPlan attribute is read but its value is discarded.
 						aAttValue = aReader.GetAttribute("NoPlan"); //for legacy file
 
+						//ChkSubDir
+						aAttValue = aReader.GetAttribute(C_Job_ChkSubDir);
+						if (aAttValue != null)
+						{
+							Int32.TryParse(aAttValue, out FChkSubDir);
+						}
+
 						//size
 						aAttValue = aReader.GetAttribute(C_Job_Size);
 						if (aAttValue != null)
@@ -654,6 +661,10 @@ namespace ZenmeMex.SQLSvr.Common
 					else if (aReader.Name == C_Job_Name)
 					{
 						FName = TXMLOperator.readNodeValue(aReader);
+					}
+					else if (aReader.Name == C_Job_FromSQLText)
+					{
+						FFromSQLText = TXMLOperator.readNodeValue(aReader);
 					}
 					else if (aReader.Name == C_Job_SchemaOrPath)
 					{
@@ -714,6 +725,10 @@ namespace ZenmeMex.SQLSvr.Common
 					else if (aReader.Name == C_Job_QuestPARepository_Statistic)
 					{
 						FQstPARepo_Statistic = TXMLOperator.readNodeValue(aReader);
+					}
+					else if (aReader.Name == C_Job_QuestPARepository_Descending)
+					{
+						FQstPARepo_Descending = TXMLOperator.readNodeValue(aReader);
 					}
 					else if (aReader.Name == C_Job_QuestPARepository_RowCount)
 					{
