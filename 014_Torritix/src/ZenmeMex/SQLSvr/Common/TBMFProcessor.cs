@@ -161,11 +161,11 @@ namespace ZenmeMex.SQLSvr.Common
                 lBMFParameters = GetBMFParameters();
                 // Newer versions take the load settings in place of the context's bind section:
                 // the text up to the first "<Binds" is kept, the generated Userload, Timing and
-                // Latency elements follow, then whatever comes after "</Context>". Both markers
-                // must be present, or SubstringAfter has no second piece and throws.
+                // Latency elements follow, then "</Context>" and whatever comes after it. Both
+                // markers must be present; a missing "</Context>" makes Substring throw.
                 lBMFXml.Append(SubstringBefore(lContext, "<Binds"));
                 lBMFXml.Append(lBMFParameters);
-                lBMFXml.Append(SubstringAfter(lContext, "</Context>"));
+                lBMFXml.Append(lContext.Substring(lContext.IndexOf("</Context>", StringComparison.Ordinal)));
             }
             else
             {
