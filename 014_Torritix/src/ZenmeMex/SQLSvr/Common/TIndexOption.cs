@@ -37,6 +37,10 @@ namespace ZenmeMex.SQLSvr.Common
 		/// строка с установленными опциями
 		/// </summary>
 		private string FDisplayedOptions;
+		/// <summary>
+		/// строка с установленными опциями в стандартном виде
+		/// </summary>
+		private string FDisplayedOptionsStandard;
 
 		#endregion "fields"
 
@@ -240,9 +244,8 @@ namespace ZenmeMex.SQLSvr.Common
 		#region "public methods"
 
 		/// <summary>
-		/// Built once and cached; later changes to options do not refresh the text, and
-		/// DisplayedOptionsStandard shares the same cache, so whichever is read first fixes the
-		/// format for both.
+		/// Built once and cached; later changes to options do not refresh the text.
+		/// DisplayedOptionsStandard keeps its own cache.
 		/// </summary>
 		public string DisplayedOptions
 		{
@@ -339,7 +342,7 @@ namespace ZenmeMex.SQLSvr.Common
 		{
 			get
 			{
-				if (FDisplayedOptions == null)
+				if (FDisplayedOptionsStandard == null)
 				{
 					StringBuilder OptionStr = new StringBuilder();
 					int iOptionCount = 0;
@@ -412,9 +415,9 @@ namespace ZenmeMex.SQLSvr.Common
 						}
 						OptionStr.Append("ONLINE = ON");
 					}
-					FDisplayedOptions = OptionStr.ToString();
+					FDisplayedOptionsStandard = OptionStr.ToString();
 				}
-				return FDisplayedOptions;
+				return FDisplayedOptionsStandard;
 			}
 		}
 
