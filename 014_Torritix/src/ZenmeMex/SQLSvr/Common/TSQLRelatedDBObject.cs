@@ -702,11 +702,11 @@ namespace ZenmeMex.SQLSvr.Common
         }
 
         /// <summary>
-        /// The hash is per instance and is not derived from the object that Equals compares.
+        /// The hash is derived from the object that Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return FDBObject == null ? 0 : FDBObject.GetHashCode();
         }
 
         /// <summary>
