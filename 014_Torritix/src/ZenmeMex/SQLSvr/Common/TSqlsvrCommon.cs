@@ -534,9 +534,9 @@ namespace ZenmeMex.SQLSvr.Common
 						Dictionary<int, int> dictRowHandles = new Dictionary<int, int>();
 						List<int> unselectedHandles = new List<int>();
 
-						// This walks visible row handles from 0 to RowCount, so negative group
+						// This walks data row handles from 0 to DataRowCount, so negative group
 						// handles are never tested here as unselected rows.
-						for (int row = 0; row < (gv.RowCount); row++)
+						for (int row = 0; row < (gv.DataRowCount); row++)
 						{
 							if (!gv.IsRowSelected(row))
 								unselectedHandles.Add(row);
