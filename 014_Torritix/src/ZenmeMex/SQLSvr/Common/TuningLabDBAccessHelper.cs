@@ -469,10 +469,20 @@ namespace ZenmeMex.SQLSvr.Common
             }
             string ret = string.Empty;
 
-            // The connection is neither version-switched nor closed here. A null scalar becomes an
+            // The connection is not version-switched here. A null scalar becomes an
             // empty string.
             SqlConnection lcn = this.RequestConnection();
-            ret = (ExecuteScalar(lcn, SQLText.GetFileGroupSQL(BracketString(aDBName)), null) + string.Empty);
+            try
+            {
+                ret = (ExecuteScalar(lcn, SQLText.GetFileGroupSQL(BracketString(aDBName)), null) + string.Empty);
+            }
+            finally
+            {
+                if (!this.SharedConnection)
+                {
+                    lcn.Close();
+                }
+            }
             return ret;
         }
 
@@ -494,8 +504,10 @@ namespace ZenmeMex.SQLSvr.Common
                 ? this.RequestConnection()
                 : this.RequestConnection(aDBName);
 
+            try
+            {
             #region StaticsiticInfo
-            // This runs outside any try/finally, so the connection is never closed by this method.
+            // The connection is closed in the finally block below unless it is shared.
             string statisticSQL = SQLText.GetTableStatisticSQL(BracketString(aDBName), BracketString(aSchemaName), BracketString(aTableName));
             DataTable dataTableOfStatistic = ExecuteSQLStatement_Select(lcn, statisticSQL);
             #endregion StaticsiticInfo
@@ -575,6 +587,14 @@ namespace ZenmeMex.SQLSvr.Common
             result.Columns.Add("Type");
 
             return result;
+            }
+            finally
+            {
+                if (!this.SharedConnection)
+                {
+                    lcn.Close();
+                }
+            }
         }
 
         /// <summary>
