@@ -114,10 +114,9 @@ namespace ZenmeMex.SQLSvr.Common
                                 bindVar.Value = dr[colVarValue];
                                 bindVar.IsNull = Convert.ToBoolean(dr[colIsNull]);
                                 bindVar.Owner = dr[colOwnerName].ToString();
-                                // This is a substring test on the owner text. A variable whose
-                                // owner is "#t1|#t2" is copied into both tables, and a table whose
-                                // name is contained in another's name matches too.
-                                if (bindVar.Owner.IndexOf(tTempTable.Name) >= 0) {
+                                // The owner text is split on '|' and matched by whole name. A
+                                // variable whose owner is "#t1|#t2" is copied into both tables.
+                                if (Array.IndexOf(bindVar.Owner.Split('|'), tTempTable.Name) >= 0) {
                                     tTempTable.BindVariablesList.Add(bindVar);
                                 }
                             }
@@ -401,6 +400,8 @@ namespace ZenmeMex.SQLSvr.Common
         }
         private bool CheckBindVarDataTypeAvailable(string aDataTypeName)
         {
+            if (types == null)
+                return true;
             foreach (TDBType dbType in types)
             {
                 if (string.Compare(dbType.Name, aDataTypeName, true) == 0)
@@ -580,6 +581,9 @@ namespace ZenmeMex.SQLSvr.Common
             // list. The other mode shows the whole ViewAll text.
             if (ucVars.ShowSQLTextMode == ZenmeMex.Common.CommonUserCtrls.ucBindVars.TShowSQLTextMode.Current)
             {
+                // With no focused row there is no owner, so no text.
+                if (aSelectedBindVarObj == null)
+                    return string.Empty;
                 DataRow drBindVars = ((DataRowView)aSelectedBindVarObj).Row;
                 List<TTempTable> aTables = GetTemptablesByTableName(drBindVars[colOwnerName] + "");
                 StringBuilder sbResult = new StringBuilder();
@@ -937,7 +941,8 @@ namespace ZenmeMex.SQLSvr.Common
         private void ucVars_OnFocusedRowChanged(object aOldObject, object aNewObje)
         {
             if (FCurrentUIType == UIType.LabUI) {
-                if (GetDisplaySQLTextFromSource != null) {
+                // With no focused row there is no owner to show the SQL of.
+                if (GetDisplaySQLTextFromSource != null && aNewObje != null) {
                     DataRow eRow = ((DataRowView)aNewObje).Row;
                     string strEowner = eRow[colOwnerName] + "";
                     if (aOldObject != null) {
