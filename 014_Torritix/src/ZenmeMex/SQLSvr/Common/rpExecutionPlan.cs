@@ -136,6 +136,7 @@ namespace ZenmeMex.SQLSvr.Common
         public void PassPlan(TSQL aSQL, TPlanImageMode aImageMode, Boolean aShowPlanLabel,String aPlanLableCaption)
         {
             lblAcutalPlan.Visible = (aShowPlanLabel);
+            panAcutalPlan.Visible = true;
             lblAcutalPlan.Text = aPlanLableCaption;
             FillExplanToPanel(panAcutalPlan, aSQL, aImageMode);
         }
@@ -164,7 +165,7 @@ namespace ZenmeMex.SQLSvr.Common
         /// </summary>
         public void Clear()
         {
-            // This hides both the label and the plan panel; PassPlan does not make the panel
+            // This hides both the label and the plan panel; PassPlan makes the panel
             // visible again.
             lblAcutalPlan.Visible =
                 panAcutalPlan.Visible = false;
