@@ -793,6 +793,12 @@ namespace ZenmeMex.SQLSvr.Common
                 {
                     this.trvDatabaseObjects.FocusedNode = tnSelectedNode;
 
+                    // The Databases root cannot be added as a row, so it is skipped.
+                    if (this.ToNodeType(tnSelectedNode) == NodeType.Databases)
+                    {
+                        continue;
+                    }
+
                     //IF FocusedNode is a Standard Object Category
                     if (this.IsStandardObjectCategorySelected())
                     {
@@ -1008,7 +1014,7 @@ namespace ZenmeMex.SQLSvr.Common
                 // one.
                 for (int i = 0; i < StandardObjectsCategory_DisplayText.Length; i++)
                 {
-                    if (this.ToNodeText(aNode) == StandardObjectsCategory_DisplayText[i].ToString())
+                    if (this.ToNodeText(aNode) == StandardObjectsCategory_DisplayText[i].Text)
                     {
                         IsSelectedStandardObjectsCategory_DisplayText[i] = aIsSelected;
                         break;
@@ -1232,7 +1238,7 @@ namespace ZenmeMex.SQLSvr.Common
                 for (int i = 0; i < StandardObjectsCategory_DisplayText.Length; i++)
                 {
                     if ((this.ToNodeText(
-                            (aSelectedNode.ParentNode)) == StandardObjectsCategory_DisplayText[i].ToString()) &&
+                            (aSelectedNode.ParentNode)) == StandardObjectsCategory_DisplayText[i].Text) &&
                             this.IsSelectedStandardObjectsCategory_DisplayText[i])
                     {
                         return true;
@@ -1258,7 +1264,7 @@ namespace ZenmeMex.SQLSvr.Common
                 for (int i = 0; i < StandardObjectsCategory_DisplayText.Length; i++)
                 {
                     if ((this.ToNodeText(
-                            (aSelectedNode)) == StandardObjectsCategory_DisplayText[i].ToString()) &&
+                            (aSelectedNode)) == StandardObjectsCategory_DisplayText[i].Text) &&
                             this.IsSelectedStandardObjectsCategory_DisplayText[i])
                     {
                         return true;
@@ -1439,6 +1445,27 @@ namespace ZenmeMex.SQLSvr.Common
         }
 
         /// <summary>
+        /// Check if the object of the given database is already selected
+        /// </summary>
+        private bool IsDBObjectSelected(string aDependedDatabase, string aDependedSchema, TCommonScanJobSubType aAssignJobSubType, string aDependedObjectName)
+        {
+            if (ReturnGroup != null)
+            {
+                for (int i = 0; i < ReturnGroup.CommonScanJobs.Count; i++)
+                {
+                    if (ReturnGroup.CommonScanJobs[i].DatabaseName == aDependedDatabase &&
+                        ReturnGroup.CommonScanJobs[i].PathORSchema == aDependedSchema &&
+                        ReturnGroup.CommonScanJobs[i].JobSubType == aAssignJobSubType &&
+                        ReturnGroup.CommonScanJobs[i].Name == aDependedObjectName)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Set Choose_Connection Visible
         /// </summary>
         /// <param name="abol"></param>
@@ -1590,13 +1617,13 @@ namespace ZenmeMex.SQLSvr.Common
         {
             // Checked before each append, so an object reached through several dependency paths is
             // added only once.
-            if (!this.IsDBObjectSelected(aObj.Schema, this.GetDBObjScanJobSubType(aObj.Type), aObj.Name))
+            if (!this.IsDBObjectSelected(aObj.Database, aObj.Schema, this.GetDBObjScanJobSubType(aObj.Type), aObj.Name))
             {
                 this.AppendDBObjScanJob(aObj);
             }
             foreach (TDBObject aDependentObj in DBAccessHelper.GetDependentObjects(aObj))
             {
-                if (!this.IsDBObjectSelected(aDependentObj.Schema, this.GetDBObjScanJobSubType(aDependentObj.Type), aDependentObj.Name))
+                if (!this.IsDBObjectSelected(aDependentObj.Database, aDependentObj.Schema, this.GetDBObjScanJobSubType(aDependentObj.Type), aDependentObj.Name))
                 {
                     this.AppendDBObjScanJob(aDependentObj);
                 }
