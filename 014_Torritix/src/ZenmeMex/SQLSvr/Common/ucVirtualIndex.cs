@@ -315,14 +315,13 @@ namespace ZenmeMex.SQLSvr.Common
                         newList.Add(item);
                         if (!mustRefresh)
                         {
-                            // Only additions are detected. If the new list is a subset of the
-                            // current one, e.g. {A} replacing {A,B}, mustRefresh stays false and
-                            // the old list and grid stay as they are.
+                            // Additions are detected here; removals are detected by the count
+                            // comparison below.
                             mustRefresh = !FIncludedColumns.Contains(item);
                         }
                     }
 
-                    if (mustRefresh)
+                    if (mustRefresh || newList.Count != FIncludedColumns.Count)
                     {
                         // The grid is rebound to the new BindingList because replacing the field
                         // alone would leave the grid showing the old list.
