@@ -122,7 +122,10 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views.Dashboard
             {
                 DashboardChartPercentageDataModel model = this.LastMouseOveredPoint.Tag as DashboardChartPercentageDataModel;
 
-                model.IsMouseOver = false;
+                if (model != null)
+                {
+                    model.IsMouseOver = false;
+                }
 
                 PointAnimation(this.LastMouseOveredPoint, 0);
             }
@@ -135,7 +138,10 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views.Dashboard
             {
                 DashboardChartPercentageDataModel model = this.LastMouseOveredPoint.Tag as DashboardChartPercentageDataModel;
 
-                model.IsMouseOver = true;
+                if (model != null)
+                {
+                    model.IsMouseOver = true;
+                }
 
                 PointAnimation(this.LastMouseOveredPoint, 0.10);
             }
@@ -158,7 +164,10 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Views.Dashboard
             {
                 DashboardChartPercentageDataModel model = this.LastMouseOveredPoint.Tag as DashboardChartPercentageDataModel;
 
-                model.IsMouseOver = false;
+                if (model != null)
+                {
+                    model.IsMouseOver = false;
+                }
 
                 PointAnimation(this.LastMouseOveredPoint, 0);
 
