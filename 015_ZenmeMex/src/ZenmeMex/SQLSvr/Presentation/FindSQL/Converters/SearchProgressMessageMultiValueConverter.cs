@@ -24,16 +24,20 @@ namespace ZenmeMex.SQLSvr.Presentation.FindSQL.Converters
         /// </returns>
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // An empty array is rejected, but values[0] is then cast directly, so
-            // DependencyProperty.UnsetValue or any other type in that slot throws
-            // InvalidCastException, and null throws on the Set access.
+            // An empty array is rejected; when values[0] is DependencyProperty.UnsetValue,
+            // null or any other type than SetDataModel, an empty string is returned.
             if (values.Length == 0)
             {
                 throw new InvalidCastException("Expect the first is a SetDataModel.");
             }
 
             string result = string.Empty;
-            var sdm = (SetDataModel)values[0];
+            var sdm = values[0] as SetDataModel;
+            if (sdm == null)
+            {
+                return result;
+            }
+
             // Only the Collecting and CollectionAborting states produce text; every other state
             // returns an empty string.
             if (sdm.Set.State == SetState.Collecting)
