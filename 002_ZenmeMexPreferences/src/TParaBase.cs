@@ -374,7 +374,7 @@ namespace ZenmeMex.Preferences
 		{
 			try
 			{
-				if (GetKeyBoolValue(aKey, aName) != aValue)
+				if (aKey.GetValue(aName) == null || GetKeyBoolValue(aKey, aName) != aValue)
 				{
 					if (aValue)
 						aKey.SetValue(aName, "T");
@@ -399,7 +399,7 @@ namespace ZenmeMex.Preferences
 		{
 			try
 			{
-				if (GetKeyIntValue(aKey, aName) != aValue)
+				if (aKey.GetValue(aName) == null || GetKeyIntValue(aKey, aName) != aValue)
 					aKey.SetValue(aName, aValue.ToString(CultureInfo.InvariantCulture.NumberFormat));
 				return true;
 			}
@@ -418,7 +418,7 @@ namespace ZenmeMex.Preferences
 		{
 			try
 			{
-				if (GetKeyDoubleValue(aKey, aName) != aValue)
+				if (aKey.GetValue(aName) == null || GetKeyDoubleValue(aKey, aName) != aValue)
 					aKey.SetValue(aName, aValue.ToString(CultureInfo.InvariantCulture.NumberFormat));
 				return true;
 			}
@@ -433,7 +433,7 @@ namespace ZenmeMex.Preferences
 		{
 			try
 			{
-				if (GetKeyDecimalValue(aKey, aName) != aValue)
+				if (aKey.GetValue(aName) == null || GetKeyDecimalValue(aKey, aName) != aValue)
 					aKey.SetValue(aName, aValue.ToString(CultureInfo.InvariantCulture.NumberFormat));
 				return true;
 			}
