@@ -12,7 +12,7 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Converters {
         #region IMultiValueConverter 成員
 
         /// <summary>
-        /// values[0] must be a SetDataModel. A wrong type fails at the cast.
+        /// values[0] should be a SetDataModel; any other value, UnsetValue or null gives an empty string.
         /// </summary>
         public object Convert(object[] values, System.Type targetType, object parameter, CultureInfo culture) {
             // An empty array is rejected up front, so values[0] is never read out of range.
@@ -21,7 +21,11 @@ namespace Torritix.Tuning.SQLSvr.Presentation.FindSQL.Converters {
             }
 
             string resultString = string.Empty;
-            SetDataModel dataModel = (SetDataModel)values[0];
+            SetDataModel dataModel = values[0] as SetDataModel;
+            if (dataModel == null) {
+                return resultString;
+            }
+
             // Only Working and Aborting produce text. Every other state gives an empty string.
             if (dataModel.Set.State == SetState.Working) {
                 string progressTimeText = string.Empty;
