@@ -464,7 +464,7 @@ namespace ZenmeMex.SQLSvr.UIA
 						outSet.Progress = _Progress;
 					}
 					else if (reader.IsStartElement(Z_UIaction))
-						outSet.UIAction = Business.Common.TSQLSvrCommonXml.ToUIAction(reader.Value);
+						outSet.UIAction = Business.Common.TSQLSvrCommonXml.ToUIAction(TXMLOperator.readNodeValue(reader));
 					else if (reader.IsStartElement(Z_CreateTime))
 					{
 						outSet.Info = outSet.Info ?? new SetInfo();
