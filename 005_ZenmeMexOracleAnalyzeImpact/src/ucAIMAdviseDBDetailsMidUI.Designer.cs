@@ -13,6 +13,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            ZenmeMex.Oracle.ConnectionPoolWrapper.TConnectionManager.OnConnected -= TConnectionManager_OnConnected;
             if (disposing && (components != null))
             {
                 components.Dispose();
