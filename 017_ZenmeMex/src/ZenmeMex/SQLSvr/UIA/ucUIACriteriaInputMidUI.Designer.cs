@@ -208,6 +208,7 @@ namespace ZenmeMex.SQLSvr.UIA
         protected override void Dispose(bool disposing)
         {
             CustomFontUtil.Unsubscribe(this);
+            TConnectionManager.OnConnected -= TConnectionManager_OnConnected;
             if (disposing)
             {
                 if (components != null)
