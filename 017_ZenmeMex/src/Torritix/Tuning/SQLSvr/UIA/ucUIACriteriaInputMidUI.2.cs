@@ -330,6 +330,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
         {
             // Unsubscribes first, so no font callback can reach controls that are being disposed.
             CustomFontUtil.Unsubscribe(this);
+            TConnectionManager.OnConnected -= new TConnectionManager.void_ConnectionProfile(TConnectionManager_OnConnected);
 
             if (disposing && (components != null))
             {
