@@ -6,6 +6,7 @@ namespace ZenmeMex.SQLSvr.Common
 
         protected override void Dispose(bool disposing)
         {
+            ZenmeMex.SQLSvr.ConnectionPoolWrapper.TConnectionManager.OnConnected -= TConnectionManager_OnConnected;
             if (disposing && (components != null))
             {
                 components.Dispose();
