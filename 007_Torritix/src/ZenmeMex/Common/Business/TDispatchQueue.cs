@@ -39,6 +39,7 @@ namespace ZenmeMex.Common.Business {
                             Thread.Sleep(1);
                         }
 
+                        bStop = true;
                         if (DispatchThread != null && bStop) {
                             DispatchThread = null;
                         }
@@ -70,14 +71,16 @@ namespace ZenmeMex.Common.Business {
         }
 
         public void DispatchMessage() {
+            Queue vQueue = SynEventQueue;
+            TBaseCopyData vCopyData = FCopyData;
             // Once bStop is seen, any items still queued are not delivered.
             while (!bStop) {
-                if (SynEventQueue.Count > 0) {
-                    TXmlMessage TXmlMessageq = (TXmlMessage)SynEventQueue.Dequeue();
+                if (vQueue.Count > 0) {
+                    TXmlMessage TXmlMessageq = (TXmlMessage)vQueue.Dequeue();
                     if (TXmlMessageq.MsgType == TMsgType.mtProgress) {
-                        FCopyData.OnProgress(TXmlMessageq.Xml);
+                        vCopyData.OnProgress(TXmlMessageq.Xml);
                     } else if (TXmlMessageq.MsgType == TMsgType.mtComplete) {
-                        FCopyData.OnComplete(TXmlMessageq.Xml);
+                        vCopyData.OnComplete(TXmlMessageq.Xml);
                     }
                 }
                 Thread.Sleep(1);
