@@ -156,7 +156,7 @@ namespace Torritix.Tuning.Common.Business.DebugLog
         }
 
         /// <summary>
-        /// Returns the fully qualified path of all txt
+        /// Returns the fully qualified path of all csl
         /// log files by iterating through the sequence of number
         /// appended to the end of the log file each time a log write
         /// hit the maximum configured limit
@@ -179,7 +179,7 @@ namespace Torritix.Tuning.Common.Business.DebugLog
             //the code below appends all the file names
             for ( int i = 0; i < parts; i++ )
             {
-                flst.Add( path + name + (i + 1).ToString() + ".txt" );
+                flst.Add( path + name + (i + 1).ToString() + ".csl" );
             }
 
             return flst;
