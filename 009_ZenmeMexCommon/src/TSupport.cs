@@ -121,14 +121,14 @@ namespace ZenmeMex.Common
         }
 
         /// <summary>
-        /// Returns a copy so callers cannot change the registered names. This throws if no handler
-        /// was ever registered, because FFileName is still null.
+        /// Returns a copy so callers cannot change the registered names. It is empty if no handler
+        /// was ever registered.
         /// </summary>
         public static List<String> GetSupportInfoFileNames()
         {
             TLogMessage.SendLog(LogCategory.LogMessage, "GetSupportInfoFileNames");
 
-            List<String> tempFileList = new List<string>(FFileName);
+            List<String> tempFileList = FFileName == null ? new List<string>() : new List<string>(FFileName);
 
             return tempFileList;
         }
