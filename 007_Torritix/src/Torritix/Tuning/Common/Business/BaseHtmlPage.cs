@@ -56,7 +56,7 @@ namespace Torritix.Tuning.Common.Business
         }
 
         /// <summary>
-        /// setter automatically appends a trailing '\' if missing
+        /// The full path of the page's file, stored as given.
         /// </summary>
         public string SourceFileName
         {
@@ -64,12 +64,6 @@ namespace Torritix.Tuning.Common.Business
             set
             {
                 FSourceFileName = value;
-                // A null value throws here. Note that WriteHtmlSource treats this value as a file
-                // path, so an appended backslash turns it into a directory name.
-                if (!FSourceFileName.EndsWith("\\"))
-                {
-                    FSourceFileName += "\\";
-                }
             }
         }
 
@@ -104,8 +98,7 @@ namespace Torritix.Tuning.Common.Business
                 aLocation += "\\";
             }
 
-            // Gives a file path such as "C:\out\" + "Page1" + ".html"; it bypasses the property
-            // setter, so no backslash is appended after the extension.
+            // Gives a file path such as "C:\out\" + "Page1" + ".html".
             FSourceFileName = aLocation + PageId + HTM_EXT;
         }
 
@@ -332,8 +325,8 @@ namespace Torritix.Tuning.Common.Business
         }
 
         /// <summary>
-        /// Pages are equal when their PageId matches, but GetHashCode uses object identity, so
-        /// equal pages can hash differently in dictionaries and sets.
+        /// Pages are equal when their PageId matches, and GetHashCode is based on PageId, so
+        /// equal pages hash alike in dictionaries and sets.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -353,7 +346,7 @@ namespace Torritix.Tuning.Common.Business
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.PageId == null ? 0 : this.PageId.GetHashCode();
         }
     }
 }
