@@ -99,7 +99,7 @@ namespace ZenmeMex.Common.Business.Integration
                             }
 
                         }
-                    } while (rd.Read() && (rd.Name != C_ReturnDataRequest.Status || rd.NodeType != XmlNodeType.EndElement));					
+                    } while (rd.Read() && (rd.Depth != 0 || rd.NodeType != XmlNodeType.EndElement));					
                 }
             }
 
