@@ -93,7 +93,7 @@ namespace ZenmeMex.Common
         }
 
         /// <summary>
-        /// Reads elements in document order and stops at the closing Status element or at end of
+        /// Reads elements in document order and stops at the closing root element or at end of
         /// input. A later element with the same name overwrites an earlier one.
         /// </summary>
         public void LoadFromXML(String aXML)
@@ -144,7 +144,7 @@ namespace ZenmeMex.Common
                             }
                         }
                     }
-                    while (reader.Read() && ((reader.Name != C_ReturnDataRequest.Status) || (reader.NodeType != XmlNodeType.EndElement)));
+                    while (reader.Read() && ((reader.Depth != 0) || (reader.NodeType != XmlNodeType.EndElement)));
                 }
 
             }
