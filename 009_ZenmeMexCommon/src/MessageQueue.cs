@@ -148,8 +148,8 @@ namespace ZenmeMex.Common
         }
 
         /// <summary>
-        /// The mutex field is static and shared by every instance, so disposing one queue closes it
-        /// for all others. ReleaseMutex throws if the disposing thread does not own the mutex.
+        /// Each instance owns its mutex, so disposing one queue closes only its own. ReleaseMutex
+        /// throws if the disposing thread does not own the mutex.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -178,21 +178,29 @@ namespace ZenmeMex.Common
         AMessages SendMessage = new AMessages();
 
         /// <summary>
-        /// Runs on the background thread and drains the queue until empty. Entries are added under
-        /// the static mutex but drained under lock(SendMessage), so the two sides do not exclude
-        /// each other.
+        /// Runs on the background thread and drains the queue until empty. Entries are added and
+        /// popped under the mutex; lock(SendMessage) keeps two drain threads apart.
         /// </summary>
         public void FlushMsg()
         {
             TLogMessage.SendLog(LogCategory.MessageQueue, "Start to flusg message out.");
             lock (SendMessage)
             {
-                while (SendMessage.FirstMessage != null)
+                while (true)
                 {
                     AMessage tmpMessageFlush;
                     int tmpLoc;
-                    tmpMessageFlush = SendMessage.Pop();
-                    if (tmpMessageFlush == null) continue;
+                    try
+                    {
+                        mut.WaitOne();
+                        tmpMessageFlush = SendMessage.Pop();
+                        if (tmpMessageFlush == null) bolFlushing = false;
+                    }
+                    finally
+                    {
+                        mut.ReleaseMutex();
+                    }
+                    if (tmpMessageFlush == null) break;
 
                     // A broadcast goes to every registered index in turn. A string-only broadcast
                     // discards the handlers' results; an object-only broadcast stores one result
@@ -227,15 +235,22 @@ namespace ZenmeMex.Common
                     }
                     // May open the target module through Main first, which registers it and
                     // changes the registry while this loop is running.
-                    tmpLoc = GetMessageEventID(tmpMessageFlush.MessageTo);
+                    tmpLoc = -1;
+                    try
+                    {
+                        tmpLoc = GetMessageEventID(tmpMessageFlush.MessageTo);
+                    }
+                    catch (Exception ex)
+                    {
+                        TLogMessage.SendError(LogCategory.MessageQueue, ex.Message);
+                    }
 
-                    // An unknown or unopenable target throws out of the thread and ends the drain,
-                    // leaving any remaining messages queued until the next insert starts a new
-                    // thread.
+                    // An unknown or unopenable target is logged and skipped; the rest of the queue
+                    // is still delivered.
                     if (tmpLoc < 0)
                     {
-                        Exception ex = new Exception("StartModuleFromMain is null or unable to open module.");
-                        throw ex;
+                        TLogMessage.SendError(LogCategory.MessageQueue, "StartModuleFromMain is null or unable to open module.");
+                        continue;
                     }
 
                     // String takes priority: when both a string and a command are set, only the
@@ -269,10 +284,13 @@ namespace ZenmeMex.Common
             msg.bolWaitForReturn = aBolWaitForReturn;
 
             TLogMessage.SendLog(LogCategory.MessageQueue, "Lock 2");
+            bool bolStartFlush;
             try
             {
                 mut.WaitOne();
                 SendMessage.Add(msg);
+                bolStartFlush = !bolFlushing;
+                bolFlushing = true;
             }
             finally
             {
@@ -283,7 +301,7 @@ namespace ZenmeMex.Common
             // Starts a new drain thread whenever the previous one is not Running. A thread that is
             // sleeping or blocked reports WaitSleepJoin, so a second drain thread can start
             // alongside it.
-            if (thdFlushMsg == null || thdFlushMsg.ThreadState != ThreadState.Running)
+            if (bolStartFlush || thdFlushMsg == null || thdFlushMsg.ThreadState != ThreadState.Running)
             {
                 //启动一个新线程用来处理Message
                 TLogMessage.SendLog(LogCategory.MessageQueue, "Start a new thread to flush message queue.");
@@ -294,7 +312,7 @@ namespace ZenmeMex.Common
                 thdFlushMsg.Start();
             }
             //等线程结束
-            if (aBolWaitForReturn)
+            if (aBolWaitForReturn && Thread.CurrentThread != thdFlushMsg)
             {
                 // Waiting polls every 100 ms until the drain thread stops, so it waits for the
                 // whole queue to empty, not only this message. If called on the thread that
@@ -521,7 +539,9 @@ namespace ZenmeMex.Common
         private Thread thdFlushMsg = null;
 
         // used to lock thread
-        static Mutex mut = new Mutex();
+        Mutex mut = new Mutex();
+
+        private bool bolFlushing = false;
 
         /// <summary>
         /// Needs both handlers non-null, unlike GetMessageEventID, which treats a module with
