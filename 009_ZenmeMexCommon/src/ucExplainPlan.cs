@@ -232,10 +232,10 @@ namespace ZenmeMex.Common
         {
             get
             {
-                // int.Parse throws on null, empty or non-numeric text, so SQLPlanDirectivesCount
-                // must always hold an integer; zero counts as present and a negative value means
-                // absent.
-                return int.Parse(SQLPlanDirectivesCount) >= 0;
+                // Present only when SQLPlanDirectivesCount holds an integer above 0, as in
+                // UpdatePlanNotes; blank, non-numeric, zero or negative text means absent.
+                int intCount;
+                return int.TryParse(SQLPlanDirectivesCount, out intCount) && intCount > 0;
             }
         }
         private bool ContainsCardinalityFeedbackInfo
