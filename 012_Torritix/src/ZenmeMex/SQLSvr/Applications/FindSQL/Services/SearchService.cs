@@ -355,7 +355,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Services
 									{
 										aCommandData.SendBackData = mDeletedSet;
 										//remove search in group search list
-										var mServer = ObjectLookupHelper.GroupLookupByConnectionProfile( FServers, rtnSet[0].SourceConnectioonProfile );
+										var mServer = ObjectLookupHelper.GroupLookupByConnectionProfile( FServers, mDeletedSet.SourceConnectioonProfile );
 										mServer.LoadedInfo.RemoveSearch( mDeletedSet );
 									}
 								}
