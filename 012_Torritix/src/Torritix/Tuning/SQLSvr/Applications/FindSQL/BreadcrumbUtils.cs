@@ -55,9 +55,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                     SimpleBreadcrumbItem xSimpleItem = (SimpleBreadcrumbItem)x;
                     SimpleBreadcrumbItem ySimpleItem = (SimpleBreadcrumbItem)y;
 
-                    // This branch runs when x has an ID or y has none, so it is also taken when
-                    // both IDs are null or empty.
-                    if (!string.IsNullOrEmpty(xSimpleItem.ID) || string.IsNullOrEmpty(ySimpleItem.ID))
+                    // This branch runs when either item has an ID, so Compare(x, y) and
+                    // Compare(y, x) take the same branch.
+                    if (!string.IsNullOrEmpty(xSimpleItem.ID) || !string.IsNullOrEmpty(ySimpleItem.ID))
                     {
                         int idX = -99999;
                         int idY = -99999;
