@@ -210,9 +210,8 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.DataModels {
             set {
                 if (FSet.SQLs != value) {
                     FSet.SQLs = value;
-                    // The notice is raised as "WorkLoadSQL", not "SQLs", so a binding to SQLs does
-                    // not hear it.
-                    RaisePropertyChanged(C_Prop_SQLWorkLoad);
+                    // Notifies under the SQLs property name so bindings on it are refreshed.
+                    RaisePropertyChanged("SQLs");
                 }
             }
         }
