@@ -74,8 +74,8 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
 		}
 
 		/// <summary>
-		/// Hosts wrapping equal items are equal, falling back to reference equality; the hash stays
-		/// reference-based, so equal hosts may hash apart.
+		/// Hosts wrapping equal items are equal, falling back to reference equality; the hash comes
+		/// from the wrapped item.
 		/// </summary>
 		public override bool Equals(object obj) {
 			if (obj is BreadcrumbItemHost) {
@@ -86,7 +86,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels {
 		}
 
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return FItem != null ? FItem.GetHashCode() : base.GetHashCode();
 		}
 
 		/// <summary>
