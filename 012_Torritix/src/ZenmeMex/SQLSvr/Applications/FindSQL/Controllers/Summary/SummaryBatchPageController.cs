@@ -203,11 +203,11 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 		protected override void OnCurrentSetChanged()
 		{
 			base.OnCurrentSetChanged();
-			// This reads CurrentSet.Set before the null check below, so it assumes a current set
-			// is always present by this point.
-			FSQLListViewModel.Value.CustomLayoutName =
-				(string)
-					SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.SummaryBatchPage];
+			// The layout is chosen from CurrentSet only when one is loaded.
+			if (CurrentSet != null)
+				FSQLListViewModel.Value.CustomLayoutName =
+					(string)
+						SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.SummaryBatchPage];
 
 			// SQL Trace captures use their own help topic. Every other source type falls back to
 			// the general Top Batches topic.
