@@ -203,11 +203,13 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 		protected override void OnCurrentSetChanged()
 		{
 			base.OnCurrentSetChanged();
-			// The list layout file depends on the current set's source type. The lookup throws if
-			// no layout is registered for that source type or for the object page.
-			FSQLListViewModel.Value.CustomLayoutName =
-				(string)
-					SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.SummaryObjectPage];
+			// The list layout file depends on the current set's source type, when there is a
+			// current set. The lookup throws if no layout is registered for that source type or for
+			// the object page.
+			if (CurrentSet != null)
+				FSQLListViewModel.Value.CustomLayoutName =
+					(string)
+						SQLListViewModel.LayoutFiles[CurrentSet.Set.SSourceType][SQLListLayoutFileType.SummaryObjectPage];
 			// SQL Trace captures get the trace-specific Top Database Objects help topic. All other
 			// sources share the general topic.
 			if (CurrentSet != null && CurrentSet.SSourceType == SourceType.SQLTrace)
