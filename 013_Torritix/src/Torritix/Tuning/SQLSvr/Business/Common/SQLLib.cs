@@ -185,11 +185,11 @@ namespace ZenmeMex.SQLSvr.Business.Common {
             }
             if (!String.IsNullOrEmpty(aSelectDataCondition.WhereClause))
             {
-                tSQL.Append(" where " + aSelectDataCondition.WhereClause);
+                tSQL.Append(" where " + aSelectDataCondition.WhereClause.Replace("{", "{{").Replace("}", "}}"));
             }
             if (!String.IsNullOrEmpty(aSelectDataCondition.OrderByClause))
             {
-                tSQL.Append(" order By " + aSelectDataCondition.OrderByClause);
+                tSQL.Append(" order By " + aSelectDataCondition.OrderByClause.Replace("{", "{{").Replace("}", "}}"));
             }
             if (String.IsNullOrEmpty(aSelectDataCondition.SchemaName))
             {
