@@ -69,11 +69,11 @@ namespace Torritix.Tuning.SQLSvr.Business.Common
             }
             if (!string.IsNullOrEmpty( aSelectDataCondition.WhereClause))
             {
-                sqlstr.Append(" where " + aSelectDataCondition.WhereClause);
+                sqlstr.Append(" where " + aSelectDataCondition.WhereClause.Replace("{", "{{").Replace("}", "}}"));
             }
             if (!string.IsNullOrEmpty(aSelectDataCondition.OrderByClause))
             {
-                sqlstr.Append(" order By "+ aSelectDataCondition.OrderByClause);
+                sqlstr.Append(" order By "+ aSelectDataCondition.OrderByClause.Replace("{", "{{").Replace("}", "}}"));
             }
             if (string.IsNullOrEmpty(aSelectDataCondition.SchemaName))
             {
