@@ -357,9 +357,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
         /// <param name="aDBName">dataBaseName</param>
         /// <returns>SQL sentence for get user list</returns>
         public override string GetQuestPARepositorySQL(string aColumnName, string aDBName) {
-            // The {0} slot is never filled here, so the text goes out with {0} in it; aColumnName
-            // is not used.
-            return "SELECT DISTINCT {0} FROM QUEST_INSTANCE_DIM ORDER BY 1";
+            return string.Format("SELECT DISTINCT {0} FROM QUEST_INSTANCE_DIM ORDER BY 1", aColumnName);
         }
 
         /// <summary>
