@@ -117,8 +117,11 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLClassification
                                 {
                                     case cSize:
                                         // A size that fails to parse becomes 0, which makes the
-                                        // rule invalid instead of unset.
-                                        decimal.TryParse(TBaseXMLOperator.readNodeValue(XmlReader), out FSize);
+                                        // rule invalid instead of unset. The invariant culture is
+                                        // tried first, then the current one of an older save.
+                                        string lSize = TBaseXMLOperator.readNodeValue(XmlReader);
+                                        if (!decimal.TryParse(lSize, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out FSize))
+                                            decimal.TryParse(lSize, out FSize);
                                         break;
                                     case cOperation:
                                         FOperation = TBaseXMLOperator.readNodeValue(XmlReader);
@@ -150,7 +153,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLClassification
 				WriteRuleNameNode(XmlWriter);
 				// Size goes through the shared size writer with the MB unit, unlike the plain
 				// count nodes.
-				WriteSizeNode(XmlWriter, FSize.ToString(), cMB);
+				WriteSizeNode(XmlWriter, FSize.ToString(System.Globalization.CultureInfo.InvariantCulture), cMB);
 				TBaseXMLOperator.WriteNode(XmlWriter, cOperation, FOperation, false);
 				WriteExcludingNode(XmlWriter);				
 				XmlWriter.WriteEndDocument();
