@@ -118,8 +118,11 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLClassification
                                 {
                                     case cSize:
                                         // A size that fails to parse becomes 0, which leaves the
-                                        // rule invalid.
-                                        decimal.TryParse(TBaseXMLOperator.readNodeValue(XmlReader), out FSize);
+                                        // rule invalid. The invariant culture is tried first, then
+                                        // the current one of an older save.
+                                        string lSize = TBaseXMLOperator.readNodeValue(XmlReader);
+                                        if (!decimal.TryParse(lSize, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out FSize))
+                                            decimal.TryParse(lSize, out FSize);
                                         break;
                                     case cOperation:
                                         FOperation = TBaseXMLOperator.readNodeValue(XmlReader);
@@ -150,7 +153,7 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLClassification
 				XmlWriter.WriteStartDocument();
 				WriteRuleNameNode(XmlWriter);
 				// The size here is written as a plain node, not through the MB size writer.
-				TBaseXMLOperator.WriteNode(XmlWriter, cSize, FSize.ToString(), false);
+				TBaseXMLOperator.WriteNode(XmlWriter, cSize, FSize.ToString(System.Globalization.CultureInfo.InvariantCulture), false);
 				TBaseXMLOperator.WriteNode(XmlWriter, cOperation, FOperation, false);
 				WriteExcludingNode(XmlWriter);				
 				XmlWriter.WriteEndDocument();
