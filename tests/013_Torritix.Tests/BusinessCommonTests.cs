@@ -161,6 +161,28 @@ public class BusinessCommonTests
     }
 
     [Fact]
+    public void A_fractional_rule_size_reads_back_under_another_decimal_separator()
+    {
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            foreach (TSCRuleTypes type in new[] { TSCRuleTypes.R003, TSCRuleTypes.R004, TSCRuleTypes.R007 })
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                TSCRule rule = new TSCRulesManager().BuildRule(type, "");
+                rule.ChangeValue(HtmlLinkActions.SelectEstRowsAvgRowsSize, 1.5m);
+                string xml = rule.ToXml();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                Assert.Equal(1.5m, new TSCRulesManager().BuildRule(type, xml).GetValue(HtmlLinkActions.SelectEstRowsAvgRowsSize));
+            }
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void Settings_of_a_version_before_7_are_taken_from_its_keys()
     {
         Registry.CurrentUser.DeleteSubKeyTree(@"Software\tests-013-old", false);

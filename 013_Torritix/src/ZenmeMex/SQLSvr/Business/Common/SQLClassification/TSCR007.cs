@@ -109,8 +109,11 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLClassification
                     {
                         case cSize:
                             // A value that does not parse leaves FSize at 0, which shows as a
-                            // number but fails IsValid.
-                            decimal.TryParse( TBaseXMLOperator.readNodeValue( lRdr ), out FSize );
+                            // number but fails IsValid. The invariant culture is tried first, then
+                            // the current one of an older save.
+                            string lSize = TBaseXMLOperator.readNodeValue( lRdr );
+                            if ( !decimal.TryParse( lSize, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out FSize ) )
+                                decimal.TryParse( lSize, out FSize );
                             break;
                     }
                 }
@@ -136,9 +139,9 @@ namespace ZenmeMex.SQLSvr.Business.Common.SQLClassification
 
                 WriteRuleNameNode( lWriter );
 
-                // FSize.ToString() uses the current culture, and TryParse on load also uses it, so
-                // a file is read back correctly only under a matching decimal separator.
-                TBaseXMLOperator.WriteNode( lWriter, cSize, FSize.ToString(), false );
+                // The size is written with the invariant culture, so it reads back under any
+                // decimal separator.
+                TBaseXMLOperator.WriteNode( lWriter, cSize, FSize.ToString( System.Globalization.CultureInfo.InvariantCulture ), false );
 
                 WriteExcludingNode( lWriter );
 
