@@ -82,8 +82,11 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification {
 
           switch(aReader.Name) {
           case cSize:
-            // A size that does not parse leaves FSize at zero, which IsValid rejects.
-            decimal.TryParse(TBaseXMLOperator.readNodeValue(aReader), out FSize);
+            // A size that does not parse leaves FSize at zero, which IsValid rejects. The
+            // invariant culture is tried first, then the current one of an older save.
+            string sizeText = TBaseXMLOperator.readNodeValue(aReader);
+            if (!decimal.TryParse(sizeText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out FSize))
+              decimal.TryParse(sizeText, out FSize);
             break;
           }
         } while(aReader.Read());
@@ -99,7 +102,7 @@ namespace Torritix.Tuning.SQLSvr.Business.Common.SQLClassification {
       using(XmlWriter xmlw = XmlWriter.Create(result, TBaseXMLOperator.InterWriteSettings)) {
         xmlw.WriteStartDocument();
         WriteRuleNameNode(xmlw);
-        TBaseXMLOperator.WriteNode(xmlw, cSize, FSize.ToString(), false);
+        TBaseXMLOperator.WriteNode(xmlw, cSize, FSize.ToString(System.Globalization.CultureInfo.InvariantCulture), false);
         WriteExcludingNode(xmlw);
         xmlw.WriteEndDocument();
         xmlw.Close();
