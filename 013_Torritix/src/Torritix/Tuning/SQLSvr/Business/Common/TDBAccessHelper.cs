@@ -453,17 +453,25 @@ namespace ZenmeMex.SQLSvr.Business.Common
             string tSQL = SQLText.GetAnsiNulls(QuotationString(aDatabaseName));
             SqlParameter para = CreateSqlParameter("@a", QuotationString(aDatabaseName), SqlDbType.NVarChar);
             TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.IsAnsiNulls, the SQL: \r\n" + tSQL);
-            // This connection is never closed here, even when it is not shared.
+            // This connection is closed here unless it is shared.
             SqlConnection tSqlConn = RequestConnection();
-            using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
+            try
             {
-                tmpSC.CommandTimeout = COMMAND_TIMEOUT;
-                tmpSC.Parameters.Add(para);
-                string tValue = tmpSC.ExecuteScalar().ToString();
-                if (tValue.ToUpper() == "TRUE")
+                using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
                 {
-                    return true;
+                    tmpSC.CommandTimeout = COMMAND_TIMEOUT;
+                    tmpSC.Parameters.Add(para);
+                    string tValue = tmpSC.ExecuteScalar().ToString();
+                    if (tValue.ToUpper() == "TRUE")
+                    {
+                        return true;
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    tSqlConn.Close();
             }
             return false;
         }
@@ -474,15 +482,23 @@ namespace ZenmeMex.SQLSvr.Business.Common
             SqlParameter para = CreateSqlParameter("@a", QuotationString(aDatabaseName), SqlDbType.NVarChar);
             TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.IsAnsiPandding, the SQL: \r\n" + tSQL);
             SqlConnection tSqlConn = RequestConnection();
-            using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
+            try
             {
-                tmpSC.CommandTimeout = COMMAND_TIMEOUT;
-                tmpSC.Parameters.Add(para);
-                string tValue = tmpSC.ExecuteScalar().ToString();
-                if (tValue.ToUpper() == "TRUE")
+                using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
                 {
-                    return true;
+                    tmpSC.CommandTimeout = COMMAND_TIMEOUT;
+                    tmpSC.Parameters.Add(para);
+                    string tValue = tmpSC.ExecuteScalar().ToString();
+                    if (tValue.ToUpper() == "TRUE")
+                    {
+                        return true;
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    tSqlConn.Close();
             }
             return false;
 
@@ -503,11 +519,19 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 SqlParameter para = CreateSqlParameter("@a", QuotationAndBracketString(aPlanGuideName), SqlDbType.NVarChar);
                 TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.DropPlanGuide, the SQL: \r\n" + tSQL);
                 SqlConnection tSqlConn = RequestConnection();
-                using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
+                try
                 {
-                    tmpSC.CommandTimeout = COMMAND_TIMEOUT;
-                    tmpSC.Parameters.Add(para);
-                    tmpSC.ExecuteNonQuery();
+                    using (SqlCommand tmpSC = new SqlCommand(tSQL, tSqlConn))
+                    {
+                        tmpSC.CommandTimeout = COMMAND_TIMEOUT;
+                        tmpSC.Parameters.Add(para);
+                        tmpSC.ExecuteNonQuery();
+                    }
+                }
+                finally
+                {
+                    if (!SharedConnection)
+                        tSqlConn.Close();
                 }
 
                 isSucess = true;
@@ -538,16 +562,24 @@ namespace ZenmeMex.SQLSvr.Business.Common
             SqlConnection tSqlConn = RequestConnection();
             string result = null;
             bool isEna = false;
-            using (SqlDataReader reader = ExecuteReader(tSqlConn, tSQL, paras))
+            try
             {
-                if (reader.Read())
+                using (SqlDataReader reader = ExecuteReader(tSqlConn, tSQL, paras))
                 {
-                    result = reader.GetString(0);
-                    // The second column is negated, so it is read as a "disabled" flag and
-                    // isEnable is true when that flag is false. When there is no matching row, the
-                    // method returns null and isEnable stays false.
-                    isEna = (!reader.GetBoolean(1));
+                    if (reader.Read())
+                    {
+                        result = reader.GetString(0);
+                        // The second column is negated, so it is read as a "disabled" flag and
+                        // isEnable is true when that flag is false. When there is no matching row, the
+                        // method returns null and isEnable stays false.
+                        isEna = (!reader.GetBoolean(1));
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    tSqlConn.Close();
             }
             isEnable = isEna;
             return result;
@@ -573,13 +605,21 @@ namespace ZenmeMex.SQLSvr.Business.Common
             SqlConnection tSqlConn = RequestConnection();
             string result = null;
             bool isEna = false;
-            using (SqlDataReader reader = ExecuteReader(tSqlConn, tSQL, paras))
+            try
             {
-                if (reader.Read())
+                using (SqlDataReader reader = ExecuteReader(tSqlConn, tSQL, paras))
                 {
-                    result = reader.GetString(0);
-                    isEna = (!reader.GetBoolean(1));
+                    if (reader.Read())
+                    {
+                        result = reader.GetString(0);
+                        isEna = (!reader.GetBoolean(1));
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    tSqlConn.Close();
             }
             isEnalbe = isEna;
             return result;
@@ -605,13 +645,21 @@ namespace ZenmeMex.SQLSvr.Business.Common
             SqlConnection tSqlConn = RequestConnection();
             string result = null;
             bool isEna = false;
-            using (SqlDataReader reader = ExecuteReader(tSqlConn, tSQL, paras))
+            try
             {
-                if (reader.Read())
+                using (SqlDataReader reader = ExecuteReader(tSqlConn, tSQL, paras))
                 {
-                    result = reader.GetString(0);
-                    isEna = (!reader.GetBoolean(1));
+                    if (reader.Read())
+                    {
+                        result = reader.GetString(0);
+                        isEna = (!reader.GetBoolean(1));
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    tSqlConn.Close();
             }
             isEnable = isEna;
             return result;
@@ -866,15 +914,24 @@ namespace ZenmeMex.SQLSvr.Business.Common
             List<TDBObject> list = new List<TDBObject>();
             
             TBaseLogMessage.SendLog(LogCategory.DBAccessHelper, "Execute in TDBAccessHelper.GetObjectList0, the SQL: \r\n" + aSQL);
-            using (SqlDataReader tSqlDataReader = ExecuteReader(RequestConnection(aDBName), aSQL, aCommandParameters))
+            SqlConnection tSqlConn = RequestConnection(aDBName);
+            try
             {
-                int schemaOrd = tSqlDataReader.GetOrdinal("schemaname");
-                int nameOrd = tSqlDataReader.GetOrdinal("name");
-                int typeOrd = tSqlDataReader.GetOrdinal("type");
-                while (tSqlDataReader.Read())
+                using (SqlDataReader tSqlDataReader = ExecuteReader(tSqlConn, aSQL, aCommandParameters))
                 {
-                    list.Add(new TDBObject(aDBName, tSqlDataReader.GetString(schemaOrd), tSqlDataReader.GetString(nameOrd), StrToObjectType(tSqlDataReader.GetString(typeOrd))));
+                    int schemaOrd = tSqlDataReader.GetOrdinal("schemaname");
+                    int nameOrd = tSqlDataReader.GetOrdinal("name");
+                    int typeOrd = tSqlDataReader.GetOrdinal("type");
+                    while (tSqlDataReader.Read())
+                    {
+                        list.Add(new TDBObject(aDBName, tSqlDataReader.GetString(schemaOrd), tSqlDataReader.GetString(nameOrd), StrToObjectType(tSqlDataReader.GetString(typeOrd))));
+                    }
                 }
+            }
+            finally
+            {
+                if (!SharedConnection)
+                    tSqlConn.Close();
             }
             return list;
         }
