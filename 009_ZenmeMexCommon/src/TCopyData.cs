@@ -309,6 +309,8 @@ namespace ZenmeMex.Common
                     // Default heartbeat period is 3000 ms.
                     SetHeartbeatInterval(1000 * 3);
                 }
+                // A sync point left at -1 by an earlier stop is reset so the ticks send again.
+                Interlocked.CompareExchange(ref FSyncPoint, 0, -1);
                 FTimer.Start();
             }
             else
@@ -617,7 +619,7 @@ namespace ZenmeMex.Common
                 }
                 else if ((aXml.MsgType == TMsgType.mtExecute) || (aXml.MsgType == TMsgType.mtExecuteNonDispatch))
                 {
-                    int retInt = (int)returnValue.ToUInt32();
+                    int retInt = unchecked((int)returnValue.ToUInt64());
                     return retInt;
                 }
             }
