@@ -818,6 +818,9 @@ namespace ZenmeMex.SQLSvr.Common
         {
             if (ucVars.ShowSQLTextMode == ucBindVars.TShowSQLTextMode.SingSQLText)
             {
+                // With no focused row there is no owner, so no text.
+                if (aSelectedBindVarObj == null)
+                    return string.Empty;
                 DataRow R = ((DataRowView)aSelectedBindVarObj).Row;
                 List<TTempTable> aTemplist = GetTemptablesByTableName(R[colOwnerName].ToString());
 
@@ -1258,7 +1261,8 @@ namespace ZenmeMex.SQLSvr.Common
         {
             if (FCurrentUIType == UIType.LabUI)
             {
-                if (GetDisplaySQLTextFromSource != null)
+                // With no focused row there is no owner to show the SQL of.
+                if (GetDisplaySQLTextFromSource != null && aNewObje != null)
                 {
                     DataRow R = ((DataRowView)aNewObje).Row;
                     string O = R[colOwnerName] + "";
