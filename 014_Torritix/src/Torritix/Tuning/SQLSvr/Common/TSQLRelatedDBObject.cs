@@ -263,9 +263,8 @@ namespace ZenmeMex.SQLSvr.Common
 
         public override int GetHashCode()
         {
-            // The hash comes from the reference and does not follow Equals, so equal entries can
-            // hash differently in hashed collections.
-            return base.GetHashCode();
+            // The hash comes from the database object that Equals compares.
+            return FDBObject == null ? 0 : FDBObject.GetHashCode();
         }
 
         private static String JoinSpeparateScenarioIDs(string aSpeparate, List<string> aScenarioIDList)
