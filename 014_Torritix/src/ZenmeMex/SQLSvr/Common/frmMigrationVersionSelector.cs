@@ -459,7 +459,7 @@ namespace ZenmeMex.SQLSvr.Common
                     // third part is cut off. For example, "8.5.0" becomes "8.5". 9.5 keys keep the
                     // full version string.
                     int indexofDot = strRegValue.LastIndexOf('.');
-                    if (aMigrationSupportedVersion != TMigrationSupportedVersion.QSOSS950)
+                    if (aMigrationSupportedVersion != TMigrationSupportedVersion.QSOSS950 && indexofDot > strRegValue.IndexOf('.'))
                         strRegValue = strRegValue.Substring(0, indexofDot);
                 
                     TBaseLogMessage.SendLog(LogCategory.Debug, strRegValue);
@@ -1084,29 +1084,31 @@ namespace ZenmeMex.SQLSvr.Common
         {
             string FromAppName = AppEditionToString(FromProduct.peEdition);
             string ToAppName = AppEditionToString(TParaComm.GetProductEditionEnum(TCommon.GetApplicationType()));
-            // The source version must have at least two dot-separated parts. Only major and minor
-            // are used, so "8.5.0" becomes "8.5".
+            // The source version must have at least two dot-separated parts. Sources older than
+            // 9.5 use only major and minor, so "8.5.0" becomes "8.5"; 9.5 and later use the full
+            // version, as their data keys do.
             string[] FromVerSplit = FromProduct.strVersion.Split(new Char [] {'.'});
 
             //Major,Minor, no QSOSS version.
             string FromQSOVer = FromVerSplit[0] + "." + FromVerSplit[1];
+            if (TParaComm.GetProductVersionEnum(FromProduct.strVersion) >= TMigrationSupportedVersion.QSOSS950)
+                FromQSOVer = FromProduct.strVersion;
             string ToQSOVer = TCommon.GetTinyProductVersion();
 
             string FromSQLClassRegPath = String.Format(@"Software\Quest Software\Quest SQL Optimizer for SQL Server{0}\{1}\Preferences\General\SQL Classification\Rules", FromAppName, FromQSOVer  );
             String ToSQLClassRegPath = String.Format(@"Software\Quest Software\Quest SQL Optimizer for SQL Server{0}\{1}\Preferences\General\SQL Classification\Rules", ToAppName , ToQSOVer);
 
             RegistryKey FromSQLClassKey = Registry.CurrentUser.OpenSubKey(FromSQLClassRegPath);
-
-            
-            // The target rules key is deleted and recreated before the source is checked. Any
-            // existing rules are cleared even when the source has none, leaving an empty key.
-            Registry.CurrentUser.DeleteSubKey(ToSQLClassRegPath,false );
-            RegistryKey ToSQLClassKey = Registry.CurrentUser.CreateSubKey(ToSQLClassRegPath);
-            
             if (FromSQLClassKey == null)
             {
                 return;
             }
+
+            // The target rules key is deleted and recreated once the source is found. Any
+            // existing rules are cleared even when the source has none, leaving an empty key.
+            Registry.CurrentUser.DeleteSubKey(ToSQLClassRegPath,false );
+            RegistryKey ToSQLClassKey = Registry.CurrentUser.CreateSubKey(ToSQLClassRegPath);
+            
             string[] ValueNames = FromSQLClassKey.GetValueNames();
             if (ValueNames.Length == 0)
             {
