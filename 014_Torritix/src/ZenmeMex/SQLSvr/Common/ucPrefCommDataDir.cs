@@ -177,8 +177,8 @@ namespace ZenmeMex.SQLSvr.Common
 
             try
             {   
-                // When nothing differs from the stored values, nothing is written, including any
-                // pending values.
+                // When nothing differs from the stored values and any pending values, nothing is
+                // written.
                 if (!SettingChanged())
                 {
                     aErrMsg = "";
@@ -332,7 +332,13 @@ namespace ZenmeMex.SQLSvr.Common
                 || (this.edtPlanGuidesDir.Text.Trim() != TParaComm.Instance.PlanGuidesDataDirectory) 
                 || (this.edtApplicationDataDirectory.Text.Trim() != TParaComm.Instance.ApplicationDataDirectory)
                 || (this.edtUIADir.Text.Trim() != TParaComm.Instance.UIADataDirectory)
-                || (this.edtFindSQLDir.Text.Trim() != TParaComm.Instance.FindSQLDataDirectory);
+                || (this.edtFindSQLDir.Text.Trim() != TParaComm.Instance.FindSQLDataDirectory)
+                || ((TParaComm.Instance.ScanDataDirectory_New != string.Empty) && (this.edtScannerDir.Text.Trim() != TParaComm.Instance.ScanDataDirectory_New))
+                || ((TParaComm.Instance.SQLabDataDirectory_New != string.Empty) && (this.edtSQLabDir.Text.Trim() != TParaComm.Instance.SQLabDataDirectory_New))
+                || ((TParaComm.Instance.PlanGuidesDataDirectory_New != string.Empty) && (this.edtPlanGuidesDir.Text.Trim() != TParaComm.Instance.PlanGuidesDataDirectory_New))
+                || ((TParaComm.Instance.ApplicationDataDirectory_New != string.Empty) && (this.edtApplicationDataDirectory.Text.Trim() != TParaComm.Instance.ApplicationDataDirectory_New))
+                || ((TParaComm.Instance.UIADataDirectory_New != string.Empty) && (this.edtUIADir.Text.Trim() != TParaComm.Instance.UIADataDirectory_New))
+                || ((TParaComm.Instance.FindSQLDataDirectory_New != string.Empty) && (this.edtFindSQLDir.Text.Trim() != TParaComm.Instance.FindSQLDataDirectory_New));
         }
 
         private void btnScannerBrowse_Click(object sender, EventArgs e)
