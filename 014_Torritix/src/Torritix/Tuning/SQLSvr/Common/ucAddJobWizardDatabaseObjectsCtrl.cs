@@ -704,6 +704,9 @@ namespace Torritix.Tuning.SQLSvr.Common
                 foreach (TreeListNode item in SelectedNodes)
                 {
                     trvDatabaseObjects.FocusedNode = item;
+                    // The Databases root cannot be added as a row, so it is skipped.
+                    if (ToNodeType(item) == NodeType.Databases)
+                        continue;
                     if (IsStandardObjectCategorySelected())
                     {
                         // The flag is set before RemoveFocusedNodeDescendant, which reads these
