@@ -29,7 +29,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
                     case Business.Common.UIAction.Ignore:
                         // An ignored statement is stored even when no entry exists yet, so the
                         // ignore state is kept.
-                        Store(xSQL, Found.Overwrite, NotFound.Overwrite);
+                        Store(xSQL, Found.Overwrite, NotFound.ADD);
                         break;
 
                 }
