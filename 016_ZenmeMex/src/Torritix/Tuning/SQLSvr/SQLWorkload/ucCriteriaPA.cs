@@ -358,9 +358,9 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
 
 
         /// <summary>
-        /// Restores the instance selection from saved criteria. The whole stored value must equal
-        /// the source value exactly. If nothing matches, the selection stays null even though the
-        /// list is reloaded.
+        /// Restores the instance selection from saved criteria. The stored value must equal the
+        /// row's InstanceName and HostName joined as LookUpEditKeyValueToCriteria joins them. If
+        /// nothing matches, the selection stays null even though the list is reloaded.
         /// </summary>
         private void CriteriaToLookUpKeyValue(string key, string value)
         {
@@ -383,7 +383,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                     pai.Key = kvs.Key;
                     pai.HostName = hostName;
                     pai.InstanceName = instanceName;
-                    if (kvs.Value == value)
+                    if ((string.IsNullOrEmpty(pai.HostName) ? pai.InstanceName : pai.InstanceName + "\r\n" + pai.HostName) == value)
                     {
                         selectedPAArgument = pai;
                     }
@@ -400,7 +400,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             }
         }
         /// <summary>
-        /// The reverse of CriteriaToLookUpKeyValue. It joins InstanceName and HostName with "\r\n",
+        /// The reverse of CriteriaToLookUpKeyValue. It joins InstanceName and a non-empty HostName with "\r\n",
         /// which matches the format split in cbbEdtPAInstance_QueryPopUp. Both outputs are null
         /// when no row is selected.
         /// </summary>
@@ -411,7 +411,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             if (pa_item != null && !string.IsNullOrEmpty(pa_item.ToString()))
             {
                 key = pa_item.Key;
-                value = pa_item.InstanceName + "\r\n" + pa_item.HostName;
+                value = string.IsNullOrEmpty(pa_item.HostName) ? pa_item.InstanceName : pa_item.InstanceName + "\r\n" + pa_item.HostName;
             }
             else
             {
