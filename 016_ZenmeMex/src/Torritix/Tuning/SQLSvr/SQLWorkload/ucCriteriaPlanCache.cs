@@ -52,9 +52,9 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
             get
             {
                 string s = ((comboSQLProfDatabase.EditValue == null) ? "" : comboSQLProfDatabase.EditValue.ToString());
-                // Only "<All>" is mapped to an empty string, so that callers can treat it as "no
-                // database filter".
-                return (s == "<All>") ? "" : s;
+                // "<All>" and the "<Please select>" placeholder are mapped to an empty string, so
+                // that callers can treat them as "no database filter".
+                return (s == "<All>" || s == "<Please select>") ? "" : s;
             }
             set
             {
