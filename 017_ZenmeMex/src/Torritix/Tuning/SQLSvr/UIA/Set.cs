@@ -112,12 +112,12 @@ namespace Torritix.Tuning.SQLSvr.UIA
         }
 
         /// <summary>
-        /// Does not derive from ID, so it does not agree with Equals for two distinct instances
-        /// that share an ID.
+        /// Derives from ID, so it agrees with Equals for two distinct instances that share an ID.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            object id = ID;
+            return id == null ? 0 : id.GetHashCode();
         }
 
         /// <summary>
