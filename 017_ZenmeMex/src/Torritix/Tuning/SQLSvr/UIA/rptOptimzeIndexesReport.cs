@@ -320,9 +320,13 @@ namespace Torritix.Tuning.SQLSvr.UIA
                     CalcSet.Gens[0] != null &&
                     CalcSet.Gens[0].SQLs != null &&
                     CalcSet.Gens[0].SQLs.Count > 0) {
+                        dtlSQLTextAndPlan.Visible = true;
                         lblImpactedSQLDetails_SQLTextContent.Text = CalcSet.Gens[0].SQLs[0].SQLText;
                         UpdateSQLDetailsPlans(panOrgPlan, CalcSet.Gens[0].SQLs[0].ParsedExplainPlan);
                         UpdateSQLDetailsPlans(panNewPlan, CalcSet.Gens[0].SQLs[0].ImprovedExplainPlan);
+                }
+                else {
+                    dtlSQLTextAndPlan.Visible = false;
                 }
 
                 // Collected statistics, SQL info and SQL keys are merged into one key/value list
