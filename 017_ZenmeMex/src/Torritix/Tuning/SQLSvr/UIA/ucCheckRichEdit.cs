@@ -11,6 +11,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
             InitializeComponent();
             devExpressRichTextEdit1.AllowFocus = false;
             devExpressRichTextEdit1.LinkClicked += new LinkClickedEventHandler(devExpressRichTextEdit1_LinkClicked);
+            checkEdit1.CheckedChanged += delegate { RichEdit.EnableLink = FEnabled && Checked; };
         }
 
         /// <summary>
