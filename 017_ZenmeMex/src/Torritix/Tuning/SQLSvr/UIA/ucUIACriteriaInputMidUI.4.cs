@@ -580,6 +580,8 @@ namespace Torritix.Tuning.SQLSvr.UIA
 						break;
 					case ReturnType.Succeeded_NoResult:
 					case ReturnType.Failed:
+						pnlAbort.Visible = false;
+						ConcurrentRemove(theSet.ID, Processing.SQLProfilerRead);
 						Endisable();
 						break;
 					case ReturnType.Partial:
