@@ -132,11 +132,12 @@ namespace Torritix.Tuning.SQLSvr.UIA
         {
             bool haveRepeatObj = false;
             bool isEmpty = String.IsNullOrEmpty(textEditWorkloadName.Text.Trim());
-            // An empty or blank name is never kept. The current set name is put back, and focus
-            // may leave because Cancel stays false.
+            // An empty or blank name is not kept while a set is loaded. The current set name is
+            // put back, and focus may leave because Cancel stays false.
             if (isEmpty)
             {
-                textEditWorkloadName.Text = CurrentSet.Name;
+                if (CurrentSet != null)
+                    textEditWorkloadName.Text = CurrentSet.Name;
                 e.Cancel = false;
                 textEditWorkloadName.SelectAll();
                 textEditWorkloadName.Focus();
