@@ -149,6 +149,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
             // The snapshot caches are emptied together with the charts, so a later restore does
             // not mix in snapshots from the previous set.
             FTotalSnapshots.Clear();
+            SQLProfileSelectSnaphots.Clear();
             ucCriteriaSQLProfiler.Populate(null, null, null);
             // DateTime.Today is passed as the date, and null is passed for every key and value
             // pair, so the performance-snapshot criteria start empty on today.
@@ -372,11 +373,10 @@ namespace Torritix.Tuning.SQLSvr.UIA
                                 PopulateItemChart(pc.SnapIDs);
                                 break;
                             case CollectSource.StatspackLevel6:
-                                // The manual text is read from CurrentSet, not from aSet, so it
-                                // loads whatever CurrentSet.CollectCriteria holds at this point.
-                                if (this.CurrentSet.CollectCriteria != null)
+                                // The manual text is read from the restored set's criteria.
+                                if (pc != null)
                                 {
-                                    this.ucManualInput1.LoadContent(CurrentSet.CollectCriteria.ScannedSQLs);
+                                    this.ucManualInput1.LoadContent(pc.ScannedSQLs);
                                 }
                                 break;
                         }
