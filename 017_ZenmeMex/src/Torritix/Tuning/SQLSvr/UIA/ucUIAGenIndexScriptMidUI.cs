@@ -671,7 +671,11 @@ namespace Torritix.Tuning.SQLSvr.UIA
                     int[] lHandles = gridViewIndex.GetSelectedRows();
                     foreach (int lHandle in lHandles)
                     {
-                        ((SW.RecommendedIndex)gridViewIndex.GetRow(lHandle)).FileGroup = lfrmModifyIndexTablespace.comboBoxEdit1.Text;
+                        SW.RecommendedIndex lRowIndex = gridViewIndex.GetRow(lHandle) as SW.RecommendedIndex;
+                        if (lRowIndex != null)
+                        {
+                            lRowIndex.FileGroup = lfrmModifyIndexTablespace.comboBoxEdit1.Text;
+                        }
                     }
                     gridViewIndex.RefreshData();
                     // Refresh combobox
