@@ -37,8 +37,8 @@ namespace Torritix.Tuning.SQLSvr.UIA
             set
             {
                 FCurrentScanType = value;
-                // Setting a scan type always hides the Back button.
-                ucScanUI1.btnBack.Visible = false;
+                // The Back button is shown only for a scan started from the database browser.
+                ucScanUI1.btnBack.Visible = value == ScanType.DBObject;
             }
         }
         AsyncFileReader FAsyncReader;
@@ -153,7 +153,10 @@ namespace Torritix.Tuning.SQLSvr.UIA
 
                     // The reference list only applies to the scan that just ended. Rows from any
                     // later scan get no REF unless Scan supplies a new list.
-                    FREFs = null;
+                    if (IsCurrentScan(aResult))
+                    {
+                        FREFs = null;
+                    }
                     break;
                 case ReturnType.Next:
                     if (IsCurrent(lManual) && IsCurrentScan(aResult))
