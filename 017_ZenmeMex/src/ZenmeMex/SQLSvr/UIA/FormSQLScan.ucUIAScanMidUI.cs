@@ -92,6 +92,11 @@ namespace ZenmeMex.SQLSvr.UIA
         #region Clear To Default
         public void Clear()
         {
+            // A file still being read would go on appending to the cleared editor.
+            if ((FAsyncReader != null) && !FAsyncReader.IsComplete)
+            {
+                FAsyncReader.EndRead();
+            }
             ucScanUI1.sqlTextEditorCtrl1.SQLText = string.Empty;
             ClearManual(ucScanUI1.gridControl1);
             Endisable();
@@ -155,7 +160,8 @@ namespace ZenmeMex.SQLSvr.UIA
                     }
                     // References only apply to the scan that supplied them and are dropped once it
                     // has ended, failed or been cancelled.
-                    FREFs = null;
+                    if (IsCurrentScan(aResult))
+                        FREFs = null;
                     break;
                 case ReturnType.Content:
                     if (IsCurrent(laSet) && IsCurrentScan(aResult))
@@ -235,6 +241,7 @@ namespace ZenmeMex.SQLSvr.UIA
                            CreateControl(); 
                        }
                        if (FAsyncReader == null) { FAsyncReader = new AsyncFileReader(); }
+                       else if (!FAsyncReader.IsComplete) { FAsyncReader.EndRead(); }
                        FAsyncReader.FileName = sc.FileName;
                        FAsyncReader.Control = this;
                        FAsyncReader.BeginRead();
