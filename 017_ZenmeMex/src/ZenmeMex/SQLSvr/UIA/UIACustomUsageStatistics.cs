@@ -164,9 +164,9 @@ namespace ZenmeMex.SQLSvr.UIA
 			if (CurrentSet != null)
 			{
 				// The three stop-condition flags are read only when StopCondition exists and its
-				// Enable property is false. In any other state they stay false, and the result
+				// Enable property is true. In any other state they stay false, and the result
 				// comes from the schedule end date alone.
-				if (CurrentSet.StopCondition != null && !CurrentSet.StopCondition.Enable)
+				if (CurrentSet.StopCondition != null && CurrentSet.StopCondition.Enable)
 				{
 					if (CurrentSet.StopCondition.EnablePercentGoal) { eableImprovement = true; }
 					if (CurrentSet.StopCondition.EnableProcessDuration) { enableTimeSpan = true; }
