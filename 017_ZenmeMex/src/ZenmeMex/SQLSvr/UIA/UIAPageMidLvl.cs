@@ -40,8 +40,8 @@ namespace ZenmeMex.SQLSvr.UIA
 		public UIAPageMidLvl()
 		{
 			InitializeComponent();
-			// Handler on a static event: this instance stays referenced by it, and each new page
-			// adds one more handler.
+			// Handler on a static event: this instance stays referenced by it until Dispose
+			// detaches the handler.
 			OnSetChanged += new CurrentSetChangeEventHandler(SetChanged);
 		}
 
@@ -379,6 +379,10 @@ namespace ZenmeMex.SQLSvr.UIA
 		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				OnSetChanged -= new CurrentSetChangeEventHandler(SetChanged);
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
