@@ -191,6 +191,7 @@ namespace ZenmeMex.SQLSvr.UIA
             case Z_UIAGetDayWorkload: return UIACommand.GetDayWorkload;
             case Z_UIAGetAWRSummary: return UIACommand.GetAWRSummary;
             case Z_UIAGetSGAGraph: return UIACommand.GetSGAGraph;
+            case Z_UIAGetSOSSEGraph: return UIACommand.GetSOSSEGraph;
             case Z_UIAModifyCollectCrit: return UIACommand.ModifyCollectCriteria;
             case Z_UIAModifySetName: return UIACommand.ModifySetName;
             case Z_UIADeleteSet: return UIACommand.DeleteSet;
@@ -219,6 +220,7 @@ namespace ZenmeMex.SQLSvr.UIA
             case Z_UIAOpenTraceObj: return UIACommand.OpenSQLProfilerTraceObj;
             case Z_UIAGetSQLPrilferGraph: return UIACommand.UIAGetSQLPrilferGraph;
             case Z_UIASaveUserData: return UIACommand.SaveUserData;
+            case Z_UIAPlanCacheDBStatistic: return UIACommand.GetPlanCacheDBStatistic;
             default: return UIACommand.None;
          }
       }
