@@ -403,7 +403,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
                         // Display names for statistic keys depend on the workload's collect
                         // source.
-                        aOtherStatList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria.Source, ActualStat.Key),
+                        aOtherStatList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria != null ? CurrentSet.CollectCriteria.Source : CollectSource.None, ActualStat.Key),
                             sValue));
                     }
                 }
@@ -412,7 +412,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 {
                     foreach (KeyValuePair<string, string> aSQLInfo in CurrentGen.SQLs[ImpactedSQLCount].SQLInfoList)
                     {
-                        aOtherStatList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria.Source, aSQLInfo.Key),
+                        aOtherStatList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria != null ? CurrentSet.CollectCriteria.Source : CollectSource.None, aSQLInfo.Key),
                             aSQLInfo.Value));
                     }
                 }
@@ -421,7 +421,7 @@ namespace ZenmeMex.SQLSvr.UIA
                 {
                     foreach (KeyValuePair<string, string> aSQLKey in CurrentGen.SQLs[ImpactedSQLCount].SQLKeyList)
                     {
-                        aOtherStatList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria.Source, aSQLKey.Key),
+                        aOtherStatList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria != null ? CurrentSet.CollectCriteria.Source : CollectSource.None, aSQLKey.Key),
                             aSQLKey.Value));
                     }
                 }
