@@ -313,13 +313,13 @@ namespace ZenmeMex.SQLSvr.UIA
                             break;
                         case Goal.IO:
                             lblCostImproments.Font = new System.Drawing.Font(lblCostImproments.Font , System.Drawing.FontStyle.Regular);
-                            lblCPUImprovement.Font = new System.Drawing.Font(lblCPUImprovement.Font , System.Drawing.FontStyle.Bold);
-                            lblIOImprovement.Font = new System.Drawing.Font(lblIOImprovement.Font  , System.Drawing.FontStyle.Regular);
+                            lblCPUImprovement.Font = new System.Drawing.Font(lblCPUImprovement.Font , System.Drawing.FontStyle.Regular);
+                            lblIOImprovement.Font = new System.Drawing.Font(lblIOImprovement.Font  , System.Drawing.FontStyle.Bold);
                             break;
                         case Goal.CPU:
                         lblCostImproments.Font = new System.Drawing.Font(lblCostImproments.Font  , System.Drawing.FontStyle.Regular);
-                        lblCPUImprovement.Font = new System.Drawing.Font(lblCPUImprovement.Font , System.Drawing.FontStyle.Regular);
-                        lblIOImprovement.Font = new System.Drawing.Font(lblIOImprovement.Font , System.Drawing.FontStyle.Bold);
+                        lblCPUImprovement.Font = new System.Drawing.Font(lblCPUImprovement.Font , System.Drawing.FontStyle.Bold);
+                        lblIOImprovement.Font = new System.Drawing.Font(lblIOImprovement.Font , System.Drawing.FontStyle.Regular);
                             break;
                     }
                 }
