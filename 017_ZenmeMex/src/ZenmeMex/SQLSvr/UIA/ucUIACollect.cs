@@ -1227,7 +1227,7 @@ namespace ZenmeMex.SQLSvr.UIA
         private void btnProcess_Click(object sender, EventArgs e)
         {
             // Processing an empty completed workload is refused with a message.
-            if (this.CurrentSet.State == SetState.SCAllFilled && this.CurrentSet.SQLs.Count == 0)
+            if (this.CurrentSet.State == SetState.SCAllFilled && this.CurrentSet.SQLs != null && this.CurrentSet.SQLs.Count == 0)
             {
                 ZenmeMex.MessageBox.ShowMessage.Information("No SQL to work on. Restart with a different criteria to collect again.", "No SQL collected", MessageBoxButtons.OK);
                 return;
