@@ -267,7 +267,7 @@ namespace ZenmeMex.SQLSvr.UIA
 
 				if(this.pictureBoxSourceConn.Visible)
 				{
-					this.lblSourceConnWarning.Visible = false;
+					this.lblSourceConnWarning.Visible = true;
 				}
 
 				// To show message on chart.
