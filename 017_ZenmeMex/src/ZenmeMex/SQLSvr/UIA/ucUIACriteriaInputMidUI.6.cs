@@ -136,12 +136,11 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             bool flag = false;
             // An empty or whitespace-only name is replaced by the current set's name rather than
-            // rejected, so validation still succeeds. The CurrentSet.Name read here assumes
-            // CurrentSet is not null.
+            // rejected, so validation still succeeds. Without a current set the name stays empty.
             bool result = string.IsNullOrEmpty(textEditWorkloadName.Text.Trim());
             if (result)
             {
-                textEditWorkloadName.Text = CurrentSet.Name;
+                textEditWorkloadName.Text = CurrentSet != null ? CurrentSet.Name : string.Empty;
                 e.Cancel = false;
                 textEditWorkloadName.SelectAll();
                 textEditWorkloadName.Focus();
