@@ -405,11 +405,11 @@ namespace ZenmeMex.SQLSvr.UIA
                                 PopulateItemChart(cc.SnapIDs);
                                 break;
                             case CollectSource.Manual:
-                                // Manual input is read from CurrentSet, not from aSet. This loads
-                                // the SQL already held by the current set.
-                                if (CurrentSet.CollectCriteria != null)
+                                // Manual input is read from the criteria of aSet. This loads
+                                // the SQL held by the set being restored.
+                                if (cc != null)
                                 { 
-                                    this.ucManualInput1.LoadContent(CurrentSet.CollectCriteria.ScannedSQLs);
+                                    this.ucManualInput1.LoadContent(cc.ScannedSQLs);
                                 }
                                 break;
                         }
