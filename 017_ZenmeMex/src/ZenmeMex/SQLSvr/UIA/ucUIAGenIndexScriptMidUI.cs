@@ -720,7 +720,7 @@ namespace ZenmeMex.SQLSvr.UIA
 					int[] selectedRows = this.gridViewIndex.GetSelectedRows();
 					foreach (int i in selectedRows)
 					{
-						((RecommendedIndex)this.gridViewIndex.GetRow(i)).FileGroup = aForm.comboBoxEdit1.Text;
+						((RecommendedIndex)this.gridViewIndex.GetRow(i)).FileGroup = aForm.comboBoxEdit1.Text.Equals("<Default>") ? string.Empty : aForm.comboBoxEdit1.Text;
 					}
 					this.gridViewIndex.RefreshData();
 					// Forces an open cell editor to show the new filegroup.
@@ -938,6 +938,8 @@ namespace ZenmeMex.SQLSvr.UIA
         protected override void Dispose(bool disposing)
         {
             CustomFontUtil.Unsubscribe(this);
+            CustomFontUtil.Unsubscribe(this.gridViewIndex);
+            UIAMidLvl.OnSetChanging -= new CurrentSetChangeEventHandler(ucUIAGenIndexScriptMidUI_OnSetChanging);
 
             if (disposing && (components != null))
             {
