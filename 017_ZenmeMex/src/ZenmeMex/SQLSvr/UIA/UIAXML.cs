@@ -1327,7 +1327,7 @@ namespace ZenmeMex.SQLSvr.UIA
 						String _InstanceDisplay;
 						String _DomainDesc;
 
-						ReadSOSSEInstance(reader, out _Instance, out _InstanceDisplay, out _DomainDesc);
+						ReadSOSSEInstance(reader, out _InstanceDisplay, out _Instance, out _DomainDesc);
 						cvl.Values.Add(_Instance);
 						List<string> _strings = new List<string>();
 						_strings.Add(_InstanceDisplay);
@@ -1457,8 +1457,10 @@ namespace ZenmeMex.SQLSvr.UIA
 						_CurrentRequestId = String.Empty;
 						_CurrentRunningCommands = String.Empty;
 						_CurrentRunningCommandType = UIACommand.None;
+						bool _AtNextNode;
 						do
 						{
+							_AtNextNode = false;
 							// No MoveToContent is called here, so IsStartElement itself skips
 							// whitespace and moves to the next content node before testing the
 							// name.
@@ -1468,11 +1470,14 @@ namespace ZenmeMex.SQLSvr.UIA
 							}
 							else if (_reader.IsStartElement(Z_Command))
 							{
+								_CurrentRunningSetID = String.Empty;
 								_CurrentRunningCommandType = UIAString.ToUIACommand(_reader.GetAttribute(Z_Name));
 								// ReadOuterXml returns the whole Command element and moves the
-								// reader past it. The text is parsed a second time only to pick
-								// the id attribute off its Set element.
+								// reader past it, onto the next node, which is not read over. The
+								// text is parsed a second time only to pick the id attribute off
+								// its Set element.
 								_CurrentRunningCommands = _reader.ReadOuterXml();
+								_AtNextNode = true;
 
 
 
@@ -1490,19 +1495,19 @@ namespace ZenmeMex.SQLSvr.UIA
 										}
 									}
 								}
-							}
-						} while (_reader.Read());
 
-						// Only one entry is ever added, built from the last XML RequestId and
-						// Command seen. If either was missing or empty, all four lists stay empty,
-						// so the lists are either all empty or all the same length.
-						if (!String.IsNullOrEmpty(_CurrentRequestId) && !String.IsNullOrEmpty(_CurrentRunningCommands))
-						{
-							outRequestId.Add(_CurrentRequestId);
-							outRunningCommandTypes.Add(_CurrentRunningCommandType);
-							outRunningCommands.Add(_CurrentRunningCommands);
-							outRunningSetID.Add(_CurrentRunningSetID);
-						}
+								// One entry is added per Command seen, paired with the latest XML
+								// RequestId. If either is missing or empty, that command is skipped,
+								// so the four lists always have the same length.
+								if (!String.IsNullOrEmpty(_CurrentRequestId) && !String.IsNullOrEmpty(_CurrentRunningCommands))
+								{
+									outRequestId.Add(_CurrentRequestId);
+									outRunningCommandTypes.Add(_CurrentRunningCommandType);
+									outRunningCommands.Add(_CurrentRunningCommands);
+									outRunningSetID.Add(_CurrentRunningSetID);
+								}
+							}
+						} while (_AtNextNode || _reader.Read());
 					}
 				}
 			}
