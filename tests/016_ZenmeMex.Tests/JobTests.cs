@@ -281,5 +281,35 @@ namespace ZenmeMex.SQLSvr.SQLWorkload.Tests
             Assert.DoesNotContain("IX_hypo", check);
             Assert.DoesNotContain("Orders", check);
         }
+
+        [Fact]
+        public void PAInstanceWithoutHostIsChosenAgainWhenItsCriteriaComeBack()
+        {
+            // Both ways an instance without a host comes from the engine: no host part, and an empty one.
+            foreach (string listed in new[] { "SQLTEST", "SQLTEST\r\n" })
+            {
+                var instances = new List<KeyValueString> { new KeyValueString("SQLPROD", "SQLPROD\r\nHOST1"), new KeyValueString("SQLTEST", listed) };
+                var criteria = new BaseCollectCriteria();
+                var pa = new ucCriteriaPA();
+                pa.OnGetDBKeyValuesArgument += a => a == "PAInstance" ? instances : new List<KeyValueString>();
+                pa.OnDropDownEditValueChanged += m => { };
+                using (Host(pa))
+                {
+                    pa.Allow = true;
+                    pa.GetInstanceFromEngine();
+                    LookUpEdit instance = Field<LookUpEdit>(pa, "lkEditInstance");
+                    instance.EditValue = ((List<PAInstaceArgument>)instance.Properties.DataSource).Single(i => i.Key == "SQLTEST");
+                    pa.GrabInputValues(criteria);
+                }
+                // The set reopened: 017 hands the saved criteria back through Populate.
+                var again = new ucCriteriaPA();
+                again.OnGetDBKeyValuesArgument += a => a == "PAInstance" ? instances : new List<KeyValueString>();
+                using (Host(again))
+                {
+                    again.Populate(DateTime.Today, criteria.InstanceKey, criteria.InstanceValue, null, null, null, null, null, null, null, null, null, null);
+                    Assert.Equal("SQLTEST", again.GetInstanceKey);
+                }
+            }
+        }
     }
 }
