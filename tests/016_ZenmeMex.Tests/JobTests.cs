@@ -311,5 +311,21 @@ namespace ZenmeMex.SQLSvr.SQLWorkload.Tests
                 }
             }
         }
+
+        [Fact]
+        public void PlanCachePlaceholderIsNoDatabaseAndLeavesTheUserListOff()
+        {
+            var planCache = new ucCriteriaPlanCache();
+            using (Host(planCache))
+            {
+                // What 017's criteria page does when it clears, then when the source connection is usable.
+                planCache.Database = null;
+                planCache.Allow = true;
+                Assert.Equal("<Please select>", Field<ComboBoxEdit>(planCache, "comboSQLProfDatabase").Text);
+                Assert.False(planCache.HasDatabase());
+                Assert.Equal("", planCache.Database);
+                Assert.False(Field<ComboBoxEdit>(planCache, "comboUser").Enabled);
+            }
+        }
     }
 }
