@@ -378,10 +378,15 @@ namespace ZenmeMex.SQLSvr.UIA
                 {
                     if (aSQLListSet != null && aSQLListSet.Gens[0] != null && aSQLListSet.Gens[0].SQLs != null && aSQLListSet.Gens[0].SQLs.Count > 0)
                     {
+                        this.dtlSQLTextAndPlan.Visible = true;
                         this.lblImpactedSQLDetails_SQLTextContent.Text = aSQLListSet.Gens[0].SQLs[0].SQLText;
 
                         this.UpdateSQLDetailsPlans(this.panOrgPlan, aSQLListSet.Gens[0].SQLs[0].ParsedExplainPlan);
                         this.UpdateSQLDetailsPlans(this.panNewPlan, aSQLListSet.Gens[0].SQLs[0].ImprovedExplainPlan);
+                    }
+                    else
+                    {
+                        this.dtlSQLTextAndPlan.Visible = false;
                     }
                 }
 
