@@ -341,21 +341,19 @@ namespace Torritix.Tuning.SQLSvr.UIA
                         if(kvp.Value < 0) {
                             valueString = string.Empty;
                         }
-                        // CurrentSet and its CollectCriteria are dereferenced here without checks,
-                        // so both must be set whenever impacted SQL rows print.
-                        actualList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria.Source, kvp.Key), 
+                        actualList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria != null ? CurrentSet.CollectCriteria.Source : CollectSource.None, kvp.Key), 
                                 valueString));
                     }
                 }
                 if(CurrentGen.SQLs[ImpactedSQLCount].SQLInfoList != null) {
                     foreach(KeyValuePair<string, string> kvp in CurrentGen.SQLs[ImpactedSQLCount].SQLInfoList) {
-                        actualList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria.Source, kvp.Key),
+                        actualList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria != null ? CurrentSet.CollectCriteria.Source : CollectSource.None, kvp.Key),
                                 kvp.Value));
                     }
                 }
                 if(CurrentGen.SQLs[ImpactedSQLCount].SQLKeyList != null) {
                     foreach(KeyValuePair<string, string> kvp in CurrentGen.SQLs[ImpactedSQLCount].SQLKeyList) {
-                        actualList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria.Source, kvp.Key),
+                        actualList.Add(new KeyValueString(TWorkloadGridCommon.SQLStatColumnName.Instance.GetDisplayColName(CurrentSet.CollectCriteria != null ? CurrentSet.CollectCriteria.Source : CollectSource.None, kvp.Key),
                                 kvp.Value));
                     }
                 }
