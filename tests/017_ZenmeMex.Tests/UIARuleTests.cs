@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using Xunit;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLSvr.UIA;
@@ -66,5 +67,30 @@ public class UIARuleTests
         Assert.Equal(1, TUsageStatisticsCommon.Between(19, vRanges));
         Assert.Equal(">= 20", TUsageStatisticsCommon.GetValueStringFromRange(CustomStatistics_Attributes.SQLWorkloadSize, vRanges, TUsageStatisticsCommon.Between(5000, vRanges)));
         Assert.Equal(-1, TUsageStatisticsCommon.Between(5, new[] { new RangeValue(10, 19, "") }));
+    }
+
+    [Fact]
+    public void The_report_summary_bolds_the_improvement_of_the_generation_goal()
+    {
+        foreach (Goal vGoal in new[] { Goal.IO, Goal.CPU })
+        {
+            Set vSet;
+            UIAXML.Read("<Sets><Set id=\"1\"><Name>W</Name><BestGen><Gen id=\"1\"><Goal>" + vGoal + "</Goal><TimeBasedCharts><Timeslot id=\"Total\"><Charts>"
+                + "<Series Stat=\"Cost\" Percent=\"50\" OriginalValue=\"200\" FigureValue=\"100\"/><Series Stat=\"CPU\" Percent=\"50\" OriginalValue=\"200\" FigureValue=\"100\"/>"
+                + "<Series Stat=\"IO\" Percent=\"50\" OriginalValue=\"200\" FigureValue=\"100\"/></Charts></Timeslot></TimeBasedCharts></Gen></BestGen></Set></Sets>", out vSet);
+            // The report is made and summed up in the program, as its result page makes it.
+            rptOptimzeIndexesReport vReport = UIAStart.OnUI(() => new rptOptimzeIndexesReport(vSet, vSet.Best, new ucUIAWorkloadReport()));
+            // The stand-in's labels have no font of their own until one is set (the library's inherit the report's).
+            foreach (string vLabel in new[] { "lblCostImproments", "lblCPUImprovement", "lblIOImprovement" })
+                ReportLabel(vReport, vLabel).Font = ZenmeMex.Common.Business.BaseCustomFontUtil.FontReportDefault;
+            UIAStart.OnUI(() => { vReport.UpdateSummary(vSet.Best); return 0; });
+            Assert.Equal(vGoal == Goal.IO, ReportLabel(vReport, "lblIOImprovement").Font.Bold);
+            Assert.Equal(vGoal == Goal.CPU, ReportLabel(vReport, "lblCPUImprovement").Font.Bold);
+        }
+    }
+
+    private static DevExpress.XtraReports.UI.XRLabel ReportLabel(rptOptimzeIndexesReport aReport, string aName)
+    {
+        return (DevExpress.XtraReports.UI.XRLabel)typeof(rptOptimzeIndexesReport).GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aReport);
     }
 }
