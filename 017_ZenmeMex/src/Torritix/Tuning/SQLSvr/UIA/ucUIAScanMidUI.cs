@@ -97,6 +97,11 @@ namespace Torritix.Tuning.SQLSvr.UIA
 
         public void Clear()
         {
+            // A file still being read would go on appending to the cleared editor.
+            if (FAsyncReader != null && !FAsyncReader.IsComplete)
+            {
+                FAsyncReader.EndRead();
+            }
             ucScanUI1.sqlTextEditorCtrl1.SQLText = String.Empty;
             ClearManual(ucScanUI1.gridControl1);
             Endisable();
@@ -243,6 +248,10 @@ namespace Torritix.Tuning.SQLSvr.UIA
                         if (FAsyncReader == null)
                         {
                             FAsyncReader = new AsyncFileReader();
+                        }
+                        else if (!FAsyncReader.IsComplete)
+                        {
+                            FAsyncReader.EndRead();
                         }
                         FAsyncReader.FileName = sc.FileName;
                         FAsyncReader.Control = this;
