@@ -623,7 +623,7 @@ namespace ZenmeMex.SQLSvr.UIA
             set 
             {
                 FCurrentScanType = value;
-                this.ucScanUI1.btnBack.Visible = false;
+                this.ucScanUI1.btnBack.Visible = value == ScanType.DBObject;
             }
         }
     }
