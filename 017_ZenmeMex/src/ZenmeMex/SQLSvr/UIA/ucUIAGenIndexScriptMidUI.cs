@@ -686,6 +686,9 @@ namespace ZenmeMex.SQLSvr.UIA
                     int[] selectedRows = this.gridViewIndex.GetSelectedRows();
                     foreach (int i in selectedRows)
                     {
+                        // A selected group row has no index.
+                        if (!(this.gridViewIndex.GetRow(i) is RecommendedIndex))
+                            continue;
                         // Schema is captured before it is overwritten so the old text can be
                         // replaced in the generated name.
                         string originalSchema = ((RecommendedIndex)this.gridViewIndex.GetRow(i)).Schema;
@@ -720,7 +723,11 @@ namespace ZenmeMex.SQLSvr.UIA
 					int[] selectedRows = this.gridViewIndex.GetSelectedRows();
 					foreach (int i in selectedRows)
 					{
-						((RecommendedIndex)this.gridViewIndex.GetRow(i)).FileGroup = aForm.comboBoxEdit1.Text.Equals("<Default>") ? string.Empty : aForm.comboBoxEdit1.Text;
+						RecommendedIndex aIndex = this.gridViewIndex.GetRow(i) as RecommendedIndex;
+						if (aIndex != null)
+						{
+							aIndex.FileGroup = aForm.comboBoxEdit1.Text.Equals("<Default>") ? string.Empty : aForm.comboBoxEdit1.Text;
+						}
 					}
 					this.gridViewIndex.RefreshData();
 					// Forces an open cell editor to show the new filegroup.
