@@ -638,6 +638,11 @@ namespace Torritix.Tuning.SQLSvr.UIA
                     int[] lHandles = gridViewIndex.GetSelectedRows();
                     foreach (int lHandle in lHandles)
                     {
+                        // A selected group row has no index.
+                        if (!(gridViewIndex.GetRow(lHandle) is SW.RecommendedIndex))
+                        {
+                            continue;
+                        }
                         string lOldSchema = ((SW.RecommendedIndex)gridViewIndex.GetRow(lHandle)).Schema;
                         string lNewSchema = lfrmModifyIndexSchema.cmbSchema.Text;
                         ((SW.RecommendedIndex)gridViewIndex.GetRow(lHandle)).Schema = lfrmModifyIndexSchema.cmbSchema.Text;
@@ -674,7 +679,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
                         SW.RecommendedIndex lRowIndex = gridViewIndex.GetRow(lHandle) as SW.RecommendedIndex;
                         if (lRowIndex != null)
                         {
-                            lRowIndex.FileGroup = lfrmModifyIndexTablespace.comboBoxEdit1.Text;
+                            lRowIndex.FileGroup = lfrmModifyIndexTablespace.comboBoxEdit1.Text.Equals("<Default>") ? string.Empty : lfrmModifyIndexTablespace.comboBoxEdit1.Text;
                         }
                     }
                     gridViewIndex.RefreshData();
@@ -933,6 +938,8 @@ namespace Torritix.Tuning.SQLSvr.UIA
         protected override void Dispose(bool disposing)
         {
             CustomFontUtil.Unsubscribe(this);
+            CustomFontUtil.Unsubscribe(this.gridViewIndex);
+            UIAMidLvl.OnSetChanging -= new CurrentSetChangeEventHandler(ucUIAGenIndexScriptMidUI_OnSetChanging);
             
             if (disposing && (components != null))
             {
