@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Xunit;
@@ -70,5 +71,32 @@ public class UIAEngineAnswerTests
 
         OnUI(() => { UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Desc); vHome.SetList.List.ClearSelected();
             vHome.SetList.List.SelectedItem = vHome.SetList.Find(vModel.ID); vHome.btnDelete.PerformClick(); return 0; });
+    }
+
+    [Fact]
+    public void A_file_scan_started_while_the_last_file_is_still_being_read_shows_only_its_own_file()
+    {
+        Assert.NotNull(Main);
+        ucUIAHomeMidUI vHome = OnUI(() => Field<ucUIAHomeMidUI>(MainMid, "ucUIADesc"));
+        Set vSet = OnUI(() => vHome.NewSet());
+        OnUI(() => UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.EnsureCollectCriteriaMidUIExists, UIAControl.MainMid), null));
+        ucUIAManualInputMidUI vManual = OnUI(() => Field<ucUIAManualInputMidUI>(Field<ucUIACriteriaInputMidUI>(MainMid, "ucUIACollectCriteria1"), "ucManualInput1"));
+        ucUIAScanMidUI vScan = OnUI(() => Field<ucUIAScanMidUI>(vManual, "ucScanMidUI1"));
+        string vLong = Path.Combine(Path.GetTempPath(), "uia_long_" + Guid.NewGuid().ToString("N") + ".sql");
+        File.WriteAllLines(vLong, System.Linq.Enumerable.Range(1, 20000).Select(i => "-- note " + i).ToArray());
+        string vShort = Path.Combine(Path.GetTempPath(), "uia_short_" + Guid.NewGuid().ToString("N") + ".sql");
+        File.WriteAllText(vShort, "SELECT c.name FROM dbo.Customers c WHERE c.region = 'EU';\nGO\n");
+
+        // The long file is still being put into the editor when the scan page is cleared and the short one is scanned.
+        ZenmeMex.Common.SQLTextEditorCtrl vEditor = vScan.ucScanUI1.sqlTextEditorCtrl1;
+        OnUI(() => { vScan.Clear(); vScan.Scan(null, ScanCriteria.NewFile(vLong), null, null); return 0; });
+        Until(() => vEditor.SQLText.Length > 0);
+        OnUI(() => { vScan.Clear(); vScan.Scan(null, ScanCriteria.NewFile(vShort), null, null); return 0; });
+        object vReader = Field<object>(vScan, "FAsyncReader");
+        Until(() => (bool)vReader.GetType().GetProperty("IsComplete").GetValue(vReader) && vScan.SelectedSQLs.Any());
+        Assert.Equal("SELECT c.name FROM dbo.Customers c WHERE c.region = 'EU';\nGO\n", OnUI(() => vEditor.SQLText));
+
+        OnUI(() => { UIA.ExecuteInUI(new TCommandWithCallerID(UIToUI.ShowUI, UIAControl.MainMid), UIAControl.Desc); vHome.SetList.List.ClearSelected();
+            vHome.SetList.List.SelectedItem = vHome.SetList.Find(vSet.ID); vHome.btnDelete.PerformClick(); return 0; });
     }
 }
