@@ -130,9 +130,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
         /// </summary>
         public static string From(UIACommand aTLabUIActions)
         {
-            // This mapping and ToUIACommand must be kept in step. GetSOSSEGraph and
-            // GetPlanCacheDBStatistic have names here but no reverse case, so their names parse
-            // back to UIACommand.None.
+            // This mapping and ToUIACommand must be kept in step.
             switch (aTLabUIActions)
             {
                 case UIACommand.NewSet:
@@ -239,6 +237,8 @@ namespace Torritix.Tuning.SQLSvr.UIA
                     return UIACommand.GetAWRSummary;
                 case Z_UIAGetSGAGraph:
                     return UIACommand.GetSGAGraph;
+                case Z_UIAGetSOSSEGraph:
+                    return UIACommand.GetSOSSEGraph;
                 case Z_UIAModifyCollectCrit:
                     return UIACommand.ModifyCollectCriteria;
                 case Z_UIAModifySetName:
@@ -295,6 +295,8 @@ namespace Torritix.Tuning.SQLSvr.UIA
                     return UIACommand.UIAGetSQLPrilferGraph;
                 case Z_UIASaveUserData:
                     return UIACommand.SaveUserData;
+                case Z_UIAPlanCacheDBStatistic:
+                    return UIACommand.GetPlanCacheDBStatistic;
                 default:
                     return UIACommand.None;
             }
