@@ -460,6 +460,10 @@ namespace Torritix.Tuning.SQLSvr.UIA
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UIAMidLvl.OnSetChanged -= new CurrentSetChangeEventHandler(SetChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
