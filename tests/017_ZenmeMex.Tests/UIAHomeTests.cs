@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -39,5 +40,19 @@ public class UIAHomeTests
         // The engine's set list no longer holds it.
         OnUI(() => { vHome.LoadPageContent(); return 0; });
         Assert.Null(OnUI(() => vHome.SetList.Find(vNew.ID)));
+    }
+
+    [Fact]
+    public void Every_running_command_the_engine_reports_is_read_with_its_request_type_and_set()
+    {
+        List<string> vRequests, vCommands, vSets;
+        List<UIACommand> vTypes;
+        UIAXML.ReadRunningCommands("<Commands><XML RequestId=\"1\"><Command Name=\"" + UIAString.From(UIACommand.StartIndex) + "\"><Set id=\"A\"/></Command></XML>"
+            + "<XML RequestId=\"2\"><Command Name=\"" + UIAString.From(UIACommand.Scan) + "\"><Set id=\"B\"/></Command>"
+            + "<Command Name=\"" + UIAString.From(UIACommand.GetSOSSEGraph) + "\"><Set id=\"C\"/></Command></XML></Commands>",
+            out vRequests, out vTypes, out vCommands, out vSets);
+        Assert.Equal(new[] { "1", "2", "2" }, vRequests);
+        Assert.Equal(new List<UIACommand> { UIACommand.StartIndex, UIACommand.Scan, UIACommand.GetSOSSEGraph }, vTypes);
+        Assert.Equal(new[] { "A", "B", "C" }, vSets);
     }
 }
