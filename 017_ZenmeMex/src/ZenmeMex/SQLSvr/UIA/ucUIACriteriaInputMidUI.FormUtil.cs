@@ -634,6 +634,8 @@ namespace ZenmeMex.SQLSvr.UIA
                             break;
                           case ReturnType.Exception:
                         case ReturnType.Abort:
+                            pnlAbort.Visible = false;
+                            ConcurrentRemove( test1.ID, Processing.SQLProfilerRead ) ;
                             Endisable();
                             break ;
                           case ReturnType.Content:
