@@ -275,10 +275,10 @@ namespace Torritix.Tuning.SQLSvr.UIA
 					lblSourceConnWarning.Text = rcUIA.UIA_SomeDBComLevelIs80;
 				}
 			}
-			// The icon carries the warning, so the label is hidden whenever the icon shows.
+			// The label shows the warning text whenever the icon shows.
 			if (pictureBoxSourceConn.Visible)
 			{
-				lblSourceConnWarning.Visible = false;
+				lblSourceConnWarning.Visible = true;
 			}
 
 			// Child charts refresh after their CanClickChart flags are set above, so they read the
