@@ -149,10 +149,11 @@ namespace ZenmeMex.SQLSvr.UIA
             // chart takes this extra flag.
             this.ucCriteriaTimeChart1.ClearChart(ChartDataMatchType.Both, true);
             this.ucCriteriaTimeChart1.ClearDataTime();
-            // FTotalSnapshots holds every stored snapshot, while PASelectSnaphots holds only the
-            // selected ones. Both are emptied so that nothing from a previous set survives a
-            // clear.
+            // FTotalSnapshots holds every stored snapshot, while PASelectSnaphots and
+            // SQLProfileSelectSnaphots hold only the selected ones. All are emptied so that
+            // nothing from a previous set survives a clear.
             FTotalSnapshots.Clear();
+            SQLProfileSelectSnaphots.Clear();
             ucCriteriaSQLProfiler.Populate(null, null, null);
             // Every criteria argument is null and the date is today, so the PA panel starts with
             // no filters.
