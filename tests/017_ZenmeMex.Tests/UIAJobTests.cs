@@ -401,6 +401,17 @@ public class UIAJobTests
         Assert.True(OnUI(() => { Form f = vRefusal(); f?.Close(); return f == null; }));
         Assert.Null(OnUI(() => vHome.SetList.Find(vModel.ID)));
     }
+
+    [Fact]
+    public void K7_A_PA_source_whose_database_is_no_PA_repository_shows_the_warning_text_beside_its_icon()
+    {
+        ucUIACriteriaInputMidUI vCriteria = NewSet(CollectSource.SSPA);
+        OnUI(() => Field<ZenmeMex.SQLSvr.Common.ucChooseConnection>(vCriteria, "ucChooseConnectionSource").lkpConnection.EditValue = FProfile);
+        Until(() => Field<PictureBox>(vCriteria, "pictureBoxSourceConn").Visible);
+        Control vWarning = Field<Control>(vCriteria, "lblSourceConnWarning");
+        Assert.True(OnUI(() => vWarning.Visible));
+        Assert.Equal("No Performance Analysis tables were found.", OnUI(() => vWarning.Text));
+    }
 }
 
 /// <summary>Runs the job tests in the order of their names.</summary>
