@@ -205,7 +205,7 @@ namespace UIAEngine
                         }
                         return new List<XElement> { Reply(Head(lSet)) };
                     case "UIALoadIndexingResultUserData":
-                        return new List<XElement> { Reply(With(Head(lSet), new XElement("Gens", lSet.Descendants("Gen")
+                        return new List<XElement> { Reply(With(Head(lSet), new XElement("Gens", lSet.Elements("Gens").Elements("Gen")
                             .Select(g => new XElement("Gen", g.Attribute("id"), g.Element("UserData")))))) };
                     default:
                         return new List<XElement> { Reply(Head(lSet)) };
