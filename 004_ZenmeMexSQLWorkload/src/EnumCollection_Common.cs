@@ -53,10 +53,10 @@ namespace ZenmeMex.SQLWorkload
         Total,
         Scope,
         // Used by Optimize Indexes (017).
-        Dimension, PlanCacheCPUTime,
+        PlanCacheCPUTime,
         // 017 names the day chart's two series again: the statistics chart (the total) and the SQL chart (the scope chosen);
-        // 005's criteria page names the scope chosen DISPLAY.
-        Stat = Total, Sql = Scope, DISPLAY = Scope,
+        // 005's criteria page names the scope chosen DISPLAY, 017's restored criteria Dimension.
+        Stat = Total, Sql = Scope, DISPLAY = Scope, Dimension = Scope,
     }//ChartDataType
 
     public enum ChartDataMatchType

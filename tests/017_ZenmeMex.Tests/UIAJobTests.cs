@@ -412,6 +412,21 @@ public class UIAJobTests
         Assert.True(OnUI(() => vWarning.Visible));
         Assert.Equal("No Performance Analysis tables were found.", OnUI(() => vWarning.Text));
     }
+
+    [Fact]
+    public void K8_A_PA_set_opened_again_shows_the_hour_it_picked_on_its_day_chart()
+    {
+        ucUIACriteriaInputMidUI vCriteria = NewSet(CollectSource.SSPA);
+        // A PA set as the page saves it: its instance, database, login, day and the 09:00 hour picked.
+        DateTime vDay = new DateTime(2026, 12, 10);
+        Set vSaved = Current.IDCopy();
+        vSaved.CollectCriteria = new CollectCriteria { Source = CollectSource.SSPA, Date = vDay, InstanceKey = "SQLPROD", InstanceValue = "SQLPROD\r\nHOST1",
+            PADBKey = "Sales", PADBValue = "Sales", DBUserKey = "tuner", DBUserValue = "tuner",
+            SnapIDs = new[] { new SnapshotStat { ID = "2026121009", Start = vDay.AddHours(9), End = vDay.AddHours(10), Selected = true } }.ToList() };
+        OnUI(() => { vCriteria.Populate(vSaved); return 0; });
+        Control vLink = Field<Control>(Field<ucWorkloadChartTimeslotSS>(vCriteria, "ucCriteriaTimeChart1"), "hypShowGrid");
+        Assert.StartsWith("1 ", OnUI(() => vLink.Text));
+    }
 }
 
 /// <summary>Runs the job tests in the order of their names.</summary>

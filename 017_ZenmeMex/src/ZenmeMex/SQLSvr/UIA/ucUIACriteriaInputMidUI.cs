@@ -327,7 +327,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                     this.ucCriteriaTimeChart1.UpdateListSnapshotsLinkText();
                                     break;
                                 }
-                            case CollectSource.PerfInsight:
+                            case CollectSource.SSPA:
                                 {
                                     ucCriteriaPA1.Populate(cc.Date, cc.InstanceKey, cc.InstanceValue, cc.DBUserKey, cc.DBUserValue, cc.ProgramKey, cc.ProgramValue, cc.PADBKey, cc.PADBValue, cc.PAHostNameKey, cc.PAHostNameValue, cc.PAClientInfoKey, cc.PAClientInfoValue);
                                     // Unlike the trace file branch, the PA branch uses
