@@ -126,12 +126,11 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
       }
 
       /// <summary>
-      /// The hash is the base one, not one built from ID, so two equal sets can hash differently.
-      /// Hash-based lookups may miss equal sets.
+      /// The hash is built from ID, so two equal sets hash alike.
       /// </summary>
       public override int GetHashCode()
       {
-         return base.GetHashCode();
+         return this.ID == null ? 0 : this.ID.GetHashCode();
       }
 
       #region INotifyPropertyChanged Members
