@@ -143,7 +143,7 @@ namespace Torritix.Tuning.SQLSvr.SQLWorkload
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.ID == null ? 0 : this.ID.GetHashCode();
         }
     }
 }
