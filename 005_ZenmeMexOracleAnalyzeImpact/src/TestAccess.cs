@@ -1,2 +1,0 @@
-// The module's tests read its internal XML rules (AIMXML).
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("005_ZenmeMexOracleAnalyzeImpact.Tests")]
