@@ -91,6 +91,8 @@ public partial class FindSQLTests
     [Fact]
     public void The_start_adds_the_Find_SQL_tab_and_selecting_it_starts_the_module()
     {
+        // Another test of the class may have opened Find SQL already: start from the first tab.
+        OnUI(() => { Form.Tabs.ShowPage(0); return 0; });
         Assert.NotEqual("Find SQL", OnUI(() => Form.Tabs.SelectedPage?.Text));
         object lView = OpenFindSQL();
         // The module gave the shell its main view (which Mono cannot host: no WPF) and routes engine commands.
