@@ -1,4 +1,4 @@
-// Written from its callers (ucUIACriteriaInputMidUI.3); no file held it. The source's name as the criteria page shows it.
+// Written from its callers (ucUIACriteriaInputMidUI.SourceInput); no file held it. The source's name as the criteria page shows it.
 using ZenmeMex.SQLWorkload;
 
 namespace ZenmeMex.SQLSvr.UIA

@@ -1,4 +1,4 @@
-// Written from its callers (ucUIACriteriaInputMidUI.5: CheckForPARep, CheckForPARepVersion, CheckForSoSSE); no file held
+// Written from its callers (ucUIACriteriaInputMidUI.ChartsAndCollect: CheckForPARep, CheckForPARepVersion, CheckForSoSSE); no file held
 // these checks. The Performance Analysis and Spotlight repositories are other products' databases; this build knows the
 // engine stand-in's layout of one (stubs/UIAEngine/TRepository.cs): in the database the tables RepositoryVersion
 // (Product NVARCHAR(16), Version INT) and RepositorySQL (InstanceName, ServerName, DatabaseName, LoginName, OSUserName,
