@@ -158,12 +158,12 @@ namespace ZenmeMex.SQLSvr.UIA
         /// </summary>
         private string GenIndexScript()
         {
-            string s = string.Empty;
+            string script = string.Empty;
             if (OnGetAllIndexScript != null)
             {
-                s = OnGetAllIndexScript.Invoke(CurrentGen);
+                script = OnGetAllIndexScript.Invoke(CurrentGen);
             }
-            return s;
+            return script;
         }
 
         private void lblSetName_BeforePrint(object sender, PrintEventArgs e)

@@ -134,11 +134,11 @@ namespace ZenmeMex.SQLSvr.UIA
 
         private void textEditWorkloadName_Validating(object sender, CancelEventArgs e)
         {
-            bool flag = false;
+            bool nameInUse = false;
             // An empty or whitespace-only name is replaced by the current set's name rather than
             // rejected, so validation still succeeds. Without a current set the name stays empty.
-            bool result = string.IsNullOrEmpty(textEditWorkloadName.Text.Trim());
-            if (result)
+            bool isEmpty = string.IsNullOrEmpty(textEditWorkloadName.Text.Trim());
+            if (isEmpty)
             {
                 textEditWorkloadName.Text = CurrentSet != null ? CurrentSet.Name : string.Empty;
                 e.Cancel = false;
@@ -149,17 +149,17 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 // Uniqueness is checked only when the text differs from the stored name, so
                 // confirming an unchanged name never reports itself as a duplicate.
-                bool flag2 = CurrentSet != null && !textEditWorkloadName.Text.Equals(CurrentSet.Name);
-                if (flag2)
+                bool nameChanged = CurrentSet != null && !textEditWorkloadName.Text.Equals(CurrentSet.Name);
+                if (nameChanged)
                 {
-                    flag = (bool)BaseExecuteUIToUI(UIToUI.ValidateSetName, UIAControl.Desc, new string[]
+                    nameInUse = (bool)BaseExecuteUIToUI(UIToUI.ValidateSetName, UIAControl.Desc, new string[]
 					{
 						CurrentSet.ID,
 						textEditWorkloadName.Text
 					});
                     // A true result means the name is already in use: the user is warned and the
                     // previous name is restored, and focus is still allowed to leave the field.
-                    bool flag3 = flag;
+                    bool flag3 = nameInUse;
                     if (flag3)
                     {
                         ZenmeMex.MessageBox.ShowMessage.Warning(string.Format(Z_WorkloadNameRepeatWarning, textEditWorkloadName.Text), MessageBoxButtons.OK);
@@ -177,13 +177,13 @@ namespace ZenmeMex.SQLSvr.UIA
 
         private void SaveSetName()
         {
-            bool flag = CurrentSet != null;
-            if (flag)
+            bool hasCurrentSet = CurrentSet != null;
+            if (hasCurrentSet)
             {
                 // A stored null name always counts as changed. The controller receives an ID copy
                 // holding only the new name, not the full current set.
-                bool flag2 = CurrentSet.Name == null || !CurrentSet.Name.Equals(textEditWorkloadName.Text);
-                if (flag2)
+                bool nameChanged = CurrentSet.Name == null || !CurrentSet.Name.Equals(textEditWorkloadName.Text);
+                if (nameChanged)
                 {
                     Set set = CurrentSet.IDCopy();
                     set.Name = textEditWorkloadName.Text;
@@ -306,8 +306,8 @@ namespace ZenmeMex.SQLSvr.UIA
 
         private void textEditWorkloadName_InvalidValue(object sender, InvalidValueExceptionEventArgs e)
         {
-            bool result = string.IsNullOrEmpty(textEditWorkloadName.Text.Trim());
-            if (result)
+            bool isEmpty = string.IsNullOrEmpty(textEditWorkloadName.Text.Trim());
+            if (isEmpty)
             {
                 e.ErrorText = Z_WorkloadNameEmptyWarning;
             }

@@ -483,17 +483,17 @@ namespace ZenmeMex.SQLSvr.UIA
         {
             if (this.GetTotalSnapshots().Count > 0)
             {
-                bool flag = true;
+                bool linkEnabled = true;
                 switch (this.FSource)
                 {
                     case CollectSource.SSPA:
-                        flag = ucCriteriaPA1.IsPAAllReady;
+                        linkEnabled = ucCriteriaPA1.IsPAAllReady;
                         break;
                     case CollectSource.SSSQLProfiler:
-                        flag = ucCriteriaSQLProfiler.IsAllFieldReady;
+                        linkEnabled = ucCriteriaSQLProfiler.IsAllFieldReady;
                         break;
                 }
-                return flag;
+                return linkEnabled;
             }
             return false;
         }

@@ -417,11 +417,11 @@ namespace ZenmeMex.SQLSvr.UIA
             Cursor = System.Windows.Forms.Cursors.WaitCursor;
             try
             {
-                List<string> list = GetDBValuesSOSSEArgument("SOSSEInstance");
-                ucCriteriaSoSSE.FillInstancePopup(list);                
+                List<string> instanceList = GetDBValuesSOSSEArgument("SOSSEInstance");
+                ucCriteriaSoSSE.FillInstancePopup(instanceList);                
                 
-                List<string> list2 = GetDBValuesSOSSEArgument("SOSSESnapshotTime");
-                ucCriteriaSoSSE.FillSnapshotTimePopup(list2);
+                List<string> snapshotTimeList = GetDBValuesSOSSEArgument("SOSSESnapshotTime");
+                ucCriteriaSoSSE.FillSnapshotTimePopup(snapshotTimeList);
 
                 RefreshSoSSEChart();
             }
@@ -476,9 +476,9 @@ namespace ZenmeMex.SQLSvr.UIA
         /// </summary>
         private void ReturnGetDayWorkload(CommandReturn aResult, object aObject)
         {
-               Set test1 = aResult.Argument as Set;
-               DateTime date = test1.CollectCriteria.Date;               
-               if ( IsCurrent( test1 ) )
+               Set theSet = aResult.Argument as Set;
+               DateTime date = theSet.CollectCriteria.Date;               
+               if ( IsCurrent( theSet ) )
                {
                     switch ( aResult.Type )
                     { 
@@ -490,7 +490,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             break;
                         case ReturnType.Complete:
                             HandleChartTitileMessage = false;
-                            ChartDataMatchType CriteriaMatchStatus = IsCriteriaMatchCurrent(test1);
+                            ChartDataMatchType CriteriaMatchStatus = IsCriteriaMatchCurrent(theSet);
                             ucCriteriaTimeChart1.SetStatChartTitleLoaded(date, CriteriaMatchStatus);
                             Endisable();
                             break;
@@ -504,18 +504,18 @@ namespace ZenmeMex.SQLSvr.UIA
                             // are applied (AfterCriteria), and the store key includes the criteria
                             // values and the date.
                             List<SnapshotStat> QueryStat = aObject as List<SnapshotStat>;
-                            CriteriaMatchStatus = IsCriteriaMatchCurrent(test1);
+                            CriteriaMatchStatus = IsCriteriaMatchCurrent(theSet);
                             if (QueryStat != null)
                             {
                                 // Store  "select snaphost store" 
                                 switch (FSource)
                                 {
                                     case CollectSource.SSPA:                                       
-                                        CollectCriteria test = new CollectCriteria();
-                                        ucCriteriaPA1.GrabInputValues(test);
+                                        CollectCriteria paCriteria = new CollectCriteria();
+                                        ucCriteriaPA1.GrabInputValues(paCriteria);
                                         List<SnapshotStat> currnetSelect;
                                         this.TryGetStoredDateSelectSnaphotsPA(PASelectSnaphots, GetSourceConnectionProfile(), "PASnaphots",
-                                        test.PADBValue, test.DBUserValue, test.ProgramValue, test.PAClientInfoValue, ucCriteriaTimeChart1.ComboDateTime.ToShortDateString(), out currnetSelect);
+                                        paCriteria.PADBValue, paCriteria.DBUserValue, paCriteria.ProgramValue, paCriteria.PAClientInfoValue, ucCriteriaTimeChart1.ComboDateTime.ToShortDateString(), out currnetSelect);
 
                                         //Mege Snapshot List
                                         if (currnetSelect != null)
@@ -527,18 +527,18 @@ namespace ZenmeMex.SQLSvr.UIA
                                         {
                                             //Store New Selected Snaphots
                                             StoreSelectSnaphotsPA(FTotalSnapshots, GetSourceConnectionProfile(), 
-                                                "PASnaphots", test.PADBValue, test.DBUserValue, test.ProgramValue, test.PAClientInfoValue, 
+                                                "PASnaphots", paCriteria.PADBValue, paCriteria.DBUserValue, paCriteria.ProgramValue, paCriteria.PAClientInfoValue, 
                                                 ucCriteriaTimeChart1.ComboDateTime.ToShortDateString(), QueryStat);
                                         }
                                         break;
                                     case CollectSource.SSSQLProfiler:
-                                        CollectCriteria testProf = new CollectCriteria();
-                                        ucCriteriaSQLProfiler.GrabInputValues(testProf);
+                                        CollectCriteria profilerCriteria = new CollectCriteria();
+                                        ucCriteriaSQLProfiler.GrabInputValues(profilerCriteria);
                                         List<SnapshotStat> currnetSelectForProf;
                                         // The SQL Profiler source stores its selections under the
                                         // trace location instead of the connection profile.
                                         TryGetStoredDateSQLProfSelectSnaphots(SQLProfileSelectSnaphots, GetProfileLocation(), "SQLProSnaphots",
-                                        testProf.ProfilerSummary.Database, testProf.ProfilerSummary.User, testProf.ProfilerSummary.ApplicationName,
+                                        profilerCriteria.ProfilerSummary.Database, profilerCriteria.ProfilerSummary.User, profilerCriteria.ProfilerSummary.ApplicationName,
                                         ucCriteriaTimeChart1.ComboDateTime.ToShortDateString(), out currnetSelectForProf);
 
                                         //Mege Snapshot List
@@ -551,7 +551,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                         {
                                             //Store New Selected Snaphots
                                             StoreSQLProfSelectSnaphots(FTotalSnapshots, GetProfileLocation(), "SQLProSnaphots",
-                                            testProf.ProfilerSummary.Database, testProf.ProfilerSummary.User, testProf.ProfilerSummary.ApplicationName,
+                                            profilerCriteria.ProfilerSummary.Database, profilerCriteria.ProfilerSummary.User, profilerCriteria.ProfilerSummary.ApplicationName,
                                             ucCriteriaTimeChart1.ComboDateTime.ToShortDateString(), QueryStat); 
                                         }
                                         break;
@@ -608,8 +608,8 @@ namespace ZenmeMex.SQLSvr.UIA
         /// </summary>
         private void ReturnOpenTraceFile(CommandReturn aResult, object aObject)
         { 
-            Set test1 = aResult.Argument as Set;           
-            if ( IsCurrent( test1 ) )
+            Set theSet = aResult.Argument as Set;           
+            if ( IsCurrent( theSet ) )
             {
                  switch ( aResult.Type )
                  { 
@@ -617,7 +617,7 @@ namespace ZenmeMex.SQLSvr.UIA
                            
                             pnlAbort.Visible = true;
                             HandleChartTitileMessage = true;
-                            ConcurrentAdd( test1.ID, Processing.SQLProfilerRead ) ;
+                            ConcurrentAdd( theSet.ID, Processing.SQLProfilerRead ) ;
                             ucCriteriaTimeChart1.SetSQLCountChartMainTitle("Opening trace file or table on " + DateTime.Today.ToLongDateString() + "...");
                             ucCriteriaTimeChart1.SetStatChartMainTitle("Opening trace file or table on " + DateTime.Today.ToLongDateString() + "...");
                             Endisable();
@@ -626,8 +626,8 @@ namespace ZenmeMex.SQLSvr.UIA
                             pnlAbort.Visible = false;
                             HandleChartTitileMessage = false;
                             ucCriteriaSQLProfiler.GetProfileDatabaseInfoFromEngine();
-                            ConcurrentRemove( test1.ID, Processing.SQLProfilerRead ) ;
-                            ConcurrentRemove( test1.ID, Processing.Pause ) ;
+                            ConcurrentRemove( theSet.ID, Processing.SQLProfilerRead ) ;
+                            ConcurrentRemove( theSet.ID, Processing.Pause ) ;
                             ucCriteriaTimeChart1.SetSQLCountChartMainTitle("Select database,login name,datetime to display SQL Profiler information");
                             ucCriteriaTimeChart1.SetStatChartMainTitle("Select database,login name,datetime to display SQL Profiler information");
                             Endisable();
@@ -635,7 +635,7 @@ namespace ZenmeMex.SQLSvr.UIA
                           case ReturnType.Exception:
                         case ReturnType.Abort:
                             pnlAbort.Visible = false;
-                            ConcurrentRemove( test1.ID, Processing.SQLProfilerRead ) ;
+                            ConcurrentRemove( theSet.ID, Processing.SQLProfilerRead ) ;
                             Endisable();
                             break ;
                           case ReturnType.Content:
@@ -654,20 +654,20 @@ namespace ZenmeMex.SQLSvr.UIA
         /// </summary>
         private void ReturnGetAWRSummary(CommandReturn aResult, object aObject)
         { 
-             Set test1 = aResult.Argument as Set;            
+             Set theSet = aResult.Argument as Set;            
                            
-             if ( IsCurrent( test1 ) )
+             if ( IsCurrent( theSet ) )
              {
                     switch ( aResult.Type )
                     { 
                        case ReturnType.Begin:
                             HandleChartTitileMessage = true;
-                            ucCriteriaTimeChart1.SetSQLCountChartMainTitle("Loading summary on " + test1.CollectCriteria.Date.ToLongDateString()+ "...");
+                            ucCriteriaTimeChart1.SetSQLCountChartMainTitle("Loading summary on " + theSet.CollectCriteria.Date.ToLongDateString()+ "...");
                             Endisable();
                             break;
                         case ReturnType.Complete:
                             HandleChartTitileMessage = false;
-                            ucCriteriaTimeChart1.SetSQLCountChartTitleLoaded(test1.CollectCriteria.Date);
+                            ucCriteriaTimeChart1.SetSQLCountChartTitleLoaded(theSet.CollectCriteria.Date);
                             Endisable();
                             break;
                         case ReturnType.Error:
@@ -676,7 +676,7 @@ namespace ZenmeMex.SQLSvr.UIA
                             break;
                         case ReturnType.Content:
                             List<SnapshotStat> QueryStat = aObject as List<SnapshotStat>;
-                            if ( QueryStat != null && GetCurrentDate() == test1.CollectCriteria.Date)
+                            if ( QueryStat != null && GetCurrentDate() == theSet.CollectCriteria.Date)
                             {
                                 ucCriteriaTimeChart1.PopulateSQLCountChart( QueryStat ) ;
                                 Endisable();
@@ -722,8 +722,8 @@ namespace ZenmeMex.SQLSvr.UIA
         /// </summary>
         private void ReturnGetSOSSEGraph(CommandReturn aResult, object aObject)
         { 
-             Set test1 = aResult.Argument as Set;			
-			if ( IsCurrentSetID( test1.ID ) )
+             Set theSet = aResult.Argument as Set;			
+			if ( IsCurrentSetID( theSet.ID ) )
              {
                     switch ( aResult.Type )
                     { 
@@ -747,11 +747,11 @@ namespace ZenmeMex.SQLSvr.UIA
 							List<SnapshotStat> status = aObject as List<SnapshotStat>;
                             if (status != null)
                             {
-                                List<SnapshotStat> status2 = SortSnapsForChartItem(status);
+                                List<SnapshotStat> sortedStatus = SortSnapsForChartItem(status);
 
-                                ZenmeMex.SQLWorkload.ucWorkloadChartBase.TrimEmptySnap(status2);
-                                ucCriteriaItemChart1.PopulateWorkloadChart(ChartDataType.Sql, status2, SGAChartTitle());
-                                ucCriteriaItemChart1.SetDataFromQuery(status2);
+                                ZenmeMex.SQLWorkload.ucWorkloadChartBase.TrimEmptySnap(sortedStatus);
+                                ucCriteriaItemChart1.PopulateWorkloadChart(ChartDataType.Sql, sortedStatus, SGAChartTitle());
+                                ucCriteriaItemChart1.SetDataFromQuery(sortedStatus);
                                 ucCriteriaItemChart1.UnSelectedAllSnapsSS();
                                 ucCriteriaItemChart1.SetSelectedData(ucCriteriaPlanCache.GetValue(FSGAValue));
                                 Endisable();

@@ -231,18 +231,18 @@ namespace Torritix.Tuning.SQLSvr.UIA
             // and SQL Profile leave it enabled.
             if (GetTotalSnapshots().Count > 0)
             {
-                bool b = true;
+                bool linkEnabled = true;
                 switch (FSource)
                 { 
                     case CollectSource.PA:
-                        b = ucCriteriaPA1.IsPAAllReady;
+                        linkEnabled = ucCriteriaPA1.IsPAAllReady;
                         break;
                     case CollectSource.SQLProfile:
-                        b = ucCriteriaSQLProfiler.IsAllFieldReady;
+                        linkEnabled = ucCriteriaSQLProfiler.IsAllFieldReady;
                         break;
                 }
 
-                return b;
+                return linkEnabled;
             }
             return false;
         }

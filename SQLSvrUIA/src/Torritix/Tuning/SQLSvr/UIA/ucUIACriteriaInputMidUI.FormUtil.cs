@@ -271,19 +271,19 @@ namespace Torritix.Tuning.SQLSvr.UIA
 							break;
 						// The snapshot list written here replaces whatever GrabInputValues put in,
 						// so the saved criteria carry the full selection total for these sources.
-						Set set1 = GrabInputValues();
+						Set current = GrabInputValues();
 
 						// always show a total number selected snapshot
 
 						if (FSource == CollectSource.PerformanceAdvisor || FSource == CollectSource.File)
 						{
-							set1.CollectCriteria.SnapIDs = GetTotalSnapshots();
+							current.CollectCriteria.SnapIDs = GetTotalSnapshots();
 						}
 						else if (FSource == CollectSource.SpotlightStatisticRepository)
 						{
-							set1.CollectCriteria.SnapIDs = ucCriteriaItemChart1.GetData();
+							current.CollectCriteria.SnapIDs = ucCriteriaItemChart1.GetData();
 						}
-						SaveCollectCriteria(set1, CurrentSet.State);
+						SaveCollectCriteria(current, CurrentSet.State);
 						break;
 					case UIToUI.CollectCriteriaStartingSource:
 						// Order matters: the selections and totals are emptied and the date
