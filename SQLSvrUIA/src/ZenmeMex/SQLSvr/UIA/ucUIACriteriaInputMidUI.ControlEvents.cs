@@ -149,8 +149,7 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 // Uniqueness is checked only when the text differs from the stored name, so
                 // confirming an unchanged name never reports itself as a duplicate.
-                bool nameChanged = CurrentSet != null && !textEditWorkloadName.Text.Equals(CurrentSet.Name);
-                if (nameChanged)
+                if (CurrentSet != null && !textEditWorkloadName.Text.Equals(CurrentSet.Name))
                 {
                     nameInUse = (bool)BaseExecuteUIToUI(UIToUI.ValidateSetName, UIAControl.Desc, new string[]
 					{
@@ -159,8 +158,7 @@ namespace ZenmeMex.SQLSvr.UIA
 					});
                     // A true result means the name is already in use: the user is warned and the
                     // previous name is restored, and focus is still allowed to leave the field.
-                    bool flag3 = nameInUse;
-                    if (flag3)
+                    if (nameInUse)
                     {
                         ZenmeMex.MessageBox.ShowMessage.Warning(string.Format(Z_WorkloadNameRepeatWarning, textEditWorkloadName.Text), MessageBoxButtons.OK);
                         textEditWorkloadName.Text = CurrentSet.Name;
@@ -177,13 +175,11 @@ namespace ZenmeMex.SQLSvr.UIA
 
         private void SaveSetName()
         {
-            bool hasCurrentSet = CurrentSet != null;
-            if (hasCurrentSet)
+            if (CurrentSet != null)
             {
                 // A stored null name always counts as changed. The controller receives an ID copy
                 // holding only the new name, not the full current set.
-                bool nameChanged = CurrentSet.Name == null || !CurrentSet.Name.Equals(textEditWorkloadName.Text);
-                if (nameChanged)
+                if (CurrentSet.Name == null || !CurrentSet.Name.Equals(textEditWorkloadName.Text))
                 {
                     Set set = CurrentSet.IDCopy();
                     set.Name = textEditWorkloadName.Text;
