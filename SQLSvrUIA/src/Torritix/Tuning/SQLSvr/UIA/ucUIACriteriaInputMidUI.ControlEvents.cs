@@ -179,7 +179,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
                 {
                     // A copy carries the new name to the controller, and CurrentSet itself is not
                     // edited here.
-                    Set set = (Set)CurrentSet.IDCopy();
+                    Set set = CurrentSet.IDCopy();
                     set.Name = textEditWorkloadName.Text;
                     ExecuteInController(UIACommand.ModifySetName, set);
                 }
