@@ -115,7 +115,7 @@ namespace ZenmeMex.SQLSvr.UIA
             {
                 // Turned off so that control changes made below are not treated as user edits; it
                 // is turned back on at the end of the success path.
-                UserChanging = false;	//DER43439 - disable any device user logic temporarily
+                UserChanging = false;	//disable any device user logic temporarily
 
                 // Result is cached per source and per profile, so switching sources does not reuse
                 // another source's outcome.
@@ -153,7 +153,7 @@ namespace ZenmeMex.SQLSvr.UIA
                                 UserChanging = bDataSourceChanging;
                             }
                         }
-                        //br DEPA00006612: Session Analyzer -> refresh Level and Session value when change connection by GetInstanceFromEngine
+                        //Session Analyzer -> refresh Level and Session value when change connection by GetInstanceFromEngine
                         if (IsPAValidated() && IsPAVersionIsMatch())
                         {
                             ucCriteriaPA1.GetInstanceFromEngine();
@@ -400,7 +400,7 @@ namespace ZenmeMex.SQLSvr.UIA
             switch (this.FSource)
             {
                 case CollectSource.SSPA:
-                    //br 39575 "NA is returned if i am only loading pa"
+                    //so that "NA" is not returned when only loading PA
                     listSecected = this.GetTotalSnapshots();
                     if (listSecected.Count > 0)
                     {

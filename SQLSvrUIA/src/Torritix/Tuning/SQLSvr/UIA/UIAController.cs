@@ -480,7 +480,7 @@ namespace Torritix.Tuning.SQLSvr.UIA
 
                 case WorkflowControllerCommandType.WFDisconnect:
                     {
-                        //Task 35980 : Exit currently active workloadtable still retained in A92_SQLServer_SQLScript.xml file after opening new session.
+                        //Problem : Exit currently active workloadtable still retained in A92_SQLServer_SQLScript.xml file after opening new session.
                         //Resolution : We need to delete all the opened sets opened even though the Haspending condition check is false. 
                         //Earlier, we had the demand that not to close any set which is having Pending. Even if we leave the set as it 
                         //is, it wll be mixed with next imported set. Hence in this fix we are trying to delete open sets for Pendings as well.
