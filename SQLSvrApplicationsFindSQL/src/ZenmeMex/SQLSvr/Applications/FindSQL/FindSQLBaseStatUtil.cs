@@ -71,7 +71,6 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
         public abstract ReadOnlyCollection<string> StatisticsSecondGourpNameList { get; }
 
         /// <summary>
-        /// CUA-11794
         /// plan cache stat file, only has database, no schema column. may use in future.
         /// now only use object column to short name.
         /// </summary>

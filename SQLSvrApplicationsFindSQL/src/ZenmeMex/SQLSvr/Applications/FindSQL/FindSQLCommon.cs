@@ -64,7 +64,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
 
         /// <summary>
         /// Fake SQL use for create column.
-        /// To fix issue 63821# Find SQL - Create workload criteria missing options.
+        /// Keeps the Find SQL create workload criteria from missing options.
         /// </summary>
         public static BaseSQL DummySQLForGenerateColumn
         {
@@ -155,7 +155,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
         #region Check Set Status before showing Find SQL Main window.
         /// <summary>
         /// check wether allow to open set in Find SQL.
-        /// Not allow user to open a failed, invalid or being collecting set in Find SQL (issue 58414).
+        /// Not allow user to open a failed, invalid or being collecting set in Find SQL.
         /// </summary>
         /// <param name="aSetDM"></param>
         /// <returns></returns>
@@ -522,7 +522,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
             // stat name.
             stat.Percentage = MathUtils.GetPercent(stat.Value,
     aSet.ServerStatsDictionary[stat.StatName].Value, true);
-            //fix issue 66092, not allow maz percentage less than 0.01%
+            //Do not allow a percentage above 0 but under 0.01%.
             if (stat.Percentage > 0 && stat.Percentage < 0.01)
             {
                 stat.Percentage = 0.01;
@@ -539,7 +539,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
             // gives the share of the object rather than of the server.
             stat.Percentage = MathUtils.GetPercent(stat.Value,
                                                              objSQL.SQLActaulStatList[stat.StatName].Value, true);
-            //fix issue 66092, not allow maz percentage less than 0.01%
+            //Do not allow a percentage above 0 but under 0.01%.
             if (stat.Percentage > 0 && stat.Percentage < 0.01)
             {
                 stat.Percentage = 0.01;
@@ -602,7 +602,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
         }
 
         /// <summary>
-        /// fix issue 88226. for previous search workload saved in local. because unbound type's format changed cause exception. 
+        /// For previous search workload saved in local. because unbound type's format changed cause exception. 
         /// so we need hard code to set date time format for special columns.
         /// </summary>
         /// <returns>Column Settings Format</returns>
@@ -896,7 +896,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
                                                             CurrentSet.ServerStatsDictionary[aCol.Name].Value,
                                                             true);
 
-                                //fix issue 66092, not allow maz percentage less than 0.01%
+                                //Do not allow a percentage above 0 but under 0.01%.
                                 if (aPerc > 0 && aPerc < 0.01)
                                 {
                                     aPerc = 0.01;

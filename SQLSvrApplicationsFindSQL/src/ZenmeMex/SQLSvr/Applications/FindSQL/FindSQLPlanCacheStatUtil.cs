@@ -260,7 +260,6 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL
         }
 
         /// <summary>
-        /// CUA-11794
         /// plan cache stat file, only has database, no schema column. may use in future.
         /// now only use object column to short name.
         /// </summary>

@@ -103,7 +103,6 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 
         }
 
-        //TFS 692761
         private void OnCriteriaCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             switch (e.Action)
@@ -126,7 +125,6 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             // A null or unknown item makes Remove return false and leaves the list unchanged.
             FFilterCriteriaList.Remove(data);
 
-            //TFS 807412
             FFilterControlViewModel.ActualFilterCriteriaCollection = null;
             FFilterControlViewModel.ActualFilterCriteriaCollection = FFilterCriteriaList;
         }
@@ -135,7 +133,6 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
         {
             FFilterCriteriaList.Add(GenerateDefaultNode());
 
-            //TFS 807412
             FFilterControlViewModel.ActualFilterCriteriaCollection = null;
             FFilterControlViewModel.ActualFilterCriteriaCollection = FFilterCriteriaList;
         }
@@ -182,7 +179,6 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
             var ltempNewtracesource = new ObservableCollection<TraceSource>();
             if (ltempSelectTraceTableController.Value.Run())
             {
-                //TFS 704907
                 foreach (TraceTableProperty ttt in ltempSelectTraceTableController.Value.SelectedTraceTable)
                 {
                     var ltempNewTraceSource = new TraceSource();
