@@ -1294,7 +1294,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                 }
                 else
                 {
-                    // TFS 37661: Recompile Advisor - Error is detected and Unable to complete Operation - passing parameters to avoid possible SQL injection
+                    // Recompile Advisor - Error is detected and Unable to complete Operation - passing parameters to avoid possible SQL injection
                     List<SqlParameter> aCommandParameters = new List<SqlParameter>();
                     // Built as [db].schema.[table]; the schema part is only quote-escaped, not
                     // bracketed.
@@ -1656,7 +1656,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                     {
                         DataSet VResult = new DataSet();                        
                         SqlCommand cmd = new SqlCommand(aSQLStatement, aSqlConn);
-                        // TFS 37661: Recompile Advisor - Error is detected and Unable to complete Operation - passing parameters to avoid possible SQL injection
+                        // Recompile Advisor - Error is detected and Unable to complete Operation - passing parameters to avoid possible SQL injection
                         cmd.CommandTimeout = COMMAND_TIMEOUT;
                         if (aCommandParameters != null && aCommandParameters.Count > 0)
                         {
@@ -1760,7 +1760,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
                         DataSet VResult = new DataSet();
                         VComponent.SelectCommand = new SqlCommand(aSQLStatement, aSqlConn);
                         VComponent.SelectCommand.CommandTimeout = COMMAND_TIMEOUT;
-                        // TFS 37661: Recompile Advisor - Error is detected and Unable to complete Operation - passing parameters to avoid possible SQL injection
+                        // Recompile Advisor - Error is detected and Unable to complete Operation - passing parameters to avoid possible SQL injection
                         if (aCommandParameters != null && aCommandParameters.Count > 0)
                         {
                             VComponent.SelectCommand.Parameters.AddRange(aCommandParameters.ToArray());
