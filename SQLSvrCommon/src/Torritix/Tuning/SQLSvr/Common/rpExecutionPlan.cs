@@ -65,7 +65,7 @@ namespace Torritix.Tuning.SQLSvr.Common
             // A null SQL leaves the panel as it was and logs nothing.
             if (aSQL != null)
             {
-                //Debug for TasK:111067 Add Virtual Memory in the log. 
+                //Debug: add Virtual Memory in the log. 
                 Int32 curVirtualMemoryStart = System.Diagnostics.Process.GetCurrentProcess().VirtualMemorySize;
                 TBaseLogMessage.SendLog(LogCategory.ControlTrace, "START - Image Mode " + aImgMode.ToString() + " Print Report SQL ID - " + aSQL.SQLID +
                     "Virtual Memory - " + curVirtualMemoryStart);
@@ -149,7 +149,7 @@ namespace Torritix.Tuning.SQLSvr.Common
                                         }
 
 
-                                        //Debug for TasK:111067 Add Virtual Memory in the log. 
+                                        //Debug: add Virtual Memory in the log. 
                                         Int32 curVirtualMemoryEnd = System.Diagnostics.Process.GetCurrentProcess().VirtualMemorySize;
                                         TBaseLogMessage.SendLog(LogCategory.ControlTrace, "END - Image Mode " + aImgMode.ToString() + " Print Report SQL ID - " + aSQL.SQLID +
                                             " Virtual Memory - " + curVirtualMemoryEnd);
