@@ -157,11 +157,11 @@ namespace ZenmeMex.SQLSvr.Common
 					// the server is queried twice.
 					if (this.FDBAccessHelper.RetrieveTraceTables(aDBName, aSchema) != null)
 					{
-						foreach (string current in this.FDBAccessHelper.RetrieveTraceTables(aDBName, aSchema))
+						foreach (string traceTable in this.FDBAccessHelper.RetrieveTraceTables(aDBName, aSchema))
 						{
 							this.lstTraceTable.AppendNode(new object[]
 							{
-								current.ToString()
+								traceTable.ToString()
 							}, -1);
 						}
 						this.lstTraceTable.Refresh();
@@ -193,35 +193,35 @@ namespace ZenmeMex.SQLSvr.Common
 		/// </summary>
 		private void btnOK_Click(object sender, EventArgs e)
 		{
-			string[] array = null;
-			string text = ".";
-			string text2 = "";
-			StringCollection stringCollection = new StringCollection();
-			foreach (TreeListNode current in this.lstTraceTable.Selection)
+			string[] nameParts = null;
+			string nameSeparator = ".";
+			string qualifiedName = "";
+			StringCollection selectedTableNames = new StringCollection();
+			foreach (TreeListNode node in this.lstTraceTable.Selection)
 			{
-				stringCollection.Add(current.GetDisplayText(0).ToString());
-				text2 = string.Concat(new object[]
+				selectedTableNames.Add(node.GetDisplayText(0).ToString());
+				qualifiedName = string.Concat(new object[]
 				{
 					this.Current_DB,
 					".",
 					this.Current_Schema,
 					".",
-					current.GetValue(0).ToString()
+					node.GetValue(0).ToString()
 				});
 			}
 			string[] separator = new string[]
 			{
-				text
+				nameSeparator
 			};
-			// With no selection, text2 stays empty, the split yields no entries, and nothing is
+			// With no selection, qualifiedName stays empty, the split yields no entries, and nothing is
 			// handed to the wizard; the form still closes.
-			array = text2.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-			if (array.Length > 0)
+			nameParts = qualifiedName.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+			if (nameParts.Length > 0)
 			{
-				this.Current_DB = array[0];
-				this.Current_Schema = array[1];
-				string tableName = array[2];
-				this.AddJobWizardSQLProfilerCtrl.AddTraceTable_CalledByForm(this.Current_DB, this.Current_Schema, stringCollection);
+				this.Current_DB = nameParts[0];
+				this.Current_Schema = nameParts[1];
+				string tableName = nameParts[2];
+				this.AddJobWizardSQLProfilerCtrl.AddTraceTable_CalledByForm(this.Current_DB, this.Current_Schema, selectedTableNames);
 				// Reset after the wizard has the values, so the next selection starts from empty
 				// fields.
 				this.Current_DB = "";
@@ -273,7 +273,7 @@ namespace ZenmeMex.SQLSvr.Common
 		/// </summary>
 		private void InitDatabase()
 		{
-			List<string> list = new List<string>();
+			List<string> databases = new List<string>();
 			// The default row comes first. Its empty value displays as "<Default>" and means "use
 			// the helper's current database".
 			DataRow dataRow = this.dataSet1.Tables[1].NewRow();
@@ -282,13 +282,13 @@ namespace ZenmeMex.SQLSvr.Common
 			this.dataSet1.Tables[1].Rows.Add(dataRow);
 			try
 			{
-				list = this.FDBAccessHelper.GetDatabases();
-				foreach (string current in list)
+				databases = this.FDBAccessHelper.GetDatabases();
+				foreach (string databaseName in databases)
 				{
 					this.dataSet1.Tables[1].Rows.Add(new object[]
 					{
-						current,
-						current
+						databaseName,
+						databaseName
 					});
 				}
 				this.BindDBLookupEditDataSource();
@@ -321,20 +321,20 @@ namespace ZenmeMex.SQLSvr.Common
 		/// </summary>
 		private void InitSchema(string database)
 		{
-			List<string> list = new List<string>();
+			List<string> schemas = new List<string>();
 			DataRow dataRow = this.dataSet1.Tables[2].NewRow();
 			dataRow["colSchema"] = string.Empty;
 			dataRow["colSchema_Disp"] = this.strDefault;
 			this.dataSet1.Tables[2].Rows.Add(dataRow);
 			try
 			{
-				list = this.FDBAccessHelper.GetSchemas(database);
-				foreach (string current in list)
+				schemas = this.FDBAccessHelper.GetSchemas(database);
+				foreach (string schemaName in schemas)
 				{
 					this.dataSet1.Tables[2].Rows.Add(new object[]
 					{
-						current,
-						current
+						schemaName,
+						schemaName
 					});
 				}
 				this.BindSchemaLookupDataSource();
@@ -405,17 +405,17 @@ namespace ZenmeMex.SQLSvr.Common
 			// string.Concat turns a null EditValue into "", so a cleared lookup is treated like
 			// the default row.
 			this.Current_DB = string.Concat(this.lkpDatabase.EditValue);
-			string text = string.Empty;
-			bool flag = true;
+			string errorMessage = string.Empty;
+			bool canUseDatabase = true;
 			if (!string.IsNullOrEmpty(this.Current_DB))
 			{
-				flag = this.FDBAccessHelper.TryToUseDatabase(this.Current_DB, ref text);
+				canUseDatabase = this.FDBAccessHelper.TryToUseDatabase(this.Current_DB, ref errorMessage);
 			}
 			// When the database cannot be used, the lookup reverts to its previous value and
 			// schema choice is disabled until a usable database is picked.
-			if (!flag)
+			if (!canUseDatabase)
 			{
-                ShowMessage.Error(text, MessageBoxButtons.OK);
+                ShowMessage.Error(errorMessage, MessageBoxButtons.OK);
 				this.lkpDatabase.Undo();
 				this.lkpDatabase.EditValue = this.lkpDatabase.OldEditValue;
 				this.lkpSchema.Enabled = false;

@@ -447,10 +447,10 @@ namespace ZenmeMex.SQLSvr.Common
 
             // The first row has an empty value shown as strDefault. Selecting it makes CurrentDB
             // empty, so the getter falls back to the helper's current database.
-            DataRow row2 = dataSet1.Tables[1].NewRow();
-            row2["colDB"] = string.Empty;
-            row2["colDB_Disp"] = strDefault;
-            dataSet1.Tables[1].Rows.Add(row2);
+            DataRow defaultRow = dataSet1.Tables[1].NewRow();
+            defaultRow["colDB"] = string.Empty;
+            defaultRow["colDB_Disp"] = strDefault;
+            dataSet1.Tables[1].Rows.Add(defaultRow);
 
             try
             {
@@ -486,10 +486,10 @@ namespace ZenmeMex.SQLSvr.Common
         private void InitSchema(string database)
         {
             List<string> listSchema = new List<string>();
-            DataRow row2 = dataSet1.Tables[2].NewRow();
-            row2["colSchema"] = string.Empty;
-            row2["colSchema_Disp"] = strDefault;
-            dataSet1.Tables[2].Rows.Add(row2);
+            DataRow defaultRow = dataSet1.Tables[2].NewRow();
+            defaultRow["colSchema"] = string.Empty;
+            defaultRow["colSchema_Disp"] = strDefault;
+            dataSet1.Tables[2].Rows.Add(defaultRow);
             
             try
             {

@@ -714,10 +714,10 @@ namespace ZenmeMex.SQLSvr.Common {
       // point. A 4x4 size around (100,50) gives the box from (98,48) to (102,52).
       Rectangle dragRect = new Rectangle(new Point(hitInfo.HitPoint.X - SystemInformation.DragSize.Width / 2, hitInfo.HitPoint.Y - SystemInformation.DragSize.Height / 2), SystemInformation.DragSize);
       if (!dragRect.Contains(new Point(e.X, e.Y))) {
-        GridHitInfo info1 = gridViewAvailableTrace.CalcHitInfo(new Point(e.X, e.Y));
-        if (info1.RowHandle > 1 && info1.RowHandle != gridViewAvailableTrace.FocusedRowHandle)
+        GridHitInfo pointerHitInfo = gridViewAvailableTrace.CalcHitInfo(new Point(e.X, e.Y));
+        if (pointerHitInfo.RowHandle > 1 && pointerHitInfo.RowHandle != gridViewAvailableTrace.FocusedRowHandle)
         {
-          gridViewAvailableTrace.FocusedRowHandle = info1.RowHandle;
+          gridViewAvailableTrace.FocusedRowHandle = pointerHitInfo.RowHandle;
         }
         if (hitInfo.InRowCell) {
           grdAvailableTrace.DoDragDrop(gridViewAvailableTrace.GetRowCellDisplayText(hitInfo.RowHandle, hitInfo.Column), DragDropEffects.Move);

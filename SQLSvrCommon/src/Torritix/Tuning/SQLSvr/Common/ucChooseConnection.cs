@@ -399,10 +399,10 @@ namespace ZenmeMex.SQLSvr.Common
                 // CheckIsExistConnection and EnsureMatch ignore Expr.
                 DataTable dataTable = dtConnection.Clone();
                 dataTable.Clear();
-                DataRow[] array = dtConnection.Select(FExpr);
-                for (int i = 0; i < array.Length; i++)
+                DataRow[] matchingRows = dtConnection.Select(FExpr);
+                for (int i = 0; i < matchingRows.Length; i++)
                 {
-                    DataRow dataRow = array[i];
+                    DataRow dataRow = matchingRows[i];
                     dataTable.Rows.Add(dataRow.ItemArray);
                 }
                 lkpConnection.Properties.DataSource = dataTable;
@@ -541,11 +541,11 @@ namespace ZenmeMex.SQLSvr.Common
                     // Repaints before the check blocks the UI thread, so the wait cursor and the
                     // editor state show while it runs.
                     lkpConnection.Refresh();
-                    int num = TConnectionManager.CheckConnProfileWithStatus(new List<string>(new string[]
+                    int status = TConnectionManager.CheckConnProfileWithStatus(new List<string>(new string[]
 					{
 						Convert.ToString(e.NewValue)
 					}));
-                    int num2 = num;
+                    int num2 = status;
                     // Status 0 accepts the new profile and records it, and status 2 cancels the
                     // change. Any other status lets the change through without touching the fields
                     // here.

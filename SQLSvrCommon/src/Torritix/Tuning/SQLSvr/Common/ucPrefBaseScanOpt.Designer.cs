@@ -321,14 +321,14 @@ namespace ZenmeMex.SQLSvr.Common {
 
     public Int32 NumOfSkipCharEditorValue {
       get {
-        System.Decimal num = new Decimal( 0 );
-        num = speNumOfSkipChar.Value;
+        System.Decimal skipCount = new Decimal( 0 );
+        skipCount = speNumOfSkipChar.Value;
         if( speNumOfSkipChar.Value < speNumOfSkipChar.Properties.MinValue ) {
-          num = speNumOfSkipChar.Properties.MinValue;
+          skipCount = speNumOfSkipChar.Properties.MinValue;
         } else if( speNumOfSkipChar.Value > speNumOfSkipChar.Properties.MaxValue ) {
-          num = speNumOfSkipChar.Properties.MaxValue;
+          skipCount = speNumOfSkipChar.Properties.MaxValue;
         }
-        return Convert.ToInt32( num );
+        return Convert.ToInt32( skipCount );
       }
     }
 
