@@ -545,11 +545,10 @@ namespace ZenmeMex.SQLSvr.Common
 					{
 						Convert.ToString(e.NewValue)
 					}));
-                    int num2 = status;
                     // Status 0 accepts the new profile and records it, and status 2 cancels the
                     // change. Any other status lets the change through without touching the fields
                     // here.
-                    switch (num2)
+                    switch (status)
                     {
                         case 0:
                             FCurrentProfileString = Convert.ToString(e.NewValue);
