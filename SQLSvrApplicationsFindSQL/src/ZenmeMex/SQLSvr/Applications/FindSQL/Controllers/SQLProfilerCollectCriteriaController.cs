@@ -396,11 +396,11 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
 
             if (ltempopen.IsValid)
             {
-                foreach (string s1 in ltempopen.FileNames)
+                foreach (string fileName in ltempopen.FileNames)
                 {
                     var ltemptracesource = new TraceSource();
                     ltemptracesource.SourceType = TraceSourceType.FilePath;
-                    ltemptracesource.SourcePath = s1;
+                    ltemptracesource.SourcePath = fileName;
                     if (!ltempNewtracesource.Contains(ltemptracesource))
                     {
                         ltempNewtracesource.Add(ltemptracesource);
@@ -506,9 +506,9 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers
                     // The root node's criterion is included too, so the filter list always begins
                     // with the "And" root.
                     var lfc = new ObservableCollection<FilterCriteria>();
-                    foreach (FilterCriteriaDataModel o1 in FFilterCriteriaList)
+                    foreach (FilterCriteriaDataModel criteriaItem in FFilterCriteriaList)
                     {
-                        lfc.Add(o1.FilterCritera);
+                        lfc.Add(criteriaItem.FilterCritera);
                     }
 
 

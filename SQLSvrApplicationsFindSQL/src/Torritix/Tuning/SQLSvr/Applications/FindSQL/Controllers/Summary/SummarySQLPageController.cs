@@ -105,16 +105,16 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
             // One parent breadcrumb per distinct non-empty batch display name, using the
             // RefBatchID of the first statement in that group. For example, five top statements
             // with three in batch "B1" and two outside any batch give exactly one parent entry.
-            foreach (var item in from aSQL in this.FTopSQLs
+            foreach (var batchGroup in from aSQL in this.FTopSQLs
                                 group aSQL by ((WorkloadSQL)aSQL).RefBatchDisplayName.ToString() into refBatchs
                                 select refBatchs)
             {
-                if (!string.IsNullOrEmpty(item.Key))
+                if (!string.IsNullOrEmpty(batchGroup.Key))
                 {
-                    foreach (BaseSQL item2 in item)
+                    foreach (BaseSQL groupMember in batchGroup)
                     {
-                        WorkloadSQL sql2 =(WorkloadSQL) item2;
-                        parentBreadcrumbHosts.Add(new BreadcrumbItemHost(new SimpleBreadcrumbItem(item.Key, sql2.RefBatchID, null, CurrentSet), BreadcrumbItemType.Batch.ToString()));
+                        WorkloadSQL firstSQL =(WorkloadSQL) groupMember;
+                        parentBreadcrumbHosts.Add(new BreadcrumbItemHost(new SimpleBreadcrumbItem(batchGroup.Key, firstSQL.RefBatchID, null, CurrentSet), BreadcrumbItemType.Batch.ToString()));
                         break;
                     }
                 }
@@ -140,19 +140,19 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.Controllers.Summary
 			}
            
             ObservableCollection<BreadcrumbItemHost> parentBreadcrumbHosts = new ObservableCollection<BreadcrumbItemHost>();
-            foreach (var item in from aSQL in this.FTopSQLs
+            foreach (var objectGroup in from aSQL in this.FTopSQLs
                                 group aSQL by ((WorkloadSQL)aSQL).RefObjectDisplayName.ToString() into refObjs
                                 select refObjs)
             {
-                if (!string.IsNullOrEmpty(item.Key))
+                if (!string.IsNullOrEmpty(objectGroup.Key))
                 {
-                    foreach (BaseSQL item2 in item)
+                    foreach (BaseSQL groupMember in objectGroup)
                     {
-                        WorkloadSQL sql2 = (WorkloadSQL) item2;
+                        WorkloadSQL firstSQL = (WorkloadSQL) groupMember;
 						// The label comes from the object column rather than the group key, so
 						// parent entries read the same as the focused object's label.
-						var keyText = sql2.SQLInfoList[StatisticsUtil.ObjectColumn];
-                        parentBreadcrumbHosts.Add(new BreadcrumbItemHost(new SimpleBreadcrumbItem(keyText, sql2.RefObjectID, null, CurrentSet), BreadcrumbItemType.DBObject.ToString()));
+						var keyText = firstSQL.SQLInfoList[StatisticsUtil.ObjectColumn];
+                        parentBreadcrumbHosts.Add(new BreadcrumbItemHost(new SimpleBreadcrumbItem(keyText, firstSQL.RefObjectID, null, CurrentSet), BreadcrumbItemType.DBObject.ToString()));
                         break;
                     }
                 }
