@@ -213,9 +213,9 @@ namespace ZenmeMex.SQLSvr.Common
             QLinkClickedEventArgs args = aLinkClickedEvent as QLinkClickedEventArgs;
             if (args.LinkID == "DBVersionConflictMsg_ID")
             {
-                foreach (TIndexObject obj2 in this.FAvailableIndexObjectsList)
+                foreach (TIndexObject indexObject in this.FAvailableIndexObjectsList)
                 {
-                    obj2.DBVersion = this.FCurrentDBVersion;
+                    indexObject.DBVersion = this.FCurrentDBVersion;
                 }
                 this.IndexModify(this.UIToIndexObject(), IndexModifyStatusCheck.DBVersion);
             }
@@ -273,40 +273,40 @@ namespace ZenmeMex.SQLSvr.Common
         /// </summary>
         private static RichTextEditViewInfo EnsureRichTextViewInfoExist(bool Focused, TIndexObject aIO)
         {
-            Dictionary<TIndexObject, RichTextEditViewInfo> dictionary = Focused ? DictHighlightRichTextEditViewInfo : DictNormalRichTextEditViewInfo;
-            RichTextEditViewInfo info = null;
-            if (!dictionary.TryGetValue(aIO, out info))
+            Dictionary<TIndexObject, RichTextEditViewInfo> viewInfos = Focused ? DictHighlightRichTextEditViewInfo : DictNormalRichTextEditViewInfo;
+            RichTextEditViewInfo viewInfo = null;
+            if (!viewInfos.TryGetValue(aIO, out viewInfo))
             {
-                info = new RichTextEditViewInfo(new RepositoryItemRichTextEdit());
-                info.Appearance.Options.UseTextOptions = true;
-                info.Appearance.TextOptions.WordWrap = WordWrap.Wrap;
-                info.EditValue = Focused ? aIO.DisplayedHighlightedIndexContent : aIO.DisplayedIndexContent;
-                dictionary[aIO.Clone()] = info;
+                viewInfo = new RichTextEditViewInfo(new RepositoryItemRichTextEdit());
+                viewInfo.Appearance.Options.UseTextOptions = true;
+                viewInfo.Appearance.TextOptions.WordWrap = WordWrap.Wrap;
+                viewInfo.EditValue = Focused ? aIO.DisplayedHighlightedIndexContent : aIO.DisplayedIndexContent;
+                viewInfos[aIO.Clone()] = viewInfo;
             }
-            return info;
+            return viewInfo;
         }
 
         private int GetRichTextPostWordWrapHeight(bool Focused, System.Drawing.Graphics g, TIndexObject aIO, int aWidth)
         {
-            Dictionary<TIndexObject, int> dictionary;
-            if (!DictRichTextHeight.TryGetValue(aWidth, out dictionary))
+            Dictionary<TIndexObject, int> heightsByIndex;
+            if (!DictRichTextHeight.TryGetValue(aWidth, out heightsByIndex))
             {
-                dictionary = new Dictionary<TIndexObject, int>(IndexObjectRichTextDisplayer);
+                heightsByIndex = new Dictionary<TIndexObject, int>(IndexObjectRichTextDisplayer);
                 DictRichTextHeight = new Dictionary<int, Dictionary<TIndexObject, int>>();
-                DictRichTextHeight[aWidth] = dictionary;
+                DictRichTextHeight[aWidth] = heightsByIndex;
             }
-            int num = 0;
-            if (!dictionary.TryGetValue(aIO, out num))
+            int height = 0;
+            if (!heightsByIndex.TryGetValue(aIO, out height))
             {
                 // The height comes from the cached view info for this focus state. The height
                 // limit passed in is at least MinimumHeight, even when the control itself is
                 // smaller.
-                num = EnsureRichTextViewInfoExist(Focused, aIO).GetViewer().GetEditorHeight(g, aWidth, Math.Max(MinimumHeight, base.Height), 1f);
+                height = EnsureRichTextViewInfoExist(Focused, aIO).GetViewer().GetEditorHeight(g, aWidth, Math.Max(MinimumHeight, base.Height), 1f);
                 // Stored under a clone for the same reason as the view info cache: the live object
                 // may still change.
-                dictionary[aIO.Clone()] = num;
+                heightsByIndex[aIO.Clone()] = height;
             }
-            return num;
+            return height;
         }
 
         /// <summary>
@@ -466,12 +466,12 @@ namespace ZenmeMex.SQLSvr.Common
         {
             // Asks the engine for exactly one new index slot. Its ID, name and references are
             // copied onto the caller's object. A null list leaves the object untouched.
-            List<TIndexObject> list = this.IndexAdd(TAction.NewIndex, null);
-            if ((list != null) && (list.Count > 1))
+            List<TIndexObject> createdIndexes = this.IndexAdd(TAction.NewIndex, null);
+            if ((createdIndexes != null) && (createdIndexes.Count > 1))
             {
                 throw new Exception("ManualCreateIndex function cannot get more than 1 index from engine.");
             }
-            if (list != null)
+            if (createdIndexes != null)
             {
                 // Names are stored unbracketed, so bracketed input is stripped for the index, its
                 // table, the table's database and schema, each table column and each included
@@ -493,17 +493,17 @@ namespace ZenmeMex.SQLSvr.Common
                 }
                 // The engine's values replace the name given by the caller, including any name
                 // just unbracketed above.
-                aIndexObject.ID = list[0].ID;
-                aIndexObject.Name = list[0].Name;
-                aIndexObject.IndexReferenceCount = list[0].IndexReferenceCount;
+                aIndexObject.ID = createdIndexes[0].ID;
+                aIndexObject.Name = createdIndexes[0].Name;
+                aIndexObject.IndexReferenceCount = createdIndexes[0].IndexReferenceCount;
                 // The scenario list is only replaced when the engine reports at least one
                 // scenario, so an empty result keeps the caller's list.
-                if (list[0].ReferenceByScenarios.Count > 0)
+                if (createdIndexes[0].ReferenceByScenarios.Count > 0)
                 {
                     aIndexObject.ReferenceByScenarios.Clear();
-                    foreach (int num3 in list[0].ReferenceByScenarios)
+                    foreach (int scenario in createdIndexes[0].ReferenceByScenarios)
                     {
-                        aIndexObject.ReferenceByScenarios.Add(num3);
+                        aIndexObject.ReferenceByScenarios.Add(scenario);
                     }
                 }
                 if (aIndexObject.DBVersion == DBVersions.NotDefined)
@@ -527,7 +527,7 @@ namespace ZenmeMex.SQLSvr.Common
 
         private string ReplaceTextToIndex(string aRtf)
         {
-            string str2 = aRtf;
+            string result = aRtf;
             // Each stored placeholder is a run of "$quest$" repeats. Its index is the run length
             // minus one, so three repeats (21 characters) become " \{2\}". The list is walked
             // backwards so longer, later runs are replaced before shorter ones that could match
@@ -535,17 +535,17 @@ namespace ZenmeMex.SQLSvr.Common
             for (int i = this.FReplaceStringList.Count - 1; i >= 0; i--)
             {
                 string replaceLength = this.FReplaceStringList[i];
-                string str = " \\{" + (((replaceLength.Length / "$quest$".Length) - 1)).ToString() + "\\}";
-                str2 = str2.Replace(replaceLength, str);
+                string placeholder = " \\{" + (((replaceLength.Length / "$quest$".Length) - 1)).ToString() + "\\}";
+                result = result.Replace(replaceLength, placeholder);
             }
             // The RTF must end with \par\par}. If it does not, the last closing brace is replaced
             // by that ending. The text must therefore contain at least one "}".
-            int length = str2.LastIndexOf(@"\par\par}");
+            int length = result.LastIndexOf(@"\par\par}");
             if (length < 0)
             {
-                str2 = str2.Remove(str2.LastIndexOf("}"), 1) + @"\par\par}";
+                result = result.Remove(result.LastIndexOf("}"), 1) + @"\par\par}";
             }
-            return str2;
+            return result;
         }
 
         private void repositoryItemLookUpEditSortOrder_EditValueChanged(object sender, EventArgs e)
@@ -586,8 +586,8 @@ namespace ZenmeMex.SQLSvr.Common
                 {
                     return;
                 }
-                GridHitInfo info2 = view.CalcHitInfo(e.ControlMousePosition);
-                if (info2.RowHandle >= 0)
+                GridHitInfo hitInfo = view.CalcHitInfo(e.ControlMousePosition);
+                if (hitInfo.RowHandle >= 0)
                 {
                     TIndexObject row = view.GetRow(info2.RowHandle) as TIndexObject;
                     if (row != null)
