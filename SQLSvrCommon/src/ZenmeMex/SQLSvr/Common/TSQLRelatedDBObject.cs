@@ -696,9 +696,9 @@ namespace ZenmeMex.SQLSvr.Common
         /// </summary>
         public override bool Equals(object obj)
         {
-            TSQLRelatedDBObjectType obj2 = (TSQLRelatedDBObjectType)obj;
+            TSQLRelatedDBObjectType other = (TSQLRelatedDBObjectType)obj;
 
-            return this.DBObject.Equals(obj2.FDBObject);
+            return this.DBObject.Equals(other.FDBObject);
         }
 
         /// <summary>
