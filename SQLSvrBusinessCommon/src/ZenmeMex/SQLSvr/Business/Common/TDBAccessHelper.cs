@@ -782,8 +782,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
         /// <returns></returns>
         public static string unQuotationString(string aOriginalStr)
         {
-            string VResult = aOriginalStr.Replace("''", "'");
-            return VResult;
+            return aOriginalStr.Replace("''", "'");
         }
 
         /// <summary>

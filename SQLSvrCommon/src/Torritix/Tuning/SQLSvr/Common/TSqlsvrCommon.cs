@@ -375,8 +375,7 @@ namespace Torritix.Tuning.SQLSvr.Common
     public static TimeSpan ConvertToTimeSpan(long aMsecs)
     {
       // This can overflow when aMsecs times 10000 exceeds the range of a long.
-      TimeSpan lRet = new TimeSpan(aMsecs * TimeSpan.TicksPerMillisecond);
-      return lRet;
+      return new TimeSpan(aMsecs * TimeSpan.TicksPerMillisecond);
     }
 
     /// <summary>

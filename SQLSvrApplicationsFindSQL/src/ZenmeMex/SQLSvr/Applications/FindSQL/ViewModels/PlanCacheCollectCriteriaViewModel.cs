@@ -441,8 +441,7 @@ namespace ZenmeMex.SQLSvr.Applications.FindSQL.ViewModels
 		public bool CanSetCriteria()
 		{
 			// Zero or a negative count would collect nothing, so OK stays disabled.
-			bool result = RetrieveRows > 0;
-			return result;
+			return RetrieveRows > 0;
 		}
 
 		public void NumberOfSQLChanged()

@@ -1117,8 +1117,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
         {
             // This is not an exact inverse for input that originally held "''": a'' quotes to
             // a'''' and decodes back to a''.
-            string tNewVarValueStr = aOriginalStr.Replace("''", "'");
-            return tNewVarValueStr;
+            return aOriginalStr.Replace("''", "'");
         }
 
         public static string RemoveVarValueQuotaion(string aOriginalStr)

@@ -563,8 +563,7 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.ViewModels {
         /// </summary>
         public Boolean CanSetCriteria()
         {
-            Boolean lResult = RetrieveRows > 0;
-            return lResult;
+            return RetrieveRows > 0;
         }
 
 
