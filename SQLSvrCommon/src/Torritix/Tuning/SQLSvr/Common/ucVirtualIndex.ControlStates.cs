@@ -243,10 +243,10 @@ namespace ZenmeMex.SQLSvr.Common
             AddSelectedTableColumnAsIndexedColumn();
         }
 
-        private void AddIndexedColumn(string s, bool b)
+        private void AddIndexedColumn(string columnName, bool b)
         {
             // New indexed columns always start in ascending order.
-            FIndexedColumn.Add(new TIndexColumn(s, TColumnOrder.Asc));
+            FIndexedColumn.Add(new TIndexColumn(columnName, TColumnOrder.Asc));
             this.IndexModifyUpdate(this.UIToIndexObject(), IndexModifyStatusCheck.Column);
         }
         private void AddSelectedTableColumnAsIndexedColumn()
@@ -254,8 +254,8 @@ namespace ZenmeMex.SQLSvr.Common
             // A negative handle, such as a group row or no row, or a locked index adds nothing.
             if (grdViewAllColumns.FocusedRowHandle >= 0 && IndexCanModify)
             {
-                String s = ((ColumnIndexRelation)grdViewAllColumns.GetRow(grdViewAllColumns.FocusedRowHandle)).ColumnName;
-                AddIndexedColumn(s, false);
+                String columnName = ((ColumnIndexRelation)grdViewAllColumns.GetRow(grdViewAllColumns.FocusedRowHandle)).ColumnName;
+                AddIndexedColumn(columnName, false);
             }
         }
 
@@ -710,9 +710,9 @@ namespace ZenmeMex.SQLSvr.Common
                 ColumnIndexRelation column = grdViewAllColumns.GetRow(grdViewAllColumns.FocusedRowHandle) as ColumnIndexRelation;
                 // A column that is already an included column cannot also become an indexed
                 // column.
-                foreach (string s in FIncludedColumns)
+                foreach (string includedColumn in FIncludedColumns)
                 {
-                    if (column.ColumnName == s)
+                    if (column.ColumnName == includedColumn)
                     {
                         btnColumnAdd.Enabled = false;
                         return;
@@ -748,9 +748,9 @@ namespace ZenmeMex.SQLSvr.Common
                         return;
                     }
                 }
-                foreach (string s in FIncludedColumns)
+                foreach (string includedColumn in FIncludedColumns)
                 {
-                    if (s == column.ColumnName)
+                    if (includedColumn == column.ColumnName)
                     {
                         btnAddIncludeColumn.Enabled = false;
                         return;
@@ -770,13 +770,13 @@ namespace ZenmeMex.SQLSvr.Common
             btnRemoveIncludeColumn.Enabled = (EnDisableIncludeColumns() && FIncludedColumns.Count > 0);
         }
 
-        private bool HasSameIndexedColumn(string s)
+        private bool HasSameIndexedColumn(string columnName)
         {
             foreach (TIndexColumn tic in FIndexedColumn)
             {
                 // The comparison is case-sensitive and ordinal, so "Col" and "col" count as
                 // different columns.
-                if (s.Equals(tic.Name))
+                if (columnName.Equals(tic.Name))
                     return true;
             }
             return false;
