@@ -40,10 +40,11 @@ namespace ZenmeMex.Common
         public static GridRowCollection ReturnRowListWithFixedRows(IFixedRowView aFixedRowView,
             GridViewInfo aGridViewInfo, GridRowsLoadInfo aGridRowsLoadInfo, GridRowCollection aOriginalRowList, ref GridRowCollection aFinalRowList)
         {
-          // num becomes the first visible index used for scrolled rows. When scrolling down, each
-          // fixed row at or above num moves it to the next visible row. When scrolling up, each
-          // fixed row at or below num moves it back.
-          int num = aGridRowsLoadInfo.TopVisibleRowIndex;
+          // firstScrolledIndex becomes the first visible index used for scrolled rows. When
+          // scrolling down, each fixed row at or above firstScrolledIndex moves it to the next
+          // visible row. When scrolling up, each fixed row at or below firstScrolledIndex moves
+          // it back.
+          int firstScrolledIndex = aGridRowsLoadInfo.TopVisibleRowIndex;
           foreach (int fixedRowsIndexOnDisplay in aFixedRowView.FixedRowsActualDisplayList)
           {
             int fixedRowHandle = aGridViewInfo.View.GetRowHandle(fixedRowsIndexOnDisplay);
@@ -54,11 +55,11 @@ namespace ZenmeMex.Common
               {
                 if (aGridRowsLoadInfo.TopVisibleRowIndex > aGridViewInfo.View.PrevTopRowIndex)
                 {
-                  if (visibleIndex <= num)
-                    num = aGridViewInfo.View.GetNextVisibleRow(num);
+                  if (visibleIndex <= firstScrolledIndex)
+                    firstScrolledIndex = aGridViewInfo.View.GetNextVisibleRow(firstScrolledIndex);
                 }
-                else if (aGridRowsLoadInfo.TopVisibleRowIndex < aGridViewInfo.View.PrevTopRowIndex && visibleIndex >= num)
-                  num = aGridViewInfo.View.GetPrevVisibleRow(num);
+                else if (aGridRowsLoadInfo.TopVisibleRowIndex < aGridViewInfo.View.PrevTopRowIndex && visibleIndex >= firstScrolledIndex)
+                  firstScrolledIndex = aGridViewInfo.View.GetPrevVisibleRow(firstScrolledIndex);
               }
             }
           }
@@ -82,9 +83,9 @@ namespace ZenmeMex.Common
           }
           aGridRowsLoadInfo.ResultRowsHeight = 0;
           aGridRowsLoadInfo.ResultRowCount = 0;
-          int visibleIndex1 = aGridRowsLoadInfo.TopVisibleRowIndex;
+          int nextVisibleIndex = aGridRowsLoadInfo.TopVisibleRowIndex;
           // A negative MaxRowsHeight means the height of the view's row area.
-          int num1 = aGridRowsLoadInfo.MaxRowsHeight < 0 ? aGridViewInfo.ViewRects.Rows.Height : aGridRowsLoadInfo.MaxRowsHeight;
+          int maxRowsHeight = aGridRowsLoadInfo.MaxRowsHeight < 0 ? aGridViewInfo.ViewRects.Rows.Height : aGridRowsLoadInfo.MaxRowsHeight;
           // Graphics is added only when rows are measured, and the finally block releases it even
           // if measuring throws.
           if (!aGridRowsLoadInfo.UseMinRowHeight)
@@ -95,20 +96,20 @@ namespace ZenmeMex.Common
             {
               // The limit is checked before a row is added, so the last pinned row can overrun it.
               // With a limit of 100 and rows of 40, three rows are added for 120.
-              if (aGridRowsLoadInfo.ResultRowsHeight <= num1)
+              if (aGridRowsLoadInfo.ResultRowsHeight <= maxRowsHeight)
               {
                 int fixedRowHandle = aGridViewInfo.View.GetRowHandle(fixedRowsIndexOnDisplay);
                 if (fixedRowHandle != int.MinValue)
                 {
                   // Pinned rows are measured at level -1 but stored at level 0.
-                  int rowHeight = aGridRowsLoadInfo.UseMinRowHeight ? aGridViewInfo.MinRowHeight : aGridViewInfo.CalcTotalRowHeight(aGridViewInfo.GInfo.Graphics, 0, fixedRowHandle, visibleIndex1, -1, false);
+                  int rowHeight = aGridRowsLoadInfo.UseMinRowHeight ? aGridViewInfo.MinRowHeight : aGridViewInfo.CalcTotalRowHeight(aGridViewInfo.GInfo.Graphics, 0, fixedRowHandle, nextVisibleIndex, -1, false);
                   if (!aGridRowsLoadInfo.CalcOnly)
-                    aFinalRowList.Add(fixedRowHandle, visibleIndex1, 0, aGridRowsLoadInfo.UseMinRowHeight ? 0 : rowHeight, aFixedRowView.GetRowKey(fixedRowHandle), false);
+                    aFinalRowList.Add(fixedRowHandle, nextVisibleIndex, 0, aGridRowsLoadInfo.UseMinRowHeight ? 0 : rowHeight, aFixedRowView.GetRowKey(fixedRowHandle), false);
                   ++aGridRowsLoadInfo.ResultRowCount;
                   aGridRowsLoadInfo.ResultRowsHeight += rowHeight;
                   // Pinned rows take display slots from TopVisibleRowIndex on. With a top of 5 and
                   // two pinned rows, those get 5 and 6 and the first scrolled row gets 7.
-                  ++visibleIndex1;
+                  ++nextVisibleIndex;
                 }
               }
               else
@@ -124,17 +125,17 @@ namespace ZenmeMex.Common
             aGridViewInfo.GInfo.AddGraphics(aGridRowsLoadInfo.Graphics);
           try
           {
-            // Scrolled rows get no height limit here; every remaining row at or after num is
-            // appended.
+            // Scrolled rows get no height limit here; every remaining row at or after
+            // firstScrolledIndex is appended.
             foreach (GridRow gridRow in gridRowList)
             {
-              if (gridRow.VisibleIndex >= num)
+              if (gridRow.VisibleIndex >= firstScrolledIndex)
               {
                 int rowHeight = GetRowHeight(aGridViewInfo, aGridRowsLoadInfo, gridRow);
-                aFinalRowList.Add(gridRow.RowHandle, visibleIndex1, gridRow.Level, rowHeight, gridRow.RowKey, gridRow.ForcedRow);
+                aFinalRowList.Add(gridRow.RowHandle, nextVisibleIndex, gridRow.Level, rowHeight, gridRow.RowKey, gridRow.ForcedRow);
                 ++aGridRowsLoadInfo.ResultRowCount;
                 aGridRowsLoadInfo.ResultRowsHeight += rowHeight;
-                ++visibleIndex1;
+                ++nextVisibleIndex;
               }
             }
           }
