@@ -7,36 +7,36 @@ namespace ZenmeMex.Common
     {
         private PanlViewType GetLastView()
         {
-            PanlViewType cxs = PanlViewType.TreeView;
-            PanlViewType fmt = GetDefaultSecondaryView();
+            PanlViewType treeView = PanlViewType.TreeView;
+            PanlViewType secondaryView = GetDefaultSecondaryView();
             // The first call falls back to the secondary view.
             if (FLastViewType == null)
-                FLastViewType = fmt;
+                FLastViewType = secondaryView;
             // When the last view equals the current one, toggling would change nothing, so flip
             // between the tree and secondary views.
             if (FLastViewType == FCurrentViewType)
             {
-                if (FCurrentViewType == cxs)
-                    FLastViewType = fmt;
-                else if (FCurrentViewType == fmt)
-                    FLastViewType = cxs;
+                if (FCurrentViewType == treeView)
+                    FLastViewType = secondaryView;
+                else if (FCurrentViewType == secondaryView)
+                    FLastViewType = treeView;
             }
             return FLastViewType.Value;
         }
 
         private DBMSXPlanFormattedViewStyle GetLastDBMSXPlanViewStyle()
         {
-            DBMSXPlanFormattedViewStyle tpi = DBMSXPlanFormattedViewStyle.vsTypical;
-            DBMSXPlanFormattedViewStyle adv = DBMSXPlanFormattedViewStyle.vsAdvanced;
+            DBMSXPlanFormattedViewStyle typical = DBMSXPlanFormattedViewStyle.vsTypical;
+            DBMSXPlanFormattedViewStyle advanced = DBMSXPlanFormattedViewStyle.vsAdvanced;
             DBMSXPlanFormattedViewStyle ret = LastDBMSXPlanViewStyle;
             // Same toggle rule: a stored style matching the current one flips between typical and
             // advanced.
             if (ret == CurrDBMSXPlanViewStyle)
             {
-                if (CurrDBMSXPlanViewStyle == tpi)
-                    ret =adv;
-                else if (CurrDBMSXPlanViewStyle == adv)
-                    ret = tpi;
+                if (CurrDBMSXPlanViewStyle == typical)
+                    ret =advanced;
+                else if (CurrDBMSXPlanViewStyle == advanced)
+                    ret = typical;
                 LastDBMSXPlanViewStyle = ret;
             }
             return ret;

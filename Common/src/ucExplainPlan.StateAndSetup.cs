@@ -309,17 +309,17 @@ namespace ZenmeMex.Common
 			// raised by moving or hiding tabs are not handled as user actions; it is set back to
 			// true before the tooltip and tab refresh below.
 			this.FUserChanging = false;
-			bool flag = this.tabExplainPlan.SelectedTabPage == this.tabPageVirtualPlan;
+			bool virtualTabSelected = this.tabExplainPlan.SelectedTabPage == this.tabPageVirtualPlan;
 			// Records whether visibility actually changes, so the tooltip update and
 			// ShowDecidedTab run only on a real change and not on every assignment.
-			bool flag2 = !(this.tabPageVirtualPlan.PageVisible == value);
+			bool visibilityChanged = !(this.tabPageVirtualPlan.PageVisible == value);
 			switch (TCommon.DatabaseType)
 			{
 			case ZenmeMex.Common.Business.TDatabaseType.SQL_Server:
 			case ZenmeMex.Common.Business.TDatabaseType.Oracle:
 				// For MSSQL and Oracle, selection moves to the actual-plan tab before the selected
 				// virtual tab is hidden, so the control is never left on a hidden page.
-				if (flag && !value)
+				if (virtualTabSelected && !value)
 				{
 					this.tabExplainPlan.SelectedTabPage = this.tabPageActualPlan;
 				}
@@ -332,7 +332,7 @@ namespace ZenmeMex.Common
 				break;
 			}
 			this.FUserChanging = true;
-			if (flag2)
+			if (visibilityChanged)
 			{
 				this.UpdateTabHeaderTooltip();
 				this.ShowDecidedTab();
@@ -556,10 +556,10 @@ namespace ZenmeMex.Common
 				{
 					// The file is written even when value is empty, but it is opened in the
 					// browser only when content exists.
-					string text = this.SaveToXMLFile(value);
-					if (File.Exists(text) && !string.IsNullOrEmpty(value))
+					string planFile = this.SaveToXMLFile(value);
+					if (File.Exists(planFile) && !string.IsNullOrEmpty(value))
 					{
-						this.FXMLPlanEditor.Navigate(text);
+						this.FXMLPlanEditor.Navigate(planFile);
 					}
 				}
 			}
@@ -573,25 +573,25 @@ namespace ZenmeMex.Common
 	/// </summary>
 	private string SaveToXMLFile(string aXMLContent)
 	{
-		string text = TCommon.GetApplicationPathFromRegedit();
-		if (string.IsNullOrEmpty(text))
+		string path = TCommon.GetApplicationPathFromRegedit();
+		if (string.IsNullOrEmpty(path))
 		{
-			text = TCommon.GetApplicationData();
+			path = TCommon.GetApplicationData();
 		}
-		text = Path.Combine(text, "Temp");
-		if (!Directory.Exists(text))
+		path = Path.Combine(path, "Temp");
+		if (!Directory.Exists(path))
 		{
-			Directory.CreateDirectory(text);
+			Directory.CreateDirectory(path);
 		}
-		text = Path.Combine(text, "FindSQLExecutionPlanXML.xml");
+		path = Path.Combine(path, "FindSQLExecutionPlanXML.xml");
 		// The file is written as UTF-16 and opened with append false, so any earlier content is
 		// removed.
-		using (StreamWriter streamWriter = new StreamWriter(text, false, Encoding.Unicode))
+		using (StreamWriter streamWriter = new StreamWriter(path, false, Encoding.Unicode))
 		{
 			streamWriter.Write(aXMLContent);
 			streamWriter.Close();
 		}
-		return text;
+		return path;
 	}
 
 	/// <summary>
