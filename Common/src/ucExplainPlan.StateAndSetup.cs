@@ -428,12 +428,12 @@ namespace ZenmeMex.Common
 					{
 						// The line limit is set before the XML on both paths, so the panel is laid
 						// out with at most 3 lines when the new content loads.
-						this.FExplainPlan.WarningPanelMaxLines = 3;
+						this.FExplainPlan.WarningPanelMaxLines = OutdatedPlanWarningMaxLines;
 						this.FExplainPlan.WarningPanelXML = value;
 					}));
 					return;
 				}
-				this.FExplainPlan.WarningPanelMaxLines = 3;
+				this.FExplainPlan.WarningPanelMaxLines = OutdatedPlanWarningMaxLines;
 				this.FExplainPlan.WarningPanelXML = value;
 			}
 		}
