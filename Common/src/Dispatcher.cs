@@ -1678,14 +1678,14 @@ namespace ZenmeMex.Common
                     // chosen by GetDispatcherQueue for its new command and context, which may
                     // differ from the queue it came from.
                     int queueIndex = GetDispatcherQueue(Job.Command, Job.Context);
-                    String str = ObjectToXML(Job.Command, Job.Context, TGetXMLType.Normal);
+                    String jobXml = ObjectToXML(Job.Command, Job.Context, TGetXMLType.Normal);
 
                     // specify engine context to get return from the engine which had received data previously
-                    int i = SQLTuningBaseCOMWrapper[GetEngineQueue(Job.Command, SQLTuningBaseCOMWrapper)].Execute(str);
+                    int statusID = SQLTuningBaseCOMWrapper[GetEngineQueue(Job.Command, SQLTuningBaseCOMWrapper)].Execute(jobXml);
 
                     // On failure, the error is reported and the job is not added to any list, so
                     // no completion is awaited for it.
-                    if (i == -1879048193)
+                    if (statusID == -1879048193)
                     {
                         // Send error XML message
                         ReceiveMsgWithoutWait(Job.Command, 
@@ -1700,7 +1700,7 @@ namespace ZenmeMex.Common
                     {
                         DispatcherQueues[queueIndex].ADispatcherWaitForReturn.Add(Job);
                         int index2 = DispatcherQueues[queueIndex].ADispatcherWaitForReturn.Count - 1;
-                        DispatcherQueues[queueIndex].ADispatcherWaitForReturn[index2].StatusID = i.ToString();// added support for more than 32768 statusid, so statusid start becoming string instaed of int                        
+                        DispatcherQueues[queueIndex].ADispatcherWaitForReturn[index2].StatusID = statusID.ToString();// added support for more than 32768 statusid, so statusid start becoming string instaed of int                        
                     }
                 }
             }
