@@ -130,7 +130,7 @@ namespace ZenmeMex.Common
             this.InitializeComponent();
             this.InitializeWizard();
 
-            // bug #150728 - On 32 bit machine, when
+            // On 32 bit machine, when
             //  open WA Job on wizard, the text on part of the page is not displayed
             this.AfterInitializeComponent();
             
@@ -615,7 +615,7 @@ namespace ZenmeMex.Common
                 {
                     UserControl control = FWizardMenuItems[i].UserControl;
                     pnlContent.Controls.Add(control);
-                    // bug #150728 - On 32 bit machine, when
+                    // On 32 bit machine, when
                     // open WA Job on wizard, the text on part of the page is not displayed
                     // On the second page of the Wizard only half of the page displayed, the other half disappear
                     // By default Anchor = Top | Left, Dock= none

@@ -337,7 +337,7 @@ namespace ZenmeMex.Common
                         TWin32API.ScreenToClient(lPanelWndHandle, ref lClientPoint);
                         TWin32API.RECT lRescC;
                         TWin32API.GetWindowRect(TWin32API.ChildWindowFromPoint(lPanelWndHandle, lClientPoint), out lRescC);
-                        //Bug 5198 Eliminate anoying dialog window with opened contextmenu
+                        //Eliminate anoying dialog window with opened contextmenu
                         isWorkaroundRightClickFireTwice = Math.Abs(lRescL.Bottom - lRescC.Bottom) > Math.Abs(lRescL.Top - lRescC.Top);
                     }
                 }
@@ -927,7 +927,7 @@ namespace ZenmeMex.Common
 
         private void ShowPopupPlan()
         {
-            // 6791: hide the popup menu before showing it again at the mouse position
+            // Hide the popup menu before showing it again at the mouse position
             popPlan.HidePopup();
             popPlan.ShowPopup(Control.MousePosition);
         }

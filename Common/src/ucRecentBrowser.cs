@@ -514,7 +514,7 @@ namespace ZenmeMex.Common
         /// </summary>
         private void grdViewRecent_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
         {
-            // Fix Issue 545531, it will not display the PopupMenu because there are two popup when Right-Click.
+            // Without this, it will not display the PopupMenu because there are two popup when Right-Click.
             //
             if (e.HitInfo.InRow && !grdViewRecent.IsFocusedView) 
                 grdViewRecent.Focus();
