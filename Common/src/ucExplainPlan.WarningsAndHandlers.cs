@@ -495,7 +495,7 @@ namespace ZenmeMex.Common
                             if (lReader.NodeType == XmlNodeType.Element && lReader.Name == C_XMLNode_CardinalityFeedback)
                             {
                                 string value = lReader.ReadElementContentAsString();
-                                if (value != null && value.ToString().ToUpper() == C_Yes)
+                                if (value != null && value.ToUpper() == C_Yes)
                                 {
                                     lResult = true;
                                 }
@@ -581,7 +581,7 @@ namespace ZenmeMex.Common
                             if (lReader.NodeType == XmlNodeType.Element && lReader.Name == C_XMLNode_AdaptivePlan)
                             {
                                 string value = lReader.ReadElementContentAsString();
-                                if (value != null && value.ToString().ToUpper() == C_Yes)
+                                if (value != null && value.ToUpper() == C_Yes)
                                 {
                                     lResult = true;
                                 }
