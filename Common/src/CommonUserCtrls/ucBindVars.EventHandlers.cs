@@ -568,10 +568,10 @@ namespace ZenmeMex.Common.CommonUserCtrls
             // popup closed.
             if (this.EditorAddCustomColumn.SQLText != null && !string.IsNullOrEmpty(this.EditorAddCustomColumn.SQLText.Trim()))
             {
-                DataRow val = this.dataTableColumnSelected.NewRow();
-                val[C_ColName] = this.EditorAddCustomColumn.SQLText;
-                val[C_IsCustomCol] = true;
-                this.dataTableColumnSelected.Rows.Add(val);
+                DataRow newRow = this.dataTableColumnSelected.NewRow();
+                newRow[C_ColName] = this.EditorAddCustomColumn.SQLText;
+                newRow[C_IsCustomCol] = true;
+                this.dataTableColumnSelected.Rows.Add(newRow);
             }
 
             this.EditorAddCustomColumn.SQLText = string.Empty;
