@@ -490,26 +490,26 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 		/// </summary>
 		public BreadCrumbItemCollection GetGroupedSQLBreadcrumbChild()
 		{
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
+			bool hasCostOnly = false;
+			bool hasInvalid = false;
+			bool hasNoChange = false;
 			if (CurrentImpact.Summary != null)
 			{
-				flag = CurrentImpact.Summary.CostOnly > 0;
-				flag2 = CurrentImpact.Summary.Invalid > 0;
-				flag3 = CurrentImpact.Summary.NoChange > 0;
+				hasCostOnly = CurrentImpact.Summary.CostOnly > 0;
+				hasInvalid = CurrentImpact.Summary.Invalid > 0;
+				hasNoChange = CurrentImpact.Summary.NoChange > 0;
 			}
 			BreadCrumbItemCollection breadCrumbItemCollection = new BreadCrumbItemCollection();
 			breadCrumbItemCollection.Add(new BreadCrumbItem(rcAIM.ImpactedSQL, new BreadcrumbTag(AIMControl.ImpactDetailSQLList, ImpactSQLOutcome.Normal, BreadCrumbItemSourceType.SQLList), null));
-			if (flag)
+			if (hasCostOnly)
 			{
 				breadCrumbItemCollection.Add(new BreadCrumbItem(rcAIM.SQLWithCostDifferenceOnly, new BreadcrumbTag(AIMControl.ImpactDetailSQLList, ImpactSQLOutcome.CostOnly, BreadCrumbItemSourceType.SQLList), null));
 			}
-			if (flag2)
+			if (hasInvalid)
 			{
 				breadCrumbItemCollection.Add(new BreadCrumbItem(rcAIM.InvalidSQL, new BreadcrumbTag(AIMControl.ImpactDetailSQLList, ImpactSQLOutcome.Invalid, BreadCrumbItemSourceType.SQLList), null));
 			}
-			if (flag3)
+			if (hasNoChange)
 			{
 				// This entry is tagged with ImpactSummaryOutcome, not ImpactSQLOutcome, matching
 				// the check in ucImpactSummaryInfo1_OpenLink.
@@ -592,12 +592,12 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
 				}
 			}
 			indexReferences = new List<TIndexReference>();
-			foreach (TIndexObject item2 in list)
+			foreach (TIndexObject indexObject in list)
 			{
 				// Every index is marked view-only before its reference is built. A null list
 				// leaves the control with no indexes.
-				item2.UIAction = TLabSessionAndScenarioUIAction.View;
-				indexReferences.Add(item2.ToIndexReference());
+				indexObject.UIAction = TLabSessionAndScenarioUIAction.View;
+				indexReferences.Add(indexObject.ToIndexReference());
 			}
 			ucVirtualIndex1.ManageAvailableIndex(list);
 			ucVirtualIndex1.IndexReferences = indexReferences;

@@ -98,7 +98,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         public override object ExecuteInUIFromUserControl(object aAction, object aObject)
         {
             object result = null;
-            Set obj = aObject as Set;
+            Set set = aObject as Set;
 
             if (aAction is CommandReturn) 
             {
@@ -107,7 +107,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 {
                     case AIMCommand.StartCollect:
                     case AIMCommand.Analyze:
-                        ReturnAnalyze(aResult, obj);
+                        ReturnAnalyze(aResult, set);
                         break;
                     default:
                         break;
@@ -119,9 +119,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 {
                     case ControllerAction.UpdateErrorMessage:
                         // Error text for other sets is ignored.
-                        if (IsCurrent(obj))
+                        if (IsCurrent(set))
                         {
-                            CurrentSet.ErrorMessage = obj.ErrorMessage;
+                            CurrentSet.ErrorMessage = set.ErrorMessage;
                             Endisable();
                         }  
                         break;

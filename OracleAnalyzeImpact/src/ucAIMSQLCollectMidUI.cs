@@ -881,11 +881,11 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
         }
 
         protected override string CountText() {
-            int num = 0;
+            int sqlCount = 0;
             if (CurrentSet != null && CurrentSet.SQLs != null) {
-                num = CurrentSet.SQLs.Count;
+                sqlCount = CurrentSet.SQLs.Count;
             }
-            return string.Format(rcAIM.CountSQL, num.ToString());
+            return string.Format(rcAIM.CountSQL, sqlCount.ToString());
         }
         private void gridViewSQL_CustomDrawGroupRow(object sender, RowObjectCustomDrawEventArgs e) {
             GridGroupRowInfo info = e.Info as GridGroupRowInfo;

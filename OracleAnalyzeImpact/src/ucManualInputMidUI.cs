@@ -246,9 +246,9 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                 Endisable();
             }
         }
-        string dbobj_OnGetDLL(string s1, ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria sc)
+        string dbobj_OnGetDLL(string aConnProfile, ZenmeMex.SQLSvr.SQLWorkload.ScanCriteria sc)
         {
-            return GetDDL(s1, sc);
+            return GetDDL(aConnProfile, sc);
         }
         //-----
         private string SourceCount(string key)
