@@ -26,9 +26,9 @@ namespace ZenmeMex.Preferences
 				
 				doc.LoadXml(aXml);
 				
-				using(StringReader str = new StringReader(doc.DocumentElement.OuterXml))
+				using(StringReader stringReader = new StringReader(doc.DocumentElement.OuterXml))
 				{
-					using(XmlReader rd = XmlReader.Create(str))
+					using(XmlReader rd = XmlReader.Create(stringReader))
 					{
 						rd.Read();
 						// Only the first Set with this Name is used; if none matches,

@@ -93,12 +93,12 @@ namespace ZenmeMex.Preferences
 				// Can happens when a RegistryKey as not been close or flush before queried again.
 				return null;
 			}
-			int num = (int) aRegistryRight;
+			int accessMask = (int) aRegistryRight;
 			int result;
 			// The view flag is ORed into the access mask, so None gives the process's default
 			// view. Any nonzero result from the native call means the open failed and the caller
 			// gets null.
-			if (RegOpenKeyEx(GetRegistryKeyHandle(aParentKey), aSubKeyName, 0, num | (int) a3264Options, out result) != 0)
+			if (RegOpenKeyEx(GetRegistryKeyHandle(aParentKey), aSubKeyName, 0, accessMask | (int) a3264Options, out result) != 0)
 			{
 				return null;
 			}
@@ -130,12 +130,12 @@ namespace ZenmeMex.Preferences
 			BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
 			// SafeRegistryHandle is looked up by name in the assembly that holds
 			// SafeHandleZeroOrMinusOneIsInvalid, so both types must live in the same assembly.
-			Type type = typeof (SafeHandleZeroOrMinusOneIsInvalid).Assembly.GetType("Microsoft.Win32.SafeHandles.SafeRegistryHandle");
-			Type[] types = new Type[2] {typeof (IntPtr), typeof (bool)};
-			object obj2 = type.GetConstructor(flags, null, types, null).Invoke(new object[2] {aHKey, aIsHandleOwner});
-			Type type2 = typeof (RegistryKey);
-			Type[] typeArray2 = new Type[2] {type, typeof (bool)};
-			return (RegistryKey) type2.GetConstructor(flags, null, typeArray2, null).Invoke(new object[2] {obj2, aRegistryRight == RegistryRight.AllowWrite});
+			Type safeHandleType = typeof (SafeHandleZeroOrMinusOneIsInvalid).Assembly.GetType("Microsoft.Win32.SafeHandles.SafeRegistryHandle");
+			Type[] safeHandleCtorTypes = new Type[2] {typeof (IntPtr), typeof (bool)};
+			object safeHandle = safeHandleType.GetConstructor(flags, null, safeHandleCtorTypes, null).Invoke(new object[2] {aHKey, aIsHandleOwner});
+			Type registryKeyType = typeof (RegistryKey);
+			Type[] registryKeyCtorTypes = new Type[2] {safeHandleType, typeof (bool)};
+			return (RegistryKey) registryKeyType.GetConstructor(flags, null, registryKeyCtorTypes, null).Invoke(new object[2] {safeHandle, aRegistryRight == RegistryRight.AllowWrite});
 		}
 
 		#endregion
