@@ -159,15 +159,15 @@ namespace Torritix.Tuning.MessageBox
         /// <returns></returns>
         public bool CanEachFlowToLine(Size aControlSize)
         {
-            bool flag = true;
+            bool canFlow = true;
             // Reports false only when the content is taller than the panel yet no wider, i.e. it
             // would overflow vertically.
             if (aControlSize.Height > this.Height && aControlSize.Width <= this.Width)
             {
-                flag = false;
+                canFlow = false;
             }
 
-            return flag;
+            return canFlow;
         }
 
         #endregion
@@ -193,14 +193,14 @@ namespace Torritix.Tuning.MessageBox
         {
             // The scroll handler gets the key first; base processing runs only when it returns
             // false.
-            bool flag = VPAT.HandleKeyScroll(this, keyData);
+            bool handled = VPAT.HandleKeyScroll(this, keyData);
 
-            if (!flag)
+            if (!handled)
             {
-                flag = base.ProcessCmdKey(ref m, keyData);
+                handled = base.ProcessCmdKey(ref m, keyData);
             }
 
-            return flag;
+            return handled;
         }
 
         protected override void Dispose(bool disposing)
