@@ -180,7 +180,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             return lResult;
         }
 
-        // PRD-6824: give the lowest available suffix
+        // give the lowest available suffix
         private string GetDefaultNewSessionName()
         {
             // The first candidate has no number. The first clash gives " 2", never " 1". For
@@ -399,7 +399,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             }        
         }
 
-        // PRD-6779, PRD-6727, Jira 233: close dialog
+        // close dialog
         //      Indexing state, see no validate sql. 
         //      PQ with no progress (chance to deadlock), Done at 'idle with error' state
         private void CloseSet(Set aSet)
@@ -478,7 +478,6 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             return lPage0HasContent || lPage1HasContent;
         }
 
-        // PRD-6665
         private Boolean DeleteOpenedSet(Set aSet)
         {
             return DeleteOpenedSet(aSet, false);
@@ -726,7 +725,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             // UIAction.NewSet is 0, matching the first head button's index.
             if (e.Button.Index == (int)UIAction.NewSet)
             {
-                // PRD-6831: check if any other shows 'open results'?
+                // check if any other shows 'open results'?
                 if (CheckOtherActiveSet("-1") == null)
                 {
                     BaseExecuteUIToUI(UIToUI.NewSet, AIMControl.Tab, null);

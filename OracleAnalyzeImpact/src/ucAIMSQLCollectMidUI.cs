@@ -209,7 +209,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
 
         private void DisplaySQLDetail(WorkloadSQL loadSQL) {
             ucExplainPlan1_ParsedPlan.Xml = loadSQL.ParsedExplainPlan;
-            ucExplainPlan1_ParsedPlan.ActualDBMSXPlan = loadSQL.ParsedDBMSXPlan;    // issue 20008
+            ucExplainPlan1_ParsedPlan.ActualDBMSXPlan = loadSQL.ParsedDBMSXPlan;
             // load SQL的時候 如果沒有actual plan不會叫visit產生parsed plan 4 actual plan 所以這裡要手動叫一次
 			if (string.IsNullOrEmpty(loadSQL.ParsedDBMSXPlan)) {
                 ucExplainPlan1_ParsedPlan.RefreshPlanPanel();
@@ -1113,7 +1113,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             FCurrentSQLID = null;
 
             ucExplainPlan1_ParsedPlan.Clear();
-            ucExplainPlan1_ParsedPlan.ClearDBMSXPlan();     // issue 20008
+            ucExplainPlan1_ParsedPlan.ClearDBMSXPlan();
             sqlTextEditorCtrl1.SQLText = "";
             trlSQLStatistics.ClearNodes();
 

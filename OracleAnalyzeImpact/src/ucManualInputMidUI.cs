@@ -187,7 +187,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                     //
                     CurrentPageEndisable();
                 }
-                else if (result == DialogResult.Retry) //**------------- Bug 55619
+                else if (result == DialogResult.Retry)
                 {
                     // This runs while ucScanMidUI1 is still on this dialog. A nested scan adds it
                     // to its own dialog, which reparents it, so the Remove below then finds
@@ -390,7 +390,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
                         // text.
                         I.Line = -1;
                         I.Column = -1;
-                        //Bug 57167 adring extracting from Workflow to source and sourcetype
+                        //adring extracting from Workflow to source and sourcetype
                         I.Source = sSource;
                         // PathOrOwner and FileOrObject are left unset, so these rows show no hint
                         // on the Source column.
@@ -417,7 +417,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
         public void Clear()
         {
             ucManualInputUI1.SQLTextEditor.SQLText = string.Empty;
-            DictAddCount.Clear();//***!!!Bug 57040
+            DictAddCount.Clear();
 
             ClearManual(ucManualInputUI1.ScannedSQLGridControl);
         }
@@ -526,7 +526,6 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
             }
             else
             {
-                //Bug 57170
                 ucManualInputUI1.SQLTextEditor.SQLText = "";
             }
         }

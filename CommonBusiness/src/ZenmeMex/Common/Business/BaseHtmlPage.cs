@@ -364,7 +364,6 @@ namespace  ZenmeMex.Common.Business
                     SecurityXmlDocument xdXml = new SecurityXmlDocument();
                     // the following line can thrown an exception and as a result, we may miss loading
                     // CSV, xPat, and also oPatch logo's for the HTML of RC, if the XML doc has an unexpected format
-                    // (See defect 20111)
                     try
                     {
                         // If the XML does not parse, a PageError document carrying the parser
@@ -397,7 +396,7 @@ namespace  ZenmeMex.Common.Business
                         nodeDetails = xdXml.DocumentElement;
                     }
 
-                    // Defect 10644 : Inverted '==' signs
+                    // Inverted '==' signs
                     if (EMPTY_XML != nodeDetails.OuterXml)
                     {
                         XmlElement xeDetails = aXmlDocWithHeader.CreateElement(NODE_PAGEDETAILS);

@@ -203,7 +203,7 @@ namespace ZenmeMex.Common.Business {
 
             string tinyProductVersion = GetTinyProductVersion();
             appName = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Name + tinyProductVersion;
-            //VSTS-427033 If the folder name contain '#', createrNew may caused an error.
+            //If the folder name contain '#', createrNew may caused an error.
             //[Solution] Changed to OpenExisting -> catch ex -> Create
             try
             {
@@ -263,7 +263,7 @@ namespace ZenmeMex.Common.Business {
                             FMainWinHandle = existHandle;
                         }
                     }
-                    //VSTS-337806-[QSO][Copymetadata]:QSO沒辦法正常執行運作
+                    //[QSO][Copymetadata]:QSO沒辦法正常執行運作
                     //不排除HANDLE_FILE 不存在的情況
                     else
                     {
@@ -283,7 +283,7 @@ namespace ZenmeMex.Common.Business {
                                 continue;
                             }
 
-                            //50355-VSTS-163162-QAIT 打開Advdba 之外的其他檔案會導致舊的interface 抓不到
+                            //QAIT 打開Advdba 之外的其他檔案會導致舊的interface 抓不到
                             if (curProc.MainModule.FileName == proc.MainModule.FileName && proc.Id != curProc.Id)
                             {
                                 TBaseLogMessage.SendLog(LogCategory.Singleton, "Found another process in the same path.");

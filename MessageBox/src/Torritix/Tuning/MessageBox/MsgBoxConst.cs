@@ -4,7 +4,7 @@ namespace Torritix.Tuning.MessageBox
     using System.Windows.Forms;
 
 
-    #region 20150121 Fix 31471 issue
+    #region 20150121
     public static class ConstMessageBoxCommon
     {
         #region Tag of MessageBox

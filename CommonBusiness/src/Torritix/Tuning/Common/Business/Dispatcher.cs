@@ -1654,7 +1654,7 @@ namespace Torritix.Tuning.Common.Business
                                 lWaitPauseDispatch.PauseID = lPauseID;
                                 lWaitPauseDispatch.NeedToWait = true;
 
-                                // BEGIN - 28-MAY-2010 - Track ID 9233
+                                // BEGIN - 28-MAY-2010
                                 // State was changed, so dispatcher is no longer available in the queue
                                 // Need proper checking to ensure that we are operating on the same dispatcher
                                 if (DispatcherQueues[i].ADispatcherWaitForReturn[j].StatusID == lWaitPauseDispatch.StatusID)
@@ -1667,7 +1667,7 @@ namespace Torritix.Tuning.Common.Business
                                 {
                                     TBaseLogMessage.SendLog(LogCategory.Dispatcher, string.Format("The DispatcherWaitForReturn node has been removed ({0})", lWaitPauseDispatch.StatusID.ToString()));
                                 }
-                                // END - 28-MAY-2010 - Track ID 9233
+                                // END - 28-MAY-2010
                             }
                             else
                             {

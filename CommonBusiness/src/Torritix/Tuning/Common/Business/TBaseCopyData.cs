@@ -136,7 +136,7 @@ namespace Torritix.Tuning.Common.Business
             // A call of the timer event handler occurred during execution of a previous call to the timer event handler.
             if (Interlocked.CompareExchange(ref FSyncPoint, 1, 0) == 0)
             {
-                // fix bug 978 - [New] After tuning have some error it is unnecessary to sending heartbeat infinitely
+                // After tuning have some error it is unnecessary to sending heartbeat infinitely
                 if (FEngineNotResponse)
                 {
                     // The sync point must be released on every exit path, or

@@ -40,7 +40,7 @@ namespace Torritix.Tuning.Common.Business
         /// <summary>
         /// Convert two enum type to onther one.
         /// </summary>
-        public static TDatabaseType MessageLocationToDatabaseType(TMessageLocation aMessageLocation)//bug 954,
+        public static TDatabaseType MessageLocationToDatabaseType(TMessageLocation aMessageLocation)
         {
             switch (aMessageLocation)
             {
