@@ -172,7 +172,7 @@ namespace ZenmeMex.Common.Business
         /// </summary>
         public static bool ZipFolderToFile(string aFolderPath, string aFileName, out string aErrMsg)
         {
-            bool flag;
+            bool succeeded;
             try
             {
                 TBaseLogMessage.SendLog(LogCategory.SupportBundle, "ZipFolderToFile");
@@ -182,19 +182,19 @@ namespace ZenmeMex.Common.Business
                 {
                     // Compression level 6 on SharpZipLib's 0–9 scale.
                     stream.SetLevel(6);
-                    foreach (string str in files)
+                    foreach (string filePath in files)
                     {
-                        using (FileStream stream2 = File.OpenRead(str))
+                        using (FileStream fileStream = File.OpenRead(filePath))
                         {
                             // Whole file is read into memory, so each file must fit in a single
                             // byte array.
-                            byte[] buffer = new byte[stream2.Length];
-                            stream2.Read(buffer, 0, buffer.Length);
-                            ZipEntry entry = new ZipEntry(Path.GetFileName(str)) {
+                            byte[] buffer = new byte[fileStream.Length];
+                            fileStream.Read(buffer, 0, buffer.Length);
+                            ZipEntry entry = new ZipEntry(Path.GetFileName(filePath)) {
                                 DateTime = DateTime.Now,
-                                Size = stream2.Length
+                                Size = fileStream.Length
                             };
-                            stream2.Close();
+                            fileStream.Close();
                             // CRC is reset per entry because one Crc32 instance is reused for
                             // every file.
                             crc.Reset();
@@ -212,15 +212,15 @@ namespace ZenmeMex.Common.Business
                     stream.Close();
                 }
                 aErrMsg = "";
-                flag = true;
+                succeeded = true;
             }
             catch (Exception exception)
             {
                 TBaseLogMessage.SendException(LogCategory.SupportBundle, exception);
                 aErrMsg = exception.Message;
-                flag = false;
+                succeeded = false;
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -252,20 +252,20 @@ namespace ZenmeMex.Common.Business
             }
             try
             {
-                string str2;
+                string sendError;
                 TMapiEmail email = new TMapiEmail();
                 email.Logon(IntPtr.Zero);
                 email.AddRecip(SupportEmail, null, false);
                 email.Attach(aZipFile);
-                bool flag = email.Send(aStrRecipName, aBody, out str2);
+                bool sent = email.Send(aStrRecipName, aBody, out sendError);
                 // Logoff runs only when Send returns; an exception from the calls above skips it.
                 email.Logoff();
-                if (flag)
+                if (sent)
                 {
                     aErrMsg = "";
                     return true;
                 }
-                aErrMsg = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapiException, str2);
+                aErrMsg = string.Format(ZenmeMex.Common.Business.rcCommonBusiness.SendEmailMapiException, sendError);
                 return false;
             }
             catch (Exception exception)
@@ -308,41 +308,41 @@ namespace ZenmeMex.Common.Business
         /// </summary>
         public static string GetMachineInfo()
         {
-            string str;
+            string machineInfo;
             try
             {
                 TBaseLogMessage.SendLog(LogCategory.SupportBundle, "GetMachineInfo");
                 StringBuilder builder = new StringBuilder();
-                Microsoft.VisualBasic.Devices.ComputerInfo info = new Microsoft.VisualBasic.Devices.ComputerInfo();
+                Microsoft.VisualBasic.Devices.ComputerInfo computerInfo = new Microsoft.VisualBasic.Devices.ComputerInfo();
                 builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_MachineName, Environment.MachineName));
                 builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_OSVersion, Environment.OSVersion));
-                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSFullName + info.OSFullName);
-                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSPlatform + info.OSPlatform);
-                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSFullVersion + info.OSVersion);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSFullName + computerInfo.OSFullName);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSPlatform + computerInfo.OSPlatform);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_OSFullVersion + computerInfo.OSVersion);
                 builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_Version, Environment.Version));
                 builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_UserName, Environment.UserName));
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_UserDomainName + Environment.UserDomainName);
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_UserInteractive + Environment.UserInteractive);
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_Is64BitOperatingSystem + Environment.Is64BitOperatingSystem);
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_Is64BitProcess + Environment.Is64BitProcess);
-                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_InstalledUICulture + info.InstalledUICulture);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_InstalledUICulture + computerInfo.InstalledUICulture);
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_ProcessorCount + Environment.ProcessorCount);
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TickCount + Environment.TickCount);
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_SystemPageSize + Environment.SystemPageSize);
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_WorkingSet + Environment.WorkingSet);
-                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailablePhysicalMemory + info.AvailablePhysicalMemory);
-                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailableVirtualMemory + info.AvailableVirtualMemory);
-                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TotalPhysicalMemory + info.TotalPhysicalMemory);
-                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TotalVirtualMemory + info.TotalVirtualMemory);
-                foreach (DriveInfo info2 in DriveInfo.GetDrives())
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailablePhysicalMemory + computerInfo.AvailablePhysicalMemory);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailableVirtualMemory + computerInfo.AvailableVirtualMemory);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TotalPhysicalMemory + computerInfo.TotalPhysicalMemory);
+                builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TotalVirtualMemory + computerInfo.TotalVirtualMemory);
+                foreach (DriveInfo drive in DriveInfo.GetDrives())
                 {
                     // Only fixed drives are listed; each has its own try so one unreadable drive
                     // does not drop the rest of the report.
-                    if (info2.DriveType == DriveType.Fixed)
+                    if (drive.DriveType == DriveType.Fixed)
                     {
                         try
                         {
-                            builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailableFreeSpace + info2.Name + ' ' + info2.AvailableFreeSpace);
+                            builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_AvailableFreeSpace + drive.Name + ' ' + drive.AvailableFreeSpace);
                         }
                         catch (Exception exception)
                         {
@@ -362,14 +362,14 @@ namespace ZenmeMex.Common.Business
                 builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_SystemDirectory, Environment.SystemDirectory));
                 builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetMachineInfo_CurrentDirectory, Environment.CurrentDirectory));
                 builder.AppendLine(ZenmeMex.Common.Business.rcSupportInfo.Item_TempPath + Path.GetTempPath());
-                str = builder.ToString();
+                machineInfo = builder.ToString();
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                TBaseLogMessage.SendException(LogCategory.SupportBundle, exception2);
-                str = "";
+                TBaseLogMessage.SendException(LogCategory.SupportBundle, exception);
+                machineInfo = "";
             }
-            return str;
+            return machineInfo;
         }
 
         /// <summary>
@@ -381,8 +381,8 @@ namespace ZenmeMex.Common.Business
             try
             {
                 TBaseLogMessage.SendLog(LogCategory.SupportBundle, "GetAssemblyInfo");
-                Assembly aAssembly2 = Assembly.LoadFrom(aAssembly);
-                return GetAssemblyInfo(aAssembly2);
+                Assembly assembly = Assembly.LoadFrom(aAssembly);
+                return GetAssemblyInfo(assembly);
             }
             catch (Exception exception)
             {
@@ -397,7 +397,7 @@ namespace ZenmeMex.Common.Business
         /// </summary>
         public static string GetAssemblyInfo(Assembly aAssembly)
         {
-            string str;
+            string assemblyInfo;
             try
             {
                 string str3;
@@ -411,20 +411,20 @@ namespace ZenmeMex.Common.Business
                 builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line4, assembly.Location));
                 AssemblyName[] referencedAssemblies = assembly.GetReferencedAssemblies();
                 builder.AppendLine(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line5);
-                foreach (AssemblyName name2 in referencedAssemblies)
+                foreach (AssemblyName referencedName in referencedAssemblies)
                 {
-                    builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line4, name2.FullName));
+                    builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line4, referencedName.FullName));
                 }
                 builder.AppendLine("");
                 str3 = builder.ToString();
-                str = str3;
+                assemblyInfo = str3;
             }
             catch (Exception exception)
             {
                 TBaseLogMessage.SendException(LogCategory.SupportBundle, exception);
-                str = "";
+                assemblyInfo = "";
             }
-            return str;
+            return assemblyInfo;
         }
 
         /// <summary>
@@ -440,18 +440,18 @@ namespace ZenmeMex.Common.Business
                 TBaseLogMessage.SendLog(LogCategory.SupportBundle, "GetWorkingDirAssembly");
                 Assembly entryAssembly = Assembly.GetEntryAssembly();
                 builder.Append(GetAssemblyInfo(entryAssembly));
-                DirectoryInfo info = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                foreach (FileInfo info2 in info.GetFiles("*.dll"))
+                DirectoryInfo baseDirectory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                foreach (FileInfo dllFile in baseDirectory.GetFiles("*.dll"))
                 {
-                    builder.Append(GetAssemblyInfo(info2.FullName));
+                    builder.Append(GetAssemblyInfo(dllFile.FullName));
                 }
-                foreach (FileInfo info3 in info.GetFiles("*.exe"))
+                foreach (FileInfo exeFile in baseDirectory.GetFiles("*.exe"))
                 {
                     // If there is no entry assembly, this throws and ends the scan; output
                     // gathered so far is still returned.
-                    if (!info3.Name.ToLower().Equals((entryAssembly.GetName().Name + ".exe").ToLower()))
+                    if (!exeFile.Name.ToLower().Equals((entryAssembly.GetName().Name + ".exe").ToLower()))
                     {
-                        builder.Append(GetAssemblyInfo(info3.FullName));
+                        builder.Append(GetAssemblyInfo(exeFile.FullName));
                     }
                 }
             }
@@ -468,16 +468,16 @@ namespace ZenmeMex.Common.Business
         /// </summary>
         private static string ConcatElement(int[] col, char separator)
         {
-            string str = "";
+            string joined = "";
             for (int i = 0; i < col.Length; i++)
             {
-                str = str + col[i];
+                joined = joined + col[i];
                 if (i < (col.Length - 1))
                 {
-                    str = str + separator;
+                    joined = joined + separator;
                 }
             }
-            return str;
+            return joined;
         }
 
         /// <summary>
