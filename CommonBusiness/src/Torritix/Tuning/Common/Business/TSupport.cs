@@ -381,8 +381,7 @@ namespace ZenmeMex.Common.Business
             try
             {
                 TBaseLogMessage.SendLog(LogCategory.SupportBundle, "GetAssemblyInfo");
-                Assembly assembly = Assembly.LoadFrom(aAssembly);
-                return GetAssemblyInfo(assembly);
+                return GetAssemblyInfo(Assembly.LoadFrom(aAssembly));
             }
             catch (Exception exception)
             {
@@ -400,7 +399,6 @@ namespace ZenmeMex.Common.Business
             string assemblyInfo;
             try
             {
-                string str3;
                 TBaseLogMessage.SendLog(LogCategory.SupportBundle, "GetAssemblyInfo");
                 Assembly assembly = aAssembly;
                 AssemblyName name = assembly.GetName();
@@ -416,8 +414,7 @@ namespace ZenmeMex.Common.Business
                     builder.AppendLine(string.Format(ZenmeMex.Common.Business.rcCommonBusiness.GetAssemblyInfo_Line4, referencedName.FullName));
                 }
                 builder.AppendLine("");
-                str3 = builder.ToString();
-                assemblyInfo = str3;
+                assemblyInfo = builder.ToString();
             }
             catch (Exception exception)
             {
