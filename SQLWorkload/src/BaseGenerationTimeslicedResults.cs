@@ -125,10 +125,10 @@ namespace ZenmeMex.SQLWorkload
         protected override void ParseElement(XmlReader reader, string timeslotID, out List<int> element)
         {
             element = new List<int>();
-            string str = TXMLOperator.readNodeValue(reader);
+            string idsText = TXMLOperator.readNodeValue(reader);
             // Empty items are dropped, and ids that are not integers are skipped silently, e.g.
             // "3,,x,7" gives [3, 7].
-            foreach (string id in str.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string id in idsText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int _element;
                 if (int.TryParse(id, out _element))

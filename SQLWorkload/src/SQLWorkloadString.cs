@@ -664,10 +664,10 @@ namespace ZenmeMex.SQLWorkload
         /// </summary>
         public static string ToDisplayText(WindowsSchedule ws)
         {
-            string str = string.Empty;
+            string scheduleText = string.Empty;
 
             if (ws == null || ws.Blank)
-                str = "";
+                scheduleText = "";
             else
             {
                 // Day and month names follow the current thread culture. The dates and times come
@@ -681,19 +681,19 @@ namespace ZenmeMex.SQLWorkload
                     if (ws.Every > 1)
                     {
                         if (ws.EnableEndDate)
-                            str = String.Format(rcSQLWorkload.Schedule_Daily4,
+                            scheduleText = String.Format(rcSQLWorkload.Schedule_Daily4,
                             ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ws.Every.ToString(), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                         else
-                            str = String.Format(rcSQLWorkload.Schedule_Daily2,
+                            scheduleText = String.Format(rcSQLWorkload.Schedule_Daily2,
                             ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ws.Every.ToString(), ws.StartDate.ToShortDateString());
                     }
                     else
                     {
                         if (ws.EnableEndDate)
-                            str = String.Format(rcSQLWorkload.Schedule_Daily3,
+                            scheduleText = String.Format(rcSQLWorkload.Schedule_Daily3,
                             ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                         else
-                            str = String.Format(rcSQLWorkload.Schedule_Daily1,
+                            scheduleText = String.Format(rcSQLWorkload.Schedule_Daily1,
                             ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ws.StartDate.ToShortDateString());
                     }
                 }
@@ -712,19 +712,19 @@ namespace ZenmeMex.SQLWorkload
                     if (ws.Every > 1)
                     {
                         if (ws.EnableEndDate)
-                            str = String.Format(rcSQLWorkload.Schedule_Weekly4,
+                            scheduleText = String.Format(rcSQLWorkload.Schedule_Weekly4,
                             ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(wd, rcSQLWorkload.MonthDaySeparator), ws.Every.ToString(), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                         else
-                            str = String.Format(rcSQLWorkload.Schedule_Weekly2,
+                            scheduleText = String.Format(rcSQLWorkload.Schedule_Weekly2,
                             ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(wd, rcSQLWorkload.MonthDaySeparator), ws.Every.ToString(), ws.StartDate.ToShortDateString());
                     }
                     else
                     {
                         if (ws.EnableEndDate)
-                            str = String.Format(rcSQLWorkload.Schedule_Weekly3,
+                            scheduleText = String.Format(rcSQLWorkload.Schedule_Weekly3,
                             ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(wd, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                         else
-                            str = String.Format(rcSQLWorkload.Schedule_Weekly1,
+                            scheduleText = String.Format(rcSQLWorkload.Schedule_Weekly1,
                             ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(wd, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                     }
                 }
@@ -744,7 +744,7 @@ namespace ZenmeMex.SQLWorkload
                                 // with no month list. Fewer months are listed by abbreviated name
                                 // in stored order.
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_7_1,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_7_1,
                                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 else
                                 {
@@ -752,14 +752,14 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_8_1,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_8_1,
                                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 }
                             }
                             else
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_3_1,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_3_1,
                                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ws.StartDate.ToShortDateString());
                                 else
                                 {
@@ -767,7 +767,7 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_4_1,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_4_1,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                                 }
                             }
@@ -781,7 +781,7 @@ namespace ZenmeMex.SQLWorkload
                             if (ws.EnableEndDate)
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_7_2,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_7_2,
                                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 else
                                 {
@@ -789,7 +789,7 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m2.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_8_2,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_8_2,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), 
                                        ConcatElement(m, rcSQLWorkload.MonthDaySeparator),
                                        ConcatElement(m2, rcSQLWorkload.MonthDaySeparator),
@@ -799,7 +799,7 @@ namespace ZenmeMex.SQLWorkload
                             else
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_3_2,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_3_2,
                                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                                 else
                                 {
@@ -807,7 +807,7 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m2.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_4_2,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_4_2,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ConcatElement(m, rcSQLWorkload.MonthDaySeparator),
                                        ConcatElement(m2, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                                 }
@@ -823,7 +823,7 @@ namespace ZenmeMex.SQLWorkload
                             if (ws.EnableEndDate)
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_5_1,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_5_1,
                                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 else
                                 {
@@ -831,14 +831,14 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_6_1,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_6_1,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 }
                             }
                             else
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_1_1,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_1_1,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString());
                                 else
                                 {
@@ -846,7 +846,7 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_2_1,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_2_1,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                                 }
                             }
@@ -856,7 +856,7 @@ namespace ZenmeMex.SQLWorkload
                             if (ws.EnableEndDate)
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_5_2,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_5_2,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 else
                                 {
@@ -864,14 +864,14 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_6_2,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_6_2,
                                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 }
                             }
                             else
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_1_2,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_1_2,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString());
                                 else
                                 {
@@ -879,7 +879,7 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_2_2,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_2_2,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                                 }
                             }
@@ -889,7 +889,7 @@ namespace ZenmeMex.SQLWorkload
                             if (ws.EnableEndDate)
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_5_5,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_5_5,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 else
                                 {
@@ -897,14 +897,14 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_6_5,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_6_5,
                                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 }
                             }
                             else
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_1_5,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_1_5,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString());
                                 else
                                 {
@@ -912,7 +912,7 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_2_5,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_2_5,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                                 }
                             }
@@ -922,7 +922,7 @@ namespace ZenmeMex.SQLWorkload
                             if (ws.EnableEndDate)
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_5_3,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_5_3,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 else
                                 {
@@ -930,14 +930,14 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_6_3,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_6_3,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 }
                             }
                             else
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_1_3,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_1_3,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString());
                                 else
                                 {
@@ -945,7 +945,7 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_2_3,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_2_3,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                                 }
                             }
@@ -955,7 +955,7 @@ namespace ZenmeMex.SQLWorkload
                             if (ws.EnableEndDate)
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_5_4,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_5_4,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 else
                                 {
@@ -963,14 +963,14 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_6_4,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_6_4,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString(), ws.EndDate.ToShortDateString());
                                 }
                             }
                             else
                             {
                                 if (ws.Months.Count == 12)
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_1_4,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_1_4,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ws.StartDate.ToShortDateString());
                                 else
                                 {
@@ -978,7 +978,7 @@ namespace ZenmeMex.SQLWorkload
                                     for (int i = 0; i <= ws.Months.Count - 1; i++)
                                         m.Add(dfi.AbbreviatedMonthNames[ws.Months[i] - 1]);
 
-                                    str = String.Format(rcSQLWorkload.Schedule_Monthly_2_4,
+                                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_2_4,
                                        ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), dfi.AbbreviatedDayNames[ws.DayOfWeek % 7], ConcatElement(m, rcSQLWorkload.MonthDaySeparator), ws.StartDate.ToShortDateString());
                                 }
                             }
@@ -989,12 +989,12 @@ namespace ZenmeMex.SQLWorkload
                 {
                     // A one-off schedule shows only start time, duration and start date. Every and
                     // the end date are ignored.
-                    str = String.Format(rcSQLWorkload.Schedule_Monthly_5,
+                    scheduleText = String.Format(rcSQLWorkload.Schedule_Monthly_5,
                     ws.StartTime.ToShortTimeString(), DisplayFormat.ToDisplayHMS(ws.Duration), ws.StartDate.ToShortDateString());
                 }
             }
 
-            return str;
+            return scheduleText;
         }
 
     }

@@ -429,82 +429,82 @@ namespace ZenmeMex.SQLWorkload
 			// leave the key out, so a round trip keeps the same key set.
 			if (snap.Stat != null)
 			{
-				double num = 0;
-				if (snap.Stat.TryGetValue(CriteriaGraphData.Cost, out num))
+				double statValue = 0;
+				if (snap.Stat.TryGetValue(CriteriaGraphData.Cost, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Cost, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Cost, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.CPU, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.CPU, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_CPU, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_CPU, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.IO, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.IO, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_IO, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_IO, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.Time, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.Time, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Time, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Time, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.Writes, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.Writes, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Wirtes, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Wirtes, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.Physical_Io_Reads, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.Physical_Io_Reads, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Physical_IO_Reads, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Physical_IO_Reads, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.Physical_Io_Writes, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.Physical_Io_Writes, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Physical_IO_Writes, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Physical_IO_Writes, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.Total_Physical_Reads, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.Total_Physical_Reads, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Total_Physical_Reads, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Total_Physical_Reads, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.Total_Logical_Writes, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.Total_Logical_Writes, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Total_Logical_Writes, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_Total_Logical_Writes, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.DiskReads, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.DiskReads, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_DiskReads, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_DiskReads, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.DirectWrites, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.DirectWrites, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_DirectWrites, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_DirectWrites, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.TotalSQL, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.TotalSQL, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_TotalSQL, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_TotalSQL, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.SingleUseSQL, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.SingleUseSQL, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_SingleUseSQL, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_SingleUseSQL, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.NumSQL, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.NumSQL, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumSQL, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumSQL, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.NumSelect, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.NumSelect, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumSelect, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumSelect, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.NumMerge, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.NumMerge, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumMerge, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumMerge, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.NumInsert, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.NumInsert, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumInsert, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumInsert, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.NumUpdate, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.NumUpdate, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumUpdate, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumUpdate, statValue.ToString());
 				}
-				if (snap.Stat.TryGetValue(CriteriaGraphData.NumDelete, out num))
+				if (snap.Stat.TryGetValue(CriteriaGraphData.NumDelete, out statValue))
 				{
-					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumDelete, num.ToString());
+					_Writer.WriteAttributeString(SQLWorkloadXML.Z_NumDelete, statValue.ToString());
 				}
 			}
 		}
@@ -581,8 +581,8 @@ namespace ZenmeMex.SQLWorkload
 				}
 				else if (reader.Name == SQLWorkloadXML.Z_enable)
 				{
-					bool flag = false;
-					snap.Selected = SQLWorkloadCommon.VagueParseBool(reader.Value, out flag, false);
+					bool selected = false;
+					snap.Selected = SQLWorkloadCommon.VagueParseBool(reader.Value, out selected, false);
 				}
 				else if (reader.Name == SQLWorkloadXML.Z_Cost)
 				{
@@ -784,11 +784,11 @@ namespace ZenmeMex.SQLWorkload
 					if (aReader.IsStartElement(SQLWorkloadXML.Z_Stat))
 					{
 						string attribute = aReader.GetAttribute(SQLWorkloadXML.Z_Name);
-						string str = TXMLOperator.readNodeValue(aReader);
+						string nodeValue = TXMLOperator.readNodeValue(aReader);
 
 						// Dictionary.Add throws ArgumentException on a repeated Name, and on a
 						// missing Name, because GetAttribute then returns null.
-						strs.Add(attribute, str);
+						strs.Add(attribute, nodeValue);
 					}
 				}
 				while (aReader.Read());
@@ -811,11 +811,11 @@ namespace ZenmeMex.SQLWorkload
 					if (aReader.IsStartElement(SQLWorkloadXML.Z_Stat))
 					{
 						string attribute = aReader.GetAttribute(SQLWorkloadXML.Z_Name);
-						string str = TXMLOperator.readNodeValue(aReader);
+						string nodeValue = TXMLOperator.readNodeValue(aReader);
 
 						// This behaves like ReadStatList: a repeated or missing Name throws here
 						// as well.
-						strs.Add(attribute, str);
+						strs.Add(attribute, nodeValue);
 					}
 				}
 				while (aReader.Read());

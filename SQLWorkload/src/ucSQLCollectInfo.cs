@@ -209,9 +209,9 @@ namespace ZenmeMex.SQLWorkload
           }
           FPrevUsedSQL = text+SQLCounters.All; 
         }
-        foreach (var obj in FOrder)
+        foreach (var sqlType in FOrder)
         {
-          DisplaySQLTypeBar(SQLCounters, obj);
+          DisplaySQLTypeBar(SQLCounters, sqlType);
         }
       }
       else //When Project is loaded, clean the Workload Display
@@ -236,13 +236,13 @@ namespace ZenmeMex.SQLWorkload
       rchEdtSQLCount.RtfFormatWithLink(FRTFFormat, new RichEditLink(rcSQLWorkload._0SQL, ""), 0);
       FPrevUsedSQL = string.Empty;
       string percent = String.Format("({0})", SQLWorkloadString.PercentString(0));
-      foreach (var obj in FOrder)
+      foreach (var sqlType in FOrder)
       {
-        DisplaySQLTypeBar(obj, "0", percent, 0);
-        DisplaySQLTypeBar(obj, "0", percent, 0);
-        DisplaySQLTypeBar(obj, "0", percent, 0);
-        DisplaySQLTypeBar(obj, "0", percent, 0);
-        DisplaySQLTypeBar(obj, "0", percent, 0);
+        DisplaySQLTypeBar(sqlType, "0", percent, 0);
+        DisplaySQLTypeBar(sqlType, "0", percent, 0);
+        DisplaySQLTypeBar(sqlType, "0", percent, 0);
+        DisplaySQLTypeBar(sqlType, "0", percent, 0);
+        DisplaySQLTypeBar(sqlType, "0", percent, 0);
       }
     }
 

@@ -529,13 +529,13 @@ namespace ZenmeMex.SQLWorkload
 
                     if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                     {
-                        int num = 0;
+                        int labelRow = 0;
                         foreach (ProjectionStat item in projStats)
                         {
                             // Labels take the first four items in order, whether or not they have
                             // a display name. The bar loop below counts only named items.
-                            num++;
-                            if (num <= 4)
+                            labelRow++;
+                            if (labelRow <= 4)
                             {
                                 var lValue = item.GetReduceValue();
                                 // A Balance goal bolds the IO and CPU rows. The outer branch
@@ -546,9 +546,9 @@ namespace ZenmeMex.SQLWorkload
                                 {
                                     lLabelBold = lLabelBold && FCurrentViewStyle != ViewStyle.ActualStat;
                                 }
-                                SetLabelPairFont(num, lLabelBold ? FontStyle.Bold : FontStyle.Regular);
-                                SetLabelPairValue(num, item.DisplayName, lValue);
-                                SetLabelPairVisible(num, true, true);
+                                SetLabelPairFont(labelRow, lLabelBold ? FontStyle.Bold : FontStyle.Regular);
+                                SetLabelPairValue(labelRow, item.DisplayName, lValue);
+                                SetLabelPairVisible(labelRow, true, true);
                             }
                         }
                     }
@@ -587,14 +587,14 @@ namespace ZenmeMex.SQLWorkload
 
                 if (TCommon.DatabaseType == TDatabaseType.SQL_Server)
                 {
-                    int num = 0;
+                    int barCount = 0;
                     foreach (ProjectionStat item in projStats)
                     {
                         if (aValueNames.ContainsKey(item))
                         {
                             // At most four named items become bars, matching the four label rows.
-                            num++;
-                            if (num <= 4)
+                            barCount++;
+                            if (barCount <= 4)
                             {
                                 Assign(aValueNames[item], item, false, ref maxChange, ref minChange);
                             }
@@ -646,7 +646,7 @@ namespace ZenmeMex.SQLWorkload
         }
 
         private void GetLabelSet(
-          int num,
+          int aRow,
           out LabelControl outLabelTitle,
           out LabelControl outLabelValue,
           out Control outLabelLeft)
@@ -655,7 +655,7 @@ namespace ZenmeMex.SQLWorkload
             outLabelTitle = (LabelControl)null;
             outLabelValue = (LabelControl)null;
             outLabelLeft = (Control)null;
-            switch (num)
+            switch (aRow)
             {
                 case 1:
                     outLabelTitle = lblTitleOne;

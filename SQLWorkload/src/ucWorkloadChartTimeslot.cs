@@ -387,9 +387,9 @@ namespace ZenmeMex.SQLWorkload
             {
                 foreach (var snap in aSnaps)
                 {
-                    var str1 = ToXAxisLabel(ToXArgument(snap));
-                    var str2 = ToXAxisLabel(aX);
-                    if (string.Equals(str1, str2)) return snap;
+                    var snapLabel = ToXAxisLabel(ToXArgument(snap));
+                    var targetLabel = ToXAxisLabel(aX);
+                    if (string.Equals(snapLabel, targetLabel)) return snap;
                 }
             }
             return null;
