@@ -652,9 +652,9 @@ namespace ZenmeMex.SQLWorkload
           out Control outLabelLeft)
         {
             // Only rows 1 to 4 exist. Any other number returns nulls, and the callers then throw.
-            outLabelTitle = (LabelControl)null;
-            outLabelValue = (LabelControl)null;
-            outLabelLeft = (Control)null;
+            outLabelTitle = null;
+            outLabelValue = null;
+            outLabelLeft = null;
             switch (aRow)
             {
                 case 1:
