@@ -391,8 +391,7 @@ namespace ZenmeMex.Common.Business
             if (this.TestAllConnectionDone(new string[] { aConnectionProfile }) == false)
             {
                 TBaseLogMessage.SendLog(LogCategory.BaseController, "ExecuteInDispatcher fale - no dispatcher created.");
-                List<string> lst1 = new List<string>(){"<Dispatcher>Connection test with error</Dispatcher>"};
-                return lst1;
+                return new List<string>(){"<Dispatcher>Connection test with error</Dispatcher>"};
             }
             return this.ExecuteInEngine(aCommand,bMessage, aMessage);
         }
