@@ -367,8 +367,8 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
         {
             if (OnGetSelectSnaphots != null)
             {
-                int num = OnGetSelectSnaphots.Invoke();
-                if (num > 0)
+                int selectedSnapshotCount = OnGetSelectSnaphots.Invoke();
+                if (selectedSnapshotCount > 0)
                 {
                     if (ZenmeMex.MessageBox.ShowMessage.Warning("All selected snapshot(s) will be clear,Do you want to continue?", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
