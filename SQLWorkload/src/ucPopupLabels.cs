@@ -181,7 +181,7 @@ namespace ZenmeMex.SQLWorkload
                     label.Margin = new Padding(0);
 
                     // Next entry starts 6 px right of this one.
-                    xCurr = label.Right + 6;
+                    xCurr = label.Right + xLabelSpacing;
 
                     currLabelIndex += 1;
                 }

@@ -535,7 +535,7 @@ namespace ZenmeMex.SQLWorkload
                             // Labels take the first four items in order, whether or not they have
                             // a display name. The bar loop below counts only named items.
                             labelRow++;
-                            if (labelRow <= 4)
+                            if (labelRow <= Z_Max_Stat)
                             {
                                 var lValue = item.GetReduceValue();
                                 // A Balance goal bolds the IO and CPU rows. The outer branch
@@ -594,7 +594,7 @@ namespace ZenmeMex.SQLWorkload
                         {
                             // At most four named items become bars, matching the four label rows.
                             barCount++;
-                            if (barCount <= 4)
+                            if (barCount <= Z_Max_Stat)
                             {
                                 Assign(aValueNames[item], item, false, ref maxChange, ref minChange);
                             }
