@@ -266,7 +266,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
       return null;
     }
 
-    private void DisplaySQLWorkload() //311460 시나리오
+    private void DisplaySQLWorkload()
     {
     }
 
@@ -317,7 +317,7 @@ namespace ZenmeMex.Oracle.AnalyzeImpact
     #endregion BuildUI
 
 
-    // 2012.5.2. [11156710] 85-ANALYZE IMPACT은 각 기능(db version, paramet.., Indexing...)별로 
+    // 2012.5.2. 85-ANALYZE IMPACT은 각 기능(db version, paramet.., Indexing...)별로 
     // 분리되서 Mid,Bot lvl이 구분되어, 이전 창 열기 등 CurrentSet변경시.. UI 모든 부분 초기화해야..
     private void ReturnAIMMain(CommandReturn aResult, Set aSet)
     {

@@ -1413,7 +1413,7 @@ namespace ZenmeMex.SQLWorkload
             catch (ArgumentException ex)
             {
                 // in the case, user toggles between screens quicker than chart update,
-                // Bug DE27206: Leverage CLR. ArgumentException: Value does not fall within the expected range.
+                // Leverage CLR. ArgumentException: Value does not fall within the expected range.
                 // and I cannot figure out a way to avoid error solely by code. So ignore the exception
                 Debug.WriteLine(ex.Message);
                 // int.MaxValue makes RotateXLabel treat the gap as wide, so the labels stay
@@ -1768,7 +1768,7 @@ namespace ZenmeMex.SQLWorkload
                     catch (ArgumentException ex)
                     {
                         // in the case, user toggles between screens quicker than chart update,
-                        // Bug DE27206: Leverage CLR. ArgumentException
+                        // Leverage CLR. ArgumentException
                         // and I cannot figure out a way to avoid error solely by code. So ignore the exception
                         Debug.WriteLine(ex.Message);
                     }
@@ -1835,7 +1835,7 @@ namespace ZenmeMex.SQLWorkload
                 catch (ArgumentException ex)
                 {
                     // in the case, user toggles between screens quicker than chart update,
-                    // Bug DE27206: Leverage CLR. ArgumentException
+                    // Leverage CLR. ArgumentException
                     // and I cannot figure out a way to avoid error solely by code. So ignore the exception
                     Debug.WriteLine(ex.Message);
                 }
@@ -1877,7 +1877,7 @@ namespace ZenmeMex.SQLWorkload
             catch (ArgumentException ex)
             {
                 // in the case, user toggles between screens quicker than chart update,
-                // Bug DE27206: Leverage CLR. ArgumentException
+                // Leverage CLR. ArgumentException
                 // and I cannot figure out a way to avoid error solely by code. So ignore the exception
                 Debug.WriteLine(ex.Message);
             }
