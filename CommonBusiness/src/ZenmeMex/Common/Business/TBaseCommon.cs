@@ -99,7 +99,7 @@ namespace ZenmeMex.Common.Business
                     // Built with useUserOverride false, so Control Panel settings cannot change
                     // the separators. The clone is writable, which lets the separators below be
                     // fixed.
-                    FMyCulture = (CultureInfo)new CultureInfo((int)1033, false).Clone();
+                    FMyCulture = (CultureInfo)new CultureInfo(1033, false).Clone();
                     FMyCulture.NumberFormat.NumberDecimalSeparator = ".";
                     FMyCulture.DateTimeFormat.DateSeparator = "/";
                     FMyCulture.DateTimeFormat.FullDateTimePattern = "d/MM/yyyy h:mm:ss";
