@@ -439,14 +439,14 @@ namespace ZenmeMex.Preferences
 		{
 			// Each leaf control becomes one element carrying Name, Value and Type attributes. The
 			// load side reads only Name and Value.
-			var lMffElem = (XmlElement)aXmlDoc.CreateElement(_CONTROL);
+			var lMffElem = aXmlDoc.CreateElement(_CONTROL);
 			SetXmlNodeAttribute(ref lMffElem, aControlName, aControlValue, aControlType);
 			aParentNode.AppendChild(lMffElem);
 		}
 
 		protected XmlNode CreateXmlSubNode(ref SecurityXmlDocument aXmlDoc, XmlNode aParentNode, string aNode, string aValue)
 		{
-			XmlElement lXmlElem = (XmlElement)aXmlDoc.CreateElement(aNode);
+			XmlElement lXmlElem = aXmlDoc.CreateElement(aNode);
 			// InnerText is set after appending. With an empty value, the page node is just a
 			// container for the Control elements added later.
 			XmlNode lXmlNode = aParentNode.AppendChild(lXmlElem);
