@@ -103,7 +103,9 @@ public partial class AnalyzeImpactJobTests
         ucAIMSQLCollectMidUI vCollect = Page<ucAIMSQLCollectMidUI>("FAIMSQLCollectMidUI");
         OnUI(() => Call(vCollect, "Navigate", AIMControl.Collect));
         var vGrid = OnUI(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>(vCollect, "gridViewSQL"));
-        Until(() => vCollect.Visible && vGrid.RowCount == 2);
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        // (The loads of the set J9b opened have ended, their replies in, before the user picks a row.)
+        Until(() => vCollect.Visible && vGrid.RowCount == 2 && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
         // The user picks J9a's statement on JOB, clicks Remove SQL and answers Yes.
         OnUI(() => vGrid.FocusedRowHandle = Enumerable.Range(0, 2).Single(r => ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(r)).SQLText.Contains("job")));
         var vBox = Modal<ZenmeMex.MessageBox.frmMessageDialog>(() => Call(vCollect, "lnkRemoveSQL_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
