@@ -690,8 +690,6 @@ namespace ZenmeMex.Common
 
         private void repositoryItemNameEdit_Leave(object sender, EventArgs e)
         {
-            string newName = (sender as TextEdit).Text;
-
             //Add event after the edit box is left.
             //To make effects of mouseover hylinerstyle.
             grdViewRecent.MouseMove += new MouseEventHandler(grdViewRecent_MouseMove);
@@ -699,11 +697,8 @@ namespace ZenmeMex.Common
             grdViewRecent.KeyDown += new KeyEventHandler(grdViewRecent_KeyDown);
             grdViewRecent.RowClick += new RowClickEventHandler(grdViewRecent_RowClick);
 
-            // Editing is switched off before the rename is raised here. Whitespace-only text
-            // raises nothing.
+            // Editing is switched off here; the rename itself is raised once, by Validating.
             grdViewRecent.OptionsBehavior.Editable = false;
-            if (!string.IsNullOrEmpty(newName.Trim()))
-                DoRecentItemModifyName(newName,grdViewRecent.FocusedRowHandle);
         }
 
         //Make tooltip support specail char.(Such as |)

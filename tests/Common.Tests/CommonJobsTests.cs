@@ -316,6 +316,31 @@ namespace ZenmeMex.Common.Tests
             }
         }
 
+        // ---- recent browser ----
+
+        [Fact]
+        public void RecentBrowserRenamesAnItemOnce()
+        {
+            var recent = new ucRecentBrowser();
+            using (Form f = Host(recent))
+            {
+                var other = new TextBox { Dock = DockStyle.Top };
+                f.Controls.Add(other);
+                var t = new DataTable();
+                t.Columns.Add("ItemName");
+                t.Rows.Add("Old set");
+                recent.DataSource = t;
+                var names = new List<string>();
+                recent.RecentItemModifyName += (n, s) => names.Add(n);
+
+                ((DevExpress.XtraBars.BarButtonItem)Field(recent, "btnRename")).PerformClick();
+                All<DevExpress.XtraEditors.TextEdit>(recent).Single().Text = "New set";
+                other.Focus(); // the user leaves the editor
+                Application.DoEvents();
+                Assert.Equal(new[] { "New set" }, names);
+            }
+        }
+
         // ---- wizard ----
 
         private class ThreeStepWizard : frmWizardUI
