@@ -256,18 +256,18 @@ namespace ZenmeMex.Common
         }
 
         /// <summary>
-        /// Starts the helper process or reuses the one already held. Exit code 3 means the helper
-        /// reattached to engines kept from an earlier detach; exit code 7 is retried up to two more
-        /// times; any other exit fails. Startup counts as done once the helper creates the named
-        /// ready event.
+        /// Starts the helper process, or reuses the one already held while it runs. Exit code 3
+        /// means the helper reattached to engines kept from an earlier detach; exit code 7 is
+        /// retried up to two more times; any other exit fails. Startup counts as done once the
+        /// helper creates the named ready event.
         /// </summary>
         private OOPStatus GetOrCreateOOP()
         {
-            if (FOOP_Process == null)
+            if (FOOP_Process == null || FOOP_Process.HasExited)
             {
                 ProcessStartInfo vInfo = new ProcessStartInfo(FPathedOOP);
-                // ExecutablePath is a file path, not a folder.
-                vInfo.WorkingDirectory = Application.ExecutablePath;
+                // ExecutablePath is a file path, so the helper starts in its folder.
+                vInfo.WorkingDirectory = Path.GetDirectoryName(Application.ExecutablePath);
 
                 // The ready-event name comes from the folder and version, so side-by-side installs
                 // don't see each other's helpers.
@@ -614,7 +614,10 @@ namespace ZenmeMex.Common
                         vCopyData.EnableHeartbeat = true;
                     }
 
-                    FSynEngineMap.Add(vMap);
+                    lock (FSynEngineMap)
+                    {
+                        FSynEngineMap.Add(vMap);
+                    }
                     vRtn = vMap.CopyDataHandle;
                 }
                 finally
@@ -672,7 +675,10 @@ namespace ZenmeMex.Common
                         {
                             vCopyData.EnableHeartbeat = true;
                         }
-                        FSynEngineMap.Add(vMap);
+                        lock (FSynEngineMap)
+                        {
+                            FSynEngineMap.Add(vMap);
+                        }
                         vRtn = vMap.CopyDataHandle;
                     }
                 }
