@@ -172,8 +172,8 @@ namespace ZenmeMex.Common.Business
         private bool GetOrCreateOOP(out bool aReAttached)
         {
             aReAttached = false;
-            if (FOOP_Process != null)
-                return !FOOP_Process.HasExited && FOOP_Process.Responding;
+            if (FOOP_Process != null && !FOOP_Process.HasExited)
+                return FOOP_Process.Responding;
             FReadyName = GetFolderName().Replace(" ", string.Empty) + "ReadyNow";
             string vParamFile = Path.GetTempFileName();
             File.WriteAllText(vParamFile, ParameterXml(FCopyData.Handle));
