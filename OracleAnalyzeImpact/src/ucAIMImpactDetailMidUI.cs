@@ -70,10 +70,10 @@ namespace ZenmeMex.Oracle.AnalyzeImpact {
             } else {
                 if (CurrentSet != null && ((ICollection)CurrentSet.SQLs).HasElement() && CurrentImpact != null && ((ICollection)CurrentImpact.SQLs).HasElement()) {
                     // In no-change mode rows index into CurrentSet.SQLs instead. A row shows only
-                    // when the impact has not collected that SQL and the row passes both ignore
-                    // checks.
+                    // when the impact has not collected that SQL, the engine set it aside after
+                    // analysis and the user keeps it in use (as GetNoChangeSiblings lists them).
                     WorkloadSQL lxWorkloadSQL2_ = CurrentSet.SQLs[e.ListSourceRow];
-                    e.Visible = ((lxWorkloadSQL2_.SystemIgnore == SystemIgnore.SystemObject) && (lxWorkloadSQL2_.UserIgnore == UserIgnore.InUse) && !CurrentImpact.SQLs.HasCollectedSQL(lxWorkloadSQL2_.ID));
+                    e.Visible = ((lxWorkloadSQL2_.SystemIgnore == SystemIgnore.AfterAnalysis) && (lxWorkloadSQL2_.UserIgnore == UserIgnore.InUse) && !CurrentImpact.SQLs.HasCollectedSQL(lxWorkloadSQL2_.ID));
                 }
             }
         }
