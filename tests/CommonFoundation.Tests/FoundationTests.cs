@@ -189,6 +189,22 @@ public class SerializeTests
     }
 }
 
+public class FileUtilsTests
+{
+    [Fact]
+    public void HasWritePermission_on_an_existing_file_leaves_it_as_it_was()
+    {
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+        try
+        {
+            File.WriteAllText(path, "user data");
+            Assert.True(FileUtils.HasWritePermission(path));
+            Assert.Equal("user data", File.ReadAllText(path));
+        }
+        finally { File.Delete(path); }
+    }
+}
+
 public class CollectionTests
 {
     [Fact]

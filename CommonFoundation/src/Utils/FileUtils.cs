@@ -16,17 +16,20 @@ namespace ZenmeMex.Common.Foundation.Utils
 
             try
             {
-                // Creates the file and deletes it again on close, so the check leaves nothing
-                // behind. It also replaces an existing file at aPath. A folder path fails here, so
-                // it returns false.
-                using (FileStream tStream = File.Create(aPath,
-                    12,
-                    FileOptions.DeleteOnClose))
-                {
-                    tStream.WriteByte(0);
+                // An existing file is only opened for writing, so its data stays. Otherwise the
+                // file is created and deleted again on close, so the check leaves nothing behind.
+                // A folder path fails here, so it returns false.
+                if (File.Exists(aPath))
+                    using (File.Open(aPath, FileMode.Open, FileAccess.Write)) { }
+                else
+                    using (FileStream tStream = File.Create(aPath,
+                        12,
+                        FileOptions.DeleteOnClose))
+                    {
+                        tStream.WriteByte(0);
 
-                    tStream.Close();
-                }
+                        tStream.Close();
+                    }
 
                 tValue = true;
             }
