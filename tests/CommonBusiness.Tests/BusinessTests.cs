@@ -169,3 +169,19 @@ public class CmdLineProcessorTests
         Assert.Equal(int.Parse(first.Substring(3)) + 1, int.Parse(second.Substring(3)));
     }
 }
+
+/// <summary>An assembly loaded through the loader stays in the loader's own domain, so unloading that domain releases it.</summary>
+public class DisposableAssemblyLoaderTests
+{
+    [Fact]
+    public void Loaded_assembly_is_not_loaded_into_the_calling_domain()
+    {
+        string path = Path.Combine(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory(), "System.Data.OracleClient.dll");
+        using (var loader = new DisposableAssemblyLoader())
+        {
+            var loaded = loader.LoadAssembly(path);
+            Assert.StartsWith("System.Data.OracleClient,", loaded.ToString());
+        }
+        Assert.DoesNotContain(AppDomain.CurrentDomain.GetAssemblies(), a => a.GetName().Name == "System.Data.OracleClient");
+    }
+}

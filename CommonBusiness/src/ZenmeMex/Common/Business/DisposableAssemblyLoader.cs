@@ -41,7 +41,10 @@ namespace ZenmeMex.Common.Business
                 typeof(RemoteLoader).Assembly.FullName, typeof(RemoteLoader).FullName);
         }
 
-        public Assembly LoadAssembly(string fullName)
+        /// <summary>
+        /// Returns the name only: a returned Assembly would be loaded into the calling domain too.
+        /// </summary>
+        public AssemblyName LoadAssembly(string fullName)
         {
             // The argument goes to Assembly.LoadFrom, so it must be a file path, not a display
             // name.
@@ -94,9 +97,9 @@ namespace ZenmeMex.Common.Business
         /// </summary>
         private class RemoteLoader : MarshalByRefObject
         {
-            public Assembly LoadAssembly(string fullName)
+            public AssemblyName LoadAssembly(string fullName)
             {
-                return Assembly.LoadFrom(fullName);
+                return Assembly.LoadFrom(fullName).GetName();
             }
         }
         #endregion
