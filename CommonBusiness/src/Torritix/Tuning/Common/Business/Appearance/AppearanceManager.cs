@@ -72,9 +72,11 @@ namespace Torritix.Tuning.Common.Business.Appearance
                 {
                     this.FFontSizeConverterFunc = value;
                     this.RaisePropertyChanged("FontSizeConverterFunc");
-                    // A null converter would throw here, after the field has already been set and
-                    // the change event raised.
-                    this.FontSize = this.FFontSizeConverterFunc.Invoke(this.FFontSize);
+                    // Clearing the converter leaves the stored size as it is.
+                    if (this.FFontSizeConverterFunc != null)
+                    {
+                        this.FontSize = this.FFontSizeConverterFunc.Invoke(this.FFontSize);
+                    }
                 }
             }
         }
