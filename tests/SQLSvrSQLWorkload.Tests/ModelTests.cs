@@ -100,6 +100,15 @@ namespace ZenmeMex.SQLSvr.SQLWorkload.Tests
         }
 
         [Fact]
+        public void WorkflowStatementKeepsTheTypeThatFollowsItsExecutions()
+        {
+            List<ScannedSQL> sqls;
+            SQLWorkloadSQLServerCommon.ReadOldCIAXML("<STATEMENTS><STATEMENT ID=\"21\"><SQLTEXT_H>update t set a = 1</SQLTEXT_H><STAT name=\"Executions\" value=\"3\"/>" +
+                "<STAT name=\"TotalSQLMem\" value=\"430\"/><STATEMENTTYPE>Update</STATEMENTTYPE></STATEMENT></STATEMENTS>", out sqls);
+            Assert.Equal(new object[] { "update t set a = 1", 3, TSQLStatementType.Update }, new object[] { sqls[0].SQLText, sqls[0].REF, sqls[0].Type });
+        }
+
+        [Fact]
         public void ChartColoursAreKeptInTheRegistry()
         {
             MethodInfo save = typeof(ucWorkloadChartBase).GetMethod("SaveColorToReg", BindingFlags.Static | BindingFlags.NonPublic);

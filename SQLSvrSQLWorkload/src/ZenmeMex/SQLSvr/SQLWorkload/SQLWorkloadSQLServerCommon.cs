@@ -804,10 +804,9 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                             if (reader.Name == NameTag && reader.Value == "Executions")
                             {
                                 ssql.REF = int.Parse(reader.GetAttribute(ValueTag));
-                                // Parsing stops at the Executions statistic. Any element after it,
-                                // including a STATEMENTTYPE that comes later as in the example
-                                // above, is not read.
-                                return;
+                                // Only this statistic's attributes are left; the elements after
+                                // it, such as the STATEMENTTYPE of the example above, are read on.
+                                break;
                             }
                         }
                     }
