@@ -229,7 +229,6 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                                 }
                             }
 
-                            indexes.Add(vi);
                             // Rows are removed from the highest position down, so earlier
                             // positions stay valid. For matches at 1 and 3, removing 3 first
                             // leaves row 1 where it was. Removing matched rows also shortens the
@@ -241,6 +240,7 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                                     dtColumns.Rows.RemoveAt(removeRows[i]);
                             }
                         }
+                        indexes.Add(vi);
                     }
                     // Returns false when the schema has no indexes. In that case the grid's data
                     // source is left unset.
