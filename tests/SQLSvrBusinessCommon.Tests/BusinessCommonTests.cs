@@ -117,6 +117,15 @@ public class BusinessCommonTests
     }
 
     [Fact]
+    public void Index_columns_on_SQL_Server_2000_are_read_from_the_named_database()
+    {
+        string columns = HelperOn(DBVersions.SQL2000).SQLText.GetIndexColumnsInfoOfAnTable("Sales", "sales", "Orders");
+        Assert.Contains("FROM [Sales]..sysobjects", columns);
+        Assert.Contains("JOIN [Sales]..sysusers", columns);
+        Assert.Contains("sUser.name = @b", columns);
+    }
+
+    [Fact]
     public void The_login_database_is_read_from_the_profile_string()
     {
         string withDb = TConnectionManager.BuildConnectProfileString(new ConnectionProfile { LoginName = "sa", ServerName = "srv", ConnectToDatabase = "Sales", AuthMode = SQLSvrAuthMode.SQLAuth });

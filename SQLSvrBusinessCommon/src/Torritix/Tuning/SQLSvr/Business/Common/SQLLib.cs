@@ -254,13 +254,13 @@ and obj.name = @c";
         public virtual String GetIndexColumnsInfoOfAnTable(String aDBName, String aSchema, String tableName)
         {
             String tSQL = @"SELECT sCol.name AS ColumnName, sIndex.name AS IndexName, sKey.keyno AS KeyNo
-FROM {0}.sysobjects AS sObj
-INNER JOIN sysusers AS sUser ON sObj.uid = sUser.uid
-INNER JOIN {0}.sysindexes AS sIndex ON (1 != INDEXPROPERTY(sIndex.id, sIndex.name, N'IsStatistics') AND 1 != INDEXPROPERTY(sIndex.id, sIndex.name, N'IsHypothetical')) AND (sIndex.id=sObj.id)
-INNER JOIN {0}.sysindexkeys AS sKey ON (sKey.id = sObj.id AND sKey.indid = sIndex.indid)
-INNER JOIN {0}.syscolumns AS sCol ON (sCol.id = sObj.id and sCol.colid = sKey.colid)
+FROM {0}..sysobjects AS sObj
+INNER JOIN {0}..sysusers AS sUser ON sObj.uid = sUser.uid
+INNER JOIN {0}..sysindexes AS sIndex ON (1 != INDEXPROPERTY(sIndex.id, sIndex.name, N'IsStatistics') AND 1 != INDEXPROPERTY(sIndex.id, sIndex.name, N'IsHypothetical')) AND (sIndex.id=sObj.id)
+INNER JOIN {0}..sysindexkeys AS sKey ON (sKey.id = sObj.id AND sKey.indid = sIndex.indid)
+INNER JOIN {0}..syscolumns AS sCol ON (sCol.id = sObj.id and sCol.colid = sKey.colid)
 WHERE (sObj.type='U' OR sObj.type='S') AND (sObj.name = @a and sUser.name = @b)";
-            return String.Format(tSQL, aSchema);
+            return String.Format(tSQL, TDBAccessHelper.BracketString(aDBName));
         }
 
         public virtual string GetVirtualIndexColumnsInfoBySchema(string aDBName, string aSchema)
