@@ -89,6 +89,21 @@ public class UIARuleTests
         }
     }
 
+    [Fact]
+    public void A_detail_SQL_without_a_plan_hides_the_plan_of_the_SQL_printed_before_it()
+    {
+        Set vSet;
+        UIAXML.Read("<Sets><Set id=\"1\"><Name>W</Name><BestGen><Gen id=\"1\"/></BestGen></Set></Sets>", out vSet);
+        rptOptimzeIndexesReport vReport = UIAStart.OnUI(() => new rptOptimzeIndexesReport(vSet, vSet.Best, new ucUIAWorkloadReport()));
+        DevExpress.XtraReports.UI.XRPanel vPanel = UIAStart.Field<DevExpress.XtraReports.UI.XRPanel>(vReport, "panOrgPlan");
+        MethodInfo vUpdate = typeof(rptOptimzeIndexesReport).GetMethod("UpdateSQLDetailsPlans", BindingFlags.Instance | BindingFlags.NonPublic);
+        // As the detail band prints one SQL with a plan, then one with none.
+        UIAStart.OnUI(() => vUpdate.Invoke(vReport, new object[] { vPanel, "<ExplainPlan><PlanElement Operation=\"Table Scan\" Object=\"dbo.Orders\" Cost=\"1\"/></ExplainPlan>" }));
+        Assert.Contains(vPanel.Controls.Cast<DevExpress.XtraReports.UI.XRControl>(), c => c.Visible);
+        UIAStart.OnUI(() => vUpdate.Invoke(vReport, new object[] { vPanel, null }));
+        Assert.DoesNotContain(vPanel.Controls.Cast<DevExpress.XtraReports.UI.XRControl>(), c => c.Visible);
+    }
+
     private static DevExpress.XtraReports.UI.XRLabel ReportLabel(rptOptimzeIndexesReport aReport, string aName)
     {
         return (DevExpress.XtraReports.UI.XRLabel)typeof(rptOptimzeIndexesReport).GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aReport);

@@ -223,14 +223,14 @@ namespace ZenmeMex.SQLSvr.UIA
             laPanContainer.HeightF = 0;
             aPanel.HeightF = 0;
 
-            if (string.IsNullOrEmpty(aPlanXML))
-            {
-                return;
-            }
             foreach (XRControl lCtrl in aPanel.Controls)
             {
                 lCtrl.Height = 0;
                 lCtrl.Visible = false;
+            }
+            if (string.IsNullOrEmpty(aPlanXML))
+            {
+                return;
             }
 
 

@@ -194,15 +194,15 @@ namespace Torritix.Tuning.SQLSvr.UIA
             detailPanel.HeightF = 0;
             aPanel.HeightF = 0;
 
-            if (string.IsNullOrEmpty(aPlanXML))
-            {
-                return;
-            }
             // Controls from earlier rows are hidden and flattened rather than removed.
             foreach (XRControl control in aPanel.Controls)
             {
                 control.Height = 0;
                 control.Visible = false;
+            }
+            if (string.IsNullOrEmpty(aPlanXML))
+            {
+                return;
             }
 
             TSQL sql = new TSQL();
