@@ -309,4 +309,12 @@ public class SQLSvrCommonTests
         string script = TIndexObject.ConstructIndexCreationScript(index, true, false);
         Assert.StartsWith("CREATE NONCLUSTERED INDEX [IX_Orders_CustomerId_OrderDate_Amount_Region] ON [dbo].[Orders]", script);
     }
+
+    [Fact]
+    public void A_temp_table_script_takes_its_bind_comment_once()
+    {
+        var table = new TTempTable(1, "#t", "select * from t where a = @a") { BindVariablesList = new List<BindVariables> { new BindVariables("1", "@a", "int", 5, false) } };
+        Assert.Equal(table.SQL, table.SQL);
+        Assert.Equal("select * from t where a = @a", table.SQLScript);
+    }
 }

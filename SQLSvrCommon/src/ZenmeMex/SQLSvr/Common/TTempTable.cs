@@ -477,10 +477,7 @@ namespace ZenmeMex.SQLSvr.Common
                         }
                         ++i;
                     }
-                    // This writes the result back into FSQLScripts, so each read adds another
-                    // comment line. Because TTempTable is a struct, that change is kept only when
-                    // the property is read on a stored variable, not on a copy.
-                    FSQLScripts = RemarkStart + " " +
+                    return RemarkStart + " " +
                                     sBuilder.ToString() + " " +                                   
                                     RemarkEnd + BreakLine + FSQLScripts;
                 }

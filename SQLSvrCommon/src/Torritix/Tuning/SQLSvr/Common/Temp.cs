@@ -455,7 +455,7 @@ namespace ZenmeMex.SQLSvr.Common
                             vParaValues.Append(vPara.Name + "='" + vPara.Value + "'");
                         }
                     }
-                    FSQLScripts = RemarkStart + " " + vParaValues.ToString() + " " + RemarkEnd + BreakLine + FSQLScripts;
+                    return RemarkStart + " " + vParaValues.ToString() + " " + RemarkEnd + BreakLine + FSQLScripts;
                 }
                 return FSQLScripts;
             }
