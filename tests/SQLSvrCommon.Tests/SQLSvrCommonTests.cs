@@ -247,6 +247,15 @@ public class SQLSvrCommonTests
     }
 
     [Fact]
+    public void A_scan_group_keeps_its_modified_time_when_saved_and_loaded()
+    {
+        var group = new CommonScanGroup { ModifyDT = new DateTime(2024, 3, 5, 14, 30, 0) };
+        var loaded = new CommonScanGroup();
+        loaded.FillFromXML(group.toXML());
+        Assert.Equal(group.ModifyDT, loaded.ModifyDT);
+    }
+
+    [Fact]
     public void The_preferences_dialog_saves_a_page_to_the_registry_and_shows_it_again()
     {
         Func<frmSQLSvrPreference> open = () =>

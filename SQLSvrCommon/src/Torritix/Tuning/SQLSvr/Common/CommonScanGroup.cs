@@ -317,9 +317,6 @@ namespace ZenmeMex.SQLSvr.Common
         #endregion LoadScanJobs
 
         #region toString
-        /// <summary>
-        /// The modified time is never written, so it does not survive a save and reload.
-        /// </summary>
         public string toXML()
         {
             StringBuilder sb = new StringBuilder();
@@ -342,6 +339,8 @@ namespace ZenmeMex.SQLSvr.Common
                 TXMLOperator.WriteNode(xw, CommonScanGroup.cTagDescription, this.FDescription, true);
             if (FGroupName != null)
                 TXMLOperator.WriteNode(xw, CommonScanGroup.cTagGroupName, this.FGroupName, true);
+            if (FModifyDT != DateTime.MinValue)
+                TXMLOperator.WriteNode(xw, CommonScanGroup.cTagModifyMT, TCommon.DateTimeToStrWithConversion(this.FModifyDT), true);
            
             if (this.FCommonScanJobs != null && this.FCommonScanJobs.Count > 0)
             {
