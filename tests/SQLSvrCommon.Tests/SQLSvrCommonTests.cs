@@ -212,6 +212,28 @@ public class SQLSvrCommonTests
     }
 
     [Fact]
+    public void The_virtual_index_editor_keeps_a_unique_clustered_index_clustered()
+    {
+        using (var form = new Form())
+        {
+            var editor = new ucVirtualIndex { Dock = DockStyle.Fill };
+            form.Controls.Add(editor);
+            editor.SessionID = "S1";
+            editor.ScenarioID = 5;
+            editor.IndexReferences = new List<TIndexReference>();
+            editor.SetConnection("ConnectionProfile_sa@SRV1(SQLNative)", DBVersions.SQL2008);
+            var index = new TIndexObject("PK_Orders", "Sales", "dbo", TIndexType.UniqueClustered) { ID = 1, UIAction = TLabSessionAndScenarioUIAction.Add };
+            index.ReferenceByScenarios.Add(5);
+            editor.OnIndexCommand += arg => arg.Action == ucVirtualIndex.TAction.NewIndex ? new List<TIndexObject> { index } : null;
+            form.Show();
+            Application.DoEvents();
+            Field<SimpleButton>(editor, "btnIndexAdd").PerformClick();
+            Assert.True(Field<CheckEdit>(editor, "chkClustered").Checked);
+            Assert.Equal(TIndexType.UniqueClustered, editor.UIToIndexObject().Type);
+        }
+    }
+
+    [Fact]
     public void The_database_object_page_turns_the_chosen_objects_into_scan_jobs_once_each()
     {
         using (var form = new Form())

@@ -435,7 +435,7 @@ namespace ZenmeMex.SQLSvr.Common
                 {
                     // When connected, an index that is already clustered or columnstore stays
                     // enabled, so the user can uncheck it.
-                    if (currentIndexObject.Type == TIndexType.Clustered || currentIndexObject.Type == TIndexType.ColumnStore)
+                    if (currentIndexObject.Type == TIndexType.Clustered || currentIndexObject.Type == TIndexType.UniqueClustered || currentIndexObject.Type == TIndexType.ColumnStore)
                     {
                         chkClustered.Checked = true;
                         chkClustered.Enabled = true;
@@ -457,7 +457,7 @@ namespace ZenmeMex.SQLSvr.Common
                 else
                 {
                     // When offline, the box reflects the index type but is always locked.
-                    if (currentIndexObject.Type == TIndexType.Clustered || currentIndexObject.Type == TIndexType.ColumnStore)
+                    if (currentIndexObject.Type == TIndexType.Clustered || currentIndexObject.Type == TIndexType.UniqueClustered || currentIndexObject.Type == TIndexType.ColumnStore)
                     {
                         chkClustered.Checked = true;
                         chkClustered.Enabled = false;
