@@ -354,7 +354,7 @@ namespace ZenmeMex.SQLSvr.Common
 
         public void AddTable_Update(List<TTempTable> aList, string aError)
         {
-            if ((aList == null) || (aList.Count == 0))
+            if (((aList == null) || (aList.Count == 0)) && string.IsNullOrEmpty(aError))
             {
                 return;
             }

@@ -761,9 +761,7 @@ namespace ZenmeMex.SQLSvr.Common
         /// </summary>
         public void AddTable_Update(List<TTempTable> aList, string aError)
         {
-            // A null or empty list returns before aError is checked, so an error that comes with
-            // no tables is never shown.
-            if (aList == null || aList.Count == 0)
+            if ((aList == null || aList.Count == 0) && String.IsNullOrEmpty(aError))
             {
                 return;
             }
