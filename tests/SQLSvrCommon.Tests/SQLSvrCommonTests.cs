@@ -269,6 +269,27 @@ public class SQLSvrCommonTests
     }
 
     [Fact]
+    public void Removing_a_folder_with_no_row_focused_removes_nothing()
+    {
+        using (var form = new Form())
+        {
+            var page = new ucAddJobWizardSourceCodeCtrl();
+            form.Controls.Add(page);
+            form.Show();
+            Application.DoEvents();
+            DataTable folders = Field<DataSet>(page, "SourceCodeFileDataSet").Tables["tblSourceCodeFolder"];
+            DataRow row = folders.NewRow();
+            row["FolderName"] = "/src";
+            folders.Rows.Add(row);
+            Field<DevExpress.XtraGrid.Views.Grid.GridView>(page, "grdViewSelectedSourceCodeFolders").FocusedRowHandle = DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+            SimpleButton remove = Field<SimpleButton>(page, "btnRemoveFolder");
+            remove.Enabled = true;
+            remove.PerformClick();
+            Assert.Equal(1, folders.Rows.Count);
+        }
+    }
+
+    [Fact]
     public void A_scan_group_keeps_its_modified_time_when_saved_and_loaded()
     {
         var group = new CommonScanGroup { ModifyDT = new DateTime(2024, 3, 5, 14, 30, 0) };

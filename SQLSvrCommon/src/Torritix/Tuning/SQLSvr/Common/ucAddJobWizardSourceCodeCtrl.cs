@@ -221,11 +221,9 @@ namespace ZenmeMex.SQLSvr.Common
 		#region DeleteSelectedFolders
 		private void DeleteSelectedFolders()
 		{
-			DataRow row = SourceCodeFileDataSet.Tables["tblSourceCodeFolder"].Rows[grdViewSelectedSourceCodeFolders.FocusedRowHandle];
-
-			
 			if (this.grdViewSelectedSourceCodeFolders.FocusedRowHandle >= 0)
 			{
+				DataRow row = SourceCodeFileDataSet.Tables["tblSourceCodeFolder"].Rows[grdViewSelectedSourceCodeFolders.FocusedRowHandle];
 				string tObjName = SourceCodeFileDataSet.Tables["tblSourceCodeFolder"].Rows[grdViewSelectedSourceCodeFolders.FocusedRowHandle][C_FolderName].ToString();
 				SourceCodeFileDataSet.Tables["tblSourceCodeFolder"].Rows[grdViewSelectedSourceCodeFolders.FocusedRowHandle].Delete();
 			}
