@@ -363,15 +363,16 @@ namespace AIMEngine
         /// <summary>
         /// Compare DB (an analysis of the database version with a compared connection): each statement's plan and cost on the
         /// baseline (the validation connection) and on the target, from each database's own indexes and V$PARAMETER, and the
-        /// differences of the two (parameters, indexes as Database, version) for the DB Diff tab.
+        /// differences of the two (parameters, indexes as Database, version) for the DB Diff tab. It runs on the impact's
+        /// statements before the unchanged ones are set aside, so it costs every statement analysed.
         /// </summary>
-        private static XElement CompareDatabases(XElement aAnswer, XElement aSet)
+        private static void CompareDatabases(XElement aSet)
         {
             string baseline = Value(aSet.Elements("OriginalConnectionProfile").Elements("ConnectionProfile").FirstOrDefault()),
                 target = Value(aSet.Descendants("SnapshotConnectionProfile").Elements("ConnectionProfile").FirstOrDefault());
             XElement impact = aSet.Descendants("Impact").FirstOrDefault();
             if ((string)aSet.Attribute("AnalyzeType") != "DatabaseVersion" || baseline == null || target == null || impact == null)
-                return aAnswer;
+                return;
             TDatabase before = ReadDatabase(baseline), after = ReadDatabase(target);
             int structure = 0, costOnly = 0;
             double allBefore = 0, allAfter = 0;
@@ -404,7 +405,6 @@ namespace AIMEngine
             impact.Elements("DBInfos").Remove();
             impact.Add(new XElement("DifferenceSummary", infos.Select(i => new XElement("Category", new XAttribute("type", (string)i.Element("Category")),
                 new XAttribute("count", i.Descendants("Item").Count(x => (string)x.Attribute("diff") == "true"))))), new XElement("DBInfos", infos));
-            return Sets(aSet);
         }
     }
 }

@@ -5,8 +5,8 @@
 // statements of a scanned text or file; the SQL of a manual-input source; plan statistics and plan trees estimated from
 // each statement's text and the indexes its tables have in the validation database; and the impact of the analysis
 // settings (indexes added or dropped, changed numeric session parameters, indexes a custom pre-script creates) on each
-// statement's estimated cost. The commands that read the database (AWR, SGA, PA sources, DDL, tablespaces) are
-// TAnalysis.Oracle.cs.
+// statement's estimated cost (a statement left unchanged is set aside, out of the impact). The commands that read the
+// database (AWR, SGA, PA sources, DDL, tablespaces) are TAnalysis.Oracle.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -199,6 +199,7 @@ namespace AIMEngine
                     {
                         XElement stored = Stored(request);
                         stored.Elements("Impacts").Remove();
+                        Unmark(stored);
                         stored.SetAttributeValue("status", "SCPlanFilled");
                         return Sets(stored);
                     }
@@ -242,7 +243,7 @@ namespace AIMEngine
                 case "AIMStartAnalysis":
                     try
                     {
-                        return CompareDatabases(Analyze(Stored(request), aProgress), Stored(request));
+                        return Analyze(Stored(request), aProgress);
                     }
                     catch (Exception e)
                     {
@@ -552,11 +553,13 @@ namespace AIMEngine
         /// column in its predicates, cuts the cost to 40% and is used; a dropped one raises it 2.5 times; changed session
         /// parameters cost its table reads as Compare DB costs them (Cost). A statement whose plan uses another index
         /// changes in structure, one whose cost only moves changes in cost, the others stay. Its plans use the table's own indexes (but a dropped one after);
-        /// the whole workload's costs before and after are the impact's statistics.
+        /// the whole workload's costs before and after are the impact's statistics. Compare DB costs the statements again on both
+        /// databases; then the statements left unchanged are set aside (SetAside), the summary still counting them.
         /// </summary>
         private static XElement Analyze(XElement aSet, Action<XElement> aProgress)
         {
             Logs(aSet, true);
+            Unmark(aSet);
             SetState(aSet, "AIAnalyzing", aProgress);
             List<TIndex> existing = TableIndexes(aSet, true), indexes = Indexes(aSet, existing);
             Dictionary<string, string> original = Parameters(aSet, false), changed = Parameters(aSet, true);
@@ -614,8 +617,36 @@ namespace AIMEngine
             aSet.Add(new XElement("Impacts", new XElement("Impact", new XAttribute("id", "1"), summary, impactSQLs, impactIndexes, stat, timeslots)));
             Log(aSet, "Post", "Message", "Done", string.Format(CultureInfo.InvariantCulture, "{0} of {1} SQL affected, {2} of {3} indexes used; workload cost {4:0.##} to {5:0.##}",
                 affected, analyzed, usedIndexes.Count, indexes.Count, allBefore, allAfter));
+            CompareDatabases(aSet);
+            SetAside(aSet);
             SetState(aSet, "AIAnalyzed", aProgress);
             return Sets(aSet);
+        }
+
+        /// <summary>
+        /// The statements the analysis leaves unchanged (NoIndex) leave the impact, which holds the affected ones, and are marked
+        /// in the set as set aside after analysis and not affected: the result's No Change list shows the set's statements so
+        /// marked that the impact does not hold, and their page shows their one plan.
+        /// </summary>
+        private static void SetAside(XElement aSet)
+        {
+            XElement impact = aSet.Elements("Impacts").Elements("Impact").First();
+            List<XElement> unchanged = impact.Elements("SQLs").Elements("SQL").Where(q => (string)q.Attribute("AffectedSQLStatus") == "NoIndex").ToList();
+            HashSet<string> ids = new HashSet<string>(unchanged.Select(q => (string)q.Attribute("id")));
+            unchanged.Remove();
+            foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL").Where(q => ids.Contains((string)q.Attribute("id"))))
+            {
+                sql.SetAttributeValue("systemignoredtype", "AfterAnalysis");
+                sql.SetAttributeValue("AffectedSQLStatus", "NotAffected");
+            }
+            impact.Element("TimeslotRefSQL").Element("Timeslot").Value = string.Join(",", impact.Elements("SQLs").Elements("SQL").Select(s => (string)s.Attribute("id")));
+        }
+
+        /// <summary>The statements a previous analysis set aside lose its marks.</summary>
+        private static void Unmark(XElement aSet)
+        {
+            foreach (XElement sql in aSet.Elements("SQLs").Elements("SQL").Where(q => (string)q.Attribute("systemignoredtype") == "AfterAnalysis").ToList())
+                sql.Attributes().Where(a => a.Name == "systemignoredtype" || a.Name == "AffectedSQLStatus").Remove();
         }
 
         #endregion

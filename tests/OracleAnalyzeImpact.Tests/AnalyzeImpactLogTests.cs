@@ -48,4 +48,19 @@ public partial class AnalyzeImpactJobTests
         OnUI(() => vDetail.ExecuteInUIFromUserControl(new CommandReturn(AIMCommand.LoadSet, ZenmeMex.Oracle.Common.ReturnType.Loading, null), vLoaded));
         Until(() => vGrid.GridView.RowCount == 1);
     }
+
+    [Fact]
+    public void J9z_No_Change_lists_the_analysed_statement_that_the_index_leaves_unchanged()
+    {
+        ucAIMSQLCollectMidUI vCollect = CollectNewSet("SELECT ename FROM emp WHERE job = 'CLERK'; SELECT ename FROM emp WHERE deptno = 10");
+        Until(() => Field<System.Windows.Forms.Control>(vCollect, "btnAnalyze").Enabled);
+        Click(vCollect, "btnAnalyze_Click");
+        ucAIMImpactDetailMidUI vDetail = Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI");
+        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
+        Until(() => vDetail.Visible && Current.State == SetState.AIAnalyzed && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
+        OnUI(() => Call(Field<ucImpactSummaryInfo>(Field<ucAIMImpactDetailsSummary>(vDetail, "ucAIMImpactDetailsSummary1"), "ucImpactSummaryInfo1"), "hypNoChange_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
+        var vGrid = OnUI(() => Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(Field<ucAIMImpactDetailListOfSQLMidUI>(vDetail, "ucAIMImpactDetailListOfSQLMidUICostOnly"), "ucImpactedSQLGrid1"));
+        // The statement on DEPTNO, which the index on JOB leaves as it was, is the list's one row.
+        Until(() => vGrid.Visible && vGrid.GridView.RowCount == 1 && ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(0)).SQLText.Contains("deptno"));
+    }
 }

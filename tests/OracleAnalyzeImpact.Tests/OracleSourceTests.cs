@@ -188,9 +188,12 @@ public class OracleSourceTests
         WorkloadSQL clerks = impact.SQLs.Single(q => q.SQLText == Clerks);
         Assert.Equal(AffectedSQLStatus.OK, clerks.AffectedSQLStatus);
         Assert.Equal(0.4 * 0.5 * clerks.PlanCost, clerks.ImprovedPlanStat.GetFigure(Goal.Cost), 2);
-        Assert.Equal(AffectedSQLStatus.NoIndex, impact.SQLs.Single(q => q.SQLText != Clerks).AffectedSQLStatus);
+        // The other, unchanged, is left out of the impact and set aside after the analysis in the set.
+        Assert.Equal(new[] { Clerks }, impact.SQLs.Select(q => q.SQLText));
+        WorkloadSQL unchanged = Send("AIMLoadSet", set.IDCopy()).SQLs.Single(q => q.SQLText != Clerks);
+        Assert.Equal(SystemIgnore.AfterAnalysis, unchanged.SystemIgnore);
         // The summary's chart totals the statements' costs on the target.
-        Assert.Equal(impact.SQLs.Sum(q => q.ImprovedPlanStat.GetFigure(Goal.Cost)), impact.Stat.Total.GetFigure(Goal.Cost), 2);
+        Assert.Equal(clerks.ImprovedPlanStat.GetFigure(Goal.Cost) + unchanged.PlanCost, impact.Stat.Total.GetFigure(Goal.Cost), 2);
         Assert.Equal("Parameters 1 Database 1 Version 0", string.Join(" ", impact.DBDifferenceSummary.Select(c => c.Category + " " + c.Counter)));
     }
 
@@ -294,9 +297,10 @@ public class OracleSourceTests
         }, Clerks, Rich);
         Impact compared = Analyzed(AnalyzeType.DatabaseVersion, s => { s.ValidateSQLConnProfile = baseline; s.ComparedConnProfile = target; }, Clerks, Rich);
         Assert.Equal(0.06, Ratio(changed, Clerks), 4);
-        Assert.Equal(1, Ratio(changed, Rich), 4);
         Assert.Equal(Ratio(compared, Clerks), Ratio(changed, Clerks), 4);
-        Assert.Equal(Ratio(compared, Rich), Ratio(changed, Rich), 4);
+        // The full scan is unchanged by both, so both leave it out of their impacts.
+        Assert.Equal(new[] { Clerks }, changed.SQLs.Select(q => q.SQLText));
+        Assert.Equal(new[] { Clerks }, compared.SQLs.Select(q => q.SQLText));
     }
 
     [Fact]
@@ -306,7 +310,7 @@ public class OracleSourceTests
         Run(scott, "CREATE INDEX EMP_JOB_IX ON EMP(JOB)");
         Impact impact = Analyzed(AnalyzeType.Custom, s => { s.ValidateSQLConnProfile = profile; s.PreScript = new ScriptData { Content = "DROP INDEX EMP_JOB_IX;" }; }, Clerks, Rich);
         Assert.Equal(2.5, Ratio(impact, Clerks), 4);
-        Assert.Equal(1, Ratio(impact, Rich), 4);
+        Assert.Equal(new[] { Clerks }, impact.SQLs.Select(q => q.SQLText));
         Assert.Equal("EMP_JOB_IX Dropped", string.Join(";", impact.Indexes.Select(i => i.Name + " " + i.IndexObject.IndexStatus)));
     }
 }
