@@ -62,5 +62,9 @@ public partial class AnalyzeImpactJobTests
         var vGrid = OnUI(() => Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(Field<ucAIMImpactDetailListOfSQLMidUI>(vDetail, "ucAIMImpactDetailListOfSQLMidUICostOnly"), "ucImpactedSQLGrid1"));
         // The statement on DEPTNO, which the index on JOB leaves as it was, is the list's one row.
         Until(() => vGrid.Visible && vGrid.GridView.RowCount == 1 && ((ZenmeMex.SQLSvr.SQLWorkload.WorkloadSQL)vGrid.GetRow(0)).SQLText.Contains("deptno"));
+        // Its page shows its one plan, as a statement the analysis did not affect.
+        OnUI(() => { vGrid.GridView.FocusedRowHandle = 0; Call(Field<ucAIMImpactDetailListOfSQLMidUI>(vDetail, "ucAIMImpactDetailListOfSQLMidUICostOnly"), "NaviageToSQLDetail", 0, vGrid.GrdColSQLName); });
+        ucAIMImpactDetailSQLMidUI vSQLPage = OnUI(() => Field<ucAIMImpactDetailSQLMidUI>(vDetail, "ucAIMImpactDetailSQLMidUI1"));
+        Until(() => vSQLPage.Visible && Field<DevExpress.XtraEditors.SplitContainerControl>(vSQLPage, "splitContainerControl1").PanelVisibility == DevExpress.XtraEditors.SplitPanelVisibility.Panel1);
     }
 }

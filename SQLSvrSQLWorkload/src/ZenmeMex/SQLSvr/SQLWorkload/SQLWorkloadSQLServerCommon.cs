@@ -653,6 +653,8 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
                     return AffectedSQLStatus.CostChangeOnly;
                 case "Invalid":
                     return AffectedSQLStatus.Invalid;
+                case "NotAffected":
+                    return AffectedSQLStatus.NotAffected;
                 default:
                     return AffectedSQLStatus.None;
             }

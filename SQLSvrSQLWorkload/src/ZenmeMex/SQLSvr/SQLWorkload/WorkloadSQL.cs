@@ -354,6 +354,11 @@ namespace ZenmeMex.SQLSvr.SQLWorkload
          {
             FSystemIgnore = aSQL.SystemIgnore;
          }
+
+         if (aSQL.AffectedSQLStatus != AffectedSQLStatus.None)
+         {
+            AffectedSQLStatus = aSQL.AffectedSQLStatus;
+         }
    
          // ImprovedSQL updates replace the plan stats and explain plans even with null, so stale
          // improvement data is cleared.
