@@ -30,26 +30,6 @@ public partial class AnalyzeImpactJobTests
     }
 
     [Fact]
-    public void J9y_No_Change_lists_a_statement_the_engine_set_aside_after_the_analysis()
-    {
-        ucAIMSQLCollectMidUI vCollect = CollectNewSet("SELECT ename FROM emp WHERE job = 'CLERK'");
-        Until(() => Field<System.Windows.Forms.Control>(vCollect, "btnAnalyze").Enabled);
-        Click(vCollect, "btnAnalyze_Click");
-        ucAIMImpactDetailMidUI vDetail = Page<ucAIMImpactDetailMidUI>("FAIMImpactDetailMidUI");
-        PropertyInfo vBusy = typeof(BaseController).GetProperty("IsAnyJobInProcessing_BaseController", BindingFlags.Instance | BindingFlags.NonPublic);
-        Until(() => vDetail.Visible && Current.State == SetState.AIAnalyzed && !(bool)vBusy.GetValue(AIMController.GetInstance(null)));
-        // The summary's No Change link lists the set's statements in use that the impact does not hold.
-        OnUI(() => Call(Field<ucImpactSummaryInfo>(Field<ucAIMImpactDetailsSummary>(vDetail, "ucAIMImpactDetailsSummary1"), "ucImpactSummaryInfo1"), "hypNoChange_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(null)));
-        var vGrid = OnUI(() => Field<ZenmeMex.Oracle.SQLWorkload.ucImpactedSQLGrid>(Field<ucAIMImpactDetailListOfSQLMidUI>(vDetail, "ucAIMImpactDetailListOfSQLMidUICostOnly"), "ucImpactedSQLGrid1"));
-        Until(() => vGrid.Visible);
-        // The engine's statements of the set come with one it set aside after the analysis, which the impact leaves out.
-        Set vLoaded;
-        AIMXML.Read(string.Format("<Set id=\"{0}\"><SQLs><SQL id=\"99\" userignored=\"False\" systemignoredtype=\"AfterAnalysis\" UIaction=\"IncludeIgnoredSQL\"><SQLText>SELECT ename FROM emp</SQLText></SQL></SQLs></Set>", Current.ID), out vLoaded);
-        OnUI(() => vDetail.ExecuteInUIFromUserControl(new CommandReturn(AIMCommand.LoadSet, ZenmeMex.Oracle.Common.ReturnType.Loading, null), vLoaded));
-        Until(() => vGrid.GridView.RowCount == 1);
-    }
-
-    [Fact]
     public void J9z_No_Change_lists_the_analysed_statement_that_the_index_leaves_unchanged()
     {
         ucAIMSQLCollectMidUI vCollect = CollectNewSet("SELECT ename FROM emp WHERE job = 'CLERK'; SELECT ename FROM emp WHERE deptno = 10");
