@@ -148,8 +148,7 @@ namespace ZenmeMex.Common
         }
 
         /// <summary>
-        /// Each instance owns its mutex, so disposing one queue closes only its own. ReleaseMutex
-        /// throws if the disposing thread does not own the mutex.
+        /// Each instance owns its mutex, so disposing one queue closes only its own.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -160,7 +159,6 @@ namespace ZenmeMex.Common
                     MessageReturn = null;
                     thdFlushMsg = null;
                     SendMessage = null;
-                    mut.ReleaseMutex();
 
                     mut.Close();
                     mut = null;

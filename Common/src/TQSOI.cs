@@ -527,8 +527,8 @@ namespace ZenmeMex.Common
                     {
                         TXmlMessage vMsg = new TXmlMessage(TMsgType.mtCloseOOP, DUMMY_XML);
                         // A zero result means the close request wasn't delivered, so the process
-                        // is killed instead.
-                        if (0 == FCopyData.SendXml(vMsg))
+                        // is killed instead, unless it has already exited.
+                        if (0 == FCopyData.SendXml(vMsg) && !FOOP_Process.HasExited)
                         {
                             FOOP_Process.Kill();
                         }

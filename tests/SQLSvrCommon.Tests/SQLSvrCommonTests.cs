@@ -299,6 +299,15 @@ public class SQLSvrCommonTests
     }
 
     [Fact]
+    public void A_scan_job_keeps_its_size_when_saved_and_loaded()
+    {
+        var job = new CommonScanJob { JobSize = 4096 };
+        var loaded = new CommonScanJob();
+        loaded.FillfromXML(job.toXML());
+        Assert.Equal(4096, loaded.JobSize);
+    }
+
+    [Fact]
     public void The_preferences_dialog_saves_a_page_to_the_registry_and_shows_it_again()
     {
         Func<frmSQLSvrPreference> open = () =>

@@ -448,8 +448,10 @@ namespace ZenmeMex.SQLSvr.Common
 			{
 				aWriter.WriteAttributeString(C_Job_SubType, CommonScabJobSubTypetoString(FJobSubType));
 			}
-			// The Size attribute is read back by FillfromXML but is never written here, so JobSize
-			// does not survive a round trip.
+			if (this.FJobSize != (-1))
+			{
+				aWriter.WriteAttributeString(C_Job_Size, FJobSize.ToString());
+			}
 			if (this.FEliminSQL != (-1))
 			{
 				aWriter.WriteAttributeString(C_Job_ElimatedSQL, FEliminSQL.ToString());

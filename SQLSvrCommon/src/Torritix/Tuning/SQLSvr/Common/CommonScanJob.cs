@@ -562,9 +562,9 @@ namespace Torritix.Tuning.SQLSvr.Common
 
 
         /// <summary>
-        /// Serialises the job as a single Job element. Type, sub type, EliSQL and ChkSubDir are
-        /// written as attributes and everything else as child elements. A field still at its Init
-        /// sentinel is skipped.
+        /// Serialises the job as a single Job element. Type, sub type, Size, EliSQL and ChkSubDir
+        /// are written as attributes and everything else as child elements. A field still at its
+        /// Init sentinel is skipped.
         /// </summary>
         public virtual string toXML()
         {
@@ -587,6 +587,10 @@ namespace Torritix.Tuning.SQLSvr.Common
             if (FJobSubType != TCommonScanJobSubType.None)
             {
                 lvl_Writer.WriteAttributeString(CommonScanJob.C_Job_SubType, CommonScabJobSubTypetoString(FJobSubType));
+            }
+            if (FJobSize != -1)
+            {
+                lvl_Writer.WriteAttributeString(CommonScanJob.C_Job_Size, FJobSize.ToString());
             }
             if (FEliminSQL != -1)
             {

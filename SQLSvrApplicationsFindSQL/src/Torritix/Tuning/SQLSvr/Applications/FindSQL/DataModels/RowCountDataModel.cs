@@ -22,6 +22,9 @@ namespace Torritix.Tuning.SQLSvr.Applications.FindSQL.DataModels
         #region Fields.
 
         private string FDBName;
+        /// <summary>
+        /// Starts at 0 until set, and setting 0 on a new instance raises no notice.
+        /// </summary>
         private int FRowCount;
 
         #endregion
